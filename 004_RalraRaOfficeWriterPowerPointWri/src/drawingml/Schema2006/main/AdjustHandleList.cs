@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using System.Xml;
+using System.IO;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	internal partial class AdjustHandleList : ElementBase
+	{
+		public AdjustHandleList() 
+		{
+			
+		}
+
+		public AdjustHandleList(XmlReader reader) : base(reader) {	
+			bool processed = false;
+			while(!reader.EOF)
+			{
+				if(!processed) reader.Read();
+				processed = false;
+				if (reader.NodeType != XmlNodeType.Element) continue;
+
+				processed = ProcessCommonElement(reader);
+				if(processed) { reader.Skip(); continue; }
+
+				if (reader.LocalName == "ahXY")
+				{
+					if(xyHandles == null) xyHandles = new ChoiceList<AdjustHandleXY, ElementBase>(allChoices);
+					XmlReader lr = reader.ReadSubtree();
+					lr.Read();
+					AdjustHandleXY handle = new AdjustHandleXY(lr);
+					xyHandles.Add(handle);
+					continue;
+				}
+				if (reader.LocalName == "ahPolar")
+				{
+					if(polarHandles == null) polarHandles = new ChoiceList<PolarAdjustHandle, ElementBase>(allChoices);
+					XmlReader lr = reader.ReadSubtree();
+					lr.Read();
+					PolarAdjustHandle handle = new PolarAdjustHandle(lr);
+					polarHandles.Add(handle);
+					continue;
+				}
+			}
+		}
+
+		protected override void ResetState()
+		{
+			
+		}
+		protected override void InitializeChildren()
+		{
+			
+		}
+		protected override void InitializeChoices()
+		{
+			allChoices = new List<ElementBase>();
+			xyHandles = new ChoiceList<AdjustHandleXY, ElementBase>(allChoices);
+			RegisterChoice("ChoiceList0", typeof(AdjustHandleXY), "ahXY");
+			polarHandles = new ChoiceList<PolarAdjustHandle, ElementBase>(allChoices);
+			RegisterChoice("ChoiceList0", typeof(PolarAdjustHandle), "ahPolar");
+		}
+		public override void WriteElement(TextWriter writer, string name, WriteContext depth, bool isOptional)
+		{
+			Write(writer, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", depth, isOptional);
+		}
+		public override void WriteElement(TextWriter writer, string name, WriteContext depth)
+		{
+
+			Write(writer, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", depth);
+		}
+		public override void WriteAttributes(TextWriter writer)
+		{
+			
+		}
+		public override void WriteContent(TextWriter writer, WriteContext depth)
+		{
+			
+			WriteChildren(writer, depth);
+		}
+		public void WriteChildren(TextWriter writer, WriteContext depth)
+		{
+			if(allChoices == null) return;
+			foreach(ElementBase outObj in allChoices)
+			{
+				writer.Write("\n");
+				if(outObj == null) continue;
+				outObj.Write(writer, GetChoiceElementName("ChoiceList0", outObj.GetType()), @"http://schemas.openxmlformats.org/drawingml/2006/main", depth);
+			}
+		}
+		public AdjustHandleList DeepCopy()
+		{
+			AdjustHandleList newSyncObj = new AdjustHandleList();
+			foreach(ElementBase currentChild in this.allChoices)
+			{
+				newSyncObj.allChoices.Add(currentChild.Clone());
+			}
+			
+			
+			newSyncObj.namespaces = this.namespaces;
+			return newSyncObj;
+		}
+		public override ElementBase CloneElement()
+		{
+			return DeepCopy();
+		}}
+}

@@ -1,0 +1,160 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Xml;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
+    internal partial class BrightnessContrastEffect : ElementBase, ICopyable, IElementWriter {
+        
+        /// <summary>
+        /// Leaves every field untouched; Copy assigns the values and flags directly afterwards.
+        /// </summary>
+        public BrightnessContrastEffect() {
+        }
+        
+        /// <summary>
+        /// Reads bright and contrast, then consumes child elements. An attribute that is present
+        /// but empty counts as absent, so its Specified flag stays false.
+        /// </summary>
+        public BrightnessContrastEffect(System.Xml.XmlReader reader) : 
+                base(reader) {
+            string strVal;
+            strVal = reader.GetAttribute("bright", "");
+            if ((strVal != null)) {
+                if ((strVal.Length > 0)) {
+                    // Convert.ToString on a string returns it unchanged, so the value is kept as
+                    // written, e.g. "20%" or "-10%", without being parsed.
+                    bright = System.Convert.ToString(strVal, System.Globalization.CultureInfo.InvariantCulture);
+                    brightSpecified = true;
+                }
+            }
+            strVal = reader.GetAttribute("contrast", "");
+            if ((strVal != null)) {
+                if ((strVal.Length > 0)) {
+                    contrast = System.Convert.ToString(strVal, System.Globalization.CultureInfo.InvariantCulture);
+                    contrastSpecified = true;
+                }
+            }
+            System.Xml.XmlReader readerToUse = reader;
+            // After Skip the reader already sits on the next node, so the following Read is
+            // suppressed. Otherwise a sibling directly after a skipped child would be passed over.
+            bool skipped = false;
+            while ((!(readerToUse.EOF))) {
+                if ((!(skipped))) {
+                    readerToUse.Read();
+                }
+                skipped = false;
+                if ((readerToUse.NodeType != System.Xml.XmlNodeType.Element)) {
+                    continue;
+                }
+                // A true result means the child was not consumed here, so its whole subtree is
+                // skipped.
+                skipped = ReadChildElement(readerToUse);
+                if (skipped) {
+                    readerToUse.Skip();
+                }
+            }
+        }
+        
+        protected override void ApplyDefaults() {
+            // Both defaults are the text "0%", the same text WriteAttributes compares against.
+            bright = System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture);
+            contrast = System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture);
+        }
+        
+        protected override void ResetState() {
+        }
+        
+        protected override void InitializeState() {
+        }
+        
+        public override void WriteElement(
+                    System.IO.TextWriter A_0, 
+                    string A_1, 
+                    WriteContext A_2, 
+                    bool A_3) {
+            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+        }
+        
+        void IElementWriter.WriteElement(
+                    System.IO.TextWriter A_0, 
+                    string A_1, 
+                    WriteContext A_2, 
+                    bool A_3) {
+            this.WriteElement(A_0, A_1, A_2, A_3);
+        }
+        
+        public override void WriteNode(
+                    System.IO.TextWriter A_0, 
+                    string A_1, 
+                    WriteContext A_2) {
+            this.WriteNodeCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+        }
+        
+        void IElementWriter.WriteNode(
+                    System.IO.TextWriter A_0, 
+                    string A_1, 
+                    WriteContext A_2) {
+            this.WriteNode(A_0, A_1, A_2);
+        }
+        
+        public override void WriteAttributes(
+                    System.IO.TextWriter A_0) {
+            // Written when the text differs from "0%" or was read from markup. An explicit
+            // bright="0%" is therefore written back, while an unset default is omitted. The
+            // comparison is on exact text, so "0.0%" is still written.
+            if (((bright != System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture)) || brightSpecified)) {
+                A_0.Write(" bright=\"");
+                WriteValue(A_0, bright);
+                A_0.Write("\"");
+            }
+            if (((contrast != System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture)) || contrastSpecified)) {
+                A_0.Write(" contrast=\"");
+                WriteValue(A_0, contrast);
+                A_0.Write("\"");
+            }
+        }
+        
+        void IElementWriter.WriteAttributes(
+                    System.IO.TextWriter A_0) {
+            this.WriteAttributes(A_0);
+        }
+        
+        /// <summary>
+        /// No child content is written; the element carries only its attributes.
+        /// </summary>
+        public override void WriteContent(
+                    System.IO.TextWriter A_0, 
+                    WriteContext A_1) {
+        }
+        
+        void IElementWriter.WriteContent(
+                    System.IO.TextWriter A_0, 
+                    WriteContext A_1) {
+            this.WriteContent(A_0, A_1);
+        }
+        
+        /// <summary>
+        /// Copies the values together with their Specified flags, so the copy emits the same
+        /// attributes. No other state is carried over.
+        /// </summary>
+        public BrightnessContrastEffect Copy() {
+            BrightnessContrastEffect copy = new BrightnessContrastEffect();
+            copy.bright = bright;
+            copy.brightSpecified = brightSpecified;
+            copy.contrast = contrast;
+            copy.contrastSpecified = contrastSpecified;
+            return copy;
+        }
+        
+        public ICopyable CreateCopy() {
+            return Copy();
+        }
+        
+        public override ElementBase CloneElement() {
+            return Copy();
+        }
+    }
+}

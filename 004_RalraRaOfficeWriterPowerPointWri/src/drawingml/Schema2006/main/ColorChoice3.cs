@@ -1,0 +1,280 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Globalization;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	internal partial class ColorChoice3 : ElementBase, ICopyable, IElementWriter
+	{
+		// default constructor
+		public ColorChoice3() {
+		}
+
+		// XML deserialization constructor - assumes reader is positioned at this element.
+		public ColorChoice3(XmlReader A_0) : base (A_0)
+		{
+			string value = A_0.GetAttribute("prst","");
+			if (value != null && value.Length > 0) {
+				preset = PresetConverter.Parse(value);
+				presetSpecified = true;
+			}
+
+			value = A_0.GetAttribute("dist","");
+			if (value != null && value.Length > 0) {
+				// Convert throws on text that does not parse as an Int64, and it throws on
+				// overflow. The invariant culture keeps number parsing independent of the
+				// machine's locale.
+				distance = Convert.ToInt64(value, CultureInfo.InvariantCulture);
+				distanceSpecified = true;
+			}
+
+			value = A_0.GetAttribute("dir","");
+			if (value != null && value.Length > 0) {
+				direction = Convert.ToInt32(value, CultureInfo.InvariantCulture);
+				directionSpecified = true;
+			}
+
+			// Walks the element's content until the reader reaches EOF. Only the last color child
+			// read decides colorKind; earlier children stay in their fields but are never written.
+			XmlReader reader = A_0;
+			bool skipped = false;
+			while (!reader.EOF) {
+				// ReadSubtree leaves the reader on the child's end tag, so the next Read is
+				// needed. After Skip the reader already sits on the following node, so Read must
+				// not run, or that node would be lost.
+				if (!skipped) {
+					reader.Read();
+				}
+				skipped = false;
+				if (reader.NodeType != XmlNodeType.Element) {
+					continue;
+				}
+				// Elements that ShouldSkip rejects are skipped whole, including their descendants.
+				skipped = ShouldSkip(reader);
+				if (skipped) {
+					reader.Skip();
+					continue;
+				}
+
+				if (reader.LocalName == "scrgbClr") {
+					// Each child is parsed through its own subtree reader, so a child constructor
+					// cannot read past its end tag. The extra Read moves that reader onto the
+					// child's start element.
+					XmlReader A_2 = reader.ReadSubtree();
+					A_2.Read();
+					this.scrgbColor = new SrgbColor2(A_2);
+					colorKind = ColorKind.Scrgb;
+				}
+				else if (reader.LocalName == "srgbClr") {
+					XmlReader A_6 = reader.ReadSubtree();
+					A_6.Read();
+					this.srgbColor = new SrgbColor(A_6);
+					colorKind = ColorKind.Srgb;
+				}
+				else if (reader.LocalName == "hslClr") {
+					XmlReader A_3 = reader.ReadSubtree();
+					A_3.Read();
+					this.hslColor = new HslColor(A_3);
+					colorKind = ColorKind.Hsl;
+				}
+				else if (reader.LocalName == "sysClr") {
+					XmlReader A_4 = reader.ReadSubtree();
+					A_4.Read();
+					this.sysColor = new ColorTransformSet(A_4);
+					colorKind = ColorKind.Sys;
+				}
+				else if (reader.LocalName == "schemeClr") {
+					XmlReader A_5 = reader.ReadSubtree();
+					A_5.Read();
+					this.schemeColor = new SchemeColor(A_5);
+					colorKind = ColorKind.Scheme;
+				}
+				else if (reader.LocalName == "prstClr") {
+					XmlReader A_7 = reader.ReadSubtree();
+					A_7.Read();
+					this.presetColor = new ColorTransformsElement(A_7);
+					colorKind = ColorKind.Prst;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Only distance and direction are reset here. preset, the Specified flags and the color
+		/// fields are left unchanged.
+		/// </summary>
+		protected override void ResetDefaults() {
+            distance = 0;
+            direction = 0;
+		}
+
+        protected override void ResetState() {
+        }
+
+        protected override void ResetOverrides() {
+        }
+
+		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
+			WriteElement(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+		}
+
+		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2) {
+			WriteElement(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+		}
+
+        #region IElementWriter
+        void IElementWriter.WriteElement(TextWriter A_0, string A_1, WriteContext A_2)
+        {
+            WriteElement(A_0, A_1, A_2);
+        }
+        #endregion
+
+
+		public override void WriteAttributes(TextWriter A_0) {
+			// prst is written every time, even when it was never read or set. dist and dir are
+			// written only when they are nonzero or were explicitly specified.
+			A_0.Write(" prst=\"");
+			ElementBase.WriteValue(A_0, preset);
+			A_0.Write("\"");
+
+			// If dist="0" was present in the input, the Specified flag makes it round-trip instead
+			// of being dropped.
+			if (distance != 0 || distanceSpecified) {
+				A_0.Write(" dist=\"");
+				ElementBase.WriteValue(A_0, distance);
+				A_0.Write("\"");
+			}
+
+			if (direction != 0 || directionSpecified) {
+				A_0.Write(" dir=\"");
+				ElementBase.WriteValue(A_0, direction);
+				A_0.Write("\"");
+			}
+		}
+
+        #region IElementWriter
+        void IElementWriter.WriteAttributes(TextWriter A_0)
+        {
+            WriteAttributes(A_0);
+        }
+        #endregion
+
+
+		/// <summary>
+		/// Each writer checks colorKind, so at most one child is written. The call order only fixes
+		/// the order in which the kinds are tested.
+		/// </summary>
+		public override void WriteChildren(TextWriter A_0, WriteContext A_1) {
+			WriteScrgb(A_0, A_1);
+			WriteSrgb(A_0, A_1);
+			WriteHsl(A_0, A_1);
+			WriteSys(A_0, A_1);
+			WriteScheme(A_0, A_1);
+			WritePrst(A_0, A_1);
+		}
+
+        #region IElementWriter
+        void IElementWriter.WriteChildren(TextWriter A_0, WriteContext A_1)
+        {
+            WriteChildren(A_0, A_1);
+        }
+        #endregion
+
+
+		/// <summary>
+		/// When the kind matches but the field is null, only the newline is written and no element
+		/// follows.
+		/// </summary>
+		public void WriteScrgb(TextWriter A_0, WriteContext A_1) {
+			if (colorKind != ColorKind.Scrgb) {
+				return;
+			}
+			A_0.Write("\n");
+			if (scrgbColor != null) {
+				scrgbColor.WriteTo(A_0, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+			}
+		}
+
+		public void WriteSrgb(TextWriter A_0, WriteContext A_1) {
+			if (colorKind != ColorKind.Srgb) {
+				return;
+			}
+			A_0.Write("\n");
+			if (srgbColor != null) {
+				srgbColor.WriteTo(A_0, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+			}
+		}
+
+		public void WriteHsl(TextWriter A_0, WriteContext A_1) {
+			if (colorKind != ColorKind.Hsl) {
+				return;
+			}
+			A_0.Write("\n");
+			if (hslColor != null) {
+				hslColor.WriteTo(A_0, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+			}
+		}
+
+		public void WriteSys(TextWriter A_0, WriteContext A_1) {
+			if (colorKind != ColorKind.Sys) {
+				return;
+			}
+			A_0.Write("\n");
+			if (sysColor != null) {
+				sysColor.WriteTo(A_0, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+			}
+		}
+
+		public void WriteScheme(TextWriter A_0, WriteContext A_1) {
+			if (colorKind != ColorKind.Scheme) {
+				return;
+			}
+			A_0.Write("\n");
+			if (schemeColor != null) {
+				schemeColor.WriteTo(A_0, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+			}
+		}
+
+		public void WritePrst(TextWriter A_0, WriteContext A_1) {
+			if (colorKind != ColorKind.Prst) {
+				return;
+			}
+			A_0.Write("\n");
+			if (presetColor != null) {
+				presetColor.WriteTo(A_0, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+			}
+		}
+
+		/// <summary>
+		/// Every color field is copied, including ones that colorKind ignores, so the copy writes
+		/// the same output as the source. Each child's own copy method is used, and null fields
+		/// stay null.
+		/// </summary>
+		public ColorChoice3 CloneCore() {
+			ColorChoice3 A_0;
+			A_0 = new ColorChoice3();
+			A_0.preset = preset;
+			A_0.presetSpecified = presetSpecified;
+			A_0.distance = distance;
+			A_0.distanceSpecified = distanceSpecified;
+			A_0.direction = direction;
+			A_0.directionSpecified = directionSpecified;
+			A_0.scrgbColor = scrgbColor == null ? null : scrgbColor.DeepCopy();
+			A_0.srgbColor = srgbColor == null ? null : srgbColor.DeepCopy();
+			A_0.hslColor = hslColor == null ? null : hslColor.DeepCopy();
+			A_0.sysColor = sysColor == null ? null : sysColor.DeepClone();
+			A_0.schemeColor = schemeColor == null ? null : schemeColor.Clone();
+			A_0.presetColor = presetColor == null ? null : presetColor.DeepCopy();
+			A_0.colorKind = colorKind;
+			return A_0;
+		}
+
+        ICopyable ICopyable.Clone() {
+			return CloneCore();
+		}
+
+		public override ElementBase Clone() {
+			return CloneCore();
+		}
+	}
+}

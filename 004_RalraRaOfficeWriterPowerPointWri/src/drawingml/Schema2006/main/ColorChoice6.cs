@@ -1,0 +1,249 @@
+  namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
+  using System.IO;
+  using System.Xml;
+  
+  internal partial class ColorChoice6 :ElementBase, ICopyable, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter {
+          /// <summary>
+          /// Creates an empty choice with no color field set, used by DeepCopy before it fills
+          /// every field.
+          /// </summary>
+          public ColorChoice6() {
+          }
+  
+          /// <summary>
+          /// Reads one color-choice element from the reader. Each recognized color child is parsed
+          /// into its own field and cgq records its kind. Unknown elements are passed over.
+          /// </summary>
+          public ColorChoice6(System.Xml.XmlReader reader) : base(reader) {
+              // True when the reader already sits on the next node, so the next pass must not call
+              // Read again.
+              bool positioned = false;
+              while (reader.EOF == false) {
+                  if (positioned == false) {
+                      // Advance only when the previous pass did not already move the reader.
+                      // Reading after a Skip would pass over a sibling element unseen.
+                      reader.Read();
+                  }
+                  positioned = false;
+                  // Text, whitespace and end tags carry no color, so only element nodes are looked
+                  // at.
+                  if (reader.NodeType != System.Xml.XmlNodeType.Element) {
+                      continue;
+                  }
+                  // When this call returns true, the element is consumed by Skip. Skip leaves the
+                  // reader on the following node, so positioned stays true to stop the extra Read.
+                  positioned = this.ᜀ(reader);
+                  if (positioned) {
+                      reader.Skip();
+                      continue;
+                  }
+                  System.Xml.XmlReader subtree;
+                  // If several color elements appear, each is parsed into its field, but cgq ends
+                  // up naming the last one read. Only that kind is written back out.
+                  if (reader.LocalName == "scrgbClr") {
+                      subtree = reader.ReadSubtree();
+                      // Read once so the subtree reader stands on the color element itself before
+                      // the child constructor takes it.
+                      subtree.Read();
+                      this.cgk = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2(subtree);
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜀ;
+                  }
+                  else if (reader.LocalName == "srgbClr") {
+                      subtree = reader.ReadSubtree();
+                      subtree.Read();
+                      this.cgl = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor(subtree);
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜁ;
+                  }
+                  else if (reader.LocalName == "hslClr") {
+                      subtree = reader.ReadSubtree();
+                      subtree.Read();
+                      this.cgm = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor(subtree);
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜂ;
+                  }
+                  else if (reader.LocalName == "sysClr") {
+                      subtree = reader.ReadSubtree();
+                      subtree.Read();
+                      this.cgn = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet(subtree);
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜃ;
+                  }
+                  else if (reader.LocalName == "schemeClr") {
+                      subtree = reader.ReadSubtree();
+                      subtree.Read();
+                      this.cgo = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor(subtree);
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜄ;
+                  }
+                  else if (reader.LocalName == "prstClr") {
+                      subtree = reader.ReadSubtree();
+                      subtree.Read();
+                      this.cgp = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement(subtree);
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜅ;
+                  }
+              }
+          }
+  
+          /// <summary>
+          /// This choice keeps no extra state to reset or initialize, and registers no choices, so
+          /// these overrides are empty.
+          /// </summary>
+          protected override void ResetState() {
+          }
+  
+          protected override void InitializeState() {
+          }
+  
+          protected override void RegisterChoices() {
+          }
+  
+          /// <summary>
+          /// Both WriteElement overloads pass the drawing-markup main namespace. The color element
+          /// is always written in that namespace, whatever name the caller gives.
+          /// </summary>
+          public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
+              this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+          }
+  
+          /// <summary>
+          /// The IElementWriter members only forward to the public overrides, so behavior stays in
+          /// one place.
+          /// </summary>
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜂ(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
+              this.WriteElement(writer, name, context, flag);
+          }
+  
+          public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+              this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+          }
+  
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜃ(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+              this.WriteElement(writer, name, context);
+          }
+  
+          /// <summary>
+          /// A color choice has no text content of its own. Only its child color element is
+          /// written.
+          /// </summary>
+          public override void WriteContent(System.IO.TextWriter writer) {
+          }
+  
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜄ(System.IO.TextWriter writer) {
+              this.WriteContent(writer);
+          }
+  
+          /// <summary>
+          /// All six writers are called, but each returns at once unless cgq matches its kind. At
+          /// most one child element is emitted. The order of these calls does not change the
+          /// output.
+          /// </summary>
+          public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+              this.WriteScrgbColor(writer, context);
+              this.WriteSrgbColor(writer, context);
+              this.ChoiceList(writer, context);
+              this.WriteSysColor(writer, context);
+              this.WriteSchemeColor(writer, context);
+              this.IElementWriter3(writer, context);
+          }
+  
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜅ(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+              this.WriteChildren(writer, context);
+          }
+  
+          /// <summary>
+          /// Writes the scrgbClr child only when cgq marks it as the chosen kind. The newline is
+          /// written even when cgk is null, so an empty chosen field yields just a line break.
+          /// </summary>
+          public void WriteScrgbColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜀ) {
+                  return;
+              }
+              writer.Write("\n");
+              if (this.cgk != null) {
+                  this.cgk.ᜁ(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              }
+          }
+  
+          public void WriteSrgbColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜁ) {
+                  return;
+              }
+              writer.Write("\n");
+              if (this.cgl != null) {
+                  this.cgl.ᜁ(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              }
+          }
+  
+          /// <summary>
+          /// Despite its name, this writes the hslClr child, guarded by the same kind check as the
+          /// other writers.
+          /// </summary>
+          public void ChoiceList(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜂ) {
+                  return;
+              }
+              writer.Write("\n");
+              if (this.cgm != null) {
+                  this.cgm.ᜁ(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              }
+          }
+  
+          public void WriteSysColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜃ) {
+                  return;
+              }
+              writer.Write("\n");
+              if (this.cgn != null) {
+                  this.cgn.ᜁ(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              }
+          }
+  
+          public void WriteSchemeColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜄ) {
+                  return;
+              }
+              writer.Write("\n");
+              if (this.cgo != null) {
+                  this.cgo.ᜁ(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              }
+          }
+  
+          /// <summary>
+          /// Writes the prstClr child from cgp when that is the chosen kind.
+          /// </summary>
+          public void IElementWriter3(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜅ) {
+                  return;
+              }
+              writer.Write("\n");
+              if (this.cgp != null) {
+                  this.cgp.ᜁ(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              }
+          }
+  
+          /// <summary>
+          /// Copies every color field, not only the chosen one, so fields left over from earlier
+          /// siblings survive the copy. cgq is copied as is, so the copy writes the same kind as
+          /// the source. Null fields stay null.
+          /// </summary>
+          public RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6 DeepCopy() {
+              RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6 copy = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6();
+              copy.cgk = ((this.cgk == null) ? null : this.cgk.fuc());
+              copy.cgl = ((this.cgl == null) ? null : this.cgl.DeepCopy());
+              copy.cgm = ((this.cgm == null) ? null : this.cgm.DeepCopy());
+              copy.cgn = ((this.cgn == null) ? null : this.cgn.DeepClone());
+              copy.cgo = ((this.cgo == null) ? null : this.cgo.Clone());
+              copy.cgp = ((this.cgp == null) ? null : this.cgp.DeepCopy());
+              copy.cgq = this.cgq;
+              return copy;
+          }
+  
+          /// <summary>
+          /// Both copy entry points return the same DeepCopy result.
+          /// </summary>
+          ICopyable ICopyable.ᜀ() {
+              return this.DeepCopy();
+          }
+  
+          public override ElementBase ᜀ() {
+              return this.DeepCopy();
+          }
+      }
+  }

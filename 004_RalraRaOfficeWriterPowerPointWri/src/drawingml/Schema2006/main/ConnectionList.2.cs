@@ -1,0 +1,143 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Xml;
+    using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+    
+    
+    /// <summary>
+    /// Holds the connection entries read from or written as "cxn" children; the list stays null
+    /// until one is read or the object is reset.
+    /// </summary>
+    internal class ConnectionList : ElementBase
+    {
+        private List<ColorSpaceParser> connections;
+        
+        public ConnectionList()
+        {
+        }
+        
+        public ConnectionList(XmlReader reader)
+            : 
+                base(reader)
+        {
+            // True when the previous pass already moved the reader past an element, so the next
+            // pass must not call Read again or it would skip a sibling.
+            bool handled = false;
+            while (!reader.EOF)
+            {
+                if (!handled)
+                {
+                    reader.Read();
+                }
+                
+                handled = false;
+                if (reader.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
+                
+                // Gives the base class first claim on the element; only elements it leaves
+                // unhandled are checked for "cxn".
+                handled = this.ᜀ(reader);
+                if (handled)
+                {
+                    // Skip leaves the reader on the following node, which is why the next pass
+                    // must not read again.
+                    reader.Skip();
+                }
+                else if (reader.LocalName == "cxn")
+                {
+                    // The list is created lazily, so a source with no "cxn" children leaves it
+                    // null and nothing is written.
+                    if (this.connections == null)
+                    {
+                        this.connections = new List<ColorSpaceParser>();
+                    }
+                    
+                    // Each entry is parsed from its own subtree reader, positioned on its start
+                    // element, so it cannot read past its closing tag.
+                    XmlReader subtree = reader.ReadSubtree();
+                    subtree.Read();
+                    ColorSpaceParser connection = new ColorSpaceParser(subtree);
+                    this.connections.Add(connection);
+                }
+            }
+        }
+        
+        protected override void OnClear()
+        {
+        }
+        
+        protected override void OnInitialize()
+        {
+        }
+        
+        protected override void OnReset()
+        {
+            // A reset leaves an empty list rather than null, so later adds and copies can use it
+            // directly.
+            this.connections = new List<ColorSpaceParser>();
+        }
+        
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
+        {
+            this.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+        }
+        
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
+        {
+            this.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+        }
+        
+        public override void WriteAttributes(TextWriter writer)
+        {
+        }
+        
+        public override void WriteChildren(TextWriter writer, WriteContext context)
+        {
+            this.WriteConnections(writer, context);
+        }
+        
+        public void WriteConnections(TextWriter writer, WriteContext context)
+        {
+            // An unread, unreset list is null and produces no children.
+            if (this.connections == null)
+            {
+                return;
+            }
+            
+            foreach (ColorSpaceParser connection in this.connections)
+            {
+                // A line break is written for every entry, including null ones, which are
+                // otherwise skipped.
+                writer.Write("\n");
+                if (connection != null)
+                {
+                    connection.ᜁ(writer, "cxn", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                }
+            }
+        }
+        
+        public ConnectionList CreateCopy()
+        {
+            // The copy's list comes only from the parameterless constructor, and this loop adds to
+            // it and reads this list without a null check.
+            ConnectionList copy = new ConnectionList();
+            foreach (ColorSpaceParser connection in this.connections)
+            {
+                // Each entry is copied through its own copy method rather than shared, so edits to
+                // the copy do not reach the source.
+                copy.connections.Add((ColorSpaceParser)connection.ᜆ());
+            }
+            
+            return copy;
+        }
+        
+        public override ElementBase Clone()
+        {
+            return this.CreateCopy();
+        }
+    }
+}

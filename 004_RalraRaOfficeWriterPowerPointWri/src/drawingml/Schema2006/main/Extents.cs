@@ -1,0 +1,88 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
+ using System;
+using System.Globalization;
+using System.Xml;
+using System.Xml.Serialization;
+using System.IO;
+ using RalraRa.OfficeWriter;
+ using RalraRa.OfficeWriter.PowerPointWriter;
+ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+internal partial class Extents : ElementBase {
+ public Extents() : base() {
+ }
+ /// <summary>
+ /// Cx and cy are parsed as 64-bit integers with the invariant culture; a non-numeric or
+ /// out-of-range value throws instead of being ignored.
+ /// </summary>
+ public Extents(XmlReader reader) : base(reader) {
+  String b = reader.GetAttribute("cx", "");
+  if (b != null && b.Length > 0) {
+   bhi = Convert.ToInt64(b, CultureInfo.InvariantCulture);
+   bhj = true;
+  }
+  b = reader.GetAttribute("cy", "");
+  if (b != null && b.Length > 0) {
+   bhk = Convert.ToInt64(b, CultureInfo.InvariantCulture);
+   bhl = true;
+  }
+  // Skip after a handled child already advances the reader, so Read runs only when the previous
+  // node was not handled.
+  bool handled = false;
+  while (!reader.EOF) {
+   if (!handled)
+    reader.Read();
+   handled = false;
+   if (reader.NodeType == XmlNodeType.Element) {
+    handled = ᜀ(reader);
+    if (handled)
+     reader.Skip();
+   }
+  }
+ }
+ protected override void Reset() {
+ }
+ protected override void Initialize() {
+ }
+ protected override void Prepare() {
+ }
+ /// <summary>
+ /// Returns zero when cx was absent; the presence flag is not exposed here.
+ /// </summary>
+ public long GetCx() {
+  return bhi;
+ }
+ public long GetCy() {
+  return bhk;
+ }
+ public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, bool flag) {
+  this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+ }
+ public override void WriteOpening(System.IO.TextWriter writer, String name, WriteContext context) {
+  this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+ }
+ /// <summary>
+ /// Cx and cy are always written, even when absent in the source, so a zero is written for them.
+ /// </summary>
+ public override void WriteAttributes(System.IO.TextWriter writer) {
+  writer.Write(" cx=\"");
+  ElementBase.ᜀ(writer, (object)bhi);
+  writer.Write("\"");
+  writer.Write(" cy=\"");
+  ElementBase.ᜀ(writer, (object)bhk);
+  writer.Write("\"");
+ }
+ public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+ }
+ public Extents Copy() {
+  var tg =  new Extents();
+  tg.bhi = this.bhi;
+  tg.bhj = this.bhj;
+  tg.bhk = this.bhk;
+  tg.bhl = this.bhl;
+  return tg;
+ }
+ public override ElementBase Clone() {
+  return this.Copy();
+ }
+}
+}

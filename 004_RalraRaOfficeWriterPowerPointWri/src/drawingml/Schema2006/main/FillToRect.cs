@@ -1,0 +1,129 @@
+using System.IO;
+using System.Xml;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+  internal partial class FillToRect : ElementBase, IElementCopy, IElementWriter
+  {
+    public FillToRect()
+    {
+    }
+
+    /// <summary>
+    /// An element the base handler does not claim is read as fillRect only when its local name
+    /// matches; any other name is passed over without being stored.
+    /// </summary>
+    public FillToRect(XmlReader xmlReader) : base(xmlReader)
+    {
+      bool handled = false;
+      while (!xmlReader.EOF)
+      {
+        if (!handled)
+        {
+          xmlReader.Read();
+        }
+        handled = false;
+        if (xmlReader.NodeType == XmlNodeType.Element)
+        {
+          handled = ᜀ(xmlReader);
+          if (handled)
+          {
+            xmlReader.Skip();
+          }
+          else if (xmlReader.LocalName == "fillRect")
+          {
+            // ReadSubtree limits the nested reader to this child, and its first Read() positions
+            // it on the child's start tag, which the FillRect constructor expects.
+            XmlReader subtreeReader = xmlReader.ReadSubtree();
+            subtreeReader.Read();
+            fillRect = new FillRect(subtreeReader);
+          }
+        }
+      }
+    }
+
+    protected override void Reset()
+    {
+    }
+
+    protected override void Prepare()
+    {
+    }
+
+    protected override void Verify()
+    {
+    }
+
+    public override void WriteElement(TextWriter textWriter, string tagName, WriteContext context, bool isRoot)
+    {
+      ᜀ(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+    }
+
+    void IElementWriter.ᜂ(TextWriter textWriter, string tagName, WriteContext context, bool isRoot)
+    {
+      WriteElement(textWriter, tagName, context, isRoot);
+    }
+
+    public override void WriteNamedElement(TextWriter textWriter, string tagName, WriteContext context)
+    {
+      ᜀ(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+    }
+
+    void IElementWriter.ᜃ(TextWriter textWriter, string tagName, WriteContext context)
+    {
+      WriteNamedElement(textWriter, tagName, context);
+    }
+
+    public override void WriteAttributes(TextWriter textWriter)
+    {
+    }
+
+    void IElementWriter.ᜄ(TextWriter textWriter)
+    {
+      WriteAttributes(textWriter);
+    }
+
+    public override void WriteChildren(TextWriter textWriter, WriteContext context)
+    {
+      WriteFillRect(textWriter, context);
+    }
+
+    void IElementWriter.ᜅ(TextWriter textWriter, WriteContext context)
+    {
+      WriteChildren(textWriter, context);
+    }
+
+    /// <summary>
+    /// A newline is written even when fillRect is null, so an empty element still gets a line
+    /// break.
+    /// </summary>
+    public void WriteFillRect(TextWriter textWriter, WriteContext context)
+    {
+      textWriter.Write("\n");
+      if (fillRect != null)
+      {
+        fillRect.ᜁ(textWriter, "fillRect", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+      }
+    }
+
+    public FillToRect CloneFillToRect()
+    {
+      var copy = new FillToRect();
+      // The nested rectangle is copied through its own copy method instead of shared, and null
+      // stays null.
+      copy.fillRect = ((fillRect == null) ? null : fillRect.fwe());
+      return copy;
+    }
+
+    IElementCopy IElementCopy.ᜀ()
+    {
+      return CloneFillToRect();
+    }
+
+    public override ElementBase ᜀ()
+    {
+      return CloneFillToRect();
+    }
+  }
+}

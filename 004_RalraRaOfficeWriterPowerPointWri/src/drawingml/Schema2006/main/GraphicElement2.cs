@@ -1,0 +1,124 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+    using System.IO;
+    using System.Xml;
+    using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+    internal class GraphicElement2 : DrawingElement
+    {
+        internal Extension graphicData;
+
+        public GraphicElement2()
+        {
+        }
+
+        public GraphicElement2(XmlReader reader) : base(reader)
+        {
+            var reader1 = reader;
+            var flag = false;
+            while (!reader1.EOF)
+            {
+                if (!flag)
+                {
+                    reader1.Read();
+                }
+
+                flag = false;
+
+                // Text, whitespace and end tags are passed over; only elements are examined.
+                if (reader1.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
+
+                // When the base class handles an element, Skip has already advanced the reader, so
+                // the next pass does not Read.
+                flag = TryReadChild(reader1);
+                if (flag)
+                {
+                    reader1.Skip();
+                    continue;
+                }
+
+                // Any other element is ignored. A repeated graphicData replaces the earlier one.
+                if (reader1.LocalName == "graphicData")
+                {
+                    var reader2 = reader1.ReadSubtree();
+                    reader2.Read();
+                    graphicData = new Extension(reader2);
+                }
+            }
+        }
+
+        protected override void ResetState()
+        {
+        }
+
+
+        protected override void CreateDefaults()
+        {
+            // A default instance gets an empty graphicData, so writing it still emits that child.
+            graphicData = new Extension();
+        }
+
+        protected override void ReleaseState()
+        {
+        }
+
+        public override void WriteElement(TextWriter output, string ln, WriteContext elementNode, bool isOpening)
+        {
+            WriteElement(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode, isOpening);
+        }
+
+        public override void WriteElement(TextWriter output, string ln, WriteContext elementNode)
+        {
+            WriteElement(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
+        }
+
+        public override void WriteStart(TextWriter output)
+        {
+        }
+
+        public override void WriteChildren(TextWriter wtr, WriteContext elementNode)
+        {
+            WriteGraphicData(wtr, elementNode);
+        }
+
+        public void WriteGraphicData(TextWriter output, WriteContext elementNode)
+        {
+            // The newline is emitted even if graphicData is null.
+            output.Write("\n");
+            if (graphicData == null)
+            {
+                return;
+            }
+
+            graphicData.Write(output, "graphicData", "http://schemas.openxmlformats.org/drawingml/2006/main",
+                elementNode);
+        }
+
+        public GraphicElement2 DeepCopy()
+        {
+            var result = new GraphicElement2();
+            Extension value;
+            // A null graphicData stays null in the copy rather than becoming an empty Extension.
+            if (graphicData != null)
+            {
+                value = graphicData.Clone();
+            }
+            else
+            {
+                value = null;
+            }
+
+            result.graphicData = value;
+            return result;
+        }
+
+        public override DrawingElement Clone()
+        {
+            return DeepCopy();
+        }
+
+    }
+}

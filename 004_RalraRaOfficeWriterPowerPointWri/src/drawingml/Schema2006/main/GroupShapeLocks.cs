@@ -1,0 +1,226 @@
+#pragma warning disable 0162, 0219, 0414, 0693
+
+using System;
+using System.IO;
+using System.Xml;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
+    /// <summary>
+    /// CT_GroupLocking Type
+    /// </summary>
+    internal partial class GroupShapeLocks : ElementBase
+    {
+
+        public GroupShapeLocks() {
+        }
+
+        /// <summary>
+        /// Reads the lock attributes first, then walks the child elements; the reader must be
+        /// positioned on the element itself so GetAttribute sees its attributes.
+        /// </summary>
+        public GroupShapeLocks(XmlReader reader)
+            : base(reader) {
+            // An attribute that is missing or empty leaves both the value and its "was present"
+            // flag untouched, so the value keeps whatever the base constructor left there.
+            string s = reader.GetAttribute("noGrp", "");
+            if (s != null && s.Length > 0) {
+                this.cyb = BooleanConverter.ᜀ(s);
+                // Records that the attribute was present, so it is written back even when its
+                // value equals the default.
+                this.cyc = true;
+            }
+            s = reader.GetAttribute("noUngrp", "");
+            if (s != null && s.Length > 0) {
+                this.cyd = BooleanConverter.ᜀ(s);
+                this.cye = true;
+            }
+            s = reader.GetAttribute("noSelect", "");
+            if (s != null && s.Length > 0) {
+                this.cyf = BooleanConverter.ᜀ(s);
+                this.cyg = true;
+            }
+            s = reader.GetAttribute("noRot", "");
+            if (s != null && s.Length > 0) {
+                this.ᜃ = BooleanConverter.ᜀ(s);
+                this.cyh = true;
+            }
+            s = reader.GetAttribute("noChangeAspect", "");
+            if (s != null && s.Length > 0) {
+                this.ᜄ = BooleanConverter.ᜀ(s);
+                this.cyi = true;
+            }
+            s = reader.GetAttribute("noMove", "");
+            if (s != null && s.Length > 0) {
+                this.ᜅ = BooleanConverter.ᜀ(s);
+                this.cyj = true;
+            }
+            s = reader.GetAttribute("noResize", "");
+            if (s != null && s.Length > 0) {
+                this.ᜆ = BooleanConverter.ᜀ(s);
+                this.cyk = true;
+            }
+
+            XmlReader rdr = reader;
+            bool found = false;
+            // When a child was just skipped, Skip has already moved to the next node, so the found
+            // flag stops a second Read that would step past a sibling.
+            while (!rdr.EOF) {
+                if (!found) {
+                    rdr.Read();
+                }
+                found = false;
+                if (rdr.NodeType != XmlNodeType.Element) {
+                    continue;
+                }
+                // The base class gets first claim on each element; whatever it accepts is skipped
+                // whole.
+                found = base.ᜀ(rdr);
+                if (found) {
+                    rdr.Skip();
+                }
+                else if (rdr.LocalName == "extLst") {
+                    // ReadSubtree confines the child parser to this element, and the extra Read
+                    // moves it onto the start tag before the child parses its attributes.
+                    XmlReader subtree = rdr.ReadSubtree();
+                    subtree.Read();
+                    // Only the last extLst seen is kept; an earlier one is replaced.
+                    this.cyl = new ExtensionList2(subtree);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Resets the attributes to their defaults
+        /// </summary>
+        protected override void ResetDefaults() {
+            // Only the values are reset; the presence flags are left as they are.
+            this.cyb = BooleanConverter.ᜀ("false");
+            this.cyd = BooleanConverter.ᜀ("false");
+            this.cyf = BooleanConverter.ᜀ("false");
+            this.ᜃ = BooleanConverter.ᜀ("false");
+            this.ᜄ = BooleanConverter.ᜀ("false");
+            this.ᜅ = BooleanConverter.ᜀ("false");
+            this.ᜆ = BooleanConverter.ᜀ("false");
+        }
+
+        protected override void Initialize() {
+        }
+
+        protected override void ClearChildren() {
+        }
+
+        /// <summary>
+        /// Renders the element
+        /// </summary>
+        /// <param name="writer">Output writer</param>
+        /// <param name="name">Output name</param>
+        /// <param name="context"></param>
+        /// <param name="flag"></param>
+        public override void Serialize(TextWriter writer, string name, WriteContext context, bool flag)
+        {
+            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+        }
+        /// <summary>
+        /// Renders the element
+        /// </summary>
+        /// <param name="writer">Output writer</param>
+        /// <param name="name">Output name</param>
+        /// <param name="context"></param>
+        public override void Serialize(TextWriter writer, string name, WriteContext context)
+        {
+            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+        }
+
+        #region Attributes
+        public override void WriteAttributes(TextWriter writer)
+        {
+            // An attribute is written when its value differs from false or when it was present on
+            // input, so an explicit noGrp="false" survives a round trip.
+            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.cyb, BooleanConverter.ᜀ("false"))) || this.cyc) {
+                writer.Write(" noGrp=\"");
+                ElementBase.ᜀ(writer, this.cyb);
+                writer.Write("\"");
+            }
+            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.cyd, BooleanConverter.ᜀ("false"))) || this.cye) {
+                writer.Write(" noUngrp=\"");
+                ElementBase.ᜀ(writer, this.cyd);
+                writer.Write("\"");
+            }
+            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.cyf, BooleanConverter.ᜀ("false"))) || this.cyg) {
+                writer.Write(" noSelect=\"");
+                ElementBase.ᜀ(writer, this.cyf);
+                writer.Write("\"");
+            }
+            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.ᜃ, BooleanConverter.ᜀ("false"))) || this.cyh) {
+                writer.Write(" noRot=\"");
+                ElementBase.ᜀ(writer, this.ᜃ);
+                writer.Write("\"");
+            }
+            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.ᜄ, BooleanConverter.ᜀ("false"))) || this.cyi) {
+                writer.Write(" noChangeAspect=\"");
+                ElementBase.ᜀ(writer, this.ᜄ);
+                writer.Write("\"");
+            }
+            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.ᜅ, BooleanConverter.ᜀ("false"))) || this.cyj) {
+                writer.Write(" noMove=\"");
+                ElementBase.ᜀ(writer, this.ᜅ);
+                writer.Write("\"");
+            }
+            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.ᜆ, BooleanConverter.ᜀ("false"))) || this.cyk) {
+                writer.Write(" noResize=\"");
+                ElementBase.ᜀ(writer, this.ᜆ);
+                writer.Write("\"");
+            }
+        }
+        public override void WriteContent(TextWriter writer, WriteContext context)
+        {
+            WriteExtensionList(writer, context);
+        }
+        public void WriteExtensionList(TextWriter writer, WriteContext context)
+        {
+            // The newline is written even when there is no extension list.
+            writer.Write("\n");
+            if (this.cyl != null) {
+                this.cyl.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            }
+        }
+
+        #endregion
+
+        #region Extentions
+        /// <summary>
+        /// Create a deep copy of GroupLocking
+        /// </summary>
+        public GroupShapeLocks CloneGroupLocks()
+        {
+            // Value and presence flag are copied in pairs so the clone writes the same attributes
+            // as the source; the extension list is cloned rather than shared.
+            GroupShapeLocks clone = new GroupShapeLocks();
+            clone.cyb = cyb;
+            clone.cyc = cyc;
+            clone.cyd = cyd;
+            clone.cye = cye;
+            clone.cyf = cyf;
+            clone.cyg = cyg;
+            clone.ᜃ = ᜃ;
+            clone.cyh = cyh;
+            clone.ᜄ = ᜄ;
+            clone.cyi = cyi;
+            clone.ᜅ = ᜅ;
+            clone.cyj = cyj;
+            clone.ᜆ = ᜆ;
+            clone.cyk = cyk;
+            clone.cyl = cyl==null?null:cyl.Clone();
+
+            return clone;
+        }
+        /// <summary>
+        /// Create a deep copy of GroupLocking
+        /// </summary>
+        public override ElementBase Clone()
+        {
+            return CloneGroupLocks();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,100 @@
+using System.IO;
+using System.Xml;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	/// <summary>
+	/// Represents the "masterClrMapping" element, which has no attributes or children.
+	/// </summary>
+	internal class MasterColorMap : ElementBase
+	{
+		// constructors
+		public MasterColorMap() {}
+
+		// Parses and fills all child elements
+		public MasterColorMap(XmlReader reader) : base(reader)
+		{
+			// The element has no children of its own; the loop only drains its content so the
+			// caller's subtree reader ends at EOF.
+			XmlReader rdr = reader;
+			bool holeFound = false;
+			while(!rdr.EOF)
+			{
+				if (!holeFound)
+				{
+					rdr.Read();
+				}
+
+				holeFound = false;
+				if (XmlNodeType.Element != rdr.NodeType)
+				{
+					continue;
+				}
+
+				// Any element met here goes to TryHandleElement; elements it declines are read
+				// past node by node rather than skipped whole.
+				holeFound = TryHandleElement(rdr);
+				if (holeFound)
+				{
+					// No continue follows, but holeFound stays true so the next pass does not read
+					// again.
+					rdr.Skip();
+				}
+			}
+		}// new
+
+		protected override void ClearAttributes()
+		{
+		}
+
+		protected override void ClearChildren()
+		{
+		}
+
+		protected override void ClearText()
+		{
+		}
+
+		// Write the opening tag with namespace and element name
+		public override void WriteStartElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo, bool localElementDef)
+		{
+			WriteStartTag(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo, localElementDef);
+		} // Write
+
+		// Write the opening tag with namespace and element name
+		public override void WriteStartElementNoFlag(TextWriter freqName, string freqNamespace, WriteContext DocInfo)
+		{
+			WriteStartTag(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo);
+		} // Write
+
+		// This function writes all the attributes for the element
+		public override void WriteAttributes(TextWriter writer)
+		{
+		} // WriteAttributes()
+
+		// This function writes all the elements for the element
+		public override void WriteChildren(TextWriter writer, WriteContext DocInfo)
+		{
+		} // WriteChildren
+
+		/// <summary>
+		/// deep clone: MasterColorMap
+		/// </summary>
+		public MasterColorMap CloneTyped()
+		{
+			// deep clone of all members
+			MasterColorMap clone = new MasterColorMap();
+			// With no state to copy, a fresh instance is a complete clone.
+			return clone;
+		} // CloneTyped
+
+		/// <summary>
+		/// deep clone: ElementBase
+		/// </summary>
+		public override ElementBase CloneElement()
+		{
+			// deep clone of all members
+			return this.CloneTyped();
+		} // CloneElement
+	} // MasterColorMap
+}

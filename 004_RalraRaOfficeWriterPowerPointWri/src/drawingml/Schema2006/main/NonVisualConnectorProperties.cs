@@ -1,0 +1,186 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+    using System.IO;
+    using System.Xml;
+    using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+    internal class NonVisualConnectorProperties : DrawingElement
+    {
+        internal ShapeLocks shapeLocks;
+
+        internal Connection startConnection;
+
+        internal Connection endConnection;
+
+        internal ExtensionList2 extensionList;
+
+        public NonVisualConnectorProperties()
+        {
+        }
+
+        public NonVisualConnectorProperties(XmlReader reader) : base(reader)
+        {
+            var reader1 = reader;
+            var flag = false;
+            while (!reader1.EOF)
+            {
+                // After TryReadChild succeeds, Skip has already moved the reader to the next node,
+                // so reading again here would pass over a sibling.
+                if (!flag)
+                {
+                    reader1.Read();
+                }
+
+                flag = false;
+
+                // Only elements are dispatched; text, whitespace and end tags are passed over.
+                if (reader1.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
+
+                // The base class gets the first chance at each element. When it takes one, Skip
+                // moves past the element's whole subtree.
+                flag = TryReadChild(reader1);
+                if (flag)
+                {
+                    reader1.Skip();
+                    continue;
+                }
+
+                // Unknown elements are ignored. If a name appears twice, the later one overwrites
+                // the field.
+                if (reader1.LocalName == "cxnSpLocks")
+                {
+                    // ReadSubtree keeps the child constructor inside this element. The Read that
+                    // follows puts it on the element's own start tag.
+                    var reader2 = reader1.ReadSubtree();
+                    reader2.Read();
+                    shapeLocks = new ShapeLocks(reader2);
+                }
+
+                else if (reader1.LocalName == "stCxn")
+                {
+                    var reader2 = reader1.ReadSubtree();
+                    reader2.Read();
+                    startConnection = new Connection(reader2);
+                }
+
+                else if (reader1.LocalName == "endCxn")
+                {
+                    var reader2 = reader1.ReadSubtree();
+                    reader2.Read();
+                    endConnection = new Connection(reader2);
+                }
+
+                else if (reader1.LocalName == "extLst")
+                {
+                    var reader2 = reader1.ReadSubtree();
+                    reader2.Read();
+                    extensionList = new ExtensionList2(reader2);
+                }
+            }
+        }
+
+        protected override void ResetState()
+        {
+        }
+
+        protected override void CreateDefaults()
+        {
+        }
+
+        protected override void ReleaseState()
+        {
+        }
+
+        public override void WriteElement(TextWriter output, string ln, WriteContext elementNode, bool isOpening)
+        {
+            // Both overloads fix the namespace to DrawingML main, so callers supply only the local
+            // name.
+            WriteElement(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode, isOpening);
+        }
+
+        public override void WriteElement(TextWriter output, string ln, WriteContext elementNode)
+        {
+            WriteElement(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
+        }
+
+        public override void WriteStart(TextWriter output)
+        {
+        }
+
+        public override void WriteChildren(TextWriter wtr, WriteContext elementNode)
+        {
+            // The order matches the schema sequence cxnSpLocks, stCxn, endCxn, extLst. Changing it
+            // can produce markup that readers reject.
+            WriteShapeLocks(wtr, elementNode);
+            WriteStartConnection(wtr, elementNode);
+            WriteEndConnection(wtr, elementNode);
+            WriteExtensionList(wtr, elementNode);
+        }
+
+        public void WriteShapeLocks(TextWriter output, WriteContext elementNode)
+        {
+            // The newline is written even when the field is null and nothing else follows.
+            output.Write("\n");
+            if (shapeLocks == null)
+            {
+                return;
+            }
+
+            shapeLocks.Write(output, "cxnSpLocks", "http://schemas.openxmlformats.org/drawingml/2006/main",
+                elementNode);
+        }
+
+        public void WriteStartConnection(TextWriter output, WriteContext elementNode)
+        {
+            output.Write("\n");
+            if (startConnection == null)
+            {
+                return;
+            }
+
+            startConnection.Write(output, "stCxn", "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
+        }
+
+        public void WriteEndConnection(TextWriter output, WriteContext elementNode)
+        {
+            output.Write("\n");
+            if (endConnection == null)
+            {
+                return;
+            }
+
+            endConnection.Write(output, "endCxn", "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
+        }
+
+        public void WriteExtensionList(TextWriter output, WriteContext elementNode)
+        {
+            output.Write("\n");
+            if (extensionList == null)
+            {
+                return;
+            }
+
+            extensionList.Write(output, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
+        }
+
+        public NonVisualConnectorProperties DeepCopy()
+        {
+            // Only these four fields are carried over. A null source field stays null in the copy.
+            var result = new NonVisualConnectorProperties();
+            result.shapeLocks = shapeLocks == null ? null : shapeLocks.CreateCopy();
+            result.startConnection = startConnection == null ? null : startConnection.DeepCopy();
+            result.endConnection = endConnection == null ? null : endConnection.DeepCopy();
+            result.extensionList = extensionList == null ? null : extensionList.DeepCopy();
+            return result;
+        }
+
+        public override DrawingElement Clone()
+        {
+            return DeepCopy();
+        }
+
+    }
+}

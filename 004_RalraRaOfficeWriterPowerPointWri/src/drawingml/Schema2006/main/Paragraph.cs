@@ -1,0 +1,198 @@
+using System.IO;
+using System.Xml;
+using System.Collections.Generic;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	/// <summary>
+	/// A description for this paragraph’s text content and its properties.
+	/// </summary>
+	internal partial class Paragraph : ElementBase
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="Paragraph"/> class.
+		/// </summary>
+		public Paragraph() : base()
+		{
+
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="Paragraph"/> class by using the specified <see cref="System.Xml.XmlReader"/>.
+		/// </summary>
+		/// <param name="reader">The <see cref="System.Xml.XmlReader"/> to parse.</param>
+		public Paragraph(System.Xml.XmlReader reader) : base(reader)
+		{
+			XmlReader currentReader = reader;
+			bool didParse = false;
+			while (!(currentReader.EOF))
+			{
+				if (!(didParse))
+				{
+					// Read runs only when the previous pass did not Skip, because Skip has already
+					// advanced the reader.
+					currentReader.Read();
+				}
+				didParse = false;
+				if (currentReader.NodeType != XmlNodeType.Element)
+				{
+					continue;
+				}
+				if (didParse = base.ParseElement(currentReader))
+				{
+					currentReader.Skip();
+					continue;
+				}
+				switch (currentReader.LocalName)
+				{
+					case "pPr":
+						XmlReader paragraphPropertiesReader = currentReader.ReadSubtree();
+						paragraphPropertiesReader.Read();
+						paragraphProperties = new ParagraphProperties(paragraphPropertiesReader);
+						break;
+					case "endParaRPr":
+						XmlReader TextCharacterPropertiesType = currentReader.ReadSubtree();
+						TextCharacterPropertiesType.Read();
+						endParagraphProperties = new TextCharacterProperties(TextCharacterPropertiesType);
+						break;
+					case "r":
+						// Runs, breaks and fields all wrap the same textRuns list, so their
+						// document order is kept in one sequence.
+						if (regularRuns == null)
+						{
+							regularRuns = new ChoiceList<TextRun, IDeepCopy>(textRuns);
+						}
+						XmlReader RegularTextRun = currentReader.ReadSubtree();
+						RegularTextRun.Read();
+						TextRun texttype0 = new TextRun(RegularTextRun);
+						regularRuns.Add(texttype0);
+						break;
+					case "br":
+						if (lineBreaks == null)
+						{
+							// A line break is stored as a RunProperties read from the br element
+							// and goes into the shared list with the runs.
+							lineBreaks = new ChoiceList<RunProperties, IDeepCopy>(textRuns);
+						}
+						XmlReader TextLineBreak = currentReader.ReadSubtree();
+						TextLineBreak.Read();
+						RunProperties texttype1 = new RunProperties(TextLineBreak);
+						lineBreaks.Add(texttype1);
+						break;
+					case "fld":
+						if (textFields == null)
+						{
+							textFields = new ChoiceList<TextField, IDeepCopy>(textRuns);
+						}
+						XmlReader textFieldReader = currentReader.ReadSubtree();
+						textFieldReader.Read();
+						TextField texttype2 = new TextField(textFieldReader);
+						textFields.Add(texttype2);
+						break;
+				}
+			}
+		}
+
+		protected override void ResetChildren()
+		{
+		}
+
+		protected override void CreateChildren()
+		{
+		}
+
+		protected override void InitializeChildren()
+		{
+			this.textRuns = new List<IDeepCopy>();
+			// Each ChoiceList writes into textRuns, and RegisterChoice maps each item type back to
+			// its element name for writing.
+			this.regularRuns = new ChoiceList<TextRun, IDeepCopy>(this.textRuns);
+			this.RegisterChoice("EG_TextRun", typeof(TextRun), "r");
+			this.lineBreaks = new ChoiceList<RunProperties, IDeepCopy>(this.textRuns);
+			this.RegisterChoice("EG_TextRun", typeof(RunProperties), "br");
+			this.textFields = new ChoiceList<TextField, IDeepCopy>(this.textRuns);
+			this.RegisterChoice("EG_TextRun", typeof(TextField), "fld");
+		}
+
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
+		{
+			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
+		}
+
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
+		{
+			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+		}
+
+		public override void WriteAttributes(System.IO.TextWriter writer)
+		{
+		}
+
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext constructInfo)
+		{
+			this.WriteParagraphProperties(writer, constructInfo);
+			// The order pPr, then runs, then endParaRPr follows the element order of the paragraph
+			// markup.
+			this.WriteRuns(writer, constructInfo);
+			this.WriteEndParagraphProperties(writer, constructInfo);
+		}
+
+		public void WriteParagraphProperties(System.IO.TextWriter writer, WriteContext constructInfo)
+		{
+			writer.Write("\n");
+			if (paragraphProperties != null)
+			{
+				paragraphProperties.WriteTo(writer, "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+			}
+		}
+
+		public void WriteEndParagraphProperties(System.IO.TextWriter writer, WriteContext constructInfo)
+		{
+			writer.Write("\n");
+			if (endParagraphProperties != null)
+			{
+				endParagraphProperties.WriteTo(writer, "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+			}
+		}
+
+		public void WriteRuns(System.IO.TextWriter writer, WriteContext constructInfo)
+		{
+			if (textRuns == null)
+			{
+				return;
+			}
+			foreach (IDeepCopy run in textRuns)
+			{
+				// Each list entry gets a newline, including null entries, which are otherwise
+				// skipped.
+				writer.Write("\n");
+				if (run != null)
+				{
+					// The element name comes from the item's runtime type, so only TextRun,
+					// RunProperties and TextField items can be written back by name.
+					run.WriteTo(writer, this.GetChoiceName("EG_TextRun", run.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+				}
+			}
+		}
+
+		public Paragraph Copy()
+		{
+			Paragraph devOperationClone = new Paragraph();
+			devOperationClone.paragraphProperties = paragraphProperties == null ? null : paragraphProperties.CopyProperties();
+			devOperationClone.endParagraphProperties = endParagraphProperties == null ? null : endParagraphProperties.CopyProperties();
+			// Only textRuns is walked, and each entry is deep copied, so the clone's typed choice
+			// lists see the copied items through its own shared list.
+			foreach (IDeepCopy run in textRuns)
+			{
+				devOperationClone.textRuns.Add((IDeepCopy)run.DeepCopy());
+			}
+			return devOperationClone;
+		}
+
+		public override ElementBase Clone()
+		{
+			return Copy();
+		}
+	}
+}

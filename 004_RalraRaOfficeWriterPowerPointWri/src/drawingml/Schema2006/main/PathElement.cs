@@ -1,0 +1,304 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using System.Globalization;
+using System;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	/// <summary>
+	/// A projection of type CT_Path2D in the 'http://schemas.openxmlformats.org/drawingml/2006/main' namespace
+	/// </summary>	
+	internal partial class PathElement : DrawingElement
+	{
+		public PathElement()
+		{
+		}
+
+		public PathElement(XmlReader reader) : base(reader)
+		{
+			// Get attributes
+			string attr;
+			attr = reader.GetAttribute("w", "");
+			// A missing or empty attribute leaves the default and keeps the Specified flag false,
+			// so it is not written back unless the value changes.
+			if (attr != null && attr.Length > 0)
+			{
+				// Convert.ToInt64 throws on text that is not an integer or that overflows a long,
+				// so a bad "w" value fails the whole parse.
+				width = System.Convert.ToInt64(attr, CultureInfo.InvariantCulture);
+				widthSpecified = true;
+			}
+			attr = reader.GetAttribute("h", "");
+			if (attr != null && attr.Length > 0)
+			{
+				height = System.Convert.ToInt64(attr, CultureInfo.InvariantCulture);
+				heightSpecified = true;
+			}
+			attr = reader.GetAttribute("fill", "");
+			if (attr != null && attr.Length > 0)
+			{
+				// For fill, stroke and extrusionOk the Specified flag records that the attribute
+				// was present, even when its value equals the default.
+				fill = FillModeValue.Parse(attr);
+				fillSpecified = true;
+			}
+			attr = reader.GetAttribute("stroke", "");
+			if (attr != null && attr.Length > 0)
+			{
+				stroke = OnOffConverter.Parse(attr);
+				this.strokeSpecified = true;
+			}
+			attr = reader.GetAttribute("extrusionOk", "");
+			if (attr != null && attr.Length > 0)
+			{
+				extrusionOk = OnOffConverter.Parse(attr);
+				this.extrusionOkSpecified = true;
+			}
+
+			// Get child elements
+			XmlReader sub = reader;
+			bool found = false;
+			// The found flag keeps the loop from reading again after Skip, because Skip has
+			// already moved the reader onto the next sibling node.
+			while(!sub.EOF)
+			{
+				if(!found)
+				{
+					sub.Read();
+				}
+				found = false;
+				if (sub.NodeType != XmlNodeType.Element)
+				{ continue; }
+				// Elements the base class recognises are consumed here and skipped, so they never
+				// reach the segment checks below.
+				found = this.ProcessElement(sub);
+				if (found)
+				{
+					sub.Skip();
+					continue;
+				}
+				// Every segment list wraps the shared choiceList0, so segments of different kinds
+				// keep their document order when written back.
+				if (sub.LocalName == @"close")
+				{
+					// Create element from choice 'close'
+					if (closeList == null)
+					{ closeList = new ChoiceList<ClosePathElement, DrawingElement>(choiceList0); }
+					// Each segment is parsed from its own subtree reader, and the extra Read
+					// positions it on the segment's start element. Reading the subtree through
+					// then leaves the outer reader on that element's end tag, and the next pass
+					// moves past it.
+					XmlReader r0 = sub.ReadSubtree();
+					r0.Read();
+					ClosePathElement closeElement = new ClosePathElement(r0);
+					closeList.Add(closeElement);
+				}
+				else if (sub.LocalName == @"moveTo")
+				{
+					// Create element from choice 'moveTo'
+					if (moveToList == null)
+					{ moveToList = new ChoiceList<MoveToElement, DrawingElement>(choiceList0); }
+					XmlReader r1 = sub.ReadSubtree();
+					r1.Read();
+					MoveToElement moveToElement = new MoveToElement(r1);
+					moveToList.Add(moveToElement);
+				}
+				else if (sub.LocalName == @"lnTo")
+				{
+					// Create element from choice 'lnTo'
+					if (lnToList == null)
+					{ lnToList = new ChoiceList<LineToElement, DrawingElement>(choiceList0); }
+					XmlReader r2 = sub.ReadSubtree();
+					r2.Read();
+					LineToElement lineToElement = new LineToElement(r2);
+					lnToList.Add(lineToElement);
+				}
+				else if (sub.LocalName == @"arcTo")
+				{
+					// Create element from choice 'arcTo'
+					if (arcToList == null)
+					{ arcToList = new ChoiceList<ArcToElement, DrawingElement>(choiceList0); }
+					XmlReader r3 = sub.ReadSubtree();
+					r3.Read();
+					ArcToElement arcToElement = new ArcToElement(r3);
+					arcToList.Add(arcToElement);
+				}
+				else if (sub.LocalName == @"quadBezTo")
+				{
+					// Create element from choice 'quadBezTo'
+					if (quadBezToList == null)
+					{ quadBezToList = new ChoiceList<QuadBezierToElement, DrawingElement>(choiceList0); }
+					XmlReader r4 = sub.ReadSubtree();
+					r4.Read();
+					QuadBezierToElement quadBezierToElement = new QuadBezierToElement(r4);
+					quadBezToList.Add(quadBezierToElement);
+				}
+				else if (sub.LocalName == @"cubicBezTo")
+				{
+					// Create element from choice 'cubicBezTo'
+					if (cubicBezToList == null)
+					{ cubicBezToList = new ChoiceList<CubicBezierToElement, DrawingElement>(choiceList0); }
+					XmlReader r5 = sub.ReadSubtree();
+					r5.Read();
+					CubicBezierToElement cubicBezierToElement = new CubicBezierToElement(r5);
+					cubicBezToList.Add(cubicBezierToElement);
+				}
+			}
+		}
+		/// <summary>
+		/// Provides an opportunity for type-specific initialization
+		/// </summary>
+		protected override void SetDefaultValues()
+		{
+			// Initialize default attributes
+			width = System.Convert.ToInt64("0", CultureInfo.InvariantCulture);
+			height = System.Convert.ToInt64("0", CultureInfo.InvariantCulture);
+			fill = FillModeValue.GetDefault();
+			// These defaults match the comparisons in WriteAttributes: zero size, the fill
+			// default, and stroke and extrusionOk both on.
+			stroke = OnOffConverter.Parse("true");
+			extrusionOk = OnOffConverter.Parse("true");
+		}
+        /// <summary>
+		/// Provides an opportunity for child-specific initialization
+		/// </summary>
+		protected override void ClearValues()
+		{
+		}
+		/// <summary>
+		/// Allows type-specific initialization of the collections, etc.
+		/// </summary>
+		protected override void CreateChoiceLists()
+		{
+			// choiceList0 must exist before the typed lists, because each typed list is
+			// constructed around it and adds into it.
+			choiceList0 = new List<DrawingElement>();
+			closeList = new ChoiceList<ClosePathElement, DrawingElement>(choiceList0);
+			// The names registered here are what GetChoiceName returns on writing, which sets each
+			// segment's tag name.
+			this.RegisterChoice(@"ChoiceList0", typeof(ClosePathElement), @"close");
+			moveToList = new ChoiceList<MoveToElement, DrawingElement>(choiceList0);
+			this.RegisterChoice(@"ChoiceList0", typeof(MoveToElement), @"moveTo");
+			lnToList = new ChoiceList<LineToElement, DrawingElement>(choiceList0);
+			this.RegisterChoice(@"ChoiceList0", typeof(LineToElement), @"lnTo");
+			arcToList = new ChoiceList<ArcToElement, DrawingElement>(choiceList0);
+			this.RegisterChoice(@"ChoiceList0", typeof(ArcToElement), @"arcTo");
+			quadBezToList = new ChoiceList<QuadBezierToElement, DrawingElement>(choiceList0);
+			this.RegisterChoice(@"ChoiceList0", typeof(QuadBezierToElement), @"quadBezTo");
+			cubicBezToList = new ChoiceList<CubicBezierToElement, DrawingElement>(choiceList0);
+			this.RegisterChoice(@"ChoiceList0", typeof(CubicBezierToElement), @"cubicBezTo");
+		}
+		/// <summary>
+		/// Write the starting element when called from a parent node
+		/// </summary>
+		public override void WriteElement(TextWriter w, string prefix, WriteContext ns, bool optional)
+		{
+			this.WriteElement(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns, optional);
+		}
+        /// <summary>
+		/// Write the starting element when called from a parent node
+		/// </summary>
+		public override void WriteElement(TextWriter w, string prefix, WriteContext ns)
+		{
+			this.WriteElement(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
+		}
+		/// <summary>
+		/// Writes the attributes for this element into the open element
+		/// </summary>
+		public override void WriteAttributes(TextWriter w)
+		{
+			// An attribute is written when it differs from its default or when it was present in
+			// the source. For example, w="0" that was read in is written again even though it
+			// equals the default.
+			if(width != System.Convert.ToInt64("0", CultureInfo.InvariantCulture) || widthSpecified)
+			{
+				w.Write(" w=\"");
+                DrawingElement.WriteValue(w, width);
+				w.Write("\"");
+			}
+			if(height != System.Convert.ToInt64("0", CultureInfo.InvariantCulture) || heightSpecified)
+			{
+				w.Write(" h=\"");
+                DrawingElement.WriteValue(w, height);
+				w.Write("\"");
+			}
+			if(FillModeValue.NotEqual(fill, FillModeValue.GetDefault()) || fillSpecified)
+			{
+				w.Write(" fill=\"");
+                DrawingElement.WriteValue(w, fill);
+				w.Write("\"");
+			}
+			if(OnOffConverter.Not(OnOffConverter.Equal(stroke, OnOffConverter.Parse("true"))) || this.strokeSpecified)
+			{
+				w.Write(" stroke=\"");
+                DrawingElement.WriteValue(w, stroke);
+				w.Write("\"");
+			}
+			if(OnOffConverter.Not(OnOffConverter.Equal(extrusionOk, OnOffConverter.Parse("true"))) || this.extrusionOkSpecified)
+			{
+				w.Write(" extrusionOk=\"");
+                DrawingElement.WriteValue(w, extrusionOk);
+				w.Write("\"");
+			}
+		}
+		/// <summary>
+		/// Writes the child elements for this element into the open element
+		/// </summary>
+		public override void WriteContent(TextWriter w, WriteContext ns)
+		{
+			this.WriteChildren(w, ns);
+		}
+		/// <summary>
+		/// Write the children elements only
+		/// </summary>
+		public void WriteChildren(TextWriter w, WriteContext ns)
+		{
+			if(choiceList0 != null)
+			{
+				foreach(DrawingElement child in choiceList0)
+				{
+					// A newline comes before each entry, null entries included. Null entries
+					// themselves produce no markup.
+					w.Write("\n");
+					if(child != null)
+					{
+                        child.WriteChildElement(w, this.GetChoiceName(@"ChoiceList0", child.GetType()), @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
+					}
+				}
+			}
+		}
+		/// <summary>
+		/// Create a copy of the current object
+		/// </summary>
+		public PathElement CloneWithChildren()
+		{
+			PathElement retVal = new PathElement();
+			retVal.width = width;
+			retVal.widthSpecified = widthSpecified;
+			retVal.height = height;
+			retVal.heightSpecified = heightSpecified;
+			retVal.fill = fill;
+			retVal.fillSpecified = fillSpecified;
+			retVal.stroke = stroke;
+			retVal.strokeSpecified = this.strokeSpecified;
+			retVal.extrusionOk = extrusionOk;
+			retVal.extrusionOkSpecified = this.extrusionOkSpecified;
+            // This line assumes choiceList0 is not null, which holds only after CreateChoiceLists
+            // has run for the new instance.
+            foreach (DrawingElement item in choiceList0)
+            {
+                // Segments are copied one by one, so changes to the clone's path do not reach this
+                // one. userData is assigned as a reference.
+                retVal.choiceList0.Add(item.Copy());
+            }
+			retVal.userData = userData;
+			return retVal;
+		}
+		public override DrawingElement Clone()
+		{
+			return this.CloneWithChildren();
+		}
+	}
+}

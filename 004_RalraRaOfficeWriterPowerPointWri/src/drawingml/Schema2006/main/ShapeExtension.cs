@@ -1,0 +1,103 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Xml;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+using System.Xml.Serialization;
+using System.Xml;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+	[System.SerializableAttribute()]
+	[System.Diagnostics.DebuggerStepThroughAttribute()]
+	[System.ComponentModel.DesignerCategoryAttribute("code")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.openxmlformats.org/drawingml/2006/main")]
+	internal partial class ShapeExtension : DrawingElement {
+		
+		public ShapeExtension() {
+		}
+		
+		public ShapeExtension(global::System.Xml.XmlReader r) : 
+				base(r) {
+            string _val;
+			_val = r.GetAttribute("uri", "");
+            if (_val != null && _val.Length > 0)
+            {
+                this.dfn = global::System.Convert.ToString(_val, global::System.Globalization.CultureInfo.InvariantCulture);
+				this.dfo = true;
+            }
+            bool skipped = false;
+            while (!r.EOF)
+            {
+                if (!skipped)
+                {
+                    r.Read();
+                }
+                skipped = false;
+                if ((r.NodeType != System.Xml.XmlNodeType.Element))
+                {
+                    continue;
+                }
+                skipped = this.ᜀ(r);
+                if (skipped)
+                {
+                    r.Skip();
+                }
+                else
+                {
+                    this.dfp = this.ᜀ(r);
+                }
+            }
+		}
+		
+		protected override void ᜁ() {
+		}
+		
+		protected override void ᜀ() {
+		}
+		
+		protected override void ᜂ() {
+		}
+		
+		public override void ᜂ(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings, bool isRoot) {
+			base.ᜀ(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings, isRoot);
+		}
+		
+		public override void ᜃ(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
+			base.ᜀ(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
+		}
+		
+		public override void ᜄ(TextWriter Writer) {
+			Writer.Write(" uri=\"");
+			DrawingElement.ᜀ(Writer, (object)this.dfn);
+			Writer.Write("\"");
+		}
+		
+		public override void ᜅ(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
+			System.Xml.XmlWriterSettings xws;
+			xws = new System.Xml.XmlWriterSettings();
+			xws.OmitXmlDeclaration = true;
+			xws.ConformanceLevel = System.Xml.ConformanceLevel.Fragment;
+			System.Xml.XmlWriter xw;
+			xw = System.Xml.XmlWriter.Create(Writer, xws);
+			if ((this.dfp != null)) {
+				this.dfp.WriteTo(xw);
+			}
+			xw.Flush();
+		}
+		
+		public ShapeExtension fyj() {
+			ShapeExtension dst = new ShapeExtension();
+			dst.dfn =this.dfn;
+			dst.dfo =this.dfo;
+			dst.dfp =this.dfp;
+			return dst;
+		}
+		
+		public override DrawingElement ᜀ() {
+			return fyj();
+		}
+	}
+}

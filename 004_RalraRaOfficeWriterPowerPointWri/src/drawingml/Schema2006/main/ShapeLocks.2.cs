@@ -1,0 +1,320 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+    using System.IO;
+    using System.Xml;
+    using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+    
+    
+    /// <summary>
+    /// Lock flags on a drawing shape, each kept with a separate "set" marker that records whether
+    /// the attribute appeared in the source, so an explicit value is written back even when it
+    /// equals the default.
+    /// </summary>
+    internal class ShapeLocks : ElementBase
+    {
+        private OnOffConverter noGroupingCharacteristics;
+        private bool isNoGroupingSet;
+        private OnOffConverter selectCharacteristics;
+        private bool isNoSelectionSet;
+        private OnOffConverter rotationCharacteristics;
+        private bool isNoRotationSet;
+        private OnOffConverter noChangeAspectCharacteristics;
+        private bool isNoAspectChangeSet;
+        private OnOffConverter noMoveCharacteristics;
+        private bool isNoMoveSet;
+        private OnOffConverter noResizeCharacteristics;
+        private bool isNoResizeSet;
+        private OnOffConverter editPointCharacteristics;
+        private bool isEditPointsSet;
+        private OnOffConverter adjustHandlesCharacteristics;
+        private bool isAdjustHandlesSet;
+        private OnOffConverter noChangeArrowheadsCharacteristics;
+        private bool isNoArrowheadsChangeSet;
+        private OnOffConverter noChangeShapeTypeCharacteristics;
+        private bool isNoChangeShapeTypeSet;
+        private ExtensionList2 extensionList;
+        
+        public ShapeLocks()
+        {
+        }
+        
+        public ShapeLocks(XmlReader xmlReader)
+            : 
+                base(xmlReader)
+        {
+            // Every attribute is read the same way: a missing or empty value leaves the field
+            // unset and the marker false.
+            string childText;
+            childText = xmlReader.GetAttribute("noGrp", "");
+            if (childText != null && childText.Length > 0)
+            {
+                this.noGroupingCharacteristics = OnOffConverter.ᜀ(childText);
+                this.isNoGroupingSet = true;
+            }
+            
+            childText = xmlReader.GetAttribute("noSelect", "");
+            if (childText != null && childText.Length > 0)
+            {
+                this.selectCharacteristics = OnOffConverter.ᜀ(childText);
+                this.isNoSelectionSet = true;
+            }
+            
+            childText = xmlReader.GetAttribute("noRot", "");
+            if (childText != null && childText.Length > 0)
+            {
+                this.rotationCharacteristics = OnOffConverter.ᜀ(childText);
+                this.isNoRotationSet = true;
+            }
+            
+            childText = xmlReader.GetAttribute("noChangeAspect", "");
+            if (childText != null && childText.Length > 0)
+            {
+                this.noChangeAspectCharacteristics = OnOffConverter.ᜀ(childText);
+                this.isNoAspectChangeSet = true;
+            }
+            
+            childText = xmlReader.GetAttribute("noMove", "");
+            if (childText != null && childText.Length > 0)
+            {
+                this.noMoveCharacteristics = OnOffConverter.ᜀ(childText);
+                this.isNoMoveSet = true;
+            }
+            
+            childText = xmlReader.GetAttribute("noResize", "");
+            if (childText != null && childText.Length > 0)
+            {
+                this.noResizeCharacteristics = OnOffConverter.ᜀ(childText);
+                this.isNoResizeSet = true;
+            }
+            
+            childText = xmlReader.GetAttribute("noEditPoints", "");
+            if (childText != null && childText.Length > 0)
+            {
+                this.editPointCharacteristics = OnOffConverter.ᜀ(childText);
+                this.isEditPointsSet = true;
+            }
+            
+            childText = xmlReader.GetAttribute("noAdjustHandles", "");
+            if (childText != null && childText.Length > 0)
+            {
+                this.adjustHandlesCharacteristics = OnOffConverter.ᜀ(childText);
+                this.isAdjustHandlesSet = true;
+            }
+            
+            childText = xmlReader.GetAttribute("noChangeArrowheads", "");
+            if (childText != null && childText.Length > 0)
+            {
+                this.noChangeArrowheadsCharacteristics = OnOffConverter.ᜀ(childText);
+                this.isNoArrowheadsChangeSet = true;
+            }
+            
+            childText = xmlReader.GetAttribute("noChangeShapeType", "");
+            if (childText != null && childText.Length > 0)
+            {
+                this.noChangeShapeTypeCharacteristics = OnOffConverter.ᜀ(childText);
+                this.isNoChangeShapeTypeSet = true;
+            }
+            
+            // Attributes must be read before this loop, because Read moves the reader off the
+            // element that holds them.
+            bool readSkip = false;
+            while (!xmlReader.EOF)
+            {
+                if (!readSkip)
+                {
+                    xmlReader.Read();
+                }
+                
+                readSkip = false;
+                if (xmlReader.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
+                
+                // Same as the read loop for connections: when the base class handles an element it
+                // is skipped, and the next Read is suppressed.
+                readSkip = this.ᜀ(xmlReader);
+                if (readSkip)
+                {
+                    xmlReader.Skip();
+                }
+                else if (xmlReader.LocalName == "extLst")
+                {
+                    // Only the last "extLst" child is kept; an earlier one is replaced.
+                    XmlReader subtreeReader;
+                    subtreeReader = xmlReader.ReadSubtree();
+                    subtreeReader.Read();
+                    this.extensionList = new ExtensionList2(subtreeReader);
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Every flag defaults to "false" but its marker stays false, so defaults alone are not
+        /// written back.
+        /// </summary>
+        protected override void SetDefaults()
+        {
+            this.noGroupingCharacteristics = OnOffConverter.ᜀ("false");
+            this.selectCharacteristics = OnOffConverter.ᜀ("false");
+            this.rotationCharacteristics = OnOffConverter.ᜀ("false");
+            this.noChangeAspectCharacteristics = OnOffConverter.ᜀ("false");
+            this.noMoveCharacteristics = OnOffConverter.ᜀ("false");
+            this.noResizeCharacteristics = OnOffConverter.ᜀ("false");
+            this.editPointCharacteristics = OnOffConverter.ᜀ("false");
+            this.adjustHandlesCharacteristics = OnOffConverter.ᜀ("false");
+            this.noChangeArrowheadsCharacteristics = OnOffConverter.ᜀ("false");
+            this.noChangeShapeTypeCharacteristics = OnOffConverter.ᜀ("false");
+        }
+        
+        protected override void OnInitialize()
+        {
+        }
+        
+        protected override void OnReset()
+        {
+        }
+        
+        public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3)
+        {
+            this.ᜀ(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+        }
+        
+        public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2)
+        {
+            this.ᜀ(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+        }
+        
+        public override void WriteAttributes(TextWriter A_0)
+        {
+            // An attribute is written when its value differs from "false" or when the source had
+            // it, so a parsed noGrp="0" comes out again as written and an unread default is left
+            // out.
+            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noGroupingCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoGroupingSet)
+            {
+                A_0.Write(" noGrp=\"");
+                // The value goes through the shared value writer, so its text form is whatever
+                // that writer gives for the converted value, not the source string.
+                ElementBase.ᜀ(A_0, (object)this.noGroupingCharacteristics);
+                A_0.Write("\"");
+            }
+            
+            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.selectCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoSelectionSet)
+            {
+                A_0.Write(" noSelect=\"");
+                ElementBase.ᜀ(A_0, (object)this.selectCharacteristics);
+                A_0.Write("\"");
+            }
+            
+            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.rotationCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoRotationSet)
+            {
+                A_0.Write(" noRot=\"");
+                ElementBase.ᜀ(A_0, (object)this.rotationCharacteristics);
+                A_0.Write("\"");
+            }
+            
+            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noChangeAspectCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoAspectChangeSet)
+            {
+                A_0.Write(" noChangeAspect=\"");
+                ElementBase.ᜀ(A_0, (object)this.noChangeAspectCharacteristics);
+                A_0.Write("\"");
+            }
+            
+            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noMoveCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoMoveSet)
+            {
+                A_0.Write(" noMove=\"");
+                ElementBase.ᜀ(A_0, (object)this.noMoveCharacteristics);
+                A_0.Write("\"");
+            }
+            
+            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noResizeCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoResizeSet)
+            {
+                A_0.Write(" noResize=\"");
+                ElementBase.ᜀ(A_0, (object)this.noResizeCharacteristics);
+                A_0.Write("\"");
+            }
+            
+            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.editPointCharacteristics, OnOffConverter.ᜀ("false"))) || this.isEditPointsSet)
+            {
+                A_0.Write(" noEditPoints=\"");
+                ElementBase.ᜀ(A_0, (object)this.editPointCharacteristics);
+                A_0.Write("\"");
+            }
+            
+            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.adjustHandlesCharacteristics, OnOffConverter.ᜀ("false"))) || this.isAdjustHandlesSet)
+            {
+                A_0.Write(" noAdjustHandles=\"");
+                ElementBase.ᜀ(A_0, (object)this.adjustHandlesCharacteristics);
+                A_0.Write("\"");
+            }
+            
+            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noChangeArrowheadsCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoArrowheadsChangeSet)
+            {
+                A_0.Write(" noChangeArrowheads=\"");
+                ElementBase.ᜀ(A_0, (object)this.noChangeArrowheadsCharacteristics);
+                A_0.Write("\"");
+            }
+            
+            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noChangeShapeTypeCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoChangeShapeTypeSet)
+            {
+                A_0.Write(" noChangeShapeType=\"");
+                ElementBase.ᜀ(A_0, (object)this.noChangeShapeTypeCharacteristics);
+                A_0.Write("\"");
+            }
+        }
+        
+        public override void WriteChildren(TextWriter A_0, WriteContext A_1)
+        {
+            this.WriteExtensionList(A_0, A_1);
+        }
+        
+        /// <summary>
+        /// The line break comes before the null check, so it is written even when there is no
+        /// extension list.
+        /// </summary>
+        public void WriteExtensionList(TextWriter A_0, WriteContext A_1)
+        {
+            A_0.Write("\n");
+            if (this.extensionList != null)
+            {
+                this.extensionList.ᜁ(A_0, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+            }
+        }
+        
+        /// <summary>
+        /// Flag values and markers are assigned directly, and only the extension list goes through
+        /// its own copy method; a missing list stays null in the copy.
+        /// </summary>
+        public ShapeLocks CreateCopy()
+        {
+            ShapeLocks t2i = new ShapeLocks();
+            t2i.noGroupingCharacteristics = this.noGroupingCharacteristics;
+            t2i.isNoGroupingSet = this.isNoGroupingSet;
+            t2i.selectCharacteristics = this.selectCharacteristics;
+            t2i.isNoSelectionSet = this.isNoSelectionSet;
+            t2i.rotationCharacteristics = this.rotationCharacteristics;
+            t2i.isNoRotationSet = this.isNoRotationSet;
+            t2i.noChangeAspectCharacteristics = this.noChangeAspectCharacteristics;
+            t2i.isNoAspectChangeSet = this.isNoAspectChangeSet;
+            t2i.noMoveCharacteristics = this.noMoveCharacteristics;
+            t2i.isNoMoveSet = this.isNoMoveSet;
+            t2i.noResizeCharacteristics = this.noResizeCharacteristics;
+            t2i.isNoResizeSet = this.isNoResizeSet;
+            t2i.editPointCharacteristics = this.editPointCharacteristics;
+            t2i.isEditPointsSet = this.isEditPointsSet;
+            t2i.adjustHandlesCharacteristics = this.adjustHandlesCharacteristics;
+            t2i.isAdjustHandlesSet = this.isAdjustHandlesSet;
+            t2i.noChangeArrowheadsCharacteristics = this.noChangeArrowheadsCharacteristics;
+            t2i.isNoArrowheadsChangeSet = this.isNoArrowheadsChangeSet;
+            t2i.noChangeShapeTypeCharacteristics = this.noChangeShapeTypeCharacteristics;
+            t2i.isNoChangeShapeTypeSet = this.isNoChangeShapeTypeSet;
+            t2i.extensionList = this.extensionList == null ? null : this.extensionList.ftv();
+            return t2i;
+        }
+        
+        public override ElementBase Clone()
+        {
+            return this.CreateCopy();
+        }
+    }
+}

@@ -1,0 +1,382 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	using System;
+	using System.Xml;
+	using System.Xml.Schema;
+	using System.Xml.Serialization;
+	using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+	
+	
+	/// <summary>
+	/// Locking for a shape
+	/// </summary>
+	/// <remarks>
+	/// Locking for a shape
+	/// </remarks>
+	/// <category>Complex Type</category>
+	internal partial class ShapeLocks
+		: ElementBase
+	{
+		public ShapeLocks() : 
+				base()
+		{
+		}
+		
+		/// <summary>
+		/// Each lock attribute is read the same way. A missing or empty value leaves the field
+		/// untouched and its Set flag false. A present value is converted and marks the flag, even
+		/// when it is "false", so an explicit false survives a round trip.
+		/// </summary>
+		public ShapeLocks(XmlReader _irdr) : 
+				base(_irdr)
+		{
+			string _val1 = _irdr.GetAttribute("noGrp", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					noGroup = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noGroupSet = true;
+				}
+			}
+			
+			_val1 = _irdr.GetAttribute("noSelect", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					noSelect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noSelectSet = true;
+				}
+			}
+			
+			_val1 = _irdr.GetAttribute("noRot", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					noRotation = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noRotationSet = true;
+				}
+			}
+			
+			_val1 = _irdr.GetAttribute("noChangeAspect", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					this.noChangeAspect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noChangeAspectSet = true;
+				}
+			}
+			
+			_val1 = _irdr.GetAttribute("noMove", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					this.noMove = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noMoveSet = true;
+				}
+			}
+			
+			_val1 = _irdr.GetAttribute("noResize", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					this.noResize = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noResizeSet = true;
+				}
+			}
+			
+			_val1 = _irdr.GetAttribute("noEditPoints", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					this.noEditPoints = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noEditPointsSet = true;
+				}
+			}
+			
+			_val1 = _irdr.GetAttribute("noAdjustHandles", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					this.noAdjustHandles = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noAdjustHandlesSet = true;
+				}
+			}
+			
+			_val1 = _irdr.GetAttribute("noChangeArrowheads", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					this.noChangeArrowheads = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noChangeArrowheadsSet = true;
+				}
+			}
+			
+			_val1 = _irdr.GetAttribute("noChangeShapeType", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					this.noChangeShapeType = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noChangeShapeTypeSet = true;
+				}
+			}
+			
+			_val1 = _irdr.GetAttribute("noTextEdit", "");
+			
+			if (_val1 != null)
+			{
+				// We have an attribute here
+				if (_val1.Length > 0)
+				{
+					this.noTextEdit = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noTextEditSet = true;
+				}
+			}
+			XmlReader _irdrforReadingToEnd = _irdr;
+			
+			// the reader was already moved on by Skip.
+			bool _skipped = false;
+			
+			// Skip already advances the reader, so the next pass must not call Read as well. The
+			// continue also keeps a skipped element from being tested as extLst.
+			while (!_irdrforReadingToEnd.EOF)
+			{
+				if (!_skipped)
+				{
+					_irdrforReadingToEnd.Read();
+				}
+				_skipped = false;
+				if (_irdrforReadingToEnd.NodeType == XmlNodeType.Element)
+				{
+					_skipped = ᜀ(_irdrforReadingToEnd);
+					if (_skipped)
+					{
+						_irdrforReadingToEnd.Skip();
+						continue;
+					}
+					// process extLst
+					if (_irdrforReadingToEnd.LocalName == "extLst")
+					{
+						// A subtree reader confines ExtensionList2 to this one element. The
+						// initial Read moves it onto the extLst start tag.
+						XmlReader _irdr2 = _irdrforReadingToEnd.ReadSubtree();
+						_irdr2.Read();
+						// If there are several extLst children, only the last one read is kept.
+						extensionList = new ExtensionList2(_irdr2);
+					}
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Every lock starts as false, the value WriteAttributes treats as the default.
+		/// </summary>
+		protected override void ApplyDefaults()
+		{
+			noGroup = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			noSelect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			noRotation = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			this.noChangeAspect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			this.noMove = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			this.noResize = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			this.noEditPoints = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			this.noAdjustHandles = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			this.noChangeArrowheads = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			this.noChangeShapeType = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			this.noTextEdit = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+		}
+		
+		protected override void InitializeDefaults()
+		{
+		}
+		
+		protected override void ValidateState()
+		{
+		}
+		
+		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
+		{
+			ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+		}
+		
+		public override void WriteElementSimple(System.IO.TextWriter writer, string elementName, WriteContext context)
+		{
+			ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+		}
+		
+		/// <summary>
+		/// <para>Encode properties as attributes.  Only values that were set or differ from false are written.</para>
+		///  </summary>
+		/// <param name="writer">stream to write to</param>
+		public override void WriteAttributes(System.IO.TextWriter writer)
+		{
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(noGroup, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noGroupSet)
+			{
+				writer.Write(" noGrp=\"");
+				ElementBase.ᜀ(writer, (object)noGroup);
+				writer.Write("\"");
+			}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(noSelect, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noSelectSet)
+			{
+				writer.Write(" noSelect=\"");
+				ElementBase.ᜀ(writer, (object)noSelect);
+				writer.Write("\"");
+			}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(noRotation, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noRotationSet)
+			{
+				writer.Write(" noRot=\"");
+				ElementBase.ᜀ(writer, (object)noRotation);
+				writer.Write("\"");
+			}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noChangeAspect, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noChangeAspectSet)
+			{
+				writer.Write(" noChangeAspect=\"");
+				ElementBase.ᜀ(writer, (object)this.noChangeAspect);
+				writer.Write("\"");
+			}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noMove, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noMoveSet)
+			{
+				writer.Write(" noMove=\"");
+				ElementBase.ᜀ(writer, (object)this.noMove);
+				writer.Write("\"");
+			}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noResize, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noResizeSet)
+			{
+				writer.Write(" noResize=\"");
+				ElementBase.ᜀ(writer, (object)this.noResize);
+				writer.Write("\"");
+			}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noEditPoints, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noEditPointsSet)
+			{
+				writer.Write(" noEditPoints=\"");
+				ElementBase.ᜀ(writer, (object)this.noEditPoints);
+				writer.Write("\"");
+			}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noAdjustHandles, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noAdjustHandlesSet)
+			{
+				writer.Write(" noAdjustHandles=\"");
+				ElementBase.ᜀ(writer, (object)this.noAdjustHandles);
+				writer.Write("\"");
+			}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noChangeArrowheads, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noChangeArrowheadsSet)
+			{
+				writer.Write(" noChangeArrowheads=\"");
+				ElementBase.ᜀ(writer, (object)this.noChangeArrowheads);
+				writer.Write("\"");
+			}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noChangeShapeType, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noChangeShapeTypeSet)
+			{
+				writer.Write(" noChangeShapeType=\"");
+				ElementBase.ᜀ(writer, (object)this.noChangeShapeType);
+				writer.Write("\"");
+			}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noTextEdit, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noTextEditSet)
+			{
+				writer.Write(" noTextEdit=\"");
+				ElementBase.ᜀ(writer, (object)this.noTextEdit);
+				writer.Write("\"");
+			}
+		}
+		
+		/// <summary>
+		/// Extension data is the only child content written by this element.
+		/// </summary>
+		public override void WriteChildElements(System.IO.TextWriter writer, WriteContext context)
+		{
+			WriteExtensionList(writer, context);
+		}
+		
+		/// <summary>
+		/// <para>Encode child nodes, and no attributes.</para>
+		/// <para/>
+		///  </summary>
+		/// <param name="writer">stream to write to</param>
+		///  <param name="context">context of the write</param>
+		public void WriteExtensionList(System.IO.TextWriter writer, WriteContext context)
+		{
+			// The newline is written even when there is no extension list.
+			writer.Write("\n");
+			if (extensionList != null)
+			{
+				extensionList.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			}
+		}
+		
+		/// <summary>
+		/// <para>Deep-copy object.</para>
+		///  </summary>
+		/// <returns>A deep copy of this element.</returns>
+		public ShapeLocks CloneShapeLocks()
+		{
+			// The new instance keeps its own constructor state for the locks, then every value is
+			// copied together with its Set flag. Copying both keeps the same attributes written
+			// for the copy as for the source.
+			ShapeLocks copy = new ShapeLocks();
+			copy.noGroup = this.noGroup;
+			copy.noGroupSet = this.noGroupSet;
+			copy.noSelect = this.noSelect;
+			copy.noSelectSet = this.noSelectSet;
+			copy.noRotation = this.noRotation;
+			copy.noRotationSet = this.noRotationSet;
+			copy.noChangeAspect = this.noChangeAspect;
+			copy.noChangeAspectSet = this.noChangeAspectSet;
+			copy.noMove = this.noMove;
+			copy.noMoveSet = this.noMoveSet;
+			copy.noResize = this.noResize;
+			copy.noResizeSet = this.noResizeSet;
+			copy.noEditPoints = this.noEditPoints;
+			copy.noEditPointsSet = this.noEditPointsSet;
+			copy.noAdjustHandles = this.noAdjustHandles;
+			copy.noAdjustHandlesSet = this.noAdjustHandlesSet;
+			copy.noChangeArrowheads = this.noChangeArrowheads;
+			copy.noChangeArrowheadsSet = this.noChangeArrowheadsSet;
+			copy.noChangeShapeType = this.noChangeShapeType;
+			copy.noChangeShapeTypeSet = this.noChangeShapeTypeSet;
+			copy.noTextEdit = this.noTextEdit;
+			copy.noTextEditSet = this.noTextEditSet;
+			
+			// The extension list is cloned rather than shared, so later changes to the copy's list
+			// do not reach this element.
+			copy.extensionList = ((extensionList == null) ? null : this.extensionList.Clone() );
+			return copy;
+		}
+		
+		/// <summary>
+		/// <para>Deep-copy object.</para>
+		///  </summary>
+		/// <returns>A deep copy of this element.</returns>
+		public override ElementBase CreateCopy()
+		{
+			return CloneShapeLocks();
+		}
+	}
+}

@@ -1,0 +1,243 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Xml;
+using System.Xml.Schema;
+using System.Xml.Serialization;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+	[System.SerializableAttribute()]
+	[System.Diagnostics.DebuggerStepThroughAttribute()]
+	[System.ComponentModel.DesignerCategoryAttribute("code")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.openxmlformats.org/drawingml/2006/main")]
+	internal partial class ShapeLocks3 : DrawingElement {
+		
+		public ShapeLocks3() {
+		}
+		
+		public ShapeLocks3(global::System.Xml.XmlReader r) : 
+				base(r) {
+            string _val;
+			_val = r.GetAttribute("noGrp", "");
+            if (_val != null && _val.Length > 0)
+            {
+                dey = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dez = true;
+            }
+			_val = r.GetAttribute("noSelect", "");
+            if (_val != null && _val.Length > 0)
+            {
+                dfa = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dfb = true;
+            }
+			_val = r.GetAttribute("noRot", "");
+            if (_val != null && _val.Length > 0)
+            {
+                dfc = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dfd = true;
+            }
+			_val = r.GetAttribute("noChangeAspect", "");
+            if (_val != null && _val.Length > 0)
+            {
+                this.ᜃ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dfe = true;
+            }
+			_val = r.GetAttribute("noMove", "");
+            if (_val != null && _val.Length > 0)
+            {
+                this.ᜄ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dff = true;
+            }
+			_val = r.GetAttribute("noResize", "");
+            if (_val != null && _val.Length > 0)
+            {
+                this.ᜅ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dfg = true;
+            }
+			_val = r.GetAttribute("noEditPoints", "");
+            if (_val != null && _val.Length > 0)
+            {
+                this.ᜆ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dfh = true;
+            }
+			_val = r.GetAttribute("noAdjustHandles", "");
+            if (_val != null && _val.Length > 0)
+            {
+                this.ᜇ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dfi = true;
+            }
+			_val = r.GetAttribute("noChangeArrowheads", "");
+            if (_val != null && _val.Length > 0)
+            {
+                this.ᜈ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dfj = true;
+            }
+			_val = r.GetAttribute("noChangeShapeType", "");
+            if (_val != null && _val.Length > 0)
+            {
+                this.ᜉ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dfk = true;
+            }
+			_val = r.GetAttribute("noCrop", "");
+            if (_val != null && _val.Length > 0)
+            {
+                this.ᜊ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+				this.dfl = true;
+            }
+            bool skipped = false;
+            while (!r.EOF)
+            {
+                if (!skipped)
+                {
+                    r.Read();
+                }
+                skipped = false;
+                if ((r.NodeType != System.Xml.XmlNodeType.Element))
+                {
+                    continue;
+                }
+                skipped = this.ᜀ(r);
+                if (skipped)
+                {
+                    r.Skip();
+                }
+                else if ((r.LocalName == "extLst"))
+                {
+                    global::System.Xml.XmlReader sub = r.ReadSubtree();
+                    sub.Read();
+                    this.dfm = new ExtensionList2(sub);
+                }
+            }
+		}
+		
+		protected override void ᜁ() {
+			dey = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+			dfa = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+			dfc = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+			this.ᜃ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+			this.ᜄ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+			this.ᜅ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+			this.ᜆ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+			this.ᜇ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+			this.ᜈ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+			this.ᜉ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+			this.ᜊ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+		}
+		
+		protected override void ᜀ() {
+		}
+		
+		protected override void ᜂ() {
+		}
+		
+		public override void ᜀ(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings, bool isRoot) {
+			base.ᜀ(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings, isRoot);
+		}
+		
+		public override void ᜀ(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
+			base.ᜀ(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
+		}
+		
+		public override void ᜀ(TextWriter Writer) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(dey, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dez) {
+				Writer.Write(" noGrp=\"");
+				DrawingElement.ᜀ(Writer, (object)dey);
+				Writer.Write("\"");
+			}
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(dfa, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfb) {
+				Writer.Write(" noSelect=\"");
+				DrawingElement.ᜀ(Writer, (object)dfa);
+				Writer.Write("\"");
+			}
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(dfc, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfd) {
+				Writer.Write(" noRot=\"");
+				DrawingElement.ᜀ(Writer, (object)dfc);
+				Writer.Write("\"");
+			}
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜃ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfe) {
+				Writer.Write(" noChangeAspect=\"");
+				DrawingElement.ᜀ(Writer, (object)this.ᜃ);
+				Writer.Write("\"");
+			}
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜄ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dff) {
+				Writer.Write(" noMove=\"");
+				DrawingElement.ᜀ(Writer, (object)this.ᜄ);
+				Writer.Write("\"");
+			}
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜅ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfg) {
+				Writer.Write(" noResize=\"");
+				DrawingElement.ᜀ(Writer, (object)this.ᜅ);
+				Writer.Write("\"");
+			}
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜆ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfh) {
+				Writer.Write(" noEditPoints=\"");
+				DrawingElement.ᜀ(Writer, (object)this.ᜆ);
+				Writer.Write("\"");
+			}
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜇ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfi) {
+				Writer.Write(" noAdjustHandles=\"");
+				DrawingElement.ᜀ(Writer, (object)this.ᜇ);
+				Writer.Write("\"");
+			}
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜈ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfj) {
+				Writer.Write(" noChangeArrowheads=\"");
+				DrawingElement.ᜀ(Writer, (object)this.ᜈ);
+				Writer.Write("\"");
+			}
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜉ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfk) {
+				Writer.Write(" noChangeShapeType=\"");
+				DrawingElement.ᜀ(Writer, (object)this.ᜉ);
+				Writer.Write("\"");
+			}
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜊ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfl) {
+				Writer.Write(" noCrop=\"");
+				DrawingElement.ᜀ(Writer, (object)this.ᜊ);
+				Writer.Write("\"");
+			}
+		}
+		
+		public override void ᜁ(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
+			this.ᜀ(Writer, XmlNamespaceMappings);
+		}
+		
+		public void ᜀ(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
+			Writer.Write("\n");
+			if ((this.dfm != null)) {
+				this.dfm.ᜁ(Writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
+			}
+		}
+		
+		public ShapeLocks3 fyi() {
+			ShapeLocks3 dst = new ShapeLocks3();
+			dst.dey =this.dey;
+			dst.dez =this.dez;
+			dst.dfa =this.dfa;
+			dst.dfb =this.dfb;
+			dst.dfc =this.dfc;
+			dst.dfd =this.dfd;
+			dst.ᜃ =this.ᜃ;
+			dst.dfe =this.dfe;
+			dst.ᜄ =this.ᜄ;
+			dst.dff =this.dff;
+			dst.ᜅ =this.ᜅ;
+			dst.dfg =this.dfg;
+			dst.ᜆ =this.ᜆ;
+			dst.dfh =this.dfh;
+			dst.ᜇ =this.ᜇ;
+			dst.dfi =this.dfi;
+			dst.ᜈ =this.ᜈ;
+			dst.dfj =this.dfj;
+			dst.ᜉ =this.ᜉ;
+			dst.dfk =this.dfk;
+			dst.ᜊ =this.ᜊ;
+			dst.dfl =this.dfl;
+			dst.dfm = (dfm == null) ? null : dfm.ftv();
+			return dst;
+		}
+		
+		public override DrawingElement ᜀ() {
+			return fyi();
+		}
+	}
+}

@@ -1,0 +1,216 @@
+#pragma warning disable 0162, 0219, 0414, 0693
+
+using System;
+using System.Globalization;
+using System.IO;
+using System.Xml;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
+    /// <summary>
+    /// CT_GroupTransform2D Type
+    /// </summary>
+    internal partial class Transform2D2 : ElementBase
+    {
+
+        public Transform2D2() {
+        }
+
+        /// <summary>
+        /// Reads rot, flipH and flipV, then the off, ext, chOff and chExt children in any order.
+        /// </summary>
+        public Transform2D2(XmlReader reader)
+            : base(reader) {
+            string s = reader.GetAttribute("rot", "");
+            if (s != null && s.Length > 0) {
+                // Convert.ToInt32 throws on a value that is not a whole number or does not fit in
+                // an Int32, so a malformed rot aborts construction.
+                this.cyy = System.Convert.ToInt32(s, CultureInfo.InvariantCulture);
+                this.cyz = true;
+            }
+            s = reader.GetAttribute("flipH", "");
+            if (s != null && s.Length > 0) {
+                this.cza = BooleanConverter.ᜀ(s);
+                this.czb = true;
+            }
+            s = reader.GetAttribute("flipV", "");
+            if (s != null && s.Length > 0) {
+                this.czc = BooleanConverter.ᜀ(s);
+                this.czd = true;
+            }
+
+            XmlReader rdr = reader;
+            bool found = false;
+            // Same loop as the other elements: after Skip the reader already sits on the next
+            // node, so no extra Read is done.
+            while (!rdr.EOF) {
+                if (!found) {
+                    rdr.Read();
+                }
+                found = false;
+                if (rdr.NodeType != XmlNodeType.Element) {
+                    continue;
+                }
+                found = base.ᜀ(rdr);
+                if (found) {
+                    rdr.Skip();
+                }
+                else if (rdr.LocalName == "off") {
+                    // Each child gets its own subtree reader and is moved onto its start tag
+                    // before its parser runs; a repeated child replaces the earlier one.
+                    XmlReader subtree = rdr.ReadSubtree();
+                    subtree.Read();
+                    this.cze = new Offset(subtree);
+                }
+                else if (rdr.LocalName == "ext") {
+                    XmlReader subtree = rdr.ReadSubtree();
+                    subtree.Read();
+                    this.czf = new Extents(subtree);
+                }
+                else if (rdr.LocalName == "chOff") {
+                    XmlReader subtree = rdr.ReadSubtree();
+                    subtree.Read();
+                    this.czg = new Offset(subtree);
+                }
+                else if (rdr.LocalName == "chExt") {
+                    XmlReader subtree = rdr.ReadSubtree();
+                    subtree.Read();
+                    this.czh = new Extents(subtree);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Resets the attributes to their defaults
+        /// </summary>
+        protected override void ResetDefaults() {
+            // Only values are reset; the presence flags keep their state.
+            this.cyy = System.Convert.ToInt32("0", CultureInfo.InvariantCulture);
+            this.cza = BooleanConverter.ᜀ("false");
+            this.czc = BooleanConverter.ᜀ("false");
+        }
+
+        protected override void Initialize() {
+        }
+
+        protected override void ClearState() {
+        }
+
+        /// <summary>
+        /// Renders the element
+        /// </summary>
+        /// <param name="writer">Output writer</param>
+        /// <param name="name">Output name</param>
+        /// <param name="context"></param>
+        /// <param name="flag"></param>
+        public override void Serialize(TextWriter writer, string name, WriteContext context, bool flag)
+        {
+            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+        }
+        /// <summary>
+        /// Renders the element
+        /// </summary>
+        /// <param name="writer">Output writer</param>
+        /// <param name="name">Output name</param>
+        /// <param name="context"></param>
+        public override void Serialize(TextWriter writer, string name, WriteContext context)
+        {
+            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+        }
+
+        #region Attributes
+        public override void WriteAttributes(TextWriter writer)
+        {
+            // rot is written when it is not 0 or was given on input, so an explicit rot="0" is
+            // kept.
+            if (this.cyy != System.Convert.ToInt32("0", CultureInfo.InvariantCulture) || this.cyz) {
+                writer.Write(" rot=\"");
+                ElementBase.ᜀ(writer, this.cyy);
+                writer.Write("\"");
+            }
+            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.cza, BooleanConverter.ᜀ("false"))) || this.czb) {
+                writer.Write(" flipH=\"");
+                ElementBase.ᜀ(writer, this.cza);
+                writer.Write("\"");
+            }
+            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.czc, BooleanConverter.ᜀ("false"))) || this.czd) {
+                writer.Write(" flipV=\"");
+                ElementBase.ᜀ(writer, this.czc);
+                writer.Write("\"");
+            }
+        }
+        public override void WriteChildren(TextWriter writer, WriteContext context)
+        {
+            // Children are written in the fixed order off, ext, chOff, chExt, whatever order they
+            // were read in.
+            WriteOffset(writer, context);
+            WriteExtent(writer, context);
+            WriteChildOffset(writer, context);
+            WriteChildExtent(writer, context);
+        }
+
+        #endregion
+        #region SingleElement
+        public void WriteOffset(TextWriter writer, WriteContext context)
+        {
+            // The newline is written even when the child is absent.
+            writer.Write("\n");
+            if (this.cze != null) {
+                this.cze.ᜁ(writer, "off", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            }
+        }
+        public void WriteExtent(TextWriter writer, WriteContext context)
+        {
+            writer.Write("\n");
+            if (this.czf != null) {
+                this.czf.ᜁ(writer, "ext", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            }
+        }
+        public void WriteChildOffset(TextWriter writer, WriteContext context)
+        {
+            writer.Write("\n");
+            if (this.czg != null) {
+                this.czg.ᜁ(writer, "chOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            }
+        }
+        public void WriteChildExtent(TextWriter writer, WriteContext context)
+        {
+            writer.Write("\n");
+            if (this.czh != null) {
+                this.czh.ᜁ(writer, "chExt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            }
+        }
+
+        #endregion
+
+        #region Extentions
+        /// <summary>
+        /// Create a deep copy of GroupTransform2D
+        /// </summary>
+        public Transform2D2 CloneTransform2D()
+        {
+            Transform2D2 clone = new Transform2D2();
+            clone.cyy = cyy;
+            clone.cyz = cyz;
+            clone.cza = cza;
+            clone.czb = czb;
+            clone.czc = czc;
+            clone.czd = czd;
+            // Each child is copied rather than shared, so changing the clone's offset or size
+            // leaves the source unchanged.
+            clone.cze = cze==null?null:cze.Copy();
+            clone.czf = czf==null?null:czf.Copy();
+            clone.czg = czg==null?null:czg.Copy();
+            clone.czh = czh==null?null:czh.Copy();
+
+            return clone;
+        }
+        /// <summary>
+        /// Create a deep copy of GroupTransform2D
+        /// </summary>
+        public override ElementBase Clone()
+        {
+            return CloneTransform2D();
+        }
+        #endregion
+    }
+}

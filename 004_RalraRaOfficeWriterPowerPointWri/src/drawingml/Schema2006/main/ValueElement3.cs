@@ -1,0 +1,150 @@
+using System;
+using System.Xml;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+
+	internal partial class ValueElement3 : ElementBase, ICopyable3, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+	{
+		#region constructors
+		/// <summary>
+		/// Creates an element with no val set, so WriteAttributes emits nothing until a value is
+		/// assigned.
+		/// </summary>
+		public ValueElement3() : base() {}
+		public ValueElement3(XmlReader reader) : base(reader)
+		{
+			// A missing or empty val attribute leaves the value unset, so it is not written back
+			// out.
+			string val = reader.GetAttribute("val", "");
+			if (val != null && val.Length > 0)
+			{
+				this.deh = ValueConverter.ᜀ(val);
+				// Marks val as present so it is written back out even when its value is the
+				// default.
+				this.dei = true;
+			}
+			// When Skip has already moved the reader to the next node, skipped stops the next pass
+			// from calling Read and passing over that node unseen.
+			bool skipped = false;
+			// Reads until the end of the stream, so the reader passed in should be scoped to this
+			// element's subtree.
+			while(!reader.EOF)
+			{
+				if(!skipped)
+				{
+					reader.Read();
+				}
+				skipped = false;
+				if(reader.NodeType == XmlNodeType.Element)
+				{
+					// Child elements that Is accepts are skipped whole; this element keeps no
+					// children.
+					skipped = Is(reader);
+					if(skipped)
+					{
+						reader.Skip();
+					}
+				}
+			}
+		}
+		#endregion
+		#region ICloneable members
+		protected override void ResetValue()
+		{
+			// Clearing the flag is enough; the stale value is never written while the flag is
+			// false.
+			this.dei = false;
+		}
+		protected override void FromCloneable()
+		{
+		}
+		protected override void Validate()
+		{
+		}
+		override public void Write(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
+		{
+			this.WriteRootStart(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level, bWriteAll);
+		}
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜂ(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
+		{Write(writer, _parentNS, level, bWriteAll);}
+
+		override public void Write(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		{
+			this.WriteEnd(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level);
+		}
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜃ(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		{Write(writer, _parentNS, level);}
+
+		/// <summary>
+		/// Writes the val attribute when it has been set.
+		/// </summary>
+		/// <param name="writer"></param>
+		override public void WriteAttributes(System.IO.TextWriter writer)
+		{
+			if(this.dei)
+			{
+				writer.Write(" val=\"");
+				WriteValue(writer, this.deh);
+				writer.Write("\"");
+			}
+		}
+
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜄ(System.IO.TextWriter writer)
+		{WriteAttributes(writer);}
+		/// <summary>
+		/// This class has no child objects - we shouldn't need to call this method at all.
+		/// </summary>
+		/// <param name="writer"></param>
+		/// <param name="level"></param>
+		override public void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		{
+		}
+
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜅ(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		{WriteContent(writer, level);}
+		#endregion
+		#region ICloneable methods
+		/// <summary>
+		/// Method to deep clone an object (one whose fields are all native types or other
+		/// cloneable objects).
+		/// </summary>
+		/// <returns></returns>
+		public ValueElement3 CloneValue()
+		{
+			// Only a set value is copied, so an unset source gives a clone that also writes no val
+			// attribute.
+			ValueElement3 retᜀ = new ValueElement3();
+
+			if (this.dei) 
+			{
+				retᜀ.dei = true;
+				retᜀ.deh = this.deh; 
+			}
+			return retᜀ;
+		}
+	
+		/// <summary>
+		/// ICloneable method for deep clone of objects.
+		/// </summary>
+		/// <returns>An object that is a deep clone of this object.</returns>
+		ICopyable3 ICopyable3.Clone()
+		{
+			return CloneValue();
+		}
+
+		/// <summary>
+		/// ICloneable method for deep clone of objects.
+		/// </summary>
+		/// <returns>An object that is a deep clone of this object.</returns>
+		public override ElementBase Clone()
+		{
+			return CloneValue();
+		}
+		#endregion
+
+
+
+	}
+}

@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Globalization;
+using System.Web;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
+{
+    internal partial class ByteValue : ElementBase
+    {
+
+        /// <summary>
+        /// Parameterless constructor used by CloneValue; byteContent stays 0 until assigned.
+        /// </summary>
+        public ByteValue()
+        {
+        }
+
+        /// <summary>
+        /// Builds the value from the element under the reader, which must be positioned on that
+        /// element.
+        /// </summary>
+        public ByteValue(System.Xml.XmlReader reader) : 
+                base(reader)
+        {
+            // The range is unsigned 0..255, so "-1" or "256" throws OverflowException. Empty or
+            // non-numeric text throws FormatException.
+            byteContent = System.Convert.ToByte(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture);
+            System.Xml.XmlReader localreader = reader;
+            bool isRead = false;
+            while (!localreader.EOF)
+            {
+                // After Skip the reader already sits on the next node, so a further Read would
+                // pass over it.
+                if ((isRead == false))
+                {
+                    localreader.Read();
+                }
+                isRead = false;
+                if ((localreader.NodeType != System.Xml.XmlNodeType.Element))
+                {
+                    continue;
+                }
+                if (!ReadChildElement(localreader))
+                {
+                    continue;
+                }
+                // Skip steps past a child element that ReadChildElement accepted, including its
+                // subtree.
+                localreader.Skip();
+                isRead = true;
+            }
+        }
+
+        protected override void ResetState()
+        {
+        }
+
+        protected override void InitAttributes()
+        {
+        }
+
+        protected override void ValidateState()
+        {
+        }
+        
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool isNullable)
+        {
+            // Both write paths use the docPropsVTypes namespace, so the element is written in that
+            // namespace.
+            this.Write(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, isNullable);
+        }
+        
+        public override void WriteStartElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        {
+            this.Write(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
+        }
+        
+        public override void WriteContent(System.IO.TextWriter writer)
+        {
+        }
+        
+        public override void WriteValue(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        {
+            WriteValue(writer, (object)this.byteContent);
+        }
+
+        /// <summary>
+        /// Only byteContent is copied; any state held by ElementBase is not.
+        /// </summary>
+        public ByteValue CloneValue()
+        {
+            ByteValue myCollection = new ByteValue();
+            myCollection.byteContent = this.byteContent;
+            return myCollection;
+        }
+
+        public override ElementBase Clone()
+        {
+            return CloneValue();
+        }
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Globalization;
+using System.Web;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
+{
+    internal partial class StringValue2 : ElementBase
+    {
+
+        /// <summary>
+        /// Parameterless constructor used by CloneValue; stringContent stays unset until assigned.
+        /// </summary>
+        public StringValue2()
+        {
+        }
+
+        /// <summary>
+        /// Builds the value from the element under the reader, which must be positioned on that
+        /// element.
+        /// </summary>
+        public StringValue2(System.Xml.XmlReader reader) : 
+                base(reader)
+        {
+            // ReadInnerXml consumes the element and moves the reader past its end tag; HtmlDecode
+            // turns entities such as &amp; back into characters.
+            stringContent = System.Convert.ToString(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture);
+            System.Xml.XmlReader localreader = reader;
+            bool isRead = false;
+            while (!localreader.EOF)
+            {
+                // After Skip the reader already sits on the next node, so a further Read would
+                // pass over it.
+                if ((isRead == false))
+                {
+                    localreader.Read();
+                }
+                isRead = false;
+                if ((localreader.NodeType != System.Xml.XmlNodeType.Element))
+                {
+                    continue;
+                }
+                if (!ReadChildElement(localreader))
+                {
+                    continue;
+                }
+                // Skip steps past a child element that ReadChildElement accepted, including its
+                // subtree.
+                localreader.Skip();
+                isRead = true;
+            }
+        }
+
+        protected override void ResetState()
+        {
+        }
+
+        protected override void InitAttributes()
+        {
+        }
+
+        protected override void ValidateState()
+        {
+        }
+        
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool isNullable)
+        {
+            // Both write paths use the docPropsVTypes namespace, so the element is written in that
+            // namespace.
+            this.Write(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, isNullable);
+        }
+        
+        public override void WriteStartElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        {
+            this.Write(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
+        }
+        
+        public override void WriteContent(System.IO.TextWriter writer)
+        {
+        }
+        
+        public override void WriteValue(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        {
+            WriteValue(writer, (object)this.stringContent);
+        }
+
+        /// <summary>
+        /// Only stringContent is copied; any state held by ElementBase is not.
+        /// </summary>
+        public StringValue2 CloneValue()
+        {
+            StringValue2 myCollection = new StringValue2();
+            myCollection.stringContent = this.stringContent;
+            return myCollection;
+        }
+
+        public override ElementBase Clone()
+        {
+            return CloneValue();
+        }
+    }
+}

@@ -1,0 +1,85 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes {
+    using System;
+    using System.IO;
+    using System.Web;
+    using System.Xml;
+    using System.Xml.Schema;
+    using System.Linq;
+    using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+    internal partial class UnsignedIntValue : ElementBase
+    {
+        public UnsignedIntValue()
+        {
+        }
+        public UnsignedIntValue(XmlReader reader) : base(reader)
+        {
+		   // ReadInnerXml returns the element's content and moves the reader past the element.
+		   // Entities are decoded before parsing. Parsing uses the invariant culture. An empty
+		   // element or non-numeric text throws. Negative text, or any value above 4294967295,
+		   // overflows.
+		   intValue = Convert.ToUInt32(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture); 
+          bool handled = false;
+          // This loop reads on until the end of the whole input. Every element reached is offered
+          // to ReadChildElement.
+          while (!reader.EOF)
+          {
+              // When the previous element was handled, Skip has already advanced the reader, so
+              // Read is left out to avoid passing over a node.
+              if (!handled)
+              {
+                  reader.Read();
+              }
+              handled = false;
+              if (reader.NodeType != XmlNodeType.Element)
+              {
+                  continue;
+              }
+              handled = ReadChildElement(reader);
+              if (handled)
+              {
+                  reader.Skip();
+              }
+          }
+        }
+        protected override void ResetState() { }
+        protected override void InitializeState() { }
+        protected override void ValidateState() { }
+        public override void WriteWithNamespace(TextWriter byre, string tagName, WriteContext roots, bool isAcive)
+        {
+			 // The namespace is fixed, so every value is written under the property-types
+			 // namespace.
+			 XmlSerializable(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots, isAcive); 
+        } 
+
+        public override void WriteElement(TextWriter byre, string tagName, WriteContext roots)
+        {
+		 XmlSerializable(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots); 
+        } 
+
+        public override void WriteStart(TextWriter byre)
+        {
+        } 
+
+        public override void WriteValue(TextWriter byre, WriteContext roots) {
+		writeCore(byre, intValue); 
+        }        
+        
+	 	/// <summary>
+	 	/// The new instance takes only the value and none of the state set by the reader
+	 	/// constructor.
+	 	/// </summary>
+	 	public UnsignedIntValue CopyValue()
+        {
+            UnsignedIntValue result = new UnsignedIntValue();
+            result.intValue = this.intValue; 
+            return result;
+        }   
+		
+		public override ElementBase Clone()
+        {
+            return CopyValue();
+        }
+		
+    }
+}

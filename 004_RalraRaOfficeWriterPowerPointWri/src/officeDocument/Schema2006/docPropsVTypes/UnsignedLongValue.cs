@@ -1,0 +1,83 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes {
+    using System;
+    using System.IO;
+    using System.Web;
+    using System.Xml;
+    using System.Xml.Schema;
+    using System.Linq;
+    using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+    internal partial class UnsignedLongValue : ElementBase
+    {
+        public UnsignedLongValue()
+        {
+        }
+        public UnsignedLongValue(XmlReader reader) : base(reader)
+        {
+		   // ReadInnerXml returns the content and moves the reader past this element. The decoded
+		   // text is parsed with the invariant culture. Empty or non-numeric text throws. A
+		   // negative value, or one above 18446744073709551615, overflows.
+		   longValue = Convert.ToUInt64(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture); 
+          bool handled = false;
+          // This loop continues until the end of the whole input, not only this element.
+          while (!reader.EOF)
+          {
+              // After a handled element, Skip has already advanced the reader. An extra Read would
+              // jump over the next node.
+              if (!handled)
+              {
+                  reader.Read();
+              }
+              handled = false;
+              if (reader.NodeType != XmlNodeType.Element)
+              {
+                  continue;
+              }
+              handled = ReadChildElement(reader);
+              if (handled)
+              {
+                  reader.Skip();
+              }
+          }
+        }
+        protected override void ResetState() { }
+        protected override void InitializeState() { }
+        protected override void ValidateState() { }
+        public override void WriteWithNamespace(TextWriter byre, string tagName, WriteContext roots, bool isAcive)
+        {
+			 // Output always uses the property-types namespace, whatever tag name the caller
+			 // passes in.
+			 XmlSerializable(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots, isAcive); 
+        } 
+
+        public override void WriteElement(TextWriter byre, string tagName, WriteContext roots)
+        {
+		 XmlSerializable(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots); 
+        } 
+
+        public override void WriteStart(TextWriter byre)
+        {
+        } 
+
+        public override void WriteValue(TextWriter byre, WriteContext roots) {
+		writeCore(byre, longValue); 
+        }        
+        
+	 	/// <summary>
+	 	/// The copy gets only the value, because it is created through the parameterless
+	 	/// constructor.
+	 	/// </summary>
+	 	public UnsignedLongValue CopyValue()
+        {
+            UnsignedLongValue result = new UnsignedLongValue();
+            result.longValue = this.longValue; 
+            return result;
+        }   
+		
+		public override ElementBase Clone()
+        {
+            return CopyValue();
+        }
+		
+    }
+}

@@ -1,0 +1,77 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.extended_properties {
+    using System;
+    using System.Xml.Serialization;
+    using System.Xml;
+    using System.IO;
+    
+    
+    
+    internal partial class BlobElement : global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase {
+        
+        public BlobElement() {
+        }
+        
+        public BlobElement(System.Xml.XmlReader reader) : base(reader) {
+            bool advanced = false;
+            while (!reader.EOF) {
+                if (!advanced) {
+                    reader.Read();
+                }
+                advanced = false;
+                if (reader.NodeType != System.Xml.XmlNodeType.Element) {
+                    continue;
+                }
+                advanced = this.ShouldSkip(reader);
+                if (advanced) {
+                    reader.Skip();
+                }
+                else if (reader.LocalName == "blob") {
+                    this.blob = System.Convert.ToString(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture);
+                    advanced = true;
+                }
+            }
+        }
+        
+        protected override void ResetState() {
+        }
+        
+        protected override void ClearState() {
+        }
+        
+        protected override void InitState() {
+        }
+        
+        public override void SerializeElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool writeNamespace) {
+            this.SerializeWithNamespace(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context, writeNamespace);
+        }
+        
+        public override void SerializeNamed(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.SerializeWithNamespace(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
+        }
+
+        public override void WriteStart(System.IO.TextWriter writer) {
+        }
+        
+        public override void SerializeContent(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteBlob(writer, context);
+        }
+        
+        public void WriteBlob(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            if (this.blob != null) {
+                global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "blob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", (object)this.blob);
+            }
+        }
+        
+        public BlobElement CopyBlob() {
+            BlobElement copy = new BlobElement();
+            copy.blob = this.blob;
+            return copy;
+        }
+        
+        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CreateCopy() {
+            return this.CopyBlob();
+        }
+        
+    }
+    
+}

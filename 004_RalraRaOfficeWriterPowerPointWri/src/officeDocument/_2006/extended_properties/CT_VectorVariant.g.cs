@@ -1,0 +1,79 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.extended_properties {
+    using System.Xml.Serialization;
+    using System.Xml;
+    using System.IO;
+    
+    
+    
+    internal partial class VectorAltElement : global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase {
+        
+        public VectorAltElement() {
+        }
+        
+        public VectorAltElement(System.Xml.XmlReader reader) : base(reader) {
+            bool advanced = false;
+            while (!reader.EOF) {
+                if (!advanced) {
+                    reader.Read();
+                }
+                advanced = false;
+                if (reader.NodeType != System.Xml.XmlNodeType.Element) {
+                    continue;
+                }
+                advanced = this.ShouldSkip(reader);
+                if (advanced) {
+                    reader.Skip();
+                }
+                else if (reader.LocalName == "vector") {
+                    System.Xml.XmlReader subtree = reader.ReadSubtree();
+                    subtree.Read();
+                    this.vector = new global::RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VectorValue(subtree);
+                }
+            }
+        }
+        
+        protected override void ResetState() {
+        }
+        
+        protected override void ClearState() {
+            this.vector = new global::RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VectorValue();
+        }
+        
+        protected override void InitState() {
+        }
+        
+        public override void SerializeElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool writeNamespace) {
+            this.SerializeWithNamespace(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context, writeNamespace);
+        }
+        
+        public override void SerializeNamed(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.SerializeWithNamespace(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
+        }
+        
+        public override void WriteStart(System.IO.TextWriter writer) {
+        }
+        
+        public override void SerializeContent(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteVector(writer, context);
+        }
+        
+        public void WriteVector(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            writer.Write("\n");
+            if (this.vector != null) {
+                this.vector.Serialize(writer, "vector", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
+            }
+        }
+        
+        public VectorAltElement CopyVector() {
+            VectorAltElement copy = new VectorAltElement();
+            copy.vector = (this.vector != null) ? this.vector.CopyValue() : null;
+            return copy;
+        }
+        
+        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CreateCopy() {
+            return this.CopyVector();
+        }
+
+    }
+    
+}

@@ -1,0 +1,102 @@
+#pragma warning disable 1591
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+    using System;
+    using System.Xml;
+    using System.IO;
+
+    internal partial class AbsoluteTimeValue : ElementBase
+    {
+        public AbsoluteTimeValue()
+        {
+        }
+        /// <summary>
+        /// The val attribute is kept as raw text, with no parsing of the number, so its exact form
+        /// is written back unchanged.
+        /// </summary>
+        public AbsoluteTimeValue(System.Xml.XmlReader reader) :
+                base(reader)
+        {
+            System.String attr;
+            attr = reader.GetAttribute("val", "");
+            if (attr != null)
+            {
+                if (attr.Length > 0)
+                {
+                    this.ass = System.Convert.ToString(attr, System.Globalization.CultureInfo.InvariantCulture);
+                    this.ast = true;
+                }
+            }
+            bool flag = false;
+            // Nested elements are not modelled: each one is skipped, and flag stops an extra Read
+            // after Skip.
+            while (!reader.EOF)
+            {
+                if (!flag)
+                {
+                    reader.Read();
+                }
+                flag = false;
+                if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
+                flag = ShouldSkip(reader);
+                if (flag)
+                {
+                    reader.Skip();
+                }
+            }
+        }
+ 
+        protected override void ResetState()
+        {
+        }
+        protected override void InitializeState()
+        {
+        }
+        protected override void ValidateState()
+        {
+        }
+ 
+        public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr, bool alternateContent)
+        {
+            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
+        }
+ 
+        public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+        }
+ 
+        /// <summary>
+        /// val is always written, even when it was missing on input; the ast flag is not consulted
+        /// here.
+        /// </summary>
+        public override void WriteAttributes(System.IO.TextWriter sw)
+        {
+            sw.Write(" val=\"");
+            ElementBase.WriteAttributeValue(sw, ass);
+            sw.Write("\"");
+        }
+ 
+        public override void WriteContent(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+        }
+ 
+        /// <summary>
+        /// Copies the text and the presence flag; strings are immutable, so sharing the reference
+        /// is enough.
+        /// </summary>
+        public AbsoluteTimeValue CloneAbsoluteTime()
+        {
+            AbsoluteTimeValue cloned = new AbsoluteTimeValue();
+            cloned.ass = this.ass;
+            cloned.ast = this.ast;
+            return cloned;
+        }
+ 
+        public override ElementBase Clone_IMPL()
+        {
+            return this.CloneAbsoluteTime();
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System.IO;
+using System.Xml;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	internal partial class BoolValue : ElementBase
+	{
+		public BoolValue() {}
+		
+		
+		/// <summary>
+		/// An empty or missing val attribute leaves HasValue false, so the default value stays in
+		/// place.
+		/// </summary>
+		public BoolValue(XmlReader reader) : base(reader)
+		{
+			string val = reader.GetAttribute("val", "");
+			if (val != null && val.Length > 0)
+			{
+				this.Value = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(val);
+				this.HasValue = true;
+			}
+			System.Xml.XmlReader current = reader;
+			bool skipped = false;
+			// Child elements are not kept; the loop only drains the subtree so the caller's reader
+			// ends up past this element.
+			while (!current.EOF)
+			{
+				if (!skipped)
+				{
+					current.Read();
+				}
+				skipped = false;
+				if (current.NodeType == System.Xml.XmlNodeType.Element)
+				{
+					skipped = this.ShouldSkipElement(current);
+					if (skipped)
+					{
+						current.Skip();
+					}
+				}
+			}
+		}
+		
+		
+		protected override void ResetElements() {}
+		
+		
+		protected override void InitializeState() {}
+		
+		
+		protected override void ResetContent() {}
+		
+		
+		public override void WriteXml(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
+		{
+			this.WriteNamespacedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+		}
+		
+		
+		public override void WriteXmlElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		{
+			this.WriteNamespacedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+		}
+		
+		
+		/// <summary>
+		/// The val attribute is written even when HasValue is false, in which case the default
+		/// value goes out.
+		/// </summary>
+		public override void WriteAttributes(System.IO.TextWriter writer)
+		{
+			writer.Write(" val=\"");
+			ElementBase.WriteValue(writer, (object)this.Value);
+			writer.Write("\"");
+		}
+		
+		
+		public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {}
+		
+		
+		public BoolValue CopyBool()
+		{
+			BoolValue a = new BoolValue();
+			a.Value = this.Value;
+			a.HasValue = this.HasValue;
+			return a;
+		}
+		
+		
+		public override ElementBase Clone()
+		{
+			return this.CopyBool();
+		}
+	}
+}

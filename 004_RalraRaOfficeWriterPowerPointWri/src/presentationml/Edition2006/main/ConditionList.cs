@@ -1,0 +1,122 @@
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	internal  partial class ConditionList : ElementBase
+	{
+        public ConditionList() { }
+
+        public ConditionList(System.Xml.XmlReader reader) : base(reader)
+        {
+            XmlReader reader1 = reader;
+            bool _b_read_complete_ = false;
+            ElementBase _baseclass_1 = this;
+            while (!reader1.EOF)
+            {
+                if (!_b_read_complete_)
+                {
+                    reader1.Read();
+                }
+                _b_read_complete_ = false;
+                if (reader1.NodeType != XmlNodeType.Element) continue;
+                _b_read_complete_ = _baseclass_1.ReadCommonElement(reader1);
+                if (_b_read_complete_)
+                {
+                    reader1.Skip();
+                    continue;
+                }
+                if (reader1.LocalName == "cond")
+                {
+                    XmlReader cond_1 = reader1.ReadSubtree();
+                    cond_1.Read();
+                    // The list is created lazily on the first cond, so a list read with no cond
+                    // children stays null unless ClearState has set it.
+                    if (conditions == null)
+                    {
+                        conditions = new List<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition>();
+                    }
+                    RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition condition = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition(cond_1);
+                    // Conditions keep their document order, and duplicates are kept as separate
+                    // entries.
+                    conditions.Add(condition);
+                    continue;
+                }
+            }
+        }
+
+        protected override void SetDefaults()
+        {
+        }
+
+        protected override void InitializeChildren()
+        {
+        }
+
+        /// <summary>
+        /// This empty list is what CloneConditions adds to on the new instance, so the clone relies
+        /// on ClearState having run during construction.
+        /// </summary>
+        protected override void ClearState()
+        {
+            conditions = new List<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition>();
+        }
+
+        public override void WriteElement(TextWriter writer, string name, WriteContext schema, bool isRoot)
+        {
+            this.WriteQualified(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
+        }
+
+        public override void WriteElementDefault(TextWriter writer, string localName, WriteContext schema)
+        {
+            this.WriteQualified(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+        }
+
+        public override void WriteAttributes(TextWriter writer)
+        {
+        }
+
+        public override void WriteXml(TextWriter writer, WriteContext schema)
+        {
+            this.WriteConditions(writer, schema);
+        }
+
+        /// <summary>
+        /// A null list writes nothing. A null entry still writes its newline but no element.
+        /// </summary>
+        public void WriteConditions(TextWriter writer, WriteContext schema)
+        {
+            if (conditions != null)
+            {
+                foreach (RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition _current_ in conditions)
+                {
+                    writer.Write("\n");
+                    if (_current_ != null)
+                    {
+                        _current_.WriteChild(writer, "cond", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                    }
+                }
+            }
+        }
+
+        public ConditionList CloneConditions()
+        {
+            ConditionList clone_ = new ConditionList();
+            // This iterates the source list with no null check, unlike WriteConditions, so the
+            // source list must be non-null and its entries must be non-null. Each condition is
+            // deep-copied, so the clone shares no TimeCondition with the source.
+            foreach (RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition _current_ in conditions)
+            {
+                clone_.conditions.Add((RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition)_current_.DeepCopy());
+            }
+            return clone_;
+        }
+
+        public override ElementBase Copy()
+        {
+            return CloneConditions();
+        }
+	}
+}

@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+
+    internal partial class ControlList : ElementBase
+    {
+
+    public ControlList()
+    {
+    }
+    public ControlList(global::System.Xml.XmlReader reader) : base(reader)
+    {
+    System.Xml.XmlReader rdr;
+    rdr = reader;
+    bool readRet = false;
+    while (!rdr.EOF)
+    {
+    if (!readRet) rdr.Read();
+    readRet = false;
+    if ( rdr.NodeType != global::System.Xml.XmlNodeType.Element) continue;
+    readRet = ShouldSkip(rdr);
+    if (readRet)
+    {
+    rdr.Skip();
+    continue;
+    }
+    if (rdr.LocalName == "control")
+    {
+    // Like extensions, controls is created only when the first control element is found. A list
+    // read with no children keeps it null.
+    if (controls == null) controls=new List<OleObject>();
+    global::System.Xml.XmlReader reader1 = rdr.ReadSubtree();
+    reader1.Read();
+    controls.Add(new OleObject(reader1));
+    }
+    }
+
+    }
+
+    protected override void ResetControls()
+    {
+    }
+
+    protected override void SetControlDefaults()
+    {
+    }
+
+    protected override void InitializeControls()
+    {
+    controls = new List<OleObject>();
+    }
+ 
+    public override void WriteControlElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt, bool needDecl)
+    {
+    this.WriteNamespacedElement(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt, needDecl);
+    }
+
+    public override void WriteControlElementWithoutNamespace(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    {
+    this.WriteNamespacedElement(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt);
+    }
+ 
+    public override void WriteControlAttributes(System.IO.TextWriter wr)
+    {
+    }
+
+    public override void WriteControlChildren(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    {
+    WriteControls(wr, nt);
+    }
+
+    public void WriteControls(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    {
+    if (controls == null) return;
+    foreach(OleObject subitem in controls)
+    {
+    // A newline is written for every slot, null ones included, before the skip.
+    wr.Write("\n");
+    if (subitem == null) continue;
+    subitem.WriteTo(wr,"control","http://schemas.openxmlformats.org/presentationml/2006/main",nt);
+    }
+    }
+ 
+    public ControlList CloneWithControls()
+    {
+    ControlList tin= new ControlList();
+    // The loop runs over controls and adds to tin.controls with no null check, so both lists must
+    // exist when the clone is made. Entries are copied through Copy(), so the clone shares no
+    // control objects with this list.
+    foreach(OleObject tinsub in controls)
+      tin.controls.Add((OleObject) tinsub.Copy());
+    return tin;
+    }
+
+    public override ElementBase CloneElement()
+    {
+    return CloneWithControls();
+    }
+    }
+}

@@ -1,0 +1,172 @@
+using System;
+using System.Xml;
+using System.Xml.Schema;
+using System.IO;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main {
+	///<summary>
+	///The complex element SlideTransition.
+	///</summary>
+	internal partial class SlideTransition : ElementBase {
+		///<exclude/>
+		public SlideTransition() {}
+
+		///<exclude/>
+		public SlideTransition(XmlReader reader) : base(reader) {
+			// Attributes are read before the loop below moves the reader, since GetAttribute only
+			// sees the attributes of the current start element.
+			string v;
+			if ((v = reader.GetAttribute("transition", "")) != null) {
+				// An empty attribute is treated like an absent one, so its flag stays false and it
+				// is not written back.
+				if (v.Length > 0) {
+					aid = ICustomGeometry.ᜀ(v);
+					aie = true;
+				}
+			}
+			if ((v = reader.GetAttribute("filter", "")) != null) {
+				if (v.Length > 0) {
+					{
+						aif = Convert.ToString(v, global::System.Globalization.CultureInfo.InvariantCulture);
+						aig = true;
+					}
+				}
+			}
+			if ((v = reader.GetAttribute("prLst", "")) != null) {
+				if (v.Length > 0) {
+					{
+						aih = Convert.ToString(v, global::System.Globalization.CultureInfo.InvariantCulture);
+						aii = true;
+					}
+				}
+			}
+			XmlReader reader1 = reader;
+			bool skipped = false;
+			// The skipped flag stops the next Read after Skip, because Skip already leaves the
+			// reader on the following node; reading again would drop a sibling element.
+			while (!reader1.EOF) {
+				if (!skipped) {
+					reader1.Read();
+				}
+				skipped = false;
+				if (reader1.NodeType != XmlNodeType.Element) {
+					continue;
+				}
+				// Elements the base accepts for skipping are passed over whole, so unknown
+				// children are never handed to the parsers below.
+				skipped = ᜀ(reader1);
+				if (skipped) {
+					reader1.Skip();
+				} else if ((reader1.LocalName == "cBhvr")) {
+					// ReadSubtree limits the child parser to this element, and the extra Read puts
+					// it on the start tag so it can read its own attributes.
+					XmlReader reader2 = reader1.ReadSubtree();
+					reader2.Read();
+					this.aij = new CommonBehavior(reader2);
+				} else if ((reader1.LocalName == "progress")) {
+					XmlReader reader3 = reader1.ReadSubtree();
+					reader3.Read();
+					this.aik = new ValueChoice(reader3);
+				}
+			}
+		}
+
+		///<exclude/>
+		protected override void ResetFlags() {
+			aie = false;
+			aig = false;
+			aii = false;
+		}
+
+		///<exclude/>
+		protected override void InitializeElements() {
+			aij = new CommonBehavior();
+		}
+
+		///<exclude/>
+		protected override void InitializeDefaults() {
+		}
+
+		///<exclude/>
+		public override void WriteElement(System.IO.TextWriter sw, string ns, WriteContext opt, bool nsDecl) {
+			this.ᜀ(sw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt, nsDecl);
+		}
+
+		///<exclude/>
+		public override void WriteElement(System.IO.TextWriter xw, string ns, WriteContext opt) {
+			this.ᜀ(xw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt);
+		}
+
+		///<exclude/>
+		public override void WriteAttributes(TextWriter sw) {
+			// Each attribute is written only when its flag is set, so parsed-but-empty and
+			// never-set values are both left out of the output.
+			if (this.aie) {
+				sw.Write(" transition=\"");
+				ElementBase.ᜀ(sw, this.aid);
+				sw.Write("\"");
+			}
+			if (this.aig) {
+				sw.Write(" filter=\"");
+				ElementBase.ᜀ(sw, this.aif);
+				sw.Write("\"");
+			}
+			if (this.aii) {
+				sw.Write(" prLst=\"");
+				ElementBase.ᜀ(sw, this.aih);
+				sw.Write("\"");
+			}
+		}
+
+		///<exclude/>
+		public override void WriteContent(System.IO.TextWriter sw, WriteContext context) {
+			// Behavior is written before progress, matching the child order the reader accepts.
+			this.WriteBehavior(sw, context);
+			this.WriteProgress(sw, context);
+		}
+
+		///<exclude/>
+		public void WriteBehavior(System.IO.TextWriter sw, WriteContext context) {
+			// The newline is written even when the child is null.
+			sw.Write("\n");
+			if (this.aij != null) {
+				this.aij.ᜁ(sw, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			}
+		}
+
+		///<exclude/>
+		public void WriteProgress(System.IO.TextWriter sw, WriteContext context) {
+			sw.Write("\n");
+			if (this.aik != null) {
+				this.aik.ᜁ(sw, "progress", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			}
+		}
+
+		///<exclude/>
+		public SlideTransition Copy() {
+			SlideTransition result = new SlideTransition();
+			if (this.aie) {
+				result.aie = true;
+				result.aid = this.aid;
+			}
+			if (this.aig) {
+				result.aig = true;
+				result.aif = this.aif;
+			}
+			if (this.aii) {
+				result.aii = true;
+				result.aih = this.aih;
+			}
+			// Children are copied rather than shared, so editing the copy leaves this element
+			// unchanged.
+			result.aij = this.aij == null ? null : this.aij.CloneSelf();
+			result.aik = this.aik == null ? null : this.aik.CopyValue();
+			return result;
+		}
+
+		///<exclude/>
+		public override ElementBase CreateClone() {
+			return this.Copy();
+		}
+	} // SlideTransition
+} // RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main

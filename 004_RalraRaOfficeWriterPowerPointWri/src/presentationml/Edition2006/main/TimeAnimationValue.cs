@@ -1,0 +1,190 @@
+#pragma warning disable 1591
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+    using System;
+    using System.Xml.Serialization;
+    using System.Xml;
+    using System.IO;
+    using System.Xml.Schema;
+    using System.Xml.XPath;
+    using System.ComponentModel;
+
+    internal partial class TimeAnimationValue : ElementBase
+    {
+        public TimeAnimationValue()
+        {
+        }
+        /// <summary>
+        /// Reads type and backwards, then keeps whichever of tmAbs or tmPct came last as the single
+        /// time child.
+        /// </summary>
+        public TimeAnimationValue(System.Xml.XmlReader reader) :
+                base(reader)
+        {
+            System.String attr;
+            attr = reader.GetAttribute("type", "");
+            if (attr != null)
+            {
+                // An empty attribute is treated like a missing one: the value keeps its default
+                // and the flag stays false.
+                if (attr.Length > 0)
+                {
+                    this.ash = ង.ᜀ(attr);
+                    this.asi = true;
+                }
+            }
+            attr = reader.GetAttribute("backwards", "");
+            if (attr != null)
+            {
+                if (attr.Length > 0)
+                {
+                    this.@asj = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(attr);
+                    this.ask = true;
+                }
+            }
+            System.Xml.XmlReader reader_original = reader;
+            bool flag = false;
+            // flag is true only after Skip, which already moved the reader forward; reading again
+            // would drop the next node.
+            while (!reader.EOF)
+            {
+                if (!flag)
+                {
+                    reader.Read();
+                }
+                flag = false;
+                if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
+                flag = ShouldSkip(reader);
+                if (flag) 
+                {
+                    reader.Skip();
+                }
+                else
+                if (reader.LocalName == "tmAbs")
+                {
+                    // The subtree reader stops the child from reading past this element; the first
+                    // Read moves onto its start tag.
+                    System.Xml.XmlReader subReader = reader.ReadSubtree();
+                    subReader.Read();
+                    this.asl = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AbsoluteTimeValue(subReader);
+                    this.asn = TimeAnimationValue.co.ᜀ;
+                }
+                else
+                if (reader.LocalName == "tmPct")
+                {
+                    System.Xml.XmlReader subReader = reader.ReadSubtree();
+                    subReader.Read();
+                    this.asm = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PercentTimeValue(subReader);
+                    this.asn = TimeAnimationValue.co.ᜁ;
+                }
+            }
+            reader = reader_original;
+        }
+ 
+        protected override void ResetState()
+        {
+
+#pragma warning restore 162
+            // Defaults are the converter's default type and backwards = false; WriteAttributes
+            // compares against these same defaults.
+            this.ash = ង.ᜂ();
+            this.asj = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+        }
+        protected override void InitializeState()
+        {
+
+#pragma warning restore 162
+        }
+        protected override void ValidateState()
+        {
+
+#pragma warning restore 162
+        }
+ 
+        public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr, bool alternateContent)
+        {
+            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
+        }
+ 
+        public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+        }
+ 
+        public override void WriteAttributes(System.IO.TextWriter sw)
+        {
+            // type is written when it differs from the default or was present on input, so an
+            // explicit default still round-trips.
+            if (ង.ᜀ(this.ash, ង.ᜂ()) || this.asi)
+            {
+                sw.Write(" type=\"");
+                ElementBase.WriteAttributeValue(sw, ash);
+                sw.Write("\"");
+            }
+            // The same rule applies to backwards: it is written when not false or when it was read
+            // from the input.
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.asj, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || this.ask)
+            {
+                sw.Write(" backwards=\"");
+                ElementBase.WriteAttributeValue(sw, @asj);
+                sw.Write("\"");
+            }
+        }
+ 
+        /// <summary>
+        /// Only the child chosen by asn is written, even if the other time field holds a value.
+        /// </summary>
+        public override void WriteContent(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+            this.WriteAbsoluteTime(sw, nsmgr);
+            this.WritePercentTime(sw, nsmgr);
+        }
+ 
+        public void WriteAbsoluteTime(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+            if (this.asn == co.ᜀ)
+            {
+                sw.Write("\n");
+                if (this.asl != null)
+                {
+                    this.asl.SerializeChild(sw, "tmAbs", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                }
+            }
+        }
+ 
+        public void WritePercentTime(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+            if (this.asn == co.ᜁ)
+            {
+                sw.Write("\n");
+                if (this.asm != null)
+                {
+                    this.asm.SerializeChild(sw, "tmPct", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                }
+            }
+        }
+ 
+        /// <summary>
+        /// Unlike TimeCondition, both values and flags are copied unconditionally, which keeps the
+        /// write-out decisions identical on the copy.
+        /// </summary>
+        public TimeAnimationValue CloneAnimationValue()
+        {
+            TimeAnimationValue cloned = new TimeAnimationValue();
+            cloned.ash = this.ash;
+            cloned.asi = this.asi;
+            cloned.asj = this.asj;
+            cloned.ask = this.ask;
+            cloned.asl = (this.asl == null ? null : this.asl.CloneAbsoluteTime());
+            cloned.asm = (this.asm == null ? null : this.asm.ClonePercentTime());
+            cloned.asn = this.asn;
+            return cloned;
+        }
+ 
+        public override ElementBase Clone_IMPL()
+        {
+            return this.CloneAnimationValue();
+        }
+    }
+}

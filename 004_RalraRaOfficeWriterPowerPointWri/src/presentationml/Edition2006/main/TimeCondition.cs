@@ -1,0 +1,223 @@
+#pragma warning disable 1591
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+    using System;
+    using System.Xml.Serialization;
+    using System.Xml;
+    using System.IO;
+    using System.Xml.Schema;
+    using System.Xml.XPath;
+
+    internal partial class TimeCondition : ElementBase
+    {
+        public TimeCondition()
+        {
+        }
+        /// <summary>
+        /// Reads the evt and delay attributes, then walks the child elements; when several of rtn,
+        /// tgtEl and tn appear, the last one read sets which single child is written back.
+        /// </summary>
+        public TimeCondition(System.Xml.XmlReader reader) :
+                base(reader)
+        {
+            System.String attr;
+            attr = reader.GetAttribute("evt", "");
+            // A missing or empty attribute leaves its flag false, so WriteAttributes omits it
+            // rather than writing an empty value.
+            if (attr != null)
+            {
+                if (attr.Length > 0)
+                {
+                    this.arz = BwModeParser.ᜀ(attr);
+                    this.asa = true;
+                }
+            }
+            attr = reader.GetAttribute("delay", "");
+            if (attr != null)
+            {
+                if (attr.Length > 0)
+                {
+                    this.@asb = System.Convert.ToString(attr, System.Globalization.CultureInfo.InvariantCulture);
+                    this.asc = true;
+                }
+            }
+            // Assigning reader back at the end changes nothing, since both names refer to the same
+            // reader object.
+            System.Xml.XmlReader reader_original = reader;
+            bool flag = false;
+            while (!reader.EOF)
+            {
+                // flag is true only right after Skip, which already moved past the skipped
+                // element; reading again would step over the node that follows it.
+                if (!flag)
+                {
+                    reader.Read();
+                }
+                flag = false;
+                if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
+                flag = ShouldSkip(reader);
+                if (flag) 
+                {
+                    reader.Skip();
+                }
+                else
+                if (reader.LocalName == "rtn")
+                {
+                    // ReadSubtree limits the child parser to this one element; the extra Read
+                    // moves onto its start tag so the child constructor sees its own attributes.
+                    System.Xml.XmlReader subReader = reader.ReadSubtree();
+                    subReader.Read();
+                    this.asf = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RestartSetting(subReader);
+                    // asg records which of the three children was parsed last; only that child is
+                    // written, even if another field is still set.
+                    this.asg = ChildKind.ᜂ;
+                }
+                else
+                if (reader.LocalName == "tgtEl")
+                {
+                    System.Xml.XmlReader subReader = reader.ReadSubtree();
+                    subReader.Read();
+                    this.asd = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget(subReader);
+                    this.asg = ChildKind.ᜀ;
+                }
+                else
+                if (reader.LocalName == "tn")
+                {
+                    System.Xml.XmlReader subReader = reader.ReadSubtree();
+                    subReader.Read();
+                    this.@ase = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RepeatCount(subReader);
+                    this.asg = ChildKind.ᜁ;
+                }
+            }
+            reader = reader_original;
+        }
+ 
+        /// <summary>
+        /// Clearing the flags stops evt and delay from being written unless they are set again.
+        /// </summary>
+        protected override void ResetState()
+        {
+
+#pragma warning restore 162
+            asa = false;
+            asc = false;
+        }
+        protected override void InitializeState()
+        {
+
+#pragma warning restore 162
+        }
+        protected override void ValidateState()
+        {
+
+#pragma warning restore 162
+        }
+ 
+        public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr, bool alternateContent)
+        {
+            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
+        }
+ 
+        public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+        }
+ 
+        /// <summary>
+        /// Each attribute is written only when its flag is set, so an attribute absent on input
+        /// stays absent on output.
+        /// </summary>
+        public override void WriteAttributes(System.IO.TextWriter sw)
+        {
+            if (this.asa)
+            {
+                sw.Write(" evt=\"");
+                ElementBase.WriteAttributeValue(sw, arz);
+                sw.Write("\"");
+            }
+            if (this.asc)
+            {
+                sw.Write(" delay=\"");
+                ElementBase.WriteAttributeValue(sw, @asb);
+                sw.Write("\"");
+            }
+        }
+ 
+        /// <summary>
+        /// All three writers run, but only the one matching asg produces output, and it emits the
+        /// newline even when its child is null.
+        /// </summary>
+        public override void WriteContent(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+            this.WriteTargetElement(sw, nsmgr);
+            this.WriteTimeNodeElement(sw, nsmgr);
+            this.WriteReturnElement(sw, nsmgr);
+        }
+ 
+        public void WriteTargetElement(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+            if (this.asg == ChildKind.ᜀ)
+            {
+                sw.Write("\n");
+                if (this.asd != null)
+                {
+                    this.asd.SerializeChild(sw, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                }
+            }
+        }
+ 
+        public void WriteTimeNodeElement(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+            if (this.asg == ChildKind.ᜁ)
+            {
+                sw.Write("\n");
+                if (this.ase != null)
+                {
+                    this.ase.SerializeChild(sw, "tn", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                }
+            }
+        }
+ 
+        public void WriteReturnElement(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        {
+            if (this.asg == ChildKind.ᜂ)
+            {
+                sw.Write("\n");
+                if (this.asf != null)
+                {
+                    this.asf.SerializeChild(sw, "rtn", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                }
+            }
+        }
+ 
+        /// <summary>
+        /// Child elements are deep-copied through their own clone methods; evt and delay are copied
+        /// only when their flags are set, so the copy matches what would be written.
+        /// </summary>
+        public TimeCondition CloneTimeCondition()
+        {
+            TimeCondition cloned = new TimeCondition();
+            if (this.asa)
+            {
+                cloned.asa = true;
+                cloned.arz = this.arz;
+            }
+            if (this.asc)
+            {
+                cloned.asc = true;
+                cloned.@asb = this.@asb;
+            }
+            cloned.asd = (this.asd == null ? null : this.asd.CloneTarget());
+            cloned.ase = (this.ase == null ? null : this.ase.CloneRepeatCount());
+            cloned.asf = (this.asf == null ? null : this.asf.CloneRestartSetting());
+            cloned.asg = this.asg;
+            return cloned;
+        }
+ 
+        public override ElementBase Clone_IMPL()
+        {
+            return this.CloneTimeCondition();
+        }
+    }
+}

@@ -1,0 +1,190 @@
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using System.IO;
+using System.Xml;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	internal  partial class TimingTarget : ElementBase
+	{
+        public TimingTarget() { }
+
+        /// <summary>
+        /// Reads one target element from a reader already positioned on it. Only one of the four
+        /// child kinds is meant to apply; if several appear, each overwrites targetKind, so the
+        /// last one read decides which is written back.
+        /// </summary>
+        public TimingTarget(System.Xml.XmlReader reader) : base(reader)
+        {
+            XmlReader reader1 = reader;
+            bool _b_read_complete_ = false;
+            ElementBase _baseclass_1 = this;
+            // The loop runs until the reader hits EOF, so the reader passed in should be a subtree
+            // reader scoped to this element; a reader over the whole document would consume
+            // everything after it.
+            while (!reader1.EOF)
+            {
+                // When ReadCommonElement consumed an element and Skip() already advanced the
+                // reader, calling Read() again would step over the next sibling, so the extra Read
+                // is suppressed for one pass.
+                if (!_b_read_complete_)
+                {
+                    reader1.Read();
+                }
+                _b_read_complete_ = false;
+                if (reader1.NodeType != XmlNodeType.Element) continue;
+                // Elements the base class recognises are handled there and skipped here, and they
+                // take priority over the target names below.
+                _b_read_complete_ = _baseclass_1.ReadCommonElement(reader1);
+                if (_b_read_complete_)
+                {
+                    reader1.Skip();
+                    continue;
+                }
+                if (reader1.LocalName == "sldTgt")
+                {
+                    // Each child gets its own subtree reader, so the child constructor can read to
+                    // EOF without running past its own end tag; the Read() places it on the
+                    // child's start element.
+                    XmlReader sldTgt_1 = reader1.ReadSubtree();
+                    sldTgt_1.Read();
+                    // A slide target is kept only as a skipped element, not parsed into fields.
+                    slideTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SkippedElement(sldTgt_1);
+                    targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Slide;
+                    continue;
+                }
+                else if (reader1.LocalName == "spTgt")
+                {
+                    XmlReader spTgt_1 = reader1.ReadSubtree();
+                    spTgt_1.Read();
+                    shapeTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ShapeBuild(spTgt_1);
+                    targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Shape;
+                    continue;
+                }
+                else if (reader1.LocalName == "sndTgt")
+                {
+                    XmlReader sndTgt_1 = reader1.ReadSubtree();
+                    sndTgt_1.Read();
+                    soundTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbedReference(sndTgt_1);
+                    targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Sound;
+                    continue;
+                }
+                else if (reader1.LocalName == "inkTgt")
+                {
+                    XmlReader inkTgt_1 = reader1.ReadSubtree();
+                    inkTgt_1.Read();
+                    inkTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SubShapeElement(inkTgt_1);
+                    targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Ink;
+                    continue;
+                }
+            }
+        }
+
+        protected override void SetDefaults()
+        {
+        }
+
+        protected override void InitializeChildren()
+        {
+        }
+
+        protected override void ClearState()
+        {
+        }
+
+        public override void WriteElement(TextWriter writer, string name, WriteContext schema, bool isRoot)
+        {
+            this.WriteQualified(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
+        }
+
+        public override void WriteElementDefault(TextWriter writer, string localName, WriteContext schema)
+        {
+            this.WriteQualified(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+        }
+
+        public override void WriteAttributes(TextWriter writer)
+        {
+        }
+
+        /// <summary>
+        /// Only the writer matching targetKind emits anything, so at most one child is written even
+        /// though all four are called. A default-constructed target never sets targetKind, so it
+        /// writes a child only if that field's default matches one of the four kinds.
+        /// </summary>
+        public override void WriteXml(TextWriter writer, WriteContext schema)
+        {
+            this.WriteSlideTarget(writer, schema);
+            this.WriteSoundTarget(writer, schema);
+            this.WriteShapeTarget(writer, schema);
+            this.WriteInkTarget(writer, schema);
+        }
+
+        public void WriteSlideTarget(TextWriter writer, WriteContext schema)
+        {
+            if (targetKind == RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Slide)
+            {
+                writer.Write("\n");
+                if (slideTarget != null)
+                {
+                    slideTarget.WriteChild(writer, "sldTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                }
+            }
+        }
+
+        public void WriteSoundTarget(TextWriter writer, WriteContext schema)
+        {
+            if (targetKind == RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Sound)
+            {
+                writer.Write("\n");
+                if (soundTarget != null)
+                {
+                    soundTarget.WriteChild(writer, "sndTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                }
+            }
+        }
+
+        public void WriteShapeTarget(TextWriter writer, WriteContext schema)
+        {
+            if (targetKind == RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Shape)
+            {
+                writer.Write("\n");
+                if (shapeTarget != null)
+                {
+                    shapeTarget.WriteChild(writer, "spTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                }
+            }
+        }
+
+        public void WriteInkTarget(TextWriter writer, WriteContext schema)
+        {
+            if (targetKind == RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Ink)
+            {
+                writer.Write("\n");
+                if (inkTarget != null)
+                {
+                    inkTarget.WriteChild(writer, "inkTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The clone keeps the same kind and deep-copies whichever child fields are set; null
+        /// children stay null.
+        /// </summary>
+        public TimingTarget CloneTarget()
+        {
+            TimingTarget clone_ = new TimingTarget();
+            // The slide target is copied through CreateEmpty rather than a typed clone.
+            clone_.slideTarget = ((slideTarget != null) ? slideTarget.CreateEmpty() : null);
+            clone_.soundTarget = ((soundTarget != null) ? soundTarget.CloneEmbedReference() : null);
+            clone_.shapeTarget = ((shapeTarget != null) ? shapeTarget.CloneTyped() : null);
+            clone_.inkTarget = ((inkTarget != null) ? inkTarget.CloneTyped() : null);
+            clone_.targetKind = targetKind;
+            return clone_;
+        }
+
+        public override ElementBase Copy()
+        {
+            return CloneTarget();
+        }
+	}
+}

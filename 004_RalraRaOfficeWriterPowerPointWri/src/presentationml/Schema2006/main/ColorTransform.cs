@@ -1,0 +1,130 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+    using System.IO;
+    using System.Web;
+    using System.Xml;
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    internal partial class ColorTransform
+        : ElementBase
+    {
+        
+        public ColorTransform()
+        {
+        }
+        
+        /// <summary>
+        /// Reads an rgb or hsl child and records which colour model was seen. When both appear, the
+        /// later one sets colorModel, although both parsed values are kept.
+        /// </summary>
+        public ColorTransform(XmlReader r)
+            : base(r)
+        {
+            XmlReader r0 = r;
+            bool skipped = false;
+            while (!r0.EOF)
+            {
+                if (!skipped)
+                {
+                    r0.Read();
+                }
+                skipped = false;
+                if (r0.NodeType == System.Xml.XmlNodeType.Element)
+                {
+                    skipped = this.IsIgnorableElement(r0);
+                    if (skipped)
+                    {
+                        r0.Skip();
+                    }
+                    else if (r0.LocalName == "rgb")
+                    {
+                        XmlReader r1 = r0.ReadSubtree();
+                        r1.Read();
+                        this.rgbColor = new RgbColor(r1);
+                        // colorModel decides which of the two colours is written; the other one is
+                        // kept but not written out.
+                        this.colorModel = ColorModelKind.Rgb;
+                    }
+                    else if (r0.LocalName == "hsl")
+                    {
+                        XmlReader r2 = r0.ReadSubtree();
+                        r2.Read();
+                        this.hslColor = new HslColor(r2);
+                        this.colorModel = ColorModelKind.Hsl;
+                    }
+                }
+            }
+        }
+        override protected void ResetState()
+        {
+        }
+        override protected void CreateRequiredElements()
+        {
+        }
+        override protected void InitializeChildren()
+        {
+        }
+        public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew, bool inAlternateContent)
+        {
+            this.WriteElementCore(tw, s, "http://schemas.openxmlformats.org/presentationml/2006/main", skew, inAlternateContent);
+        }
+        public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew)
+        {
+            this.WriteElementCore(tw, s, "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+        }
+        public override void WriteAttributes(System.IO.TextWriter tw)
+        {
+        }
+        /// <summary>
+        /// At most one of rgb or hsl is written, the one chosen by colorModel; when neither was
+        /// read, nothing is written.
+        /// </summary>
+        public override void WriteContent(System.IO.TextWriter tw, WriteContext skew)
+        {
+            this.WriteRgb(tw, skew);
+            this.WriteHsl(tw, skew);
+        }
+        public void WriteRgb(System.IO.TextWriter tw, WriteContext skew)
+        {
+            if (this.colorModel == ColorModelKind.Rgb)
+            {
+                // The newline depends only on colorModel, so it is written even when the selected
+                // colour is null.
+                tw.Write("\n");
+                if (this.rgbColor != null)
+                {
+                    this.rgbColor.WriteChild(tw, "rgb", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+                }
+            }
+        }
+        public void WriteHsl(System.IO.TextWriter tw, WriteContext skew)
+        {
+            if (this.colorModel == ColorModelKind.Hsl)
+            {
+                tw.Write("\n");
+                if (this.hslColor != null)
+                {
+                    this.hslColor.WriteChild(tw, "hsl", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+                }
+            }
+        }
+        /// <summary>
+        /// Both colour slots and the colour-model selector are copied, so the copy writes the same
+        /// colour as the original.
+        /// </summary>
+        public ColorTransform CloneColor()
+        {
+            ColorTransform o = new ColorTransform();
+            o.rgbColor = this.rgbColor == null ? null : this.rgbColor.CloneRgb();
+            o.hslColor = this.hslColor == null ? null : this.hslColor.CloneHsl();
+            o.colorModel = this.colorModel;
+            return o;
+        }
+        override public ElementBase Clone()
+        {
+            return this.CloneColor();
+        }
+    }
+}

@@ -1,0 +1,147 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+    
+    
+    internal partial class GraphicFrame : ElementBase {
+        
+        public GraphicFrame() {
+        }
+        
+        /// <summary>
+        /// Reads the non-visual properties, transform, graphic and extension list from a reader
+        /// positioned on the frame element; unknown children are stepped over.
+        /// </summary>
+        public GraphicFrame(System.Xml.XmlReader reader) : 
+                base(reader) {
+            System.Xml.XmlReader xmlReader = reader;
+            bool skipped = false;
+            while (!xmlReader.EOF) {
+                if ((skipped == false)) {
+                    xmlReader.Read();
+                }
+                skipped = false;
+                if ((xmlReader.NodeType != System.Xml.XmlNodeType.Element)) {
+                    continue;
+                }
+                skipped = ((ElementBase)(this)).ᜀ(xmlReader);
+                if ((skipped == true)) {
+                    xmlReader.Skip();
+                    continue;
+                }
+                if ((xmlReader.LocalName == "nvGraphicFramePr")) {
+                    // Each child gets its own subtree reader, advanced once onto the child element
+                    // before its constructor runs.
+                    System.Xml.XmlReader propertiesReader = xmlReader.ReadSubtree();
+                    propertiesReader.Read();
+                    yz = new NonVisualGraphicFrame(propertiesReader);
+                }
+                else if ((xmlReader.LocalName == "xfrm")) {
+                    System.Xml.XmlReader transformReader = xmlReader.ReadSubtree();
+                    transformReader.Read();
+                    za = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Transform2D(transformReader);
+                }
+                else if ((xmlReader.LocalName == "graphic")) {
+                    System.Xml.XmlReader graphicReader = xmlReader.ReadSubtree();
+                    graphicReader.Read();
+                    zb = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicElement2(graphicReader);
+                }
+                else if ((xmlReader.LocalName == "extLst")) {
+                    System.Xml.XmlReader extensionReader = xmlReader.ReadSubtree();
+                    extensionReader.Read();
+                    // The extLst child is read as build options.
+                    zc = new BuildOptions(extensionReader);
+                }
+            }
+        }
+        
+        protected override void ResetFields() {
+        }
+        
+        /// <summary>
+        /// Initialisation creates the properties, transform and graphic children; the extension
+        /// list stays null until one is read.
+        /// </summary>
+        protected override void InitializeChildren() {
+            yz = new NonVisualGraphicFrame();
+            za = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Transform2D();
+            zb = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicElement2();
+        }
+        
+        protected override void ValidateState() {
+        }
+        
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
+            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        }
+        
+        public override void WriteElementDefault(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+        }
+        
+        public override void WriteAttributes(System.IO.TextWriter writer) {
+        }
+        
+        /// <summary>
+        /// The child order written here fixes the element order in the output: nvGraphicFramePr,
+        /// xfrm, graphic, extLst.
+        /// </summary>
+        public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteNonVisualProperties(writer, context);
+            this.WriteTransform(writer, context);
+            this.WriteGraphic(writer, context);
+            this.WriteExtensionList(writer, context);
+        }
+        
+        public void WriteNonVisualProperties(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            // The newline is written even when the child is null.
+            writer.Write("\n");
+            if ((yz != null)) {
+                yz.ᜁ(writer, "nvGraphicFramePr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            }
+        }
+        
+        public void WriteTransform(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            writer.Write("\n");
+            if ((za != null)) {
+                za.ᜁ(writer, "xfrm", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            }
+        }
+        
+        public void WriteGraphic(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            writer.Write("\n");
+            if ((zb != null)) {
+                // The graphic child is written in the drawingml namespace, unlike the other
+                // children of the frame.
+                zb.ᜁ(writer, "graphic", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            }
+        }
+        
+        public void WriteExtensionList(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            writer.Write("\n");
+            if ((zc != null)) {
+                zc.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            }
+        }
+        
+        /// <summary>
+        /// Each non-null child is copied through its own copy method; null children stay null in
+        /// the copy.
+        /// </summary>
+        public GraphicFrame CopyGraphicFrame() {
+            GraphicFrame copy = new GraphicFrame();
+            copy.yz = ((yz == null) 
+                        ? null : yz.DeepCloneGraphicFrame());
+            copy.za = ((za == null) 
+                        ? null : za.CopyTransform());
+            copy.zb = ((zb == null) 
+                        ? null : zb.fto());
+            copy.zc = ((zc == null) 
+                        ? null : zc.Duplicate());
+            return copy;
+        }
+        
+        public override ElementBase Copy() {
+            return this.CopyGraphicFrame();
+        }
+    }
+}

@@ -1,0 +1,99 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+    using System;
+    using System.Globalization;
+    using System.IO;
+    using System.Xml;
+
+    using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+    internal partial class IterateCount : ElementBase
+    {
+        public IterateCount()
+        {
+        }
+
+        public IterateCount(XmlReader xrdr)
+            : base(xrdr)
+        {
+            // The count is parsed as an unsigned 32-bit integer. Negative or non-numeric text
+            // throws.
+            string sVal = xrdr.GetAttribute("val", "");
+            if (sVal != null && sVal.Length > 0)
+            {
+                this.m_val = Convert.ToUInt32(sVal, CultureInfo.InvariantCulture);
+                this.m_valSpecified = true;
+            }
+
+            bool handled = false;
+            while (!xrdr.EOF)
+            {
+                if (!handled)
+                {
+                    xrdr.Read();
+                }
+
+                handled = false;
+                if (xrdr.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
+
+                // This element has no child content of its own, so only the elements the base
+                // class handles are consumed.
+                handled = base.IsStartElement(xrdr);
+                if (handled)
+                {
+                    xrdr.Skip();
+                }
+            }
+        }
+
+        protected override void SetDefaults()
+        {
+        }
+
+        protected override void InitNew()
+        {
+        }
+
+        protected override void Reset()
+        {
+        }
+
+        public override void WriteElement(TextWriter textWriter, string tagPrefix, WriteContext xw, bool needXmlns)
+        {
+            this.WriteElementCore(textWriter, tagPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", xw, needXmlns);
+        }
+
+        public override void WriteElement(TextWriter textWriter, string tagPrefix, WriteContext xw)
+        {
+            this.WriteElementCore(textWriter, tagPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", xw);
+        }
+
+        public override void WriteAttributes(TextWriter textWriter)
+        {
+            // val is always written, even when it was never set and valSpecified is false.
+            textWriter.Write(" val=\"");
+            WriteRaw(textWriter, this.m_val);
+            textWriter.Write("\"");
+        }
+
+        public override void WriteContent(TextWriter textWriter, WriteContext xw)
+        {
+        }
+
+        public IterateCount DeepCopy()
+        {
+            IterateCount iterateCount = new IterateCount();
+            iterateCount.m_val = this.m_val;
+            iterateCount.m_valSpecified = this.m_valSpecified;
+            return iterateCount;
+        }
+
+        public override ElementBase Clone()
+        {
+            return DeepCopy();
+        }
+    }
+}

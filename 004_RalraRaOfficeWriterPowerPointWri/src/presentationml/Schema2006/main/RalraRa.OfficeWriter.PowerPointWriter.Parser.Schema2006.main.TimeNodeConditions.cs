@@ -1,0 +1,236 @@
+using System;
+using System.Xml;
+using System.IO;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main {
+	/// <summary>
+	/// Reads and writes a time node with previous and next conditions.
+	/// Its attributes are <c>concurrent</c>, <c>prevAc</c> and <c>nextAc</c>;
+	/// its content is depicted below:
+	/// <code>
+	///    &lt;cTn&gt; ... &lt;/cTn&gt;
+	///    &lt;prevCondLst&gt; ... &lt;/prevCondLst&gt;
+	///    &lt;nextCondLst&gt; ... &lt;/nextCondLst&gt;
+	/// </code>
+	/// </summary>
+	internal partial class TimeNodeConditions : ElementBase {
+		/// <summary>
+		/// Initializes a new instance of <see cref="TimeNodeConditions"/>.
+		/// </summary>
+		public TimeNodeConditions() {
+		}
+
+		/// <summary>
+		/// Initializes a new instance of <see cref="TimeNodeConditions"/> from 
+		/// the given <paramref name="reader"/>.
+		/// </summary>
+		/// <param name="reader"></param>
+		public TimeNodeConditions(XmlReader reader) : base(reader) {
+			XmlReader current = reader;
+
+			string child;
+			// An attribute that is absent or empty leaves its presence flag false, so it is not
+			// written back; an empty value is dropped rather than preserved.
+			if ((child = reader.GetAttribute("prevAc", "")) != null) {
+				if (child.Length > 0) {
+					this.ahg = InverseEffect.ᜀ(child);
+					this.ahh = true;
+				}
+			}
+			if ((child = reader.GetAttribute("nextAc", "")) != null) {
+				if (child.Length > 0) {
+					this.ahi = ModulationEffect.ᜀ(child);
+					this.ahj = true;
+				}
+			}
+			if ((child = reader.GetAttribute("concurrent", "")) != null) {
+				if (child.Length > 0) {
+					this.ahe = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(child);
+					this.ahf = true;
+				}
+			}
+			// Attributes are read before the loop because the first Read moves the reader off the
+			// element that carries them.
+			bool bAlreadyMovedToNextElement = false;
+
+			while (!current.EOF) {
+				// Advance only if the previous element was not skipped already.
+				if (bAlreadyMovedToNextElement == false) {
+					current.Read();
+				}
+				bAlreadyMovedToNextElement = false;
+
+				if (current.NodeType != XmlNodeType.Element)
+					continue;
+
+				// Elements claimed by the base type are skipped completely.
+				bAlreadyMovedToNextElement = base.ᜀ(current);
+				if (bAlreadyMovedToNextElement) {
+					// Skip already advanced to the next sibling, so the top-of-loop Read is
+					// suppressed.
+					current.Skip();
+					continue;
+				}
+
+				// cTn (Common Time Node Data)
+				if (current.LocalName == "cTn") {
+					XmlReader branch__0 = current.ReadSubtree();
+					branch__0.Read();
+					// Each child is parsed through its own subtree reader; a repeated element
+					// replaces the previous one.
+					this.ahk = new CommonTimeNode(branch__0);
+				}
+				// prevCondLst (Conditions)
+				else if (current.LocalName == "prevCondLst") {
+					XmlReader branch__1 = current.ReadSubtree();
+					branch__1.Read();
+					this.ahl = new ConditionList(branch__1);
+				}
+				// nextCondLst (Conditions)
+				else if (current.LocalName == "nextCondLst") {
+					XmlReader branch__2 = current.ReadSubtree();
+					branch__2.Read();
+					this.ahm = new ConditionList(branch__2);
+				}
+			}
+		}
+
+		protected override void ResetState() {
+			// Only the presence flags are reset; the values stay but are not written while their
+			// flags are false.
+			this.ahf = false;
+			this.ahh = false;
+			this.ahj = false;
+		}
+
+		protected override void InitializeState() {
+			this.ahk = new CommonTimeNode();
+		}
+
+		protected override void ClearState() {
+		}
+
+		#region Object Model
+
+		/// <summary>
+		/// Writes the xml representation of the object implementing this method.
+		/// </summary>
+		/// <param name="xml"></param>
+		/// <param name="name"></param>
+		/// <param name="formatter"></param>
+		/// <param name="formatted"></param>
+		public override void WriteElement(TextWriter xml, string name, WriteContext formatter, bool formatted) {
+			this.ᜀ(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
+		}
+
+		public override void WriteElement(TextWriter xml, string name, WriteContext formatter) {
+			this.ᜀ(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+		}
+
+		/// <summary>
+		/// Serializes the attributes of the implementing object.
+		/// </summary>
+		/// <param name="xml"></param>
+		public override void WriteAttributes(TextWriter xml) {
+			// Attributes are written in the order concurrent, prevAc, nextAc, which differs from
+			// the order they are read; each appears only if it was present and non-empty on input.
+			if (this.ahf) {
+				xml.Write(" concurrent=\"");
+				ElementBase.ᜀ(xml, (object)this.ahe);
+				xml.Write("\"");
+			}
+			if (this.ahh) {
+				xml.Write(" prevAc=\"");
+				ElementBase.ᜀ(xml, (object)this.ahg);
+				xml.Write("\"");
+			}
+			if (this.ahj) {
+				xml.Write(" nextAc=\"");
+				ElementBase.ᜀ(xml, (object)this.ahi);
+				xml.Write("\"");
+			}
+		}
+		
+		/// <summary>
+		/// Serializes the content of the implementing type.
+		/// </summary>
+		/// <param name="xml"></param>
+		/// <param name="formatter"></param>
+		public override void WriteContent(TextWriter xml, WriteContext formatter) {
+			// Content is always written in the order cTn, prevCondLst, nextCondLst, regardless of
+			// the order in the input.
+			this.WritePreviousTimeNode(xml, formatter);
+			this.WritePrevConditions(xml, formatter);
+			this.WriteNextConditions(xml, formatter);
+		}
+		/// <summary>
+		/// Serializes the <code>cTn</code> element.
+		/// </summary>
+		/// <param name="xml"></param>
+		/// <param name="formatter"></param>
+		public void WritePreviousTimeNode(TextWriter xml, WriteContext formatter) {
+			// Each write step emits a newline before its element even when the element is null.
+			xml.Write("\n");
+			if (this.ahk != null) {
+				this.ahk.ᜁ(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			}
+		}
+		/// <summary>
+		/// Serializes the <code>prevCondLst</code> element.
+		/// </summary>
+		/// <param name="xml"></param>
+		/// <param name="formatter"></param>
+		public void WritePrevConditions(TextWriter xml, WriteContext formatter) {
+			xml.Write("\n");
+			if (this.ahl != null) {
+				this.ahl.ᜁ(xml, "prevCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			}
+		}
+
+		/// <summary>
+		/// Serializes the <code>nextCondLst</code> element.
+		/// </summary>
+		/// <param name="xml"></param>
+		/// <param name="formatter"></param>
+		public void WriteNextConditions(TextWriter xml, WriteContext formatter) {
+			xml.Write("\n");
+			if (this.ahm != null) {
+				this.ahm.ᜁ(xml, "nextCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			}
+		}
+		#endregion
+
+		public TimeNodeConditions CloneTimeNodeConditions() {
+			TimeNodeConditions ret = new TimeNodeConditions();
+
+			// Values are copied only together with their flags, so an absent attribute stays
+			// absent in the clone.
+			if (this.ahf) {
+				ret.ahf = true;
+				ret.ahe = this.ahe;
+			}
+
+			if (this.ahh) {
+				ret.ahh = true;
+				ret.ahg = this.ahg;
+			}
+
+			if (this.ahj) {
+				ret.ahj = true;
+				ret.ahi = this.ahi;
+			}
+			#region Content
+			// Child elements are copied rather than shared, so the clone can be changed
+			// independently.
+			ret.ahk = this.ahk == null ? null : this.ahk.Clone();
+			ret.ahl = this.ahl == null ? null : this.ahl.DeepCopy();
+			ret.ahm = this.ahm == null ? null : this.ahm.DeepCopy();
+			#endregion
+			return ret;
+		}
+
+		public override ElementBase Clone() {
+			return CloneTimeNodeConditions();
+		}
+	}
+}

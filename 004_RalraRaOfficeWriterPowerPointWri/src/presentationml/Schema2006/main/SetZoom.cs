@@ -1,0 +1,195 @@
+using System.Xml;
+using System.Xml.Schema;
+using System.IO;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+  /// <summary>
+  /// Implements global complexType SetZoom.
+  /// </summary>
+  internal partial class SetZoom : ElementBase {
+    // Default constructor. Creates an instance of complexType SetZoom.
+    public SetZoom()
+    {
+    }
+    // Constructor. Creates and extracts content from the specified
+    // XmlReader instance.
+    public SetZoom(XmlReader xi)
+        : base(xi)
+    {
+      string attrVal;
+      // An absent or empty zoomContents leaves hasZoomContents false so it is omitted on write;
+      // the value is parsed by OnOffConverter.
+      attrVal = xi.GetAttribute("zoomContents", "");
+      if(null != attrVal && attrVal.Length > 0) {
+        zoomContents = OnOffConverter.Parse(attrVal);
+        hasZoomContents = true;
+      }
+      // Skip already advances the reader, so Read is called only when the previous element was not
+      // skipped.
+      bool handled = false;
+      while(!xi.EOF) {
+        if(!handled) {
+          xi.Read();
+        }
+        handled = false;
+        if(xi.NodeType != XmlNodeType.Element) {
+          continue;
+        }
+        handled = ReadBaseContent(xi);
+        if(handled) {
+          xi.Skip();
+          continue;
+        }
+        // Each child is read through its own subtree reader; a later element with the same name
+        // replaces the earlier one, so the last occurrence wins.
+        if(xi.LocalName == "cBhvr") {
+          XmlReader xs = xi.ReadSubtree();
+          xs.Read();
+          behavior = new AnimationBehavior(xs);
+          continue;
+        }
+        // by, from and to are child elements here, unlike SetTarget where they are integer
+        // attributes.
+        if(xi.LocalName == "by") {
+          XmlReader xm = xi.ReadSubtree();
+          xm.Read();
+          byElement = new ValueNode(xm);
+          continue;
+        }
+        if(xi.LocalName == "from") {
+          XmlReader xo = xi.ReadSubtree();
+          xo.Read();
+          fromElement = new ValueNode(xo);
+          continue;
+        }
+        if(xi.LocalName == "to") {
+          XmlReader xe = xi.ReadSubtree();
+          xe.Read();
+          toElement = new ValueNode(xe);
+          continue;
+        }
+      }
+    }
+
+    // Reset all optional fields to their default values.
+    protected override void ResetFlags()
+    {
+      // Only the flag is cleared; byElement, fromElement and toElement are not touched, and
+      // InitializeFields creates only behavior, so they stay null until read or set.
+      hasZoomContents = false;
+    }
+
+    // Create new instances of all complex member fields.
+    protected override void InitializeFields()
+    {
+      behavior = new AnimationBehavior();
+    }
+
+    protected override void Reset()
+    {
+    }
+
+    // Write the contents of this complexType using
+    // the presentationml namespace.
+    public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA, bool bWriteDepends)
+    {
+      WriteElement(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA, bWriteDepends);
+    }
+
+    // Write the contents of this complexType to the specified
+    // TextWriter instance.
+    public override void WriteElementBody(TextWriter xo, string nsName, WriteContext dtsA)
+    {
+      WriteElement(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+    }
+
+    // Write the attribute contents of this complexType to the
+    // specified TextWriter instance.
+    public override void WriteAttributes(TextWriter xo)
+    {
+      if(hasZoomContents) {
+        xo.Write(" zoomContents=\"");
+        WriteValue(xo, zoomContents);
+        xo.Write("\"");
+      }
+    }
+
+    // Write the element contents of this complexType to the
+    // specified TextWriter instance.
+    public override void WriteContent(TextWriter xo, WriteContext dtsA)
+    {
+      // Children are written in the order cBhvr, by, from, to whatever order they were read in;
+      // each writer emits a newline even when its element is null.
+      WriteBehavior(xo, dtsA);
+      WriteBy(xo, dtsA);
+      WriteFrom(xo, dtsA);
+      WriteTo(xo, dtsA);
+    }
+
+    // Write the element contents of this complexType to the
+    // specified TextWriter instance.
+    public void WriteBehavior(TextWriter xo, WriteContext dtsA)
+    {
+      xo.Write("\n");
+      if(null != behavior) {
+        behavior.WriteAsChild(xo, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+      }
+    }
+
+    // Write the element contents of this complexType to the
+    // specified TextWriter instance.
+    public void WriteBy(TextWriter xo, WriteContext dtsA)
+    {
+      xo.Write("\n");
+      if(null != byElement) {
+        byElement.WriteAsChild(xo, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+      }
+    }
+
+    // Write the element contents of this complexType to the
+    // specified TextWriter instance.
+    public void WriteFrom(TextWriter xo, WriteContext dtsA)
+    {
+      xo.Write("\n");
+      if(null != fromElement) {
+        fromElement.WriteAsChild(xo, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+      }
+    }
+
+    // Write the element contents of this complexType to the
+    // specified TextWriter instance.
+    public void WriteTo(TextWriter xo, WriteContext dtsA)
+    {
+      xo.Write("\n");
+      if(null != toElement) {
+        toElement.WriteAsChild(xo, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+      }
+    }
+
+    // Create and return a duplicate instance of this schema
+    // reference type.
+    public SetZoom CopyZoom()
+    {
+      SetZoom rs = new SetZoom();
+      if(hasZoomContents) {
+        rs.hasZoomContents = true;
+        rs.zoomContents = zoomContents;
+      }
+      rs.behavior = (null == behavior) ? null : behavior.CloneBehavior();
+      // Each ValueNode is cloned separately so the copy shares no child objects with the source; a
+      // null child stays null.
+      rs.byElement = (null == byElement) ? null : byElement.CloneValue();
+      rs.fromElement = (null == fromElement) ? null : fromElement.CloneValue();
+      rs.toElement = (null == toElement) ? null : toElement.CloneValue();
+      return rs;
+    }
+
+    public override ElementBase Copy()
+    {
+      return CopyZoom();
+    }
+  }
+
+}

@@ -1,0 +1,183 @@
+using System;
+using System.Linq;
+using System.Xml;
+using SPEM = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main;
+using System.IO;
+using System.Globalization;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	// Complex Type: CT_SlideIdListEntry
+	internal class SlideIdEntry : ElementBase	
+	{
+		private uint id;
+		private bool idSpecified;
+		private string embed;
+		private bool embedSpecified;
+		private SPEM::ExtensionList extLst;
+
+		#region Constructors
+		public SlideIdEntry(){}
+		public SlideIdEntry(XmlReader reader) : base(reader){
+			// An absent or empty attribute leaves the field at its default and its Specified flag
+			// false.
+			string tmpId = string.Empty;
+			bool isNodeElement = false;
+			tmpId = reader.GetAttribute("id", ""); 
+				if(tmpId != null && tmpId.Length > 0)
+				{
+					// Parsed with the invariant culture; text that is not a 32-bit unsigned number
+					// throws FormatException or OverflowException.
+					this.id = System.Convert.ToUInt32(tmpId, System.Globalization.CultureInfo.InvariantCulture);
+					this.idSpecified = true;
+				}
+	
+			// The same local name in the relationships namespace is stored separately as the
+			// relationship id.
+			tmpId = reader.GetAttribute("id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships"); 
+				if(tmpId != null && tmpId.Length > 0)
+				{
+					this.embed = System.Convert.ToString(tmpId, System.Globalization.CultureInfo.InvariantCulture);
+					this.embedSpecified = true;
+				}
+	
+			XmlReader elementReader = reader; 
+			while(!elementReader.EOF) 
+			{ 
+				// After Skip the reader already sits on the next node, so Read is bypassed for
+				// that iteration to avoid losing a node.
+				if(!isNodeElement)
+				{
+					elementReader.Read();
+				}
+				isNodeElement = false;
+
+				if(elementReader.NodeType != XmlNodeType.Element) 
+					continue;
+             
+				// Namespace and markup-compatibility elements are consumed here and skipped whole.
+				isNodeElement = ReadNamespacesAndMCAttributes(elementReader);
+				if(isNodeElement)
+				{
+					elementReader.Skip();
+					continue;
+				}
+	
+				if(elementReader.LocalName == "extLst")
+				{
+					// Reading the subtree keeps the extension parser from running past the end of
+					// extLst.
+					XmlReader elementReader_extLst = (XmlReader)elementReader.ReadSubtree();elementReader_extLst.Read();
+						
+					extLst = new SPEM::ExtensionList(elementReader_extLst);
+				}
+			}
+		}
+		#endregion
+		
+		#region Events
+
+		protected override void ResetState()
+		{
+		}
+
+		
+		protected override void AfterSerialize()
+		{
+		}
+		
+		
+		protected override void ResetChildren()
+		{
+		}
+	
+		#endregion
+
+		public uint Id
+		{
+			get { return id; }
+			set { id = value; }
+		}
+
+		public string RelationshipId
+		{
+			get { return embed; }
+			set { embed = value; }
+		}
+		
+		#region Public Methods
+		public override void WriteElement(TextWriter text, string curNodeCalled, WriteContext sw, bool writeMcAttributeFlags)
+		{
+			this.Serialize(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", sw, writeMcAttributeFlags);
+		}
+
+		public override void WriteElement(TextWriter text, string curNodeCalled, WriteContext _node_)
+		{
+			this.Serialize(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", _node_);
+
+		}
+		
+		
+			public override void WriteAttributes(TextWriter text)
+			{
+
+				// Both attributes are always written, even when they were absent on input and
+				// their Specified flags are false.
+				text.Write(" id=\"");
+				SerializeValue(text, id);
+				text.Write("\"");
+
+				text.Write(" r:id=\"");
+				SerializeValue(text, embed);
+				text.Write("\"");
+
+			}
+
+		public override void WriteChildren(TextWriter text, WriteContext sw)
+		{
+		
+				this.WriteExtensions(text, sw);
+
+		}
+
+		public void WriteExtensions(TextWriter text, WriteContext sw)
+		{
+		text.Write("\n");
+	
+				// Child: extLst
+				if(this.extLst != null)
+				{
+				this.extLst.SerializeChild(text, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", sw);
+				}
+	
+		}
+		
+		#endregion
+		
+		public SlideIdEntry CreateCopy()
+		{
+			// The Specified flags are copied with the values so a copy serializes the same way.
+			SlideIdEntry tempSlideIdEntry = new SlideIdEntry();
+			
+			// Copy member variables
+				tempSlideIdEntry.id = this.id;
+				tempSlideIdEntry.idSpecified = this.idSpecified;
+				tempSlideIdEntry.embed = this.embed;
+				tempSlideIdEntry.embedSpecified = this.embedSpecified;
+			if(this.extLst != null)
+			{
+				// The extension list is cloned rather than shared, so edits to the copy do not
+				// reach the original.
+				tempSlideIdEntry.extLst = this.extLst.CloneExtensionList();
+			}
+	
+			return tempSlideIdEntry;
+		}
+
+		public override ElementBase Clone()
+		{
+			return CreateCopy();
+		}
+	}// End of Class 
+} // Namespace 

@@ -1,0 +1,191 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+    using RuntimeRest = RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+
+    internal partial class TargetElement : ElementBase
+    {
+
+        public TargetElement()
+        {
+        }
+
+        public TargetElement(global::System.Xml.XmlReader r) : 
+                base(r)
+        {
+            bool _skipped = false;
+
+            // Shared read loop: after a skipped element the reader already sits on the next node,
+            // so Read is called only when the previous pass did not skip, or a sibling would be
+            // lost.
+            while ((!r.EOF))
+            {
+                if ((!_skipped))
+                {
+                    r.Read();
+                }
+                _skipped = false;
+                if ((r.NodeType != global::System.Xml.XmlNodeType.Element))
+                {
+                    continue;
+                }
+                // Elements the base Validate rejects are skipped whole, children included, and
+                // never reach the name checks below.
+                _skipped = Validate(r);
+                if (_skipped)
+                {
+                    r.Skip();
+                    continue;
+                }
+
+                if ((r.LocalName == "sldTgt"))
+                {
+                    // Each child is parsed from its own subtree reader, which cannot read past the
+                    // child's end tag; the extra Read moves it onto the start element.
+                    global::System.Xml.XmlReader _localReader7 = r.ReadSubtree();
+                    _localReader7.Read();
+                    this.sldTgt = new UnknownElement(_localReader7);
+                    // The last target element read sets __targetChoice, so if several appear the
+                    // last one decides which target is written back.
+                    this.__targetChoice = TargetKind.SlideTarget;
+                }
+                else if ((r.LocalName == "sndTgt"))
+                {
+                    global::System.Xml.XmlReader _localReader13 = r.ReadSubtree();
+                    _localReader13.Read();
+                    this.sndTgt = new global::RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbeddedReference(_localReader13);
+                    this.__targetChoice = TargetKind.SoundTarget;
+                }
+                else if ((r.LocalName == "spTgt"))
+                {
+                    global::System.Xml.XmlReader _localReader3 = r.ReadSubtree();
+                    _localReader3.Read();
+                    this.spTgt = new ShapeTarget(_localReader3);
+                    this.__targetChoice = TargetKind.ShapeTarget;
+                }
+                else if ((r.LocalName == "inkTgt"))
+                {
+                    global::System.Xml.XmlReader _localReader1 = r.ReadSubtree();
+                    _localReader1.Read();
+                    this.inkTgt = new SubShape(_localReader1);
+                    this.__targetChoice = TargetKind.InkTarget;
+                }
+            }
+        }
+
+        protected override void ResetFields()
+        {
+        }
+
+        protected override void ClearFields()
+        {
+        }
+
+        protected override void InitializeFields()
+        {
+        }
+
+#region Serialization
+        public override void WriteXml(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations, bool suppressNameSpaces)
+ {
+            this.WriteAttributes(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations, suppressNameSpaces);
+        }
+
+        public override void WriteXml(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations)
+ {
+            this.WriteChildNodes(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+        }
+
+        public override void WriteAttributes(global::System.IO.TextWriter w)
+ {
+        }
+
+        /// <summary>
+        /// All four writers are called, but each writes only when __targetChoice matches its kind,
+        /// so at most one target is emitted.
+        /// </summary>
+        public override void WriteBody(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
+ {
+            this.WriteSlideTarget(w, parentNSDeclarations);
+            this.WriteSoundTarget(w, parentNSDeclarations);
+            this.WriteShapeTarget(w, parentNSDeclarations);
+            this.WriteInkTarget(w, parentNSDeclarations);
+        }
+
+        public void WriteSlideTarget(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
+ {
+            // A matching choice with a null field still writes the newline, leaving an empty line
+            // and no element.
+            if ((this.__targetChoice == TargetKind.SlideTarget))
+            {
+                w.Write("\n");
+                if ((this.sldTgt != null))
+                {
+                    this.sldTgt.WriteNodes(w, "sldTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                }
+            }
+        }
+
+        public void WriteSoundTarget(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
+ {
+            if ((this.__targetChoice == TargetKind.SoundTarget))
+            {
+                w.Write("\n");
+                if ((this.sndTgt != null))
+                {
+                    this.sndTgt.WriteNodes(w, "sndTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                }
+            }
+        }
+
+        public void WriteShapeTarget(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
+ {
+            if ((this.__targetChoice == TargetKind.ShapeTarget))
+            {
+                w.Write("\n");
+                if ((this.spTgt != null))
+                {
+                    this.spTgt.WriteNodes(w, "spTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                }
+            }
+        }
+
+        public void WriteInkTarget(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
+ {
+            if ((this.__targetChoice == TargetKind.InkTarget))
+            {
+                w.Write("\n");
+                if ((this.inkTgt != null))
+                {
+                    this.inkTgt.WriteNodes(w, "inkTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                }
+            }
+        }
+
+#endregion
+
+        #region CloneNodes
+        public override ElementBase CloneNodes()
+        {
+            return this.DeepCopy();
+        }
+
+        /// <summary>
+        /// Copies every target field and the choice, so a copy writes the same single target as the
+        /// source.
+        /// </summary>
+        public TargetElement DeepCopy()
+        {
+            TargetElement result = new TargetElement();
+
+            result.sldTgt = ((this.sldTgt == null) ? null : this.sldTgt.CopyElement());
+            result.sndTgt = ((this.sndTgt == null) ? null : this.sndTgt.CreateCopy());
+            result.spTgt = ((this.spTgt == null) ? null : this.spTgt.Duplicate());
+            result.inkTgt = ((this.inkTgt == null) ? null : this.inkTgt.Duplicate());
+            result.__targetChoice = this.__targetChoice;
+
+            return result;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,111 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+    using System.Xml;
+    using System.Collections.Generic;
+    using System.IO;
+    
+    
+    /// <remarks/>
+    internal partial class TimeAnimateValueList
+        : ElementBase
+    {
+        
+        public TimeAnimateValueList()
+        {
+        }
+        
+        /// <summary>
+        /// Collects every tav child in document order. When no tav element is present, the list
+        /// remains null unless InitializeChildren created it first.
+        /// </summary>
+        public TimeAnimateValueList(System.Xml.XmlReader r)
+            : base(r)
+        {
+            XmlReader r0 = r;
+            bool skipped = false;
+            while (!r0.EOF)
+            {
+                if (!skipped)
+                {
+                    r0.Read();
+                }
+                skipped = false;
+                if (r0.NodeType == System.Xml.XmlNodeType.Element)
+                {
+                    skipped = this.IsIgnorableElement(r0);
+                    if (skipped)
+                    {
+                        // After a Skip the reader is already on the next node, so the loop does
+                        // not call Read again.
+                        r0.Skip();
+                    }
+                    else if (r0.LocalName == "tav")
+                    {
+                        if (this.timeAnimateValues == null) this.timeAnimateValues = new List<TimeCondition2>();
+                        XmlReader r1 = r0.ReadSubtree();
+                        r1.Read();
+                        var item = new TimeCondition2(r1);
+                        this.timeAnimateValues.Add(item);
+                    }
+                }
+            }
+        }
+        override protected void ResetState()
+        {
+        }
+        override protected void CreateRequiredElements()
+        {
+        }
+        /// <summary>
+        /// The list is created empty here so that CloneList can add items to a new instance.
+        /// </summary>
+        override protected void InitializeChildren()
+        {
+            this.timeAnimateValues = new List<TimeCondition2>();
+        }
+        public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew, bool inAlternateContent)
+        {
+            this.WriteElementCore(tw, s, "http://schemas.openxmlformats.org/presentationml/2006/main", skew, inAlternateContent);
+        }
+        public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew)
+        {
+            this.WriteElementCore(tw, s, "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+        }
+        public override void WriteAttributes(System.IO.TextWriter tw)
+        {
+        }
+        public override void WriteContent(System.IO.TextWriter tw, WriteContext skew)
+        {
+            this.WriteValues(tw, skew);
+        }
+        public void WriteValues(System.IO.TextWriter tw, WriteContext skew)
+        {
+            // A null list writes nothing, and a null entry writes only its newline.
+            if (this.timeAnimateValues != null)
+            {
+                foreach (var item in this.timeAnimateValues)
+                {
+                    tw.Write("\n");
+                    if (item != null) item.WriteChild(tw, "tav", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+                }
+            }
+        }
+        /// <summary>
+        /// Each entry is copied through CloneElement. The copy's list must already exist before
+        /// items are added, and this list is enumerated directly, without a null check.
+        /// </summary>
+        public TimeAnimateValueList CloneList()
+        {
+            TimeAnimateValueList o = new TimeAnimateValueList();
+            foreach (var item in this.timeAnimateValues)
+            {
+                o.timeAnimateValues.Add((TimeCondition2)item.CloneElement());
+            }
+            return o;
+        }
+        override public ElementBase Clone()
+        {
+            return this.CloneList();
+        }
+    }
+}

@@ -1,0 +1,96 @@
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+    using System.IO;
+    using System.Xml;
+
+    using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+
+    internal partial class TimeNodeRestart : ElementBase
+    {
+        public TimeNodeRestart()
+        {
+        }
+
+        public TimeNodeRestart(XmlReader xrdr)
+            : base(xrdr)
+        {
+            string sVal = xrdr.GetAttribute("val", "");
+            if (sVal != null && sVal.Length > 0)
+            {
+                // The restart value is converted to an enum through HueRotation.StringToEnum.
+                this.m_val = HueRotation.StringToEnum(sVal);
+                this.m_valSpecified = true;
+            }
+
+            bool handled = false;
+            while (!xrdr.EOF)
+            {
+                if (!handled)
+                {
+                    xrdr.Read();
+                }
+
+                handled = false;
+                if (xrdr.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
+
+                // Only the elements the base class recognizes are skipped. No child elements are
+                // kept.
+                handled = base.IsStartElement(xrdr);
+                if (handled)
+                {
+                    xrdr.Skip();
+                }
+            }
+        }
+
+        protected override void SetDefaults()
+        {
+        }
+
+        protected override void InitNew()
+        {
+        }
+
+        protected override void Reset()
+        {
+        }
+
+        public override void WriteElement(TextWriter textWriter, string tagPrefix, WriteContext xw, bool needXmlns)
+        {
+            this.WriteElementCore(textWriter, tagPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", xw, needXmlns);
+        }
+
+        public override void WriteElement(TextWriter textWriter, string tagPrefix, WriteContext xw)
+        {
+            this.WriteElementCore(textWriter, tagPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", xw);
+        }
+
+        public override void WriteAttributes(TextWriter textWriter)
+        {
+            // The attribute is always emitted, whatever valSpecified holds.
+            textWriter.Write(" val=\"");
+            WriteRaw(textWriter, this.m_val);
+            textWriter.Write("\"");
+        }
+
+        public override void WriteContent(TextWriter textWriter, WriteContext xw)
+        {
+        }
+
+        public TimeNodeRestart DeepCopy()
+        {
+            TimeNodeRestart timeNodeRestart = new TimeNodeRestart();
+            timeNodeRestart.m_val = this.m_val;
+            timeNodeRestart.m_valSpecified = this.m_valSpecified;
+            return timeNodeRestart;
+        }
+
+        public override ElementBase Clone()
+        {
+            return DeepCopy();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ICSharpCode.SharpZipLib.Core {
+	/// <summary>
+	/// Callback raised for each file met during a scan.
+	/// </summary>
+	[System.Runtime.InteropServices.ComVisible(false)]
+	internal delegate void ProcessFileDelegate(object sender, ScanEventArgs e);
+}

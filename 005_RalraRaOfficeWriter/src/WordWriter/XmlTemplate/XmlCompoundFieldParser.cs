@@ -1,0 +1,16 @@
+namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
+{
+    /// <summary>
+    /// Stored as short to keep the enum small; Unset is the zero value, so a default-initialised
+    /// field has not been classified yet.
+    /// </summary>
+    enum FieldType : short
+    {
+        Unset,
+        Ignore,
+        MergeField,
+        Next,
+        If,
+        FormulaField,
+    }
+}
