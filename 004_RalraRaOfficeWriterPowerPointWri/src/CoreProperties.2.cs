@@ -208,7 +208,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
     /// Writes the opening tag with the cp prefix. Namespace declarations are added only when
     /// writeNamespaces is set, one per context entry; an empty prefix becomes the default xmlns.
     /// </summary>
-    public override void WriteStartElement (TextWriter writer, string name, WriteContext context, bool writeNamespaces)
+    public override void WriteElement (TextWriter writer, string name, WriteContext context, bool writeNamespaces)
     {
       writer.Write("<cp:");
       writer.Write(name);
@@ -228,7 +228,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
       writer.Write(">");
     }
 
-    public override void WriteEndElement (TextWriter writer, string name, WriteContext context)
+    public override void WriteElement (TextWriter writer, string name, WriteContext context)
     {
       writer.Write("</cp:");
       writer.Write(name);
@@ -239,7 +239,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
     /// All values are written as child elements by WriteProperties, so this element has no direct
     /// content.
     /// </summary>
-    public override void WriteContent (TextWriter writer)
+    public override void WriteAttributes (TextWriter writer)
     {
     }
 
@@ -247,7 +247,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
     /// Each member becomes one child element on its own CRLF line, in a fixed order. A string is
     /// written when it is not null, even when it is empty.
     /// </summary>
-    public override void WriteProperties (TextWriter writer, WriteContext context)
+    public override void WriteChildren (TextWriter writer, WriteContext context)
     {
       if (Category != null) {
         writer.Write("\r\n");
@@ -344,15 +344,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
       }
     }
 
-    protected override void Reset ()
+    protected override void ResetState ()
     {
     }
 
-    protected override void Start ()
+    protected override void InitializeState ()
     {
     }
 
-    protected override void Finish ()
+    protected override void ClearState ()
     {
     }
 
@@ -360,7 +360,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
     /// Field-wise copy. All members are strings or nullable dates, so the copy shares no mutable
     /// state with this instance.
     /// </summary>
-    public override ElementBase Clone ()
+    public override ElementBase CloneElement ()
     {
       CoreProperties copy = new CoreProperties();
       copy.category = this.category;

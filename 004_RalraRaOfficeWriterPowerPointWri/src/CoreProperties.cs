@@ -143,11 +143,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		/// attribute is written per context entry, and the empty prefix becomes the default
 		/// namespace.
 		/// </summary>
-		public override void WriteOpenTag(TextWriter writer, string tagName, WriteContext context, bool writeNamespaces)
+		public override void WriteElement(TextWriter writer, string tagName, WriteContext context, bool writeNamespaces)
 		{
 			writer.Write("<cp:");
 			writer.Write(tagName);
-			this.ᜄ(writer);
+			this.WriteAttributes(writer);
 			if(writeNamespaces)
 			{
 				foreach(string prefix in context.ᜀ().Keys)
@@ -165,13 +165,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			}
 			writer.Write(">");		
 		}
-		public override void WriteCloseTag(TextWriter writer, string tagName, WriteContext context)
+		public override void WriteElement(TextWriter writer, string tagName, WriteContext context)
 		{
 			writer.Write("</cp:");
 			writer.Write(tagName);
 			writer.Write(">");
 		}
-		public override void WriteHeader(TextWriter writer)
+		public override void WriteAttributes(TextWriter writer)
 		{
 
 		}
@@ -179,69 +179,69 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		/// Elements are written in a fixed order. Each is preceded by CRLF and its text is passed
 		/// through ElementBase.ᜀ. Only created and modified carry xsi:type W3CDTF.
 		/// </summary>
-		public override void WriteBody(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			if(this.Category != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<cp:category>");
-				ElementBase.ᜀ(writer, this.Category);
+				ElementBase.WriteValue(writer, this.Category);
 				writer.Write("</cp:category>");
 			}
 			if(this.ContentStatus != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<cp:contentStatus>");
-				ElementBase.ᜀ(writer, this.ContentStatus);
+				ElementBase.WriteValue(writer, this.ContentStatus);
 				writer.Write("</cp:contentStatus>");
 			}
 			if(this.Created.HasValue)
 			{
 				writer.Write("\r\n");
 				writer.Write("<dcterms:created xsi:type=\"dcterms:W3CDTF\">");
-				ElementBase.ᜀ(writer, this.Created.Value);
+				ElementBase.WriteValue(writer, this.Created.Value);
 				writer.Write("</dcterms:created>");
 			}
 			if(this.Creator != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<dc:creator>");
-				ElementBase.ᜀ(writer, this.Creator);
+				ElementBase.WriteValue(writer, this.Creator);
 				writer.Write("</dc:creator>");
 			}
 			if(this.Description != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<dc:description>");
-				ElementBase.ᜀ(writer, this.Description);
+				ElementBase.WriteValue(writer, this.Description);
 				writer.Write("</dc:description>");
 			}
 			if(this.Identifier != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<dc:identifier>");
-				ElementBase.ᜀ(writer, this.Identifier);
+				ElementBase.WriteValue(writer, this.Identifier);
 				writer.Write("</dc:identifier>");
 			}
 			if(this.Keywords != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<cp:keywords>");
-				ElementBase.ᜀ(writer, this.Keywords);
+				ElementBase.WriteValue(writer, this.Keywords);
 				writer.Write("</cp:keywords>");
 			}
 			if(this.Language != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<dc:language>");
-				ElementBase.ᜀ(writer, this.Language);
+				ElementBase.WriteValue(writer, this.Language);
 				writer.Write("</dc:language>");
 			}
 			if(this.LastModifiedBy != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<cp:lastModifiedBy>");
-				ElementBase.ᜀ(writer, this.LastModifiedBy);
+				ElementBase.WriteValue(writer, this.LastModifiedBy);
 				writer.Write("</cp:lastModifiedBy>");
 			}
 			// lastPrinted is written under the cp prefix without the xsi:type that created and
@@ -250,50 +250,50 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			{
 				writer.Write("\r\n");
 				writer.Write("<cp:lastPrinted>");
-				ElementBase.ᜀ(writer, this.LastPrinted.Value);
+				ElementBase.WriteValue(writer, this.LastPrinted.Value);
 				writer.Write("</cp:lastPrinted>");
 			}
 			if(this.Modified.HasValue)
 			{
 				writer.Write("\r\n");
 				writer.Write("<dcterms:modified xsi:type=\"dcterms:W3CDTF\">");
-				ElementBase.ᜀ(writer, this.Modified.Value);
+				ElementBase.WriteValue(writer, this.Modified.Value);
 				writer.Write("</dcterms:modified>");
 			}
 			if(this.Revision != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<cp:revision>");
-				ElementBase.ᜀ(writer, this.Revision);
+				ElementBase.WriteValue(writer, this.Revision);
 				writer.Write("</cp:revision>");
 			}
 			if(this.Subject != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<dc:subject>");
-				ElementBase.ᜀ(writer, this.Subject);
+				ElementBase.WriteValue(writer, this.Subject);
 				writer.Write("</dc:subject>");
 			}
 			if(this.Title != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<dc:title>");
-				ElementBase.ᜀ(writer, this.Title);
+				ElementBase.WriteValue(writer, this.Title);
 				writer.Write("</dc:title>");
 			}
 			if(this.Version != null)
 			{
 				writer.Write("\r\n");
 				writer.Write("<cp:version>");
-				ElementBase.ᜀ(writer, this.Version);
+				ElementBase.WriteValue(writer, this.Version);
 				writer.Write("</cp:version>");
 			}
 		}
-		protected override void ValidateState()
+		protected override void ResetState()
 		{
 	
 		}	
-		protected override void ResolveState()
+		protected override void InitializeState()
 		{
 	
 		}
@@ -306,7 +306,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		/// Copies every field, including the read-only ones, into a new instance. Strings and
 		/// nullable dates are immutable, so no state is shared.
 		/// </summary>
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			CoreProperties ret = new CoreProperties();
 			ret.category = this.category;

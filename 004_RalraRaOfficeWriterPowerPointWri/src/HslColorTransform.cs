@@ -7,7 +7,7 @@ using RalraRa.OfficeWriter.PowerPointWriter;
 using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-    internal partial class HslColorTransform : DrawingElement, IColorTransform, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+    internal partial class HslColorTransform : ElementBase, IColorTransform, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
     {
         /// <summary>
         /// Builds an empty instance with every child null, used by CloneTransform before its fields
@@ -68,7 +68,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
                     // ᜀ(r) is offered each element first, before the named cases below. When it
                     // returns true, that element is consumed whole and none of the named branches
                     // see it.
-                    handled = this.ᜀ(r);
+                    handled = this.ProcessElement(r);
                     if (handled)
                         r.Skip();
                     else if(r.LocalName == "tint")
@@ -250,20 +250,20 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
         /// <summary>
         /// Empty hook; nothing needs preparing before reading begins.
         /// </summary>
-        protected override void OnBeforeRead ()
+        protected override void ResetState ()
         {
         }
         /// <summary>
         /// Empty hook; nothing is finalised after reading.
         /// </summary>
-        protected override void OnEndRead ()
+        protected override void InitializeState ()
         {
         }
         /// <summary>
         /// Gives the choice list a fresh, empty list when reading starts. Items in that list are
         /// written before any named child.
         /// </summary>
-        protected override void OnStartRead ()
+        protected override void ClearState ()
         {
             // WriteChoices and CloneTransform both walk this list, so it must exist before either
             // of them runs on an instance built from XML.
@@ -581,12 +581,12 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
         {
             // Every element of this type is written in the DrawingML main namespace, whatever name
             // the caller passes in.
-            this.ᜀ(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", source, serializeRequiredNamespaces);
+            this.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", source, serializeRequiredNamespaces);
         }
-        public override void WriteElementNoFlag (System.IO.TextWriter w, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
+        public override void WriteElement (System.IO.TextWriter w, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             // Same as WriteElement, but without the serializeRequiredNamespaces argument.
-            this.ᜀ(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            this.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         /// <summary>
         /// All three attributes are written on every call, whatever the presence flags say. An
@@ -596,13 +596,13 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
         public override void WriteAttributes (System.IO.TextWriter w)
         {
             w.Write(" hue=\"");
-            DrawingElement.ᜀ(w, this.bpf);
+            ElementBase.WriteValue(w, this.bpf);
             w.Write("\"");
             w.Write(" sat=\"");
-            DrawingElement.ᜀ(w, this.bph);
+            ElementBase.WriteValue(w, this.bph);
             w.Write("\"");
             w.Write(" lum=\"");
-            DrawingElement.ᜀ(w, this.bpj);
+            ElementBase.WriteValue(w, this.bpj);
             w.Write("\"");
         }
         /// <summary>
@@ -610,7 +610,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
         /// comes first, then tint through invGamma. Moving a call changes the element order in the
         /// written XML.
         /// </summary>
-        public override void WriteChildElements (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
+        public override void WriteChildren (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             // The items in the choice list are written ahead of every named child.
             this.WriteChoices(w, source);
@@ -649,171 +649,171 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
             // leaves a blank line in the output. The same holds for every WriteX method below.
             w.Write("\n");
             if(this.bpl != null)
-                this.bpl.ᜁ(w, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpl.Write(w, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteShade (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpm != null)
-                this.bpm.ᜁ(w, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpm.Write(w, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteComp (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpn != null)
-                this.bpn.ᜁ(w, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpn.Write(w, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteInverse (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpo != null)
-                this.bpo.ᜁ(w, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpo.Write(w, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteGray (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpp != null)
-                this.bpp.ᜁ(w, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpp.Write(w, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteAlpha (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpq != null)
             {
-                this.bpq.ᜁ(w, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpq.Write(w, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
             }
         }
         public void WriteAlphaOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpr != null)
-                this.bpr.ᜁ(w, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpr.Write(w, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteAlphaMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bps != null)
-                this.bps.ᜁ(w, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bps.Write(w, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteHue (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpt != null)
-                this.bpt.ᜁ(w, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpt.Write(w, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteHueOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpu != null)
-                this.bpu.ᜁ(w, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpu.Write(w, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteHueMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpv != null)
-                this.bpv.ᜁ(w, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpv.Write(w, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteSat (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpw != null)
-                this.bpw.ᜁ(w, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpw.Write(w, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteSatOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpx != null)
-                this.bpx.ᜁ(w, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpx.Write(w, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteSatMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpy != null)
-                this.bpy.ᜁ(w, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpy.Write(w, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteLum (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bpz != null)
-                this.bpz.ᜁ(w, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bpz.Write(w, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteLumMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqa != null)
-                this.bqa.ᜁ(w, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqa.Write(w, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteLumOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqb != null)
-                this.bqb.ᜁ(w, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqb.Write(w, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteRed (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqc != null)
-                this.bqc.ᜁ(w, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqc.Write(w, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteRedOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqd != null)
-                this.bqd.ᜁ(w, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqd.Write(w, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteRedMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqe != null)
-                this.bqe.ᜁ(w, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqe.Write(w, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteGreen (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqf != null)
-                this.bqf.ᜁ(w, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqf.Write(w, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteGreenOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqg != null)
-                this.bqg.ᜁ(w, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqg.Write(w, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteGreenMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqh != null)
-                this.bqh.ᜁ(w, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqh.Write(w, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteBlue (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqi != null)
-                this.bqi.ᜁ(w, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqi.Write(w, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteBlueOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqj != null)
-                this.bqj.ᜁ(w, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqj.Write(w, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteBlueMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqk != null)
-                this.bqk.ᜁ(w, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqk.Write(w, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteGamma (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bql != null)
-                this.bql.ᜁ(w, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bql.Write(w, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteInvGamma (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
             if(this.bqm != null)
-                this.bqm.ᜁ(w, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.bqm.Write(w, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteChoices (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
@@ -826,7 +826,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
                     // the output.
                     w.Write("\n");
                     if(o != null)
-                        o.ᜀ(w, this.ᜀ("EG_ColorTransform", o.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                        o.Write(w, this.GetElementName("EG_ColorTransform", o.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", source);
                 }
             }
         }
@@ -897,7 +897,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
         /// Base-class override that also goes through CloneTransform, so all clone paths give the
         /// same result.
         /// </summary>
-        public override DrawingElement Clone ()
+        public override ElementBase CloneElement ()
         {
             return this.CloneTransform();
         }

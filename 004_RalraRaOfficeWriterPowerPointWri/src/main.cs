@@ -47,13 +47,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			protected override void ResetState()
 			{
 			}
-			protected override void PrepareState()
+			protected override void InitializeState()
 			{
 			}
-			protected override void ValidateState()
+			protected override void ClearState()
 			{
 			}
-			public override void WriteElementIndented(TextWriter writer, string name, WriteContext context, bool indent)
+			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
 				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, indent);
 			}
@@ -61,9 +61,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			/// The explicit interface members forward to the public overrides, so both call paths
 			/// produce the same output.
 			/// </summary>
-			void IElementWriter.WriteElementIndented(TextWriter writer, string name, WriteContext context, bool indent)
+			void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
-				WriteElementIndented(writer, name, context, indent);
+				WriteElement(writer, name, context, indent);
 			}
 			public override void WriteElement(TextWriter writer, string name, WriteContext context)
 			{
@@ -137,19 +137,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			protected override void ResetState()
 			{
 			}
-			protected override void PrepareState()
+			protected override void InitializeState()
 			{
 			}
-			protected override void ValidateState()
+			protected override void ClearState()
 			{
 			}
-			public override void WriteElementIndented(TextWriter writer, string name, WriteContext context, bool indent)
+			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
 				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, indent);
 			}
-			void IElementWriter.WriteElementIndented(TextWriter writer, string name, WriteContext context, bool indent)
+			void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
-				WriteElementIndented(writer, name, context, indent);
+				WriteElement(writer, name, context, indent);
 			}
 			public override void WriteElement(TextWriter writer, string name, WriteContext context)
 			{
@@ -224,19 +224,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			protected override void ResetState()
 			{
 			}
-			protected override void PrepareState()
+			protected override void InitializeState()
 			{
 			}
-			protected override void ValidateState()
+			protected override void ClearState()
 			{
 			}
-			public override void WriteElementIndented(TextWriter writer, string name, WriteContext context, bool indent)
+			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
 				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, indent);
 			}
-			void IElementWriter.WriteElementIndented(TextWriter writer, string name, WriteContext context, bool indent)
+			void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
-				WriteElementIndented(writer, name, context, indent);
+				WriteElement(writer, name, context, indent);
 			}
 			public override void WriteElement(TextWriter writer, string name, WriteContext context)
 			{
@@ -274,6 +274,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 				return CreateCopy();
 			}
 		}
+#if DUPLICATE_RENDERING // second rendering of FillProperties; drawingml/Schema2006/main/FillProperties.cs is built
 		internal partial class FillProperties : RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase, IFillProperties, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 		{
 			/// <summary>
@@ -364,22 +365,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			protected override void ResetState()
 			{
 			}
-			protected override void PrepareState()
+			protected override void InitializeState()
 			{
 			}
-			protected override void ValidateState()
+			protected override void ClearState()
 			{
 			}
 			/// <summary>
 			/// The element name comes from the caller. Only the namespace is fixed here.
 			/// </summary>
-			public override void WriteElementIndented(TextWriter writer, string name, WriteContext context, bool indent)
+			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
 				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, indent);
 			}
-			void IElementWriter.WriteElementIndented(TextWriter writer, string name, WriteContext context, bool indent)
+			void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
-				WriteElementIndented(writer, name, context, indent);
+				WriteElement(writer, name, context, indent);
 			}
 			public override void WriteElement(TextWriter writer, string name, WriteContext context)
 			{
@@ -519,5 +520,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 				return Clone();
 			}
 		}
+#endif
 	}
 }

@@ -20,7 +20,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				processed = false;
 				if (reader.NodeType != XmlNodeType.Element) continue;
 
-				processed = ProcessCommonElement(reader);
+				processed = ProcessElement(reader);
 				if(processed) { reader.Skip(); continue; }
 
 				if (reader.LocalName == "ahXY")
@@ -48,11 +48,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			
 		}
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			
 		}
-		protected override void InitializeChoices()
+		protected override void ClearState()
 		{
 			allChoices = new List<ElementBase>();
 			xyHandles = new ChoiceList<AdjustHandleXY, ElementBase>(allChoices);
@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext depth, bool isOptional)
 		{
-			Write(writer, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", depth, isOptional);
+			WriteElementCore(writer, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", depth, isOptional);
 		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext depth)
 		{
@@ -73,19 +73,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			
 		}
-		public override void WriteContent(TextWriter writer, WriteContext depth)
+		public override void WriteChildren(TextWriter writer, WriteContext depth)
 		{
 			
-			WriteChildren(writer, depth);
+			WriteChildElements(writer, depth);
 		}
-		public void WriteChildren(TextWriter writer, WriteContext depth)
+		public void WriteChildElements(TextWriter writer, WriteContext depth)
 		{
 			if(allChoices == null) return;
 			foreach(ElementBase outObj in allChoices)
 			{
 				writer.Write("\n");
 				if(outObj == null) continue;
-				outObj.Write(writer, GetChoiceElementName("ChoiceList0", outObj.GetType()), @"http://schemas.openxmlformats.org/drawingml/2006/main", depth);
+				outObj.Write(writer, GetElementName("ChoiceList0", outObj.GetType()), @"http://schemas.openxmlformats.org/drawingml/2006/main", depth);
 			}
 		}
 		public AdjustHandleList DeepCopy()

@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				processed = false;
 				if (reader.NodeType != XmlNodeType.Element) continue;
 
-				processed = ProcessCommonElement(reader);
+				processed = ProcessElement(reader);
 				if(processed) { reader.Skip(); continue; }
 
 				if (reader.LocalName == "pos")
@@ -75,7 +75,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 			gdRefXSet = false;
 			minXSet = false;
@@ -84,17 +84,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			minYSet = false;
 			maxYSet = false;
 		}
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			position = new Point();
 		}
-		protected override void InitializeState()
+		protected override void ClearState()
 		{
 			
 		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext depth, bool isOptional)
 		{
-			Write(writer, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", depth, isOptional);
+			WriteElementCore(writer, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", depth, isOptional);
 		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext depth)
 		{
@@ -140,12 +140,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\"");
 			}
 		}
-		public override void WriteContent(TextWriter writer, WriteContext depth)
+		public override void WriteChildren(TextWriter writer, WriteContext depth)
 		{
 			
-			WriteChildren(writer, depth);
+			WriteChildElements(writer, depth);
 		}
-		public void WriteChildren(TextWriter writer, WriteContext depth)
+		public void WriteChildElements(TextWriter writer, WriteContext depth)
 		{
 			writer.Write("\n");
 			if(position == null) return;

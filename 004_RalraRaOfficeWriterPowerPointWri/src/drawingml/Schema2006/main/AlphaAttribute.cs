@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// After a Skip the reader is already on the next node, so the loop must not
 					// call Read for that pass.
-					skipped = IsValidElement(reader);
+					skipped = ProcessElement(reader);
 					if (skipped)
 						reader.Skip();
 				}
@@ -49,24 +49,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		//////////////////////////////////////////////////////////////////////////
 		// Methods for setting the default values
-		protected override void SetDefaults() { }
 		protected override void ResetState() { }
+		protected override void InitializeState() { }
 		protected override void ClearState() { }
 
 
-		public override void WriteElementWithFlag(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
+		public override void WriteElement(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
 		{
-			WriteElementWithNamespace(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace, writeDefaultNamespace);
+			WriteElementCore(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace, writeDefaultNamespace);
 		}
 
-		void IElementWriter.WriteElementWithFlag(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
+		void IElementWriter.WriteElement(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
 		{
-			this.WriteElementWithFlag(xml, qName, outerNamespace, writeDefaultNamespace);
+			this.WriteElement(xml, qName, outerNamespace, writeDefaultNamespace);
 		}
 
 		public override void WriteElement(TextWriter xml, string qName, WriteContext outerNamespace)
 		{
-			WriteElementWithNamespace(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace);
+			WriteElementCore(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace);
 		}
 
 		void IElementWriter.WriteElement(TextWriter xml, string qName, WriteContext outerNamespace)
@@ -81,7 +81,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// Unlike amount and radius, "a" is always written, whether or not it was set, and
 			// whatever AlphaValue holds.
 			xml.Write(" a=\"");
-			WriteString(xml, this.AlphaValue);
+			WriteValue(xml, this.AlphaValue);
 			xml.Write("\"");
 		}
 
@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Clone2 repeats Duplicate; both must change together.
 		/// </summary>
-		public override ElementBase Clone2()
+		public override ElementBase CloneElement()
 		{
 			AlphaAttribute node = new AlphaAttribute();
 

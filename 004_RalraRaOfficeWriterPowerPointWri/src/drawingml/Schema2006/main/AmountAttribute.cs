@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// When IsValidElement returns true the reader is skipped past that element and
 					// already sits on the next node, so the next pass must not call Read again or
 					// it would step over a sibling.
-					skipped = IsValidElement(reader);
+					skipped = ProcessElement(reader);
 					if (skipped)
 						reader.Skip();
 				}
@@ -51,23 +51,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		//////////////////////////////////////////////////////////////////////////
 		// Methods for setting the default values
-		protected override void SetDefaults() { this.AmountValue = Convert.ToString("100%", CultureInfo.InvariantCulture);}
-		protected override void ResetState() { }
+		protected override void ResetState() { this.AmountValue = Convert.ToString("100%", CultureInfo.InvariantCulture);}
+		protected override void InitializeState() { }
 		protected override void ClearState() { }
 
-		public override void WriteElementWithFlag(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
+		public override void WriteElement(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
 		{
-			WriteElementWithNamespace(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace, writeDefaultNamespace);
+			WriteElementCore(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace, writeDefaultNamespace);
 		}
 
-		void IElementWriter.WriteElementWithFlag(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
+		void IElementWriter.WriteElement(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
 		{
-			this.WriteElementWithFlag(xml, qName, outerNamespace, writeDefaultNamespace);
+			this.WriteElement(xml, qName, outerNamespace, writeDefaultNamespace);
 		}
 
 		public override void WriteElement(TextWriter xml, string qName, WriteContext outerNamespace)
 		{
-			WriteElementWithNamespace(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace);
+			WriteElementCore(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace);
 		}
 
 		void IElementWriter.WriteElement(TextWriter xml, string qName, WriteContext outerNamespace)
@@ -84,7 +84,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (!Equals(this.AmountValue, Convert.ToString("100%", CultureInfo.InvariantCulture)) || AmountSet)
 			{
 				xml.Write(" amt=\"");
-				WriteString(xml, this.AmountValue);
+				WriteValue(xml, this.AmountValue);
 				xml.Write("\"");
 			}
 		}
@@ -128,7 +128,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Clone2 builds the same copy as Duplicate; a field added to one must be added to the
 		/// other.
 		/// </summary>
-		public override ElementBase Clone2()
+		public override ElementBase CloneElement()
 		{
 			AmountAttribute node = new AmountAttribute();
 

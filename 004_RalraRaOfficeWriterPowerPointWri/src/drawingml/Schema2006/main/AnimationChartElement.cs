@@ -55,22 +55,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       handled = false;
       if (reader.NodeType != XmlNodeType.Element)
         continue;
-      handled = ReadBaseChild (reader);
+      handled = ProcessElement (reader);
       if (handled)
         reader.Skip ();
       }
     }
-    protected override void ResetDefaults()
+    protected override void ResetState()
     {
       // -1 is the default for both indexes. An index is written back only when it differs from -1
       // or was read from the markup.
       SeriesIndex = Convert.ToInt32 ("-1", CultureInfo.InvariantCulture);
       CategoryIndex = Convert.ToInt32 ("-1", CultureInfo.InvariantCulture);
     }
-    protected override void ClearState()
+    protected override void InitializeState()
     {
     }
-    protected override void InitializeState()
+    protected override void ClearState()
     {
     }
     public override void WriteElement (TextWriter writer, string name, WriteContext context, bool standalone)
@@ -78,7 +78,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       WriteElementCore
       (writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, standalone);
     }
-    public override void WriteElementDefault (TextWriter writer, string name, WriteContext context)
+    public override void WriteElement (TextWriter writer, string name, WriteContext context)
     {
       WriteElementCore
       (writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       result.HasBuildStep = HasBuildStep;
       return result;
     }
-    public override ElementBase Clone ()
+    public override ElementBase CloneElement ()
     {
       return
       Copy();

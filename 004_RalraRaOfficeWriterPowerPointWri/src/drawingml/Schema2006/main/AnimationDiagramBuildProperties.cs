@@ -44,7 +44,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       handled = false;
       if (reader.NodeType != XmlNodeType.Element)
         continue;
-      handled = ReadBaseChild (reader);
+      handled = ProcessElement (reader);
       if (handled)
         reader.Skip ();
       }
@@ -53,15 +53,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// The defaults are "allAtOnce" and false. WriteAttributes compares against these exact values
     /// to decide whether to leave an attribute out.
     /// </summary>
-    protected override void ResetDefaults()
+    protected override void ResetState()
     {
       BuildMode = Convert.ToString ("allAtOnce", CultureInfo.InvariantCulture);
       Revision = OnOffConverter.Parse ("false");
     }
-    protected override void ClearState()
+    protected override void InitializeState()
     {
     }
-    protected override void InitializeState()
+    protected override void ClearState()
     {
     }
     public override void WriteElement (TextWriter writer, string name, WriteContext context, bool standalone)
@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       WriteElementCore
       (writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, standalone);
     }
-    public override void WriteElementDefault (TextWriter writer, string name, WriteContext context)
+    public override void WriteElement (TextWriter writer, string name, WriteContext context)
     {
       WriteElementCore
       (writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       }
       // NotEqual yields an on/off value that must be converted with ToBoolean before it can serve
       // as a condition. HasRevision forces output of an explicit false.
-      if (OnOffConverter.ToBoolean (OnOffConverter.NotEqual (Revision, OnOffConverter.Parse ("false"))) || HasRevision)
+      if (OnOffConverter.IsTrue (OnOffConverter.NotEqual (Revision, OnOffConverter.Parse ("false"))) || HasRevision)
       {
       writer.Write (" rev=\"");
       WriteValue (writer, Revision);
@@ -106,7 +106,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       result.HasRevision = HasRevision;
       return result;
     }
-    public override ElementBase Clone ()
+    public override ElementBase CloneElement ()
     {
       return
       Copy();

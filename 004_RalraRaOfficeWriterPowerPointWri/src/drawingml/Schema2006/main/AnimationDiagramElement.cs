@@ -44,22 +44,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       handled = false;
       if (reader.NodeType != XmlNodeType.Element)
         continue;
-      handled = ReadBaseChild (reader);
+      handled = ProcessElement (reader);
       if (handled)
         reader.Skip ();
       }
     }
-    protected override void ResetDefaults()
+    protected override void ResetState()
     {
       // The default id is compared textually in WriteAttributes. An equivalent value written in a
       // different letter case or format counts as non-default and is written.
       BuildId = Convert.ToString ("{00000000-0000-0000-0000-000000000000}", CultureInfo.InvariantCulture);
       BuildStepGuid = GuidConverter.GetDefault ();
     }
-    protected override void ClearState()
+    protected override void InitializeState()
     {
     }
-    protected override void InitializeState()
+    protected override void ClearState()
     {
     }
     public override void WriteElement (TextWriter writer, string name, WriteContext context, bool standalone)
@@ -67,7 +67,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       WriteElementCore
       (writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, standalone);
     }
-    public override void WriteElementDefault (TextWriter writer, string name, WriteContext context)
+    public override void WriteElement (TextWriter writer, string name, WriteContext context)
     {
       WriteElementCore
       (writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       result.HasBuildStepGuid = HasBuildStepGuid;
       return result;
     }
-    public override ElementBase Clone ()
+    public override ElementBase CloneElement ()
     {
       return
       Copy();

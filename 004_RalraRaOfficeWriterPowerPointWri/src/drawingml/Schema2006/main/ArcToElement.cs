@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// Read, and its children are walked node by node.
 				if (reader.NodeType == global::System.Xml.XmlNodeType.Element)
 				{
-					handled = this.TryReadCommonElement(reader);
+					handled = this.ProcessElement(reader);
 					if (handled)
 					{
 						reader.Skip();
@@ -86,22 +86,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		protected override void InitializeDefaults()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 
-		public override void WriteStartElement(TextWriter xw, string element, WriteContext context, bool SkipMC)
+		public override void WriteElement(TextWriter xw, string element, WriteContext context, bool SkipMC)
 		{
-			this.WriteStartElement(xw, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, SkipMC);
+			this.WriteElementCore(xw, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, SkipMC);
 		}
 
 		public override void WriteElement(TextWriter xw, string element, WriteContext context)
 		{
-			this.WriteElement(xw, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(xw, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
@@ -109,16 +109,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		public override void WriteAttributes(TextWriter xw) {
 			xw.Write(" wR=\"");
-			ElementBase.WriteAttributeValue(xw, this.WidthRadius);
+			ElementBase.WriteValue(xw, this.WidthRadius);
 			xw.Write("\"");
 			xw.Write(" hR=\"");
-			ElementBase.WriteAttributeValue(xw, this.HeightRadius);
+			ElementBase.WriteValue(xw, this.HeightRadius);
 			xw.Write("\"");
 			xw.Write(" stAng=\"");
-			ElementBase.WriteAttributeValue(xw, this.StartAngle);
+			ElementBase.WriteValue(xw, this.StartAngle);
 			xw.Write("\"");
 			xw.Write(" swAng=\"");
-			ElementBase.WriteAttributeValue(xw, this.SwingAngle);
+			ElementBase.WriteValue(xw, this.SwingAngle);
 			xw.Write("\"");
 		}
 
@@ -143,7 +143,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return Copy();
 		}

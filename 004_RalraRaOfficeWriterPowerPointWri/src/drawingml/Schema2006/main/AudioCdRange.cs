@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) {
                     continue;
                 }
-                skipped = HandleAnyElement(reader);
+                skipped = ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                     continue;
@@ -74,7 +74,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void ResetState() {
         }
         
-        protected override void SetDefaults() {
+        protected override void InitializeState() {
             #region DefaultsCode
             // Defaults give both ends a fresh AudioCdTime, so a range written without parsed times
             // still emits st and end elements rather than skipping them.
@@ -83,12 +83,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             #endregion DefaultsCode
         }
         
-        protected override void ClearAttributes() {
+        protected override void ClearState() {
         }
         
-        public override void WriteXml(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
             #region Write start element code
-            WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeDefaultns);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeDefaultns);
             #endregion Write start element code
         }
 
@@ -96,18 +96,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// The explicit interface members only forward to the public overrides, so a change to
         /// writing behaviour belongs in the overrides, not here.
         /// </summary>
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteXml(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
-            WriteXml(writer, name, context, writeDefaultns);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
+            WriteElement(writer, name, context, writeDefaultns);
         }
 
-        public override void WriteXmlElement(System.IO.TextWriter writer, string name, WriteContext context) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context) {
             #region Write element code
-            WriteXmlElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             #endregion Write element code
         }
 
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteXmlElement(System.IO.TextWriter writer, string name, WriteContext context) {
-            WriteXmlElement(writer, name, context);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context) {
+            WriteElement(writer, name, context);
         }
 
         public override void WriteAttributes(System.IO.TextWriter writer) {
@@ -117,7 +117,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             WriteAttributes(writer);
         }
         
-        public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
             // The order st, end, extLst is the order in which the children are written; changing
             // it changes the element order in the output.
             WriteStartTime(writer, context);
@@ -125,8 +125,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             WriteExtensions(writer, context);
         }
 
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(System.IO.TextWriter writer, WriteContext context) {
-            WriteContent(writer, context);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext context) {
+            WriteChildren(writer, context);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (StartTime != null) {
                 // Write the properties contents
-                StartTime.Serialize(writer, "st", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                StartTime.Write(writer, "st", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -149,7 +149,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (EndTime != null) {
                 // Write the properties contents
-                EndTime.Serialize(writer, "end", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                EndTime.Write(writer, "end", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -160,7 +160,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (Extensions != null) {
                 // Write the properties contents
-                Extensions.Serialize(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                Extensions.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         

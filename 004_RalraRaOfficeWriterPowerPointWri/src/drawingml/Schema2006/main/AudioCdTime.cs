@@ -54,7 +54,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) {
                     continue;
                 }
-                skipped = HandleAnyElement(reader);
+                skipped = ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                 }
@@ -71,21 +71,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             #endregion DefaultsCode
         }
         
-        protected override void SetDefaults() {
+        protected override void InitializeState() {
         }
         
-        protected override void ClearAttributes() {
+        protected override void ClearState() {
         }
         
-        public override void WriteXml(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
             #region Write start element code
-            WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeDefaultns);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeDefaultns);
             #endregion Write start element code
         }
 
-        public override void WriteXmlElement(System.IO.TextWriter writer, string name, WriteContext context) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context) {
             #region Write element code
-            WriteXmlElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             #endregion Write element code
         }
 
@@ -94,19 +94,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // track is always written, even when HasTrack is false, so an unparsed time writes
             // track="0".
             writer.Write(" track=\"");
-            EncodeValue(writer, this.Track);
+            WriteValue(writer, this.Track);
             writer.Write("\"");
             // time is left out only when it is 0 and was never parsed; a parsed time="0" is kept
             // because HasTime is true.
             if (!(this.Time.Equals(System.Convert.ToUInt32("0", System.Globalization.CultureInfo.InvariantCulture))) || this.HasTime) {
                 writer.Write(" time=\"");
-                EncodeValue(writer, this.Time);
+                WriteValue(writer, this.Time);
                 writer.Write("\"");
             }
             #endregion Write attributes code
         }
         
-        public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
         }
         
         /// <summary>

@@ -52,7 +52,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) {
                     continue;
                 }
-                skipped = HandleAnyElement(reader);
+                skipped = ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                     continue;
@@ -79,30 +79,30 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             #endregion ResetEventCode
         }
         
-        protected override void SetDefaults() {
+        protected override void InitializeState() {
         }
         
-        protected override void ClearAttributes() {
+        protected override void ClearState() {
         }
         
-        public override void WriteXml(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
             #region Write start element code
-            WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeDefaultns);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeDefaultns);
             #endregion Write start element code
         }
 
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteXml(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
-            WriteXml(writer, name, context, writeDefaultns);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
+            WriteElement(writer, name, context, writeDefaultns);
         }
 
-        public override void WriteXmlElement(System.IO.TextWriter writer, string name, WriteContext context) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context) {
             #region Write element code
-            WriteXmlElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             #endregion Write element code
         }
 
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteXmlElement(System.IO.TextWriter writer, string name, WriteContext context) {
-            WriteXmlElement(writer, name, context);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context) {
+            WriteElement(writer, name, context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer) {
@@ -110,13 +110,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // r:link is always written, even when HasLink is false, and the r prefix must be
             // declared by an enclosing element for the output to be valid.
             writer.Write(" r:link=\"");
-            EncodeValue(writer, Link);
+            WriteValue(writer, Link);
             writer.Write("\"");
             // contentType is written only when it was parsed or set, and an empty attribute in the
             // input counts as absent.
             if (HasContentType) {
                 writer.Write(" contentType=\"");
-                EncodeValue(writer, ContentType);
+                WriteValue(writer, ContentType);
                 writer.Write("\"");
             }
             #endregion Write attributes code
@@ -126,12 +126,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             WriteAttributes(writer);
         }
         
-        public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
             WriteExtensionList(writer, context);
         }
 
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(System.IO.TextWriter writer, WriteContext context) {
-            WriteContent(writer, context);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext context) {
+            WriteChildren(writer, context);
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (Extensions != null) {
                 // Write the properties contents
-                Extensions.Serialize(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                Extensions.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         

@@ -53,7 +53,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				// The bullet has no child elements of its own, so only elements the base class
 				// accepts are consumed and everything else is passed over.
-				readOk = base.ᜀ(localReader);
+				readOk = base.ProcessElement(localReader);
 				if (readOk)
 					localReader.Skip();
 			}
@@ -69,11 +69,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			startAt = System.Convert.ToInt32("1", CultureInfo.InvariantCulture);
 		}
 
-		protected override void InitializeValues()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ClearValues()
+		protected override void ClearState()
 		{
 		}
 
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="isElementRequired">A value indicating whether to ignore state for whether to write this element (i.e. use for 'required')</param>
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool isElementRequired)
 		{
-			base.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isElementRequired);
+			base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isElementRequired);
 		}
 
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool isElementRequired)
@@ -102,7 +102,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="context">An object that gives the element insight to needed context used during serialization</param>
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
 		{
-			base.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
@@ -118,14 +118,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			// The 'type' attribute is always written, whether or not it was present when read.
 			writer.Write(" type=\"");
-			ElementBase.ᜀ(writer, bulletType);
+			ElementBase.WriteValue(writer, bulletType);
 			writer.Write("\"");
 			// 'startAt' is left out only when it equals the default of 1 and was not read from
 			// input, so an explicit startAt="1" is kept on write.
 			if (startAt == System.Convert.ToInt32("1", CultureInfo.InvariantCulture) && !hasStartAt)
 				return;
 			writer.Write(" startAt=\"");
-			ElementBase.ᜀ(writer, startAt);
+			ElementBase.WriteValue(writer, startAt);
 			writer.Write("\"");
 		}
 
@@ -139,13 +139,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		/// <param name="writer">The TextWriter to write any elements for the element to</param>
 		/// <param name="context">An object that gives the element insight to needed context used during serialization</param>
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 		}
 
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(TextWriter writer, WriteContext context)
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
 		{
-			((ElementBase)this).WriteContent(writer, context);
+			((ElementBase)this).WriteChildren(writer, context);
 		}
 
 		/// <summary>
@@ -173,7 +173,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Initializes a new object that is a deep copy of the current instance
 		/// </summary>
 		/// <returns>Returns an AutoNumberBullet object that is a deep copy of the current instance</returns>
-		public override ElementBase Clone2()
+		public override ElementBase CloneElement()
 		{
 			return this.Clone();
 		}

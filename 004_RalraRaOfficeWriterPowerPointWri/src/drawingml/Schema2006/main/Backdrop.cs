@@ -24,7 +24,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 // Only start tags are handled here; text, whitespace and end tags are passed over.
                 if (reader.NodeType != XmlNodeType.Element)
                     continue;
-                skipped = ShouldSkipElement(reader);
+                skipped = ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                     continue;
@@ -54,7 +54,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void ClearState()
+        protected override void ResetState()
         {
         }
 
@@ -62,25 +62,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Anchor, norm and up begin as empty instances, while extLst stays null and is written
         /// only when the source had one.
         /// </summary>
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
             anchor = new Point3D();
             norm = new Vector3D();
             up = new Vector3D();
         }
 
-        protected override void ValidateState()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context, Boolean isRoot)
         {
-            this.WriteQualifiedElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
         }
 
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteQualifiedElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Children are written in a fixed order: anchor, norm, up, then extLst. Keep that order
         /// when adding a child.
         /// </summary>
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
             this.WriteAnchor(writer, context);
             this.WriteNorm(writer, context);
@@ -105,28 +105,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // line break in the output.
             writer.Write("\n");
             if (anchor != null)
-                anchor.WriteAs(writer, "anchor", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                anchor.Write(writer, "anchor", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         public void WriteNorm(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (norm != null)
-                norm.WriteAs(writer, "norm", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                norm.Write(writer, "norm", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         public void WriteUp(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (up != null)
-                up.WriteAs(writer, "up", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                up.Write(writer, "up", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         public void WriteExtLst(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (extLst != null)
-                extLst.WriteAs(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                extLst.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
 
-        public override ElementBase CreateCopy()
+        public override ElementBase CloneElement()
         {
             return Copy();
         }

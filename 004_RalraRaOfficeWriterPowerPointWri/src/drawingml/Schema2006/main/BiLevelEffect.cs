@@ -39,17 +39,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					executeSubReader = false;
 					if (subReader.NodeType != XmlNodeType.Element)
 						continue;
-					executeSubReader = ReadBaseElement(subReader);
+					executeSubReader = ProcessElement(subReader);
 					if (executeSubReader)
 						subReader.Skip();
 				}
 		}
 
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void InitializeDefaults()
+		protected override void InitializeState()
 		{
 		}
 
@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
 		{
-			WriteElement(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
+			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
 		}
 
 		void IElementWriter.WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType)
 		{
-			WriteElement(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
+			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
 		}
 
 		void IElementWriter.WriteElement(TextWriter stream, string element, WriteContext xsiType)
@@ -91,13 +91,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteAttributes(stream);
 		}
 
-		public override void WriteContent(TextWriter stream, WriteContext properties)
+		public override void WriteChildren(TextWriter stream, WriteContext properties)
 		{
 		}
 
-		void IElementWriter.WriteContent(TextWriter stream, WriteContext properties)
+		void IElementWriter.WriteChildren(TextWriter stream, WriteContext properties)
 		{
-			WriteContent(stream, properties);
+			WriteChildren(stream, properties);
 		}
 
 		/// <summary>
@@ -120,7 +120,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CloneBiLevel();
 		}
 
-		public override ElementBase CloneInstance()
+		public override ElementBase CloneElement()
 		{
 			return CloneBiLevel();
 		}

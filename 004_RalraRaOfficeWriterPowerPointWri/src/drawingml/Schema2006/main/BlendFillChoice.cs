@@ -4,7 +4,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWriter
+internal partial class BlendFillChoice : ElementBase, ICopyable, IElementWriter
 {
 	/// <summary>
 	/// Creates an element with no fill chosen; blend and blendSet keep their field defaults until
@@ -42,7 +42,7 @@ internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWrit
 			}
 			// Children the base class recognises are consumed and skipped before the fill names
 			// are tested.
-			handled = this.ᜀ(reader);
+			handled = this.ProcessElement(reader);
 			if (handled)
 			{
 				reader.Skip();
@@ -96,33 +96,33 @@ internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWrit
 			}
 		}
 	}
-	protected override void ResetDefaults(){}
 	protected override void ResetState(){}
-	protected override void ResetFlags(){}
+	protected override void InitializeState(){}
+	protected override void ClearState(){}
 	public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
 	{
-		this.ᜀ(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context,flag);
+		this.WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context,flag);
 	}
-	void IElementWriter.ᜂ(TextWriter writer, string elementName, WriteContext context, bool flag)
+	void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
 	{
 		this.WriteElement(writer,elementName,context,flag);
 	}
-	public override void WriteElementDefault(TextWriter writer, string elementName, WriteContext context)
+	public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
 	{
-		this.ᜀ(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
+		this.WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
 	}
-	void IElementWriter.ᜃ(TextWriter writer, string elementName, WriteContext context)
+	void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
 	{
-		this.WriteElementDefault(writer,elementName,context);
+		this.WriteElement(writer,elementName,context);
 	}
 	public override void WriteAttributes(TextWriter writer)
 	{
 		// The blend attribute is always written, even when blendSet is false.
 		writer.Write(" blend=\"");
-		DrawingElement.ᜀ(writer,(object)blend);
+		ElementBase.WriteValue(writer,(object)blend);
 		writer.Write("\"");
 	}
-	void IElementWriter.ᜄ(TextWriter writer)
+	void IElementWriter.WriteAttributes(TextWriter writer)
 	{
 		this.WriteAttributes(writer);
 	}
@@ -139,7 +139,7 @@ internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWrit
 		this.WritePattFill(writer,context);
 		this.WriteGrpFill(writer,context);
 	}
-	void IElementWriter.ᜅ(TextWriter writer, WriteContext context)
+	void IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
 	{
 		this.WriteChildren(writer,context);
 	}
@@ -152,7 +152,7 @@ internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWrit
 			writer.Write("\n");
 			if (noFill != null)
 			{
-				noFill.ᜁ(writer,"noFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+				noFill.Write(writer,"noFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 			}
 		}
 	}
@@ -163,7 +163,7 @@ internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWrit
 			writer.Write("\n");
 			if (solidFill != null)
 			{
-				solidFill.ᜁ(writer,"solidFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+				solidFill.Write(writer,"solidFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 			}
 		}
 	}
@@ -174,7 +174,7 @@ internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWrit
 			writer.Write("\n");
 			if (gradFill != null)
 			{
-				gradFill.ᜁ(writer,"gradFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+				gradFill.Write(writer,"gradFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 			}
 		}
 	}
@@ -185,7 +185,7 @@ internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWrit
 			writer.Write("\n");
 			if (blipFill != null)
 			{
-				blipFill.ᜁ(writer,"blipFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+				blipFill.Write(writer,"blipFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 			}
 		}
 	}
@@ -196,7 +196,7 @@ internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWrit
 			writer.Write("\n");
 			if (pattFill != null)
 			{
-				pattFill.ᜁ(writer,"pattFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+				pattFill.Write(writer,"pattFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 			}
 		}
 	}
@@ -207,7 +207,7 @@ internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWrit
 			writer.Write("\n");
 			if (grpFill != null)
 			{
-				grpFill.ᜁ(writer,"grpFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+				grpFill.Write(writer,"grpFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 			}
 		}
 	}
@@ -229,11 +229,11 @@ internal partial class BlendFillChoice : DrawingElement, ICopyable, IElementWrit
 		copy.fillKind = fillKind;
 		return copy;
 	}
-	ICopyable ICopyable.ᜀ()
+	ICopyable ICopyable.Copy()
 	{
 		return this.Duplicate();
 	}
-	public override DrawingElement ᜀ()
+	public override ElementBase CloneElement()
 	{
 		return this.Duplicate();
 	}

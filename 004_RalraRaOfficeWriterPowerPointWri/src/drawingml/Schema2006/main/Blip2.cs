@@ -12,7 +12,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// effectList holds effects kept in document order. A Blip2 can nest another Blip2 through
 	/// cont, so reading, writing and copying recurse.
 	/// </summary>
-	internal class Blip2 : ElementBase, ICopyable2, ICopyable, IElementWriter
+	internal partial class Blip2 : ElementBase, ICopyable2, ICopyable, IElementWriter
 	{
 		private const string MainNamespace = "http://schemas.openxmlformats.org/drawingml/2006/main";
 
@@ -97,7 +97,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// ShouldSkip is checked before the name switch. A skipped element and all its
 				// content are passed over whole.
-				skipped = ShouldSkip(current);
+				skipped = ProcessElement(current);
 				if (skipped)
 				{
 					current.Skip();
@@ -219,13 +219,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// write, name is omitted, and type is written only if it differs from the default or
 		/// typeSpecified is set.
 		/// </summary>
-		protected override void ResetType()
+		protected override void ResetState()
 		{
 			type = BlipTypeHelper.GetDefault();
 			nameSpecified = false;
 		}
 
-		protected override void ClearAttributes()
+		protected override void InitializeState()
 		{
 		}
 
@@ -233,7 +233,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Gives effectList an empty list. WriteEffectList returns early while the list is null,
 		/// and CloneBlip adds copied items to result.effectList.
 		/// </summary>
-		protected override void CreateEffectList()
+		protected override void ClearState()
 		{
 			effectList = new List<ICopyable>();
 		}
@@ -324,7 +324,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		public override void WriteElement(TextWriter writer, string tag, WriteContext context, bool flag)
 		{
-			WriteTag(writer, tag, MainNamespace, context, flag);
+			WriteElementCore(writer, tag, MainNamespace, context, flag);
 		}
 
 		void IElementWriter.WriteElement(TextWriter writer, string tag, WriteContext context, bool flag)
@@ -332,14 +332,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(writer, tag, context, flag);
 		}
 
-		public override void WriteStartElement(TextWriter writer, string tag, WriteContext context)
+		public override void WriteElement(TextWriter writer, string tag, WriteContext context)
 		{
-			WriteTag(writer, tag, MainNamespace, context);
+			WriteElementCore(writer, tag, MainNamespace, context);
 		}
 
-		void IElementWriter.WriteStartElement(TextWriter writer, string tag, WriteContext context)
+		void IElementWriter.WriteElement(TextWriter writer, string tag, WriteContext context)
 		{
-			WriteStartElement(writer, tag, context);
+			WriteElement(writer, tag, context);
 		}
 
 		/// <summary>
@@ -700,7 +700,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// The tag name comes from the item's runtime type within the EG_Effect group,
 					// so one list can hold several effect kinds.
-					item.Write(writer, GetTagName("EG_Effect", item.GetType()), MainNamespace, context);
+					item.Write(writer, GetElementName("EG_Effect", item.GetType()), MainNamespace, context);
 				}
 			}
 		}
@@ -775,7 +775,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CloneBlip();
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CloneBlip();
 		}

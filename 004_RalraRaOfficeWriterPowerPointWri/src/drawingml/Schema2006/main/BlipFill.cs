@@ -42,7 +42,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// Elements that the base class recognises are consumed in full with Skip, and the
 				// next pass works from where Skip left off.
-				if (didParse = base.ParseElement(currentReader))
+				if (didParse = base.ProcessElement(currentReader))
 				{
 					currentReader.Skip();
 					continue;
@@ -61,22 +61,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		protected override void ResetChildren()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void CreateChildren()
+		protected override void InitializeState()
 		{
 			blip = new Blip();
 		}
 
-		protected override void InitializeChildren()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
 		}
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
 		}
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
@@ -119,7 +119,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (blip != null)
 			{
-				blip.WriteTo(writer, "blip", "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+				blip.Write(writer, "blip", "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
 			}
 		}
 
@@ -132,12 +132,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return devOperationClone;
 		}
 
-		IAutoNumberBullet IAutoNumberBullet.Clone()
+		IAutoNumberBullet IAutoNumberBullet.Clone2()
 		{
 			return Copy();
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return Copy();
 		}

@@ -174,7 +174,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 skipped = false;
                 if (xmlReader.NodeType != global::System.Xml.XmlNodeType.Element)
                     continue;
-                skipped = this.ShouldSkip(xmlReader);
+                skipped = this.ProcessElement(xmlReader);
                 if (skipped)
                 {
                     xmlReader.Skip();
@@ -220,15 +220,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Clears only the specified flags, so dpi and rotWithShape keep their values but are no
         /// longer written as attributes.
         /// </summary>
-        protected override void ResetFields()
+        protected override void ResetState()
         {
             dpiSpecified = false;
             rotateWithShapeSpecified = false;
         }
 
-        protected override void ClearState() { }
+        protected override void InitializeState() { }
 
-        protected override void InitDefaults() { }
+        protected override void ClearState() { }
 
         #endregion ( XmlContentSerializer )
 
@@ -241,7 +241,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="writeStandalone">Flag indicating whether this node can be written without a parent.</param>
         public override void WriteElement(global::System.IO.TextWriter xw, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces, bool writeStandalone)
         {
-            this.Serialize(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces, writeStandalone);
+            this.WriteElementCore(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces, writeStandalone);
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="parentNamespaces">NamespaceStack of any previously added Namespaces.</param>
         public override void WriteElement(global::System.IO.TextWriter xw, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
         {
-            this.Serialize(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+            this.WriteElementCore(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter xw, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
@@ -302,7 +302,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         /// <param name="xw">The TextWriter for the xml file to write out.</param>
         /// <param name="parentNamespaces">NamespaceStack of any previously added Namespaces.</param>
-        public override void WriteContent(global::System.IO.TextWriter xw, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
+        public override void WriteChildren(global::System.IO.TextWriter xw, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
         {
             // Blip and source rectangle come before the fill mode child, matching the order the
             // schema sets for the children.
@@ -314,7 +314,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(global::System.IO.TextWriter xw, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
         {
-            this.WriteContent(xw, parentNamespaces);
+            this.WriteChildren(xw, parentNamespaces);
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             xw.Write("\n");
             if (this.blip != null)
-                this.blip.SerializeAs(xw, "blip", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+                this.blip.Write(xw, "blip", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         /// <summary>
@@ -334,7 +334,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             xw.Write("\n");
             if (this.sourceRect != null)
-                this.sourceRect.SerializeAs(xw, "srcRect", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+                this.sourceRect.Write(xw, "srcRect", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         /// <summary>
@@ -350,7 +350,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // srcRect which always write theirs.
             xw.Write("\n");
             if (this.tile != null)
-                this.tile.SerializeAs(xw, "tile", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+                this.tile.Write(xw, "tile", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 return;
             xw.Write("\n");
             if (this.stretch != null)
-                this.stretch.SerializeAs(xw, "stretch", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+                this.stretch.Write(xw, "stretch", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         #region Cloning

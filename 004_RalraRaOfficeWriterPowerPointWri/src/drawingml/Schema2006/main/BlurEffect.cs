@@ -27,7 +27,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				cond = false;
 				if (readerin.NodeType == System.Xml.XmlNodeType.Element) {
-					cond = ShouldSkipElement(readerin);
+					cond = ProcessElement(readerin);
 					if (cond == true) {
 						readerin.Skip();
 					}
@@ -39,17 +39,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 		
-		protected override void InitializeChildren() 
+		protected override void InitializeState() 
 		{
 		}
 		
-		protected override void ClearFlags() 
+		protected override void ClearState() 
 		{
 		}
 		
 		public override void WriteElement(System.IO.TextWriter textWriterin, string value, WriteContext parserContextin, bool includeNssWithinNss)
 		{
-			this.WriteElement(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin, includeNssWithinNss);
+			this.WriteElementCore(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin, includeNssWithinNss);
 		}
 		
 		/// <summary>
@@ -63,7 +63,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		public override void WriteElement(System.IO.TextWriter textWriterin, string value, WriteContext parserContextin)
 		{
-			this.WriteElement(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin);
+			this.WriteElementCore(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin);
 		}
 		
 		void IElementWriter.WriteElement(System.IO.TextWriter textWriterin, string value, WriteContext parserContextin)
@@ -86,12 +86,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteAttributes(w);
 		}
 		
-		public override void WriteContent(System.IO.TextWriter writerin, WriteContext parserContextin)
+		public override void WriteChildren(System.IO.TextWriter writerin, WriteContext parserContextin)
 		{		}
 		
-		void IElementWriter.WriteContent(System.IO.TextWriter writerin, WriteContext parserContextin)
+		void IElementWriter.WriteChildren(System.IO.TextWriter writerin, WriteContext parserContextin)
 		{
-			this.WriteContent(writerin, parserContextin);
+			this.WriteChildren(writerin, parserContextin);
 		}
 		
 		/// <summary>
@@ -111,7 +111,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return Clone();
 		}
 		
-		public override ElementBase Copy()
+		public override ElementBase CloneElement()
 		{
 			return Clone();
 		}

@@ -170,7 +170,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 			flag = false;
 			if (reader.NodeType == XmlNodeType.Element) {
-				flag = Read(reader);
+				flag = ProcessElement(reader);
 				if (flag) {
 					reader.Skip();
 					continue;
@@ -239,7 +239,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 	}
-	protected override void ResetFields() {
+	protected override void ResetState() {
 		// upright is reset to its default of false instead of having its flag cleared.
 		// uprightSpecified keeps its current state, and WriteAttributes still writes upright
 		// whenever the value is true.
@@ -267,18 +267,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	protected override void InitializeState() {
 	}
 
-	protected override void ReleaseState() {
+	protected override void ClearState() {
 	}
 
 	/// <summary>
 	/// Both overloads fix the DrawingML main namespace. Only the prefix comes from the caller.
 	/// </summary>
 	public override void WriteElement(TextWriter writer, string prefix, WriteContext options, bool writeProlog) {
-		this.WriteElement(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", options, writeProlog);
+		this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", options, writeProlog);
 	}
 
 	public override void WriteElement(TextWriter writer, string prefix, WriteContext options) {
-		this.WriteElement(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", options);
+		this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", options);
 	}
 
 	public override void WriteAttributes(TextWriter writer) {
@@ -402,7 +402,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		// where no element exists. The same holds for scene3d and extLst.
 		writer.Write("\n");
 		if (this.presetTextWarp != null)
-			this.presetTextWarp.WriteChildElement(writer, "prstTxWarp", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
+			this.presetTextWarp.Write(writer, "prstTxWarp", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
 	}
 
 	public void WriteNoAutofit(TextWriter writer, WriteContext options) {
@@ -411,7 +411,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return;
 		writer.Write("\n");
 		if (this.noAutofit != null)
-			this.noAutofit.WriteChildElement(writer, "noAutofit", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
+			this.noAutofit.Write(writer, "noAutofit", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
 	}
 
 	public void WriteNormAutofit(TextWriter writer, WriteContext options) {
@@ -419,7 +419,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return;
 		writer.Write("\n");
 		if (this.normAutofit != null)
-			this.normAutofit.WriteChildElement(writer, "normAutofit", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
+			this.normAutofit.Write(writer, "normAutofit", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
 	}
 
 	public void WriteShapeAutofit(TextWriter writer, WriteContext options) {
@@ -427,13 +427,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return;
 		writer.Write("\n");
 		if (this.spAutoFit != null)
-			this.spAutoFit.WriteChildElement(writer, "spAutoFit", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
+			this.spAutoFit.Write(writer, "spAutoFit", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
 	}
 
 	public void WriteScene3D(TextWriter writer, WriteContext options) {
 		writer.Write("\n");
 		if (this.scene3d != null)
-			this.scene3d.WriteChildElement(writer, "scene3d", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
+			this.scene3d.Write(writer, "scene3d", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
 	}
 
 	public void WriteShape3D(TextWriter writer, WriteContext options) {
@@ -441,7 +441,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return;
 		writer.Write("\n");
 		if (this.sp3d != null)
-			this.sp3d.WriteChildElement(writer, "sp3d", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
+			this.sp3d.Write(writer, "sp3d", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
 	}
 
 	public void WriteFlatText(TextWriter writer, WriteContext options) {
@@ -449,13 +449,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return;
 		writer.Write("\n");
 		if (this.flatTx != null)
-			this.flatTx.WriteChildElement(writer, "flatTx", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
+			this.flatTx.Write(writer, "flatTx", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
 	}
 
 	public void WriteExtensionList(TextWriter writer, WriteContext options) {
 		writer.Write("\n");
 		if (this.extLst != null)
-			this.extLst.WriteChildElement(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
+			this.extLst.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", options);
 	}
 
 	/// <summary>
@@ -564,7 +564,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		qq.flatOr3DChoice = flatOr3DChoice;
 		return qq;
 	}
-	public override ElementBase Clone() {
+	public override ElementBase CloneElement() {
 		return CloneBodyProperties();
 	}
 }

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-    internal partial class BodyProperties : DrawingElement
+    internal partial class BodyProperties : ElementBase
     {
         public BodyProperties()
         {
@@ -28,7 +28,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
                     // Boolean-like attributes go through OnOffConverter rather than bool.Parse, so
                     // the accepted spellings are whatever that converter allows.
-                    upright = OnOffConverter.FromString(r.GetAttribute("upright", ""));
+                    upright = OnOffConverter.Parse(r.GetAttribute("upright", ""));
 
                     this.upright_specified = true;
                 }
@@ -153,7 +153,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (r.GetAttribute("rtlCol", "").Length > 0)
                 {
 
-                    rtlCol = OnOffConverter.FromString(r.GetAttribute("rtlCol", ""));
+                    rtlCol = OnOffConverter.Parse(r.GetAttribute("rtlCol", ""));
 
                     this.rtlCol_specified = true;
                 }
@@ -165,7 +165,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (r.GetAttribute("fromWordArt", "").Length > 0)
                 {
 
-                    fromWordArt = OnOffConverter.FromString(r.GetAttribute("fromWordArt", ""));
+                    fromWordArt = OnOffConverter.Parse(r.GetAttribute("fromWordArt", ""));
 
                     this.fromWordArt_specified = true;
                 }
@@ -177,7 +177,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (r.GetAttribute("anchorCtr", "").Length > 0)
                 {
 
-                    anchorCtr = OnOffConverter.FromString(r.GetAttribute("anchorCtr", ""));
+                    anchorCtr = OnOffConverter.Parse(r.GetAttribute("anchorCtr", ""));
 
                     this.anchorCtr_specified = true;
                 }
@@ -225,7 +225,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (r.GetAttribute("spcFirstLastPara", "").Length > 0)
                 {
 
-                    spcFirstLastPara = OnOffConverter.FromString(r.GetAttribute("spcFirstLastPara", ""));
+                    spcFirstLastPara = OnOffConverter.Parse(r.GetAttribute("spcFirstLastPara", ""));
 
                     this.spcFirstLastPara_specified = true;
                 }
@@ -237,7 +237,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (r.GetAttribute("forceAA", "").Length > 0)
                 {
 
-                    forceAA = OnOffConverter.FromString(r.GetAttribute("forceAA", ""));
+                    forceAA = OnOffConverter.Parse(r.GetAttribute("forceAA", ""));
 
                     this.forceAA_specified = true;
                 }
@@ -249,7 +249,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (r.GetAttribute("compatLnSpc", "").Length > 0)
                 {
 
-                    compatLnSpc = OnOffConverter.FromString(r.GetAttribute("compatLnSpc", ""));
+                    compatLnSpc = OnOffConverter.Parse(r.GetAttribute("compatLnSpc", ""));
 
                     this.compatLnSpc_specified = true;
                 }
@@ -286,7 +286,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // Skip() already moves the reader to the next sibling. The flag then
                     // suppresses the Read() at the top of the loop, which would otherwise step
                     // over that sibling unread.
-                    flag = TryReadTypeAttributes(r);
+                    flag = ProcessElement(r);
                     if (flag)
                     {
                         r.Skip();
@@ -376,11 +376,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void ResetAttributes()
+        protected override void ResetState()
         {
             // upright goes back to its "false" default here instead of only having its flag
             // cleared, because WriteAttributes compares it against that default.
-            upright = OnOffConverter.FromString("false");
+            upright = OnOffConverter.Parse("false");
             anchor_specified = false;
             horzOverflow_specified = false;
             vertOverflow_specified = false;
@@ -401,11 +401,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             compatLnSpc_specified = false;
         }
 
-        protected override void InitializeObject()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetChildren()
+        protected override void ClearState()
         {
         }
 
@@ -430,7 +430,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // upright is the one attribute with a non-empty default ("false"). It is written when
             // its value differs from that default or when it was given explicitly, so an explicit
             // upright="false" still round-trips.
-            if (OnOffConverter.IsTrue(OnOffConverter.Compare(upright, OnOffConverter.FromString("false"))) || upright_specified)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(upright, OnOffConverter.Parse("false"))) || upright_specified)
             {
                 writer.Write(" upright=\"");
                 WriteValue(writer, upright);
@@ -569,7 +569,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// choice, then extLst. Each choice group writes only the member selected by its kind
         /// field, so reordering these calls changes the element order in the output.
         /// </summary>
-        public override void WriteChildElements(System.IO.TextWriter writer, WriteContext m_aeiParent)
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext m_aeiParent)
         {
             WritePresetTextWarp(writer, m_aeiParent);
             WriteNoAutofit(writer, m_aeiParent);
@@ -676,7 +676,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        public override DrawingElement Clone()
+        public override ElementBase CloneElement()
         {
             return CloneDeep();
         }

@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// The base class decides whether an element is handled; a true result means
 					// the element is passed over whole.
-					_skipped = ᜀ(_irdrforReadingToEnd);
+					_skipped = ProcessElement(_irdrforReadingToEnd);
 					if (_skipped)
 					{
 						_irdrforReadingToEnd.Skip();
@@ -73,17 +73,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			hasValue = false;
 		}
 		
-		protected override void InitializeDefaults()
+		protected override void InitializeState()
 		{
 		}
 		
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
 		{
-			ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
@@ -91,14 +91,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(writer, elementName, context, flag);
 		}
 		
-		public override void WriteElementSimple(System.IO.TextWriter writer, string elementName, WriteContext context)
+		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context)
 		{
-			ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
-		void IElementWriter.WriteElementSimple(System.IO.TextWriter writer, string elementName, WriteContext context)
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context)
 		{
-			WriteElementSimple(writer, elementName, context);
+			WriteElement(writer, elementName, context);
 		}
 		
 		/// <summary>
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (hasValue)
 			{
 				writer.Write(" val=\"");
-				ElementBase.ᜀ(writer, (object)parsedValue);
+				ElementBase.WriteValue(writer, (object)parsedValue);
 				writer.Write("\"");
 			}
 		}
@@ -120,13 +120,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteAttributes(writer);
 		}
 		
-		public override void WriteChildElements(System.IO.TextWriter writer, WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
 		}
 		
-		void IElementWriter.WriteChildElements(System.IO.TextWriter writer, WriteContext context)
+		void IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
-			WriteChildElements(writer, context);
+			WriteChildren(writer, context);
 		}
 		
 		/// <summary>
@@ -159,7 +159,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <para>Deep-copy object.</para>
 		///  </summary>
 		/// <returns>A deep copy of this element.</returns>
-		public override ElementBase CreateCopy()
+		public override ElementBase CloneElement()
 		{
 			return CloneBoolValue();
 		}

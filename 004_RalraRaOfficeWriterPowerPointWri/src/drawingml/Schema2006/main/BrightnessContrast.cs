@@ -5,7 +5,7 @@ using System.IO;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal partial class BrightnessContrast : RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement,ICopyable,RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+	internal partial class BrightnessContrast : RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase,ICopyable,RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 	{
 		public BrightnessContrast() : base ()
 		{
@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 				if(reader.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					__skipped = IsSkippableElement(reader);
+					__skipped = ProcessElement(reader);
 					if(__skipped)
 					{
 						reader.Skip();
@@ -71,7 +71,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// These "0%" values must match the ones WriteAttributes compares against, or a default
 		/// would be written as if it had been set.
 		/// </summary>
-		protected  override void ApplyDefaults() 
+		protected  override void ResetState() 
 		{
 			bright = System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture) ;
 			contrast = System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture) ;
@@ -79,36 +79,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 
-		protected  override void Init() 
+		protected  override void InitializeState() 
 		{
 		}
 
 
-		protected  override void InitializeElement() 
+		protected  override void ClearState() 
 		{
 		}
 
 
 		public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker, bool suppressnamespace)
 		{
-			SerializeObjectAttributes(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",tracker,suppressnamespace);
+			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",tracker,suppressnamespace);
 
 		}
 
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker, bool suppressnamespace)
 		{
-			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement)this).WriteElement(writer,name,tracker,suppressnamespace);
+			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase)this).WriteElement(writer,name,tracker,suppressnamespace);
 		}
 
-		public override void WriteRootElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
+		public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
 		{
-			SerializeObjectAttributes(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",tracker);
+			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",tracker);
 
 		}
 
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteRootElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
 		{
-			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement)this).WriteRootElement(writer,name,tracker);
+			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase)this).WriteElement(writer,name,tracker);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
@@ -118,19 +118,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if(bright != System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture) || _ibright)
 			{
 				writer . Write ( " bright=\"") ;
-				SerializeField(writer,bright) ;
+				WriteValue(writer,bright) ;
 				writer . Write ( "\"") ;
 			}
 			if(contrast != System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture) || _icontrast)
 			{
 				writer . Write ( " contrast=\"") ;
-				SerializeField(writer,contrast) ;
+				WriteValue(writer,contrast) ;
 				writer . Write ( "\"") ;
 			}
 		}
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(TextWriter writer)
 		{
-			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement)this).WriteAttributes(writer);
+			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase)this).WriteAttributes(writer);
 		}
 
 		public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
@@ -138,7 +138,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
 		{
-			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement)this).WriteChildren(writer,tracker);
+			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase)this).WriteChildren(writer,tracker);
 		}
 
 		/// <summary>
@@ -155,12 +155,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return objectToBeCloned;
 		}
 
-		ICopyable ICopyable.Clone()
+		ICopyable ICopyable.Copy()
 		{
 			return Duplicate();
 		}
 
-		public override RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement Clone()
+		public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement()
 		{
 			return Duplicate();
 		}

@@ -51,23 +51,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // A true result means the child was not consumed here, so its whole subtree is
                 // skipped.
-                skipped = ReadChildElement(readerToUse);
+                skipped = ProcessElement(readerToUse);
                 if (skipped) {
                     readerToUse.Skip();
                 }
             }
         }
         
-        protected override void ApplyDefaults() {
+        protected override void ResetState() {
             // Both defaults are the text "0%", the same text WriteAttributes compares against.
             bright = System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture);
             contrast = System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture);
         }
         
-        protected override void ResetState() {
+        protected override void InitializeState() {
         }
         
-        protected override void InitializeState() {
+        protected override void ClearState() {
         }
         
         public override void WriteElement(
@@ -86,18 +86,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteElement(A_0, A_1, A_2, A_3);
         }
         
-        public override void WriteNode(
+        public override void WriteElement(
                     System.IO.TextWriter A_0, 
                     string A_1, 
                     WriteContext A_2) {
-            this.WriteNodeCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
         }
         
-        void IElementWriter.WriteNode(
+        void IElementWriter.WriteElement(
                     System.IO.TextWriter A_0, 
                     string A_1, 
                     WriteContext A_2) {
-            this.WriteNode(A_0, A_1, A_2);
+            this.WriteElement(A_0, A_1, A_2);
         }
         
         public override void WriteAttributes(
@@ -125,15 +125,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// No child content is written; the element carries only its attributes.
         /// </summary>
-        public override void WriteContent(
+        public override void WriteChildren(
                     System.IO.TextWriter A_0, 
                     WriteContext A_1) {
         }
         
-        void IElementWriter.WriteContent(
+        void IElementWriter.WriteChildren(
                     System.IO.TextWriter A_0, 
                     WriteContext A_1) {
-            this.WriteContent(A_0, A_1);
+            this.WriteChildren(A_0, A_1);
         }
         
         /// <summary>

@@ -31,7 +31,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// "animBg" is read on its own, so either attribute can be present without the other.
 			if (attValue != null && attValue.Length > 0)
 			{
-				this.AnimBackground = BooleanConverter.ToBool(attValue);
+				this.AnimBackground = BooleanConverter.Parse(attValue);
 				this.AnimBackgroundSet = true;
 			}
 
@@ -48,7 +48,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// A skipped element leaves the reader on the next node, so the loop holds off
 					// on Read for one pass.
-					skipped = IsValidElement(reader);
+					skipped = ProcessElement(reader);
 					if (skipped)
 						reader.Skip();
 				}
@@ -58,18 +58,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		//////////////////////////////////////////////////////////////////////////
 		// Methods for setting the default values
-		protected override void SetDefaults() { this.BuildValue = Convert.ToString("allAtOnce", CultureInfo.InvariantCulture); this.AnimBackground = BooleanConverter.ToBool("true"); }
-		protected override void ResetState() { }
+		protected override void ResetState() { this.BuildValue = Convert.ToString("allAtOnce", CultureInfo.InvariantCulture); this.AnimBackground = BooleanConverter.Parse("true"); }
+		protected override void InitializeState() { }
 		protected override void ClearState() { }
 
-		public override void WriteElementWithFlag(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
+		public override void WriteElement(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
 		{
-			WriteElementWithNamespace(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace, writeDefaultNamespace);
+			WriteElementCore(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace, writeDefaultNamespace);
 		}
 
 		public override void WriteElement(TextWriter xml, string qName, WriteContext outerNamespace)
 		{
-			WriteElementWithNamespace(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace);
+			WriteElementCore(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace);
 		}
 
 		//////////////////////////////////////////////////////////////////////////
@@ -81,15 +81,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (!Equals(this.BuildValue, Convert.ToString("allAtOnce", CultureInfo.InvariantCulture)) || BuildSet)
 			{
 				xml.Write(" bld=\"");
-				WriteString(xml, this.BuildValue);
+				WriteValue(xml, this.BuildValue);
 				xml.Write("\"");
 			}
 			// "animBg" is written when it differs from true or was read, so a default true is
 			// dropped unless it came from the input.
-			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.AnimBackground, BooleanConverter.ToBool("true"))) || AnimBackgroundSet)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.AnimBackground, BooleanConverter.Parse("true"))) || AnimBackgroundSet)
 			{
 				xml.Write(" animBg=\"");
-				WriteString(xml, this.AnimBackground);
+				WriteValue(xml, this.AnimBackground);
 				xml.Write("\"");
 			}
 		}
@@ -115,7 +115,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		//////////////////////////////////////////////////////////////////////////
 		// Method to deep copy this node and its subordinates
-		public override ElementBase Clone2()
+		public override ElementBase CloneElement()
 		{
 			BuildAttributes node = new BuildAttributes();
 

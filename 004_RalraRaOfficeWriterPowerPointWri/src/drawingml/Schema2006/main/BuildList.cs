@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // When HandleAnyElement claims an element, Skip already moves the reader to the
                 // next node, so the next pass must not call Read again or a sibling would be lost.
-                skipped = HandleAnyElement(reader);
+                skipped = ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                     continue;
@@ -72,28 +72,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void ResetState() {
         }
         
-        protected override void SetDefaults() {
+        protected override void InitializeState() {
         }
         
-        protected override void ClearAttributes() {
+        protected override void ClearState() {
         }
         
-        public override void WriteXml(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool writeDefaultns) {
             #region Write start element code
-            WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeDefaultns);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeDefaultns);
             #endregion Write start element code
         }
 
-        public override void WriteXmlElement(System.IO.TextWriter writer, string name, WriteContext context) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context) {
             #region Write element code
-            WriteXmlElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             #endregion Write element code
         }
 
         public override void WriteAttributes(System.IO.TextWriter writer) {
         }
         
-        public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
             // Both writers are called, but each writes only when BuildType matches its kind, so at
             // most one child element is emitted.
             WriteDiagramBuild(writer, context);
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 writer.Write("\n");
                 if (DiagramBuildElement != null) {
                     // Write the properties contents
-                    DiagramBuildElement.Serialize(writer, "bldDgm", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    DiagramBuildElement.Write(writer, "bldDgm", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -123,7 +123,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 writer.Write("\n");
                 if (ChartBuildElement != null) {
                     // Write the properties contents
-                    ChartBuildElement.Serialize(writer, "bldChart", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    ChartBuildElement.Write(writer, "bldChart", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }

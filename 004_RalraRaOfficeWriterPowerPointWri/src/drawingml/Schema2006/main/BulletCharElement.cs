@@ -42,7 +42,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				skipped = false;
 				if (reader.NodeType == XmlNodeType.Element)
 				{
-					skipped = ShouldSkipElement(reader);
+					skipped = ProcessElement(reader);
 					if (skipped)
 					{
 						reader.Skip();
@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 
-		protected	override	void	Initialize()	
+		protected	override	void	InitializeState()	
 		{
 		}
 
@@ -76,7 +76,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			// Elements are always written in the DrawingML main namespace, whatever namespace they
 			// were read from.
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, alwaysWrite);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, alwaysWrite);
 		}
   	   ///<summary><para>Add an xml representation of the object to the current document stream.  When complete, the reader may be placed
 		///at the next new element.  If this procedure fails, an exception will be thrown.</para></summary>
@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public 		override	void	WriteElement(TextWriter	writer,	string	name,	WriteContext	context) 
 		{			
-			WriteElement(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
+			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		}
   	   ///<summary><para>Add an xml representation of the object to the current document stream.  When complete, the reader may be placed
 		///at the next new element.  If this procedure fails, an exception will be thrown.</para></summary>
@@ -112,7 +112,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// The char attribute is written even when bulletCharSpecified is false, in which case
 			// bulletChar holds whatever it had before.
 			writer.Write(" char=\"");
-			ElementBase.WriteEscapedValue(writer,bulletChar);
+			ElementBase.WriteValue(writer,bulletChar);
 			writer.Write("\"");
 		}
 		void IElementWriter.WriteAttributes( TextWriter writer)
@@ -122,11 +122,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 
-		public		override	void	WriteContent(TextWriter	writer,WriteContext	context)	
+		public		override	void	WriteChildren(TextWriter	writer,WriteContext	context)	
 		{
 		}
-		void IElementWriter.WriteContent(TextWriter writer,WriteContext context){
-			this.WriteContent(writer, context);
+		void IElementWriter.WriteChildren(TextWriter writer,WriteContext context){
+			this.WriteChildren(writer, context);
 		}
 
 		///<summary><para>Returns a copy of the current object.  If a failure occurs, an exception will be thrown.</para></summary>
@@ -139,13 +139,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			copy.bulletCharSpecified = bulletCharSpecified;
 			return	copy;
 		}
-		IAutoNumberBullet	IAutoNumberBullet.Copy()
+		IAutoNumberBullet	IAutoNumberBullet.Clone2()
 		{
 			return	DuplicateChar();
 		}
 
 		///<summary><para>Returns a copy of the current object.  If a failure occurs, an exception will be thrown.</para></summary>
-		public	override	ElementBase	Copy()
+		public	override	ElementBase	CloneElement()
 		{
 			return	DuplicateChar();
 		}

@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         handled = false;
         if (xmlReader.NodeType == XmlNodeType.Element)
         {
-          handled = ᜀ(xmlReader);
+          handled = ProcessElement(xmlReader);
           if (handled)
           {
             xmlReader.Skip();
@@ -64,7 +64,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       }
     }
 
-    protected override void Reset()
+    protected override void ResetState()
     {
       // Zoom resets to the text "100%", and hasZoom is left alone, so zoom is omitted on write
       // unless it was explicitly given.
@@ -72,41 +72,41 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       hasFieldOfView = false;
     }
 
-    protected override void Prepare()
+    protected override void InitializeState()
     {
     }
 
-    protected override void Verify()
+    protected override void ClearState()
     {
     }
 
     public override void WriteElement(TextWriter textWriter, string tagName, WriteContext context, bool isRoot)
     {
-      ᜀ(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+      WriteElementCore(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
     }
 
-    public override void WriteNamedElement(TextWriter textWriter, string tagName, WriteContext context)
+    public override void WriteElement(TextWriter textWriter, string tagName, WriteContext context)
     {
-      ᜀ(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+      WriteElementCore(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
     }
 
     public override void WriteAttributes(TextWriter textWriter)
     {
       textWriter.Write(" prst=\"");
-      ElementBase.ᜀ(textWriter, (object)preset);
+      ElementBase.WriteValue(textWriter, (object)preset);
       textWriter.Write("\"");
       // zoom is written when it differs from "100%" or was explicitly parsed; the comparison is an
       // exact string match, so "100.0%" counts as different.
       if (zoom != Convert.ToString("100%", CultureInfo.InvariantCulture) || hasZoom)
       {
         textWriter.Write(" zoom=\"");
-        ElementBase.ᜀ(textWriter, (object)zoom);
+        ElementBase.WriteValue(textWriter, (object)zoom);
         textWriter.Write("\"");
       }
       if (hasFieldOfView)
       {
         textWriter.Write(" fov=\"");
-        ElementBase.ᜀ(textWriter, (object)fieldOfView);
+        ElementBase.WriteValue(textWriter, (object)fieldOfView);
         textWriter.Write("\"");
       }
     }
@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       textWriter.Write("\n");
       if (rotation != null)
       {
-        rotation.ᜁ(textWriter, "rot", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+        rotation.Write(textWriter, "rot", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
       }
     }
 
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       return camera;
     }
 
-    public override ElementBase ᜀ()
+    public override ElementBase CloneElement()
     {
       return CloneCamera();
     }

@@ -36,7 +36,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                   if (reader.NodeType != XmlNodeType.Element)
                       continue;
 
-                  if (this.ShouldSkip(reader))
+                  if (this.ProcessElement(reader))
                   {
                       reader.Skip();
                       alreadyAdvanced = true;
@@ -49,23 +49,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         protected override void InitializeState() { }
 
-        protected override void ValidateState() { }
+        protected override void ClearState() { }
 
-        public override void WriteContent(TextWriter writer, string name, WriteContext context, bool flag)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
-            this.WriteContent(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter writer)
         {
             // The char attribute is written even when it was never set, giving an empty value.
             writer.Write(" char=\"");
-            WriteAttributeValue(writer, this.charField);
+            WriteValue(writer, this.charField);
             writer.Write("\"");
         }
 
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return CloneCharElement();
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneCharElement();
         }

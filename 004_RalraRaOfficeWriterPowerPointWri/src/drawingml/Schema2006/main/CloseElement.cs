@@ -34,7 +34,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// Child elements are only offered to the base class. Skip is used only on the ones
 				// it claims, and any others are read past.
-				handled = ((ElementBase) this).ᜀ(current);
+				handled = ((ElementBase) this).ProcessElement(current);
 				if (handled)
 				{
 					current.Skip();
@@ -42,7 +42,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		protected override void ResetDefaults()
+		protected override void ResetState()
+		{
+		}
+		
+		protected override void InitializeState()
 		{
 		}
 		
@@ -50,18 +54,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 		
-		protected override void InitializeChildren()
+		public override void WriteElement(System.IO.TextWriter writer, string prefix, WriteContext context, bool flag)
 		{
-		}
-		
-		public override void WriteElementWithFlag(System.IO.TextWriter writer, string prefix, WriteContext context, bool flag)
-		{
-			ᜀ(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string prefix, WriteContext context)
 		{
-			ᜀ(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		public override void WriteAttributes(System.IO.TextWriter writer)
@@ -71,7 +71,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Nothing is written inside, so the element comes out with no content.
 		/// </summary>
-		public override void WriteContentWithContext(System.IO.TextWriter writer, WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
 		}
 		
@@ -82,7 +82,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CreateCloseCopy();
 		}

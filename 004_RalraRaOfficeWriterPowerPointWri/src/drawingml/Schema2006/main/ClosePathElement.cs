@@ -7,7 +7,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// A projection of type CT_Path2DClose in the 'http://schemas.openxmlformats.org/drawingml/2006/main' namespace
 	/// </summary>	
-	internal class ClosePathElement : DrawingElement
+	internal class ClosePathElement : ElementBase
 	{
 		public ClosePathElement()
 		{
@@ -43,19 +43,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Provides an opportunity for type-specific initialization
 		/// </summary>
-		protected override void SetDefaultValues()
+		protected override void ResetState()
 		{
 		}
         /// <summary>
 		/// Provides an opportunity for child-specific initialization
 		/// </summary>
-		protected override void ClearValues()
+		protected override void InitializeState()
 		{
 		}
 		/// <summary>
 		/// Allows type-specific initialization of the collections, etc.
 		/// </summary>
-		protected override void CreateChoiceLists()
+		protected override void ClearState()
 		{
 		}
 		/// <summary>
@@ -63,14 +63,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		public override void WriteElement(TextWriter w, string prefix, WriteContext ns, bool optional)
 		{
-			this.WriteElement(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns, optional);
+			this.WriteElementCore(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns, optional);
 		}
         /// <summary>
 		/// Write the starting element when called from a parent node
 		/// </summary>
 		public override void WriteElement(TextWriter w, string prefix, WriteContext ns)
 		{
-			this.WriteElement(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
+			this.WriteElementCore(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
 		}
 		/// <summary>
 		/// Writes the attributes for this element into the open element
@@ -81,22 +81,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Writes the child elements for this element into the open element
 		/// </summary>
-		public override void WriteContent(TextWriter w, WriteContext ns)
+		public override void WriteChildren(TextWriter w, WriteContext ns)
 		{
 		}
 		/// <summary>
 		/// Create a copy of the current object
 		/// </summary>
-		public ClosePathElement CloneElement()
+		public ClosePathElement CloneTyped()
 		{
 			// A close segment has no attributes or children, so a fresh instance is a complete
 			// copy.
 			ClosePathElement retVal = new ClosePathElement();
 			return retVal;
 		}
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
-			return this.CloneElement();
+			return this.CloneTyped();
 		}
 	}
 }

@@ -6,7 +6,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	#region Class ColorChoice
-internal class ColorChoice : DrawingElement, IColorTransform, IElementWriter
+internal class ColorChoice : ElementBase, IColorTransform, IElementWriter
 {
 	#region Constructors
 /// <summary>
@@ -49,7 +49,7 @@ public ColorChoice(System.Xml.XmlReader reader) : base(reader)
 		// When the check returns true the element is dropped with Skip, which already leaves the
 		// reader on the following node. The skipped flag stops the next pass from calling Read,
 		// which would step past one node unread.
-		skipped = isValidElement(reader);
+		skipped = ProcessElement(reader);
 		if (skipped)
 		{
 			reader.Skip();
@@ -300,14 +300,14 @@ public ColorChoice(System.Xml.XmlReader reader) : base(reader)
     /// <summary>
     /// Nothing is reset here, so all fields keep their current values.
     /// </summary>
-    protected override void ResetDefaults()
+    protected override void ResetState()
     {
     }
 
     /// <summary>
     /// No state is cleared here.
     /// </summary>
-    protected override void ClearState()
+    protected override void InitializeState()
     {
     }
 
@@ -315,7 +315,7 @@ public ColorChoice(System.Xml.XmlReader reader) : base(reader)
     /// This replaces any existing list with a new empty one, so transforms added earlier are
     /// discarded.
     /// </summary>
-    protected override void InitTransforms()
+    protected override void ClearState()
     {
             transforms = new List<ColorTransformItem>();
     }
@@ -549,7 +549,7 @@ public ColorChoice(System.Xml.XmlReader reader) : base(reader)
 #endregion
 #region - Serializers
 
-public override void WriteStartElementNoFlag(TextWriter writer, string parentElemName, WriteContext parentInfo, bool includeSchemaPrefix)
+public override void WriteElement(TextWriter writer, string parentElemName, WriteContext parentInfo, bool includeSchemaPrefix)
 {
     WriteElement(writer, parentElemName, "http://schemas.openxmlformats.org/drawingml/2006/main", parentInfo, includeSchemaPrefix);
 }
@@ -564,7 +564,7 @@ public override void WriteElement(TextWriter writer, string parentElemName, Writ
 public override  void WriteAttributes(System.IO.TextWriter writer)
 {
         // Write attributes
-    writer.Write(" val=\""); DrawingElement.WriteValue(writer, val); writer.Write("\"");
+    writer.Write(" val=\""); ElementBase.WriteValue(writer, val); writer.Write("\"");
 }
 /// <summary>
 /// The output order is fixed and does not depend on the order the input used. The transforms list
@@ -940,7 +940,7 @@ public IColorTransform CloneColor()
 {
     return DeepCopy();
 }
-public override DrawingElement Clone()
+public override ElementBase CloneElement()
 {
     return DeepCopy();
 }

@@ -28,7 +28,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Elements the base class recognises are handled there; Skip then moves past
 					// the whole element so its children are not matched by the switch below.
-					if (base.ReadCommonElement(rdr))
+					if (base.ProcessElement(rdr))
 					{
 						skipReadPost = true;
 						rdr.Skip();
@@ -102,7 +102,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 			}
 		}
-		protected override void ClearState()
+		protected override void ResetState()
 		{
 			
 		}
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			
 		}
-		protected override void ResetValues()
+		protected override void ClearState()
 		{
 			
 		}
@@ -119,22 +119,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// The public overloads emit the element under the drawingml main namespace, while the
 		/// explicit interface versions defer to the base class behaviour.
 		/// </summary>
-		public override void WriteTo(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
-		void IElementWriter.WriteTo(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			base.WriteTo(writer, name, context, flag);
+			base.WriteElement(writer, name, context, flag);
 		} 
 
-		public override void WriteTo(System.IO.TextWriter writer, string name, WriteContext context)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
-		void IElementWriter.WriteTo(System.IO.TextWriter writer, string name, WriteContext context)
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			base.WriteTo(writer, name, context);
+			base.WriteElement(writer, name, context);
 		} 
 		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
@@ -167,7 +167,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (scRgbColor != null)
 				{
-					scRgbColor.WriteChild(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					scRgbColor.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 
@@ -180,7 +180,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (sRgbColor != null)
 				{
-					sRgbColor.WriteChild(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					sRgbColor.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 
@@ -193,7 +193,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (hslColor != null)
 				{
-					hslColor.WriteChild(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					hslColor.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 
@@ -206,7 +206,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (sysColor != null)
 				{
-					sysColor.WriteChild(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					sysColor.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 
@@ -219,7 +219,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (schemeColor != null)
 				{
-					schemeColor.WriteChild(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					schemeColor.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 
@@ -232,7 +232,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (presetColor != null)
 				{
-					presetColor.WriteChild(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					presetColor.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 
@@ -271,7 +271,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return DeepCopy();
 		}
 		
-		public override ElementBase Duplicate()
+		public override ElementBase CloneElement()
 		{
 			return DeepCopy();
 		}

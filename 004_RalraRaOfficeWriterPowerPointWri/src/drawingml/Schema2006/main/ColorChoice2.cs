@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     using System.Xml;
     using System.Collections.Generic;
 
-    internal partial class ColorChoice2 : DrawingElement, IColorTransform, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+    internal partial class ColorChoice2 : ElementBase, IColorTransform, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
     {
         public ColorChoice2()
         {
@@ -36,7 +36,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     continue;
                 }
 
-                handled = this.ᜀ(rdr);
+                handled = this.ProcessElement(rdr);
                 if (handled)
                 {
                     rdr.Skip();
@@ -195,11 +195,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
 
-        protected override void InitializeDefaults()
+        protected override void InitializeState()
         {
         }
 
-        protected override void InitializeTransforms()
+        protected override void ClearState()
         {
             this.colorTransforms = new System.Collections.Generic.List<ColorTransformItem>();
         }
@@ -374,18 +374,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         public override void WriteElement(TextWriter writer, string role, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext store, bool emitType)
         {
-            this.ᜀ(writer, role, "http://schemas.openxmlformats.org/drawingml/2006/main", store, emitType);
+            this.WriteElementCore(writer, role, "http://schemas.openxmlformats.org/drawingml/2006/main", store, emitType);
         }
 
-        public override void WriteElementDefault(TextWriter writer, string role, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext store)
+        public override void WriteElement(TextWriter writer, string role, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext store)
         {
-            this.ᜀ(writer, role, "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+            this.WriteElementCore(writer, role, "http://schemas.openxmlformats.org/drawingml/2006/main", store);
         }
 
-        public override void WriteValueAttribute(TextWriter writer)
+        public override void WriteAttributes(TextWriter writer)
         {
             writer.Write(" val=\"");
-            DrawingElement.ᜀ(writer, buk);
+            ElementBase.WriteValue(writer, buk);
             writer.Write("\"");
         }
 
@@ -686,7 +686,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 writer.Write("\n");
                 if (item != null)
                 {
-                    item.ᜀ(writer, this.ᜀ("EG_ColorTransform", item.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                    item.ᜀ(writer, this.GetElementName("EG_ColorTransform", item.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", store);
                 }
             }
         }
@@ -737,7 +737,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return this.DeepCopy();
         }
 
-        public override DrawingElement ᜀ()
+        public override ElementBase CloneElement()
         {
             return this.DeepCopy();
         }

@@ -34,7 +34,7 @@ internal partial class ColorChoice2 : ElementBase, IListElement, IElementWriter 
                 }
 
                 bool toSkip;
-                toSkip = base.ᜀ(localReader);
+                toSkip = base.ProcessElement(localReader);
                 if ((toSkip != false)) {
                     localReader.Skip();
                     skipRead = true;
@@ -99,19 +99,19 @@ internal partial class ColorChoice2 : ElementBase, IListElement, IElementWriter 
         }
 
         public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context, bool trackEmpty) {
-            base.ᜀ(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, trackEmpty);
+            base.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, trackEmpty);
         }
         
         void IElementWriter.WriteElement(System.IO.TextWriter w, string name, WriteContext context, bool trackEmpty) {
             this.WriteElement(w, name, context, trackEmpty);
         }
         
-        public override void WriteElementShort(System.IO.TextWriter w, string name, WriteContext context) {
-            base.ᜀ(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+        public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context) {
+            base.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
-        void IElementWriter.WriteElementShort(System.IO.TextWriter w, string name, WriteContext context) {
-            this.WriteElementShort(w, name, context);
+        void IElementWriter.WriteElement(System.IO.TextWriter w, string name, WriteContext context) {
+            this.WriteElement(w, name, context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter w) {
@@ -146,7 +146,7 @@ internal partial class ColorChoice2 : ElementBase, IListElement, IElementWriter 
             if ((this.Kind == ColorKind.Scrgb)) {
                 w.Write("\n");
                 if ((this.ScrgbChoice != null)) {
-                    this.ScrgbChoice.ᜁ(w, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.ScrgbChoice.Write(w, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -155,7 +155,7 @@ internal partial class ColorChoice2 : ElementBase, IListElement, IElementWriter 
             if ((this.Kind == ColorKind.Srgb)) {
                 w.Write("\n");
                 if ((this.SrgbChoice != null)) {
-                    this.SrgbChoice.ᜁ(w, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.SrgbChoice.Write(w, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -164,7 +164,7 @@ internal partial class ColorChoice2 : ElementBase, IListElement, IElementWriter 
             if ((this.Kind == ColorKind.Hsl)) {
                 w.Write("\n");
                 if ((this.HslChoice != null)) {
-                    this.HslChoice.ᜁ(w, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.HslChoice.Write(w, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -173,7 +173,7 @@ internal partial class ColorChoice2 : ElementBase, IListElement, IElementWriter 
             if ((this.Kind == ColorKind.Sys)) {
                 w.Write("\n");
                 if ((this.SysChoice != null)) {
-                    this.SysChoice.ᜁ(w, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.SysChoice.Write(w, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -182,7 +182,7 @@ internal partial class ColorChoice2 : ElementBase, IListElement, IElementWriter 
             if ((this.Kind == ColorKind.Scheme)) {
                 w.Write("\n");
                 if ((this.SchemeChoice != null)) {
-                    this.SchemeChoice.ᜁ(w, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.SchemeChoice.Write(w, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -191,7 +191,7 @@ internal partial class ColorChoice2 : ElementBase, IListElement, IElementWriter 
             if ((this.Kind == ColorKind.Preset)) {
                 w.Write("\n");
                 if ((this.PresetChoice != null)) {
-                    this.PresetChoice.ᜁ(w, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.PresetChoice.Write(w, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -221,7 +221,7 @@ internal partial class ColorChoice2 : ElementBase, IListElement, IElementWriter 
             return Duplicate();
         }
         
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return Duplicate();
         }
 }

@@ -1,7 +1,7 @@
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
 	using XML = System.Xml;
 	using TEXT = System.IO;
-	internal partial class ColorChoice3 : DrawingElement, IColorChoice, ICopyable2, IElementWriter {
+	internal partial class ColorChoice3 : ElementBase, IColorChoice, ICopyable2, IElementWriter {
 		public ColorChoice3() {
 			}
 		/// <summary>
@@ -21,7 +21,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 					}
 				// Elements chosen by ShouldSkip are passed over whole, children included.
-				advanced = ShouldSkip(reader);
+				advanced = ProcessElement(reader);
 				if (advanced) {
 					reader.Skip();
 					}
@@ -71,31 +71,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		
-		protected override void ResetValues() {
+		protected override void InitializeState() {
 		}
 		
 		
-		protected override void ClearFields() {
+		protected override void ClearState() {
 		}
 		
 		
-		public override void WriteXml(TEXT.TextWriter writer, string name, WriteContext context, bool flag) {
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+		public override void WriteElement(TEXT.TextWriter writer, string name, WriteContext context, bool flag) {
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		
 		
 		void IElementWriter.WriteXml(TEXT.TextWriter writer, string name, WriteContext context, bool flag) {
-			WriteXml(writer, name, context, flag);
+			WriteElement(writer, name, context, flag);
 		}
 		
 		
-		public override void WriteXml(TEXT.TextWriter writer, string name, WriteContext context) {
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+		public override void WriteElement(TEXT.TextWriter writer, string name, WriteContext context) {
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		
 		void IElementWriter.WriteXml(TEXT.TextWriter writer, string name, WriteContext context) {
-			WriteXml(writer, name, context);
+			WriteElement(writer, name, context);
 		}
 		
 		
@@ -206,7 +206,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		
-		IColorChoice IColorChoice.Copy() {
+		IColorChoice IColorChoice.Clone() {
 			return CloneChoice();
 		}
 		
@@ -216,7 +216,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		
-		public override DrawingElement CloneElement() {
+		public override ElementBase CloneElement() {
 			return CloneChoice();
 		}
 		

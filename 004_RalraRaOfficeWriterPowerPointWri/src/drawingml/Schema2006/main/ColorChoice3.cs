@@ -51,7 +51,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 				// Elements that ShouldSkip rejects are skipped whole, including their descendants.
-				skipped = ShouldSkip(reader);
+				skipped = ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 					continue;
@@ -103,15 +103,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Only distance and direction are reset here. preset, the Specified flags and the color
 		/// fields are left unchanged.
 		/// </summary>
-		protected override void ResetDefaults() {
+		protected override void ResetState() {
             distance = 0;
             direction = 0;
 		}
 
-        protected override void ResetState() {
+        protected override void InitializeState() {
         }
 
-        protected override void ResetOverrides() {
+        protected override void ClearState() {
         }
 
 		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
@@ -273,7 +273,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CloneCore();
 		}
 
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return CloneCore();
 		}
 	}

@@ -7,7 +7,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	#region Class ColorChoice4
 
-	internal partial class ColorChoice4 : DrawingElement, ICopyable, IElementWriter
+	internal partial class ColorChoice4 : ElementBase, ICopyable, IElementWriter
 	{
 		#region Contructors
 
@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
                 // Anything the base type recognises is consumed by it and skipped, so a
                 // base-handled name never reaches the colour switch below.
-                propertyHandled = base.TryHandle(r);
+                propertyHandled = base.ProcessElement(r);
                 if (propertyHandled == true)
                 {
                     r.Skip();
@@ -125,12 +125,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return;
         }
 
-        protected override void InitializeDefaults()
+        protected override void InitializeState()
         {
             return;
         }
 
-        protected override void ClearFlags()
+        protected override void ClearState()
         {
             return;
         }
@@ -143,7 +143,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="ver">OOXVersion to target for output</param>
 		public override void WriteElement(TextWriter writer, String name, WriteContext ver, Boolean bWriteTag) 
 		{
-            this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", ver, bWriteTag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", ver, bWriteTag);
 		}
 
         void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext ver, Boolean bWriteTag)
@@ -157,31 +157,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="writer">TextWriter reresenting the data stream to write to.</param>
 		/// <param name="name">The name of the outer parent element of the current property.</param>
 		/// <param name="ver">OOXVersion to target for output</param>
-		public override void WriteNamed(TextWriter writer, String name, WriteContext ver)
+		public override void WriteElement(TextWriter writer, String name, WriteContext ver)
 		{
-            this.WriteNamed(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
 		}
 
-        void IElementWriter.WriteNamed(TextWriter writer, String name, WriteContext ver)
+        void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext ver)
         {
-            this.WriteNamed(writer, name, ver);
+            this.WriteElement(writer, name, ver);
         }
 
-        public override void Flush(TextWriter writer)
+        public override void WriteAttributes(TextWriter writer)
 		{
             return;
 		}
 
-        void IElementWriter.Flush(TextWriter writer)
+        void IElementWriter.WriteAttributes(TextWriter writer)
         {
-            this.Flush(writer);
+            this.WriteAttributes(writer);
         }
         /// <summary>
 		/// Write the contents of the current instance
 		/// </summary>
 		/// <param name="writer">TextWriter reresenting the data stream to write to.</param>
 		/// <param name="ver">Target OOXVersion for output</param>
-		public override void WriteContent(TextWriter writer, WriteContext ver) 
+		public override void WriteChildren(TextWriter writer, WriteContext ver) 
 		{
             // All six writers are called, but each writes only when its kind matches, so at most
             // one colour element is emitted. The call order sets no output order.
@@ -193,9 +193,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WritePreset(writer, ver);
         }
 
-        void IElementWriter.WriteContent(TextWriter writer, WriteContext ver) 
+        void IElementWriter.WriteChildren(TextWriter writer, WriteContext ver) 
 		{
-            this.WriteContent(writer, ver);
+            this.WriteChildren(writer, ver);
 		}
 		/// <summary>
 		/// Write the children of the current instance
@@ -211,7 +211,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			    writer.Write("\n");
 		        if (scRgbColor != null)
 		        {
-		            scRgbColor.WriteChild(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
+		            scRgbColor.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
 		        }
 			}
 		}
@@ -228,7 +228,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			    writer.Write("\n");
 		        if (srgbColor != null)
 		        {
-		            srgbColor.WriteChild(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
+		            srgbColor.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
 		        }
 			}
 		}
@@ -245,7 +245,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			    writer.Write("\n");
 		        if (hslColor != null)
 		        {
-		            hslColor.WriteChild(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
+		            hslColor.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
 		        }
 			}
 		}
@@ -262,7 +262,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			    writer.Write("\n");
 		        if (systemColor != null)
 		        {
-		            systemColor.WriteChild(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
+		            systemColor.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
 		        }
 			}
 		}
@@ -279,7 +279,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			    writer.Write("\n");
 		        if (schemeColor != null)
 		        {
-		            schemeColor.WriteChild(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
+		            schemeColor.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
 		        }
 			}
 		}
@@ -296,7 +296,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			    writer.Write("\n");
 		        if (presetColor != null)
 		        {
-		            presetColor.WriteChild(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
+		            presetColor.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
 		        }
 			}
 		}
@@ -340,7 +340,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Returns a duplicate of the current instance (DrawingElement)
 		/// </summary>
 		/// <returns>A duplicate of the current ColorChoice4 instance (DrawingElement)</returns>
-        public override DrawingElement Copy()
+        public override ElementBase CloneElement()
 		{
             return this.CloneColor();
 		}

@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				// Elements handled by the base class are skipped whole, and readOk keeps the loop
 				// from reading past the node Skip already moved to.
-				readOk = base.ᜀ(localReader);
+				readOk = base.ProcessElement(localReader);
 				if (readOk)
 				{
 					localReader.Skip();
@@ -106,11 +106,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		protected override void InitializeValues()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ClearValues()
+		protected override void ClearState()
 		{
 		}
 
@@ -123,7 +123,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="isElementRequired">A value indicating whether to ignore state for whether to write this element (i.e. use for 'required')</param>
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool isElementRequired)
 		{
-			base.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isElementRequired);
+			base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isElementRequired);
 		}
 
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool isElementRequired)
@@ -139,7 +139,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="context">An object that gives the element insight to needed context used during serialization</param>
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
 		{
-			base.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
@@ -156,7 +156,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// The 'idx' attribute is always written, even when hasIndex is false, so an element
 			// read without 'idx' comes back out with the default index.
 			writer.Write(" idx=\"");
-			ElementBase.ᜀ(writer, index);
+			ElementBase.WriteValue(writer, index);
 			writer.Write("\"");
 		}
 
@@ -170,7 +170,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		/// <param name="writer">The TextWriter to write any elements for the element to</param>
 		/// <param name="context">An object that gives the element insight to needed context used during serialization</param>
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			// All six writers are called, but each returns at once unless kind matches, so at most
 			// one color child is written.
@@ -182,9 +182,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WritePresetColor(writer, context);
 		}
 
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(TextWriter writer, WriteContext context)
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
 		{
-			((ElementBase)this).WriteContent(writer, context);
+			((ElementBase)this).WriteChildren(writer, context);
 		}
 
 		/// <summary>
@@ -317,7 +317,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Initializes a new object that is a deep copy of the current instance
 		/// </summary>
 		/// <returns>Returns a ColorChoice4 object that is a deep copy of the current instance</returns>
-		public override ElementBase Clone2()
+		public override ElementBase CloneElement()
 		{
 			return this.Clone();
 		}

@@ -55,7 +55,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 			if (reader.NodeType == System.Xml.XmlNodeType.Element)
 			{
 				//test for the extLst element	
-				if (nextNodeRead = this.IsExtensionElement(reader))
+				if (nextNodeRead = this.ProcessElement(reader))
 				{
 					//This is a known element extension.  No way to process.
 					reader.Skip();
@@ -111,13 +111,13 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 		}
 	}
 
-	protected override void ResetValues() {}
+	protected override void ResetState() {}
 	
-	protected override void InitializeChildren() 
+	protected override void InitializeState() 
 	{
 	}
 
-	protected override void ClearValues()
+	protected override void ClearState()
 	{
 	}
 
@@ -127,7 +127,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 	/// </summary>
 	public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager, bool isNil)
 	{
-		this.WriteNamespacedElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager, isNil);
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager, isNil);
 	}
 
 	void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager, bool isNil)
@@ -137,7 +137,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 	
 	public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager)
 	{
-		this.WriteNamespacedElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
 	}
 
 	void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager)
@@ -145,20 +145,20 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 		this.WriteElement(writer, name, nSManager);
 	}
 
-	public override void WriteEmpty(System.IO.TextWriter writer)
+	public override void WriteAttributes(System.IO.TextWriter writer)
 	{
 	}
 
-	void IElementWriter.WriteEmpty(System.IO.TextWriter writer)
+	void IElementWriter.WriteAttributes(System.IO.TextWriter writer)
 	{
-		this.WriteEmpty(writer);
+		this.WriteAttributes(writer);
 	}
 
 	/// <summary>
 	/// Each writer returns at once unless it matches the selected kind, so at most one color
 	/// element is emitted per call.
 	/// </summary>
-	public override void WriteChoices(System.IO.TextWriter writer, WriteContext nSManager)
+	public override void WriteChildren(System.IO.TextWriter writer, WriteContext nSManager)
 	{
 		// Write child elements.
 		this.WriteScrgbColor(writer, nSManager);
@@ -172,9 +172,9 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 	/// <summary>
 	/// Method signature used when union type is used as a member.
 	/// </summary>
-	void IElementWriter.WriteChoices(System.IO.TextWriter writer, WriteContext nSManager) 
+	void IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext nSManager) 
 	{
-		this.WriteChoices(writer, nSManager);
+		this.WriteChildren(writer, nSManager);
 	}
 
 	public void WriteScrgbColor(System.IO.TextWriter writer, WriteContext nSManager)
@@ -188,7 +188,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 		// With the kind selected but its field null, only the newline is written and no color
 		// element follows.
 		if (scrgbColor != null)
-			scrgbColor.WriteAsChild(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
+			scrgbColor.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
 	}
 
 	public void WriteSrgbColor(System.IO.TextWriter writer, WriteContext nSManager)
@@ -198,7 +198,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 		// --- Write type:element name:srgbClr form:qualified minOccurs:1 maxOccurs:1
 		writer.Write("\n");
 		if (srgbColor != null)
-			srgbColor.WriteAsChild(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
+			srgbColor.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
 	}
 
 	public void WriteHslColor(System.IO.TextWriter writer, WriteContext nSManager)
@@ -208,7 +208,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 		// --- Write type:element name:hslClr form:qualified minOccurs:1 maxOccurs:1
 		writer.Write("\n");
 		if (hslColor != null)
-			hslColor.WriteAsChild(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
+			hslColor.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
 	}
 
 	public void WriteSysColor(System.IO.TextWriter writer, WriteContext nSManager)
@@ -218,7 +218,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 		// --- Write type:element name:sysClr form:qualified minOccurs:1 maxOccurs:1
 		writer.Write("\n");
 		if (sysColor != null)
-			sysColor.WriteAsChild(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
+			sysColor.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
 	}
 
 	public void WriteSchemeColor(System.IO.TextWriter writer, WriteContext nSManager)
@@ -228,7 +228,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 		// --- Write type:element name:schemeClr form:qualified minOccurs:1 maxOccurs:1
 		writer.Write("\n");
 		if (schemeColor != null)
-			schemeColor.WriteAsChild(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
+			schemeColor.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
 	}
 
 	public void WritePrstColor(System.IO.TextWriter writer, WriteContext nSManager)
@@ -238,7 +238,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 		// --- Write type:element name:prstClr form:qualified minOccurs:1 maxOccurs:1
 		writer.Write("\n");
 		if (presetColor != null)
-			presetColor.WriteAsChild(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
+			presetColor.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
 	}
 
 	/// <summary>
@@ -262,7 +262,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 		return nEWOBJ;
 	}
 
-	ICopyable ICopyable.Clone()
+	ICopyable ICopyable.Copy()
 	{
 		return this.DeepCopy();
 	}
@@ -271,7 +271,7 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 	/// Deep copies this object (including all of its child fields), and returns
 	/// the copy.
 	/// </summary>          
-	public override ElementBase Clone()
+	public override ElementBase CloneElement()
 	{
 		return this.DeepCopy();
 	}

@@ -32,7 +32,7 @@
                   }
                   // When this call returns true, the element is consumed by Skip. Skip leaves the
                   // reader on the following node, so positioned stays true to stop the extra Read.
-                  positioned = this.ᜀ(reader);
+                  positioned = this.ProcessElement(reader);
                   if (positioned) {
                       reader.Skip();
                       continue;
@@ -91,7 +91,7 @@
           protected override void InitializeState() {
           }
   
-          protected override void RegisterChoices() {
+          protected override void ClearState() {
           }
   
           /// <summary>
@@ -99,22 +99,22 @@
           /// is always written in that namespace, whatever name the caller gives.
           /// </summary>
           public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-              this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+              this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
           }
   
           /// <summary>
           /// The IElementWriter members only forward to the public overrides, so behavior stays in
           /// one place.
           /// </summary>
-          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜂ(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
               this.WriteElement(writer, name, context, flag);
           }
   
           public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
           }
   
-          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜃ(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
               this.WriteElement(writer, name, context);
           }
   
@@ -122,11 +122,11 @@
           /// A color choice has no text content of its own. Only its child color element is
           /// written.
           /// </summary>
-          public override void WriteContent(System.IO.TextWriter writer) {
+          public override void WriteAttributes(System.IO.TextWriter writer) {
           }
   
-          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜄ(System.IO.TextWriter writer) {
-              this.WriteContent(writer);
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(System.IO.TextWriter writer) {
+              this.WriteAttributes(writer);
           }
   
           /// <summary>
@@ -143,7 +143,7 @@
               this.IElementWriter3(writer, context);
           }
   
-          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜅ(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
               this.WriteChildren(writer, context);
           }
   
@@ -157,7 +157,7 @@
               }
               writer.Write("\n");
               if (this.cgk != null) {
-                  this.cgk.ᜁ(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                  this.cgk.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
@@ -167,7 +167,7 @@
               }
               writer.Write("\n");
               if (this.cgl != null) {
-                  this.cgl.ᜁ(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                  this.cgl.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
@@ -181,7 +181,7 @@
               }
               writer.Write("\n");
               if (this.cgm != null) {
-                  this.cgm.ᜁ(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                  this.cgm.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
@@ -191,7 +191,7 @@
               }
               writer.Write("\n");
               if (this.cgn != null) {
-                  this.cgn.ᜁ(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                  this.cgn.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
@@ -201,7 +201,7 @@
               }
               writer.Write("\n");
               if (this.cgo != null) {
-                  this.cgo.ᜁ(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                  this.cgo.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
@@ -214,7 +214,7 @@
               }
               writer.Write("\n");
               if (this.cgp != null) {
-                  this.cgp.ᜁ(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                  this.cgp.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
@@ -238,11 +238,11 @@
           /// <summary>
           /// Both copy entry points return the same DeepCopy result.
           /// </summary>
-          ICopyable ICopyable.ᜀ() {
+          ICopyable ICopyable.Copy() {
               return this.DeepCopy();
           }
   
-          public override ElementBase ᜀ() {
+          public override ElementBase CloneElement() {
               return this.DeepCopy();
           }
       }

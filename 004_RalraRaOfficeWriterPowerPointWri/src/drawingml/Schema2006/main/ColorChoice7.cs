@@ -45,7 +45,7 @@ public ColorChoice7(System.Xml.XmlReader reader) : base(reader) {
         }
         // Elements the base class recognises are consumed there and then skipped whole, so their
         // children are never matched against the colour names below.
-        if (HandleBaseElement(reader) == true) {
+        if (ProcessElement(reader) == true) {
             skipped = true;
             reader.Skip();
             continue;
@@ -101,23 +101,23 @@ protected override void ResetState() {
     radius = Convert.ToInt64("0", CultureInfo.InvariantCulture);
 }
 
+protected override void InitializeState() {
+}
+
 protected override void ClearState() {
 }
 
-protected override void InitTransforms() {
+public override void WriteElement(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean flag) {
+    WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 }
 
-public override void WriteXml(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean flag) {
-    WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteXml(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean flag) { WriteElement(writer, name, context, flag); }
+
+public override void WriteElement(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+    WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 }
 
-void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteXml(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean flag) { WriteXml(writer, name, context, flag); }
-
-public override void WriteXmlWithoutFlag(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-    WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
-}
-
-void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteXmlWithoutFlag(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { WriteXmlWithoutFlag(writer, name, context); }
+void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteXmlWithoutFlag(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { WriteElement(writer, name, context); }
 
 public override void WriteAttributes(System.IO.TextWriter writer) {
     // Radius is written when it is non-zero or was present on input, so an explicit rad="0" read
@@ -153,7 +153,7 @@ public void WriteScrgbClr(System.IO.TextWriter writer, RalraRa.OfficeWriter.Powe
         // and no element follows.
         writer.Write("\n");
         if (scrgbColor != null) {
-            scrgbColor.WriteWithNamespace(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            scrgbColor.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 }
@@ -162,7 +162,7 @@ public void WriteSrgbClr(System.IO.TextWriter writer, RalraRa.OfficeWriter.Power
     if (kind == ColorChoice7.ColorKind.Srgb) {
         writer.Write("\n");
         if (srgbColor != null) {
-            srgbColor.WriteWithNamespace(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            srgbColor.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 }
@@ -171,7 +171,7 @@ public void WriteHslClr(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerP
     if (kind == ColorChoice7.ColorKind.Hsl) {
         writer.Write("\n");
         if (hslColor != null) {
-            hslColor.WriteWithNamespace(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            hslColor.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 }
@@ -180,7 +180,7 @@ public void WriteSysClr(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerP
     if (kind == ColorChoice7.ColorKind.Sys) {
         writer.Write("\n");
         if (sysColor != null) {
-            sysColor.WriteWithNamespace(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            sysColor.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 }
@@ -189,7 +189,7 @@ public void WriteSchemeClr(System.IO.TextWriter writer, RalraRa.OfficeWriter.Pow
     if (kind == ColorChoice7.ColorKind.Scheme) {
         writer.Write("\n");
         if (schemeColor != null) {
-            schemeColor.WriteWithNamespace(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            schemeColor.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 }
@@ -198,7 +198,7 @@ public void WritePrstClr(System.IO.TextWriter writer, RalraRa.OfficeWriter.Power
     if (kind == ColorChoice7.ColorKind.Preset) {
         writer.Write("\n");
         if (presetColor != null) {
-            presetColor.WriteWithNamespace(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            presetColor.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 }
@@ -225,7 +225,7 @@ public ColorChoice7 DeepCopy() {
 public ICopyable Copy() { return DeepCopy(); }
 
  
-public override ElementBase Clone() { return DeepCopy(); }
+public override ElementBase CloneElement() { return DeepCopy(); }
 
 }
 

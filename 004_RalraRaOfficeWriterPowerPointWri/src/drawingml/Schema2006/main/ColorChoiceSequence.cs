@@ -29,7 +29,7 @@
                   }
                   // When this returns true, the element is consumed with Skip, which already
                   // advances the reader.
-                  positioned = this.ᜀ(reader);
+                  positioned = this.ProcessElement(reader);
                   if (positioned) {
                       reader.Skip();
                       continue;
@@ -102,56 +102,56 @@
           /// Each call that follows pairs an element name with its type under EG_ColorChoice.
           /// WriteChoices uses that pairing to find the element name from each item's runtime type.
           /// </summary>
-          protected override void RegisterChoices() {
+          protected override void ClearState() {
               this.cgr = new System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>();
               this.cgs = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
-              this.ᜀ("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2), "scrgbClr");
+              this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2), "scrgbClr");
               this.cgt = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
-              this.ᜀ("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor), "srgbClr");
+              this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor), "srgbClr");
               this.cgu = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
-              this.ᜀ("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor), "hslClr");
+              this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor), "hslClr");
               this.cgv = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
-              this.ᜀ("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet), "sysClr");
+              this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet), "sysClr");
               this.cgw = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
-              this.ᜀ("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor), "schemeClr");
+              this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor), "schemeClr");
               this.cgx = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
-              this.ᜀ("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement), "prstClr");
+              this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement), "prstClr");
           }
   
           /// <summary>
           /// Both WriteElement overloads write in the drawing-markup main namespace.
           /// </summary>
           public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-              this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+              this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
           }
   
-          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜂ(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
               this.WriteElement(writer, name, context, flag);
           }
   
           public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
           }
   
-          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜃ(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
               this.WriteElement(writer, name, context);
           }
   
           /// <summary>
           /// A sequence has no text content. Only the child colors are written.
           /// </summary>
-          public override void WriteContent(System.IO.TextWriter writer) {
+          public override void WriteAttributes(System.IO.TextWriter writer) {
           }
   
-          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜄ(System.IO.TextWriter writer) {
-              this.WriteContent(writer);
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(System.IO.TextWriter writer) {
+              this.WriteAttributes(writer);
           }
   
           public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
               this.WriteChoices(writer, context);
           }
   
-          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜅ(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+          void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
               this.WriteChildren(writer, context);
           }
   
@@ -171,7 +171,7 @@
                       // The element name comes from the EG_ColorChoice registration for the item's
                       // runtime type. A type added to cgr without a registration in
                       // RegisterChoices has no mapped name here.
-                      choice.ᜀ(writer, this.ᜀ("EG_ColorChoice", choice.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                      choice.Write(writer, this.GetElementName("EG_ColorChoice", choice.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                   }
               }
           }
@@ -191,11 +191,11 @@
           /// <summary>
           /// Both copy entry points return the same DeepCopy result.
           /// </summary>
-          ICopyable ICopyable.ᜀ() {
+          ICopyable ICopyable.Copy() {
               return this.DeepCopy();
           }
   
-          public override ElementBase ᜀ() {
+          public override ElementBase CloneElement() {
               return this.DeepCopy();
           }
       }

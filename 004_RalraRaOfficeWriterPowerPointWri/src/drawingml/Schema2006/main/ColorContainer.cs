@@ -7,7 +7,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	#region Class ColorContainer
 
-	internal partial class ColorContainer : DrawingElement, ICopyable, IElementWriter
+	internal partial class ColorContainer : ElementBase, ICopyable, IElementWriter
 	{
 		#region Contructors
 
@@ -38,7 +38,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
                 // Elements the base type handles are consumed there and never reach the switch
                 // below.
-                propertyHandled = base.TryHandle(r);
+                propertyHandled = base.ProcessElement(r);
                 if (propertyHandled == true)
                 {
                     r.Skip();
@@ -76,7 +76,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
         /// ColorContainer Initializer
 		/// </summary>
-        protected override void InitializeDefaults()
+        protected override void InitializeState()
         {
             // A new default instance gets an empty effect container, so it writes a "cont" child
             // even before anything is added to it.
@@ -84,7 +84,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return;
         }
 
-        protected override void ClearFlags()
+        protected override void ClearState()
         {
             return;
         }
@@ -97,7 +97,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="ver">OOXVersion to target for output</param>
 		public override void WriteElement(TextWriter writer, String name, WriteContext ver, Boolean bWriteTag) 
 		{
-            this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", ver, bWriteTag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", ver, bWriteTag);
 		}
 
         void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext ver, Boolean bWriteTag)
@@ -111,38 +111,38 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="writer">TextWriter reresenting the data stream to write to.</param>
 		/// <param name="name">The name of the outer parent element of the current property.</param>
 		/// <param name="ver">OOXVersion to target for output</param>
-		public override void WriteNamed(TextWriter writer, String name, WriteContext ver)
+		public override void WriteElement(TextWriter writer, String name, WriteContext ver)
 		{
-            this.WriteNamed(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
 		}
 
-        void IElementWriter.WriteNamed(TextWriter writer, String name, WriteContext ver)
+        void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext ver)
         {
-            this.WriteNamed(writer, name, ver);
+            this.WriteElement(writer, name, ver);
         }
 
-        public override void Flush(TextWriter writer)
+        public override void WriteAttributes(TextWriter writer)
 		{
             return;
 		}
 
-        void IElementWriter.Flush(TextWriter writer)
+        void IElementWriter.WriteAttributes(TextWriter writer)
         {
-            this.Flush(writer);
+            this.WriteAttributes(writer);
         }
         /// <summary>
 		/// Write the contents of the current instance
 		/// </summary>
 		/// <param name="writer">TextWriter reresenting the data stream to write to.</param>
 		/// <param name="ver">Target OOXVersion for output</param>
-		public override void WriteContent(TextWriter writer, WriteContext ver) 
+		public override void WriteChildren(TextWriter writer, WriteContext ver) 
 		{
 			this.WriteTransforms(writer, ver);
         }
 
-        void IElementWriter.WriteContent(TextWriter writer, WriteContext ver) 
+        void IElementWriter.WriteChildren(TextWriter writer, WriteContext ver) 
 		{
-            this.WriteContent(writer, ver);
+            this.WriteChildren(writer, ver);
 		}
 		/// <summary>
 		/// Write the children of the current instance
@@ -156,7 +156,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		    writer.Write("\n");
 	        if (transform != null)
 	        {
-	            transform.WriteChild(writer, "cont", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
+	            transform.Write(writer, "cont", "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
 	        }
 		}
 
@@ -188,7 +188,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Returns a duplicate of the current instance (DrawingElement)
 		/// </summary>
 		/// <returns>A duplicate of the current ColorContainer instance (DrawingElement)</returns>
-        public override DrawingElement Copy()
+        public override ElementBase CloneElement()
 		{
             return this.CloneContainer();
 		}

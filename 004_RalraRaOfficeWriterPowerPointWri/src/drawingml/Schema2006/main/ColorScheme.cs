@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 // Elements rejected by ShouldSkipElement are skipped whole. Elements that are
                 // neither skipped nor extLst are ignored, and their descendants are still visited
                 // by the following Read() calls.
-                skipped = ShouldSkipElement(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -141,24 +141,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void ResetAttributes()
+        protected override void ResetState()
         {
         }
 
-        protected override void ResetValues()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetElements()
+        protected override void ClearState()
         {
         }
 
-        public override void WriteWithNamespace(TextWriter writer, string name, WriteContext context, bool flag)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
             this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
 
-        public override void WriteWithDefaultNamespace(TextWriter writer, string name, WriteContext context)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
             this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
@@ -207,7 +207,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\"");
         }
 
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
             this.WriteChildElements(writer, context);
         }
@@ -219,7 +219,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (Extensions != null)
             {
-                Extensions.WriteXml(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                Extensions.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 

@@ -10,7 +10,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Color Transform.
 	/// </summary>
-	internal partial class ColorTransform : DrawingElement, IColorTransform, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+	internal partial class ColorTransform : ElementBase, IColorTransform, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 	{
 
 		public ColorTransform() : base() {}
@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// Elements the base class recognises take priority over the names below. An
 				// element handled there never reaches the switch.
-				processed = ReadChild(r);
+				processed = ProcessElement(r);
 				if ( processed ) {
 					r.Skip();
 					continue;
@@ -259,15 +259,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			
 		}
 
-		protected override void ResetDefaults() {
+		protected override void ResetState() {
+
+		}
+
+		protected override void InitializeState() {
 
 		}
 
 		protected override void ClearState() {
-
-		}
-
-		protected override void PrepareState() {
 			// Clone adds copied items to the new object's Transforms list. That list must
 			// therefore already exist once the default constructor has run.
 			Transforms = new System.Collections.Generic.List<ColorTransformItem>();
@@ -504,11 +504,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public override void WriteElement(TextWriter xout, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext s, bool flag) {
 			// All output from this class goes into the DrawingML main namespace, whatever name the
 			// caller passes.
-			this.WriteElement(xout, name, "http://schemas.openxmlformats.org/drawingml/2006/main", s, flag);
+			this.WriteElementCore(xout, name, "http://schemas.openxmlformats.org/drawingml/2006/main", s, flag);
 		}
 
-		public override void WriteElementNamed(TextWriter xout, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext s) {
-			this.WriteElementNamed(xout, name, "http://schemas.openxmlformats.org/drawingml/2006/main", s);
+		public override void WriteElement(TextWriter xout, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext s) {
+			this.WriteElementCore(xout, name, "http://schemas.openxmlformats.org/drawingml/2006/main", s);
 		}
 
 		/// <summary>
@@ -517,7 +517,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		public override void WriteAttributes(TextWriter xout) {
 			xout.Write(" val=\"");
-			DrawingElement.WriteAttributeValue(xout, Value);
+			ElementBase.WriteValue(xout, Value);
 			xout.Write("\"");
 		}
 
@@ -773,7 +773,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// The element name is looked up from the item's runtime type within the
 					// EG_ColorTransform group. The same item class therefore always saves under
 					// the same tag.
-					o.WriteElementNamed(xout, GetElementName("EG_ColorTransform", o.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", s);
+					o.Write(xout, GetElementName("EG_ColorTransform", o.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", s);
 				}
 			}
 		}
@@ -839,11 +839,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// The interface copy and the base-class Copy both return the same Clone result. All three
 		/// copy paths therefore behave alike.
 		/// </summary>
-		IColorTransform IColorTransform.Copy() {
+		IColorTransform IColorTransform.Clone() {
 			return Clone();
 		}
 
-		public override DrawingElement Copy() {
+		public override ElementBase CloneElement() {
 			return Clone();
 		}
 	}

@@ -11,7 +11,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// child modifiers. It parses itself from an XmlReader, writes itself back as text and produces
     /// deep copies.
     /// </summary>
-    internal class ColorTransformSet : ElementBase, IColorChoice, IElementWriter
+    internal partial class ColorTransformSet : ElementBase, IColorChoice, IElementWriter
     {
         private const string DrawingMLNamespace = "http://schemas.openxmlformats.org/drawingml/2006/main";
 
@@ -92,7 +92,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
                 // IsIgnorable is checked first, so an ignorable element is skipped even when its
                 // local name matches one of the modifiers below.
-                skipped = IsIgnorable(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                     reader.Skip();
                 else if (reader.LocalName == "tint")
@@ -171,12 +171,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Clears only the flag, not the stored lastClr string. From then on WriteAttributes leaves
         /// lastClr out, and DeepClone leaves the string unset on the copy.
         /// </summary>
-        protected override void ResetLastColor()
+        protected override void ResetState()
         {
             lastClrSpecified = false;
         }
 
-        protected override void InitializeDefaults()
+        protected override void InitializeState()
         {
         }
 
@@ -184,7 +184,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Gives each instance an empty transform list. WriteColorTransforms and DeepClone add to
         /// and walk this list.
         /// </summary>
-        protected override void InitializeTransforms()
+        protected override void ClearState()
         {
             colorTransforms = new List<ColorTransformChoice>();
         }
@@ -251,12 +251,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
-            this.WriteElement(writer, name, DrawingMLNamespace, context, flag);
+            this.WriteElementCore(writer, name, DrawingMLNamespace, context, flag);
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            this.WriteElement(writer, name, DrawingMLNamespace, context);
+            this.WriteElementCore(writer, name, DrawingMLNamespace, context);
         }
 
         /// <summary>
@@ -266,12 +266,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public override void WriteAttributes(TextWriter writer)
         {
             writer.Write(" val=\"");
-            WriteAttributeValue(writer, val);
+            WriteValue(writer, val);
             writer.Write("\"");
             if (lastClrSpecified)
             {
                 writer.Write(" lastClr=\"");
-                WriteAttributeValue(writer, lastClr);
+                WriteValue(writer, lastClr);
                 writer.Write("\"");
             }
         }
@@ -282,7 +282,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// changes the element order in the written file. Note that lumMod is written before
         /// lumOff.
         /// </summary>
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
             WriteColorTransforms(writer, context);
             WriteTint(writer, context);
@@ -324,196 +324,196 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             writer.Write("\n");
             if (tint != null)
-                tint.WriteElement(writer, "tint", DrawingMLNamespace, context);
+                tint.Write(writer, "tint", DrawingMLNamespace, context);
         }
 
         public void WriteShade(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (shade != null)
-                shade.WriteElement(writer, "shade", DrawingMLNamespace, context);
+                shade.Write(writer, "shade", DrawingMLNamespace, context);
         }
 
         public void WriteComplement(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (comp != null)
-                comp.WriteElement(writer, "comp", DrawingMLNamespace, context);
+                comp.Write(writer, "comp", DrawingMLNamespace, context);
         }
 
         public void WriteInverse(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (inv != null)
-                inv.WriteElement(writer, "inv", DrawingMLNamespace, context);
+                inv.Write(writer, "inv", DrawingMLNamespace, context);
         }
 
         public void WriteGrayscale(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (gray != null)
-                gray.WriteElement(writer, "gray", DrawingMLNamespace, context);
+                gray.Write(writer, "gray", DrawingMLNamespace, context);
         }
 
         public void WriteAlpha(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (alpha != null)
-                alpha.WriteElement(writer, "alpha", DrawingMLNamespace, context);
+                alpha.Write(writer, "alpha", DrawingMLNamespace, context);
         }
 
         public void WriteAlphaOffset(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (alphaOff != null)
-                alphaOff.WriteElement(writer, "alphaOff", DrawingMLNamespace, context);
+                alphaOff.Write(writer, "alphaOff", DrawingMLNamespace, context);
         }
 
         public void WriteAlphaMod(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (alphaMod != null)
-                alphaMod.WriteElement(writer, "alphaMod", DrawingMLNamespace, context);
+                alphaMod.Write(writer, "alphaMod", DrawingMLNamespace, context);
         }
 
         public void WriteHue(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (hue != null)
-                hue.WriteElement(writer, "hue", DrawingMLNamespace, context);
+                hue.Write(writer, "hue", DrawingMLNamespace, context);
         }
 
         public void WriteHueOffset(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (hueOff != null)
-                hueOff.WriteElement(writer, "hueOff", DrawingMLNamespace, context);
+                hueOff.Write(writer, "hueOff", DrawingMLNamespace, context);
         }
 
         public void WriteHueMod(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (hueMod != null)
-                hueMod.WriteElement(writer, "hueMod", DrawingMLNamespace, context);
+                hueMod.Write(writer, "hueMod", DrawingMLNamespace, context);
         }
 
         public void WriteSaturation(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (sat != null)
-                sat.WriteElement(writer, "sat", DrawingMLNamespace, context);
+                sat.Write(writer, "sat", DrawingMLNamespace, context);
         }
 
         public void WriteSaturationOffset(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (satOff != null)
-                satOff.WriteElement(writer, "satOff", DrawingMLNamespace, context);
+                satOff.Write(writer, "satOff", DrawingMLNamespace, context);
         }
 
         public void WriteSaturationMod(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (satMod != null)
-                satMod.WriteElement(writer, "satMod", DrawingMLNamespace, context);
+                satMod.Write(writer, "satMod", DrawingMLNamespace, context);
         }
 
         public void WriteLuminance(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (lum != null)
-                lum.WriteElement(writer, "lum", DrawingMLNamespace, context);
+                lum.Write(writer, "lum", DrawingMLNamespace, context);
         }
 
         public void WriteLuminanceMod(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (lumMod != null)
-                lumMod.WriteElement(writer, "lumMod", DrawingMLNamespace, context);
+                lumMod.Write(writer, "lumMod", DrawingMLNamespace, context);
         }
 
         public void WriteLuminanceOffset(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (lumOff != null)
-                lumOff.WriteElement(writer, "lumOff", DrawingMLNamespace, context);
+                lumOff.Write(writer, "lumOff", DrawingMLNamespace, context);
         }
 
         public void WriteRed(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (red != null)
-                red.WriteElement(writer, "red", DrawingMLNamespace, context);
+                red.Write(writer, "red", DrawingMLNamespace, context);
         }
 
         public void WriteRedOffset(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (redOff != null)
-                redOff.WriteElement(writer, "redOff", DrawingMLNamespace, context);
+                redOff.Write(writer, "redOff", DrawingMLNamespace, context);
         }
 
         public void WriteRedMod(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (redMod != null)
-                redMod.WriteElement(writer, "redMod", DrawingMLNamespace, context);
+                redMod.Write(writer, "redMod", DrawingMLNamespace, context);
         }
 
         public void WriteGreen(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (green != null)
-                green.WriteElement(writer, "green", DrawingMLNamespace, context);
+                green.Write(writer, "green", DrawingMLNamespace, context);
         }
 
         public void WriteGreenOffset(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (greenOff != null)
-                greenOff.WriteElement(writer, "greenOff", DrawingMLNamespace, context);
+                greenOff.Write(writer, "greenOff", DrawingMLNamespace, context);
         }
 
         public void WriteGreenMod(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (greenMod != null)
-                greenMod.WriteElement(writer, "greenMod", DrawingMLNamespace, context);
+                greenMod.Write(writer, "greenMod", DrawingMLNamespace, context);
         }
 
         public void WriteBlue(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (blue != null)
-                blue.WriteElement(writer, "blue", DrawingMLNamespace, context);
+                blue.Write(writer, "blue", DrawingMLNamespace, context);
         }
 
         public void WriteBlueOffset(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (blueOff != null)
-                blueOff.WriteElement(writer, "blueOff", DrawingMLNamespace, context);
+                blueOff.Write(writer, "blueOff", DrawingMLNamespace, context);
         }
 
         public void WriteBlueMod(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (blueMod != null)
-                blueMod.WriteElement(writer, "blueMod", DrawingMLNamespace, context);
+                blueMod.Write(writer, "blueMod", DrawingMLNamespace, context);
         }
 
         public void WriteGamma(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (gamma != null)
-                gamma.WriteElement(writer, "gamma", DrawingMLNamespace, context);
+                gamma.Write(writer, "gamma", DrawingMLNamespace, context);
         }
 
         public void WriteInvGamma(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (invGamma != null)
-                invGamma.WriteElement(writer, "invGamma", DrawingMLNamespace, context);
+                invGamma.Write(writer, "invGamma", DrawingMLNamespace, context);
         }
 
         /// <summary>
@@ -529,7 +529,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             {
                 writer.Write("\n");
                 if (transform != null)
-                    transform.WriteElement(writer, GetElementName("EG_ColorTransform", transform.GetType()), DrawingMLNamespace, context);
+                    transform.Write(writer, GetElementName("EG_ColorTransform", transform.GetType()), DrawingMLNamespace, context);
             }
         }
 
@@ -598,7 +598,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return DeepClone();
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return DeepClone();
         }

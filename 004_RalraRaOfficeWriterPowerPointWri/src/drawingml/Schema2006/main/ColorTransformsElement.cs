@@ -11,7 +11,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// child for each tint, shade, alpha, hue, saturation, luminance, red, green, blue and gamma
 	/// adjustment, and it can be read from XML, written back out and deep-copied.
 	/// </summary>
-	internal class ColorTransformsElement : ElementBase, IColorChoice, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter {
+	internal partial class ColorTransformsElement : ElementBase, IColorChoice, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter {
         /// <summary>
         /// Every child and the element itself are written in the DrawingML main namespace.
         /// </summary>
@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 // Elements that ShouldSkip rejects are dropped along with their whole subtree.
                 // Element names matched by no branch below are passed over and the loop moves on
                 // to the next node.
-                skipped = this.ShouldSkip(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                 }
@@ -159,7 +159,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Replaces the choice list with a new empty list. Any entries held before this call are
         /// discarded.
         /// </summary>
-        protected override void FinalizeState()
+        protected override void ClearState()
         {
             this.colorTransforms = new System.Collections.Generic.List<ColorTransformChoice>();
         }
@@ -322,13 +322,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 (System.IO.TextWriter writer, System.String wrapper
                 , WriteContext elem, System.Boolean suppressns
         ) {
-            this.WriteElement(writer, wrapper, MainNamespace, elem, suppressns);
+            this.WriteElementCore(writer, wrapper, MainNamespace, elem, suppressns);
         }
         public override void WriteElement
                 (System.IO.TextWriter writer, System.String wrapper
                 , WriteContext elem
         ) {
-            this.WriteElement(writer, wrapper, MainNamespace, elem);
+            this.WriteElementCore(writer, wrapper, MainNamespace, elem);
         }
         /// <summary>
         /// The value is written as a single val attribute, quoted.
@@ -382,169 +382,169 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public void WriteTint(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.tint != null) {
-                this.tint.WriteTo(writer, "tint", MainNamespace, rootNode);
+                this.tint.Write(writer, "tint", MainNamespace, rootNode);
             }
         }
         public void WriteShade(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.shade != null) {
-                this.shade.WriteTo(writer, "shade", MainNamespace, rootNode);
+                this.shade.Write(writer, "shade", MainNamespace, rootNode);
             }
         }
         public void WriteComp(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.comp != null) {
-                this.comp.WriteTo(writer, "comp", MainNamespace, rootNode);
+                this.comp.Write(writer, "comp", MainNamespace, rootNode);
             }
         }
         public void WriteInv(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.inv != null) {
-                this.inv.WriteTo(writer, "inv", MainNamespace, rootNode);
+                this.inv.Write(writer, "inv", MainNamespace, rootNode);
             }
         }
         public void WriteGray(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.gray != null) {
-                this.gray.WriteTo(writer, "gray", MainNamespace, rootNode);
+                this.gray.Write(writer, "gray", MainNamespace, rootNode);
             }
         }
         public void WriteAlpha(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.alpha != null) {
-                this.alpha.WriteTo(writer, "alpha", MainNamespace, rootNode);
+                this.alpha.Write(writer, "alpha", MainNamespace, rootNode);
             }
         }
         public void WriteAlphaOff(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.alphaOff != null) {
-                this.alphaOff.WriteTo(writer, "alphaOff", MainNamespace, rootNode);
+                this.alphaOff.Write(writer, "alphaOff", MainNamespace, rootNode);
             }
         }
         public void WriteAlphaMod(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.alphaMod != null) {
-                this.alphaMod.WriteTo(writer, "alphaMod", MainNamespace, rootNode);
+                this.alphaMod.Write(writer, "alphaMod", MainNamespace, rootNode);
             }
         }
         public void WriteHue(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.hue != null) {
-                this.hue.WriteTo(writer, "hue", MainNamespace, rootNode);
+                this.hue.Write(writer, "hue", MainNamespace, rootNode);
             }
         }
         public void WriteHueOff(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.hueOff != null) {
-                this.hueOff.WriteTo(writer, "hueOff", MainNamespace, rootNode);
+                this.hueOff.Write(writer, "hueOff", MainNamespace, rootNode);
             }
         }
         public void WriteHueMod(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.hueMod != null) {
-                this.hueMod.WriteTo(writer, "hueMod", MainNamespace, rootNode);
+                this.hueMod.Write(writer, "hueMod", MainNamespace, rootNode);
             }
         }
         public void WriteSat(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.sat != null) {
-                this.sat.WriteTo(writer, "sat", MainNamespace, rootNode);
+                this.sat.Write(writer, "sat", MainNamespace, rootNode);
             }
         }
         public void WriteSatOff(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.satOff != null) {
-                this.satOff.WriteTo(writer, "satOff", MainNamespace, rootNode);
+                this.satOff.Write(writer, "satOff", MainNamespace, rootNode);
             }
         }
         public void WriteSatMod(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.satMod != null) {
-                this.satMod.WriteTo(writer, "satMod", MainNamespace, rootNode);
+                this.satMod.Write(writer, "satMod", MainNamespace, rootNode);
             }
         }
         public void WriteLum(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.lum != null) {
-                this.lum.WriteTo(writer, "lum", MainNamespace, rootNode);
+                this.lum.Write(writer, "lum", MainNamespace, rootNode);
             }
         }
         public void WriteLumMod(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.lumMod != null) {
-                this.lumMod.WriteTo(writer, "lumMod", MainNamespace, rootNode);
+                this.lumMod.Write(writer, "lumMod", MainNamespace, rootNode);
             }
         }
         public void WriteLumOff(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.lumOff != null) {
-                this.lumOff.WriteTo(writer, "lumOff", MainNamespace, rootNode);
+                this.lumOff.Write(writer, "lumOff", MainNamespace, rootNode);
             }
         }
         public void WriteRed(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.red != null) {
-                this.red.WriteTo(writer, "red", MainNamespace, rootNode);
+                this.red.Write(writer, "red", MainNamespace, rootNode);
             }
         }
         public void WriteRedOff(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.redOff != null) {
-                this.redOff.WriteTo(writer, "redOff", MainNamespace, rootNode);
+                this.redOff.Write(writer, "redOff", MainNamespace, rootNode);
             }
         }
         public void WriteRedMod(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.redMod != null) {
-                this.redMod.WriteTo(writer, "redMod", MainNamespace, rootNode);
+                this.redMod.Write(writer, "redMod", MainNamespace, rootNode);
             }
         }
         public void WriteGreen(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.green != null) {
-                this.green.WriteTo(writer, "green", MainNamespace, rootNode);
+                this.green.Write(writer, "green", MainNamespace, rootNode);
             }
         }
         public void WriteGreenOff(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.greenOff != null) {
-                this.greenOff.WriteTo(writer, "greenOff", MainNamespace, rootNode);
+                this.greenOff.Write(writer, "greenOff", MainNamespace, rootNode);
             }
         }
         public void WriteGreenMod(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.greenMod != null) {
-                this.greenMod.WriteTo(writer, "greenMod", MainNamespace, rootNode);
+                this.greenMod.Write(writer, "greenMod", MainNamespace, rootNode);
             }
         }
         public void WriteBlue(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.blue != null) {
-                this.blue.WriteTo(writer, "blue", MainNamespace, rootNode);
+                this.blue.Write(writer, "blue", MainNamespace, rootNode);
             }
         }
         public void WriteBlueOff(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.blueOff != null) {
-                this.blueOff.WriteTo(writer, "blueOff", MainNamespace, rootNode);
+                this.blueOff.Write(writer, "blueOff", MainNamespace, rootNode);
             }
         }
         public void WriteBlueMod(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.blueMod != null) {
-                this.blueMod.WriteTo(writer, "blueMod", MainNamespace, rootNode);
+                this.blueMod.Write(writer, "blueMod", MainNamespace, rootNode);
             }
         }
         public void WriteGamma(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.gamma != null) {
-                this.gamma.WriteTo(writer, "gamma", MainNamespace, rootNode);
+                this.gamma.Write(writer, "gamma", MainNamespace, rootNode);
             }
         }
         public void WriteInvGamma(System.IO.TextWriter writer, WriteContext rootNode) {
             writer.Write("\n");
             if (this.invGamma != null) {
-                this.invGamma.WriteTo(writer, "invGamma", MainNamespace, rootNode);
+                this.invGamma.Write(writer, "invGamma", MainNamespace, rootNode);
             }
         }
         /// <summary>
@@ -562,7 +562,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // The element name is looked up from the entry's runtime type within the
                     // "EG_ColorTransform" group, so each concrete subtype is written under its own
                     // tag rather than under one fixed name.
-                    wrapperItem.WriteElement(writer, this.GetElementName("EG_ColorTransform", wrapperItem.GetType()), MainNamespace, rootNode);
+                    wrapperItem.Write(writer, this.GetElementName("EG_ColorTransform", wrapperItem.GetType()), MainNamespace, rootNode);
                 }
             }
         }
@@ -571,7 +571,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// the same independent copy.
         /// </summary>
         IColorChoice IColorChoice.Clone() => this.DeepCopy();
-        public override ElementBase Clone() => this.DeepCopy();
+        public override ElementBase CloneElement() => this.DeepCopy();
         /// <summary>
         /// Copies val and its flag, then clones each child through its own clone method. A null
         /// child stays null in the copy, so the copy never shares a child object with this

@@ -10,7 +10,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// Holds the connection entries read from or written as "cxn" children; the list stays null
     /// until one is read or the object is reset.
     /// </summary>
-    internal class ConnectionList : ElementBase
+    internal partial class ConnectionList : ElementBase
     {
         private List<ColorSpaceParser> connections;
         
@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 
                 // Gives the base class first claim on the element; only elements it leaves
                 // unhandled are checked for "cxn".
-                handled = this.ᜀ(reader);
+                handled = this.ProcessElement(reader);
                 if (handled)
                 {
                     // Skip leaves the reader on the following node, which is why the next pass
@@ -66,15 +66,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
         
-        protected override void OnClear()
+        protected override void ResetState()
         {
         }
         
-        protected override void OnInitialize()
+        protected override void InitializeState()
         {
         }
         
-        protected override void OnReset()
+        protected override void ClearState()
         {
             // A reset leaves an empty list rather than null, so later adds and copies can use it
             // directly.
@@ -83,12 +83,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
         {
-            this.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
         
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         public override void WriteAttributes(TextWriter writer)
@@ -115,7 +115,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 writer.Write("\n");
                 if (connection != null)
                 {
-                    connection.ᜁ(writer, "cxn", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    connection.Write(writer, "cxn", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -135,7 +135,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
         
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.CreateCopy();
         }

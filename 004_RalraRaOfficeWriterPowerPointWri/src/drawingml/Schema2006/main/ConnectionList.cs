@@ -25,7 +25,7 @@ continue;
 }
 // Elements that ShouldSkip rejects are passed over whole, children included, so the loop never
 // steps into them.
-skipped = ShouldSkip(fxr);
+skipped = ProcessElement(fxr);
 if (skipped) {
 fxr.Skip();
 } else if (fxr.LocalName =="cxn") {
@@ -42,24 +42,24 @@ connections.Add(o);
 }
 }
 }
-protected override void ApplyDefaults()
+protected override void ResetState()
+{
+}
+protected override void InitializeState()
 {
 }
 protected override void ClearState()
-{
-}
-protected override void ResetState()
 {
 connections = new List<RotatedPosition>();
 }
 public override void WriteElement(TextWriter fw, string pNs, WriteContext officeOpenXmlSerializer, bool ignoreMultiple)
 {
-FwriteBaseType(fw, pNs, "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer, ignoreMultiple);
+WriteElementCore(fw, pNs, "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer, ignoreMultiple);
  
 }
-public override void WriteElementWithoutDeclaration(TextWriter fw, string pNs ,  WriteContext officeOpenXmlSerializer)
+public override void WriteElement(TextWriter fw, string pNs ,  WriteContext officeOpenXmlSerializer)
 {
-FwriteBaseType(fw, pNs, "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer);
+WriteElementCore(fw, pNs, "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer);
 }
 public override void WriteAttributes( TextWriter fw)
 {
@@ -76,7 +76,7 @@ foreach (RotatedPosition ob in connections)
 {
 fw.Write("\n");
 if (ob != null) {
-ob.WriteTo(fw, "cxn", "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer);
+ob.Write(fw, "cxn", "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer);
 }
 }
 }
@@ -91,7 +91,7 @@ o.connections.Add((RotatedPosition)ob.CloneElement());
 }
 return o;
 }
-public override ElementBase CreateCopy()
+public override ElementBase CloneElement()
 {
 return DeepCopy();
 }

@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// Elements the base class accepts are consumed here and never reach the name
 				// checks below.
-				hit = this.TryReadElement(reader);
+				hit = this.ProcessElement(reader);
 				if(hit)
 				{
 					reader.Skip();
@@ -77,35 +77,35 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 			} // while
 		} // Constructor
-		protected override void ResetAttributes ()
+		protected override void ResetState ()
 		{
 		} // ResetAttributes()
 		/// <summary> Create an 'blank' CT_ element. This is an element that does not have any required fields and should exist on its own in the XML</summary>
-		protected override void ResetElements ()
+		protected override void InitializeState ()
 		{
 		} // ResetElements()
 		/// <summary> Set an element to its default state.</summary>
-		protected override void ResetState ()
+		protected override void ClearState ()
 		{
 		} // ResetState()
 		/// <summary> Writes this element as XML</summary>
-		public override void  WriteElementWithFlag(TextWriter writer, string indent, WriteContext clientCode, bool fLayoutWrite)
+		public override void  WriteElement(TextWriter writer, string indent, WriteContext clientCode, bool fLayoutWrite)
 		{
-			this.WriteStartTag(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode, fLayoutWrite);
+			this.WriteElementCore(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode, fLayoutWrite);
 		} // WriteElementWithFlag()
 		/// <summary> Create an xml start tag for this CT_</summary>
 		public override void  WriteElement(TextWriter writer, string indent, WriteContext clientCode)
 		{
-			this.WriteStartTag(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode);
+			this.WriteElementCore(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode);
 		} // WriteElement()
 		/// <summary> This element has no attributes to write.</summary>
-		public override void  WriteOpenTag (TextWriter writer)
+		public override void  WriteAttributes (TextWriter writer)
 		{
 		} // WriteOpenTag()
 		/// <summary> Generates XML text from object</summary>
 		/// <param name="writer">writer the XML goes to</param>
 		/// <param name="clientCode">write context</param>
-		public override void  WriteChildElements(TextWriter writer, WriteContext clientCode)
+		public override void  WriteChildren(TextWriter writer, WriteContext clientCode)
 		{
 			// Children are written in the DrawingML sequence order cxnSpLocks, stCxn, endCxn,
 			// extLst; reordering these calls puts the output out of schema order.
@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				return; // there is no element to write out
 			}
-			this.connectionShapeLocks.WriteXml(writer, "cxnSpLocks", "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode); // output the object
+			this.connectionShapeLocks.Write(writer, "cxnSpLocks", "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode); // output the object
 		} // WriteCxnSpLocks
 		/// <summary> XmlElement optional outputs this element and it's sub elements, if set,  to a passed TextWriter.</summary>
 		public void  WriteStCxn (TextWriter writer, WriteContext clientCode)
@@ -134,7 +134,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				return; // there is no element to write out
 			}
-			this.startConnection.WriteXml(writer, "stCxn", "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode); // output the object
+			this.startConnection.Write(writer, "stCxn", "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode); // output the object
 		} // WriteStCxn
 		/// <summary> XmlElement optional outputs this element and it's sub elements, if set,  to a passed TextWriter.</summary>
 		public void  WriteEndCxn (TextWriter writer, WriteContext clientCode)
@@ -144,7 +144,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				return; // there is no element to write out
 			}
-			this.endConnection.WriteXml(writer, "endCxn", "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode); // output the object
+			this.endConnection.Write(writer, "endCxn", "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode); // output the object
 		} // WriteEndCxn
 		/// <summary> XmlElement optional outputs this element and it's sub elements, if set,  to a passed TextWriter.</summary>
 		public void  WriteExtLst (TextWriter writer, WriteContext clientCode)
@@ -154,7 +154,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				return; // there is no element to write out
 			}
-			this.extensionList.WriteXml(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode); // output the object
+			this.extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode); // output the object
 		} // WriteExtLst
 		/// <summary> deep copy a ConnectionProperties</summary>
 		/// <returns> a new ConnectionProperties copy</returns>
@@ -172,7 +172,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Lets callers holding only an ElementBase get a copy of the concrete type.
 		/// </summary>
-		public override ElementBase CreateObjectCopy ()
+		public override ElementBase CloneElement ()
 		{
 			return this.CreateCopy(); // return the CT element created from the copy function
 		} // CreateObjectCopy

@@ -87,7 +87,7 @@ skipped = false;
 if (fxr.NodeType != XmlNodeType.Element) {
 continue;
 }
-skipped = ShouldSkip(fxr);
+skipped = ProcessElement(fxr);
 if (skipped) {
 fxr.Skip();
 } else if (fxr.LocalName =="extLst") {
@@ -104,7 +104,7 @@ extensionList =new ExtensionList2(fxrSub);
 /// <summary>
 /// Every lock defaults to false, so an element with no attributes means nothing is locked.
 /// </summary>
-protected override void ApplyDefaults()
+protected override void ResetState()
 {
 noGroup =BooleanConverter.Parse("false");
 noSelect =BooleanConverter.Parse("false");
@@ -117,20 +117,20 @@ this.noAdjustHandles =BooleanConverter.Parse("false");
 this.noChangeArrowheads =BooleanConverter.Parse("false");
 this.noChangeShapeType =BooleanConverter.Parse("false");
 }
-protected override void ClearState()
+protected override void InitializeState()
 {
 }
-protected override void ResetState()
+protected override void ClearState()
 {
 }
 public override void WriteElement(TextWriter fw, string pNs, WriteContext officeOpenXmlSerializer, bool ignoreMultiple)
 {
-FwriteBaseType(fw, pNs, "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer, ignoreMultiple);
+WriteElementCore(fw, pNs, "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer, ignoreMultiple);
  
 }
-public override void WriteElementWithoutDeclaration(TextWriter fw, string pNs ,  WriteContext officeOpenXmlSerializer)
+public override void WriteElement(TextWriter fw, string pNs ,  WriteContext officeOpenXmlSerializer)
 {
-FwriteBaseType(fw, pNs, "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer);
+WriteElementCore(fw, pNs, "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer);
 }
 /// <summary>
 /// An attribute is written when its value differs from the false default or when it was explicitly
@@ -208,7 +208,7 @@ public void WriteExtensionList(TextWriter fw, WriteContext officeOpenXmlSerializ
 // The newline is written even when there is no extension list.
 fw.Write("\n");
 if (extensionList != null) {
-extensionList.WriteTo(fw, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer);
+extensionList.Write(fw, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer);
 }
 }
 /// <summary>
@@ -243,7 +243,7 @@ ngNonVisualShapeExt.noChangeShapeTypeSpecified = noChangeShapeTypeSpecified;
 if (extensionList == null) { ngNonVisualShapeExt.extensionList = null; } else { ngNonVisualShapeExt.extensionList = extensionList.Clone(); }
 return ngNonVisualShapeExt;
 }
-public override ElementBase CreateCopy()
+public override ElementBase CloneElement()
 {
 return DeepCopy();
 }

@@ -43,7 +43,7 @@ internal partial class ContainerGroup : ElementBase, ICopyable, IElementWriter
 			if (reader.NodeType == System.Xml.XmlNodeType.Element)
 			{
 				//test for the extLst element	
-				if (nextNodeRead = this.IsExtensionElement(reader))
+				if (nextNodeRead = this.ProcessElement(reader))
 				{
 					//This is a known element extension.  No way to process.
 					reader.Skip();
@@ -61,24 +61,24 @@ internal partial class ContainerGroup : ElementBase, ICopyable, IElementWriter
  		}
 	}
 
-	protected override void ResetValues() {}
+	protected override void ResetState() {}
 	
 	/// <summary>
 	/// Gives the container a fresh Blip2 when the base asks for children to be initialised, so
 	/// WriteContainer has something to emit.
 	/// </summary>
-	protected override void InitializeChildren() 
+	protected override void InitializeState() 
 	{
 		container = new Blip2();
 	}
 
-	protected override void ClearValues()
+	protected override void ClearState()
 	{
 	}
 
 	public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager, bool isNil)
 	{
-		this.WriteNamespacedElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager, isNil);
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager, isNil);
 	}
 
 	void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager, bool isNil)
@@ -88,7 +88,7 @@ internal partial class ContainerGroup : ElementBase, ICopyable, IElementWriter
 	
 	public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager)
 	{
-		this.WriteNamespacedElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
 	}
 
 	void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager)
@@ -96,16 +96,16 @@ internal partial class ContainerGroup : ElementBase, ICopyable, IElementWriter
 		this.WriteElement(writer, name, nSManager);
 	}
 
-	public override void WriteEmpty(System.IO.TextWriter writer)
+	public override void WriteAttributes(System.IO.TextWriter writer)
 	{
 	}
 
-	void IElementWriter.WriteEmpty(System.IO.TextWriter writer)
+	void IElementWriter.WriteAttributes(System.IO.TextWriter writer)
 	{
-		this.WriteEmpty(writer);
+		this.WriteAttributes(writer);
 	}
 
-	public override void WriteChoices(System.IO.TextWriter writer, WriteContext nSManager)
+	public override void WriteChildren(System.IO.TextWriter writer, WriteContext nSManager)
 	{
 		// Write child elements.
 		this.WriteContainer(writer, nSManager);
@@ -114,9 +114,9 @@ internal partial class ContainerGroup : ElementBase, ICopyable, IElementWriter
 	/// <summary>
 	/// Method signature used when union type is used as a member.
 	/// </summary>
-	void IElementWriter.WriteChoices(System.IO.TextWriter writer, WriteContext nSManager) 
+	void IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext nSManager) 
 	{
-		this.WriteChoices(writer, nSManager);
+		this.WriteChildren(writer, nSManager);
 	}
 
 	/// <summary>
@@ -128,7 +128,7 @@ internal partial class ContainerGroup : ElementBase, ICopyable, IElementWriter
 		// --- Write type:element name:cont form:qualified minOccurs:1 maxOccurs:1
 		writer.Write("\n");
 		if (container != null)
-			container.WriteAsChild(writer, "cont", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
+			container.Write(writer, "cont", "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager);
 	}
 
 	/// <summary>
@@ -142,7 +142,7 @@ internal partial class ContainerGroup : ElementBase, ICopyable, IElementWriter
 		return nEWOBJ;
 	}
 
-	ICopyable ICopyable.Clone()
+	ICopyable ICopyable.Copy()
 	{
 		return this.DeepCopy();
 	}
@@ -151,7 +151,7 @@ internal partial class ContainerGroup : ElementBase, ICopyable, IElementWriter
 	/// Deep copies this object (including all of its child fields), and returns
 	/// the copy.
 	/// </summary>          
-	public override ElementBase Clone()
+	public override ElementBase CloneElement()
 	{
 		return this.DeepCopy();
 	}

@@ -34,7 +34,7 @@ internal partial class CustomGeometry : ElementBase
       if(r.NodeType != XmlNodeType.Element)
          continue;
 
-      bProcessed = base.TryReadNode(r);     
+      bProcessed = base.ProcessElement(r);     
    
       if(bProcessed) 
       {
@@ -133,7 +133,7 @@ public GuideList AdjustValues
 	override void
 	WriteElement(TextWriter sw, string elementName, WriteContext writer, bool bIsEmbedded)
 {
-   this.WriteQualified(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
 
 }
 
@@ -153,7 +153,7 @@ public GuideList AdjustValues
 	override void
 	WriteElement(TextWriter sw, string elementName, WriteContext writer)
 {
-   this.WriteQualified(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
 
 }
 
@@ -206,7 +206,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(adjustValues != null)
       {
-      adjustValues.WriteTo(sw, "avLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      adjustValues.Write(sw, "avLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -219,7 +219,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(guideList != null)
       {
-      guideList.WriteTo(sw, "gdLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      guideList.Write(sw, "gdLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -232,7 +232,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(adjustHandles != null)
       {
-      adjustHandles.WriteTo(sw, "ahLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      adjustHandles.Write(sw, "ahLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -245,7 +245,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(connections != null)
       {
-      connections.WriteTo(sw, "cxnLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      connections.Write(sw, "cxnLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -258,7 +258,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(textRect != null)
       {
-      textRect.WriteTo(sw, "rect" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      textRect.Write(sw, "rect" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -271,7 +271,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(paths != null)
       {
-      paths.WriteTo(sw, "pathLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      paths.Write(sw, "pathLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -309,7 +309,7 @@ CopyGeometry()
 
 
 public override ElementBase
-Clone()
+CloneElement()
 {
    return CopyGeometry();
 }

@@ -8,7 +8,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-    internal class DataSet : ElementBase
+    internal partial class DataSet : ElementBase
     {
         			
 		#region Attributes
@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                atEnd = false;
                if ((dataSource.NodeType == XmlNodeType.Element))
                {
-                   if (this.ProcessChildrenElements(dataSource) == false)
+                   if (this.ProcessElement(dataSource) == false)
                    {
                        continue;
                    }
@@ -74,23 +74,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		#region Methods (Virtual)
 
+		protected override void ResetState ()
+		{
+		}
 		protected override void InitializeState ()
 		{
 		}
 		protected override void ClearState ()
 		{
 		}
-		protected override void ResetState ()
-		{
-		}
       public override void WriteElement(TextWriter textWriter, string elementName, WriteContext ns, bool writeDefaultNS)
       {
-         base.WriteStartElement(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns, writeDefaultNS);
+         base.WriteElementCore(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns, writeDefaultNS);
       }
 
       public override void WriteElement(TextWriter textWriter, string elementName, WriteContext ns)
       {
-         base.WriteStartElementWithDefaultNS(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns);
+         base.WriteElementCore(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns);
       }
 		/// <summary>
 		/// Both attributes are written on every call and the has-flags are not checked here. A null
@@ -106,7 +106,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       WriteValue(textWriter, spAttribute);
       textWriter.Write("\"");
 		}
-		public override void WriteContent(TextWriter textWriter, WriteContext ns)
+		public override void WriteChildren(TextWriter textWriter, WriteContext ns)
 		{
 		}
 		/// <summary>
@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		    res.hasSpAttribute = hasSpAttribute;
 		    return res;
 		}
-		public override ElementBase DeepCopy()
+		public override ElementBase CloneElement()
 		{
 		    return Clone();
 		}

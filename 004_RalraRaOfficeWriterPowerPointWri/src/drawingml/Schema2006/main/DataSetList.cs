@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		   		{
 		   			// Handled elements are skipped whole. Unhandled ones are stepped into, so a
 		   			// "ds" nested inside an unknown element is still found and added.
-		   			if (!ProcessChildrenElements(dataSource)) 
+		   			if (!ProcessElement(dataSource)) 
 					{
 						if (dataSource.LocalName == "ds")
 						{
@@ -71,20 +71,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		#region Methods (Virtual)
 
+		protected override void ResetState ()
+		{}
+		
 		protected override void InitializeState ()
 		{}
 		
 		protected override void ClearState ()
-		{}
-		
-		protected override void ResetItems ()
 		{
 			dataSets = new List<DataSet>();
 		}
 
       public override void WriteElement(TextWriter textWriter, string elementName, WriteContext ns, bool writeDefaultNS)
       {
-         this.WriteStartElement(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns, writeDefaultNS);
+         this.WriteElementCore(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns, writeDefaultNS);
       }
 
       /// <summary>
@@ -98,7 +98,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
       public override void WriteElement(TextWriter textWriter, string elementName, WriteContext ns)
       {
-         this.WriteStartElementWithDefaultNS(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns);
+         this.WriteElementCore(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns);
       }
 
       void IElementWriter.WriteElement(TextWriter textWriter, string elementName, WriteContext ns)
@@ -114,14 +114,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
          this.WriteAttributes(textWriter);
       }
 		
-		public override void WriteContent(TextWriter textWriter, WriteContext ns) 
+		public override void WriteChildren(TextWriter textWriter, WriteContext ns) 
    		{
    			this.WriteItems(textWriter, ns);
    		}
 
-      void IElementWriter.WriteContent(TextWriter textWriter, WriteContext ns)
+      void IElementWriter.WriteChildren(TextWriter textWriter, WriteContext ns)
       {
-         this.WriteContent(textWriter, ns);
+         this.WriteChildren(textWriter, ns);
       }
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		    return Clone();
 		}
 
-		public override ElementBase DeepCopy()
+		public override ElementBase CloneElement()
 		{
 		    return Clone();
 		}

@@ -7,7 +7,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-    internal partial class EffectContainer : DrawingElement, IEffectListCopyable, ICopyable, IElementWriter
+    internal partial class EffectContainer : ElementBase, IEffectListCopyable, ICopyable, IElementWriter
     {
         /// <summary>
         /// The parameterless constructor sets no field itself. Clone uses it to create an empty
@@ -64,7 +64,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // Elements that IsIgnorable accepts are skipped as a whole, children included, so
                 // none of their descendants can fill a field here.
-                skipped = this.IsIgnorable(curNode);
+                skipped = this.ProcessElement(curNode);
                 if (skipped)
                 {
                     curNode.Skip();
@@ -244,19 +244,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Restores the type to the default from TypeAttributeHelper and clears
         /// containerNameSpecified.
         /// </summary>
-        protected override void ResetType() {
+        protected override void ResetState() {
             this.containerType = TypeAttributeHelper.GetDefault();
             this.containerNameSpecified = false;
         }
 
-        protected override void ClearState() {
+        protected override void InitializeState() {
         }
 
         /// <summary>
         /// Each call replaces effects with a new empty list and drops any entries that were there
         /// before.
         /// </summary>
-        protected override void CreateEffectList() {
+        protected override void ClearState() {
             this.effects = new List<ICopyable>();
         }
 
@@ -351,12 +351,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Same namespace as WriteElement, but this path does not take the isRoot argument.
         /// </summary>
-        public override void WriteElementDefault(TextWriter outWriter, string name, WriteContext context) {
+        public override void WriteElement(TextWriter outWriter, string name, WriteContext context) {
             this.WriteElementCore(outWriter, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
-        void IElementWriter.WriteElementDefault(TextWriter outWriter, string name, WriteContext context) {
-            this.WriteElementDefault(outWriter, name, context);
+        void IElementWriter.WriteElement(TextWriter outWriter, string name, WriteContext context) {
+            this.WriteElement(outWriter, name, context);
         }
 
         public override void WriteAttributes(TextWriter outWriter) {
@@ -366,7 +366,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (TypeAttributeHelper.Differs(containerType, TypeAttributeHelper.GetDefault()) || containerTypeSpecified)
             {
                 outWriter.Write(" type=\"");
-                DrawingElement.WriteAttributeValue(outWriter, containerType);
+                ElementBase.WriteValue(outWriter, containerType);
                 outWriter.Write("\"");
             }
             // The name is written only when it was specified. A name read as an empty string never
@@ -374,7 +374,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (containerNameSpecified)
             {
                 outWriter.Write(" name=\"");
-                DrawingElement.WriteAttributeValue(outWriter, containerName);
+                ElementBase.WriteValue(outWriter, containerName);
                 outWriter.Write("\"");
             }
         }
@@ -428,210 +428,210 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // pattern.
             outWriter.Write("\n");
             if (nestedContainer != null) {
-                nestedContainer.WriteTo(outWriter, "cont", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                nestedContainer.Write(outWriter, "cont", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteEffectReference(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (effectReference != null) {
-                effectReference.WriteTo(outWriter, "effect", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                effectReference.Write(outWriter, "effect", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlphaBiLevel(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (alphaBiLevel != null) {
-                alphaBiLevel.WriteTo(outWriter, "alphaBiLevel", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alphaBiLevel.Write(outWriter, "alphaBiLevel", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlphaCeiling(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (alphaCeiling != null) {
-                alphaCeiling.WriteTo(outWriter, "alphaCeiling", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alphaCeiling.Write(outWriter, "alphaCeiling", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlphaFloor(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (alphaFloor != null) {
-                alphaFloor.WriteTo(outWriter, "alphaFloor", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alphaFloor.Write(outWriter, "alphaFloor", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlphaInverse(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (alphaInverse != null) {
-                alphaInverse.WriteTo(outWriter, "alphaInv", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alphaInverse.Write(outWriter, "alphaInv", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlphaModulation(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (alphaModulation != null) {
-                alphaModulation.WriteTo(outWriter, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alphaModulation.Write(outWriter, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlphaModulationFixed(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (alphaModulationFixed != null) {
-                alphaModulationFixed.WriteTo(outWriter, "alphaModFix", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alphaModulationFixed.Write(outWriter, "alphaModFix", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlphaOutset(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (alphaOutset != null) {
-                alphaOutset.WriteTo(outWriter, "alphaOutset", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alphaOutset.Write(outWriter, "alphaOutset", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlphaReplace(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (alphaReplace != null) {
-                alphaReplace.WriteTo(outWriter, "alphaRepl", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alphaReplace.Write(outWriter, "alphaRepl", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteBiLevel(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (biLevel != null) {
-                biLevel.WriteTo(outWriter, "biLevel", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                biLevel.Write(outWriter, "biLevel", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteBlend(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (blend != null) {
-                blend.WriteTo(outWriter, "blend", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                blend.Write(outWriter, "blend", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteBlur(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (blur != null) {
-                blur.WriteTo(outWriter, "blur", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                blur.Write(outWriter, "blur", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteColorChange(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (colorChange != null) {
-                colorChange.WriteTo(outWriter, "clrChange", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                colorChange.Write(outWriter, "clrChange", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteColorReplace(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (colorReplace != null) {
-                colorReplace.WriteTo(outWriter, "clrRepl", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                colorReplace.Write(outWriter, "clrRepl", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteDuotone(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (duotone != null) {
-                duotone.WriteTo(outWriter, "duotone", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                duotone.Write(outWriter, "duotone", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteFill(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (fill != null) {
-                fill.WriteTo(outWriter, "fill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                fill.Write(outWriter, "fill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteFillOverlay(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (fillOverlay != null) {
-                fillOverlay.WriteTo(outWriter, "fillOverlay", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                fillOverlay.Write(outWriter, "fillOverlay", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteGlow(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (glow != null) {
-                glow.WriteTo(outWriter, "glow", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                glow.Write(outWriter, "glow", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteGrayscale(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (grayscale != null) {
-                grayscale.WriteTo(outWriter, "grayscl", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                grayscale.Write(outWriter, "grayscl", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteHsl(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (hsl != null) {
-                hsl.WriteTo(outWriter, "hsl", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                hsl.Write(outWriter, "hsl", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteInnerShadow(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (innerShadow != null) {
-                innerShadow.WriteTo(outWriter, "innerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                innerShadow.Write(outWriter, "innerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteLuminance(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (luminance != null) {
-                luminance.WriteTo(outWriter, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                luminance.Write(outWriter, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteOuterShadow(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (outerShadow != null) {
-                outerShadow.WriteTo(outWriter, "outerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                outerShadow.Write(outWriter, "outerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WritePresetShadow(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (presetShadow != null) {
-                presetShadow.WriteTo(outWriter, "prstShdw", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                presetShadow.Write(outWriter, "prstShdw", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteReflection(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (reflection != null) {
-                reflection.WriteTo(outWriter, "reflection", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                reflection.Write(outWriter, "reflection", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteRelativeOffset(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (relativeOffset != null) {
-                relativeOffset.WriteTo(outWriter, "relOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                relativeOffset.Write(outWriter, "relOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteSoftEdge(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (softEdge != null) {
-                softEdge.WriteTo(outWriter, "softEdge", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                softEdge.Write(outWriter, "softEdge", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteTint(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (tint != null) {
-                tint.WriteTo(outWriter, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                tint.Write(outWriter, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteTransform(TextWriter outWriter, WriteContext context) {
             outWriter.Write("\n");
             if (transform != null) {
-                transform.WriteTo(outWriter, "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                transform.Write(outWriter, "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -649,7 +649,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // The element name of a list entry comes from its runtime type, mapped through
                     // the "EG_Effect" group. The list can hold any effect type, and each entry is
                     // written under the tag that matches its class.
-                    effect.WriteTo(outWriter, this.GetElementName("EG_Effect", effect.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    effect.Write(outWriter, this.GetElementName("EG_Effect", effect.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -722,7 +722,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return Clone();
         }
 
-        public override DrawingElement CloneAsElement() {
+        public override ElementBase CloneElement() {
             return Clone();
         }
     }

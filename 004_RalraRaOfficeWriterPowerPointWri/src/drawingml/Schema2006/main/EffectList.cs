@@ -3,7 +3,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     using System.IO;
     using System.Xml;
 
-    internal class EffectList : DrawingElement, IEffectListCopyable, IElementWriter
+    internal partial class EffectList : ElementBase, IEffectListCopyable, IElementWriter
     {
         private const string DrawingMlNamespace = "http://schemas.openxmlformats.org/drawingml/2006/main";
 
@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // Elements that ShouldSkip rejects are passed over whole, including any children,
                 // so none of their content reaches the switch below.
-                skipped = this.ShouldSkip(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -92,15 +92,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return subtree;
         }
 
-        protected override void ResetAttributes()
+        protected override void ResetState()
+        {
+        }
+
+        protected override void InitializeState()
         {
         }
 
         protected override void ClearState()
-        {
-        }
-
-        protected override void ResetContent()
         {
         }
 
@@ -152,9 +152,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             set { this.softEdge = value; }
         }
 
-        public override void WriteWithNamespace(TextWriter writer, string elementName, WriteContext context, bool declareNamespace)
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool declareNamespace)
         {
-            this.WriteElement(writer, elementName, DrawingMlNamespace, context, declareNamespace);
+            this.WriteElementCore(writer, elementName, DrawingMlNamespace, context, declareNamespace);
         }
 
         /// <summary>
@@ -162,19 +162,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// so callers going through IElementWriter and callers going through the base type produce
         /// the same output.
         /// </summary>
-        void IElementWriter.WriteWithNamespace(TextWriter writer, string elementName, WriteContext context, bool declareNamespace)
+        void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool declareNamespace)
         {
-            ((DrawingElement)this).WriteWithNamespace(writer, elementName, context, declareNamespace);
+            ((ElementBase)this).WriteElement(writer, elementName, context, declareNamespace);
         }
 
-        public override void WriteWithPrefix(TextWriter writer, string elementName, WriteContext context)
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteElement(writer, elementName, DrawingMlNamespace, context);
+            this.WriteElementCore(writer, elementName, DrawingMlNamespace, context);
         }
 
-        void IElementWriter.WriteWithPrefix(TextWriter writer, string elementName, WriteContext context)
+        void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            ((DrawingElement)this).WriteWithPrefix(writer, elementName, context);
+            ((ElementBase)this).WriteElement(writer, elementName, context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -183,7 +183,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         void IElementWriter.WriteAttributes(TextWriter writer)
         {
-            ((DrawingElement)this).WriteAttributes(writer);
+            ((ElementBase)this).WriteAttributes(writer);
         }
 
         /// <summary>
@@ -191,7 +191,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// prstShdw, reflection, softEdge. Keep it when adding effects, since the written sequence
         /// follows this order rather than the order the elements were read in.
         /// </summary>
-        public override void WriteEffects(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
             this.WriteBlurEffect(writer, context);
             this.WriteFillOverlayEffect(writer, context);
@@ -203,9 +203,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteSoftEdgeEffect(writer, context);
         }
 
-        void IElementWriter.WriteEffects(TextWriter writer, WriteContext context)
+        void IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
         {
-            ((DrawingElement)this).WriteEffects(writer, context);
+            ((ElementBase)this).WriteChildren(writer, context);
         }
 
         public void WriteBlurEffect(TextWriter writer, WriteContext context)
@@ -215,7 +215,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.blur != null)
             {
-                this.blur.WriteTo(writer, "blur", DrawingMlNamespace, context);
+                this.blur.Write(writer, "blur", DrawingMlNamespace, context);
             }
         }
 
@@ -224,7 +224,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.fillOverlay != null)
             {
-                this.fillOverlay.WriteTo(writer, "fillOverlay", DrawingMlNamespace, context);
+                this.fillOverlay.Write(writer, "fillOverlay", DrawingMlNamespace, context);
             }
         }
 
@@ -233,7 +233,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.glow != null)
             {
-                this.glow.WriteTo(writer, "glow", DrawingMlNamespace, context);
+                this.glow.Write(writer, "glow", DrawingMlNamespace, context);
             }
         }
 
@@ -242,7 +242,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.innerShdw != null)
             {
-                this.innerShdw.WriteTo(writer, "innerShdw", DrawingMlNamespace, context);
+                this.innerShdw.Write(writer, "innerShdw", DrawingMlNamespace, context);
             }
         }
 
@@ -251,7 +251,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.outerShdw != null)
             {
-                this.outerShdw.WriteTo(writer, "outerShdw", DrawingMlNamespace, context);
+                this.outerShdw.Write(writer, "outerShdw", DrawingMlNamespace, context);
             }
         }
 
@@ -260,7 +260,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.prstShdw != null)
             {
-                this.prstShdw.WriteTo(writer, "prstShdw", DrawingMlNamespace, context);
+                this.prstShdw.Write(writer, "prstShdw", DrawingMlNamespace, context);
             }
         }
 
@@ -269,7 +269,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.reflection != null)
             {
-                this.reflection.WriteTo(writer, "reflection", DrawingMlNamespace, context);
+                this.reflection.Write(writer, "reflection", DrawingMlNamespace, context);
             }
         }
 
@@ -278,7 +278,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.softEdge != null)
             {
-                this.softEdge.WriteTo(writer, "softEdge", DrawingMlNamespace, context);
+                this.softEdge.Write(writer, "softEdge", DrawingMlNamespace, context);
             }
         }
 
@@ -304,12 +304,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Both clone entry points return the same copy, so neither can drift from the other.
         /// </summary>
-        IEffectListCopyable IEffectListCopyable.Clone()
+        IEffectListCopyable IEffectListCopyable.CopyEffect()
         {
             return this.CopyEffectList();
         }
 
-        public override DrawingElement Clone()
+        public override ElementBase CloneElement()
         {
             return this.CopyEffectList();
         }

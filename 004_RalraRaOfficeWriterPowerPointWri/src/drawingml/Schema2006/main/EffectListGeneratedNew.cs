@@ -32,7 +32,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// The base class gets the first chance at every element. Whatever it takes is
 					// skipped here and is not matched against the effect names below.
-					innerLoopA = base.fill(reader);
+					innerLoopA = base.ProcessElement(reader);
 					if (!innerLoopA)
 					{
 						if (reader.LocalName == "blur")
@@ -98,13 +98,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 		#region boilerplate
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{}
 		
-		protected override void ClearAttributes()
+		protected override void InitializeState()
 		{}
 
-		protected override void ClearFlags()
+		protected override void ClearState()
 		{}
 		#endregion
 		
@@ -248,7 +248,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write ("\n");
 			if (blur != null)
 			{
-				blur.WriteQualifiedElement (writer, "blur", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				blur.Write (writer, "blur", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -257,7 +257,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write ("\n");
 			if (fillOverlay != null)
 			{
-				fillOverlay.WriteQualifiedElement (writer, "fillOverlay", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				fillOverlay.Write (writer, "fillOverlay", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -302,7 +302,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write ("\n");
 			if (reflection != null)
 			{
-				reflection.WriteQualifiedElement (writer, "reflection", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				reflection.Write (writer, "reflection", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -311,7 +311,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write ("\n");
 			if (softEdge != null)
 			{
-				softEdge.WriteQualifiedElement (writer, "softEdge", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				softEdge.Write (writer, "softEdge", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		#endregion
@@ -342,7 +342,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			return CopyEffects ();
 		}
-		public override ElementBase Copy()
+		public override ElementBase CloneElement()
 		{
 			return CopyEffects ();
 		}

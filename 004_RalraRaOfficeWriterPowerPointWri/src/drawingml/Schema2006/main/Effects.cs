@@ -34,7 +34,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				skipped = false;
 				if (reader.NodeType == XmlNodeType.Element) {
-					skipped = IsExtension(reader);
+					skipped = ProcessElement(reader);
 					if (skipped) {
 						reader.Skip();
 					}
@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
 		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
@@ -70,14 +70,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			((ElementBase)this).WriteElement(writer, name, context, flag);
 		}
 
-		public override void WriteElementShort(TextWriter writer, String name, WriteContext context)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			WriteElementShort(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
-		void IElementWriter.WriteElementShort(TextWriter writer, String name, WriteContext context)
+		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			((ElementBase)this).WriteElementShort(writer, name, context);
+			((ElementBase)this).WriteElement(writer, name, context);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
@@ -85,7 +85,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// thresh is always written, even when hasThresh is false and no value was ever read,
 			// unlike the default-skipping attributes of RadiusEffect and ColorChangeEffect.
 			writer.Write(" thresh=\"");
-			ElementBase.WriteData(writer, (object)thresh);
+			ElementBase.WriteValue(writer, (object)thresh);
 			writer.Write("\"");
 		}
 
@@ -119,7 +119,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return Clone();
 		}
 
-		public override ElementBase GetClone()
+		public override ElementBase CloneElement()
 		{
 			return Clone();
 		}
@@ -152,7 +152,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				skipped = false;
 				if (reader.NodeType == XmlNodeType.Element) {
-					skipped = IsExtension(reader);
+					skipped = ProcessElement(reader);
 					if (!skipped) {
 						switch (reader.LocalName) {
 							case "cont":
@@ -195,7 +195,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
 		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
@@ -203,21 +203,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			((ElementBase)this).WriteElement(writer, name, context, flag);
 		}
 
-		public override void WriteElementShort(TextWriter writer, String name, WriteContext context)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			WriteElementShort(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
-		void IElementWriter.WriteElementShort(TextWriter writer, String name, WriteContext context)
+		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			((ElementBase)this).WriteElementShort(writer, name, context);
+			((ElementBase)this).WriteElement(writer, name, context);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
 		{
 			// blend is always written, whether or not it came from the source XML.
 			writer.Write(" blend=\"");
-			ElementBase.WriteData(writer, (object)blend);
+			ElementBase.WriteValue(writer, (object)blend);
 			writer.Write("\"");
 		}
 
@@ -243,7 +243,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (cont != null)
 			{
-				cont.WriteXml(writer, "cont", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				cont.Write(writer, "cont", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -266,7 +266,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return Clone();
 		}
 
-		public override ElementBase GetClone()
+		public override ElementBase CloneElement()
 		{
 			return Clone();
 		}
@@ -303,7 +303,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				skipped = false;
 				if (reader.NodeType == XmlNodeType.Element) {
-					skipped = IsExtension(reader);
+					skipped = ProcessElement(reader);
 					if (skipped) {
 						reader.Skip();
 					}
@@ -337,7 +337,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
 		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
@@ -345,14 +345,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			((ElementBase)this).WriteElement(writer, name, context, flag);
 		}
 
-		public override void WriteElementShort(TextWriter writer, String name, WriteContext context)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			WriteElementShort(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
-		void IElementWriter.WriteElementShort(TextWriter writer, String name, WriteContext context)
+		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			((ElementBase)this).WriteElementShort(writer, name, context);
+			((ElementBase)this).WriteElement(writer, name, context);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
@@ -363,15 +363,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (rad != Convert.ToInt64("0", CultureInfo.InvariantCulture) || hasRad)
 			{
 				writer.Write(" rad=\"");
-				ElementBase.WriteData(writer, (object)rad);
+				ElementBase.WriteValue(writer, (object)rad);
 				writer.Write("\"");
 			}
 			// grow is written only when it is not the default true or was read from the source; a
 			// fresh instance whose ResetState set grow to true writes no grow attribute.
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(grow, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || hasGrow)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(grow, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || hasGrow)
 			{
 				writer.Write(" grow=\"");
-				ElementBase.WriteData(writer, (object)grow);
+				ElementBase.WriteValue(writer, (object)grow);
 				writer.Write("\"");
 			}
 		}
@@ -408,7 +408,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return Clone();
 		}
 
-		public override ElementBase GetClone()
+		public override ElementBase CloneElement()
 		{
 			return Clone();
 		}
@@ -440,7 +440,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				skipped = false;
 				if (reader.NodeType == XmlNodeType.Element) {
-					skipped = IsExtension(reader);
+					skipped = ProcessElement(reader);
 					if (!skipped) {
 						switch (reader.LocalName) {
 							case "clrFrom":
@@ -493,7 +493,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
 		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
@@ -501,24 +501,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			((ElementBase)this).WriteElement(writer, name, context, flag);
 		}
 
-		public override void WriteElementShort(TextWriter writer, String name, WriteContext context)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			WriteElementShort(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
-		void IElementWriter.WriteElementShort(TextWriter writer, String name, WriteContext context)
+		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			((ElementBase)this).WriteElementShort(writer, name, context);
+			((ElementBase)this).WriteElement(writer, name, context);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
 		{
 			// useA follows the same rule as grow: omitted while it equals the default true and was
 			// never read, written otherwise.
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(useA, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || hasUseA)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(useA, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || hasUseA)
 			{
 				writer.Write(" useA=\"");
-				ElementBase.WriteData(writer, (object)useA);
+				ElementBase.WriteValue(writer, (object)useA);
 				writer.Write("\"");
 			}
 		}
@@ -545,7 +545,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (clrFrom != null)
 			{
-				clrFrom.WriteXml(writer, "clrFrom", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				clrFrom.Write(writer, "clrFrom", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -554,7 +554,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (clrTo != null)
 			{
-				clrTo.WriteXml(writer, "clrTo", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				clrTo.Write(writer, "clrTo", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -578,7 +578,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return Clone();
 		}
 
-		public override ElementBase GetClone()
+		public override ElementBase CloneElement()
 		{
 			return Clone();
 		}

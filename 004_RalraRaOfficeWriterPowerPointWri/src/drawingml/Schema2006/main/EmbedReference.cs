@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				if ( !skipped ) reader.Read();
 				skipped = false;
 				if ( reader.NodeType == XmlNodeType.Element ) {
-					skipped = IsUnknownElement(reader);
+					skipped = ProcessElement(reader);
 					if ( skipped ) reader.Skip();
 				} 
 			} 
@@ -49,22 +49,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Only name has a default; an empty name is written only when it was explicitly set.
 		/// </summary>
-		protected override void ResetDefaults() 
+		protected override void ResetState() 
 		{ 
 			nameText = "";
 		} 
 		
-		protected override void ResetFlags() 
+		protected override void InitializeState() 
 		{ 
 		} 
 		
-		protected override void ResetValues() 
+		protected override void ClearState() 
 		{ 
 		} 
 		
 		public override void WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa, bool forceAll )
 		{
-			Write(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa, forceAll); 
+			WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa, forceAll); 
 		} 
 		
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa, bool forceAll )
@@ -72,14 +72,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(writer, tagName, nsa, forceAll); 
 		} 
 		
-		public override void WriteElementDefault(System.IO.TextWriter writer, String tagName, WriteContext nsa)
+		public override void WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa)
 		{
 			Write(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa); 
 		} 
 		
-		void IElementWriter.WriteElementDefault(System.IO.TextWriter writer, String tagName, WriteContext nsa)
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa)
 		{ 
-			WriteElementDefault(writer, tagName, nsa); 
+			WriteElement(writer, tagName, nsa); 
 		} 
 		
 		public override void WriteAttributes(System.IO.TextWriter writer)
@@ -87,12 +87,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// r:embed is always written, even when it was never read; the r prefix must be
 			// declared by an enclosing element.
 			writer.Write(" r:embed=\"");
-			ElementBase.WriteEscaped(writer, embedId);
+			ElementBase.WriteValue(writer, embedId);
 			writer.Write("\"");
 			if ( nameText != "" || nameSpecified ) 
 			{ 
 				writer.Write(" name=\"");
-				ElementBase.WriteEscaped(writer, nameText);
+				ElementBase.WriteValue(writer, nameText);
 				writer.Write("\"");
 			} 
 		} 

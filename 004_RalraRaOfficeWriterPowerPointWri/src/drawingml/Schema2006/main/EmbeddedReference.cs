@@ -8,7 +8,7 @@ using System.Resources;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main{
-	internal partial class EmbeddedReference : DrawingElement, IEmbeddedReference, IElementWriter{
+	internal partial class EmbeddedReference : ElementBase, IEmbeddedReference, IElementWriter{
 
 	#region Constructors
 
@@ -56,7 +56,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				handled = false;
 				if(A_0.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					handled = parseElement(A_0);
+					handled = ProcessElement(A_0);
 					if(handled)
 					{
 						A_0.Skip();
@@ -73,12 +73,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Sets name to the empty string, which is the default WriteAttributes checks for when
 		/// deciding whether to write name.
 		/// </summary>
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			_name = System.Convert.ToString("", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
 
@@ -86,29 +86,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 	#region Write Methods
 
-		protected override void ResetValues()
+		protected override void ClearState()
 		{
 		}
 
 
 		public override void WriteElement(TextWriter A_0, String A_1, WriteContext A_2, bool A_3)
 		{
-			WriteElementInNamespace(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
 		}
 
 		void IElementWriter.WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3)
 		{
-			((DrawingElement)this).WriteElement(A_0, A_1, A_2, A_3);
+			((ElementBase)this).WriteElement(A_0, A_1, A_2, A_3);
 		}
 
 		public override void WriteElement(TextWriter A_0, String A_1, WriteContext A_2)
 		{
-			WriteElementInNamespace(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
 		}
 
 		void IElementWriter.WriteElement(TextWriter A_0, String A_1, WriteContext A_2)
 		{
-			((DrawingElement)this).WriteElement(A_0, A_1, A_2);
+			((ElementBase)this).WriteElement(A_0, A_1, A_2);
 		}
 
 		public override void WriteAttributes(TextWriter  A_0)
@@ -129,7 +129,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		void IElementWriter.WriteAttributes(TextWriter A_0)
 		{
-			((DrawingElement)this).WriteAttributes(A_0);
+			((ElementBase)this).WriteAttributes(A_0);
 		}
 
 	#endregion Write Methods
@@ -140,7 +140,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		void IElementWriter.WriteChildren(TextWriter A_0, WriteContext A_1)
 		{
-			((DrawingElement)this).WriteChildren(A_0, A_1);
+			((ElementBase)this).WriteChildren(A_0, A_1);
 		}
 
 	#region Clone Methods
@@ -164,7 +164,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			return CreateCopy();
 		}
-		public override DrawingElement CloneElement()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}

@@ -34,7 +34,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 				// Only TryHandleElement gets a chance at inner elements; anything else is stepped
 				// over without being stored.
-				holeFound = TryHandleElement(rdr);
+				holeFound = ProcessElement(rdr);
 				if (holeFound)
 				{
 					rdr.Skip();
@@ -42,42 +42,42 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}// new
 
-		protected override void ClearAttributes()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void ClearChildren()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ClearText()
+		protected override void ClearState()
 		{
 		}
 
 		// Write the opening tag with namespace and element name
-		public override void WriteStartElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo, bool localElementDef)
+		public override void WriteElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo, bool localElementDef)
 		{
-			WriteStartTag(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo, localElementDef);
+			WriteElementCore(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo, localElementDef);
 		} // Write
 
 		/// <summary>
 		/// Explicit interface members forward to the public overrides so calls through
 		/// IElementWriter and through ElementBase produce the same output.
 		/// </summary>
-		void IElementWriter.WriteStartElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo, bool localElementDef)
+		void IElementWriter.WriteElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo, bool localElementDef)
 		{
-			this.WriteStartElement(freqName,freqNamespace,DocInfo,localElementDef); 
+			this.WriteElement(freqName,freqNamespace,DocInfo,localElementDef); 
 		} // IElementWriter.WriteStartElement
 
 		// Write the opening tag with namespace and element name
-		public override void WriteStartElementNoFlag(TextWriter freqName, string freqNamespace, WriteContext DocInfo)
+		public override void WriteElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo)
 		{
-			WriteStartTag(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo);
+			WriteElementCore(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo);
 		} // Write
 
-		void IElementWriter.WriteStartElementNoFlag(TextWriter freqName, string freqNamespace, WriteContext DocInfo)
+		void IElementWriter.WriteElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo)
 		{
-			this.WriteStartElementNoFlag(freqName,freqNamespace,DocInfo); 
+			this.WriteElement(freqName,freqNamespace,DocInfo); 
 		} // IElementWriter.WriteStartElementNoFlag
 
 		// This function writes all the attributes for the element

@@ -39,7 +39,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     continue;
 
                 // Elements the base helper does not accept are entered rather than skipped whole.
-                if (!ᜀ(xreader))
+                if (!ProcessElement(xreader))
                     continue;
 
 				// Skip drops the whole subtree, since this element keeps no content.
@@ -50,17 +50,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Reset all the attributes to default values
 		/// </summary>
-		protected override void Reset()
+		protected override void ResetState()
 		{
 		}
 		/// <summary>
 		/// Initialize all the attributes with the default values
 		/// </summary>
-		protected override void InitializeDefaults()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Finish()
+		protected override void ClearState()
 		{
 		}
 		/// <summary>
@@ -73,7 +73,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			// Output always uses the drawingml 2006 main namespace whatever prefix the qualified
 			// name carries.
-			ᜀ(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type, quoteAttributes);
+			WriteElementCore(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type, quoteAttributes);
 		}
 
         void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type, bool quoteAttributes)
@@ -87,14 +87,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="Writer">TextWriter instance where the contents of the current instance will be written.</param>
 		/// <param name="qualifiedName">Qualified name of the Element. Eg. if the Element is &lt; r:id &gt; then "r" is the name space and "id" is the Element name.</param>
 		/// <param name="type">Context of the write operation.</param>
-		public override void WriteElementWithoutFlag(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
+		public override void WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
 		{
-			ᜀ(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type);
+			WriteElementCore(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type);
 		}
 
         void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElementWithoutFlag(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
         {
-            this.WriteElementWithoutFlag(Writer, qualifiedName, type);
+            this.WriteElement(Writer, qualifiedName, type);
         }
 
 		/// <summary>
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return Clone();
         }
 
-        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase Duplicate()
+        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement()
         {
             return Clone();
         }

@@ -4,7 +4,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-internal class EmptyFillChoice : DrawingElement, ICopyable, IElementWriter
+internal class EmptyFillChoice : ElementBase, ICopyable, IElementWriter
 {
 	public EmptyFillChoice() : base()
 	{
@@ -27,7 +27,7 @@ internal class EmptyFillChoice : DrawingElement, ICopyable, IElementWriter
 			{
 				continue;
 			}
-			handled = this.ᜀ(reader);
+			handled = this.ProcessElement(reader);
 			// Unlike the fill choice, this loop does not continue after Skip, but the next test of
 			// handled gives the same effect.
 			if (handled)
@@ -36,36 +36,36 @@ internal class EmptyFillChoice : DrawingElement, ICopyable, IElementWriter
 			}
 		}
 	}
-	protected override void ResetDefaults(){}
 	protected override void ResetState(){}
-	protected override void ResetFlags(){}
+	protected override void InitializeState(){}
+	protected override void ClearState(){}
 	public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
 	{
-		this.ᜀ(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context,flag);
+		this.WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context,flag);
 	}
-	void IElementWriter.ᜂ(TextWriter writer, string elementName, WriteContext context, bool flag)
+	void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
 	{
 		this.WriteElement(writer,elementName,context,flag);
 	}
-	public override void WriteElementDefault(TextWriter writer, string elementName, WriteContext context)
+	public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
 	{
-		this.ᜀ(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
+		this.WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
 	}
-	void IElementWriter.ᜃ(TextWriter writer, string elementName, WriteContext context)
+	void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
 	{
-		this.WriteElementDefault(writer,elementName,context);
+		this.WriteElement(writer,elementName,context);
 	}
 	public override void WriteAttributes(TextWriter writer)
 	{
 	}
-	void IElementWriter.ᜄ(TextWriter writer)
+	void IElementWriter.WriteAttributes(TextWriter writer)
 	{
 		this.WriteAttributes(writer);
 	}
 	public override void WriteChildren(TextWriter writer, WriteContext context)
 	{
 	}
-	void IElementWriter.ᜅ(TextWriter writer, WriteContext context)
+	void IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
 	{
 		this.WriteChildren(writer,context);
 	}
@@ -77,11 +77,11 @@ internal class EmptyFillChoice : DrawingElement, ICopyable, IElementWriter
 		EmptyFillChoice copy = new EmptyFillChoice();
 		return copy;
 	}
-	ICopyable ICopyable.ᜀ()
+	ICopyable ICopyable.Copy()
 	{
 		return this.Duplicate();
 	}
-	public override DrawingElement ᜀ()
+	public override ElementBase CloneElement()
 	{
 		return this.Duplicate();
 	}

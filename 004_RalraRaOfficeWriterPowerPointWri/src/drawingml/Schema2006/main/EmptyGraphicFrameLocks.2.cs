@@ -23,21 +23,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 				// Known elements are skipped whole. Any other element is not skipped, so the loop
 				// steps into its children node by node and discards them.
-				served = isKnownElement(r);
+				served = ProcessElement(r);
 
 				if (served) r.Skip();
 			}
 		}
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
+		{
+		}
+
+		protected override void InitializeState()
 		{
 		}
 
 		protected override void ClearState()
-		{
-		}
-
-		protected override void PrepareState()
 		{
 		}
 
@@ -74,13 +74,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteAttributes(w);
 		}
 
-		public override void WriteContent(TextWriter w, WriteContext context)
+		public override void WriteChildren(TextWriter w, WriteContext context)
 		{
 		}
 
-		void IElementWriter.WriteContent(TextWriter w, WriteContext context)
+		void IElementWriter.WriteChildren(TextWriter w, WriteContext context)
 		{
-			WriteContent(w, context);
+			WriteChildren(w, context);
 		}
 
 		/// <summary>
@@ -100,7 +100,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CreateEmpty();
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CreateEmpty();
 		}

@@ -26,7 +26,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				skipped = IsExtentionXml(subReader);
+				skipped = ProcessElement(subReader);
 				if (skipped)
 				{
 					// No continue follows, but skipped stays true, so the next pass does not Read
@@ -36,19 +36,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		protected override void ApplyDefaults()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void Cleanup()
+		protected override void InitializeState()
 		{
 		}
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		/// <summary>
 		/// Explicit interface members forward to the overrides so both call paths write the same
@@ -60,7 +60,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext context)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context)
 		{
@@ -73,12 +73,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			WriteAttributes(writer);
 		}
-		public override void WriteBody(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 		}
-		void IElementWriter.WriteBody(TextWriter writer, WriteContext context)
+		void IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
 		{
-			WriteBody(writer, context);
+			WriteChildren(writer, context);
 		}
 		/// <summary>
 		/// With no state to copy, a clone is simply a new empty instance, and both Clone and
@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
 			return CreateEmpty();
         }
-        public override ElementBase CloneAsBase()
+        public override ElementBase CloneElement()
         {
 			return CreateEmpty();
         }

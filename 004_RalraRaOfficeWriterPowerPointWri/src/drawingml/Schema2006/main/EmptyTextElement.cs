@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 /// Carries no attributes or children; reading only steps past ignored elements and writing emits
 /// just the named tag.
 /// </summary>
-internal class EmptyTextElement : ElementBase, IAutoNumberBullet, IElementWriter
+internal partial class EmptyTextElement : ElementBase, IAutoNumberBullet, IElementWriter
 {
 	public EmptyTextElement () {
 	}
@@ -26,7 +26,7 @@ internal class EmptyTextElement : ElementBase, IAutoNumberBullet, IElementWriter
 			}
 			skipped = false;
 			if (current.NodeType != XmlNodeType.Element) { continue; }
-			skipped = base.IsIgnoredElement(current);
+			skipped = base.ProcessElement(current);
 			// Skip leaves the reader on the next node, which the loop then checks without another
 			// Read.
 			if (skipped) {
@@ -38,28 +38,28 @@ internal class EmptyTextElement : ElementBase, IAutoNumberBullet, IElementWriter
 	protected override void ResetState() {
 	}
 
-	protected override void Prepare() {
+	protected override void InitializeState() {
 	}
 
-	protected override void Initialize() {
+	protected override void ClearState() {
 	}
 
 	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace)
 	{
-		WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
 	}
 
 	void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace) {
 		((ElementBase)this).WriteElement(writer, name, context, wroteNamespace);
 	}
 
-	public override void WriteNamedElement(TextWriter writer, string name, WriteContext context)
+	public override void WriteElement(TextWriter writer, string name, WriteContext context)
 	{
-		WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
 
-	void IElementWriter.WriteNamedElement(TextWriter writer, string name, WriteContext context) {
-		((ElementBase)this).WriteNamedElement(writer, name, context);
+	void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context) {
+		((ElementBase)this).WriteElement(writer, name, context);
 	}
 
 	public override void WriteAttributes(TextWriter writer)
@@ -90,7 +90,7 @@ internal class EmptyTextElement : ElementBase, IAutoNumberBullet, IElementWriter
 		return Copy();
 	}
 
-	public override ElementBase Clone () {
+	public override ElementBase CloneElement () {
 		return Copy();
 	}
 }

@@ -46,7 +46,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				bFoundChoice = this.TryReadChild(reader);
 				if (!bFoundChoice)
 				{
-					this.Elements.Add(this.ParseUnknown(reader));
+					this.Elements.Add(this.ProcessElement(reader));
 					// Setting the flag stops the next Read, on the assumption that ParseUnknown
 					// has already moved the reader past the element.
 					bFoundChoice = true;
@@ -58,11 +58,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		protected override void ResetFields()
+		protected override void ResetState()
 		{
 		}
 		
-		protected override void ClearFields()
+		protected override void InitializeState()
 		{
 		}
 		
@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Elements starts as an empty list, so the constructors, WriteChildren and Clone do not
 		/// meet a null list.
 		/// </summary>
-		protected override void InitializeFields()
+		protected override void ClearState()
 		{
 			Elements = new List<System.Xml.XmlElement>();
 		}
@@ -78,12 +78,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public override void WriteElement(System.IO.TextWriter writer, string elName, 
 			WriteContext nsHelper, bool bIsRootEl)
 		{
-			base.WriteOut(writer, elName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper, bIsRootEl);
+			base.WriteElementCore(writer, elName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper, bIsRootEl);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string elName, WriteContext nsHelper)
 		{
-			base.WriteOut(writer, elName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
+			base.WriteElementCore(writer, elName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
 		}
 		
 		public override void WriteAttributes(System.IO.TextWriter writer)
@@ -130,7 +130,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 		
-		public override ElementBase Copy()
+		public override ElementBase CloneElement()
 		{
 			return Clone();
 		}

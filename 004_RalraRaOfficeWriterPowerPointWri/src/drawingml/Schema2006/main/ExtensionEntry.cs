@@ -51,7 +51,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 
 				if (current.NodeType == XmlNodeType.Element) {
-					skipped = ShouldSkipElement(current);
+					skipped = ProcessElement(current);
 
 					if (skipped) {
 						current.Skip();
@@ -59,23 +59,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					}
 					// Each non-skipped child replaces the previous one, so only the last child
 					// element is kept.
-					childElement = ReadRawElement(current);
+					childElement = ProcessElement(current);
 
 					continue;
 				}
 			}
 		}
-		protected override void SetDefaults() {
+		protected override void ResetState() {
+		}
+		protected override void InitializeState() {
 		}
 		protected override void ClearState() {
 		}
-		protected override void ClearFlags() {
-		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag) {
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext context) {
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		public override void WriteAttributes(TextWriter writer) {
 			// Always written, even when uri was never read, unlike the optional lock attributes of

@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 {
                     continue;
                 }
-                parsed = this.ParseBaseElement(reader);
+                parsed = this.ProcessElement(reader);
                 if (parsed)
                 {
                     // Base-class elements are consumed whole so their descendants are never
@@ -67,19 +67,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
         
-        protected override void ClearState()
+        protected override void InitializeState()
         {
         }
         
         /// <summary>
         /// Gives the list a fresh empty collection, dropping any entries already held.
         /// </summary>
-        protected override void ResetExtensions()
+        protected override void ClearState()
         {
             this.Extensions = new System.Collections.Generic.List<global::RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ExtensionEntry>();
         }
         
-        public override void WriteNamedElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection, bool isNullable)
+        public override void WriteElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection, bool isNullable)
         {
             this.WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", collection, isNullable);
         }
@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
         
-        public override void WriteContent(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)
+        public override void WriteChildren(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)
         {
             this.WriteExtensions(writer, collection);
         }
@@ -118,7 +118,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                         writer.Write("\n");
                         if ((currentOfficeArtExtension != null))
                         {
-                            currentOfficeArtExtension.WriteTo(writer, "ext", "http://schemas.openxmlformats.org/drawingml/2006/main", collection);
+                            currentOfficeArtExtension.Write(writer, "ext", "http://schemas.openxmlformats.org/drawingml/2006/main", collection);
                         }
                     }
                 }
@@ -161,7 +161,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return ø;
         }
         
-        public override ElementBase CreateCopy()
+        public override ElementBase CloneElement()
         {
             return this.Clone();
         }

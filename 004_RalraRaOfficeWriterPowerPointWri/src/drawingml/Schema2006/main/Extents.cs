@@ -33,17 +33,17 @@ internal partial class Extents : ElementBase {
     reader.Read();
    handled = false;
    if (reader.NodeType == XmlNodeType.Element) {
-    handled = ᜀ(reader);
+    handled = ProcessElement(reader);
     if (handled)
      reader.Skip();
    }
   }
  }
- protected override void Reset() {
+ protected override void ResetState() {
  }
- protected override void Initialize() {
+ protected override void InitializeState() {
  }
- protected override void Prepare() {
+ protected override void ClearState() {
  }
  /// <summary>
  /// Returns zero when cx was absent; the presence flag is not exposed here.
@@ -55,23 +55,23 @@ internal partial class Extents : ElementBase {
   return bhk;
  }
  public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, bool flag) {
-  this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+  this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
  }
- public override void WriteOpening(System.IO.TextWriter writer, String name, WriteContext context) {
-  this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+ public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context) {
+  this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
  }
  /// <summary>
  /// Cx and cy are always written, even when absent in the source, so a zero is written for them.
  /// </summary>
  public override void WriteAttributes(System.IO.TextWriter writer) {
   writer.Write(" cx=\"");
-  ElementBase.ᜀ(writer, (object)bhi);
+  ElementBase.WriteValue(writer, (object)bhi);
   writer.Write("\"");
   writer.Write(" cy=\"");
-  ElementBase.ᜀ(writer, (object)bhk);
+  ElementBase.WriteValue(writer, (object)bhk);
   writer.Write("\"");
  }
- public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+ public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
  }
  public Extents Copy() {
   var tg =  new Extents();
@@ -81,7 +81,7 @@ internal partial class Extents : ElementBase {
   tg.bhl = this.bhl;
   return tg;
  }
- public override ElementBase Clone() {
+ public override ElementBase CloneElement() {
   return this.Copy();
  }
 }

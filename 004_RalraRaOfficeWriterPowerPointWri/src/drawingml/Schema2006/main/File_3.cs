@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
+#if DUPLICATE_RENDERING // second rendering of TextFont; TextFont.cs is built
     internal partial class TextFont : ElementBase, ITextFontCopy, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter {
 
         public TextFont() {
@@ -58,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 flag = false;
                 if ((reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    flag = base.TryHandleElement(reader);
+                    flag = base.ProcessElement(reader);
                     if (flag) {
                         reader.Skip();
                     }
@@ -70,24 +71,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// These defaults mirror the comparisons in WriteAttributes: pitchFamily 0 and charset 1
         /// are the values that are left out on write. Changing one here means changing the other.
         /// </summary>
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
             this.pitchFamily = System.Convert.ToSByte("0", System.Globalization.CultureInfo.InvariantCulture);
             this.charset = System.Convert.ToSByte("1", System.Globalization.CultureInfo.InvariantCulture);
             this.panoseSpecified = false;
         }
 
-        protected override void ClearValues() {
+        protected override void InitializeState() {
         }
 
         protected override void ClearState() {
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool recurse) {
-            base.WriteNamespacedElement(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, recurse);
+            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, recurse);
         }
 
-        public override void WriteElementDefault(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
-            base.WriteNamespacedElement(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+        public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
+            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
         }
 
         public override void WriteAttributes(System.IO.TextWriter w) {
@@ -157,6 +158,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return this.Copy();
         }
     }
+#endif
 
     internal partial class ColorElement : ElementBase, IColorElementCopy, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter {
 
@@ -187,7 +189,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 flag = false;
                 if ((reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    flag = base.TryHandleElement(reader);
+                    flag = base.ProcessElement(reader);
                     if (flag) {
                         reader.Skip();
                     }
@@ -233,29 +235,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
         }
 
-        protected override void ClearValues() {
+        protected override void InitializeState() {
         }
 
         protected override void ClearState() {
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool recurse) {
-            base.WriteNamespacedElement(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, recurse);
+            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, recurse);
         }
 
         void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool recurse) {
             this.WriteElement(writer, tag_name, namespaces, recurse);
         }
 
-        public override void WriteElementDefault(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
-            base.WriteNamespacedElement(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+        public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
+            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
         }
 
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElementDefault(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
-            this.WriteElementDefault(writer, tag_name, namespaces);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
+            this.WriteElement(writer, tag_name, namespaces);
         }
 
         /// <summary>
@@ -294,7 +296,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 // unset color yields a blank line and no element.
                 writer.Write("\n");
                 if ((this.scrgbColor != null)) {
-                    this.scrgbColor.WriteQualifiedElement(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+                    this.scrgbColor.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
                 }
             }
         }
@@ -303,7 +305,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if ((this.colorChoice == ColorElement.ColorChoiceType.SrgbClr)) {
                 writer.Write("\n");
                 if ((this.srgbColor != null)) {
-                    this.srgbColor.WriteQualifiedElement(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+                    this.srgbColor.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
                 }
             }
         }
@@ -312,7 +314,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if ((this.colorChoice == ColorElement.ColorChoiceType.HslClr)) {
                 writer.Write("\n");
                 if ((this.hslColor != null)) {
-                    this.hslColor.WriteQualifiedElement(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+                    this.hslColor.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
                 }
             }
         }
@@ -321,7 +323,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if ((this.colorChoice == ColorElement.ColorChoiceType.SysClr)) {
                 writer.Write("\n");
                 if ((this.sysColor != null)) {
-                    this.sysColor.WriteQualifiedElement(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+                    this.sysColor.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
                 }
             }
         }
@@ -330,7 +332,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if ((this.colorChoice == ColorElement.ColorChoiceType.SchemeClr)) {
                 writer.Write("\n");
                 if ((this.schemeColor != null)) {
-                    this.schemeColor.WriteQualifiedElement(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+                    this.schemeColor.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
                 }
             }
         }
@@ -339,7 +341,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if ((this.colorChoice == ColorElement.ColorChoiceType.PrstClr)) {
                 writer.Write("\n");
                 if ((this.presetColor != null)) {
-                    this.presetColor.WriteQualifiedElement(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+                    this.presetColor.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
                 }
             }
         }
@@ -389,7 +391,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 flag = false;
                 if ((reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    flag = base.TryHandleElement(reader);
+                    flag = base.ProcessElement(reader);
                     if (flag) {
                         reader.Skip();
                     }
@@ -397,29 +399,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
         }
 
-        protected override void ClearValues() {
+        protected override void InitializeState() {
         }
 
         protected override void ClearState() {
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool recurse) {
-            base.WriteNamespacedElement(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, recurse);
+            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, recurse);
         }
 
         void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool recurse) {
             this.WriteElement(writer, tag_name, namespaces, recurse);
         }
 
-        public override void WriteElementDefault(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
-            base.WriteNamespacedElement(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+        public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
+            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
         }
 
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElementDefault(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
-            this.WriteElementDefault(writer, tag_name, namespaces);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
+            this.WriteElement(writer, tag_name, namespaces);
         }
 
         public override void WriteAttributes(System.IO.TextWriter w) {

@@ -23,7 +23,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (childReader.NodeType != XmlNodeType.Element) {
                     continue;
                 }
-                skipped = this.ReadChild(childReader);
+                skipped = this.ProcessElement(childReader);
                 if (skipped == true) {
                     childReader.Skip();
                     continue;
@@ -80,7 +80,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void InitializeState() {
         }
 
-        protected override void CheckState() {
+        protected override void ClearState() {
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag) {
@@ -91,12 +91,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteElement(writer, name, context, flag);
         }
 
-        public override void WriteElementSimple(TextWriter writer, string name, WriteContext context) {
+        public override void WriteElement(TextWriter writer, string name, WriteContext context) {
             this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
-        void IElementWriter.WriteElementSimple(TextWriter writer, string name, WriteContext context) {
-            this.WriteElementSimple(writer, name, context);
+        void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context) {
+            this.WriteElement(writer, name, context);
         }
 
         public override void WriteAttributes(TextWriter writer) {
@@ -129,7 +129,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 // with no data behind it therefore gives a bare line break and no child element.
                 writer.Write("\n");
                 if (NoFill != null) {
-                    NoFill.WriteChildElement(writer, "noFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    NoFill.WriteElementCore(writer, "noFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -138,7 +138,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (Kind == FillKind.SolidFill) {
                 writer.Write("\n");
                 if (SolidFill != null) {
-                    SolidFill.WriteChildElement(writer, "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    SolidFill.Write(writer, "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -147,7 +147,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (Kind == FillKind.GradientFill) {
                 writer.Write("\n");
                 if (GradientFill != null) {
-                    GradientFill.WriteChildElement(writer, "gradFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    GradientFill.Write(writer, "gradFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -156,7 +156,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (Kind == FillKind.BlipFill) {
                 writer.Write("\n");
                 if (BlipFill != null) {
-                    BlipFill.WriteChildElement(writer, "blipFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    BlipFill.WriteElementCore(writer, "blipFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -165,7 +165,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (Kind == FillKind.PatternFill) {
                 writer.Write("\n");
                 if (PatternFill != null) {
-                    PatternFill.WriteChildElement(writer, "pattFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    PatternFill.Write(writer, "pattFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -174,7 +174,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (Kind == FillKind.GroupFill) {
                 writer.Write("\n");
                 if (GroupFill != null) {
-                    GroupFill.WriteChildElement(writer, "grpFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    GroupFill.Write(writer, "grpFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -195,11 +195,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
 
-        ICopyable ICopyable.CopyObject() {
+        ICopyable ICopyable.Copy() {
             return CloneFill();
         }
 
-        public override ElementBase CloneNode() {
+        public override ElementBase CloneElement() {
             return CloneFill();
         }
     }

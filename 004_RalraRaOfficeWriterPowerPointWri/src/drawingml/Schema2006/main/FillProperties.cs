@@ -4,7 +4,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 /// <summary>
 /// Fill properties holding one of noFill, solidFill, gradFill, blipFill, pattFill or grpFill.
 /// </summary>
-internal class FillProperties : DrawingElement, IElementWriter, ICopyable {
+internal partial class FillProperties : ElementBase, IElementWriter, ICopyable {
 	/// <summary>
 	/// Tells which of the six fill fields is written. Its default value is NoFill, so a
 	/// FillProperties built with no parsed child writes the noFill branch.
@@ -52,7 +52,7 @@ internal class FillProperties : DrawingElement, IElementWriter, ICopyable {
 			if ( current.NodeType != XmlNodeType.Element ) {
 				continue;
 			}
-			skipped = ShouldSkip( current );
+			skipped = ProcessElement( current );
 			// Skip leaves the reader on the next node, and skipped stops the next turn from
 			// reading past it.
 			if ( skipped ) {
@@ -102,13 +102,13 @@ internal class FillProperties : DrawingElement, IElementWriter, ICopyable {
 			}
 		}
 	}
-	protected override void ResetGroup() {
+	protected override void ResetState() {
 	}
-	protected override void ResetGradient() {
+	protected override void InitializeState() {
 	}
-	protected override void ResetBlip() {
+	protected override void ClearState() {
 	}
-	public override DrawingElement Clone() { return DeepCopy (); }
+	public override ElementBase CloneElement() { return DeepCopy (); }
 	ICopyable ICopyable.Copy() { return DeepCopy (); }
 	/// <summary>
 	/// Every fill field is copied, not just the active one, so the copy keeps the same inactive
@@ -127,13 +127,13 @@ internal class FillProperties : DrawingElement, IElementWriter, ICopyable {
 		return copy ;
 	}
 	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-		Write(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context,flag);
+		WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context,flag);
 	}
 	void IElementWriter.WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) { WriteElement(writer,name,context,flag); }
-	public override void WriteStartElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
 		Write(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
-	void IElementWriter.WriteStartElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { WriteStartElement(writer,name,context); }
+	void IElementWriter.WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { WriteElement(writer,name,context); }
 	public override void WriteAttributes(System.IO.TextWriter writer) {
 	}
 	void IElementWriter.WriteAttributes(System.IO.TextWriter writer) { WriteAttributes(writer); }
@@ -158,7 +158,7 @@ internal class FillProperties : DrawingElement, IElementWriter, ICopyable {
 		// no element follows.
 		writer.Write("\n");
 		if ( noFill != null ) {
-			noFill.WriteNested(writer,"noFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+			noFill.Write(writer,"noFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		}
 	}
 	public void WriteSolidFill(System.IO.TextWriter writer , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
@@ -167,7 +167,7 @@ internal class FillProperties : DrawingElement, IElementWriter, ICopyable {
 		}
 		writer.Write("\n");
 		if ( solidFill != null ) {
-			solidFill.WriteNested(writer,"solidFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+			solidFill.Write(writer,"solidFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		}
 	}
 	public void WriteGradientFill(System.IO.TextWriter writer , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
@@ -176,7 +176,7 @@ internal class FillProperties : DrawingElement, IElementWriter, ICopyable {
 		}
 		writer.Write("\n");
 		if ( gradientFill != null ) {
-			gradientFill.WriteNested(writer,"gradFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+			gradientFill.Write(writer,"gradFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		}
 	}
 	public void WriteBlipFill(System.IO.TextWriter writer , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
@@ -185,7 +185,7 @@ internal class FillProperties : DrawingElement, IElementWriter, ICopyable {
 		}
 		writer.Write("\n");
 		if ( blipFill != null ) {
-			blipFill.WriteNested(writer,"blipFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+			blipFill.Write(writer,"blipFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		}
 	}
 	public void WritePatternFill(System.IO.TextWriter writer , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
@@ -194,7 +194,7 @@ internal class FillProperties : DrawingElement, IElementWriter, ICopyable {
 		}
 		writer.Write("\n");
 		if ( patternFill != null ) {
-			patternFill.WriteNested(writer,"pattFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+			patternFill.Write(writer,"pattFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		}
 	}
 	public void WriteGroupFill(System.IO.TextWriter writer , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
@@ -203,7 +203,7 @@ internal class FillProperties : DrawingElement, IElementWriter, ICopyable {
 		}
 		writer.Write("\n");
 		if ( groupFill != null ) {
-			groupFill.WriteNested(writer,"grpFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
+			groupFill.Write(writer,"grpFill","http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		}
 	}
 }

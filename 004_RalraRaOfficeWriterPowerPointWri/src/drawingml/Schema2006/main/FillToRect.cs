@@ -26,7 +26,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         handled = false;
         if (xmlReader.NodeType == XmlNodeType.Element)
         {
-          handled = ᜀ(xmlReader);
+          handled = ProcessElement(xmlReader);
           if (handled)
           {
             xmlReader.Skip();
@@ -43,43 +43,43 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       }
     }
 
-    protected override void Reset()
+    protected override void ResetState()
     {
     }
 
-    protected override void Prepare()
+    protected override void InitializeState()
     {
     }
 
-    protected override void Verify()
+    protected override void ClearState()
     {
     }
 
     public override void WriteElement(TextWriter textWriter, string tagName, WriteContext context, bool isRoot)
     {
-      ᜀ(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+      WriteElementCore(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
     }
 
-    void IElementWriter.ᜂ(TextWriter textWriter, string tagName, WriteContext context, bool isRoot)
+    void IElementWriter.WriteElement(TextWriter textWriter, string tagName, WriteContext context, bool isRoot)
     {
       WriteElement(textWriter, tagName, context, isRoot);
     }
 
-    public override void WriteNamedElement(TextWriter textWriter, string tagName, WriteContext context)
+    public override void WriteElement(TextWriter textWriter, string tagName, WriteContext context)
     {
-      ᜀ(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+      WriteElementCore(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
     }
 
-    void IElementWriter.ᜃ(TextWriter textWriter, string tagName, WriteContext context)
+    void IElementWriter.WriteElement(TextWriter textWriter, string tagName, WriteContext context)
     {
-      WriteNamedElement(textWriter, tagName, context);
+      WriteElement(textWriter, tagName, context);
     }
 
     public override void WriteAttributes(TextWriter textWriter)
     {
     }
 
-    void IElementWriter.ᜄ(TextWriter textWriter)
+    void IElementWriter.WriteAttributes(TextWriter textWriter)
     {
       WriteAttributes(textWriter);
     }
@@ -89,7 +89,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       WriteFillRect(textWriter, context);
     }
 
-    void IElementWriter.ᜅ(TextWriter textWriter, WriteContext context)
+    void IElementWriter.WriteChildren(TextWriter textWriter, WriteContext context)
     {
       WriteChildren(textWriter, context);
     }
@@ -103,7 +103,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       textWriter.Write("\n");
       if (fillRect != null)
       {
-        fillRect.ᜁ(textWriter, "fillRect", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+        fillRect.Write(textWriter, "fillRect", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
       }
     }
 
@@ -121,7 +121,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       return CloneFillToRect();
     }
 
-    public override ElementBase ᜀ()
+    public override ElementBase CloneElement()
     {
       return CloneFillToRect();
     }

@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// A class that encapsulates data in a schema entity.
 	/// </summary>
-	internal partial class FontReference : DrawingElement, IFontReference, IElementWriter
+	internal partial class FontReference : ElementBase, IFontReference, IElementWriter
 	{
 		public FontReference()
 		{
@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 
-				handled = HandleUnknownElement(reader);
+				handled = ProcessElement(reader);
 				if(handled)
 				{
 					reader.Skip();
@@ -96,26 +96,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void BeginParse()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void CompleteParse()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		public override void WriteAttributes(System.IO.TextWriter writer)
@@ -123,7 +123,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// idx is written whether or not it was specified.
 			writer.Write(" idx=\"");
 
-			DrawingElement.WriteValue(writer, idx);
+			ElementBase.WriteValue(writer, idx);
 
 			writer.Write("\"");
 		}
@@ -259,7 +259,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CreateCopy();
 		}
 
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}

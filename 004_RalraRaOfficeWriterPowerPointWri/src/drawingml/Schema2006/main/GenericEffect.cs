@@ -32,7 +32,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     }
                     skipped = false;
                     if (childReader.NodeType == XmlNodeType.Element) {
-                        skipped = this.ReadChild(childReader);
+                        skipped = this.ProcessElement(childReader);
                         if (skipped == true) {
                             childReader.Skip();
                         }
@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void InitializeState() {
         }
 
-        protected override void CheckState() {
+        protected override void ClearState() {
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag) {
@@ -58,12 +58,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteElement(writer, name, context, flag);
         }
 
-        public override void WriteElementSimple(TextWriter writer, string name, WriteContext context) {
+        public override void WriteElement(TextWriter writer, string name, WriteContext context) {
             this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
-        void IElementWriter.WriteElementSimple(TextWriter writer, string name, WriteContext context) {
-            this.WriteElementSimple(writer, name, context);
+        void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context) {
+            this.WriteElement(writer, name, context);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         public override void WriteAttributes(TextWriter writer) {
             writer.Write(" ref=\"");
-            ElementBase.WriteEscaped(writer, Reference);
+            ElementBase.WriteValue(writer, Reference);
             writer.Write("\"");
         }
 
@@ -91,19 +91,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Copies only the reference and its presence flag; strings are immutable, so sharing
         /// Reference is enough.
         /// </summary>
-        public  GenericEffect CloneElement() {
+        public  GenericEffect CloneTyped() {
             GenericEffect copy = new GenericEffect();
             copy.Reference = Reference;
             copy.HasReference = HasReference;
             return copy;
         }
 
-        ICopyable ICopyable.CopyObject() {
-            return CloneElement();
+        ICopyable ICopyable.Copy() {
+            return CloneTyped();
         }
 
-        public override ElementBase CloneNode() {
-            return CloneElement();
+        public override ElementBase CloneElement() {
+            return CloneTyped();
         }
     }
 }

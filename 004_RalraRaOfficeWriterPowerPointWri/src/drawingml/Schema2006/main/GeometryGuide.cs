@@ -8,7 +8,7 @@ using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 
-internal partial class GeometryGuide : DrawingElement
+internal partial class GeometryGuide : ElementBase
 {
 	/// <summary>
 	/// Empty guide for copying; name and formula stay unset until assigned.
@@ -46,7 +46,7 @@ internal partial class GeometryGuide : DrawingElement
 			skipped = false;
 			if (reader.NodeType == XmlNodeType.Element)
 			{
-				skipped = ShouldSkipElement(reader);
+				skipped = ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -57,18 +57,18 @@ internal partial class GeometryGuide : DrawingElement
 
 	protected override void ResetState() { }
 
-	protected override void OnBeforeRead() { }
+	protected override void InitializeState() { }
 
-	protected override void OnInitialize() { }
+	protected override void ClearState() { }
 
 	public override void WriteElement(TextWriter writer, String elementName, WriteContext context, bool flag)
 	{
-		WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+		WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 	}
 
 	public override void WriteElement(TextWriter writer, String elementName, WriteContext context)
 	{
-		WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+		WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
 
 	/// <summary>
@@ -78,10 +78,10 @@ internal partial class GeometryGuide : DrawingElement
 	public override void WriteAttributes(TextWriter writer)
 	{
 		writer.Write(" name=\"");
-		DrawingElement.WriteValue(writer, name);
+		ElementBase.WriteValue(writer, name);
 		writer.Write("\"");
 		writer.Write(" fmla=\"");
-		DrawingElement.WriteValue(writer, formula);
+		ElementBase.WriteValue(writer, formula);
 		writer.Write("\"");
 	}
 
@@ -100,7 +100,7 @@ internal partial class GeometryGuide : DrawingElement
 		return copy;
 	}
 
-	public override DrawingElement CloneElement()
+	public override ElementBase CloneElement()
 	{
 		return CreateCopy();
 	}

@@ -30,7 +30,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				newElem = false;
 				if (r.NodeType != XmlNodeType.Element)
 					continue;
-				newElem = HandleElements(r);
+				newElem = ProcessElement(r);
 				if (newElem)
 					r.Skip();
 			}
@@ -42,7 +42,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// No defaults are set here, so tradval keeps its field initial value unless rad was read
 		/// or copied.
 		/// </summary>
-		protected override void ResetDefaults()
+		protected override void ResetState()
+		{
+		}
+		
+		protected override void InitializeState()
 		{
 		}
 		
@@ -50,13 +54,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 		
-		protected override void PrepareState()
-		{
-		}
-		
 		public override void WriteElement(TextWriter w, string nsString, WriteContext elem, bool doElemCountsAdjust)
 		{
-			this.WriteElement(w, nsString, "http://schemas.openxmlformats.org/drawingml/2006/main", elem, doElemCountsAdjust);
+			this.WriteElementCore(w, nsString, "http://schemas.openxmlformats.org/drawingml/2006/main", elem, doElemCountsAdjust);
 		}
 		
 		/// <summary>
@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		public override void WriteElement(TextWriter w, string nsString, WriteContext elem)
 		{
-			this.WriteElement(w, nsString, "http://schemas.openxmlformats.org/drawingml/2006/main", elem);
+			this.WriteElementCore(w, nsString, "http://schemas.openxmlformats.org/drawingml/2006/main", elem);
 		}
 		
 		void IElementWriter.WriteElement(System.IO.TextWriter w, System.String nsString, WriteContext elem)

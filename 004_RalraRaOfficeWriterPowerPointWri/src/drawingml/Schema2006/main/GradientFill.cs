@@ -48,7 +48,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				skipReadPost = false;
 				if (rdr.NodeType == XmlNodeType.Element)
 				{
-					if (base.ReadCommonElement(rdr))
+					if (base.ProcessElement(rdr))
 					{
 						skipReadPost = true;
 						rdr.Skip();
@@ -102,7 +102,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Clearing only the has-flags is enough to suppress both attributes on output, because
 		/// WriteAttributes checks the flags, not the values.
 		/// </summary>
-		protected override void ClearState()
+		protected override void ResetState()
 		{
 			hasFlip = false;
 			hasRotWithShape = false;
@@ -111,27 +111,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			
 		}
-		protected override void ResetValues()
+		protected override void ClearState()
 		{
 			
 		}
 		
-		public override void WriteTo(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
-		void IElementWriter.WriteTo(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			base.WriteTo(writer, name, context, flag);
+			base.WriteElement(writer, name, context, flag);
 		} 
 
-		public override void WriteTo(System.IO.TextWriter writer, string name, WriteContext context)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
-		void IElementWriter.WriteTo(System.IO.TextWriter writer, string name, WriteContext context)
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			base.WriteTo(writer, name, context);
+			base.WriteElement(writer, name, context);
 		} 
 		/// <summary>
 		/// Attributes are written only when they were read or set, so a default value is never
@@ -179,7 +179,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (gradientStops != null)
 			{
-				gradientStops.WriteChild(writer, "gsLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				gradientStops.Write(writer, "gsLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 
 		}
@@ -191,7 +191,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (linearShade != null)
 				{
-					linearShade.WriteChild(writer, "lin", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					linearShade.Write(writer, "lin", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 
@@ -204,7 +204,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (pathShade != null)
 				{
-					pathShade.WriteChild(writer, "path", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					pathShade.Write(writer, "path", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 
@@ -215,7 +215,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (tileRect != null)
 			{
-				tileRect.WriteChild(writer, "tileRect", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				tileRect.Write(writer, "tileRect", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 
 		}
@@ -250,7 +250,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return DeepCopy();
 		}
 		
-		public override ElementBase Duplicate()
+		public override ElementBase CloneElement()
 		{
 			return DeepCopy();
 		}

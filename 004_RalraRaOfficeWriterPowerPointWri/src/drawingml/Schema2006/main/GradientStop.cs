@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// Children claimed by TryReadChild are skipped here; only the six color elements
 				// below are parsed by this loop.
-				bFoundChoice = this.TryReadChild(reader);
+				bFoundChoice = this.ProcessElement(reader);
 				if (bFoundChoice)
 				{
 					reader.Skip();
@@ -107,28 +107,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		protected override void ResetFields()
+		protected override void ResetState()
 		{
 		}
 		
-		protected override void ClearFields()
+		protected override void InitializeState()
 		{
 			//No Op
 		}
 		
-		protected override void InitializeFields()
+		protected override void ClearState()
 		{
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string elName, 
 			WriteContext nsHelper, bool bIsRootEl)
 		{
-			base.WriteOut(writer, elName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper, bIsRootEl);
+			base.WriteElementCore(writer, elName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper, bIsRootEl);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string elName, WriteContext nsHelper)
 		{
-			base.WriteOut(writer, elName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
+			base.WriteElementCore(writer, elName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
 		}
 		
 		/// <summary>
@@ -165,7 +165,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if ((this.ScrgbValue != null))
 				{
-					this.ScrgbValue.WriteChild(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
+					this.ScrgbValue.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
 				}
 			}
 		}
@@ -177,7 +177,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if ((this.SrgbValue != null))
 				{
-					this.SrgbValue.WriteChild(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
+					this.SrgbValue.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
 				}
 			}
 		}
@@ -189,7 +189,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if ((this.SysValue != null))
 				{
-					this.SysValue.WriteChild(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
+					this.SysValue.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
 				}
 			}
 		}
@@ -201,7 +201,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if ((this.HslValue != null))
 				{
-					this.HslValue.WriteChild(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
+					this.HslValue.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
 				}
 			}
 		}
@@ -213,7 +213,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if ((this.SchemeValue != null))
 				{
-					this.SchemeValue.WriteChild(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
+					this.SchemeValue.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
 				}
 			}
 		}
@@ -225,7 +225,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if ((this.PresetValue != null))
 				{
-					this.PresetValue.WriteChild(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
+					this.PresetValue.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsHelper);
 				}
 			}
 		}
@@ -249,7 +249,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 		
-		public override ElementBase Copy()
+		public override ElementBase CloneElement()
 		{
 			return Clone();
 		}

@@ -8,7 +8,7 @@ using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 
-internal partial class GradientStopList : DrawingElement
+internal partial class GradientStopList : ElementBase
 	{
 	public GradientStopList()
 	{
@@ -30,7 +30,7 @@ internal partial class GradientStopList : DrawingElement
 			{
 				continue;
 			}
-			skipped = ShouldSkipElement(reader);
+			skipped = ProcessElement(reader);
 			if (skipped)
 			{
 				reader.Skip();
@@ -54,9 +54,9 @@ internal partial class GradientStopList : DrawingElement
 
 	protected override void ResetState() { }
 
-	protected override void OnBeforeRead() { }
+	protected override void InitializeState() { }
 
-	protected override void OnInitialize()
+	protected override void ClearState()
 	{
 		gradientStops = new List<GradientStop>();
 	}
@@ -92,7 +92,7 @@ internal partial class GradientStopList : DrawingElement
 			writer.Write("\n");
 			if (stop != null)
 			{
-				stop.WriteChild(writer, "gs", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				stop.Write(writer, "gs", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 	}
@@ -110,7 +110,7 @@ internal partial class GradientStopList : DrawingElement
 		return copy;
 	}
 
-	public override DrawingElement CloneElement()
+	public override ElementBase CloneElement()
 	{
 		return CreateCopy();
 	}

@@ -39,7 +39,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (subReader.NodeType == XmlNodeType.Element)
                 {
                     // If subReader.LocalName in schema Then
-                    elementIsInSchema = this.IsInSchema(subReader);
+                    elementIsInSchema = this.ProcessElement(subReader);
 
                     if (elementIsInSchema)
                     {
@@ -72,27 +72,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         #region Methods
 
-        protected override void ResetFields()
+        protected override void ResetState()
         {
         }
 
-        protected override void ResetDefaults()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetStops()
+        protected override void ClearState()
         {
             this.gsLst = new List<ColorChoice8>();
         }
 
-        public override void WriteXml(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
+        public override void WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
         {
-            this.Write(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle, isNillable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle, isNillable);
         }
 
-        public override void WriteXmlBasic(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle)
+        public override void WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle)
         {
-            this.WriteElements(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle);
         }
 
         public override void WriteAttributes(System.IO.TextWriter writer)
@@ -141,7 +141,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         ///the copy method for this type
         ///</summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.CopyStops();
         }

@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				hit = this.TryReadElement(reader);
+				hit = this.ProcessElement(reader);
 				if(hit)
 				{
 					reader.Skip();
@@ -52,38 +52,38 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 			} // while
 		} // Constructor
-		protected override void ResetAttributes ()
+		protected override void ResetState ()
 		{
 		} // ResetAttributes()
 		/// <summary> Create an 'blank' CT_ element. This is an element that does not have any required fields and should exist on its own in the XML</summary>
-		protected override void ResetElements ()
+		protected override void InitializeState ()
 		{
 			// A reset leaves an empty graphicData rather than none, so a reset Graphic still has a
 			// child to write.
 			this.graphicData = new drawingml.Schema2006.main.Extension (); // Create element
 		} // ResetElements()
 		/// <summary> Set an element to its default state.</summary>
-		protected override void ResetState ()
+		protected override void ClearState ()
 		{
 		} // ResetState()
 		/// <summary> Writes this element as XML</summary>
-		public override void  WriteElementWithFlag(TextWriter writer, string indent, WriteContext clientCode, bool fLayoutWrite)
+		public override void  WriteElement(TextWriter writer, string indent, WriteContext clientCode, bool fLayoutWrite)
 		{
-			this.WriteStartTag(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode, fLayoutWrite);
+			this.WriteElementCore(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode, fLayoutWrite);
 		} // WriteElementWithFlag()
 		/// <summary> Create an xml start tag for this CT_</summary>
 		public override void  WriteElement(TextWriter writer, string indent, WriteContext clientCode)
 		{
-			this.WriteStartTag(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode);
+			this.WriteElementCore(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode);
 		} // WriteElement()
 		/// <summary> This element has no attributes to write.</summary>
-		public override void  WriteOpenTag (TextWriter writer)
+		public override void  WriteAttributes (TextWriter writer)
 		{
 		} // WriteOpenTag()
 		/// <summary> Generates XML text from object</summary>
 		/// <param name="writer">writer the XML goes to</param>
 		/// <param name="clientCode">write context</param>
-		public override void  WriteChildElements(TextWriter writer, WriteContext clientCode)
+		public override void  WriteChildren(TextWriter writer, WriteContext clientCode)
 		{
 			this.WriteGraphicData(writer, clientCode);
 		} // WriteChildElements
@@ -96,7 +96,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				return; // there is no element to write out
 			}
-			this.graphicData.WriteXml(writer, "graphicData", "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode); // output the object
+			this.graphicData.Write(writer, "graphicData", "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode); // output the object
 		} // WriteGraphicData
 		/// <summary> deep copy a Graphic</summary>
 		/// <returns> a new Graphic copy</returns>
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Lets callers holding only an ElementBase get a Graphic copy.
 		/// </summary>
-		public override ElementBase CreateObjectCopy ()
+		public override ElementBase CloneElement ()
 		{
 			return this.CreateGraphicCopy(); // return the CT element created from the copy function
 		} // CreateObjectCopy

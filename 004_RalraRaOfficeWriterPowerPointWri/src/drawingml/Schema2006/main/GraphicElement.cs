@@ -20,7 +20,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       handled = false;
       if (reader.NodeType != XmlNodeType.Element)
         continue;
-      handled = ReadBaseChild (reader);
+      handled = ProcessElement (reader);
       if (handled)
       {
         reader.Skip ();
@@ -45,13 +45,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       }
       }
     }
-    protected override void ResetDefaults()
-    {
-    }
-    protected override void ClearState()
+    protected override void ResetState()
     {
     }
     protected override void InitializeState()
+    {
+    }
+    protected override void ClearState()
     {
     }
     public override void WriteElement (TextWriter writer, string name, WriteContext context, bool standalone)
@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       WriteElementCore
       (writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, standalone);
     }
-    public override void WriteElementDefault (TextWriter writer, string name, WriteContext context)
+    public override void WriteElement (TextWriter writer, string name, WriteContext context)
     {
       WriteElementCore
       (writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
@@ -107,7 +107,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       result.Kind = Kind;
       return result;
     }
-    public override ElementBase Clone ()
+    public override ElementBase CloneElement ()
     {
       return
       Copy();

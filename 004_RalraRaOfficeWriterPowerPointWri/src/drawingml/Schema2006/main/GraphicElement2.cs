@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     using System.Xml;
     using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
-    internal class GraphicElement2 : DrawingElement
+    internal partial class GraphicElement2 : ElementBase
     {
         internal Extension graphicData;
 
@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
                 // When the base class handles an element, Skip has already advanced the reader, so
                 // the next pass does not Read.
-                flag = TryReadChild(reader1);
+                flag = ProcessElement(reader1);
                 if (flag)
                 {
                     reader1.Skip();
@@ -55,27 +55,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
 
 
-        protected override void CreateDefaults()
+        protected override void InitializeState()
         {
             // A default instance gets an empty graphicData, so writing it still emits that child.
             graphicData = new Extension();
         }
 
-        protected override void ReleaseState()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter output, string ln, WriteContext elementNode, bool isOpening)
         {
-            WriteElement(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode, isOpening);
+            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode, isOpening);
         }
 
         public override void WriteElement(TextWriter output, string ln, WriteContext elementNode)
         {
-            WriteElement(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
+            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
         }
 
-        public override void WriteStart(TextWriter output)
+        public override void WriteAttributes(TextWriter output)
         {
         }
 
@@ -115,7 +115,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return result;
         }
 
-        public override DrawingElement Clone()
+        public override ElementBase CloneElement()
         {
             return DeepCopy();
         }

@@ -6,7 +6,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Represents the Open XML graphic frame locking element
 	/// </summary>
-	internal class GraphicFrameLocks : DrawingElement
+	internal partial class GraphicFrameLocks : ElementBase
 	{
 		// Attributes
 
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				if (r.NodeType != XmlNodeType.Element) continue;
 
 				// Known elements are skipped whole, and the loop resumes at the node after them.
-				handled = isKnownElement(r);
+				handled = ProcessElement(r);
 				if (handled) r.Skip();
 				else if (r.LocalName=="extLst")
 				{
@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		protected override void SetDefaultValues()
+		protected override void ResetState()
 		{
 			// These defaults match the "false" that WriteAttributes compares against, so an
 			// unspecified lock adds no attribute.
@@ -116,22 +116,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			noResize = OnOffConverter.Parse("false");
 		}
 
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void PrepareState()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(TextWriter w, string name, WriteContext context, bool writeChildElements)
 		{
-			WriteElement(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeChildElements);
+			WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeChildElements);
 		}
 
 		public override void WriteElement(TextWriter w, string name, WriteContext context)
 		{
-			WriteElement(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		public override void WriteAttributes(TextWriter w)
@@ -176,7 +176,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		public override void WriteContent(TextWriter w, WriteContext context)
+		public override void WriteChildren(TextWriter w, WriteContext context)
 		{
 			WriteExtensions(w, context);
 		}
@@ -188,7 +188,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			w.Write("\n");
 
 			if( extLst != null ) {
-				extLst.WriteElement(w, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context );
+				extLst.Write(w, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context );
 			}
 		}
 
@@ -223,7 +223,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return clone;
 		}
 
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			// Clone returns the same copy as CloneLocks, typed as DrawingElement.
 			return CloneLocks();

@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// Extension markup is stepped over whole, and the loop resumes without another
 				// Read.
-				skipped = IsExtentionXml(subReader);
+				skipped = ProcessElement(subReader);
 				if (skipped)
 				{
 					subReader.Skip();
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Every lock defaults to false, which is also the value WriteAttributes treats as
 		/// omittable.
 		/// </summary>
-		protected override void ApplyDefaults()
+		protected override void ResetState()
 		{
 			this.noGrp = BooleanConverter.Parse("false");
 			this.noDrilldown = BooleanConverter.Parse("false");
@@ -101,10 +101,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.noResize = BooleanConverter.Parse("false");
 		}
 
-		protected override void Cleanup()
+		protected override void InitializeState()
 		{
 		}
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
@@ -122,41 +122,41 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(noGrp, BooleanConverter.Parse("false"))) || noGrpSpecified)
 			{
 				writer.Write(" noGrp=\"");
-				SerializeValue(writer, noGrp);
+				WriteValue(writer, noGrp);
 				writer.Write("\"");
 			}
 			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(noDrilldown, BooleanConverter.Parse("false"))) || noDrilldownSpecified)
 			{
 				writer.Write(" noDrilldown=\"");
-				SerializeValue(writer, noDrilldown);
+				WriteValue(writer, noDrilldown);
 				writer.Write("\"");
 			}
 			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(noSelect, BooleanConverter.Parse("false"))) || noSelectSpecified)
 			{
 				writer.Write(" noSelect=\"");
-				SerializeValue(writer, noSelect);
+				WriteValue(writer, noSelect);
 				writer.Write("\"");
 			}
 			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(noChangeAspect, BooleanConverter.Parse("false"))) || noChangeAspectSpecified)
 			{
 				writer.Write(" noChangeAspect=\"");
-				SerializeValue(writer, noChangeAspect);
+				WriteValue(writer, noChangeAspect);
 				writer.Write("\"");
 			}
 			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(noMove, BooleanConverter.Parse("false"))) || noMoveSpecified)
 			{
 				writer.Write(" noMove=\"");
-				SerializeValue(writer, noMove);
+				WriteValue(writer, noMove);
 				writer.Write("\"");
 			}
 			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(noResize, BooleanConverter.Parse("false"))) || noResizeSpecified)
 			{
 				writer.Write(" noResize=\"");
-				SerializeValue(writer, noResize);
+				WriteValue(writer, noResize);
 				writer.Write("\"");
 			}
 		}
-		public override void WriteBody(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			WriteExtensions(writer, context);
 		}
@@ -192,7 +192,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             target.extLst = ((this.extLst != null)? this.extLst.Clone() : null);
 			return target;
 		}
-        public override ElementBase CloneAsBase()
+        public override ElementBase CloneElement()
         {
 			return Clone();
         }

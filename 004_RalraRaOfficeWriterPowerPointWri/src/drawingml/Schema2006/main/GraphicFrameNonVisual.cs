@@ -30,7 +30,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // Choice nodes are consumed by the base class and skipped whole before the name
                 // checks run.
-                handled = CheckAndParseChoiceNode(current);
+                handled = ProcessElement(current);
                 if (handled) {
                     current.Skip();
                     continue;
@@ -53,13 +53,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
         
-        protected override void ResetFlags() {
+        protected override void ResetState() {
         }
         
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
         }
         
-        protected override void ResetBuffers() {
+        protected override void ClearState() {
         }
         
         public override void WriteElement(TextWriter writer, string localName, WriteContext settings, System.Boolean exportPrefix) {
@@ -76,7 +76,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Children are written in schema order: graphicFrameLocks, then extLst.
         /// </summary>
-        public override void WriteContents(TextWriter writer, WriteContext settings) {
+        public override void WriteChildren(TextWriter writer, WriteContext settings) {
             this.WriteGraphicFrameLocks(writer, settings);
             this.WriteExtLst(writer, settings);
         }
@@ -111,7 +111,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return clone;
         }
         
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.Duplicate();
         }
     }

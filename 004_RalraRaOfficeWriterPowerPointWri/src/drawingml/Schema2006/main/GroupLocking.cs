@@ -3,7 +3,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 using System.Xml;
 using System.IO;
-internal partial class GroupLocking : DrawingElement {
+internal partial class GroupLocking : ElementBase {
 public GroupLocking() {
 }
 public GroupLocking(XmlReader reader) : base(reader) {
@@ -56,7 +56,7 @@ skipped = false;
 if (reader.NodeType != XmlNodeType.Element) {
 continue;
 }
-skipped = ShouldSkip(reader);
+skipped = ProcessElement(reader);
 if (skipped) {
 reader.Skip();
 } else if (reader.LocalName == "extLst") {
@@ -73,7 +73,7 @@ extLst = new ExtensionList2(subtree);
 /// Every lock defaults to false, which is also the value that lets WriteAttributes omit an
 /// attribute.
 /// </summary>
-protected override void ResetDefaults() {
+protected override void ResetState() {
 noGrp = OnOffConverter.Parse("false");
 noUngrp = OnOffConverter.Parse("false");
 noSelect = OnOffConverter.Parse("false");
@@ -82,63 +82,63 @@ noChangeAspect = OnOffConverter.Parse("false");
 noMove = OnOffConverter.Parse("false");
 noResize = OnOffConverter.Parse("false");
 }
-protected override void ClearValues() {
+protected override void InitializeState() {
 }
-protected override void ResetValues() {
+protected override void ClearState() {
 }
 public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag) {
-WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 }
 public override void WriteElement(TextWriter writer, string name, WriteContext context) {
-WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 }
 public override void WriteAttributes(TextWriter writer) {
 // An attribute is written when its value differs from false or when it was present on input, so an
 // explicit false read from the document is written back out.
-if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(noGrp, OnOffConverter.Parse("false"))) || noGrpSpecified) {
+if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(noGrp, OnOffConverter.Parse("false"))) || noGrpSpecified) {
 writer.Write(" noGrp=\"");
 WriteValue(writer, noGrp);
 writer.Write("\"");
 }
-if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(noUngrp, OnOffConverter.Parse("false"))) || noUngrpSpecified) {
+if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(noUngrp, OnOffConverter.Parse("false"))) || noUngrpSpecified) {
 writer.Write(" noUngrp=\"");
 WriteValue(writer, noUngrp);
 writer.Write("\"");
 }
-if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(noSelect, OnOffConverter.Parse("false"))) || noSelectSpecified) {
+if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(noSelect, OnOffConverter.Parse("false"))) || noSelectSpecified) {
 writer.Write(" noSelect=\"");
 WriteValue(writer, noSelect);
 writer.Write("\"");
 }
-if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(noRot, OnOffConverter.Parse("false"))) || noRotSpecified) {
+if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(noRot, OnOffConverter.Parse("false"))) || noRotSpecified) {
 writer.Write(" noRot=\"");
 WriteValue(writer, noRot);
 writer.Write("\"");
 }
-if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(noChangeAspect, OnOffConverter.Parse("false"))) || noChangeAspectSpecified) {
+if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(noChangeAspect, OnOffConverter.Parse("false"))) || noChangeAspectSpecified) {
 writer.Write(" noChangeAspect=\"");
 WriteValue(writer, noChangeAspect);
 writer.Write("\"");
 }
-if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(noMove, OnOffConverter.Parse("false"))) || noMoveSpecified) {
+if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(noMove, OnOffConverter.Parse("false"))) || noMoveSpecified) {
 writer.Write(" noMove=\"");
 WriteValue(writer, noMove);
 writer.Write("\"");
 }
-if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(noResize, OnOffConverter.Parse("false"))) || noResizeSpecified) {
+if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(noResize, OnOffConverter.Parse("false"))) || noResizeSpecified) {
 writer.Write(" noResize=\"");
 WriteValue(writer, noResize);
 writer.Write("\"");
 }
 }
-public override void WriteBody(TextWriter writer, WriteContext context) {
+public override void WriteChildren(TextWriter writer, WriteContext context) {
 WriteExtensions(writer, context);
 }
 public void WriteExtensions(TextWriter writer, WriteContext context) {
 // The newline is written even when extLst is null.
 writer.Write("\n");
 if (extLst != null) {
-extLst.WriteChildElement(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+extLst.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 }
 }
 /// <summary>
@@ -164,7 +164,7 @@ copy.noResizeSpecified = noResizeSpecified;
 copy.extLst = extLst == null ? null : extLst.CopyExtensions();
 return copy;
 }
-public override DrawingElement CloneElement() {
+public override ElementBase CloneElement() {
 return CopyLocks();
 }
 }

@@ -24,39 +24,39 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // flag untouched, so the value keeps whatever the base constructor left there.
             string s = reader.GetAttribute("noGrp", "");
             if (s != null && s.Length > 0) {
-                this.cyb = BooleanConverter.ᜀ(s);
+                this.cyb = BooleanConverter.Parse(s);
                 // Records that the attribute was present, so it is written back even when its
                 // value equals the default.
                 this.cyc = true;
             }
             s = reader.GetAttribute("noUngrp", "");
             if (s != null && s.Length > 0) {
-                this.cyd = BooleanConverter.ᜀ(s);
+                this.cyd = BooleanConverter.Parse(s);
                 this.cye = true;
             }
             s = reader.GetAttribute("noSelect", "");
             if (s != null && s.Length > 0) {
-                this.cyf = BooleanConverter.ᜀ(s);
+                this.cyf = BooleanConverter.Parse(s);
                 this.cyg = true;
             }
             s = reader.GetAttribute("noRot", "");
             if (s != null && s.Length > 0) {
-                this.ᜃ = BooleanConverter.ᜀ(s);
+                this.ᜃ = BooleanConverter.Parse(s);
                 this.cyh = true;
             }
             s = reader.GetAttribute("noChangeAspect", "");
             if (s != null && s.Length > 0) {
-                this.ᜄ = BooleanConverter.ᜀ(s);
+                this.ᜄ = BooleanConverter.Parse(s);
                 this.cyi = true;
             }
             s = reader.GetAttribute("noMove", "");
             if (s != null && s.Length > 0) {
-                this.ᜅ = BooleanConverter.ᜀ(s);
+                this.ᜅ = BooleanConverter.Parse(s);
                 this.cyj = true;
             }
             s = reader.GetAttribute("noResize", "");
             if (s != null && s.Length > 0) {
-                this.ᜆ = BooleanConverter.ᜀ(s);
+                this.ᜆ = BooleanConverter.Parse(s);
                 this.cyk = true;
             }
 
@@ -74,7 +74,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // The base class gets first claim on each element; whatever it accepts is skipped
                 // whole.
-                found = base.ᜀ(rdr);
+                found = base.ProcessElement(rdr);
                 if (found) {
                     rdr.Skip();
                 }
@@ -92,21 +92,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Resets the attributes to their defaults
         /// </summary>
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
             // Only the values are reset; the presence flags are left as they are.
-            this.cyb = BooleanConverter.ᜀ("false");
-            this.cyd = BooleanConverter.ᜀ("false");
-            this.cyf = BooleanConverter.ᜀ("false");
-            this.ᜃ = BooleanConverter.ᜀ("false");
-            this.ᜄ = BooleanConverter.ᜀ("false");
-            this.ᜅ = BooleanConverter.ᜀ("false");
-            this.ᜆ = BooleanConverter.ᜀ("false");
+            this.cyb = BooleanConverter.Parse("false");
+            this.cyd = BooleanConverter.Parse("false");
+            this.cyf = BooleanConverter.Parse("false");
+            this.ᜃ = BooleanConverter.Parse("false");
+            this.ᜄ = BooleanConverter.Parse("false");
+            this.ᜅ = BooleanConverter.Parse("false");
+            this.ᜆ = BooleanConverter.Parse("false");
         }
 
-        protected override void Initialize() {
+        protected override void InitializeState() {
         }
 
-        protected override void ClearChildren() {
+        protected override void ClearState() {
         }
 
         /// <summary>
@@ -116,9 +116,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="name">Output name</param>
         /// <param name="context"></param>
         /// <param name="flag"></param>
-        public override void Serialize(TextWriter writer, string name, WriteContext context, bool flag)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
         /// <summary>
         /// Renders the element
@@ -126,9 +126,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="writer">Output writer</param>
         /// <param name="name">Output name</param>
         /// <param name="context"></param>
-        public override void Serialize(TextWriter writer, string name, WriteContext context)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         #region Attributes
@@ -136,43 +136,43 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // An attribute is written when its value differs from false or when it was present on
             // input, so an explicit noGrp="false" survives a round trip.
-            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.cyb, BooleanConverter.ᜀ("false"))) || this.cyc) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.cyb, BooleanConverter.Parse("false"))) || this.cyc) {
                 writer.Write(" noGrp=\"");
-                ElementBase.ᜀ(writer, this.cyb);
+                ElementBase.WriteValue(writer, this.cyb);
                 writer.Write("\"");
             }
-            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.cyd, BooleanConverter.ᜀ("false"))) || this.cye) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.cyd, BooleanConverter.Parse("false"))) || this.cye) {
                 writer.Write(" noUngrp=\"");
-                ElementBase.ᜀ(writer, this.cyd);
+                ElementBase.WriteValue(writer, this.cyd);
                 writer.Write("\"");
             }
-            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.cyf, BooleanConverter.ᜀ("false"))) || this.cyg) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.cyf, BooleanConverter.Parse("false"))) || this.cyg) {
                 writer.Write(" noSelect=\"");
-                ElementBase.ᜀ(writer, this.cyf);
+                ElementBase.WriteValue(writer, this.cyf);
                 writer.Write("\"");
             }
-            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.ᜃ, BooleanConverter.ᜀ("false"))) || this.cyh) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.ᜃ, BooleanConverter.Parse("false"))) || this.cyh) {
                 writer.Write(" noRot=\"");
-                ElementBase.ᜀ(writer, this.ᜃ);
+                ElementBase.WriteValue(writer, this.ᜃ);
                 writer.Write("\"");
             }
-            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.ᜄ, BooleanConverter.ᜀ("false"))) || this.cyi) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.ᜄ, BooleanConverter.Parse("false"))) || this.cyi) {
                 writer.Write(" noChangeAspect=\"");
-                ElementBase.ᜀ(writer, this.ᜄ);
+                ElementBase.WriteValue(writer, this.ᜄ);
                 writer.Write("\"");
             }
-            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.ᜅ, BooleanConverter.ᜀ("false"))) || this.cyj) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.ᜅ, BooleanConverter.Parse("false"))) || this.cyj) {
                 writer.Write(" noMove=\"");
-                ElementBase.ᜀ(writer, this.ᜅ);
+                ElementBase.WriteValue(writer, this.ᜅ);
                 writer.Write("\"");
             }
-            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.ᜆ, BooleanConverter.ᜀ("false"))) || this.cyk) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.ᜆ, BooleanConverter.Parse("false"))) || this.cyk) {
                 writer.Write(" noResize=\"");
-                ElementBase.ᜀ(writer, this.ᜆ);
+                ElementBase.WriteValue(writer, this.ᜆ);
                 writer.Write("\"");
             }
         }
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
             WriteExtensionList(writer, context);
         }
@@ -181,7 +181,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // The newline is written even when there is no extension list.
             writer.Write("\n");
             if (this.cyl != null) {
-                this.cyl.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                this.cyl.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -217,7 +217,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Create a deep copy of GroupLocking
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneGroupLocks();
         }

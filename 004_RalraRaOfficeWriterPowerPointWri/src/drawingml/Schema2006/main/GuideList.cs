@@ -41,7 +41,7 @@ internal partial class GuideList : ElementBase
 
       // Nodes the base class recognises are consumed here and then skipped whole, so they never
       // reach the "gd" check below.
-      bProcessed = base.TryReadNode(r);     
+      bProcessed = base.ProcessElement(r);     
    
       if(bProcessed) 
       {
@@ -85,7 +85,7 @@ InitializeState()
 
 
 protected override void
-ClearGuides()
+ClearState()
 {
    guides = new List<ShapeGuide>();
 
@@ -99,7 +99,7 @@ ClearGuides()
 	override void
 	WriteElement(TextWriter sw, string elementName, WriteContext writer, bool bIsEmbedded)
 {
-   this.WriteQualified(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
 
 }
 
@@ -110,7 +110,7 @@ ClearGuides()
 	override void
 	WriteElement(TextWriter sw, string elementName, WriteContext writer)
 {
-   this.WriteQualified(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
 
 }
 
@@ -138,7 +138,7 @@ ClearGuides()
          // A newline is written even for a null entry, so the output keeps one line per list slot.
          sw.Write("\n");
          if(p != null)
-            p.WriteTo(sw, "gd" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+            p.Write(sw, "gd" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
    }
    
 }
@@ -163,7 +163,7 @@ CopyGuides()
 
 
 public override ElementBase
-Clone()
+CloneElement()
 {
    return CopyGuides();
 }

@@ -6,7 +6,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-internal partial class HslAdjustment : DrawingElement, ICopyable, IElementWriter
+internal partial class HslAdjustment : ElementBase, ICopyable, IElementWriter
 {
 	public HslAdjustment() : base()
 	{
@@ -49,7 +49,7 @@ internal partial class HslAdjustment : DrawingElement, ICopyable, IElementWriter
 			{
 				continue;
 			}
-			handled = this.ᜀ(reader);
+			handled = this.ProcessElement(reader);
 			if (handled)
 			{
 				reader.Skip();
@@ -59,25 +59,25 @@ internal partial class HslAdjustment : DrawingElement, ICopyable, IElementWriter
 	/// <summary>
 	/// Defaults are hue 0, sat "0%" and lum "0%", the same values WriteAttributes compares against.
 	/// </summary>
-	protected override void ResetDefaults()
+	protected override void ResetState()
 	{
 		hue = Convert.ToInt32("0", CultureInfo.InvariantCulture);
 		sat = Convert.ToString("0%", CultureInfo.InvariantCulture);
 		lum = Convert.ToString("0%", CultureInfo.InvariantCulture);
 	}
-	protected override void ResetState(){}
-	protected override void ResetFlags(){}
+	protected override void InitializeState(){}
+	protected override void ClearState(){}
 	public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
 	{
-		this.ᜀ(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context,flag);
+		this.WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context,flag);
 	}
-	public override void WriteElementDefault(TextWriter writer, string elementName, WriteContext context)
+	public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
 	{
-		this.ᜀ(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
+		this.WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
 	}
-	void IElementWriter.ᜃ(TextWriter writer, string elementName, WriteContext context)
+	void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
 	{
-		this.WriteElementDefault(writer,elementName,context);
+		this.WriteElement(writer,elementName,context);
 	}
 	public override void WriteAttributes(TextWriter writer)
 	{
@@ -86,31 +86,31 @@ internal partial class HslAdjustment : DrawingElement, ICopyable, IElementWriter
 		if (hue != Convert.ToInt32("0", CultureInfo.InvariantCulture) || hueSet)
 		{
 			writer.Write(" hue=\"");
-			DrawingElement.ᜀ(writer,(object)hue);
+			ElementBase.WriteValue(writer,(object)hue);
 			writer.Write("\"");
 		}
 		// The test compares strings exactly, so "0.0%" is not treated as the default.
 		if (sat != Convert.ToString("0%", CultureInfo.InvariantCulture) || satSet)
 		{
 			writer.Write(" sat=\"");
-			DrawingElement.ᜀ(writer,(object)sat);
+			ElementBase.WriteValue(writer,(object)sat);
 			writer.Write("\"");
 		}
 		if (lum != Convert.ToString("0%", CultureInfo.InvariantCulture) || lumSet)
 		{
 			writer.Write(" lum=\"");
-			DrawingElement.ᜀ(writer,(object)lum);
+			ElementBase.WriteValue(writer,(object)lum);
 			writer.Write("\"");
 		}
 	}
-	void IElementWriter.ᜄ(TextWriter writer)
+	void IElementWriter.WriteAttributes(TextWriter writer)
 	{
 		this.WriteAttributes(writer);
 	}
 	public override void WriteChildren(TextWriter writer, WriteContext context)
 	{
 	}
-	void IElementWriter.ᜅ(TextWriter writer, WriteContext context)
+	void IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
 	{
 		this.WriteChildren(writer,context);
 	}
@@ -125,11 +125,11 @@ internal partial class HslAdjustment : DrawingElement, ICopyable, IElementWriter
 		copy.lumSet = lumSet;
 		return copy;
 	}
-	ICopyable ICopyable.ᜀ()
+	ICopyable ICopyable.Copy()
 	{
 		return this.Duplicate();
 	}
-	public override DrawingElement ᜀ()
+	public override ElementBase CloneElement()
 	{
 		return this.Duplicate();
 	}

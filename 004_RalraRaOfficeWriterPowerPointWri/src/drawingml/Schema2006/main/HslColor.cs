@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// The base class gets the first chance at each element. When it handles one, Skip
 				// moves past that element's whole subtree onto the next sibling, and the flag
 				// stops the loop from reading one node further.
-				haveTraversed = TraverseElement (reader);
+				haveTraversed = ProcessElement (reader);
 				if (haveTraversed)
 				{
 					reader.Skip ();
@@ -281,17 +281,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			
 		}
-		protected override void ClearState()
+		protected override void ResetState()
 		{
 		}
-		protected override void ResetFlags()
+		protected override void InitializeState()
 		{
 		}
 		/// <summary>
 		/// Gives each instance its own empty transform list, which WriteChoices and DeepCopy work
 		/// from.
 		/// </summary>
-		protected override void InitTransforms()
+		protected override void ClearState()
 		{
 			transforms = new System.Collections.Generic.List<ColorTransformChoice>();
 		}
@@ -443,12 +443,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			// Both WriteElement overloads fix the DrawingML main namespace URI so the base class
 			// can resolve the element's prefix through nsMapper.
-			base.WriteElement (output, namespaceString, "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper, postAny);
+			base.WriteElementCore (output, namespaceString, "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper, postAny);
 		}
 
 		public override void WriteElement (System.IO.TextWriter output, string namespaceString, WriteContext nsMapper)
 		{
-			base.WriteElement (output, namespaceString, "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+			base.WriteElementCore (output, namespaceString, "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 		}
 		
 		/// <summary>
@@ -461,13 +461,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			
 			
 			output.Write (" hue=\"");
-			writeSomeData(output, hueValue);
+			WriteValue(output, hueValue);
 			output.Write ("\"");
 			output.Write (" sat=\"");
-			writeSomeData(output, satValue);
+			WriteValue(output, satValue);
 			output.Write ("\"");
 			output.Write (" lum=\"");
-			writeSomeData(output, lumValue);
+			WriteValue(output, lumValue);
 			output.Write ("\"");
 			
 		}
@@ -522,7 +522,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (tint != null)
 			{
-				tint.WriteElement2 (output, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				tint.Write (output, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -531,7 +531,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (shade != null)
 			{
-				shade.WriteElement2 (output, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				shade.Write (output, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -540,7 +540,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (composite != null)
 			{
-				composite.WriteElement2 (output, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				composite.Write (output, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -549,7 +549,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (inverse != null)
 			{
-				inverse.WriteElement2 (output, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				inverse.Write (output, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -558,7 +558,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (gray != null)
 			{
-				gray.WriteElement2 (output, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				gray.Write (output, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -567,7 +567,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (alpha != null)
 			{
-				alpha.WriteElement2 (output, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				alpha.Write (output, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -576,7 +576,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (alphaOff != null)
 			{
-				alphaOff.WriteElement2 (output, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				alphaOff.Write (output, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -585,7 +585,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (alphaMod != null)
 			{
-				alphaMod.WriteElement2 (output, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				alphaMod.Write (output, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -594,7 +594,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (hue != null)
 			{
-				hue.WriteElement2 (output, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				hue.Write (output, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -603,7 +603,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (hueOff != null)
 			{
-				hueOff.WriteElement2 (output, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				hueOff.Write (output, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -612,7 +612,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (hueMod != null)
 			{
-				hueMod.WriteElement2 (output, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				hueMod.Write (output, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -621,7 +621,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (sat != null)
 			{
-				sat.WriteElement2 (output, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				sat.Write (output, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -630,7 +630,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (satOff != null)
 			{
-				satOff.WriteElement2 (output, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				satOff.Write (output, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -639,7 +639,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (satMod != null)
 			{
-				satMod.WriteElement2 (output, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				satMod.Write (output, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -648,7 +648,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (lum != null)
 			{
-				lum.WriteElement2 (output, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				lum.Write (output, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -657,7 +657,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (lumMod != null)
 			{
-				lumMod.WriteElement2 (output, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				lumMod.Write (output, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -666,7 +666,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (lumOff != null)
 			{
-				lumOff.WriteElement2 (output, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				lumOff.Write (output, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -675,7 +675,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (red != null)
 			{
-				red.WriteElement2 (output, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				red.Write (output, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -684,7 +684,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (redOff != null)
 			{
-				redOff.WriteElement2 (output, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				redOff.Write (output, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -693,7 +693,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (redMod != null)
 			{
-				redMod.WriteElement2 (output, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				redMod.Write (output, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -702,7 +702,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (green != null)
 			{
-				green.WriteElement2 (output, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				green.Write (output, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -711,7 +711,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (greenOff != null)
 			{
-				greenOff.WriteElement2 (output, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				greenOff.Write (output, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -720,7 +720,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (greenMod != null)
 			{
-				greenMod.WriteElement2 (output, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				greenMod.Write (output, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -729,7 +729,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (blue != null)
 			{
-				blue.WriteElement2 (output, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				blue.Write (output, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -738,7 +738,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (blueOff != null)
 			{
-				blueOff.WriteElement2 (output, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				blueOff.Write (output, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -747,7 +747,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (blueMod != null)
 			{
-				blueMod.WriteElement2 (output, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				blueMod.Write (output, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -756,7 +756,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (gamma != null)
 			{
-				gamma.WriteElement2 (output, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				gamma.Write (output, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -765,7 +765,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write ("\n");
 			if (invGamma != null)
 			{
-				invGamma.WriteElement2 (output, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+				invGamma.Write (output, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 			}
 		}
 
@@ -785,7 +785,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					{
 						continue;
 					}
-					any.WriteElement (output, this.getNS("EG_ColorTransform", any.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+					any.Write (output, this.GetElementName("EG_ColorTransform", any.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 				}
 			}
 		}
@@ -862,7 +862,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Overrides the base copy hook with the same deep copy, so copies made through ElementBase
 		/// and through IColorChoice behave the same.
 		/// </summary>
-		public override ElementBase unsafeDOM()
+		public override ElementBase CloneElement()
 		{
 			return DeepCopy();
 		}

@@ -5,7 +5,7 @@ using System.IO;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal partial class HueEffect : RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement,ICopyable,RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+	internal partial class HueEffect : RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase,ICopyable,RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 	{
 		public HueEffect() : base ()
 		{
@@ -54,7 +54,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 				if(reader.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					__skipped = IsSkippableElement(reader);
+					__skipped = ProcessElement(reader);
 					if(__skipped)
 					{
 						reader.Skip();
@@ -66,7 +66,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 		
-		protected  override void ApplyDefaults() 
+		protected  override void ResetState() 
 		{
 			// These defaults must stay equal to the values WriteAttributes compares with: 0 for
 			// hue and "0%" for amt.
@@ -76,36 +76,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
 
 
-		protected  override void Init() 
+		protected  override void InitializeState() 
 		{
 		}
 
 
-		protected  override void InitializeElement() 
+		protected  override void ClearState() 
 		{
 		}
 
 
 		public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker, bool suppressnamespace)
 		{
-			SerializeObjectAttributes(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",tracker,suppressnamespace);
+			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",tracker,suppressnamespace);
 
 		}
 
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker, bool suppressnamespace)
 		{
-			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement)this).WriteElement(writer,name,tracker,suppressnamespace);
+			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase)this).WriteElement(writer,name,tracker,suppressnamespace);
 		}
 
-		public override void WriteRootElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
+		public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
 		{
-			SerializeObjectAttributes(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",tracker);
+			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",tracker);
 
 		}
 
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteRootElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
 		{
-			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement)this).WriteRootElement(writer,name,tracker);
+			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase)this).WriteElement(writer,name,tracker);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
@@ -115,19 +115,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if(hue != System.Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture) || _ihue)
 			{
 				writer . Write ( " hue=\"") ;
-				SerializeField(writer,hue) ;
+				WriteValue(writer,hue) ;
 				writer . Write ( "\"") ;
 			}
 			if(amt != System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture) || _iamt)
 			{
 				writer . Write ( " amt=\"") ;
-				SerializeField(writer,amt) ;
+				WriteValue(writer,amt) ;
 				writer . Write ( "\"") ;
 			}
 		}
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(TextWriter writer)
 		{
-			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement)this).WriteAttributes(writer);
+			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase)this).WriteAttributes(writer);
 		}
 
 		public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
@@ -135,7 +135,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
 		{
-			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement)this).WriteChildren(writer,tracker);
+			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase)this).WriteChildren(writer,tracker);
 		}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return Duplicate();
 		}
 
-		public override RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement Clone()
+		public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement()
 		{
 			return Duplicate();
 		}

@@ -48,24 +48,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if ((readerToUse.NodeType != System.Xml.XmlNodeType.Element)) {
                     continue;
                 }
-                skipped = ReadChildElement(readerToUse);
+                skipped = ProcessElement(readerToUse);
                 if (skipped) {
                     readerToUse.Skip();
                 }
             }
         }
         
-        protected override void ApplyDefaults() {
+        protected override void ResetState() {
             // The default hue is the integer 0 and the default amt is the text "0%", matching the
             // checks in WriteAttributes.
             hue = System.Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture);
             amount = System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture);
         }
         
-        protected override void ResetState() {
+        protected override void InitializeState() {
         }
         
-        protected override void InitializeState() {
+        protected override void ClearState() {
         }
         
         public override void WriteElement(
@@ -84,18 +84,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteElement(A_0, A_1, A_2, A_3);
         }
         
-        public override void WriteNode(
+        public override void WriteElement(
                     System.IO.TextWriter A_0, 
                     string A_1, 
                     WriteContext A_2) {
-            this.WriteNodeCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
         }
         
-        void IElementWriter.WriteNode(
+        void IElementWriter.WriteElement(
                     System.IO.TextWriter A_0, 
                     string A_1, 
                     WriteContext A_2) {
-            this.WriteNode(A_0, A_1, A_2);
+            this.WriteElement(A_0, A_1, A_2);
         }
         
         public override void WriteAttributes(
@@ -120,15 +120,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteAttributes(A_0);
         }
         
-        public override void WriteContent(
+        public override void WriteChildren(
                     System.IO.TextWriter A_0, 
                     WriteContext A_1) {
         }
         
-        void IElementWriter.WriteContent(
+        void IElementWriter.WriteChildren(
                     System.IO.TextWriter A_0, 
                     WriteContext A_1) {
-            this.WriteContent(A_0, A_1);
+            this.WriteChildren(A_0, A_1);
         }
         
         /// <summary>

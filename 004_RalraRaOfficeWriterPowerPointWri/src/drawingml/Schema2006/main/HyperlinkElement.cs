@@ -6,7 +6,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal partial class HyperlinkElement : DrawingElement
+	internal partial class HyperlinkElement : ElementBase
 	{
 		public HyperlinkElement() : base()
 		{
@@ -119,7 +119,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 
-				skipped = ProcessCommonElement(elementReader);
+				skipped = ProcessElement(elementReader);
 				if (skipped)
 				{
 					elementReader.Skip();
@@ -163,22 +163,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.relationshipIdSpecified = false;
 		}
 
-		protected override void Initialize()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Finish()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			this.WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		public override void WriteAttributes(System.IO.TextWriter writer)
@@ -189,49 +189,49 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (invalidUrl != "" || invalidUrlSpecified)
 			{
 				writer.Write(" invalidUrl=\"");
-				DrawingElement.WriteAttributeValue(writer, invalidUrl);
+				ElementBase.WriteValue(writer, invalidUrl);
 				writer.Write("\"");
 			}
 
 			if (action != "" || actionSpecified)
 			{
 				writer.Write(" action=\"");
-				DrawingElement.WriteAttributeValue(writer, action);
+				ElementBase.WriteValue(writer, action);
 				writer.Write("\"");
 			}
 
 			if (targetFrame != "" || targetFrameSpecified)
 			{
 				writer.Write(" tgtFrame=\"");
-				DrawingElement.WriteAttributeValue(writer, targetFrame);
+				ElementBase.WriteValue(writer, targetFrame);
 				writer.Write("\"");
 			}
 
 			if (tooltip != "" || tooltipSpecified)
 			{
 				writer.Write(" tooltip=\"");
-				DrawingElement.WriteAttributeValue(writer, tooltip);
+				ElementBase.WriteValue(writer, tooltip);
 				writer.Write("\"");
 			}
 
-			if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(history, OnOffConverter.Parse("true"))) || historySpecified)
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(history, OnOffConverter.Parse("true"))) || historySpecified)
 			{
 				writer.Write(" history=\"");
-				DrawingElement.WriteAttributeValue(writer, history);
+				ElementBase.WriteValue(writer, history);
 				writer.Write("\"");
 			}
 
-			if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(highlightClick, OnOffConverter.Parse("false"))) || highlightClickSpecified)
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(highlightClick, OnOffConverter.Parse("false"))) || highlightClickSpecified)
 			{
 				writer.Write(" highlightClick=\"");
-				DrawingElement.WriteAttributeValue(writer, highlightClick);
+				ElementBase.WriteValue(writer, highlightClick);
 				writer.Write("\"");
 			}
 
-			if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(endSound, OnOffConverter.Parse("false"))) || endSoundSpecified)
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(endSound, OnOffConverter.Parse("false"))) || endSoundSpecified)
 			{
 				writer.Write(" endSnd=\"");
-				DrawingElement.WriteAttributeValue(writer, endSound);
+				ElementBase.WriteValue(writer, endSound);
 				writer.Write("\"");
 			}
 
@@ -239,7 +239,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (relationshipIdSpecified)
 			{
 				writer.Write(" r:id=\"");
-				DrawingElement.WriteAttributeValue(writer, relationshipId);
+				ElementBase.WriteValue(writer, relationshipId);
 				writer.Write("\"");
 			}
 		}
@@ -256,7 +256,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (sound != null)
 			{
-				sound.WriteQualifiedElement(writer, "snd", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				sound.Write(writer, "snd", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -265,7 +265,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.extensionList != null)
 			{
-				this.extensionList.WriteQualifiedElement(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -302,7 +302,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 
-		public override DrawingElement CreateBaseElement()
+		public override ElementBase CloneElement()
 		{
 			return Clone();
 		}

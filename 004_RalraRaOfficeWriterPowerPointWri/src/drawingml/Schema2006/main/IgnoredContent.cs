@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// A class that encapsulates data in a schema entity.
 	/// </summary>
-	internal class IgnoredContent : DrawingElement, ColorTransformItem, IElementWriter
+	internal class IgnoredContent : ElementBase, ColorTransformItem, IElementWriter
 	{
 		public IgnoredContent()
 		{
@@ -31,7 +31,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				handled = false;
 				if(reader.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					handled = HandleUnknownElement(reader);
+					handled = ProcessElement(reader);
 					if(handled)
 					{
 						reader.Skip();
@@ -40,26 +40,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void BeginParse()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void CompleteParse()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		public override void WriteAttributes(System.IO.TextWriter writer)
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CreateCopy();
 		}
 
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}

@@ -27,27 +27,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 skipped = false;
                 if (reader.NodeType != XmlNodeType.Element)
                     continue;
-                skipped = ShouldSkipElement(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                     reader.Skip();
             }
+        }
+
+        protected override void ResetState()
+        {
+        }
+
+        protected override void InitializeState()
+        {
         }
 
         protected override void ClearState()
         {
         }
 
-        protected override void InitializeChildren()
-        {
-        }
-
-        protected override void ValidateState()
-        {
-        }
-
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context, Boolean isRoot)
         {
-            this.WriteQualifiedElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteQualifiedElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
@@ -78,13 +78,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             ((ElementBase)this).WriteAttributes(writer);
         }
 
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
         }
 
-        void IElementWriter.WriteContent(TextWriter writer, WriteContext context)
+        void IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
         {
-            ((ElementBase)this).WriteContent(writer, context);
+            ((ElementBase)this).WriteChildren(writer, context);
         }
 
         /// <summary>
@@ -97,17 +97,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
 
-        IBlipFill IBlipFill.CreateCopy()
+        IBlipFill IBlipFill.Duplicate()
         {
             return Copy();
         }
 
-        IFillProperties IFillProperties.CreateCopy()
+        IFillProperties IFillProperties.Duplicate()
         {
             return Copy();
         }
 
-        public override ElementBase CreateCopy()
+        public override ElementBase CloneElement()
         {
             return Copy();
         }

@@ -43,7 +43,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Once Skip has run, the reader already sits on the following node, so the
 					// next Read is skipped to avoid passing over a sibling.
-					skipped = IsValidElement(reader);
+					skipped = ProcessElement(reader);
 					if (skipped)
 						reader.Skip();
 				}
@@ -52,23 +52,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		//////////////////////////////////////////////////////////////////////////
 		// Methods for setting the default values
-		protected override void SetDefaults() { }
 		protected override void ResetState() { }
+		protected override void InitializeState() { }
 		protected override void ClearState() { }
 
-		public override void WriteElementWithFlag(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
+		public override void WriteElement(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
 		{
-			WriteElementWithNamespace(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace, writeDefaultNamespace);
+			WriteElementCore(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace, writeDefaultNamespace);
 		}
 
-		void IElementWriter.WriteElementWithFlag(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
+		void IElementWriter.WriteElement(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
 		{
-			this.WriteElementWithFlag(xml, qName, outerNamespace, writeDefaultNamespace);
+			this.WriteElement(xml, qName, outerNamespace, writeDefaultNamespace);
 		}
 
 		public override void WriteElement(TextWriter xml, string qName, WriteContext outerNamespace)
 		{
-			WriteElementWithNamespace(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace);
+			WriteElementCore(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace);
 		}
 
 		void IElementWriter.WriteElement(TextWriter xml, string qName, WriteContext outerNamespace)
@@ -82,7 +82,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			// "val" is always written, with no default check, whatever IntegerSet holds.
 			xml.Write(" val=\"");
-			WriteString(xml, this.IntegerValue);
+			WriteValue(xml, this.IntegerValue);
 			xml.Write("\"");
 		}
 
@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// This copy must carry the same fields as Duplicate.
 		/// </summary>
-		public override ElementBase Clone2()
+		public override ElementBase CloneElement()
 		{
 			IntegerAttribute node = new IntegerAttribute();
 

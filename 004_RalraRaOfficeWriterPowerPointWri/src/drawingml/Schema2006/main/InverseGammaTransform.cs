@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// Has no attributes or children, so parsing only consumes input and writing emits an empty
 	/// element.
 	/// </summary>
-	internal  class InverseGammaTransform : ElementBase, ColorTransformChoice, IElementWriter
+	internal  partial class InverseGammaTransform : ElementBase, ColorTransformChoice, IElementWriter
 	{
 		#region Constructors
 		
@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 
-				skipped = IsStartElement(reader);
+				skipped = ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -45,11 +45,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		#endregion
 		
-		protected override void  ResetFields()
+		protected override void  ResetState()
 		{
 		}
 		
-		protected override void  InitXmlAttributes()
+		protected override void  InitializeState()
 		{
 		}
 		
@@ -60,7 +60,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public override void  WriteElement(TextWriter sink, string tagName, WriteContext namespaces, bool allPrefixes)
 		{
 			// Always written in the DrawingML main namespace.
-			WriteElement(sink, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, allPrefixes);
+			WriteElementCore(sink, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, allPrefixes);
 		}
 
         /// <summary>
@@ -71,14 +71,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             WriteElement(sink, tagName, namespaces, allPrefixes);
         }
 		
-		public override void  WriteStartElement(TextWriter sink, string tagName, WriteContext namespaces)
+		public override void  WriteElement(TextWriter sink, string tagName, WriteContext namespaces)
 		{
-			WriteStartElement(sink, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+			WriteElementCore(sink, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
 		}
 
-        void IElementWriter.WriteStartElement(TextWriter sink, string tagName, WriteContext namespaces)
+        void IElementWriter.WriteElement(TextWriter sink, string tagName, WriteContext namespaces)
         {
-            WriteStartElement(sink, tagName, namespaces);
+            WriteElement(sink, tagName, namespaces);
         }
 		
 		public override void  WriteAttributes(TextWriter sink)
@@ -111,7 +111,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return CreateElement();
         }
 
-        public override ElementBase CreateBaseElement()
+        public override ElementBase CloneElement()
         {
             return CreateElement();
         }

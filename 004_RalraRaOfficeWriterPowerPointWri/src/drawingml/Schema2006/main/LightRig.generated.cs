@@ -49,7 +49,7 @@ internal partial class LightRig : ElementBase {
                 }
 
                 bool toSkip;
-                toSkip = base.ᜀ(localReader);
+                toSkip = base.ProcessElement(localReader);
                 if ((toSkip != false)) {
                     localReader.Skip();
                     skipRead = true;
@@ -81,11 +81,11 @@ internal partial class LightRig : ElementBase {
         }
 
         public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context, bool trackEmpty) {
-            base.ᜀ(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, trackEmpty);
+            base.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, trackEmpty);
         }
         
-        public override void WriteElementShort(System.IO.TextWriter w, string name, WriteContext context) {
-            base.ᜀ(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+        public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context) {
+            base.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         /// <summary>
@@ -93,10 +93,10 @@ internal partial class LightRig : ElementBase {
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter w) {
             w.Write(" rig=\"");
-            ᜀ(w, Rig);
+            WriteValue(w, Rig);
             w.Write("\"");
             w.Write(" dir=\"");
-            ᜀ(w, Direction);
+            WriteValue(w, Direction);
             w.Write("\"");
         }
 
@@ -108,7 +108,7 @@ internal partial class LightRig : ElementBase {
             // The newline is written even when there is no rotation.
             w.Write("\n");
             if ((this.Rotation != null)) {
-                this.Rotation.ᜁ(w, "rot", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                this.Rotation.Write(w, "rot", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         
@@ -124,7 +124,7 @@ internal partial class LightRig : ElementBase {
             return src;
         }
         
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return Duplicate();
         }
 }

@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
                 // Only elements the base helper accepts are skipped whole; any other element is
                 // entered node by node.
-                if (!ᜀ(xreader))
+                if (!ProcessElement(xreader))
                     continue;
 
 				xreader.Skip();
@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Reset all the attributes to default values
 		/// </summary>
-		protected override void Reset()
+		protected override void ResetState()
 		{
 			// Only the flag is cleared; the stored text remains but is ignored while the flag is
 			// false.
@@ -75,11 +75,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Initialize all the attributes with the default values
 		/// </summary>
-		protected override void InitializeDefaults()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Finish()
+		protected override void ClearState()
 		{
 		}
 		/// <summary>
@@ -90,7 +90,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="type">Context of the write operation.</param>
 		public override void WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type, bool quoteAttributes)
 		{
-			ᜀ(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type, quoteAttributes);
+			WriteElementCore(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type, quoteAttributes);
 		}
 
         void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type, bool quoteAttributes)
@@ -104,14 +104,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="Writer">TextWriter instance where the contents of the current instance will be written.</param>
 		/// <param name="qualifiedName">Qualified name of the Element. Eg. if the Element is &lt; r:id &gt; then "r" is the name space and "id" is the Element name.</param>
 		/// <param name="type">Context of the write operation.</param>
-		public override void WriteElementWithoutFlag(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
+		public override void WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
 		{
-			ᜀ(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type);
+			WriteElementCore(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type);
 		}
 
         void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElementWithoutFlag(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
         {
-            this.WriteElementWithoutFlag(Writer, qualifiedName, type);
+            this.WriteElement(Writer, qualifiedName, type);
         }
 
 		/// <summary>
@@ -127,7 +127,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 Writer.Write(" lim=\"");
                 // The value goes through the shared base helper rather than straight to the
                 // writer.
-                global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.ᜀ(Writer, this.dcs);
+                global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValue(Writer, this.dcs);
 
                 Writer.Write("\"");
             }
@@ -175,7 +175,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return Clone();
         }
 
-        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase Duplicate()
+        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement()
         {
             return Clone();
         }

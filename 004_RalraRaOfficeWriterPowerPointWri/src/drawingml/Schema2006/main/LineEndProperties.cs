@@ -5,7 +5,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal partial class LineEndProperties : DrawingElement
+	internal partial class LineEndProperties : ElementBase
 	{
 		public LineEndProperties() : base()
 		{
@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				skipped = false;
 				if (elementReader.NodeType == XmlNodeType.Element)
 				{
-					skipped = ProcessCommonElement(elementReader);
+					skipped = ProcessElement(elementReader);
 					if (skipped)
 					{
 						elementReader.Skip();
@@ -78,22 +78,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.lengthSpecified = false;
 		}
 
-		protected override void Initialize()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Finish()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			this.WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
@@ -105,21 +105,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (this.lineEndTypeSpecified)
 			{
 				writer.Write(" type=\"");
-				DrawingElement.WriteAttributeValue(writer, lineEndType);
+				ElementBase.WriteValue(writer, lineEndType);
 				writer.Write("\"");
 			}
 
 			if (this.widthSpecified)
 			{
 				writer.Write(" w=\"");
-				DrawingElement.WriteAttributeValue(writer, width);
+				ElementBase.WriteValue(writer, width);
 				writer.Write("\"");
 			}
 
 			if (this.lengthSpecified)
 			{
 				writer.Write(" len=\"");
-				DrawingElement.WriteAttributeValue(writer, length);
+				ElementBase.WriteValue(writer, length);
 				writer.Write("\"");
 			}
 		}
@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 
-		public override DrawingElement CreateBaseElement()
+		public override ElementBase CloneElement()
 		{
 			return Clone();
 		}

@@ -2,7 +2,7 @@ using System;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-		internal partial class LineProperties : DrawingElement, ILeafElement, IElementWriter
+		internal partial class LineProperties : ElementBase, ILeafElement, IElementWriter
 		{
 			public LineProperties() {
 			}
@@ -52,7 +52,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 				// Ignorable elements are skipped whole, children included, and are not kept.
-				skipped = IsIgnorable(r);
+				skipped = ProcessElement(r);
 				if(skipped) {
 					r.Skip();
 					continue;
@@ -153,10 +153,10 @@ break;
 			hasValue_alignment = false;
 		}
 
-		protected override void ApplyDefaults() {
+		protected override void InitializeState() {
 		}
 
-		protected override void ClearDefaults() {
+		protected override void ClearState() {
 		}
 
 		/// <summary>
@@ -179,22 +179,22 @@ break;
 			// document's attributes unchanged on save.
 			if(hasValue_width) {
 w.Write(" w=\"");
-DrawingElement.WriteValue(w, (object)width);
+ElementBase.WriteValue(w, (object)width);
 w.Write("\"");
 			}
 			if(hasValue_cap) {
 w.Write(" cap=\"");
-DrawingElement.WriteValue(w, (object)cap);
+ElementBase.WriteValue(w, (object)cap);
 w.Write("\"");
 			}
 			if(hasValue_compound) {
 w.Write(" cmpd=\"");
-DrawingElement.WriteValue(w, (object)compound);
+ElementBase.WriteValue(w, (object)compound);
 w.Write("\"");
 			}
 			if(hasValue_alignment) {
 w.Write(" algn=\"");
-DrawingElement.WriteValue(w, (object)alignment);
+ElementBase.WriteValue(w, (object)alignment);
 w.Write("\"");
 			}
 		}
@@ -419,7 +419,7 @@ gen_ret.joinKind = joinKind;
 		ILeafElement ILeafElement.CloneCopy() {
 			return CreateCopy();
 		}
-		public override DrawingElement CloneCopy() {
+		public override ElementBase CloneElement() {
 			return CreateCopy();
 		}
 	}

@@ -61,7 +61,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
                 // An ignorable element is stepped over whole, so its descendants never reach the
                 // switch and cannot be taken for line children of the same local name.
-                was_skipped = IsIgnorable(reader);
+                was_skipped = ProcessElement(reader);
                 if (was_skipped)
                 {
                     reader.Skip();
@@ -180,7 +180,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Only the four attribute flags are cleared here, which makes all attributes count as
         /// absent. The child objects and the fill, dash and join selectors are kept as they are.
         /// </summary>
-        protected override void ClearFlags()
+        protected override void ResetState()
         {
             hasWidth = false;
             hasCap = false;
@@ -188,11 +188,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             hasAlignment = false;
         }
 
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetLocals()
+        protected override void ClearState()
         {
         }
 
@@ -202,12 +202,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
-            this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
 
-        public override void WriteElementSimple(TextWriter writer, string name, WriteContext context)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            this.WriteElementSimple(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -436,7 +436,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return DeepCopy();
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return DeepCopy();
         }

@@ -36,7 +36,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// The base class gets first claim on each child element; whatever it takes is
 				// skipped whole, and the next loop pass does not read again because Skip has
 				// already moved the reader.
-				handled = ((ElementBase) this).ᜀ(current);
+				handled = ((ElementBase) this).ProcessElement(current);
 				if (handled)
 				{
 					current.Skip();
@@ -53,36 +53,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 		}
 		
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 			// After a clear the point is an empty Point rather than null, so the write step still
 			// outputs a "pt" child.
 			point = new Point();
 		}
 		
-		protected override void InitializeChildren()
+		protected override void ClearState()
 		{
 		}
 		
-		public override void WriteElementWithFlag(System.IO.TextWriter writer, string prefix, WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string prefix, WriteContext context, bool flag)
 		{
-			ᜀ(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string prefix, WriteContext context)
 		{
-			ᜀ(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
 		}
 		
-		public override void WriteContentWithContext(System.IO.TextWriter writer, WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
 			WritePointChildren(writer, context);
 		}
@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (point != null)
 			{
-				point.ᜁ(writer, "pt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				point.Write(writer, "pt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -109,7 +109,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CopyLineTo();
 		}

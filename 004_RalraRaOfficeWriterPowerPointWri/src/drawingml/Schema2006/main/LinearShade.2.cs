@@ -8,7 +8,7 @@ using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 
-internal partial class LinearShade : DrawingElement, IShadeProperties, IElementWriter
+internal partial class LinearShade : ElementBase, IShadeProperties, IElementWriter
 {
 	public LinearShade()
 	{
@@ -44,7 +44,7 @@ internal partial class LinearShade : DrawingElement, IShadeProperties, IElementW
 			skipped = false;
 			if (reader.NodeType == XmlNodeType.Element)
 			{
-				skipped = ShouldSkipElement(reader);
+				skipped = ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -62,9 +62,9 @@ internal partial class LinearShade : DrawingElement, IShadeProperties, IElementW
 		scaledSpecified = false;
 	}
 
-	protected override void OnBeforeRead() { }
+	protected override void InitializeState() { }
 
-	protected override void OnInitialize() { }
+	protected override void ClearState() { }
 
 	public override void WriteElement(TextWriter writer, String elementName, WriteContext context, bool flag)
 	{
@@ -75,14 +75,14 @@ internal partial class LinearShade : DrawingElement, IShadeProperties, IElementW
 	/// The explicit interface members forward to the DrawingElement overrides so both call routes
 	/// write the same output.
 	/// </summary>
-	void IElementWriter.WriteElement(TextWriter writer, String elementName, WriteContext context, bool flag) { ((DrawingElement)this).WriteElement(writer, elementName, context, flag); }
+	void IElementWriter.WriteElement(TextWriter writer, String elementName, WriteContext context, bool flag) { ((ElementBase)this).WriteElement(writer, elementName, context, flag); }
 
 	public override void WriteElement(TextWriter writer, String elementName, WriteContext context)
 	{
 		WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
 
-	void IElementWriter.WriteElement(TextWriter writer, String elementName, WriteContext context) { ((DrawingElement)this).WriteElement(writer, elementName, context); }
+	void IElementWriter.WriteElement(TextWriter writer, String elementName, WriteContext context) { ((ElementBase)this).WriteElement(writer, elementName, context); }
 
 	/// <summary>
 	/// Each attribute is written only when its flag is set; a default value of zero or false alone
@@ -93,22 +93,22 @@ internal partial class LinearShade : DrawingElement, IShadeProperties, IElementW
 		if (angleSpecified)
 		{
 			writer.Write(" ang=\"");
-			DrawingElement.WriteValue(writer, angle);
+			ElementBase.WriteValue(writer, angle);
 			writer.Write("\"");
 		}
 		if (scaledSpecified)
 		{
 			writer.Write(" scaled=\"");
-			DrawingElement.WriteValue(writer, scaled);
+			ElementBase.WriteValue(writer, scaled);
 			writer.Write("\"");
 		}
 	}
 
-	void IElementWriter.WriteAttributes(TextWriter writer) { ((DrawingElement)this).WriteAttributes(writer); }
+	void IElementWriter.WriteAttributes(TextWriter writer) { ((ElementBase)this).WriteAttributes(writer); }
 
 	public override void WriteChildren(TextWriter writer, WriteContext context) { }
 
-	void IElementWriter.WriteChildren(TextWriter writer, WriteContext context) { ((DrawingElement)this).WriteChildren(writer, context); }
+	void IElementWriter.WriteChildren(TextWriter writer, WriteContext context) { ((ElementBase)this).WriteChildren(writer, context); }
 
 	/// <summary>
 	/// Only specified values are copied; unspecified ones keep the new instance's defaults.
@@ -134,7 +134,7 @@ internal partial class LinearShade : DrawingElement, IShadeProperties, IElementW
 		return CreateCopy();
 	}
 
-	public override DrawingElement CloneElement()
+	public override ElementBase CloneElement()
 	{
 		return CreateCopy();
 	}

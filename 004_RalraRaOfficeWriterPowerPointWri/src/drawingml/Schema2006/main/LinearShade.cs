@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             {
                 if (strAttr.Length > 0)
                 {
-                    this.scaled = PowerPointWriter.Parser.BooleanConverter.ConvertToBoolean(strAttr);
+                    this.scaled = PowerPointWriter.Parser.BooleanConverter.Parse(strAttr);
                     this.scaledSpecified = true;
                 } // if
             } // if
@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (subReader.NodeType == XmlNodeType.Element)
                 {
                     // If subReader.LocalName in schema Then
-                    elementIsInSchema = this.IsInSchema(subReader);
+                    elementIsInSchema = this.ProcessElement(subReader);
 
                     if (elementIsInSchema)
                     {
@@ -83,23 +83,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Clearing the Specified flags is what makes both attributes be left out on the next
         /// write.
         /// </summary>
-        protected override void ResetFields()
+        protected override void ResetState()
         {
             this.angSpecified = false;
             this.scaledSpecified = false;
         }
 
-        protected override void ResetDefaults()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetBuffers()
+        protected override void ClearState()
         {
         }
 
-        public override void WriteXml(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
+        public override void WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
         {
-            this.Write(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle, isNillable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle, isNillable);
         }
 
         /// <summary>
@@ -108,17 +108,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         void PowerPointWriter.Parser.IElementWriter.WriteXml(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
         {
-            this.WriteXml(writer, name, parentStyle, isNillable);
+            this.WriteElement(writer, name, parentStyle, isNillable);
         }
 
-        public override void WriteXmlBasic(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle)
+        public override void WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle)
         {
-            this.WriteElements(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle);
         }
 
         void PowerPointWriter.Parser.IElementWriter.WriteXmlBasic(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle)
         {
-            this.WriteXmlBasic(writer, name, parentStyle);
+            this.WriteElement(writer, name, parentStyle);
         }
 
         public override void WriteAttributes(System.IO.TextWriter writer)
@@ -188,7 +188,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         ///the copy method for this type
         ///</summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.CopyLinearShade();
         }

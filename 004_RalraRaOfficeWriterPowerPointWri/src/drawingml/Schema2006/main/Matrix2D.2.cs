@@ -8,7 +8,7 @@ using System.Resources;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main{
-	internal partial class Matrix2D : DrawingElement, ICopyable, IElementWriter{
+	internal partial class Matrix2D : ElementBase, ICopyable, IElementWriter{
 
 	#region Constructors
 
@@ -100,7 +100,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				handled = false;
 				if(A_0.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					handled = parseElement(A_0);
+					handled = ProcessElement(A_0);
 					if(handled)
 					{
 						A_0.Skip();
@@ -117,7 +117,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// These defaults match the values WriteAttributes compares against. A change here needs
 		/// the same change there, or defaults would be written out or dropped.
 		/// </summary>
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			_sx = System.Convert.ToString("100%", System.Globalization.CultureInfo.InvariantCulture);
 			_sy = System.Convert.ToString("100%", System.Globalization.CultureInfo.InvariantCulture);
@@ -127,7 +127,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			_ty = System.Convert.ToString("0", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
 
@@ -135,19 +135,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 	#region Write Methods
 
-		protected override void ResetValues()
+		protected override void ClearState()
 		{
 		}
 
 
 		public override void WriteElement(TextWriter A_0, String A_1, WriteContext A_2, bool A_3)
 		{
-			WriteElementInNamespace(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
 		}
 
 		public override void WriteElement(TextWriter A_0, String A_1, WriteContext A_2)
 		{
-			WriteElementInNamespace(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
 		}
 
 		public override void WriteAttributes(TextWriter  A_0)
@@ -229,7 +229,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			return CreateCopy();
 		}
-		public override DrawingElement CloneElement()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}

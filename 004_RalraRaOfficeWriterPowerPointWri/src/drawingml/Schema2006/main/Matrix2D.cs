@@ -76,7 +76,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				if ( !skipped ) reader.Read();
 				skipped = false;
 				if ( reader.NodeType == XmlNodeType.Element ) {
-					skipped = IsUnknownElement(reader);
+					skipped = ProcessElement(reader);
 					if ( skipped ) reader.Skip();
 				} 
 			} 
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// These defaults match the comparisons in WriteAttributes; change both together or
 		/// defaults start being written out.
 		/// </summary>
-		protected override void ResetValues() 
+		protected override void ResetState() 
 		{ 
 			scaleXText = "100%";
 			scaleYText = "100%";
@@ -96,20 +96,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			translateYText = "0";
 		} 
 		
-		protected override void ResetDefaults() 
+		protected override void InitializeState() 
 		{ 
 		} 
 		
-		protected override void ResetFlags() 
+		protected override void ClearState() 
 		{ 
 		} 
 		
 		public override void WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa, bool forceAll )
 		{
-			Write(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa, forceAll); 
+			WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa, forceAll); 
 		} 
 		
-		public override void WriteElementDefault(System.IO.TextWriter writer, String tagName, WriteContext nsa)
+		public override void WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa)
 		{
 			Write(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa); 
 		} 
@@ -123,37 +123,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if ( scaleXText != "100%" || scaleXSpecified ) 
 			{ 
 				writer.Write(" sx=\"");
-				ElementBase.WriteEscaped(writer, scaleXText);
+				ElementBase.WriteValue(writer, scaleXText);
 				writer.Write("\"");
 			} 
 			if ( scaleYText != "100%" || scaleYSpecified ) 
 			{ 
 				writer.Write(" sy=\"");
-				ElementBase.WriteEscaped(writer, scaleYText);
+				ElementBase.WriteValue(writer, scaleYText);
 				writer.Write("\"");
 			} 
 			if ( skewXValue != 0 || skewXSpecified ) 
 			{ 
 				writer.Write(" kx=\"");
-				ElementBase.WriteEscaped(writer, skewXValue);
+				ElementBase.WriteValue(writer, skewXValue);
 				writer.Write("\"");
 			} 
 			if ( skewYValue != 0 || skewYSpecified ) 
 			{ 
 				writer.Write(" ky=\"");
-				ElementBase.WriteEscaped(writer, skewYValue);
+				ElementBase.WriteValue(writer, skewYValue);
 				writer.Write("\"");
 			} 
 			if ( translateXText != "0" || translateXSpecified ) 
 			{ 
 				writer.Write(" tx=\"");
-				ElementBase.WriteEscaped(writer, translateXText);
+				ElementBase.WriteValue(writer, translateXText);
 				writer.Write("\"");
 			} 
 			if ( translateYText != "0" || translateYSpecified ) 
 			{ 
 				writer.Write(" ty=\"");
-				ElementBase.WriteEscaped(writer, translateYText);
+				ElementBase.WriteValue(writer, translateYText);
 				writer.Write("\"");
 			} 
 		} 

@@ -7,7 +7,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// A projection of type CT_Path2DMoveTo in the 'http://schemas.openxmlformats.org/drawingml/2006/main' namespace
 	/// </summary>	
-	internal partial class MoveToElement : DrawingElement
+	internal partial class MoveToElement : ElementBase
 	{
 		public MoveToElement()
 		{
@@ -49,13 +49,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Provides an opportunity for type-specific initialization
 		/// </summary>
-		protected override void SetDefaultValues()
+		protected override void ResetState()
 		{
 		}
         /// <summary>
 		/// Provides an opportunity for child-specific initialization
 		/// </summary>
-		protected override void ClearValues()
+		protected override void InitializeState()
 		{
 			// After clearing there is an empty point rather than null, so a pt element is still
 			// written.
@@ -64,7 +64,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Allows type-specific initialization of the collections, etc.
 		/// </summary>
-		protected override void CreateChoiceLists()
+		protected override void ClearState()
 		{
 		}
 		/// <summary>
@@ -90,21 +90,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Writes the child elements for this element into the open element
 		/// </summary>
-		public override void WriteContent(TextWriter w, WriteContext ns)
+		public override void WriteChildren(TextWriter w, WriteContext ns)
 		{
-			this.WriteChildren(w, ns);
+			this.WriteChildElements(w, ns);
 		}
 		/// <summary>
 		/// Write the children elements only
 		/// </summary>
-		public void WriteChildren(TextWriter w, WriteContext ns)
+		public void WriteChildElements(TextWriter w, WriteContext ns)
 		{
             // The newline is written even when point is null. In that case the element ends up
             // with whitespace only.
             w.Write("\n");
 				if(point != null)
 				{
-                    point.WriteChildElement(w, "pt", @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
+                    point.Write(w, "pt", @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
 				}
 			
 		}
@@ -119,7 +119,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			retVal.point = (point != null)? point.ClonePoint() : null;
 			return retVal;
 		}
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneWithPoint();
 		}

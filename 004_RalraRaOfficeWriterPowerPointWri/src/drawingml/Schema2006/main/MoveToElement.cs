@@ -36,7 +36,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// The base class checks each child element first; a claimed one is skipped whole,
 				// and Skip already moves the reader on, so no extra Read follows.
-				handled = ((ElementBase) this).ᜀ(current);
+				handled = ((ElementBase) this).ProcessElement(current);
 				if (handled)
 				{
 					current.Skip();
@@ -52,35 +52,35 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 		}
 		
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 			// A cleared element keeps an empty Point instead of null, so writing still emits "pt".
 			point = new Point();
 		}
 		
-		protected override void InitializeChildren()
+		protected override void ClearState()
 		{
 		}
 		
-		public override void WriteElementWithFlag(System.IO.TextWriter writer, string prefix, WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string prefix, WriteContext context, bool flag)
 		{
-			ᜀ(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string prefix, WriteContext context)
 		{
-			ᜀ(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
 		}
 		
-		public override void WriteContentWithContext(System.IO.TextWriter writer, WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
 			WritePointChildren(writer, context);
 		}
@@ -90,7 +90,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (point != null)
 			{
-				point.ᜁ(writer, "pt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				point.Write(writer, "pt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -105,7 +105,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CopyMoveTo();
 		}

@@ -2,7 +2,7 @@ using System.Xml;
 using System.IO;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-    internal class NoFill : ElementBase, IBlipFill, IElementWriter
+    internal partial class NoFill : ElementBase, IBlipFill, IElementWriter
     {
         public NoFill() {}
         /// <summary>
@@ -26,7 +26,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 {
                     continue;
                 }
-                skipped=ShouldSkipElement(current);
+                skipped=ProcessElement(current);
                 if (skipped)
                 {
                     current.Skip();
@@ -42,27 +42,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
 
-        protected override void ValidateState()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context, bool standalone)
         {
-            WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, standalone);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, standalone);
         }
 
         void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool standalone)
         {
             WriteElement(writer, name, context, standalone);
         }
-        public override void WriteStart(TextWriter writer, string name, WriteContext context)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            WriteStart(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
-        void IElementWriter.WriteStart(TextWriter writer, string name, WriteContext context)
+        void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            WriteStart(writer, name, context);
+            WriteElement(writer, name, context);
         }
         /// <summary>
         /// No attributes and no children are written, so the output is an empty element in the
@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
 
-        IBlipFill IBlipFill.CloneFill()
+        IBlipFill IBlipFill.Duplicate()
         {
             return Create();
         }

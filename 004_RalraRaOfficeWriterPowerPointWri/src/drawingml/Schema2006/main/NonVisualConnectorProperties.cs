@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     using System.Xml;
     using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
-    internal class NonVisualConnectorProperties : DrawingElement
+    internal class NonVisualConnectorProperties : ElementBase
     {
         internal ShapeLocks shapeLocks;
 
@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
                 // The base class gets the first chance at each element. When it takes one, Skip
                 // moves past the element's whole subtree.
-                flag = TryReadChild(reader1);
+                flag = ProcessElement(reader1);
                 if (flag)
                 {
                     reader1.Skip();
@@ -86,11 +86,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
 
-        protected override void CreateDefaults()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ReleaseState()
+        protected override void ClearState()
         {
         }
 
@@ -98,15 +98,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // Both overloads fix the namespace to DrawingML main, so callers supply only the local
             // name.
-            WriteElement(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode, isOpening);
+            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode, isOpening);
         }
 
         public override void WriteElement(TextWriter output, string ln, WriteContext elementNode)
         {
-            WriteElement(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
+            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
         }
 
-        public override void WriteStart(TextWriter output)
+        public override void WriteAttributes(TextWriter output)
         {
         }
 
@@ -177,7 +177,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return result;
         }
 
-        public override DrawingElement Clone()
+        public override ElementBase CloneElement()
         {
             return DeepCopy();
         }

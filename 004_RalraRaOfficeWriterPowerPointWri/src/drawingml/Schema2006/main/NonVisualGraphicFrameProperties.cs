@@ -2,7 +2,7 @@ using System.IO;
 using System.Xml;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
-  internal partial class NonVisualGraphicFrameProperties : DrawingElement {
+  internal partial class NonVisualGraphicFrameProperties : ElementBase {
     #region Generated Constructors
 
     public NonVisualGraphicFrameProperties() {
@@ -27,7 +27,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
 
         // Children the base class marks to skip are stepped over whole, subtree and all.
-        skipped = this.ShouldSkip(reader);
+        skipped = this.ProcessElement(reader);
         if (skipped) {
           reader.Skip();
         } else if (reader.LocalName == "graphicFrameLocks") {
@@ -51,10 +51,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     protected override void ResetState() {
     }
 
-    protected override void ResetValues() {
+    protected override void InitializeState() {
     }
 
-    protected override void ClearFields() {
+    protected override void ClearState() {
     }
 
     #endregion
@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       return copy;
     }
 
-    public override DrawingElement Clone() {
+    public override ElementBase CloneElement() {
       return CopyFrameProperties();
     }
 

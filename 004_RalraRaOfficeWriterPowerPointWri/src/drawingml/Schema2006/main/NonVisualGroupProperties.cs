@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     continue;
                 // Elements the base class marks to be skipped are stepped over as a whole,
                 // children included, so their content never reaches the switch.
-                skipped = this.ShouldSkip(xmlReader);
+                skipped = this.ProcessElement(xmlReader);
                 if (skipped)
                 {
                     xmlReader.Skip();
@@ -85,11 +85,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         #region XmlContentSerializer Overrides
 
-        protected override void ResetFields() { }
+        protected override void ResetState() { }
+
+        protected override void InitializeState() { }
 
         protected override void ClearState() { }
-
-        protected override void InitDefaults() { }
 
         #endregion ( XmlContentSerializer )
 
@@ -102,7 +102,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="writeStandalone">Flag indicating whether this node can be written without a parent.</param>
         public override void WriteElement(global::System.IO.TextWriter xw, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces, bool writeStandalone)
         {
-            this.Serialize(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces, writeStandalone);
+            this.WriteElementCore(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces, writeStandalone);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="parentNamespaces">NamespaceStack of any previously added Namespaces.</param>
         public override void WriteElement(global::System.IO.TextWriter xw, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
         {
-            this.Serialize(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+            this.WriteElementCore(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         /// <param name="xw">The TextWriter for the xml file to write out.</param>
         /// <param name="parentNamespaces">NamespaceStack of any previously added Namespaces.</param>
-        public override void WriteContent(global::System.IO.TextWriter xw, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
+        public override void WriteChildren(global::System.IO.TextWriter xw, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
         {
             // Group locks go out before the extension list, matching the order the schema sets for
             // the children.
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // gets its newlines.
             xw.Write("\n");
             if (this.groupLocks != null)
-                this.groupLocks.SerializeAs(xw, "grpSpLocks", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+                this.groupLocks.Write(xw, "grpSpLocks", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             xw.Write("\n");
             if (this.extensionList != null)
-                this.extensionList.SerializeAs(xw, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+                this.extensionList.Write(xw, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         #region Cloning

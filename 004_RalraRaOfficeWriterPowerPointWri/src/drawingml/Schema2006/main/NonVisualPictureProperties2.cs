@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 skipped = false;
                 if (xmlReader.NodeType != global::System.Xml.XmlNodeType.Element)
                     continue;
-                skipped = this.ShouldSkip(xmlReader);
+                skipped = this.ProcessElement(xmlReader);
                 if (skipped)
                 {
                     xmlReader.Skip();
@@ -89,16 +89,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         #region XmlContentSerializer Overrides
 
-        protected override void ResetFields()
+        protected override void ResetState()
         {
             // Sets preferRelativeResize to true without marking it specified; WriteAttributes
             // still writes it because a true value is written either way.
             preferRelativeResize = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
         }
 
-        protected override void ClearState() { }
+        protected override void InitializeState() { }
 
-        protected override void InitDefaults() { }
+        protected override void ClearState() { }
 
         #endregion ( XmlContentSerializer )
 
@@ -111,7 +111,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="writeStandalone">Flag indicating whether this node can be written without a parent.</param>
         public override void WriteElement(global::System.IO.TextWriter xw, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces, bool writeStandalone)
         {
-            this.Serialize(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces, writeStandalone);
+            this.WriteElementCore(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces, writeStandalone);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="parentNamespaces">NamespaceStack of any previously added Namespaces.</param>
         public override void WriteElement(global::System.IO.TextWriter xw, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
         {
-            this.Serialize(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+            this.WriteElementCore(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // The attribute is written when its value is true or when it was given explicitly; a
             // false value is written only if it was specified, and a null value only if specified.
-            bool isTrue = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Equal(preferRelativeResize, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true")));
+            bool isTrue = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(preferRelativeResize, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true")));
             if (isTrue || preferRelativeResizeSpecified)
             {
                 xw.Write(" preferRelativeResize=\"");
@@ -148,7 +148,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         /// <param name="xw">The TextWriter for the xml file to write out.</param>
         /// <param name="parentNamespaces">NamespaceStack of any previously added Namespaces.</param>
-        public override void WriteContent(global::System.IO.TextWriter xw, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
+        public override void WriteChildren(global::System.IO.TextWriter xw, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
         {
             // Picture locks go out before the extension list, matching the order the schema sets
             // for the children.
@@ -165,7 +165,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // gets its newlines.
             xw.Write("\n");
             if (this.pictureLocks != null)
-                this.pictureLocks.SerializeAs(xw, "picLocks", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+                this.pictureLocks.Write(xw, "picLocks", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             xw.Write("\n");
             if (this.extensionList != null)
-                this.extensionList.SerializeAs(xw, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
+                this.extensionList.Write(xw, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces);
         }
 
         #region Cloning

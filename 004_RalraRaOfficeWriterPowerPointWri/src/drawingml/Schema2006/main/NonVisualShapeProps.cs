@@ -52,7 +52,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // Elements claimed by the base class are consumed whole by Skip so their children
                 // are not seen again by this loop.
-                parsed = this.ParseBaseElement(reader);
+                parsed = this.ProcessElement(reader);
                 if (parsed)
                 {
                     reader.Skip();
@@ -87,15 +87,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.TextBoxValue = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
         }
         
+        protected override void InitializeState()
+        {
+        }
+        
         protected override void ClearState()
         {
         }
         
-        protected override void ResetNested()
-        {
-        }
-        
-        public override void WriteNamedElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection, bool isNullable)
+        public override void WriteElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection, bool isNullable)
         {
             this.WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", collection, isNullable);
         }
@@ -109,7 +109,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // txBox is written when it differs from false or was present in the input; a false
             // default that was never read is left out.
-            if ((global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEquals(this.TextBoxValue, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) 
+            if ((global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.TextBoxValue, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) 
                         || HasTextBox))
             {
                 writer.Write(" txBox=\"");
@@ -118,7 +118,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
         
-        public override void WriteContent(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)
+        public override void WriteChildren(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)
         {
             this.WriteSpLocks(writer, collection);
             this.WriteExtLst(writer, collection);
@@ -132,7 +132,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             {
                 return;
             }
-            this.SpLocks.WriteTo(writer, "spLocks", "http://schemas.openxmlformats.org/drawingml/2006/main", collection);
+            this.SpLocks.Write(writer, "spLocks", "http://schemas.openxmlformats.org/drawingml/2006/main", collection);
         }
         
         public void WriteExtLst(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)
@@ -142,7 +142,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             {
                 return;
             }
-            this.ExtLst.WriteTo(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", collection);
+            this.ExtLst.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", collection);
         }
         
         /// <summary>
@@ -163,7 +163,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return ø;
         }
         
-        public override ElementBase CreateCopy()
+        public override ElementBase CloneElement()
         {
             return this.Clone();
         }

@@ -60,14 +60,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				if (didParse = base.ParseElement(currentReader))
+				if (didParse = base.ProcessElement(currentReader))
 				{
 					currentReader.Skip();
 				}
 			}
 		}
 
-		protected override void ResetChildren()
+		protected override void ResetState()
 		{
 			// These are the values that WriteAttributes leaves out unless the attribute was set
 			// explicitly.
@@ -75,17 +75,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			lineSpacingReduction = Convert.ToString("0%", CultureInfo.InvariantCulture) as global::System.String;
 		}
 
-		protected override void CreateChildren()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void InitializeChildren()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
 		}
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
@@ -95,7 +95,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
 		}
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
@@ -154,7 +154,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return Copy();
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return Copy();
 		}

@@ -33,17 +33,17 @@ internal partial class Offset : ElementBase {
     reader.Read();
    handled = false;
    if (reader.NodeType == XmlNodeType.Element) {
-    handled = ᜀ(reader);
+    handled = ProcessElement(reader);
     if (handled)
      reader.Skip();
    }
   }
  }
- protected override void Reset() {
+ protected override void ResetState() {
  }
- protected override void Initialize() {
+ protected override void InitializeState() {
  }
- protected override void Prepare() {
+ protected override void ClearState() {
  }
  public void SetX(String value) {
   bhe = value;
@@ -52,10 +52,10 @@ internal partial class Offset : ElementBase {
   bhg = value;
  }
  public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, bool flag) {
-  this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+  this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
  }
- public override void WriteOpening(System.IO.TextWriter writer, String name, WriteContext context) {
-  this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+ public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context) {
+  this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
  }
  /// <summary>
  /// Both attributes are written even when never read or set, so a missing value is written as
@@ -63,13 +63,13 @@ internal partial class Offset : ElementBase {
  /// </summary>
  public override void WriteAttributes(System.IO.TextWriter writer) {
   writer.Write(" x=\"");
-  ElementBase.ᜀ(writer, (object)bhe);
+  ElementBase.WriteValue(writer, (object)bhe);
   writer.Write("\"");
   writer.Write(" y=\"");
-  ElementBase.ᜀ(writer, (object)bhg);
+  ElementBase.WriteValue(writer, (object)bhg);
   writer.Write("\"");
  }
- public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+ public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
  }
  /// <summary>
  /// The copy carries the presence flags along with the values, so it writes and reports the same
@@ -83,7 +83,7 @@ internal partial class Offset : ElementBase {
   tg.bhh = this.bhh;
   return tg;
  }
- public override ElementBase Clone() {
+ public override ElementBase CloneElement() {
   return this.Copy();
  }
 }

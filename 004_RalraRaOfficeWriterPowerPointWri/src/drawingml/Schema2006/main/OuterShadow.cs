@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				cond = false;
 				if (readerin.NodeType == System.Xml.XmlNodeType.Element) {
-					cond = ShouldSkipElement(readerin);
+					cond = ProcessElement(readerin);
 					if (cond == true) {
 						readerin.Skip();
 					}
@@ -106,7 +106,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// These defaults must match the values compared against in WriteAttributes, or defaults
 		/// would be written out or set values dropped.
 		/// </summary>
-		protected override void SetDefaults() 
+		protected override void ResetState() 
 		{
 			blurRadius = System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture);
 			startAlpha = System.Convert.ToString("100%", System.Globalization.CultureInfo.InvariantCulture);
@@ -126,16 +126,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			rotateWithShape = BooleanConverter.Parse("true");
 		}
 		
-		protected override void InitializeChildren() {}
+		protected override void InitializeState() {}
 
-		protected override void ClearFlags() {}
+		protected override void ClearState() {}
 
 		public override void WriteElement(System.IO.TextWriter textWriterin, string value, WriteContext parserContextin, bool includeNssWithinNss) {
-			this.WriteElement(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin, includeNssWithinNss);
+			this.WriteElementCore(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin, includeNssWithinNss);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter textWriterin, string value, WriteContext parserContextin) {
-			this.WriteElement(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin);
+			this.WriteElementCore(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin);
 		}
 		
 		public override void WriteAttributes(System.IO.TextWriter w) {
@@ -211,14 +211,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			// NotEqual's result goes through ToBoolean before it is used as the condition, unlike
 			// the alignment check above.
-			if (BooleanConverter.ToBoolean(BooleanConverter.NotEqual(rotateWithShape, BooleanConverter.Parse("true"))) || this.hasRotateWithShape) {
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(rotateWithShape, BooleanConverter.Parse("true"))) || this.hasRotateWithShape) {
 				w.Write(" rotWithShape=\"");
 				WriteValue(w, rotateWithShape);
 				w.Write("\"");
 			}
 		}
 		
-		public override void WriteContent(System.IO.TextWriter writerin, WriteContext parserContextin) {}
+		public override void WriteChildren(System.IO.TextWriter writerin, WriteContext parserContextin) {}
 		
 		/// <summary>
 		/// Copies every value together with its has-flag, so the clone writes the same attributes
@@ -261,7 +261,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return Clone();
 		}
 		
-		public override ElementBase Copy(){
+		public override ElementBase CloneElement(){
 			return Clone();
 		}
 	}

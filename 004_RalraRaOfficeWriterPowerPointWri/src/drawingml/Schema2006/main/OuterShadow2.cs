@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Elements the base class recognises are consumed first and skipped whole, so
 					// a colour name is only checked for elements the base did not claim.
-					handled = this.ReadBaseElement(current);
+					handled = this.ProcessElement(current);
 					if (handled)
 					{
 						current.Skip();
@@ -144,29 +144,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Only the values are reset to zero. The Specified flags are not cleared, so an attribute
 		/// that was read is still written afterwards as an explicit zero.
 		/// </summary>
-		protected override void ResetAttributes()
+		protected override void ResetState()
 		{
 			this.blurRadius = System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture);
 			this.distance = System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture);
 			this.direction = System.Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		
-		protected override void InitializeDefaults()
+		protected override void InitializeState()
 		{
 		}
 		
-		protected override void ResetState()
+		protected override void ClearState()
 		{
 		}
 		
-		public override void WriteStartElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
 		{
-			this.WriteStartElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -208,7 +208,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Every writer is called, but each returns early unless colorKind matches it, so at most
 		/// one colour element is emitted. If no colour was read, the element has no colour content.
 		/// </summary>
-		public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteScrgbColor(writer, context);
 			this.WriteSrgbColor(writer, context);
@@ -218,9 +218,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WritePresetColor(writer, context);
 		}
 		
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteContent(writer, context);
+			this.WriteChildren(writer, context);
 		}
 		
 		public void WriteScrgbColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -234,7 +234,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if ((this.scrgbColor != null))
 			{
-				this.scrgbColor.WriteElementWithNamespace(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.scrgbColor.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -247,7 +247,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if ((this.srgbColor != null))
 			{
-				this.srgbColor.WriteElementWithNamespace(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.srgbColor.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -260,7 +260,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if ((this.hslColor != null))
 			{
-				this.hslColor.WriteElementWithNamespace(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.hslColor.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -273,7 +273,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if ((this.sysColor != null))
 			{
-				this.sysColor.WriteElementWithNamespace(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.sysColor.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -286,7 +286,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if ((this.schemeColor != null))
 			{
-				this.schemeColor.WriteElementWithNamespace(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.schemeColor.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -299,7 +299,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if ((this.presetColor != null))
 			{
-				this.presetColor.WriteElementWithNamespace(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.presetColor.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -331,12 +331,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Both clone entry points return the same Copy result, so copying through ICopyable or
 		/// ElementBase gives an identical deep copy.
 		/// </summary>
-		ICopyable ICopyable.CloneAsBase()
+		ICopyable ICopyable.Copy()
 		{
 			return this.Copy();
 		}
 		
-		public override ElementBase CloneAsBase()
+		public override ElementBase CloneElement()
 		{
 			return this.Copy();
 		}

@@ -10,7 +10,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
     using System.Globalization;
 
-    internal partial class OuterShadowEffect : DrawingElement, ICopyable, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+    internal partial class OuterShadowEffect : ElementBase, ICopyable, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
     {
         public OuterShadowEffect()
         {
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     continue;
                 }
 
-                bSkipped = this.TryReadChild(oXmlReader);
+                bSkipped = this.ProcessElement(oXmlReader);
                 if(bSkipped)
                 {
                     // A child claimed by TryReadChild is skipped whole, and the flag keeps the
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// attribute out. Changing one here changes which attributes are written, so the two must
         /// match.
         /// </summary>
-        protected override void SetDefaults()
+        protected override void ResetState()
         {
             this.BlurRadius = System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture);
             this.Distance = System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture);
@@ -210,30 +210,30 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // was present on load or is no longer true.
             this.RotateWithShape = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true");
         }
-        protected override void ClearState()
+        protected override void InitializeState()
         {
         }
-        protected override void Initialize()
+        protected override void ClearState()
         {
         }
         /// <summary>
         /// Both overloads pass the DrawingML main namespace on to the namespace-taking WriteXml.
         /// </summary>
-        public override void WriteXml(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
         {
-            this.WriteXml(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag );
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag );
 
         }
-        public override void WriteXml(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteXml(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 
         }
         /// <summary>
         /// Writes only the attributes, each with a leading space, for placement inside an opening
         /// tag that the caller has already begun.
         /// </summary>
-        public override void WriteXml(System.IO.TextWriter writer)
+        public override void WriteAttributes(System.IO.TextWriter writer)
         {
             // An attribute is written when its value differs from the default or when it was
             // present on load, so a value that was given explicitly and equals the default still
@@ -243,55 +243,55 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if(this.BlurRadius != System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture) || this.HasBlurRadius)
             {
                 writer.Write(" blurRad=\"");
-                DrawingElement.WriteValue(writer, this.BlurRadius);
+                ElementBase.WriteValue(writer, this.BlurRadius);
                 writer.Write("\"");
             }
             if(this.Distance != System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture) || this.HasDistance)
             {
                 writer.Write(" dist=\"");
-                DrawingElement.WriteValue(writer, this.Distance);
+                ElementBase.WriteValue(writer, this.Distance);
                 writer.Write("\"");
             }
             if(this.Direction != System.Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture) || this.HasDirection)
             {
                 writer.Write(" dir=\"");
-                DrawingElement.WriteValue(writer, this.Direction);
+                ElementBase.WriteValue(writer, this.Direction);
                 writer.Write("\"");
             }
             if(this.ScaleX != System.Convert.ToString("100%", System.Globalization.CultureInfo.InvariantCulture) || this.HasScaleX)
             {
                 writer.Write(" sx=\"");
-                DrawingElement.WriteValue(writer, this.ScaleX);
+                ElementBase.WriteValue(writer, this.ScaleX);
                 writer.Write("\"");
             }
             if(this.ScaleY != System.Convert.ToString("100%", System.Globalization.CultureInfo.InvariantCulture) || this.HasScaleY)
             {
                 writer.Write(" sy=\"");
-                DrawingElement.WriteValue(writer, this.ScaleY);
+                ElementBase.WriteValue(writer, this.ScaleY);
                 writer.Write("\"");
             }
             if(this.SkewX != System.Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture) || this.HasSkewX)
             {
                 writer.Write(" kx=\"");
-                DrawingElement.WriteValue(writer, this.SkewX);
+                ElementBase.WriteValue(writer, this.SkewX);
                 writer.Write("\"");
             }
             if(this.SkewY != System.Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture) || this.HasSkewY)
             {
                 writer.Write(" ky=\"");
-                DrawingElement.WriteValue(writer, this.SkewY);
+                ElementBase.WriteValue(writer, this.SkewY);
                 writer.Write("\"");
             }
             if(AlignmentConverter.NotEqual(this.Alignment, AlignmentConverter.Default()) || this.HasAlignment)
             {
                 writer.Write(" algn=\"");
-                DrawingElement.WriteValue(writer, this.Alignment);
+                ElementBase.WriteValue(writer, this.Alignment);
                 writer.Write("\"");
             }
-            if(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.RotateWithShape, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true"))) || this.HasRotateWithShape)
+            if(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.RotateWithShape, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true"))) || this.HasRotateWithShape)
             {
                 writer.Write(" rotWithShape=\"");
-                DrawingElement.WriteValue(writer, this.RotateWithShape);
+                ElementBase.WriteValue(writer, this.RotateWithShape);
                 writer.Write("\"");
             }
         }
@@ -299,7 +299,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Writes the child content. Only the writer matching Choice produces output, so at most
         /// one colour element is written even when more than one colour property is set.
         /// </summary>
-        public override void WriteXml(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             this.WriteScRgb(writer, context);
             this.WriteSRgb(writer, context);
@@ -426,7 +426,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             return this.Copy();
         }
-        public override RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.DrawingElement Clone()
+        public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement()
         {
             return this.Copy();
         }

@@ -80,7 +80,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (((attrValue != null) 
                             && (attrValue.Length > 0)))
                 {
-                    this.ctb = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(attrValue);
+                    this.ctb = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attrValue);
                     this.ᜈ = true;
                 }
             }
@@ -100,7 +100,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // Children taken by this call are skipped whole. Only when it returns false are
                 // they checked against the colour element names below.
-                handled = this.ᜀ(r);
+                handled = this.ProcessElement(r);
                 if (handled)
                 {
                     r.Skip();
@@ -161,7 +161,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// apart, attributes will be written when they should be left out, or left out when they
         /// should be written.
         /// </summary>
-        protected override void ResetDefaults()
+        protected override void ResetState()
         {
             this.csm = global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture);
             this.cso = global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture);
@@ -175,32 +175,32 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.csz = AlignmentParser.ᜁ();
             // rotWithShape defaults to true. For that reason only a false value, or one read from
             // the source, is written.
-            this.ctb = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("true");
+            this.ctb = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
         }
         
-        protected override void Validate()
+        protected override void InitializeState()
         {
         }
         
-        protected override void ResetOptions()
+        protected override void ClearState()
         {
         }
         
-        public override void WriteWithNamespace(
+        public override void WriteElement(
                     global::System.IO.TextWriter w, 
                     string nsf, 
                     RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms, 
                     bool s)
         {
-            this.ᜀ(w, nsf, "http://schemas.openxmlformats.org/drawingml/2006/main", ms, s);
+            this.WriteElementCore(w, nsf, "http://schemas.openxmlformats.org/drawingml/2006/main", ms, s);
         }
         
-        public override void WriteWithDefaultNamespace(
+        public override void WriteElement(
                     global::System.IO.TextWriter w, 
                     string nsf, 
                     RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms)
         {
-            this.ᜀ(w, nsf, "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+            this.WriteElementCore(w, nsf, "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
         }
         
         public override void WriteAttributes(global::System.IO.TextWriter w)
@@ -211,49 +211,49 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                         || this.csn))
             {
                 w.Write(" blurRad=\"");
-                ElementBase.ᜀ(w, ((object)(this.csm)));
+                ElementBase.WriteValue(w, ((object)(this.csm)));
                 w.Write("\"");
             }
             if (((this.cso != global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
                         || this.csp))
             {
                 w.Write(" dist=\"");
-                ElementBase.ᜀ(w, ((object)(this.cso)));
+                ElementBase.WriteValue(w, ((object)(this.cso)));
                 w.Write("\"");
             }
             if (((this.csq != global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
                         || this.csr))
             {
                 w.Write(" dir=\"");
-                ElementBase.ᜀ(w, ((object)(this.csq)));
+                ElementBase.WriteValue(w, ((object)(this.csq)));
                 w.Write("\"");
             }
             if (((this.css != global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture)) 
                         || this.cst))
             {
                 w.Write(" sx=\"");
-                ElementBase.ᜀ(w, ((object)(this.css)));
+                ElementBase.WriteValue(w, ((object)(this.css)));
                 w.Write("\"");
             }
             if (((this.csu != global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture)) 
                         || this.csv))
             {
                 w.Write(" sy=\"");
-                ElementBase.ᜀ(w, ((object)(this.csu)));
+                ElementBase.WriteValue(w, ((object)(this.csu)));
                 w.Write("\"");
             }
             if (((this.csw != global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
                         || this.ᜅ))
             {
                 w.Write(" kx=\"");
-                ElementBase.ᜀ(w, ((object)(this.csw)));
+                ElementBase.WriteValue(w, ((object)(this.csw)));
                 w.Write("\"");
             }
             if (((this.csx != global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
                         || this.csy))
             {
                 w.Write(" ky=\"");
-                ElementBase.ᜀ(w, ((object)(this.csx)));
+                ElementBase.WriteValue(w, ((object)(this.csx)));
                 w.Write("\"");
             }
             // The alignment is written when this check passes or when the algn flag was set during
@@ -262,16 +262,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                         || this.cta))
             {
                 w.Write(" algn=\"");
-                ElementBase.ᜀ(w, ((object)(this.csz)));
+                ElementBase.WriteValue(w, ((object)(this.csz)));
                 w.Write("\"");
             }
             // rotWithShape is written when this check passes or when the attribute was set during
             // reading.
-            if ((RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.ctb, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("true"))) 
+            if ((RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.ctb, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) 
                         || this.ᜈ))
             {
                 w.Write(" rotWithShape=\"");
-                ElementBase.ᜀ(w, ((object)(this.ctb)));
+                ElementBase.WriteValue(w, ((object)(this.ctb)));
                 w.Write("\"");
             }
         }
@@ -304,7 +304,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 w.Write("\n");
                 if ((this.ctc != null))
                 {
-                    this.ctc.ᜁ(w, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.ctc.Write(w, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -319,7 +319,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 w.Write("\n");
                 if ((this.ctd != null))
                 {
-                    this.ctd.ᜁ(w, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.ctd.Write(w, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -334,7 +334,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 w.Write("\n");
                 if ((this.cte != null))
                 {
-                    this.cte.ᜁ(w, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.cte.Write(w, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -349,7 +349,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 w.Write("\n");
                 if ((this.ctf != null))
                 {
-                    this.ctf.ᜁ(w, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.ctf.Write(w, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -364,7 +364,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 w.Write("\n");
                 if ((this.ctg != null))
                 {
-                    this.ctg.ᜁ(w, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.ctg.Write(w, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -379,7 +379,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 w.Write("\n");
                 if ((this.cth != null))
                 {
-                    this.cth.ᜁ(w, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.cth.Write(w, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -423,12 +423,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// The explicit interface member and the override below both return the same kind of copy.
         /// </summary>
-        ICopyable ICopyable.Clone()
+        ICopyable ICopyable.Copy()
         {
             return this.CloneEffect();
         }
         
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.CloneEffect();
         }

@@ -126,7 +126,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				// HandleElements decides whether this child is taken; a true result makes the loop
 				// Skip past that child's subtree.
-				newElem = HandleElements(r);
+				newElem = ProcessElement(r);
 				if (newElem)
 					r.Skip();
 			}
@@ -139,7 +139,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// be written or dropped wrongly. Example: fadeDir resets to 5400000, so a fresh instance
 		/// omits fadeDir.
 		/// </summary>
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			tblurRadval = Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture);
 			tstAval = Convert.ToString("100%", System.Globalization.CultureInfo.InvariantCulture);
@@ -157,22 +157,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			trotWithShapeval = OnOffConverter.Parse("true");
 		}
 		
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
 		
-		protected override void PrepareState()
+		protected override void ClearState()
 		{
 		}
 		
 		public override void WriteElement(TextWriter w, string nsString, WriteContext elem, bool doElemCountsAdjust)
 		{
-			this.WriteElement(w, nsString, "http://schemas.openxmlformats.org/drawingml/2006/main", elem, doElemCountsAdjust);
+			this.WriteElementCore(w, nsString, "http://schemas.openxmlformats.org/drawingml/2006/main", elem, doElemCountsAdjust);
 		}
 		
 		public override void WriteElement(TextWriter w, string nsString, WriteContext elem)
 		{
-			this.WriteElement(w, nsString, "http://schemas.openxmlformats.org/drawingml/2006/main", elem);
+			this.WriteElementCore(w, nsString, "http://schemas.openxmlformats.org/drawingml/2006/main", elem);
 		}
 		
 		/// <summary>
@@ -265,7 +265,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			// The default for rotWithShape is the parse of "true", so a parsed false, or an
 			// explicit true from input, causes the attribute to be written.
-			if (OnOffConverter.ToBoolean(OnOffConverter.Differ(trotWithShapeval, OnOffConverter.Parse("true"))) || trotWithShapepresent)
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(trotWithShapeval, OnOffConverter.Parse("true"))) || trotWithShapepresent)
 			{
 				w.Write(" rotWithShape=\"");
 				ElementBase.WriteValue(w, trotWithShapeval);

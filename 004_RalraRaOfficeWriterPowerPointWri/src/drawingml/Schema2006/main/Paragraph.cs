@@ -39,7 +39,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				if (didParse = base.ParseElement(currentReader))
+				if (didParse = base.ProcessElement(currentReader))
 				{
 					currentReader.Skip();
 					continue;
@@ -94,15 +94,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		protected override void ResetChildren()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void CreateChildren()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void InitializeChildren()
+		protected override void ClearState()
 		{
 			this.textRuns = new List<IDeepCopy>();
 			// Each ChoiceList writes into textRuns, and RegisterChoice maps each item type back to
@@ -117,12 +117,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
 		}
 
 		public override void WriteAttributes(System.IO.TextWriter writer)
@@ -143,7 +143,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (paragraphProperties != null)
 			{
-				paragraphProperties.WriteTo(writer, "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+				paragraphProperties.Write(writer, "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (endParagraphProperties != null)
 			{
-				endParagraphProperties.WriteTo(writer, "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+				endParagraphProperties.Write(writer, "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
 			}
 		}
 
@@ -171,7 +171,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// The element name comes from the item's runtime type, so only TextRun,
 					// RunProperties and TextField items can be written back by name.
-					run.WriteTo(writer, this.GetChoiceName("EG_TextRun", run.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+					run.Write(writer, this.GetElementName("EG_TextRun", run.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
 				}
 			}
 		}
@@ -190,7 +190,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return devOperationClone;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return Copy();
 		}

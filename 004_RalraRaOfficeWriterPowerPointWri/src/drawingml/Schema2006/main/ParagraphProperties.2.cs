@@ -3,7 +3,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     using System.IO;
     using System.Xml;
 
-    internal partial class ParagraphProperties : DrawingElement {
+    internal partial class ParagraphProperties : ElementBase {
         public ParagraphProperties() {
         }
 
@@ -108,7 +108,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // Ignorable elements are checked first, so an ignorable element whose local name
                 // matches a known child is skipped, not parsed.
-                skipped = this.IsIgnorable(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                 } else if (reader.LocalName == "lnSpc") {
@@ -209,7 +209,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Only presence is cleared. The stored values remain but are not written, because
         /// WriteAttributes and Duplicate check the has-flags only.
         /// </summary>
-        protected override void ResetFlags() {
+        protected override void ResetState() {
             hasMarginLeft = false;
             hasMarginRight = false;
             hasLevel = false;
@@ -226,7 +226,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void InitializeState() {
         }
 
-        protected override void ResetChildren() {
+        protected override void ClearState() {
         }
 
         /// <summary>
@@ -558,7 +558,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// The DrawingElement clone entry point returns the same full copy as Duplicate.
         /// </summary>
-        public override DrawingElement CloneElement() {
+        public override ElementBase CloneElement() {
             return Duplicate();
         }
     }

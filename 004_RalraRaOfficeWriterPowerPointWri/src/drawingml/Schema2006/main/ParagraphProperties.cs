@@ -10,7 +10,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// has a matching has-flag, and only attributes whose flag is set are written back, so an
 	/// attribute absent on read stays absent on write.
 	/// </summary>
-	internal class ParagraphProperties : ElementBase
+	internal partial class ParagraphProperties : ElementBase
 	{
 		/// <summary>
 		/// Picks which of buClrTx or buClr is written. Only the element that matches the kind is
@@ -138,7 +138,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				 if (strValue.Length > 0) 
 				 { 
-					 rtl = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(strValue); 
+					 rtl = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(strValue); 
 					 hasRtl = true; 
 				 } 
 			}
@@ -147,7 +147,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				 if (strValue.Length > 0) 
 				 { 
-					 eaLineBreak = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(strValue); 
+					 eaLineBreak = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(strValue); 
 					 hasEaLineBreak = true; 
 				 } 
 			}
@@ -165,7 +165,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				 if (strValue.Length > 0) 
 				 { 
-					 latinLineBreak = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(strValue); 
+					 latinLineBreak = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(strValue); 
 					 hasLatinLineBreak = true; 
 				 } 
 			}
@@ -174,7 +174,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				 if (strValue.Length > 0) 
 				 { 
-					 hangingPunct = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(strValue); 
+					 hangingPunct = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(strValue); 
 					 hasHangingPunct = true; 
 				 } 
 			}
@@ -198,7 +198,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// When this returns true, the whole element and its subtree are skipped without
 				// being parsed.
-				skipped = this.ᜀ(reader);
+				skipped = this.ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -437,7 +437,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		//Clear
 
-		protected override void ClearFlags()
+		protected override void ResetState()
 		{
 			hasMarginLeft = false;
 			hasMarginRight = false;
@@ -452,25 +452,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			hasHangingPunct = false;
 		}
 
-		protected override void Initialize()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ClearSharedState()
+		protected override void ClearState()
 		{
 		}
 
 		//Serialize Attributes
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 
 			
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			
 		}
 
@@ -483,74 +483,74 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (hasMarginLeft) 
 			{
 				writer.Write(" marL=\"");
-				ᜀ(writer, marginLeft);
+				WriteValue(writer, marginLeft);
 				writer.Write("\"");
 			}
 			if (hasMarginRight) 
 			{
 				writer.Write(" marR=\"");
-				ᜀ(writer, marginRight);
+				WriteValue(writer, marginRight);
 				writer.Write("\"");
 			}
 			if (hasLevel) 
 			{
 				writer.Write(" lvl=\"");
-				ᜀ(writer, level);
+				WriteValue(writer, level);
 				writer.Write("\"");
 			}
 			if (hasIndent) 
 			{
 				writer.Write(" indent=\"");
-				ᜀ(writer, indent);
+				WriteValue(writer, indent);
 				writer.Write("\"");
 			}
 			if (hasAlignment) 
 			{
 				writer.Write(" algn=\"");
-				ᜀ(writer, alignment);
+				WriteValue(writer, alignment);
 				writer.Write("\"");
 			}
 			if (this.hasDefaultTabSize) 
 			{
 				writer.Write(" defTabSz=\"");
-				ᜀ(writer, defaultTabSize);
+				WriteValue(writer, defaultTabSize);
 				writer.Write("\"");
 			}
 			if (hasRtl) 
 			{
 				writer.Write(" rtl=\"");
-				ᜀ(writer, rtl);
+				WriteValue(writer, rtl);
 				writer.Write("\"");
 			}
 			if (hasEaLineBreak) 
 			{
 				writer.Write(" eaLnBrk=\"");
-				ᜀ(writer, eaLineBreak);
+				WriteValue(writer, eaLineBreak);
 				writer.Write("\"");
 			}
 			if (hasFontAlignment) 
 			{
 				writer.Write(" fontAlgn=\"");
-				ᜀ(writer, fontAlignment);
+				WriteValue(writer, fontAlignment);
 				writer.Write("\"");
 			}
 			if (hasLatinLineBreak) 
 			{
 				writer.Write(" latinLnBrk=\"");
-				ᜀ(writer, latinLineBreak);
+				WriteValue(writer, latinLineBreak);
 				writer.Write("\"");
 			}
 			if (hasHangingPunct) 
 			{
 				writer.Write(" hangingPunct=\"");
-				ᜀ(writer, hangingPunct);
+				WriteValue(writer, hangingPunct);
 				writer.Write("\"");
 			}
 			
 		}
 
 		//Serialize Elements
-		public override void WriteContent(System.IO.TextWriter writer, WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
 			this.WriteLineSpacing(writer, context);
 			this.WriteSpaceBefore(writer, context);
@@ -577,7 +577,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.lineSpacing != null)
 			{
-				this.lineSpacing.ᜁ(writer, "lnSpc", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.lineSpacing.Write(writer, "lnSpc", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteSpaceBefore(System.IO.TextWriter writer, WriteContext context)
@@ -585,7 +585,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.spaceBefore != null)
 			{
-				this.spaceBefore.ᜁ(writer, "spcBef", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.spaceBefore.Write(writer, "spcBef", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -594,7 +594,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.spaceAfter != null)
 			{
-				this.spaceAfter.ᜁ(writer, "spcAft", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.spaceAfter.Write(writer, "spcAft", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteBulletColorText(System.IO.TextWriter writer, WriteContext context)
@@ -606,7 +606,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletColorText != null)
 				{
-					this.bulletColorText.ᜁ(writer, "buClrTx", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletColorText.Write(writer, "buClrTx", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 				
 			}
@@ -619,7 +619,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletColor != null)
 				{
-					this.bulletColor.ᜁ(writer, "buClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletColor.Write(writer, "buClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -631,7 +631,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletSizeText != null)
 				{
-					this.bulletSizeText.ᜁ(writer, "buSzTx", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletSizeText.Write(writer, "buSzTx", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -643,7 +643,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletSizePercent != null)
 				{
-					this.bulletSizePercent.ᜁ(writer, "buSzPct", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletSizePercent.Write(writer, "buSzPct", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -655,7 +655,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletSizePoints != null)
 				{
-					this.bulletSizePoints.ᜁ(writer, "buSzPts", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletSizePoints.Write(writer, "buSzPts", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -667,7 +667,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletFontText != null)
 				{
-					this.bulletFontText.ᜁ(writer, "buFontTx", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletFontText.Write(writer, "buFontTx", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -679,7 +679,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletFont != null)
 				{
-					this.bulletFont.ᜁ(writer, "buFont", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletFont.Write(writer, "buFont", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -694,7 +694,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletNone != null)
 				{
-					this.bulletNone.ᜁ(writer, "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletNone.Write(writer, "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -706,7 +706,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletAutoNumber != null)
 				{
-					this.bulletAutoNumber.ᜁ(writer, "buAutoNum", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletAutoNumber.Write(writer, "buAutoNum", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -718,7 +718,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletCharacter != null)
 				{
-					this.bulletCharacter.ᜁ(writer, "buChar", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletCharacter.Write(writer, "buChar", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -730,7 +730,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (this.bulletPicture != null)
 				{
-					this.bulletPicture.ᜁ(writer, "buBlip", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					this.bulletPicture.Write(writer, "buBlip", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			} 
 		}
@@ -739,7 +739,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.tabList != null)
 			{
-				this.tabList.ᜁ(writer, "tabLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.tabList.Write(writer, "tabLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -748,7 +748,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.defaultRunProperties != null)
 			{
-				this.defaultRunProperties.ᜁ(writer, "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.defaultRunProperties.Write(writer, "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 
 		}
@@ -758,7 +758,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.extensionList != null)
 			{
-				this.extensionList.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
           
 		}
@@ -857,7 +857,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Delegates to CopyProperties, so the copy rules above also apply when cloning through the
 		/// ElementBase type.
 		/// </summary>
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CopyProperties();
 		}

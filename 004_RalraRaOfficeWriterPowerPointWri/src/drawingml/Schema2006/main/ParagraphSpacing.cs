@@ -18,7 +18,7 @@ internal partial class ParagraphSpacing : ElementBase
 			}
 			skipped = false;
 			if (current.NodeType != XmlNodeType.Element) { continue; }
-			skipped = base.IsIgnoredElement(current);
+			skipped = base.ProcessElement(current);
 			if (skipped) {
 				current.Skip();
 				continue;
@@ -42,20 +42,20 @@ internal partial class ParagraphSpacing : ElementBase
 	protected override void ResetState() {
 	}
 
-	protected override void Prepare() {
+	protected override void InitializeState() {
 	}
 
-	protected override void Initialize() {
+	protected override void ClearState() {
 	}
 
 	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace)
 	{
-		WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
 	}
 
-	public override void WriteNamedElement(TextWriter writer, string name, WriteContext context)
+	public override void WriteElement(TextWriter writer, string name, WriteContext context)
 	{
-		WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
 
 	public override void WriteAttributes(TextWriter writer)
@@ -74,7 +74,7 @@ internal partial class ParagraphSpacing : ElementBase
 		if (kind == SpacingKind.Percent) {
 			writer.Write("\n");
 			if (spcPct != null) {
-				spcPct.WriteTo(writer, "spcPct", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				spcPct.Write(writer, "spcPct", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 	}
@@ -83,7 +83,7 @@ internal partial class ParagraphSpacing : ElementBase
 		if (kind == SpacingKind.Points) {
 			writer.Write("\n");
 			if (spcPts != null) {
-				spcPts.WriteTo(writer, "spcPts", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				spcPts.Write(writer, "spcPts", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 	}
@@ -99,7 +99,7 @@ internal partial class ParagraphSpacing : ElementBase
 		return copy;
 	}
 
-	public override ElementBase Clone () {
+	public override ElementBase CloneElement () {
 		return Copy();
 	}
 }

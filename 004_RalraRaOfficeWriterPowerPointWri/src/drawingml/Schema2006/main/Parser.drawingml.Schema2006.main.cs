@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				
 				// The base class gets the first chance at each child element. A handled child is
 				// skipped whole so its content is not walked node by node.
-				foundKnownChild = base.StartElement(currentReader);
+				foundKnownChild = base.ProcessElement(currentReader);
 				if (foundKnownChild)
 				{
 					currentReader.Skip();
@@ -82,7 +82,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		#region Elements
 		#region public methods
 		
-		protected override void ResetValues ()
+		protected override void ResetState ()
 		{
 			// -1 marks "no index given". WriteAttributes compares against this same value, so the
 			// two must change together.
@@ -92,17 +92,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		protected override void InitializeState ()
 		{
 		}
-		protected override void FinalizeState ()
+		protected override void ClearState ()
 		{
 		}
 		
 		public override void WriteElement(TextWriter output, string tagName, WriteContext context, bool isRoot)
 		{
-			WriteContents(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+			WriteElementCore(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
 		}
 		public override void WriteElement(TextWriter output, string tagName, WriteContext context)
 		{
-			WriteTag(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		public override void WriteAttributes(TextWriter output)
 		{
@@ -142,7 +142,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			hasBldStep = this.hasBldStep
 			};
 		}
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CloneBuild();
 		}
@@ -174,7 +174,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				if (propValue.Length > 0)
 				{
-					rev = BooleanConverter.Convert(propValue);
+					rev = BooleanConverter.Parse(propValue);
 					hasRev = true;
 				}
 			}
@@ -193,7 +193,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 				
-				foundKnownChild = base.StartElement(currentReader);
+				foundKnownChild = base.ProcessElement(currentReader);
 				if (foundKnownChild)
 				{
 					currentReader.Skip();
@@ -206,27 +206,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		#region Elements
 		#region public methods
 		
-		protected override void ResetValues ()
+		protected override void ResetState ()
 		{
 			// Defaults are "allAtOnce" and false. WriteAttributes omits bld and rev when they
 			// equal these and were not present in the source.
 			bld = System.Convert.ToString("allAtOnce", CultureInfo.InvariantCulture);
-			rev = BooleanConverter.Convert("false");
+			rev = BooleanConverter.Parse("false");
 		}
 		protected override void InitializeState ()
 		{
 		}
-		protected override void FinalizeState ()
+		protected override void ClearState ()
 		{
 		}
 		
 		public override void WriteElement(TextWriter output, string tagName, WriteContext context, bool isRoot)
 		{
-			WriteContents(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+			WriteElementCore(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
 		}
 		public override void WriteElement(TextWriter output, string tagName, WriteContext context)
 		{
-			WriteTag(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		public override void WriteAttributes(TextWriter output)
 		{
@@ -236,7 +236,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			// Differs yields a value that BooleanConverter turns back into a bool. rev is written
 			// only when it differs from false or was explicitly given.
-			if (BooleanConverter.Convert(BooleanConverter.Differs(rev, BooleanConverter.Convert("false"))) || hasRev)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(rev, BooleanConverter.Parse("false"))) || hasRev)
 			{
 				output.Write(" rev=\"");WriteValue(output, rev);output.Write("\"");
 			}
@@ -256,7 +256,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			hasRev = this.hasRev
 			};
 		}
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CloneBuild();
 		}
@@ -307,7 +307,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 				
-				foundKnownChild = base.StartElement(currentReader);
+				foundKnownChild = base.ProcessElement(currentReader);
 				if (foundKnownChild)
 				{
 					currentReader.Skip();
@@ -320,7 +320,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		#region Elements
 		#region public methods
 		
-		protected override void ResetValues ()
+		protected override void ResetState ()
 		{
 			// The all-zero id is the "not set" default. It is compared as a string, so an id
 			// spelled differently but meaning the same is still written.
@@ -330,17 +330,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		protected override void InitializeState ()
 		{
 		}
-		protected override void FinalizeState ()
+		protected override void ClearState ()
 		{
 		}
 		
 		public override void WriteElement(TextWriter output, string tagName, WriteContext context, bool isRoot)
 		{
-			WriteContents(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+			WriteElementCore(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
 		}
 		public override void WriteElement(TextWriter output, string tagName, WriteContext context)
 		{
-			WriteTag(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		public override void WriteAttributes(TextWriter output)
 		{
@@ -369,7 +369,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			hasBldStep = this.hasBldStep
 			};
 		}
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CloneBuild();
 		}
@@ -397,7 +397,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 				
-				foundKnownChild = base.StartElement(currentReader);
+				foundKnownChild = base.ProcessElement(currentReader);
 				if (foundKnownChild)
 				{
 					currentReader.Skip();
@@ -438,23 +438,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		#region Elements
 		#region public methods
 		
-		protected override void ResetValues ()
+		protected override void ResetState ()
 		{
 		}
 		protected override void InitializeState ()
 		{
 		}
-		protected override void FinalizeState ()
+		protected override void ClearState ()
 		{
 		}
 		
 		public override void WriteElement(TextWriter output, string tagName, WriteContext context, bool isRoot)
 		{
-			WriteContents(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+			WriteElementCore(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
 		}
 		public override void WriteElement(TextWriter output, string tagName, WriteContext context)
 		{
-			WriteTag(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(output, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		public override void WriteAttributes(TextWriter output)
 		{
@@ -477,7 +477,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write("\n");
 			if (shapeBuild != null)
 			{
-				shapeBuild.WriteChild(output, "dgm", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				shapeBuild.Write(output, "dgm", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteChart(TextWriter output, WriteContext context)
@@ -490,7 +490,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			output.Write("\n");
 			if (chartBuild != null)
 			{
-				chartBuild.WriteChild(output, "chart", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				chartBuild.Write(output, "chart", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		#endregion
@@ -506,7 +506,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			target = this.target
 			};
 		}
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CloneGraphic();
 		}

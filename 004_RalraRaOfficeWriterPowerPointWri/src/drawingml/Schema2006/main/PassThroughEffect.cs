@@ -28,17 +28,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					executeSubReader = false;
 					if (subReader.NodeType != XmlNodeType.Element)
 						continue;
-					executeSubReader = ReadBaseElement(subReader);
+					executeSubReader = ProcessElement(subReader);
 					if (executeSubReader)
 						subReader.Skip();
 				}
 		}
 
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void InitializeDefaults()
+		protected override void InitializeState()
 		{
 		}
 
@@ -48,7 +48,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
 		{
-			WriteElement(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
+			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
 		}
 
 		/// <summary>
@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType)
 		{
-			WriteElement(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
+			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
 		}
 
 		void IElementWriter.WriteElement(TextWriter stream, string element, WriteContext xsiType)
@@ -79,20 +79,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteAttributes(stream);
 		}
 
-		public override void WriteContent(TextWriter stream, WriteContext properties)
+		public override void WriteChildren(TextWriter stream, WriteContext properties)
 		{
 		}
 
-		void IElementWriter.WriteContent(TextWriter stream, WriteContext properties)
+		void IElementWriter.WriteChildren(TextWriter stream, WriteContext properties)
 		{
-			WriteContent(stream, properties);
+			WriteChildren(stream, properties);
 		}
 
 		/// <summary>
 		/// Nothing is copied, because the type holds no state. Base-element data read by
 		/// ReadBaseElement is not carried into the new instance.
 		/// </summary>
-		public PassThroughEffect CloneElement()
+		public PassThroughEffect CloneTyped()
 		{
 
 			PassThroughEffect positivefixedangle = new PassThroughEffect();
@@ -102,12 +102,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public ICopyable Copy()
 		{
-			return CloneElement();
+			return CloneTyped();
 		}
 
-		public override ElementBase CloneInstance()
+		public override ElementBase CloneElement()
 		{
-			return CloneElement();
+			return CloneTyped();
 		}
 	}
 }

@@ -30,17 +30,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 						continue;
 					// Child elements that ReadBaseElement reports as handled are skipped. Any
 					// others are passed over by the next Read.
-					executeSubReader = ReadBaseElement(subReader);
+					executeSubReader = ProcessElement(subReader);
 					if (executeSubReader)
 						subReader.Skip();
 				}
 		}
 
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void InitializeDefaults()
+		protected override void InitializeState()
 		{
 		}
 
@@ -50,7 +50,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
 		{
-			WriteElement(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
+			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
 		}
 
 		void IElementWriter.WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
@@ -60,7 +60,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType)
 		{
-			WriteElement(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
+			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
 		}
 
 		void IElementWriter.WriteElement(TextWriter stream, string element, WriteContext xsiType)
@@ -80,13 +80,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// The body is intentionally empty, so the element is written with no content.
 		/// </summary>
-		public override void WriteContent(TextWriter stream, WriteContext properties)
+		public override void WriteChildren(TextWriter stream, WriteContext properties)
 		{
 		}
 
-		void IElementWriter.WriteContent(TextWriter stream, WriteContext properties)
+		void IElementWriter.WriteChildren(TextWriter stream, WriteContext properties)
 		{
-			WriteContent(stream, properties);
+			WriteChildren(stream, properties);
 		}
 
 		/// <summary>
@@ -106,7 +106,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CloneTextElement();
 		}
 
-		public override ElementBase CloneInstance()
+		public override ElementBase CloneElement()
 		{
 			return CloneTextElement();
 		}

@@ -68,7 +68,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				if (value.Length > 0)
 				{
-					stroke = BooleanConverter.ᜀ(value);
+					stroke = BooleanConverter.Parse(value);
 					strokeSpecified = true;
 				}
 			}
@@ -77,7 +77,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				if (value.Length > 0)
 				{
-					extrusionOk = BooleanConverter.ᜀ(value);
+					extrusionOk = BooleanConverter.Parse(value);
 					extrusionOkSpecified = true;
 				}
 			}
@@ -96,7 +96,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// The base class gets first look at each child element; if it claims one, Skip
 				// moves past it and the loop does not Read again.
-				handled = ((ElementBase) this).ᜀ(current);
+				handled = ((ElementBase) this).ProcessElement(current);
 				if (handled)
 				{
 					current.Skip();
@@ -189,48 +189,48 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			// Defaults: width and height 0, fill from FillParser.ᜄ, stroke and extrusionOk true.
 			// WriteAttributes checks against these same values.
 			width = Convert.ToInt64("0", (IFormatProvider) System.Globalization.CultureInfo.InvariantCulture);
 			height = Convert.ToInt64("0", (IFormatProvider) System.Globalization.CultureInfo.InvariantCulture);
 			fill = FillParser.ᜄ();
-			stroke = BooleanConverter.ᜀ("true");
-			extrusionOk = BooleanConverter.ᜀ("true");
+			stroke = BooleanConverter.Parse("true");
+			extrusionOk = BooleanConverter.Parse("true");
 		}
 		
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
 		
-		protected override void InitializeChildren()
+		protected override void ClearState()
 		{
 			children = new System.Collections.Generic.List<ElementBase>();
 			closeList = new ChoiceList<CloseElement, ElementBase>(children);
 			// Each step type is registered under "ChoiceList0" with its element name.
 			// WriteChildElements looks that name up by the child's runtime type.
-			this.ᜀ("ChoiceList0", typeof(CloseElement), "close");
+			this.RegisterChoice("ChoiceList0", typeof(CloseElement), "close");
 			moveToList = new ChoiceList<MoveToElement, ElementBase>(children);
-			this.ᜀ("ChoiceList0", typeof(MoveToElement), "moveTo");
+			this.RegisterChoice("ChoiceList0", typeof(MoveToElement), "moveTo");
 			lineToList = new ChoiceList<LineToElement, ElementBase>(children);
-			this.ᜀ("ChoiceList0", typeof(LineToElement), "lnTo");
+			this.RegisterChoice("ChoiceList0", typeof(LineToElement), "lnTo");
 			arcToList = new ChoiceList<ArcToElement, ElementBase>(children);
-			this.ᜀ("ChoiceList0", typeof(ArcToElement), "arcTo");
+			this.RegisterChoice("ChoiceList0", typeof(ArcToElement), "arcTo");
 			quadBezierToList = new ChoiceList<QuadBezierToElement, ElementBase>(children);
-			this.ᜀ("ChoiceList0", typeof(QuadBezierToElement), "quadBezTo");
+			this.RegisterChoice("ChoiceList0", typeof(QuadBezierToElement), "quadBezTo");
 			cubicBezierToList = new ChoiceList<CubicBezierToElement, ElementBase>(children);
-			this.ᜀ("ChoiceList0", typeof(CubicBezierToElement), "cubicBezTo");
+			this.RegisterChoice("ChoiceList0", typeof(CubicBezierToElement), "cubicBezTo");
 		}
 		
-		public override void WriteElementWithFlag(System.IO.TextWriter writer, string prefix, WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string prefix, WriteContext context, bool flag)
 		{
-			ᜀ(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string prefix, WriteContext context)
 		{
-			ᜀ(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		public override void WriteAttributes(System.IO.TextWriter writer)
@@ -241,43 +241,43 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (width != Convert.ToInt64("0", (IFormatProvider) System.Globalization.CultureInfo.InvariantCulture) || widthSpecified)
 			{
 				writer.Write(" w=\"");
-				ElementBase.ᜀ(writer, (object) width);
+				ElementBase.WriteValue(writer, (object) width);
 				writer.Write("\"");
 			}
 
 			if (height != Convert.ToInt64("0", (IFormatProvider) System.Globalization.CultureInfo.InvariantCulture) || heightSpecified)
 			{
 				writer.Write(" h=\"");
-				ElementBase.ᜀ(writer, (object) height);
+				ElementBase.WriteValue(writer, (object) height);
 				writer.Write("\"");
 			}
 
 			if (FillParser.ᜀ(fill, FillParser.ᜄ()) || fillSpecified)
 			{
 				writer.Write(" fill=\"");
-				ElementBase.ᜀ(writer, (object) fill);
+				ElementBase.WriteValue(writer, (object) fill);
 				writer.Write("\"");
 			}
 
 			// stroke is compared with the default true, and the result is passed through
 			// BooleanConverter.ᜀ before it decides the write.
-			if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(stroke, BooleanConverter.ᜀ("true"))) || strokeSpecified)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(stroke, BooleanConverter.Parse("true"))) || strokeSpecified)
 			{
 				writer.Write(" stroke=\"");
-				ElementBase.ᜀ(writer, (object) stroke);
+				ElementBase.WriteValue(writer, (object) stroke);
 				writer.Write("\"");
 			}
 
-			if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(extrusionOk, BooleanConverter.ᜀ("true"))) || extrusionOkSpecified)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(extrusionOk, BooleanConverter.Parse("true"))) || extrusionOkSpecified)
 			{
 				writer.Write(" extrusionOk=\"");
-				ElementBase.ᜀ(writer, (object) extrusionOk);
+				ElementBase.WriteValue(writer, (object) extrusionOk);
 				writer.Write("\"");
 			}
 
 		}
 		
-		public override void WriteContentWithContext(System.IO.TextWriter writer, WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
 			WriteChildElements(writer, context);
 		}
@@ -299,7 +299,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// The element name comes from the "ChoiceList0" registration for the child's
 					// type, so a child whose type was never registered there gets whatever that
 					// lookup returns.
-					child.ᜁ(writer, this.ᜀ("ChoiceList0", child.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					child.Write(writer, this.GetElementName("ChoiceList0", child.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -330,7 +330,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CopyPath();
 		}

@@ -10,7 +10,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// A projection of type CT_Path2D in the 'http://schemas.openxmlformats.org/drawingml/2006/main' namespace
 	/// </summary>	
-	internal partial class PathElement : DrawingElement
+	internal partial class PathElement : ElementBase
 	{
 		public PathElement()
 		{
@@ -85,7 +85,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Create element from choice 'close'
 					if (closeList == null)
-					{ closeList = new ChoiceList<ClosePathElement, DrawingElement>(choiceList0); }
+					{ closeList = new ChoiceList<ClosePathElement, ElementBase>(choiceList0); }
 					// Each segment is parsed from its own subtree reader, and the extra Read
 					// positions it on the segment's start element. Reading the subtree through
 					// then leaves the outer reader on that element's end tag, and the next pass
@@ -99,7 +99,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Create element from choice 'moveTo'
 					if (moveToList == null)
-					{ moveToList = new ChoiceList<MoveToElement, DrawingElement>(choiceList0); }
+					{ moveToList = new ChoiceList<MoveToElement, ElementBase>(choiceList0); }
 					XmlReader r1 = sub.ReadSubtree();
 					r1.Read();
 					MoveToElement moveToElement = new MoveToElement(r1);
@@ -109,7 +109,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Create element from choice 'lnTo'
 					if (lnToList == null)
-					{ lnToList = new ChoiceList<LineToElement, DrawingElement>(choiceList0); }
+					{ lnToList = new ChoiceList<LineToElement, ElementBase>(choiceList0); }
 					XmlReader r2 = sub.ReadSubtree();
 					r2.Read();
 					LineToElement lineToElement = new LineToElement(r2);
@@ -119,7 +119,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Create element from choice 'arcTo'
 					if (arcToList == null)
-					{ arcToList = new ChoiceList<ArcToElement, DrawingElement>(choiceList0); }
+					{ arcToList = new ChoiceList<ArcToElement, ElementBase>(choiceList0); }
 					XmlReader r3 = sub.ReadSubtree();
 					r3.Read();
 					ArcToElement arcToElement = new ArcToElement(r3);
@@ -129,7 +129,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Create element from choice 'quadBezTo'
 					if (quadBezToList == null)
-					{ quadBezToList = new ChoiceList<QuadBezierToElement, DrawingElement>(choiceList0); }
+					{ quadBezToList = new ChoiceList<QuadBezierToElement, ElementBase>(choiceList0); }
 					XmlReader r4 = sub.ReadSubtree();
 					r4.Read();
 					QuadBezierToElement quadBezierToElement = new QuadBezierToElement(r4);
@@ -139,7 +139,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Create element from choice 'cubicBezTo'
 					if (cubicBezToList == null)
-					{ cubicBezToList = new ChoiceList<CubicBezierToElement, DrawingElement>(choiceList0); }
+					{ cubicBezToList = new ChoiceList<CubicBezierToElement, ElementBase>(choiceList0); }
 					XmlReader r5 = sub.ReadSubtree();
 					r5.Read();
 					CubicBezierToElement cubicBezierToElement = new CubicBezierToElement(r5);
@@ -150,7 +150,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Provides an opportunity for type-specific initialization
 		/// </summary>
-		protected override void SetDefaultValues()
+		protected override void ResetState()
 		{
 			// Initialize default attributes
 			width = System.Convert.ToInt64("0", CultureInfo.InvariantCulture);
@@ -164,30 +164,30 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
 		/// Provides an opportunity for child-specific initialization
 		/// </summary>
-		protected override void ClearValues()
+		protected override void InitializeState()
 		{
 		}
 		/// <summary>
 		/// Allows type-specific initialization of the collections, etc.
 		/// </summary>
-		protected override void CreateChoiceLists()
+		protected override void ClearState()
 		{
 			// choiceList0 must exist before the typed lists, because each typed list is
 			// constructed around it and adds into it.
-			choiceList0 = new List<DrawingElement>();
-			closeList = new ChoiceList<ClosePathElement, DrawingElement>(choiceList0);
+			choiceList0 = new List<ElementBase>();
+			closeList = new ChoiceList<ClosePathElement, ElementBase>(choiceList0);
 			// The names registered here are what GetChoiceName returns on writing, which sets each
 			// segment's tag name.
 			this.RegisterChoice(@"ChoiceList0", typeof(ClosePathElement), @"close");
-			moveToList = new ChoiceList<MoveToElement, DrawingElement>(choiceList0);
+			moveToList = new ChoiceList<MoveToElement, ElementBase>(choiceList0);
 			this.RegisterChoice(@"ChoiceList0", typeof(MoveToElement), @"moveTo");
-			lnToList = new ChoiceList<LineToElement, DrawingElement>(choiceList0);
+			lnToList = new ChoiceList<LineToElement, ElementBase>(choiceList0);
 			this.RegisterChoice(@"ChoiceList0", typeof(LineToElement), @"lnTo");
-			arcToList = new ChoiceList<ArcToElement, DrawingElement>(choiceList0);
+			arcToList = new ChoiceList<ArcToElement, ElementBase>(choiceList0);
 			this.RegisterChoice(@"ChoiceList0", typeof(ArcToElement), @"arcTo");
-			quadBezToList = new ChoiceList<QuadBezierToElement, DrawingElement>(choiceList0);
+			quadBezToList = new ChoiceList<QuadBezierToElement, ElementBase>(choiceList0);
 			this.RegisterChoice(@"ChoiceList0", typeof(QuadBezierToElement), @"quadBezTo");
-			cubicBezToList = new ChoiceList<CubicBezierToElement, DrawingElement>(choiceList0);
+			cubicBezToList = new ChoiceList<CubicBezierToElement, ElementBase>(choiceList0);
 			this.RegisterChoice(@"ChoiceList0", typeof(CubicBezierToElement), @"cubicBezTo");
 		}
 		/// <summary>
@@ -195,14 +195,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		public override void WriteElement(TextWriter w, string prefix, WriteContext ns, bool optional)
 		{
-			this.WriteElement(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns, optional);
+			this.WriteElementCore(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns, optional);
 		}
         /// <summary>
 		/// Write the starting element when called from a parent node
 		/// </summary>
 		public override void WriteElement(TextWriter w, string prefix, WriteContext ns)
 		{
-			this.WriteElement(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
+			this.WriteElementCore(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
 		}
 		/// <summary>
 		/// Writes the attributes for this element into the open element
@@ -215,56 +215,56 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if(width != System.Convert.ToInt64("0", CultureInfo.InvariantCulture) || widthSpecified)
 			{
 				w.Write(" w=\"");
-                DrawingElement.WriteValue(w, width);
+                ElementBase.WriteValue(w, width);
 				w.Write("\"");
 			}
 			if(height != System.Convert.ToInt64("0", CultureInfo.InvariantCulture) || heightSpecified)
 			{
 				w.Write(" h=\"");
-                DrawingElement.WriteValue(w, height);
+                ElementBase.WriteValue(w, height);
 				w.Write("\"");
 			}
 			if(FillModeValue.NotEqual(fill, FillModeValue.GetDefault()) || fillSpecified)
 			{
 				w.Write(" fill=\"");
-                DrawingElement.WriteValue(w, fill);
+                ElementBase.WriteValue(w, fill);
 				w.Write("\"");
 			}
-			if(OnOffConverter.Not(OnOffConverter.Equal(stroke, OnOffConverter.Parse("true"))) || this.strokeSpecified)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(stroke, OnOffConverter.Parse("true"))) || this.strokeSpecified)
 			{
 				w.Write(" stroke=\"");
-                DrawingElement.WriteValue(w, stroke);
+                ElementBase.WriteValue(w, stroke);
 				w.Write("\"");
 			}
-			if(OnOffConverter.Not(OnOffConverter.Equal(extrusionOk, OnOffConverter.Parse("true"))) || this.extrusionOkSpecified)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(extrusionOk, OnOffConverter.Parse("true"))) || this.extrusionOkSpecified)
 			{
 				w.Write(" extrusionOk=\"");
-                DrawingElement.WriteValue(w, extrusionOk);
+                ElementBase.WriteValue(w, extrusionOk);
 				w.Write("\"");
 			}
 		}
 		/// <summary>
 		/// Writes the child elements for this element into the open element
 		/// </summary>
-		public override void WriteContent(TextWriter w, WriteContext ns)
+		public override void WriteChildren(TextWriter w, WriteContext ns)
 		{
-			this.WriteChildren(w, ns);
+			this.WriteChildElements(w, ns);
 		}
 		/// <summary>
 		/// Write the children elements only
 		/// </summary>
-		public void WriteChildren(TextWriter w, WriteContext ns)
+		public void WriteChildElements(TextWriter w, WriteContext ns)
 		{
 			if(choiceList0 != null)
 			{
-				foreach(DrawingElement child in choiceList0)
+				foreach(ElementBase child in choiceList0)
 				{
 					// A newline comes before each entry, null entries included. Null entries
 					// themselves produce no markup.
 					w.Write("\n");
 					if(child != null)
 					{
-                        child.WriteChildElement(w, this.GetChoiceName(@"ChoiceList0", child.GetType()), @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
+                        child.Write(w, this.GetElementName(@"ChoiceList0", child.GetType()), @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
 					}
 				}
 			}
@@ -287,7 +287,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			retVal.extrusionOkSpecified = this.extrusionOkSpecified;
             // This line assumes choiceList0 is not null, which holds only after CreateChoiceLists
             // has run for the new instance.
-            foreach (DrawingElement item in choiceList0)
+            foreach (ElementBase item in choiceList0)
             {
                 // Segments are copied one by one, so changes to the clone's path do not reach this
                 // one. userData is assigned as a reference.
@@ -296,7 +296,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			retVal.userData = userData;
 			return retVal;
 		}
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneWithChildren();
 		}

@@ -38,7 +38,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // Elements that ProcessChildrenElements handles are skipped whole. Elements it
                     // does not handle are not skipped, so the next Read() steps into their
                     // content.
-                    if (this.ProcessChildrenElements(dataSource) == false)
+                    if (this.ProcessElement(dataSource) == false)
                     {
                         if ((dataSource.LocalName == "path"))
                         {
@@ -74,29 +74,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		#region Methods (Virtual)
 
+		protected override void ResetState ()
+		{
+		}
 		protected override void InitializeState ()
 		{
 		}
 		protected override void ClearState ()
 		{
-		}
-		protected override void ResetItems ()
-		{
 			pathElements = new List<Path>();
 		}
       public override void WriteElement(TextWriter textWriter, string elementName, WriteContext ns, bool writeDefaultNS)
       {
-         base.WriteStartElement(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns, writeDefaultNS);
+         base.WriteElementCore(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns, writeDefaultNS);
       }
 
       public override void WriteElement(TextWriter textWriter, string elementName, WriteContext ns)
       {
-         base.WriteStartElementWithDefaultNS(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns);
+         base.WriteElementCore(textWriter, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", ns);
       }
 		public override void WriteAttributes(TextWriter textWriter)
 		{
 		}
-		public override void WriteContent(TextWriter textWriter, WriteContext ns)
+		public override void WriteChildren(TextWriter textWriter, WriteContext ns)
 		{
 			WriteItems(textWriter, ns);
 		}
@@ -129,7 +129,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		    	res.pathElements.Add((Path)temp1.CopyTo());
 		    return res;
 		}
-		public override ElementBase DeepCopy()
+		public override ElementBase CloneElement()
 		{
 		    return Clone();
 		}

@@ -7,7 +7,7 @@ using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 
-internal partial class PathShade : DrawingElement, IShadeProperties, IElementWriter
+internal partial class PathShade : ElementBase, IShadeProperties, IElementWriter
 {
 	public PathShade()
 	{
@@ -34,7 +34,7 @@ internal partial class PathShade : DrawingElement, IShadeProperties, IElementWri
 			{
 				continue;
 			}
-			skipped = ShouldSkipElement(reader);
+			skipped = ProcessElement(reader);
 			if (skipped)
 			{
 				reader.Skip();
@@ -58,42 +58,42 @@ internal partial class PathShade : DrawingElement, IShadeProperties, IElementWri
 		pathSpecified = false;
 	}
 
-	protected override void OnBeforeRead() { }
+	protected override void InitializeState() { }
 
-	protected override void OnInitialize() { }
+	protected override void ClearState() { }
 
 	public override void WriteElement(TextWriter writer, String elementName, WriteContext context, bool flag)
 	{
 		WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 	}
 
-	void IElementWriter.WriteElement(TextWriter writer, String elementName, WriteContext context, bool flag) { ((DrawingElement)this).WriteElement(writer, elementName, context, flag); }
+	void IElementWriter.WriteElement(TextWriter writer, String elementName, WriteContext context, bool flag) { ((ElementBase)this).WriteElement(writer, elementName, context, flag); }
 
 	public override void WriteElement(TextWriter writer, String elementName, WriteContext context)
 	{
 		WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
 
-	void IElementWriter.WriteElement(TextWriter writer, String elementName, WriteContext context) { ((DrawingElement)this).WriteElement(writer, elementName, context); }
+	void IElementWriter.WriteElement(TextWriter writer, String elementName, WriteContext context) { ((ElementBase)this).WriteElement(writer, elementName, context); }
 
 	public override void WriteAttributes(TextWriter writer)
 	{
 		if (pathSpecified)
 		{
 			writer.Write(" path=\"");
-			DrawingElement.WriteValue(writer, path);
+			ElementBase.WriteValue(writer, path);
 			writer.Write("\"");
 		}
 	}
 
-	void IElementWriter.WriteAttributes(TextWriter writer) { ((DrawingElement)this).WriteAttributes(writer); }
+	void IElementWriter.WriteAttributes(TextWriter writer) { ((ElementBase)this).WriteAttributes(writer); }
 
 	public override void WriteChildren(TextWriter writer, WriteContext context)
 	{
 		WriteFillToRect(writer, context);
 	}
 
-	void IElementWriter.WriteChildren(TextWriter writer, WriteContext context) { ((DrawingElement)this).WriteChildren(writer, context); }
+	void IElementWriter.WriteChildren(TextWriter writer, WriteContext context) { ((ElementBase)this).WriteChildren(writer, context); }
 
 	public void WriteFillToRect(TextWriter writer, WriteContext context)
 	{
@@ -126,7 +126,7 @@ internal partial class PathShade : DrawingElement, IShadeProperties, IElementWri
 		return CreateCopy();
 	}
 
-	public override DrawingElement CloneElement()
+	public override ElementBase CloneElement()
 	{
 		return CreateCopy();
 	}

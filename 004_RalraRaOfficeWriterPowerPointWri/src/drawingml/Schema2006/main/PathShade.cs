@@ -53,7 +53,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (subReader.NodeType == XmlNodeType.Element)
                 {
                     // If subReader.LocalName in schema Then
-                    elementIsInSchema = IsInSchema(subReader);
+                    elementIsInSchema = ProcessElement(subReader);
 
                     if (elementIsInSchema)
                     {
@@ -76,39 +76,39 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         #region Methods
 
-        protected override void ResetFields()
+        protected override void ResetState()
         {
             // Resetting only the flag is enough to drop path from the output; fillToRect is not
             // touched here.
             this.pathSpecified = false;
         }
 
-        protected override void ResetDefaults()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetBuffers()
+        protected override void ClearState()
         {
         }
 
-        public override void WriteXml(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
+        public override void WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
         {
-            this.Write(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle, isNillable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle, isNillable);
         }
 
         void PowerPointWriter.Parser.IElementWriter.WriteXml(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
         {
-            this.WriteXml(writer, name, parentStyle, isNillable);
+            this.WriteElement(writer, name, parentStyle, isNillable);
         }
 
-        public override void WriteXmlBasic(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle)
+        public override void WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle)
         {
-            this.WriteElements(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle);
         }
 
         void PowerPointWriter.Parser.IElementWriter.WriteXmlBasic(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle)
         {
-            this.WriteXmlBasic(writer, name, parentStyle);
+            this.WriteElement(writer, name, parentStyle);
         }
 
         public override void WriteAttributes(System.IO.TextWriter writer)
@@ -183,7 +183,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         ///the copy method for this type
         ///</summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.CopyPathShade();
         }

@@ -36,7 +36,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // Elements rejected by ShouldSkipElement are skipped whole, with their
                 // descendants, before any name check.
-                skipped=ShouldSkipElement(current);
+                skipped=ProcessElement(current);
                 if (skipped)
                 {
                     current.Skip();
@@ -72,27 +72,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
 
-        protected override void ValidateState()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context, bool standalone)
         {
-            WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, standalone);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, standalone);
         }
 
         void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool standalone)
         {
             WriteElement(writer, name, context, standalone);
         }
-        public override void WriteStart(TextWriter writer, string name, WriteContext context)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            WriteStart(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
-        void IElementWriter.WriteStart(TextWriter writer, string name, WriteContext context)
+        void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            WriteStart(writer, name, context);
+            WriteElement(writer, name, context);
         }
         public override void WriteAttributes(TextWriter writer)
         {
@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
 
-        IBlipFill IBlipFill.CloneFill()
+        IBlipFill IBlipFill.Duplicate()
         {
             return Clone();
         }

@@ -3,7 +3,7 @@ using System.Xml;
 using System.IO;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
-	class PlaceholderElement : DrawingElement, ICopyable	, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter{
+	class PlaceholderElement : ElementBase, ICopyable	, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter{
 	public PlaceholderElement(){}
 	/// <summary>
 	/// Reads to EOF, passing children the base class recognises to TryReadElement and skipping
@@ -20,23 +20,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			handled = false;
 			if (reader.NodeType != XmlNodeType.Element)
 				continue;
-			handled = base.TryReadElement(reader);
+			handled = base.ProcessElement(reader);
 			if (handled)
 				reader.Skip();
 			}
 		}
-	protected override void InitializeDefaults() {
-		}
 	protected override void ResetState() {
 		}
-	protected override void ClearValues() {
+	protected override void InitializeState() {
+		}
+	protected override void ClearState() {
 		}
 	public override void WriteElement(TextWriter writer, String name, WriteContext context, Boolean omitPrefix) {
-		this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, omitPrefix);
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, omitPrefix);
 		}
 	void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context, Boolean omitPrefix) {  this.WriteElement(writer , name , context, omitPrefix);  } 
 	public override void WriteElement(TextWriter writer, String name, WriteContext context) {
-		this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 	void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context) {  this.WriteElement(writer , name , context);  } 
 	/// <summary>
@@ -46,10 +46,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	public override void WriteAttributes(TextWriter writer) {
 		}
 	void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(TextWriter writer) {  this.WriteAttributes(writer );  } 
-	public override void WriteBody(TextWriter writer, WriteContext context) {
+	public override void WriteChildren(TextWriter writer, WriteContext context) {
 		}
-	void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteBody(TextWriter writer, WriteContext context) {  this.WriteBody(writer , context);  } 
-	public override DrawingElement CloneAsElement() {
+	void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(TextWriter writer, WriteContext context) {  this.WriteChildren(writer , context);  } 
+	public override ElementBase CloneElement() {
 		return this.Clone();
 		}
 	/// <summary>
@@ -63,7 +63,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// Explicit interface members delegate to the public versions so that callers get the same
 	/// result through either type.
 	/// </summary>
-	ICopyable ICopyable.CloneAsElement() {
+	ICopyable ICopyable.Copy() {
 		return this.Clone();
 		}
 	}

@@ -66,7 +66,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				handled = false;
 				if (reader.NodeType == XmlNodeType.Element)
 				{
-					handled = ReadChildElement(reader);
+					handled = ProcessElement(reader);
 					if (handled)
 					{
 						// Skip moves past the whole subtree of the child just handled, so its
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		
@@ -101,7 +101,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="context">the default XML namespace</param>
 		/// <param name="includeChildren">a flag indicating if child elements should be 
 		/// included in the write operation</param>
-		public override void WriteStartElement(TextWriter writer, string ns, WriteContext context, bool includeChildren)
+		public override void WriteElement(TextWriter writer, string ns, WriteContext context, bool includeChildren)
 		{
 			// This type's own namespace is passed so the element is written under the correct
 			// namespace inside a foreign parent.
@@ -129,10 +129,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			// Both attributes are written every time, x before y, whatever the has-flags hold.
 			writer.Write(" x=\"");
-			WriteAttributeValue(writer, xText);
+			WriteValue(writer, xText);
 			writer.Write("\"");
 			writer.Write(" y=\"");
-			WriteAttributeValue(writer, yText);
+			WriteValue(writer, yText);
 			writer.Write("\"");
 		}
 
@@ -172,7 +172,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// the derived object gets returned in the call.
 		/// </summary>
 		/// <returns>the retrieved value</returns>
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}

@@ -4,7 +4,7 @@ using System.Xml;
 using System.IO;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
-	partial class PolarAdjustHandle : DrawingElement {
+	partial class PolarAdjustHandle : ElementBase {
 	/// <summary>
 	/// Parameterless constructor used by Clone; fields stay at their defaults and every has-flag is
 	/// false, so no attribute is written.
@@ -57,7 +57,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				continue;
 			// Elements the base class recognises are consumed with Skip; only the remaining ones
 			// are matched against "pos".
-			handled = base.TryReadElement(reader);
+			handled = base.ProcessElement(reader);
 			if (handled) {
 				reader.Skip();
 				continue;
@@ -72,10 +72,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			position = new PositionElement(subtree);
 			}
 		}
-	protected override void InitializeDefaults() {
+	protected override void ResetState() {
 		position = new PositionElement();
 		}
-	protected override void ResetFlags() {
+	protected override void InitializeState() {
 		hasRadiusGuideRef = hasMinRadius = hasMaxRadius = hasAngleGuideRef = hasMinAngle = hasMaxAngle = false;
 		}
 	protected override void ClearState() {
@@ -93,32 +93,32 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	public override void WriteAttributes(TextWriter writer) {
 		if (hasRadiusGuideRef) {
 			writer.Write(" gdRefR=\"");
-			DrawingElement.WriteEscaped(writer, radiusGuideRef);
+			ElementBase.WriteValue(writer, radiusGuideRef);
 			writer.Write("\"");
 			}
 		if (hasMinRadius) {
 			writer.Write(" minR=\"");
-			DrawingElement.WriteEscaped(writer, minRadius);
+			ElementBase.WriteValue(writer, minRadius);
 			writer.Write("\"");
 			}
 		if (hasMaxRadius) {
 			writer.Write(" maxR=\"");
-			DrawingElement.WriteEscaped(writer, maxRadius);
+			ElementBase.WriteValue(writer, maxRadius);
 			writer.Write("\"");
 			}
 		if (hasAngleGuideRef) {
 			writer.Write(" gdRefAng=\"");
-			DrawingElement.WriteEscaped(writer, angleGuideRef);
+			ElementBase.WriteValue(writer, angleGuideRef);
 			writer.Write("\"");
 			}
 		if (hasMinAngle) {
 			writer.Write(" minAng=\"");
-			DrawingElement.WriteEscaped(writer, minAngle);
+			ElementBase.WriteValue(writer, minAngle);
 			writer.Write("\"");
 			}
 		if (hasMaxAngle) {
 			writer.Write(" maxAng=\"");
-			DrawingElement.WriteEscaped(writer, maxAngle);
+			ElementBase.WriteValue(writer, maxAngle);
 			writer.Write("\"");
 			}
 		}
@@ -166,7 +166,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		copy.position = position == null ? null : position.Clone();
 		return copy;
 		}
-	public override DrawingElement CloneAsElement() {
+	public override ElementBase CloneElement() {
 		return this.Clone();
 		}
 		}

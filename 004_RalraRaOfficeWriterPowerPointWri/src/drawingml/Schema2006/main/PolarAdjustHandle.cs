@@ -78,7 +78,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 						continue;
 					// Base-class elements are consumed by ReadBaseElement first. Only elements it
 					// leaves alone are checked for "pos".
-					executeSubReader = ReadBaseElement(subReader);
+					executeSubReader = ProcessElement(subReader);
 					if (executeSubReader)
 					{
 						subReader.Skip();
@@ -95,7 +95,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 		}
 
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 			hasGdRefR = false;
 			hasMinR = false;
@@ -105,25 +105,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			hasMaxAngle = false;
 		}
 
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			// The default constructor gives a non-null position, so a new instance writes a "pos"
 			// child unless position is later cleared.
 			position = new Point();
 		}
 
-		protected override void ResetDefaults()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
 		{
-			WriteElement(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
+			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
 		}
 
 		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType)
 		{
-			WriteElement(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
+			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
 		}
 
 		public override void WriteAttributes(TextWriter stream)
@@ -173,7 +173,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		public override void WriteContent(TextWriter stream, WriteContext properties)
+		public override void WriteChildren(TextWriter stream, WriteContext properties)
 		{
 			WriteBody(stream, properties);
 		}
@@ -185,7 +185,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 			if (position != null)
 			{
-				position.WriteElement(stream, "pos", "http://schemas.openxmlformats.org/drawingml/2006/main", properties);
+				position.Write(stream, "pos", "http://schemas.openxmlformats.org/drawingml/2006/main", properties);
 			}
 		}
 
@@ -245,7 +245,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return shapeadjust;
 		}
 
-		public override ElementBase CloneInstance()
+		public override ElementBase CloneElement()
 		{
 			return CloneDeep();
 		}

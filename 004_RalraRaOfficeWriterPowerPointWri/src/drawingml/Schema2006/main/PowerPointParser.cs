@@ -1,6 +1,6 @@
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal class PlainElement : DrawingElement, IPlainElement, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+	internal class PlainElement : ElementBase, IPlainElement, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 	{
 		public PlainElement()
 		{
@@ -24,7 +24,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				flag = this.ReadCommonChild(r);
+				flag = this.ProcessElement(r);
 				if (flag)
 				{
 					r.Skip();
@@ -34,17 +34,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		protected override void ResetState()
 		{
 		}
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		public override void WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
 		{
 			// The element is always written in the DrawingML main namespace, whatever namespace it
 			// was read from.
-			this.WriteWithNamespace(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		/// <summary>
 		/// The explicit interface members forward to the public overrides, so any subclass override
@@ -56,18 +56,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		public override void WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteWithNamespace(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteElement(writer, name, context);
 		}
-		public override void WriteEnd(global::System.IO.TextWriter writer)
+		public override void WriteAttributes(global::System.IO.TextWriter writer)
 		{
 		}
 		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteEnd(global::System.IO.TextWriter writer)
 		{
-			this.WriteEnd(writer);
+			this.WriteAttributes(writer);
 		}
 		/// <summary>
 		/// Writes no children, since none are kept by the reading constructor.
@@ -92,7 +92,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			return this.NewInstance();
 		}
-		public override DrawingElement CloneElement()
+		public override ElementBase CloneElement()
 		{
 			return this.NewInstance();
 		}
@@ -100,7 +100,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal class LeafElement : DrawingElement, ILeafElement, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+	internal class LeafElement : ElementBase, ILeafElement, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 	{
 		public LeafElement()
 		{
@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				flag = this.ReadCommonChild(r);
+				flag = this.ProcessElement(r);
 				if (flag)
 				{
 					r.Skip();
@@ -134,17 +134,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		protected override void ResetState()
 		{
 		}
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		public override void WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
 		{
 			// The element is always written in the DrawingML main namespace, whatever namespace it
 			// was read from.
-			this.WriteWithNamespace(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
 		{
@@ -152,18 +152,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		public override void WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteWithNamespace(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteElement(writer, name, context);
 		}
-		public override void WriteEnd(global::System.IO.TextWriter writer)
+		public override void WriteAttributes(global::System.IO.TextWriter writer)
 		{
 		}
 		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteEnd(global::System.IO.TextWriter writer)
 		{
-			this.WriteEnd(writer);
+			this.WriteAttributes(writer);
 		}
 		/// <summary>
 		/// Writes no children, since none are kept by the reading constructor.
@@ -188,7 +188,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			return this.NewInstance();
 		}
-		public override DrawingElement CloneElement()
+		public override ElementBase CloneElement()
 		{
 			return this.NewInstance();
 		}
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal class ChoiceElement : DrawingElement, IFillProperties, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+	internal class ChoiceElement : ElementBase, IFillProperties, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 	{
 		public ChoiceElement()
 		{
@@ -220,7 +220,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				flag = this.ReadCommonChild(r);
+				flag = this.ProcessElement(r);
 				if (flag)
 				{
 					r.Skip();
@@ -230,17 +230,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		protected override void ResetState()
 		{
 		}
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		public override void WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
 		{
 			// The element is always written in the DrawingML main namespace, whatever namespace it
 			// was read from.
-			this.WriteWithNamespace(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
 		{
@@ -248,18 +248,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		public override void WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteWithNamespace(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteElement(writer, name, context);
 		}
-		public override void WriteEnd(global::System.IO.TextWriter writer)
+		public override void WriteAttributes(global::System.IO.TextWriter writer)
 		{
 		}
 		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteEnd(global::System.IO.TextWriter writer)
 		{
-			this.WriteEnd(writer);
+			this.WriteAttributes(writer);
 		}
 		/// <summary>
 		/// Writes no children, since none are kept by the reading constructor.
@@ -284,7 +284,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			return this.NewInstance();
 		}
-		public override DrawingElement CloneElement()
+		public override ElementBase CloneElement()
 		{
 			return this.NewInstance();
 		}
@@ -292,7 +292,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal partial class FillProperties2 : DrawingElement, IFillProperties, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+	internal partial class FillProperties2 : ElementBase, IFillProperties, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 	{
 		public FillProperties2()
 		{
@@ -320,7 +320,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				flag = this.ReadCommonChild(r);
+				flag = this.ProcessElement(r);
 				if (flag)
 				{
 					r.Skip();
@@ -392,17 +392,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		protected override void ResetState()
 		{
 		}
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		public override void WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
 		{
 			// The element is always written in the DrawingML main namespace, whatever namespace it
 			// was read from.
-			this.WriteWithNamespace(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		/// <summary>
 		/// The explicit interface members forward to the public overrides, so any subclass override
@@ -414,18 +414,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		public override void WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteWithNamespace(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteElement(writer, name, context);
 		}
-		public override void WriteEnd(global::System.IO.TextWriter writer)
+		public override void WriteAttributes(global::System.IO.TextWriter writer)
 		{
 		}
 		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteEnd(global::System.IO.TextWriter writer)
 		{
-			this.WriteEnd(writer);
+			this.WriteAttributes(writer);
 		}
 		/// <summary>
 		/// Each writer returns at once unless its kind matches fillKind, so at most one fill
@@ -456,7 +456,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.noFill != null)
 			{
-				this.noFill.WriteChildElement(writer, "noFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.noFill.Write(writer, "noFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteSolidFill(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -468,7 +468,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.solidFill != null)
 			{
-				this.solidFill.WriteChildElement(writer, "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.solidFill.Write(writer, "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteGradientFill(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -480,7 +480,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.gradientFill != null)
 			{
-				this.gradientFill.WriteChildElement(writer, "gradFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.gradientFill.Write(writer, "gradFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteBlipFill(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -492,7 +492,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.blipFill != null)
 			{
-				this.blipFill.WriteChildElement(writer, "blipFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.blipFill.Write(writer, "blipFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WritePatternFill(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -504,7 +504,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.patternFill != null)
 			{
-				this.patternFill.WriteChildElement(writer, "pattFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.patternFill.Write(writer, "pattFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteGroupFill(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -516,7 +516,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.groupFill != null)
 			{
-				this.groupFill.WriteChildElement(writer, "grpFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.groupFill.Write(writer, "grpFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		/// <summary>
@@ -541,7 +541,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			return this.CopyFields();
 		}
-		public override DrawingElement CloneElement()
+		public override ElementBase CloneElement()
 		{
 			return this.CopyFields();
 		}

@@ -6,7 +6,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     using System.IO;
     using System.Xml;
 
-    internal class PresetShapeExtent : DrawingElement
+    internal partial class PresetShapeExtent : ElementBase
     {
         private const string DrawingMlNamespace = "http://schemas.openxmlformats.org/drawingml/2006/main";
         private const string DefaultExtent = "76200";
@@ -63,7 +63,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 {
                     continue;
                 }
-                skipped = this.ShouldSkip(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -71,7 +71,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void ResetDefaults()
+        protected override void ResetState()
         {
             // Both extents default to 76200, parsed from the same constant that WriteAttributes
             // compares against.
@@ -80,22 +80,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.preset = ShapePreset.GetDefault();
         }
 
+        protected override void InitializeState()
+        {
+        }
+
         protected override void ClearState()
         {
         }
 
-        protected override void ResetFlags()
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool declareNamespace)
         {
+            this.WriteElementCore(writer, elementName, DrawingMlNamespace, context, declareNamespace);
         }
 
-        public override void WriteWithNamespace(TextWriter writer, string elementName, WriteContext context, bool declareNamespace)
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteElement(writer, elementName, DrawingMlNamespace, context, declareNamespace);
-        }
-
-        public override void WriteWithPrefix(TextWriter writer, string elementName, WriteContext context)
-        {
-            this.WriteElement(writer, elementName, DrawingMlNamespace, context);
+            this.WriteElementCore(writer, elementName, DrawingMlNamespace, context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
 
-        public override DrawingElement Clone()
+        public override ElementBase CloneElement()
         {
             return this.CopyExtent();
         }

@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 				
-				handled = this.TryReadCommonElement(reader);
+				handled = this.ProcessElement(reader);
 				if (handled)
 				{
 					reader.Skip();
@@ -69,23 +69,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		protected override void InitializeDefaults()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 			this.Points = new global::System.Collections.Generic.List<Point>();
 		}
 
-		public override void WriteStartElement(TextWriter xw, string element, WriteContext context, bool SkipMC)
+		public override void WriteElement(TextWriter xw, string element, WriteContext context, bool SkipMC)
 		{
-			this.WriteStartElement(xw, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, SkipMC);
+			this.WriteElementCore(xw, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, SkipMC);
 		}
 
 		public override void WriteElement(TextWriter xw, string element, WriteContext context)
 		{
-			this.WriteElement(xw, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(xw, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		public override void WriteAttributes(TextWriter xw) {
@@ -106,7 +106,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					xw.Write("\n");
 					if (child != null)
 					{
-						child.WriteChildElement(xw, "pt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+						child.Write(xw, "pt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 					}
 				}
 			}
@@ -123,7 +123,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return Copy();
 		}

@@ -4,7 +4,7 @@ using System.IO;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal class QuickTimeFileShape : ElementBase, IDeepCopyable2, IElementWriter
+	internal partial class QuickTimeFileShape : ElementBase, IDeepCopyable2, IElementWriter
 	{
 		public QuickTimeFileShape() : base()
 		{
@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 				if (System.Xml.XmlNodeType.Element == reader.NodeType)
 				{
-					skipped = HandleCommonElement(reader);
+					skipped = ProcessElement(reader);
 					if (true == skipped)
 					{
 						reader.Skip();
@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		
@@ -80,10 +80,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 
-		void IElementWriter.WriteElementWithoutFlag(System.IO.TextWriter A_0,
+		void IElementWriter.WriteElement(System.IO.TextWriter A_0,
 		string A_1, WriteContext A_2)
 		{
-			WriteElementWithoutFlag(A_0, A_1, A_2);
+			WriteElement(A_0, A_1, A_2);
 		}
 		
 
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			"http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
 		}
 		
-		public override void WriteElementWithoutFlag(
+		public override void WriteElement(
 		System.IO.TextWriter A_0, String A_1, WriteContext A_2)
 		{
 			WriteElementCore(A_0, A_1,
@@ -126,7 +126,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public override void WriteAttributes(System.IO.TextWriter A_0)
 		{
 			A_0.Write(" r:link=\"");
-			ElementBase.WriteEscaped(A_0, Link);
+			ElementBase.WriteValue(A_0, Link);
 			A_0.Write("\"");
 		}
 		
@@ -142,17 +142,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			A_0.Write("\n");
 			if (Extensions != null)
 			{
-				Extensions.WriteChildElement(A_0, "extLst",
+				Extensions.Write(A_0, "extLst",
 				"http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
 			}
 		}
 		
-		IDeepCopyable2 IDeepCopyable2.Clone()
+		IDeepCopyable2 IDeepCopyable2.CloneElement()
 		{
 			return Copy();
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return Copy();
 		}

@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// A true result has already moved the reader past the element with Skip, so
 					// the following Read is suppressed for one pass to avoid losing the next node.
-					skipped = IsValidElement(reader);
+					skipped = ProcessElement(reader);
 					if (skipped)
 						reader.Skip();
 				}
@@ -50,23 +50,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		//////////////////////////////////////////////////////////////////////////
 		// Methods for setting the default values
-		protected override void SetDefaults() { this.RadiusValue = Convert.ToString("0", CultureInfo.InvariantCulture);}
-		protected override void ResetState() { }
+		protected override void ResetState() { this.RadiusValue = Convert.ToString("0", CultureInfo.InvariantCulture);}
+		protected override void InitializeState() { }
 		protected override void ClearState() { }
 
-		public override void WriteElementWithFlag(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
+		public override void WriteElement(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
 		{
-			WriteElementWithNamespace(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace, writeDefaultNamespace);
+			WriteElementCore(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace, writeDefaultNamespace);
 		}
 
-		void IElementWriter.WriteElementWithFlag(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
+		void IElementWriter.WriteElement(TextWriter xml, string qName, WriteContext outerNamespace, bool writeDefaultNamespace)
 		{
-			this.WriteElementWithFlag(xml, qName, outerNamespace, writeDefaultNamespace);
+			this.WriteElement(xml, qName, outerNamespace, writeDefaultNamespace);
 		}
 
 		public override void WriteElement(TextWriter xml, string qName, WriteContext outerNamespace)
 		{
-			WriteElementWithNamespace(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace);
+			WriteElementCore(xml, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", outerNamespace);
 		}
 
 		void IElementWriter.WriteElement(TextWriter xml, string qName, WriteContext outerNamespace)
@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (!Equals(this.RadiusValue, Convert.ToString("0", CultureInfo.InvariantCulture)) || RadiusSet)
 			{
 				xml.Write(" rad=\"");
-				WriteString(xml, this.RadiusValue);
+				WriteValue(xml, this.RadiusValue);
 				xml.Write("\"");
 			}
 		}
@@ -127,7 +127,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// This copy must stay field-for-field in step with Duplicate.
 		/// </summary>
-		public override ElementBase Clone2()
+		public override ElementBase CloneElement()
 		{
 			RadiusAttribute node = new RadiusAttribute();
 

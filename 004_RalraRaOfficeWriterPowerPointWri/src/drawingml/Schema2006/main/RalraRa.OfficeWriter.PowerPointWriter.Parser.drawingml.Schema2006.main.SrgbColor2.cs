@@ -68,7 +68,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 {
                     // ReadKnownElement runs before the name checks, so an element it accepts is
                     // never matched by the tint through invGamma branches.
-                    flag = this.ReadKnownElement(reader);
+                    flag = this.ProcessElement(reader);
                     if (flag)
                     {
                         // Skip moves past the whole accepted element onto the next node. That is
@@ -257,7 +257,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool isNullable)
         {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, isNullable);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, isNullable);
         }
         
         /// <summary>
@@ -265,7 +265,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces)
         {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
         }
         
         /// <summary>
@@ -597,7 +597,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                         writer.Write("\n");
                         if ((objectToSerialize != null))
                         {
-                            objectToSerialize.WriteElement(writer, this.ResolveElementName("EG_ColorTransform", objectToSerialize.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+                            objectToSerialize.Write(writer, this.GetElementName("EG_ColorTransform", objectToSerialize.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
                         }
                     }
                 }
@@ -686,23 +686,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Returns the same deep copy as CloneSrgbColor, typed as ElementBase.
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.CloneSrgbColor();
-        }
-        
-        protected override void InitializeState()
-        {
         }
         
         protected override void ResetState()
         {
         }
         
+        protected override void InitializeState()
+        {
+        }
+        
         /// <summary>
         /// Replaces colorTransforms with a new empty list, dropping any entries it held.
         /// </summary>
-        protected override void FinalizeState()
+        protected override void ClearState()
         {
             this.colorTransforms = new System.Collections.Generic.List<ColorTransformChoice>();
         }

@@ -31,7 +31,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 skipped = false;
                 if (childReader.NodeType == XmlNodeType.Element) {
-                    skipped = this.ReadChild(childReader);
+                    skipped = this.ProcessElement(childReader);
                     if (skipped == true) {
                         childReader.Skip();
                     }
@@ -50,7 +50,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void InitializeState() {
         }
 
-        protected override void CheckState() {
+        protected override void ClearState() {
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag) {
@@ -61,12 +61,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteElement(writer, name, context, flag);
         }
 
-        public override void WriteElementSimple(TextWriter writer, string name, WriteContext context) {
+        public override void WriteElement(TextWriter writer, string name, WriteContext context) {
             this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
-        void IElementWriter.WriteElementSimple(TextWriter writer, string name, WriteContext context) {
-            this.WriteElementSimple(writer, name, context);
+        void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context) {
+            this.WriteElement(writer, name, context);
         }
 
         /// <summary>
@@ -76,12 +76,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public override void WriteAttributes(TextWriter writer) {
             if ((TxValue != Convert.ToString("0%", CultureInfo.InvariantCulture)) || HasTx) {
                 writer.Write(" tx=\"");
-                ElementBase.WriteEscaped(writer, TxValue);
+                ElementBase.WriteValue(writer, TxValue);
                 writer.Write("\"");
             }
             if ((TyValue != Convert.ToString("0%", CultureInfo.InvariantCulture)) || HasTy) {
                 writer.Write(" ty=\"");
-                ElementBase.WriteEscaped(writer, TyValue);
+                ElementBase.WriteValue(writer, TyValue);
                 writer.Write("\"");
             }
         }
@@ -110,11 +110,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
 
-        ICopyable ICopyable.CopyObject() {
+        ICopyable ICopyable.Copy() {
             return CloneTile();
         }
 
-        public override ElementBase CloneNode() {
+        public override ElementBase CloneElement() {
             return CloneTile();
         }
     }

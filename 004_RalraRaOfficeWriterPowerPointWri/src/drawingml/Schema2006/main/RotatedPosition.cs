@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 
-				holeFound = TryHandleElement(rdr);
+				holeFound = ProcessElement(rdr);
 				if (holeFound)
 				{
 					rdr.Skip();
@@ -60,31 +60,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}// new
 
-		protected override void ClearAttributes()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void ClearChildren()
+		protected override void InitializeState()
 		{
 			// Clearing leaves a default Point rather than null, so WritePosition still emits a pos
 			// element afterwards.
 			Position = new Point();
 		}
 
-		protected override void ClearText()
+		protected override void ClearState()
 		{
 		}
 
 		// Write the opening tag with namespace and element name
-		public override void WriteStartElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo, bool localElementDef)
+		public override void WriteElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo, bool localElementDef)
 		{
-			WriteStartTag(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo, localElementDef);
+			WriteElementCore(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo, localElementDef);
 		} // Write
 
 		// Write the opening tag with namespace and element name
-		public override void WriteStartElementNoFlag(TextWriter freqName, string freqNamespace, WriteContext DocInfo)
+		public override void WriteElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo)
 		{
-			WriteStartTag(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo);
+			WriteElementCore(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo);
 		} // Write
 
 		// This function writes all the attributes for the element

@@ -22,7 +22,7 @@ internal partial class RunProperties : ElementBase, IDeepCopy, IElementWriter
 			}
 			skipped = false;
 			if (current.NodeType != XmlNodeType.Element) { continue; }
-			skipped = base.IsIgnoredElement(current);
+			skipped = base.ProcessElement(current);
 			if (skipped) {
 				current.Skip();
 				continue;
@@ -41,10 +41,10 @@ internal partial class RunProperties : ElementBase, IDeepCopy, IElementWriter
 	protected override void ResetState() {
 	}
 
-	protected override void Prepare() {
+	protected override void InitializeState() {
 	}
 
-	protected override void Initialize() {
+	protected override void ClearState() {
 	}
 
 	public TextCharacterProperties Properties
@@ -55,20 +55,20 @@ internal partial class RunProperties : ElementBase, IDeepCopy, IElementWriter
 
 	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace)
 	{
-		WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
 	}
 
 	void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace) {
 		((ElementBase)this).WriteElement(writer, name, context, wroteNamespace);
 	}
 
-	public override void WriteNamedElement(TextWriter writer, string name, WriteContext context)
+	public override void WriteElement(TextWriter writer, string name, WriteContext context)
 	{
-		WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
 
-	void IElementWriter.WriteNamedElement(TextWriter writer, string name, WriteContext context) {
-		((ElementBase)this).WriteNamedElement(writer, name, context);
+	void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context) {
+		((ElementBase)this).WriteElement(writer, name, context);
 	}
 
 	public override void WriteAttributes(TextWriter writer)
@@ -92,7 +92,7 @@ internal partial class RunProperties : ElementBase, IDeepCopy, IElementWriter
 		// line break inside it.
 		writer.Write("\n");
 		if (characterProperties != null) {
-			characterProperties.WriteTo(writer, "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			characterProperties.Write(writer, "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 	}
 
@@ -108,7 +108,7 @@ internal partial class RunProperties : ElementBase, IDeepCopy, IElementWriter
 		return Copy();
 	}
 
-	public override ElementBase Clone () {
+	public override ElementBase CloneElement () {
 		return Copy();
 	}
 }

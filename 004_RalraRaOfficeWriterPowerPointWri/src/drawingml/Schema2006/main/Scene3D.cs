@@ -9,7 +9,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     ///  Represents a scene3d element
     ///  children: camera, lightRig, backdrop, extLst
     /// </summary>
-    internal partial class Scene3D : DrawingElement
+    internal partial class Scene3D : ElementBase
     {
 /// <summary>
 ///  Default Constructor
@@ -49,7 +49,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // Elements the base class recognises as simple string content are stored there and
                 // skipped whole, so they never reach the named child checks.
-                handled = this.TryReadElementString(reader);
+                handled = this.ProcessElement(reader);
                 if (handled)
                 {
                     reader.Skip();
@@ -99,7 +99,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 ///  Setting attribute default values
 /// </summary>
 #region protected void ResetDefaults() : returns void
-        protected override void ResetDefaults()
+        protected override void ResetState()
         {
         }
 #endregion protected void ResetDefaults() : returns void
@@ -108,7 +108,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 ///  Setting element default values
 /// </summary>
 #region protected void SetElementDefaults() : returns void
-        protected override void SetElementDefaults()
+        protected override void InitializeState()
         {
             // A fresh scene always has a camera and light rig, while backdrop and extension list
             // stay null until read or set. Write output therefore includes camera and lightRig by
@@ -129,14 +129,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // Scene3D has no attributes of its own, so both element writers pass only the name and
             // namespace through to the shared attribute writer.
-            this.WriteAttributes(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespace);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespace);
         }
 #endregion public void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, Boolean declareNamespace) :  returns void
 
 #region public void WriteElementDefault(System.IO.TextWriter writer, string elementName, WriteContext context) :  returns void
-        public override void WriteElementDefault(System.IO.TextWriter writer, string elementName, WriteContext context)
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteAttributes(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 #endregion public void WriteElementDefault(System.IO.TextWriter writer, string elementName, WriteContext context) :  returns void
 
@@ -151,7 +151,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Children are written in a fixed order: camera, lightRig, backdrop, extLst. Reordering
         /// these calls changes the child order in the output XML.
         /// </summary>
-        public override void WriteContent(System.IO.TextWriter writer, WriteContext context)
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
         {
                 this.WriteCamera(writer, context);
                 this.WriteLightRig(writer, context);
@@ -168,7 +168,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.camera != null)
             {
-                this.camera.WriteXML(writer, "camera", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                this.camera.Write(writer, "camera", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 #endregion public void WriteCamera(System.IO.TextWriter writer, WriteContext context) : returns void
@@ -179,7 +179,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.lightRig != null)
             {
-                this.lightRig.WriteXML(writer, "lightRig", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                this.lightRig.Write(writer, "lightRig", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 #endregion public void WriteLightRig(System.IO.TextWriter writer, WriteContext context) : returns void
@@ -190,7 +190,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.backdrop != null)
             {
-                this.backdrop.WriteXML(writer, "backdrop", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                this.backdrop.Write(writer, "backdrop", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 #endregion public void WriteBackdrop(System.IO.TextWriter writer, WriteContext context) : returns void
@@ -201,7 +201,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.extensionList != null)
             {
-                this.extensionList.WriteXML(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                this.extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 #endregion public void WriteExtensionList(System.IO.TextWriter writer, WriteContext context) : returns void
@@ -231,7 +231,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         ///  of this instance
         /// </returns>
         #region public override DrawingElement CloneBase() : Clones this instance
-        public override DrawingElement CloneBase()
+        public override ElementBase CloneElement()
         {
             // Both clone entry points return the same copy, so Clone and CloneBase stay in step.
             return this.Clone();

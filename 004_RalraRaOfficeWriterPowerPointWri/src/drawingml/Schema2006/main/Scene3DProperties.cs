@@ -25,7 +25,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (reader.NodeType != XmlNodeType.Element) {
                 continue;
             }
-            skipped = this.ShouldSkip(reader);
+            skipped = this.ProcessElement(reader);
             if (skipped) {
                 reader.Skip();
                 continue;
@@ -61,7 +61,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
     }
 
-    protected override void ResetDefaults() {
+    protected override void ResetState() {
     }
 
     /// <summary>
@@ -78,11 +78,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     }
 
     public override void WriteElement(global::System.IO.TextWriter i, string tagName, WriteContext context, bool useDefaultGeneration) {
-        this.WriteElement(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, useDefaultGeneration);
+        this.WriteElementCore(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, useDefaultGeneration);
     }
 
-    public override void WriteElementDefault(global::System.IO.TextWriter i, string tagName, WriteContext context) {
-        this.WriteElementDefault(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+    public override void WriteElement(global::System.IO.TextWriter i, string tagName, WriteContext context) {
+        this.WriteElementCore(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
     }
 
     public override void WriteAttributes(global::System.IO.TextWriter i) {
@@ -103,28 +103,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // The newline is written even when camera is null.
             i.Write("\n");
             if (camera != null) {
-                camera.WriteOuterElement(i, "camera", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                camera.Write(i, "camera", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteLightRig(global::System.IO.TextWriter i, WriteContext context) {
             i.Write("\n");
             if (lightRig != null) {
-                lightRig.WriteOuterElement(i, "lightRig", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                lightRig.Write(i, "lightRig", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteBackdrop(global::System.IO.TextWriter i, WriteContext context) {
             i.Write("\n");
             if (backdrop != null) {
-                backdrop.WriteOuterElement(i, "backdrop", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                backdrop.Write(i, "backdrop", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteExtensionList(global::System.IO.TextWriter i, WriteContext context) {
             i.Write("\n");
             if (extensionList != null) {
-                extensionList.WriteOuterElement(i, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                extensionList.Write(i, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -141,7 +141,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return local;
         }
 
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.DeepCopy();
         }
     }

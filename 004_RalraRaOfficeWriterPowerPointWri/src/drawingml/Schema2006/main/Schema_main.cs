@@ -43,7 +43,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// Any child element is handed to ReadKnownAttribute; only when it returns true
 					// is the whole child subtree skipped, otherwise reading descends into it node
 					// by node.
-					skipped = ReadKnownAttribute(oReader);
+					skipped = ProcessElement(oReader);
 					if (skipped) oReader.Skip();
 				}
 			}
@@ -53,13 +53,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		protected override void InitializeState(){}
 		
-		protected override void FinalizeState(){}
+		protected override void ClearState(){}
 
 		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
 		{
 			// Elements are always written in the DrawingML 2006 main namespace, whatever namespace
 			// they were read from.
-			this.SerializeEntry(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
 		}
 	
 		/// <summary>
@@ -72,21 +72,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 
-		public override void WriteEmptyElement(TextWriter oWriter, string elementTag, WriteContext context)
+		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context)
 		{
-			this.SerializeEntry(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 	
-		void IElementWriter.WriteEmptyElement(TextWriter oWriter, string elementTag, WriteContext context)
+		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context)
 		{
-			this.WriteEmptyElement(oWriter, elementTag, context);
+			this.WriteElement(oWriter, elementTag, context);
 		}
 
 		public override void WriteAttributes(TextWriter oWriter)
 		{
 			// val is always written, whether or not valSpecified is set, so an element built
 			// without a value still emits a val attribute with whatever val holds.
-			oWriter.Write(" val=\""); WriteWithEscape(oWriter, val); oWriter.Write("\"");
+			oWriter.Write(" val=\""); WriteValue(oWriter, val); oWriter.Write("\"");
 		}
 
 		void IElementWriter.WriteAttributes(TextWriter oWriter)
@@ -129,7 +129,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CloneStringValue();
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CloneStringValue();
 		}
@@ -159,7 +159,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				skipped = false;
 				if (oReader.NodeType == XmlNodeType.Element)
 				{
-					skipped = ReadKnownAttribute(oReader);
+					skipped = ProcessElement(oReader);
 					if (skipped) oReader.Skip();
 				}
 			}
@@ -169,11 +169,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		protected override void InitializeState(){}
 		
-		protected override void FinalizeState(){}
+		protected override void ClearState(){}
 
 		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
 		{
-			this.SerializeEntry(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
 		}
 	
 		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
@@ -182,14 +182,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 
-		public override void WriteEmptyElement(TextWriter oWriter, string elementTag, WriteContext context)
+		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context)
 		{
-			this.SerializeEntry(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 	
-		void IElementWriter.WriteEmptyElement(TextWriter oWriter, string elementTag, WriteContext context)
+		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context)
 		{
-			this.WriteEmptyElement(oWriter, elementTag, context);
+			this.WriteElement(oWriter, elementTag, context);
 		}
 
 		/// <summary>
@@ -228,7 +228,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return ClonePassThrough();
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return ClonePassThrough();
 		}
@@ -262,7 +262,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				skipped = false;
 				if (oReader.NodeType == XmlNodeType.Element)
 				{
-					skipped = ReadKnownAttribute(oReader);
+					skipped = ProcessElement(oReader);
 					if (skipped) oReader.Skip();
 				}
 			}
@@ -272,11 +272,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		protected override void InitializeState(){}
 		
-		protected override void FinalizeState(){}
+		protected override void ClearState(){}
 
 		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
 		{
-			this.SerializeEntry(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
 		}
 	
 		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
@@ -285,19 +285,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 
-		public override void WriteEmptyElement(TextWriter oWriter, string elementTag, WriteContext context)
+		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context)
 		{
-			this.SerializeEntry(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 	
-		void IElementWriter.WriteEmptyElement(TextWriter oWriter, string elementTag, WriteContext context)
+		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context)
 		{
-			this.WriteEmptyElement(oWriter, elementTag, context);
+			this.WriteElement(oWriter, elementTag, context);
 		}
 
 		public override void WriteAttributes(TextWriter oWriter)
 		{
-			oWriter.Write(" val=\""); WriteWithEscape(oWriter, val); oWriter.Write("\"");
+			oWriter.Write(" val=\""); WriteValue(oWriter, val); oWriter.Write("\"");
 		}
 
 		void IElementWriter.WriteAttributes(TextWriter oWriter)
@@ -328,7 +328,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CloneTextValue();
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CloneTextValue();
 		}
@@ -363,7 +363,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				skipped = false;
 				if (oReader.NodeType == XmlNodeType.Element)
 				{
-					skipped = ReadKnownAttribute(oReader);
+					skipped = ProcessElement(oReader);
 					if (skipped) oReader.Skip();
 				}
 			}
@@ -373,11 +373,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		protected override void InitializeState(){}
 		
-		protected override void FinalizeState(){}
+		protected override void ClearState(){}
 
 		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
 		{
-			this.SerializeEntry(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
 		}
 	
 		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
@@ -386,21 +386,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 
-		public override void WriteEmptyElement(TextWriter oWriter, string elementTag, WriteContext context)
+		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context)
 		{
-			this.SerializeEntry(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 	
-		void IElementWriter.WriteEmptyElement(TextWriter oWriter, string elementTag, WriteContext context)
+		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context)
 		{
-			this.WriteEmptyElement(oWriter, elementTag, context);
+			this.WriteElement(oWriter, elementTag, context);
 		}
 
 		public override void WriteAttributes(TextWriter oWriter)
 		{
 			// The int is boxed to object so the object overload of WriteWithEscape formats it; val
 			// is written even when valSpecified is false, giving the default value in that case.
-			oWriter.Write(" val=\""); WriteWithEscape(oWriter, (object)val); oWriter.Write("\"");
+			oWriter.Write(" val=\""); WriteValue(oWriter, (object)val); oWriter.Write("\"");
 		}
 
 		void IElementWriter.WriteAttributes(TextWriter oWriter)
@@ -431,7 +431,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CloneIntValue();
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CloneIntValue();
 		}
@@ -463,7 +463,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				skipped = false;
 				if (oReader.NodeType == XmlNodeType.Element)
 				{
-					skipped = ReadKnownAttribute(oReader);
+					skipped = ProcessElement(oReader);
 					if (skipped) oReader.Skip();
 				}
 			}
@@ -473,11 +473,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		protected override void InitializeState(){}
 		
-		protected override void FinalizeState(){}
+		protected override void ClearState(){}
 
 		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
 		{
-			this.SerializeEntry(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
 		}
 	
 		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
@@ -486,19 +486,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 
-		public override void WriteEmptyElement(TextWriter oWriter, string elementTag, WriteContext context)
+		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context)
 		{
-			this.SerializeEntry(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 	
-		void IElementWriter.WriteEmptyElement(TextWriter oWriter, string elementTag, WriteContext context)
+		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context)
 		{
-			this.WriteEmptyElement(oWriter, elementTag, context);
+			this.WriteElement(oWriter, elementTag, context);
 		}
 
 		public override void WriteAttributes(TextWriter oWriter)
 		{
-			oWriter.Write(" val=\""); WriteWithEscape(oWriter, val); oWriter.Write("\"");
+			oWriter.Write(" val=\""); WriteValue(oWriter, val); oWriter.Write("\"");
 		}
 
 		void IElementWriter.WriteAttributes(TextWriter oWriter)
@@ -529,7 +529,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CloneStringAttribute();
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CloneStringAttribute();
 		}

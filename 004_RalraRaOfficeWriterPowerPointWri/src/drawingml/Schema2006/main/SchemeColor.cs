@@ -38,7 +38,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// Elements that IsIgnorable reports are dropped together with their whole subtree,
 				// so nothing inside them reaches the switch.
-				skipped = this.IsIgnorable(reader);
+				skipped = this.ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 					continue;
@@ -99,7 +99,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Each state pass ends with a fresh, empty transforms list, so transforms held from before
 		/// are discarded.
 		/// </summary>
-		protected override void FinalizeState() {
+		protected override void ClearState() {
 			transforms = new List<ColorTransformChoice>();
 		}
 
@@ -133,11 +133,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public InverseGammaTransform InverseGamma { get { return inverseGamma; } set { inverseGamma = value; } }
 
 		public override void WriteElement(TextWriter sourceWriter, String elementName, WriteContext resources, bool isNullable) {
-			this.WriteElement(sourceWriter, elementName, DrawingMLNamespace, resources, isNullable);
+			this.WriteElementCore(sourceWriter, elementName, DrawingMLNamespace, resources, isNullable);
 		}
 
 		public override void WriteElement(TextWriter sourceWriter, String elementName, WriteContext resources) {
-			this.WriteElement(sourceWriter, elementName, DrawingMLNamespace, resources);
+			this.WriteElementCore(sourceWriter, elementName, DrawingMLNamespace, resources);
 		}
 
 		/// <summary>
@@ -192,142 +192,142 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		public void WriteTint(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (tint != null) tint.WriteChildElement(sourceWriter, "tint", DrawingMLNamespace, resources);
+			if (tint != null) tint.Write(sourceWriter, "tint", DrawingMLNamespace, resources);
 		}
 
 		public void WriteShade(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (shade != null) shade.WriteChildElement(sourceWriter, "shade", DrawingMLNamespace, resources);
+			if (shade != null) shade.Write(sourceWriter, "shade", DrawingMLNamespace, resources);
 		}
 
 		public void WriteComp(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (comp != null) comp.WriteChildElement(sourceWriter, "comp", DrawingMLNamespace, resources);
+			if (comp != null) comp.Write(sourceWriter, "comp", DrawingMLNamespace, resources);
 		}
 
 		public void WriteInverse(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (inverse != null) inverse.WriteChildElement(sourceWriter, "inv", DrawingMLNamespace, resources);
+			if (inverse != null) inverse.Write(sourceWriter, "inv", DrawingMLNamespace, resources);
 		}
 
 		public void WriteGray(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (gray != null) gray.WriteChildElement(sourceWriter, "gray", DrawingMLNamespace, resources);
+			if (gray != null) gray.Write(sourceWriter, "gray", DrawingMLNamespace, resources);
 		}
 
 		public void WriteAlpha(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (alpha != null) alpha.WriteChildElement(sourceWriter, "alpha", DrawingMLNamespace, resources);
+			if (alpha != null) alpha.Write(sourceWriter, "alpha", DrawingMLNamespace, resources);
 		}
 
 		public void WriteAlphaOffset(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (alphaOffset != null) alphaOffset.WriteChildElement(sourceWriter, "alphaOff", DrawingMLNamespace, resources);
+			if (alphaOffset != null) alphaOffset.Write(sourceWriter, "alphaOff", DrawingMLNamespace, resources);
 		}
 
 		public void WriteAlphaMod(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (alphaMod != null) alphaMod.WriteChildElement(sourceWriter, "alphaMod", DrawingMLNamespace, resources);
+			if (alphaMod != null) alphaMod.Write(sourceWriter, "alphaMod", DrawingMLNamespace, resources);
 		}
 
 		public void WriteHue(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (hue != null) hue.WriteChildElement(sourceWriter, "hue", DrawingMLNamespace, resources);
+			if (hue != null) hue.Write(sourceWriter, "hue", DrawingMLNamespace, resources);
 		}
 
 		public void WriteHueOffset(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (hueOffset != null) hueOffset.WriteChildElement(sourceWriter, "hueOff", DrawingMLNamespace, resources);
+			if (hueOffset != null) hueOffset.Write(sourceWriter, "hueOff", DrawingMLNamespace, resources);
 		}
 
 		public void WriteHueMod(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (hueMod != null) hueMod.WriteChildElement(sourceWriter, "hueMod", DrawingMLNamespace, resources);
+			if (hueMod != null) hueMod.Write(sourceWriter, "hueMod", DrawingMLNamespace, resources);
 		}
 
 		public void WriteSaturation(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (saturation != null) saturation.WriteChildElement(sourceWriter, "sat", DrawingMLNamespace, resources);
+			if (saturation != null) saturation.Write(sourceWriter, "sat", DrawingMLNamespace, resources);
 		}
 
 		public void WriteSaturationOffset(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (saturationOffset != null) saturationOffset.WriteChildElement(sourceWriter, "satOff", DrawingMLNamespace, resources);
+			if (saturationOffset != null) saturationOffset.Write(sourceWriter, "satOff", DrawingMLNamespace, resources);
 		}
 
 		public void WriteSaturationMod(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (saturationMod != null) saturationMod.WriteChildElement(sourceWriter, "satMod", DrawingMLNamespace, resources);
+			if (saturationMod != null) saturationMod.Write(sourceWriter, "satMod", DrawingMLNamespace, resources);
 		}
 
 		public void WriteLuminance(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (luminance != null) luminance.WriteChildElement(sourceWriter, "lum", DrawingMLNamespace, resources);
+			if (luminance != null) luminance.Write(sourceWriter, "lum", DrawingMLNamespace, resources);
 		}
 
 		public void WriteLuminanceMod(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (luminanceMod != null) luminanceMod.WriteChildElement(sourceWriter, "lumMod", DrawingMLNamespace, resources);
+			if (luminanceMod != null) luminanceMod.Write(sourceWriter, "lumMod", DrawingMLNamespace, resources);
 		}
 
 		public void WriteLuminanceOffset(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (luminanceOffset != null) luminanceOffset.WriteChildElement(sourceWriter, "lumOff", DrawingMLNamespace, resources);
+			if (luminanceOffset != null) luminanceOffset.Write(sourceWriter, "lumOff", DrawingMLNamespace, resources);
 		}
 
 		public void WriteRed(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (red != null) red.WriteChildElement(sourceWriter, "red", DrawingMLNamespace, resources);
+			if (red != null) red.Write(sourceWriter, "red", DrawingMLNamespace, resources);
 		}
 
 		public void WriteRedOffset(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (redOffset != null) redOffset.WriteChildElement(sourceWriter, "redOff", DrawingMLNamespace, resources);
+			if (redOffset != null) redOffset.Write(sourceWriter, "redOff", DrawingMLNamespace, resources);
 		}
 
 		public void WriteRedMod(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (redMod != null) redMod.WriteChildElement(sourceWriter, "redMod", DrawingMLNamespace, resources);
+			if (redMod != null) redMod.Write(sourceWriter, "redMod", DrawingMLNamespace, resources);
 		}
 
 		public void WriteGreen(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (green != null) green.WriteChildElement(sourceWriter, "green", DrawingMLNamespace, resources);
+			if (green != null) green.Write(sourceWriter, "green", DrawingMLNamespace, resources);
 		}
 
 		public void WriteGreenOffset(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (greenOffset != null) greenOffset.WriteChildElement(sourceWriter, "greenOff", DrawingMLNamespace, resources);
+			if (greenOffset != null) greenOffset.Write(sourceWriter, "greenOff", DrawingMLNamespace, resources);
 		}
 
 		public void WriteGreenMod(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (greenMod != null) greenMod.WriteChildElement(sourceWriter, "greenMod", DrawingMLNamespace, resources);
+			if (greenMod != null) greenMod.Write(sourceWriter, "greenMod", DrawingMLNamespace, resources);
 		}
 
 		public void WriteBlue(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (blue != null) blue.WriteChildElement(sourceWriter, "blue", DrawingMLNamespace, resources);
+			if (blue != null) blue.Write(sourceWriter, "blue", DrawingMLNamespace, resources);
 		}
 
 		public void WriteBlueOffset(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (blueOffset != null) blueOffset.WriteChildElement(sourceWriter, "blueOff", DrawingMLNamespace, resources);
+			if (blueOffset != null) blueOffset.Write(sourceWriter, "blueOff", DrawingMLNamespace, resources);
 		}
 
 		public void WriteBlueMod(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (blueMod != null) blueMod.WriteChildElement(sourceWriter, "blueMod", DrawingMLNamespace, resources);
+			if (blueMod != null) blueMod.Write(sourceWriter, "blueMod", DrawingMLNamespace, resources);
 		}
 
 		public void WriteGamma(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (gamma != null) gamma.WriteChildElement(sourceWriter, "gamma", DrawingMLNamespace, resources);
+			if (gamma != null) gamma.Write(sourceWriter, "gamma", DrawingMLNamespace, resources);
 		}
 
 		public void WriteInverseGamma(TextWriter sourceWriter, WriteContext resources) {
 			sourceWriter.Write("\n");
-			if (inverseGamma != null) inverseGamma.WriteChildElement(sourceWriter, "invGamma", DrawingMLNamespace, resources);
+			if (inverseGamma != null) inverseGamma.Write(sourceWriter, "invGamma", DrawingMLNamespace, resources);
 		}
 
 		/// <summary>
@@ -344,7 +344,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// The element name comes from the runtime type of the transform, looked up in
 					// the EG_ColorTransform group. A transform type not registered there will not
 					// map to a name.
-					transform.WriteElement(sourceWriter, this.GetElementName("EG_ColorTransform", transform.GetType()), DrawingMLNamespace, resources);
+					transform.Write(sourceWriter, this.GetElementName("EG_ColorTransform", transform.GetType()), DrawingMLNamespace, resources);
 				}
 			}
 		}
@@ -400,7 +400,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// The interface clone goes through the same Clone, so callers that only know IColorChoice
 		/// still get a full deep copy.
 		/// </summary>
-		IColorChoice IColorChoice.CloneColor() {
+		IColorChoice IColorChoice.Clone() {
 			return Clone();
 		}
 

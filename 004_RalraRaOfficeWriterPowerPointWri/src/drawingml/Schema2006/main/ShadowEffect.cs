@@ -9,7 +9,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Reader/writer definition for a shadow effect element.
 	/// </summary>
-	internal partial class ShadowEffect : DrawingElement, ICopyable, IElementWriter
+	internal partial class ShadowEffect : ElementBase, ICopyable, IElementWriter
 	{
 		#region constructors
 		/// <summary>
@@ -85,7 +85,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 				// The base class gets the first chance at each element. If it reports the element
 				// as skipped, it is not checked against the color names.
-				skipped = ReadElement(reader);
+				skipped = ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -159,7 +159,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		#region intialize/write/save
 
-		protected override void ResetValues()
+		protected override void ResetState()
 		{
 
 
@@ -176,13 +176,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		}
 
-		protected override void ResetChildren()
+		protected override void InitializeState()
 		{
 
 		}
 
 
-		protected override void ResetFlags()
+		protected override void ClearState()
 		{
 
 		}
@@ -206,7 +206,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			// Both overloads fill in the DrawingML 2006 main namespace before calling the base
 			// writer.
-			WriteElement(writer, nameOverride, @"http://schemas.openxmlformats.org/drawingml/2006/main", options, asRoot);
+			WriteElementCore(writer, nameOverride, @"http://schemas.openxmlformats.org/drawingml/2006/main", options, asRoot);
 		}
 
 		/// <summary>
@@ -218,7 +218,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </param>
 		override public void WriteElement(TextWriter writer, String nameOverride, WriteContext options)
 		{
-			this.WriteElement(writer, nameOverride, @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
+			this.WriteElementCore(writer, nameOverride, @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
 		}
 
 		/// <summary>
@@ -247,7 +247,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (blurRadius != System.Convert.ToInt64(@"0", CultureInfo.InvariantCulture) || hasBlurRadius)
 			{
 				writer.Write(@" blurRad=""");
-				DrawingElement.WriteValue(writer, blurRadius);
+				ElementBase.WriteValue(writer, blurRadius);
 				writer.Write(@"""");
 
 			};
@@ -255,7 +255,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (distance != System.Convert.ToInt64(@"0", CultureInfo.InvariantCulture) || hasDistance)
 			{
 				writer.Write(@" dist=""");
-				DrawingElement.WriteValue(writer, distance);
+				ElementBase.WriteValue(writer, distance);
 				writer.Write(@"""");
 
 			};
@@ -263,7 +263,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (direction != System.Convert.ToInt32(@"0", CultureInfo.InvariantCulture) || hasDirection)
 			{
 				writer.Write(@" dir=""");
-				DrawingElement.WriteValue(writer, direction);
+				ElementBase.WriteValue(writer, direction);
 				writer.Write(@"""");
 
 			};
@@ -279,7 +279,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="writer">
 		/// The Writer to use when actually writing the child elements.
 		/// </param>
-		public override void WriteContent(TextWriter writer, WriteContext options)
+		public override void WriteChildren(TextWriter writer, WriteContext options)
 		{
 			// Each writer returns at once unless colorKind matches its own kind. At most one color
 			// element is emitted, so the order of these calls only fixes that kind's position.
@@ -290,9 +290,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteSchemeColor(writer, options);
 			this.WritePresetColor(writer, options);
 		}
-		void IElementWriter.WriteContent(TextWriter writer, WriteContext options)
+		void IElementWriter.WriteChildren(TextWriter writer, WriteContext options)
 		{
-			WriteContent(writer, options);
+			WriteChildren(writer, options);
 		}
 
 		public void WriteScrgbColor(TextWriter writer, WriteContext options)
@@ -306,7 +306,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (scrgbColor != null)
 			{
-				scrgbColor.WriteChildElement(writer, @"scrgbClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
+				scrgbColor.Write(writer, @"scrgbClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
 			}
 		}
 
@@ -319,7 +319,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (srgbColor != null)
 			{
-				srgbColor.WriteChildElement(writer, @"srgbClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
+				srgbColor.Write(writer, @"srgbClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
 			}
 		}
 
@@ -332,7 +332,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (hslColor != null)
 			{
-				hslColor.WriteChildElement(writer, @"hslClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
+				hslColor.Write(writer, @"hslClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
 			}
 		}
 
@@ -345,7 +345,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (sysColor != null)
 			{
-				sysColor.WriteChildElement(writer, @"sysClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
+				sysColor.Write(writer, @"sysClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
 			}
 		}
 
@@ -358,7 +358,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (schemeColor != null)
 			{
-				schemeColor.WriteChildElement(writer, @"schemeClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
+				schemeColor.Write(writer, @"schemeClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
 			}
 		}
 
@@ -371,7 +371,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (presetColor != null)
 			{
-				presetColor.WriteChildElement(writer, @"prstClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
+				presetColor.Write(writer, @"prstClr", @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
 			}
 		}
 		#endregion //Bind to XML
@@ -384,7 +384,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <returns>
 		/// The Newly created copy.
 		/// </returns>
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			return DeepCopy();
 		}
@@ -392,7 +392,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// The interface clone and the base-class clone both return a full DeepCopy.
 		/// </summary>
-		ICopyable ICopyable.Clone()
+		ICopyable ICopyable.Copy()
 		{
 			return DeepCopy();
 		}

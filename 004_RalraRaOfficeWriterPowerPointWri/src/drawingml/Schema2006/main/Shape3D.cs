@@ -10,7 +10,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	///  Represents a sp3d element
 	///  children: bevelT, bevelB, extrusionClr, contourClr, extLst
 	/// </summary>
-	internal partial class Shape3D : DrawingElement, IDeepCopy, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+	internal partial class Shape3D : ElementBase, IDeepCopy, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 	{
 		/// <summary>
 		///  Default Constructor
@@ -79,7 +79,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				handled = this.TryReadElementString(reader);
+				handled = this.ProcessElement(reader);
 				if (handled)
 				{
 					reader.Skip();
@@ -132,7 +132,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		///  Sets default values for all attributes of this class
 		/// </summary>
 		#region protected void ResetDefaults() : Sets default values for all attributes of this class
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			// These defaults are the values WriteAttributes compares against to decide whether to
 			// write an attribute: "0", 0, 0 and the MaterialType default.
@@ -147,7 +147,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		///  Sets default values for all elements of this class
 		/// </summary>
 		#region protected void SetElementDefaults() : Sets default values for all elements of this class
-		protected override void SetElementDefaults()
+		protected override void InitializeState()
 		{
 		}
 		#endregion protected void SetElementDefaults() : Sets default values for all elements of this class
@@ -175,7 +175,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		#region public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, Boolean declareNamespace) :  returns void
 		public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, Boolean declareNamespace)
 		{
-		this.WriteAttributes(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespace);
+		this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespace);
 		}
 		#endregion public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, Boolean declareNamespace) :  returns void
 
@@ -183,9 +183,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		///  Writes schema compliant attributes
 		/// </summary>
 		#region public override void WriteElementDefault(System.IO.TextWriter writer, string elementName, WriteContext context) :  returns void
-		public override void WriteElementDefault(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-		this.WriteAttributes(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+		this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		#endregion public override void WriteElementDefault(System.IO.TextWriter writer, string elementName, WriteContext context) :  returns void
 
@@ -204,25 +204,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (this.zDepth != System.Convert.ToString("0", CultureInfo.InvariantCulture) || this.hasZDepth)
 			{
 				writer.Write(" z=\"");
-				DrawingElement.WriteValue(writer, this.zDepth);
+				ElementBase.WriteValue(writer, this.zDepth);
 				writer.Write("\"");
 			}
 			if (this.extrusionHeight != System.Convert.ToInt64("0", CultureInfo.InvariantCulture) || this.hasExtrusionHeight)
 			{
 				writer.Write(" extrusionH=\"");
-				DrawingElement.WriteValue(writer, this.extrusionHeight);
+				ElementBase.WriteValue(writer, this.extrusionHeight);
 				writer.Write("\"");
 			}
 			if (this.contourWidth != System.Convert.ToInt64("0", CultureInfo.InvariantCulture) || this.hasContourWidth)
 			{
 				writer.Write(" contourW=\"");
-				DrawingElement.WriteValue(writer, this.contourWidth);
+				ElementBase.WriteValue(writer, this.contourWidth);
 				writer.Write("\"");
 			}
 			if (MaterialType.NotEquals(this.presetMaterial, MaterialType.GetDefault()) || this.hasPresetMaterial)
 			{
 				writer.Write(" prstMaterial=\"");
-				DrawingElement.WriteValue(writer, this.presetMaterial);
+				ElementBase.WriteValue(writer, this.presetMaterial);
 				writer.Write("\"");
 			}
 		}
@@ -241,7 +241,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		///  Writes schema compliant children elements
 		/// </summary>
 		#region public override void WriteContent(System.IO.TextWriter writer, WriteContext context) : returns void
-		public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			// Despite its name, this call writes bevelT. The call order fixes the child order:
 			// bevelT, bevelB, extrusionClr, contourClr, extLst.
@@ -253,9 +253,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		#endregion public override void WriteContent(System.IO.TextWriter writer, WriteContext context) : returns void
 
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteContent(writer, context);
+			this.WriteChildren(writer, context);
 		}
 
 		#region public void IXmlWritable(System.IO.TextWriter writer, WriteContext context) : returns void
@@ -266,7 +266,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.topBevel != null)
 			{
-				this.topBevel.WriteXML(writer, "bevelT", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.topBevel.Write(writer, "bevelT", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		#endregion public void IXmlWritable(System.IO.TextWriter writer, WriteContext context) : returns void
@@ -277,7 +277,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.bottomBevel != null)
 			{
-				this.bottomBevel.WriteXML(writer, "bevelB", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.bottomBevel.Write(writer, "bevelB", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		#endregion public void WriteBottomBevel(System.IO.TextWriter writer, WriteContext context) : returns void
@@ -288,7 +288,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.extrusionColor != null)
 			{
-				this.extrusionColor.WriteXML(writer, "extrusionClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.extrusionColor.Write(writer, "extrusionClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		#endregion public void WriteExtrusionColor(System.IO.TextWriter writer, WriteContext context) : returns void
@@ -299,7 +299,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.contourColor != null)
 			{
-				this.contourColor.WriteXML(writer, "contourClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.contourColor.Write(writer, "contourClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		#endregion public void WriteContourColor(System.IO.TextWriter writer, WriteContext context) : returns void
@@ -310,7 +310,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.extensionList != null)
 			{
-				this.extensionList.WriteXML(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				this.extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		#endregion public void WriteExtensionList(System.IO.TextWriter writer, WriteContext context) : returns void
@@ -353,7 +353,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		#endregion IDeepCopy IDeepCopy.Clone() : Clones this instance
 
 		#region public override DrawingElement CloneBase() : Clones this instance
-		public override DrawingElement CloneBase()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneShape();
 		}

@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (reader.NodeType != XmlNodeType.Element) {
                 continue;
             }
-            skipped = this.ShouldSkip(reader);
+            skipped = this.ProcessElement(reader);
             if (skipped) {
                 reader.Skip();
                 continue;
@@ -96,7 +96,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// other, attributes are written that should be omitted, or omitted when they should be
     /// written.
     /// </summary>
-    protected override void ResetDefaults() {
+    protected override void ResetState() {
         zCoordinate = System.Convert.ToString("0", System.Globalization.CultureInfo.InvariantCulture);
         extrusionHeight = System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture);
         contourWidth = System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture);
@@ -116,11 +116,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     }
 
     public override void WriteElement(global::System.IO.TextWriter i, string tagName, WriteContext context, bool useDefaultGeneration) {
-        this.WriteElement(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, useDefaultGeneration);
+        this.WriteElementCore(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, useDefaultGeneration);
     }
 
-    public override void WriteElementDefault(global::System.IO.TextWriter i, string tagName, WriteContext context) {
-        this.WriteElementDefault(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+    public override void WriteElement(global::System.IO.TextWriter i, string tagName, WriteContext context) {
+        this.WriteElementCore(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
     }
 
     public override void WriteAttributes(global::System.IO.TextWriter i) {
@@ -179,35 +179,35 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         // lines.
         H.Write("\n");
         if (bevelTop != null) {
-            bevelTop.WriteOuterElement(H, "bevelT", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            bevelTop.Write(H, "bevelT", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 
     public void WriteBevelBottom(global::System.IO.TextWriter H, WriteContext context) {
         H.Write("\n");
         if (bevelBottom != null) {
-            bevelBottom.WriteOuterElement(H, "bevelB", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            bevelBottom.Write(H, "bevelB", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 
     public void WriteExtrusionColor(global::System.IO.TextWriter H, WriteContext context) {
         H.Write("\n");
         if (extrusionColor != null) {
-            extrusionColor.WriteOuterElement(H, "extrusionClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            extrusionColor.Write(H, "extrusionClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 
     public void WriteContourColor(global::System.IO.TextWriter H, WriteContext context) {
         H.Write("\n");
         if (contourColor != null) {
-            contourColor.WriteOuterElement(H, "contourClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            contourColor.Write(H, "contourClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 
     public void WriteExtensionList(global::System.IO.TextWriter H, WriteContext context) {
         H.Write("\n");
         if (extensionList != null) {
-            extensionList.WriteOuterElement(H, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            extensionList.Write(H, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
     }
 
@@ -238,7 +238,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return this.DeepCopy();
         }
 
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.DeepCopy();
         }
     }

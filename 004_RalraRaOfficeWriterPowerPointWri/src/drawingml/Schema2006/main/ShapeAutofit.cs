@@ -40,28 +40,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// After a Skip the loop does not Read again, so the node Skip lands on is examined
 				// on the next pass.
-				if (didParse = base.ParseElement(currentReader))
+				if (didParse = base.ProcessElement(currentReader))
 				{
 					currentReader.Skip();
 				}
 			}
 		}
 
-		protected override void ResetChildren()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void CreateChildren()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void InitializeChildren()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
 		}
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
@@ -71,7 +71,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
 		}
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
@@ -112,7 +112,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return Copy();
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return Copy();
 		}

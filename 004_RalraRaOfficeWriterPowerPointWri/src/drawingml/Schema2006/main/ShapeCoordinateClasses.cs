@@ -13,7 +13,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	///Upon load, Deserializes xml to objects
 	/// </summary>
-	internal partial class AdjustHandleList : DrawingElement
+	internal partial class AdjustHandleList : ElementBase
 	{
 		public AdjustHandleList() : base() {}
 		public AdjustHandleList(System.Xml.XmlReader reader) : base(reader)
@@ -27,7 +27,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				wasExtensionAdded = false;
 				if( reader.NodeType != System.Xml.XmlNodeType.Element)
 					continue;
-				wasExtensionAdded = ᜀ( reader);
+				wasExtensionAdded = ProcessElement( reader);
 				if( wasExtensionAdded)
 					reader.Skip();
 				else if( reader.LocalName == "ahXY")
@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// The list is made only if InitializeChoices has not run; both choice lists
 					// share bxy, so ahXY and ahPolar entries keep their document order when
 					// written.
-					if( bxz == null) bxz = new ChoiceList<AdjustHandleXY, DrawingElement>(bxy);
+					if( bxz == null) bxz = new ChoiceList<AdjustHandleXY, ElementBase>(bxy);
 					// ReadSubtree limits the child parser to this element, so it cannot read past
 					// its end tag; the extra Read moves onto the element's start node first.
 					System.Xml.XmlReader subReader = reader.ReadSubtree();
@@ -46,7 +46,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Polar handles share the same backing list as ahXY, so mixed sequences such
 					// as ahXY, ahPolar, ahXY write back in that same order.
-					if( bya == null) bya = new ChoiceList<PolarAdjustHandle, DrawingElement>(bxy);
+					if( bya == null) bya = new ChoiceList<PolarAdjustHandle, ElementBase>(bxy);
 					System.Xml.XmlReader subReader = reader.ReadSubtree();
 					subReader.Read();
 					bya.Add( new PolarAdjustHandle( subReader));
@@ -60,31 +60,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
 		
-		protected override void InitializeChoices()
+		protected override void ClearState()
 		{
 			// One shared list holds both kinds of handle, and the typed ChoiceLists are views over
 			// it; the element name for each type is registered under "ChoiceList0".
-			bxy = new System.Collections.Generic.List<DrawingElement>();
-			bxz = new ChoiceList<AdjustHandleXY, DrawingElement>(bxy);
-			ᜀ( "ChoiceList0", typeof( AdjustHandleXY), "ahXY");
-			bya = new ChoiceList<PolarAdjustHandle, DrawingElement>(bxy);
-			ᜀ( "ChoiceList0", typeof( PolarAdjustHandle), "ahPolar");
+			bxy = new System.Collections.Generic.List<ElementBase>();
+			bxz = new ChoiceList<AdjustHandleXY, ElementBase>(bxy);
+			RegisterChoice( "ChoiceList0", typeof( AdjustHandleXY), "ahXY");
+			bya = new ChoiceList<PolarAdjustHandle, ElementBase>(bxy);
+			RegisterChoice( "ChoiceList0", typeof( PolarAdjustHandle), "ahPolar");
 		}
 
 		// overriden with call to rootElementName and Namespace variables value
 		public override void WriteElement( System.IO.TextWriter writer, string baseNodeName, WriteContext documentNamespaces, bool writeBaseNode)
 		{
-			ᜀ( writer, baseNodeName, "http://schemas.openxmlformats.org/drawingml/2006/main", documentNamespaces, writeBaseNode);
+			WriteElementCore( writer, baseNodeName, "http://schemas.openxmlformats.org/drawingml/2006/main", documentNamespaces, writeBaseNode);
 		}
 
 		
-		public override void WriteNamedElement( System.IO.TextWriter writer, string element, WriteContext documentNamespaces)
+		public override void WriteElement( System.IO.TextWriter writer, string element, WriteContext documentNamespaces)
 		{
-			ᜀ( writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", documentNamespaces);
+			WriteElementCore( writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", documentNamespaces);
 		}
 		
 		
@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		
-		public override void WriteBody( System.IO.TextWriter writer, WriteContext documentNamespaces)
+		public override void WriteChildren( System.IO.TextWriter writer, WriteContext documentNamespaces)
 		{
 			WriteChoices( writer, documentNamespaces);
 		}
@@ -105,14 +105,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				return;
 			// Order follows bxy, which is insertion order. Every entry, even a null one, writes a
 			// newline, but only non-null entries write an element.
-			foreach( DrawingElement value in bxy)
+			foreach( ElementBase value in bxy)
 			{
 				writer.Write( "\n");
 				if( value != null)
 				{
 					// The element name is looked up from the runtime type, so it is "ahXY" for
 					// AdjustHandleXY and "ahPolar" for PolarAdjustHandle.
-					value.ᜁ( writer, ᜀ( "ChoiceList0", value.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", documentNamespaces);
+					value.Write( writer, GetElementName( "ChoiceList0", value.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", documentNamespaces);
 		
 				}
 			}
@@ -123,7 +123,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public AdjustHandleList CloneChoices()
 		{
 			AdjustHandleList copy = new AdjustHandleList(); 
-			foreach( DrawingElement value in bxy)
+			foreach( ElementBase value in bxy)
 			{
 				// Each handle is cloned through ᜆ and added to the copy's bxy, so later changes to
 				// the copy do not reach this list's entries.
@@ -135,7 +135,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 
-		public override DrawingElement CloneAsElement()
+		public override ElementBase CloneElement()
 		{
 			return CloneChoices();
 		}
@@ -144,7 +144,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	///Upon load, Deserializes xml to objects, sets bool based on sent attributes
 	/// </summary>
-	internal partial class AdjustHandleXY : DrawingElement
+	internal partial class AdjustHandleXY : ElementBase
 	{
 	public AdjustHandleXY() : base() {}
 	public AdjustHandleXY(System.Xml.XmlReader reader) : base(reader)
@@ -227,7 +227,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				wasExtensionAdded = false;
 				if( localReader.NodeType != System.Xml.XmlNodeType.Element)
 					continue;
-				wasExtensionAdded = ᜀ( localReader);
+				wasExtensionAdded = ProcessElement( localReader);
 				if( wasExtensionAdded)
 					localReader.Skip();
 				else if( localReader.LocalName == "pos")
@@ -243,7 +243,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Clearing the flags stops any attribute from being written until a value is loaded or copied.
 	/// </summary>
-	protected override void ResetFlags()
+	protected override void ResetState()
 	{
 		byd = false;
 		byf = false;
@@ -254,12 +254,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	}
 	
 	
-	protected override void CreatePosition()
+	protected override void InitializeState()
 	{
 		byl = new PositionElement();
 	}
 	
-	protected override void InitializeDefaults()
+	protected override void ClearState()
 	{
 	}
 	
@@ -267,37 +267,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	// overriden with call to rootElementName and Namespace variables value
 	public override void WriteElement( System.IO.TextWriter writer, string baseNodeName, WriteContext documentNamespaces, bool writeBaseNode)
 	{
-		ᜀ( writer, baseNodeName, "http://schemas.openxmlformats.org/drawingml/2006/main", documentNamespaces, writeBaseNode);
+		WriteElementCore( writer, baseNodeName, "http://schemas.openxmlformats.org/drawingml/2006/main", documentNamespaces, writeBaseNode);
 	}
 
 	
-	public override void WriteNamedElement( System.IO.TextWriter writer, string element, WriteContext documentNamespaces)
+	public override void WriteElement( System.IO.TextWriter writer, string element, WriteContext documentNamespaces)
 	{
-		ᜀ( writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", documentNamespaces);
+		WriteElementCore( writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", documentNamespaces);
 	}
 	
 	
 	public override void WriteAttributes( System.IO.TextWriter writer)
 	{
 		// output attributes in the proper order
-		if( byd){ writer.Write( " gdRefX=\""); DrawingElement.ᜀ( writer, byc);writer.Write( "\"");}
+		if( byd){ writer.Write( " gdRefX=\""); ElementBase.WriteValue( writer, byc);writer.Write( "\"");}
 		// The flags, not the string values, decide whether an attribute is written, and attributes
 		// always come out in the order gdRefX, minX, maxX, gdRefY, minY, maxY.
-		if( byf){ writer.Write( " minX=\""); DrawingElement.ᜀ( writer, bye);writer.Write( "\"");}
-		if( byh){ writer.Write( " maxX=\""); DrawingElement.ᜀ( writer, byg);writer.Write( "\"");}
-		if( byi){ writer.Write( " gdRefY=\""); DrawingElement.ᜀ( writer, ᜃ);writer.Write( "\"");}
-		if( byj){ writer.Write( " minY=\""); DrawingElement.ᜀ( writer, ᜄ);writer.Write( "\"");}
-		if( byk){ writer.Write( " maxY=\""); DrawingElement.ᜀ( writer, ᜅ);writer.Write( "\"");}
+		if( byf){ writer.Write( " minX=\""); ElementBase.WriteValue( writer, bye);writer.Write( "\"");}
+		if( byh){ writer.Write( " maxX=\""); ElementBase.WriteValue( writer, byg);writer.Write( "\"");}
+		if( byi){ writer.Write( " gdRefY=\""); ElementBase.WriteValue( writer, ᜃ);writer.Write( "\"");}
+		if( byj){ writer.Write( " minY=\""); ElementBase.WriteValue( writer, ᜄ);writer.Write( "\"");}
+		if( byk){ writer.Write( " maxY=\""); ElementBase.WriteValue( writer, ᜅ);writer.Write( "\"");}
 	}
 
 
-	public override void WriteBody( System.IO.TextWriter writer, WriteContext documentNamespaces)
+	public override void WriteChildren( System.IO.TextWriter writer, WriteContext documentNamespaces)
 	{
-		WriteChildren( writer, documentNamespaces);
+		WriteChildElements( writer, documentNamespaces);
 	}
 	
 
-	public void WriteChildren( System.IO.TextWriter writer, WriteContext documentNamespaces)
+	public void WriteChildElements( System.IO.TextWriter writer, WriteContext documentNamespaces)
 	{
 		// A newline is written even when there is no pos child.
 		writer.Write( "\n");
@@ -351,7 +351,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		return copy;
 	}
 
-	public override DrawingElement CloneAsElement()
+	public override ElementBase CloneElement()
 	{
 		return CloneHandle();
 	}

@@ -14,7 +14,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.openxmlformats.org/drawingml/2006/main")]
-	internal partial class ShapeExtension : DrawingElement {
+	internal partial class ShapeExtension : ElementBase {
 		
 		public ShapeExtension() {
 		}
@@ -40,42 +40,42 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 {
                     continue;
                 }
-                skipped = this.ᜀ(r);
+                skipped = this.ProcessElement(r);
                 if (skipped)
                 {
                     r.Skip();
                 }
                 else
                 {
-                    this.dfp = this.ᜀ(r);
+                    this.dfp = this.ProcessElement(r);
                 }
             }
 		}
 		
-		protected override void ᜁ() {
+		protected override void ResetState() {
 		}
 		
-		protected override void ᜀ() {
+		protected override void InitializeState() {
 		}
 		
-		protected override void ᜂ() {
+		protected override void ClearState() {
 		}
 		
-		public override void ᜂ(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings, bool isRoot) {
-			base.ᜀ(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings, isRoot);
+		public override void WriteElement(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings, bool isRoot) {
+			base.WriteElementCore(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings, isRoot);
 		}
 		
-		public override void ᜃ(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
-			base.ᜀ(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
+		public override void WriteElement(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
+			base.WriteElementCore(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
 		}
 		
-		public override void ᜄ(TextWriter Writer) {
+		public override void WriteAttributes(TextWriter Writer) {
 			Writer.Write(" uri=\"");
-			DrawingElement.ᜀ(Writer, (object)this.dfn);
+			ElementBase.WriteValue(Writer, (object)this.dfn);
 			Writer.Write("\"");
 		}
 		
-		public override void ᜅ(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
+		public override void WriteChildren(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
 			System.Xml.XmlWriterSettings xws;
 			xws = new System.Xml.XmlWriterSettings();
 			xws.OmitXmlDeclaration = true;
@@ -96,7 +96,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return dst;
 		}
 		
-		public override DrawingElement ᜀ() {
+		public override ElementBase CloneElement() {
 			return fyj();
 		}
 	}

@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				innerLoopA = false;
 				if (reader.NodeType == XmlNodeType.Element)
 				{
-					innerLoopA = base.fill(reader);
+					innerLoopA = base.ProcessElement(reader);
 					// Unlike EffectList, this class has no children of its own. Only elements
 					// taken by the base class are skipped; every other node is simply read past.
 					if (innerLoopA)
@@ -77,7 +77,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 		#region boilerplate
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 
 			// The default size is 76200 for both width and height. These defaults must match the
@@ -89,21 +89,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		}
 		
-		protected override void ClearAttributes()
+		protected override void InitializeState()
 		{}
 
-		protected override void ClearFlags()
+		protected override void ClearState()
 		{}
 		#endregion
 		
-		public override void WriteStartElement(TextWriter writer, string qName, WriteContext context, bool IsTextIn)
+		public override void WriteElement(TextWriter writer, string qName, WriteContext context, bool IsTextIn)
 		{
-			WriteElement (writer, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, IsTextIn);
+			WriteElementCore (writer, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, IsTextIn);
 		}
 
 		public override void WriteElement(TextWriter writer, string qName, WriteContext context)
 		{
-			WriteElement (writer, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore (writer, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
@@ -115,19 +115,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (width != System.Convert.ToInt64 ("76200", CultureInfo.InvariantCulture) || hasWidth)
 			{
 				writer.Write (" w=\"");
-				WriteAttribute (writer, width);
+				WriteValue (writer, width);
 				writer.Write ("\"");
 			}
 			if (height != System.Convert.ToInt64 ("76200", CultureInfo.InvariantCulture) || hasHeight)
 			{
 				writer.Write (" h=\"");
-				WriteAttribute (writer, height);
+				WriteValue (writer, height);
 				writer.Write ("\"");
 			}
 			if (PresetShapeType.NotEquals (presetShape, PresetShapeType.GetDefault ()) || hasPresetShape)
 			{
 				writer.Write (" prst=\"");
-				WriteAttribute (writer, presetShape);
+				WriteValue (writer, presetShape);
 				writer.Write ("\"");
 			}
 		}
@@ -158,7 +158,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			obj.hasPresetShape = hasPresetShape;
 			return obj;
 		}
-		public override ElementBase Copy()
+		public override ElementBase CloneElement()
 		{
 			return CopyShapeGeometry ();
 		}

@@ -48,70 +48,70 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             childText = xmlReader.GetAttribute("noGrp", "");
             if (childText != null && childText.Length > 0)
             {
-                this.noGroupingCharacteristics = OnOffConverter.ᜀ(childText);
+                this.noGroupingCharacteristics = OnOffConverter.Parse(childText);
                 this.isNoGroupingSet = true;
             }
             
             childText = xmlReader.GetAttribute("noSelect", "");
             if (childText != null && childText.Length > 0)
             {
-                this.selectCharacteristics = OnOffConverter.ᜀ(childText);
+                this.selectCharacteristics = OnOffConverter.Parse(childText);
                 this.isNoSelectionSet = true;
             }
             
             childText = xmlReader.GetAttribute("noRot", "");
             if (childText != null && childText.Length > 0)
             {
-                this.rotationCharacteristics = OnOffConverter.ᜀ(childText);
+                this.rotationCharacteristics = OnOffConverter.Parse(childText);
                 this.isNoRotationSet = true;
             }
             
             childText = xmlReader.GetAttribute("noChangeAspect", "");
             if (childText != null && childText.Length > 0)
             {
-                this.noChangeAspectCharacteristics = OnOffConverter.ᜀ(childText);
+                this.noChangeAspectCharacteristics = OnOffConverter.Parse(childText);
                 this.isNoAspectChangeSet = true;
             }
             
             childText = xmlReader.GetAttribute("noMove", "");
             if (childText != null && childText.Length > 0)
             {
-                this.noMoveCharacteristics = OnOffConverter.ᜀ(childText);
+                this.noMoveCharacteristics = OnOffConverter.Parse(childText);
                 this.isNoMoveSet = true;
             }
             
             childText = xmlReader.GetAttribute("noResize", "");
             if (childText != null && childText.Length > 0)
             {
-                this.noResizeCharacteristics = OnOffConverter.ᜀ(childText);
+                this.noResizeCharacteristics = OnOffConverter.Parse(childText);
                 this.isNoResizeSet = true;
             }
             
             childText = xmlReader.GetAttribute("noEditPoints", "");
             if (childText != null && childText.Length > 0)
             {
-                this.editPointCharacteristics = OnOffConverter.ᜀ(childText);
+                this.editPointCharacteristics = OnOffConverter.Parse(childText);
                 this.isEditPointsSet = true;
             }
             
             childText = xmlReader.GetAttribute("noAdjustHandles", "");
             if (childText != null && childText.Length > 0)
             {
-                this.adjustHandlesCharacteristics = OnOffConverter.ᜀ(childText);
+                this.adjustHandlesCharacteristics = OnOffConverter.Parse(childText);
                 this.isAdjustHandlesSet = true;
             }
             
             childText = xmlReader.GetAttribute("noChangeArrowheads", "");
             if (childText != null && childText.Length > 0)
             {
-                this.noChangeArrowheadsCharacteristics = OnOffConverter.ᜀ(childText);
+                this.noChangeArrowheadsCharacteristics = OnOffConverter.Parse(childText);
                 this.isNoArrowheadsChangeSet = true;
             }
             
             childText = xmlReader.GetAttribute("noChangeShapeType", "");
             if (childText != null && childText.Length > 0)
             {
-                this.noChangeShapeTypeCharacteristics = OnOffConverter.ᜀ(childText);
+                this.noChangeShapeTypeCharacteristics = OnOffConverter.Parse(childText);
                 this.isNoChangeShapeTypeSet = true;
             }
             
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 
                 // Same as the read loop for connections: when the base class handles an element it
                 // is skipped, and the next Read is suppressed.
-                readSkip = this.ᜀ(xmlReader);
+                readSkip = this.ProcessElement(xmlReader);
                 if (readSkip)
                 {
                     xmlReader.Skip();
@@ -153,36 +153,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Every flag defaults to "false" but its marker stays false, so defaults alone are not
         /// written back.
         /// </summary>
-        protected override void SetDefaults()
+        protected override void ResetState()
         {
-            this.noGroupingCharacteristics = OnOffConverter.ᜀ("false");
-            this.selectCharacteristics = OnOffConverter.ᜀ("false");
-            this.rotationCharacteristics = OnOffConverter.ᜀ("false");
-            this.noChangeAspectCharacteristics = OnOffConverter.ᜀ("false");
-            this.noMoveCharacteristics = OnOffConverter.ᜀ("false");
-            this.noResizeCharacteristics = OnOffConverter.ᜀ("false");
-            this.editPointCharacteristics = OnOffConverter.ᜀ("false");
-            this.adjustHandlesCharacteristics = OnOffConverter.ᜀ("false");
-            this.noChangeArrowheadsCharacteristics = OnOffConverter.ᜀ("false");
-            this.noChangeShapeTypeCharacteristics = OnOffConverter.ᜀ("false");
+            this.noGroupingCharacteristics = OnOffConverter.Parse("false");
+            this.selectCharacteristics = OnOffConverter.Parse("false");
+            this.rotationCharacteristics = OnOffConverter.Parse("false");
+            this.noChangeAspectCharacteristics = OnOffConverter.Parse("false");
+            this.noMoveCharacteristics = OnOffConverter.Parse("false");
+            this.noResizeCharacteristics = OnOffConverter.Parse("false");
+            this.editPointCharacteristics = OnOffConverter.Parse("false");
+            this.adjustHandlesCharacteristics = OnOffConverter.Parse("false");
+            this.noChangeArrowheadsCharacteristics = OnOffConverter.Parse("false");
+            this.noChangeShapeTypeCharacteristics = OnOffConverter.Parse("false");
         }
         
-        protected override void OnInitialize()
+        protected override void InitializeState()
         {
         }
         
-        protected override void OnReset()
+        protected override void ClearState()
         {
         }
         
         public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3)
         {
-            this.ᜀ(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
         }
         
         public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2)
         {
-            this.ᜀ(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
         }
         
         public override void WriteAttributes(TextWriter A_0)
@@ -190,75 +190,75 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // An attribute is written when its value differs from "false" or when the source had
             // it, so a parsed noGrp="0" comes out again as written and an unread default is left
             // out.
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noGroupingCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoGroupingSet)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noGroupingCharacteristics, OnOffConverter.Parse("false"))) || this.isNoGroupingSet)
             {
                 A_0.Write(" noGrp=\"");
                 // The value goes through the shared value writer, so its text form is whatever
                 // that writer gives for the converted value, not the source string.
-                ElementBase.ᜀ(A_0, (object)this.noGroupingCharacteristics);
+                ElementBase.WriteValue(A_0, (object)this.noGroupingCharacteristics);
                 A_0.Write("\"");
             }
             
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.selectCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoSelectionSet)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.selectCharacteristics, OnOffConverter.Parse("false"))) || this.isNoSelectionSet)
             {
                 A_0.Write(" noSelect=\"");
-                ElementBase.ᜀ(A_0, (object)this.selectCharacteristics);
+                ElementBase.WriteValue(A_0, (object)this.selectCharacteristics);
                 A_0.Write("\"");
             }
             
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.rotationCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoRotationSet)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.rotationCharacteristics, OnOffConverter.Parse("false"))) || this.isNoRotationSet)
             {
                 A_0.Write(" noRot=\"");
-                ElementBase.ᜀ(A_0, (object)this.rotationCharacteristics);
+                ElementBase.WriteValue(A_0, (object)this.rotationCharacteristics);
                 A_0.Write("\"");
             }
             
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noChangeAspectCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoAspectChangeSet)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noChangeAspectCharacteristics, OnOffConverter.Parse("false"))) || this.isNoAspectChangeSet)
             {
                 A_0.Write(" noChangeAspect=\"");
-                ElementBase.ᜀ(A_0, (object)this.noChangeAspectCharacteristics);
+                ElementBase.WriteValue(A_0, (object)this.noChangeAspectCharacteristics);
                 A_0.Write("\"");
             }
             
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noMoveCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoMoveSet)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noMoveCharacteristics, OnOffConverter.Parse("false"))) || this.isNoMoveSet)
             {
                 A_0.Write(" noMove=\"");
-                ElementBase.ᜀ(A_0, (object)this.noMoveCharacteristics);
+                ElementBase.WriteValue(A_0, (object)this.noMoveCharacteristics);
                 A_0.Write("\"");
             }
             
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noResizeCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoResizeSet)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noResizeCharacteristics, OnOffConverter.Parse("false"))) || this.isNoResizeSet)
             {
                 A_0.Write(" noResize=\"");
-                ElementBase.ᜀ(A_0, (object)this.noResizeCharacteristics);
+                ElementBase.WriteValue(A_0, (object)this.noResizeCharacteristics);
                 A_0.Write("\"");
             }
             
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.editPointCharacteristics, OnOffConverter.ᜀ("false"))) || this.isEditPointsSet)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.editPointCharacteristics, OnOffConverter.Parse("false"))) || this.isEditPointsSet)
             {
                 A_0.Write(" noEditPoints=\"");
-                ElementBase.ᜀ(A_0, (object)this.editPointCharacteristics);
+                ElementBase.WriteValue(A_0, (object)this.editPointCharacteristics);
                 A_0.Write("\"");
             }
             
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.adjustHandlesCharacteristics, OnOffConverter.ᜀ("false"))) || this.isAdjustHandlesSet)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.adjustHandlesCharacteristics, OnOffConverter.Parse("false"))) || this.isAdjustHandlesSet)
             {
                 A_0.Write(" noAdjustHandles=\"");
-                ElementBase.ᜀ(A_0, (object)this.adjustHandlesCharacteristics);
+                ElementBase.WriteValue(A_0, (object)this.adjustHandlesCharacteristics);
                 A_0.Write("\"");
             }
             
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noChangeArrowheadsCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoArrowheadsChangeSet)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noChangeArrowheadsCharacteristics, OnOffConverter.Parse("false"))) || this.isNoArrowheadsChangeSet)
             {
                 A_0.Write(" noChangeArrowheads=\"");
-                ElementBase.ᜀ(A_0, (object)this.noChangeArrowheadsCharacteristics);
+                ElementBase.WriteValue(A_0, (object)this.noChangeArrowheadsCharacteristics);
                 A_0.Write("\"");
             }
             
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.noChangeShapeTypeCharacteristics, OnOffConverter.ᜀ("false"))) || this.isNoChangeShapeTypeSet)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noChangeShapeTypeCharacteristics, OnOffConverter.Parse("false"))) || this.isNoChangeShapeTypeSet)
             {
                 A_0.Write(" noChangeShapeType=\"");
-                ElementBase.ᜀ(A_0, (object)this.noChangeShapeTypeCharacteristics);
+                ElementBase.WriteValue(A_0, (object)this.noChangeShapeTypeCharacteristics);
                 A_0.Write("\"");
             }
         }
@@ -277,7 +277,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             A_0.Write("\n");
             if (this.extensionList != null)
             {
-                this.extensionList.ᜁ(A_0, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+                this.extensionList.Write(A_0, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
             }
         }
         
@@ -312,7 +312,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return t2i;
         }
         
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.CreateCopy();
         }

@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					noGroup = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noGroup = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noGroupSet = true;
 				}
 			}
@@ -49,7 +49,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					noSelect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noSelect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noSelectSet = true;
 				}
 			}
@@ -61,7 +61,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					noRotation = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					noRotation = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noRotationSet = true;
 				}
 			}
@@ -73,7 +73,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					this.noChangeAspect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					this.noChangeAspect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noChangeAspectSet = true;
 				}
 			}
@@ -85,7 +85,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					this.noMove = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					this.noMove = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noMoveSet = true;
 				}
 			}
@@ -97,7 +97,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					this.noResize = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					this.noResize = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noResizeSet = true;
 				}
 			}
@@ -109,7 +109,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					this.noEditPoints = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					this.noEditPoints = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noEditPointsSet = true;
 				}
 			}
@@ -121,7 +121,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					this.noAdjustHandles = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					this.noAdjustHandles = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noAdjustHandlesSet = true;
 				}
 			}
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					this.noChangeArrowheads = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					this.noChangeArrowheads = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noChangeArrowheadsSet = true;
 				}
 			}
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					this.noChangeShapeType = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					this.noChangeShapeType = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noChangeShapeTypeSet = true;
 				}
 			}
@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// We have an attribute here
 				if (_val1.Length > 0)
 				{
-					this.noTextEdit = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(_val1);
+					this.noTextEdit = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
 					noTextEditSet = true;
 				}
 			}
@@ -177,7 +177,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				_skipped = false;
 				if (_irdrforReadingToEnd.NodeType == XmlNodeType.Element)
 				{
-					_skipped = ᜀ(_irdrforReadingToEnd);
+					_skipped = ProcessElement(_irdrforReadingToEnd);
 					if (_skipped)
 					{
 						_irdrforReadingToEnd.Skip();
@@ -200,37 +200,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Every lock starts as false, the value WriteAttributes treats as the default.
 		/// </summary>
-		protected override void ApplyDefaults()
+		protected override void ResetState()
 		{
-			noGroup = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
-			noSelect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
-			noRotation = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
-			this.noChangeAspect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
-			this.noMove = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
-			this.noResize = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
-			this.noEditPoints = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
-			this.noAdjustHandles = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
-			this.noChangeArrowheads = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
-			this.noChangeShapeType = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
-			this.noTextEdit = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+			noGroup = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+			noSelect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+			noRotation = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+			this.noChangeAspect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+			this.noMove = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+			this.noResize = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+			this.noEditPoints = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+			this.noAdjustHandles = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+			this.noChangeArrowheads = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+			this.noChangeShapeType = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+			this.noTextEdit = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
 		}
 		
-		protected override void InitializeDefaults()
+		protected override void InitializeState()
 		{
 		}
 		
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
 		{
-			ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		
-		public override void WriteElementSimple(System.IO.TextWriter writer, string elementName, WriteContext context)
+		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context)
 		{
-			ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		/// <summary>
@@ -239,70 +239,70 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="writer">stream to write to</param>
 		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(noGroup, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noGroupSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(noGroup, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noGroupSet)
 			{
 				writer.Write(" noGrp=\"");
-				ElementBase.ᜀ(writer, (object)noGroup);
+				ElementBase.WriteValue(writer, (object)noGroup);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(noSelect, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noSelectSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(noSelect, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noSelectSet)
 			{
 				writer.Write(" noSelect=\"");
-				ElementBase.ᜀ(writer, (object)noSelect);
+				ElementBase.WriteValue(writer, (object)noSelect);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(noRotation, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noRotationSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(noRotation, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noRotationSet)
 			{
 				writer.Write(" noRot=\"");
-				ElementBase.ᜀ(writer, (object)noRotation);
+				ElementBase.WriteValue(writer, (object)noRotation);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noChangeAspect, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noChangeAspectSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.noChangeAspect, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noChangeAspectSet)
 			{
 				writer.Write(" noChangeAspect=\"");
-				ElementBase.ᜀ(writer, (object)this.noChangeAspect);
+				ElementBase.WriteValue(writer, (object)this.noChangeAspect);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noMove, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noMoveSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.noMove, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noMoveSet)
 			{
 				writer.Write(" noMove=\"");
-				ElementBase.ᜀ(writer, (object)this.noMove);
+				ElementBase.WriteValue(writer, (object)this.noMove);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noResize, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noResizeSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.noResize, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noResizeSet)
 			{
 				writer.Write(" noResize=\"");
-				ElementBase.ᜀ(writer, (object)this.noResize);
+				ElementBase.WriteValue(writer, (object)this.noResize);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noEditPoints, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noEditPointsSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.noEditPoints, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noEditPointsSet)
 			{
 				writer.Write(" noEditPoints=\"");
-				ElementBase.ᜀ(writer, (object)this.noEditPoints);
+				ElementBase.WriteValue(writer, (object)this.noEditPoints);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noAdjustHandles, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noAdjustHandlesSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.noAdjustHandles, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noAdjustHandlesSet)
 			{
 				writer.Write(" noAdjustHandles=\"");
-				ElementBase.ᜀ(writer, (object)this.noAdjustHandles);
+				ElementBase.WriteValue(writer, (object)this.noAdjustHandles);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noChangeArrowheads, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noChangeArrowheadsSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.noChangeArrowheads, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noChangeArrowheadsSet)
 			{
 				writer.Write(" noChangeArrowheads=\"");
-				ElementBase.ᜀ(writer, (object)this.noChangeArrowheads);
+				ElementBase.WriteValue(writer, (object)this.noChangeArrowheads);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noChangeShapeType, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noChangeShapeTypeSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.noChangeShapeType, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noChangeShapeTypeSet)
 			{
 				writer.Write(" noChangeShapeType=\"");
-				ElementBase.ᜀ(writer, (object)this.noChangeShapeType);
+				ElementBase.WriteValue(writer, (object)this.noChangeShapeType);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.noTextEdit, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || noTextEditSet)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.noTextEdit, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || noTextEditSet)
 			{
 				writer.Write(" noTextEdit=\"");
-				ElementBase.ᜀ(writer, (object)this.noTextEdit);
+				ElementBase.WriteValue(writer, (object)this.noTextEdit);
 				writer.Write("\"");
 			}
 		}
@@ -310,7 +310,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Extension data is the only child content written by this element.
 		/// </summary>
-		public override void WriteChildElements(System.IO.TextWriter writer, WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
 			WriteExtensionList(writer, context);
 		}
@@ -327,7 +327,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (extensionList != null)
 			{
-				extensionList.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		
@@ -374,7 +374,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <para>Deep-copy object.</para>
 		///  </summary>
 		/// <returns>A deep copy of this element.</returns>
-		public override ElementBase CreateCopy()
+		public override ElementBase CloneElement()
 		{
 			return CloneShapeLocks();
 		}

@@ -15,67 +15,67 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			string val = reader.GetAttribute("noGrp", "");
 			if(val != null && val.Length > 0)
 			{
-				this.dej = OnOffConverter.ᜀ(val);
+				this.dej = OnOffConverter.Parse(val);
 				this.dek = true;
 			}
 			val = reader.GetAttribute("noSelect", "");
 			if(val != null && val.Length > 0)
 			{
-				this.del = OnOffConverter.ᜀ(val);
+				this.del = OnOffConverter.Parse(val);
 				this.dem = true;
 			}
 			val = reader.GetAttribute("noRot", "");
 			if(val != null && val.Length > 0)
 			{
-				this.den = OnOffConverter.ᜀ(val);
+				this.den = OnOffConverter.Parse(val);
 				this.deo = true;
 			}
 			val = reader.GetAttribute("noChangeAspect", "");
 			if(val != null && val.Length > 0)
 			{
-				this.ᜃ = OnOffConverter.ᜀ(val);
+				this.ᜃ = OnOffConverter.Parse(val);
 				this.dep = true;
 			}
 			val = reader.GetAttribute("noMove", "");
 			if(val != null && val.Length > 0)
 			{
-				this.ᜄ = OnOffConverter.ᜀ(val);
+				this.ᜄ = OnOffConverter.Parse(val);
 				this.deq = true;
 			}
 			val = reader.GetAttribute("noResize", "");
 			if(val != null && val.Length > 0)
 			{
-				this.ᜅ = OnOffConverter.ᜀ(val);
+				this.ᜅ = OnOffConverter.Parse(val);
 				this.der = true;
 			}
 			val = reader.GetAttribute("noEditPoints", "");
 			if(val != null && val.Length > 0)
 			{
-				this.ᜆ = OnOffConverter.ᜀ(val);
+				this.ᜆ = OnOffConverter.Parse(val);
 				this.des = true;
 			}
 			val = reader.GetAttribute("noAdjustHandles", "");
 			if(val != null && val.Length > 0)
 			{
-				this.ᜇ = OnOffConverter.ᜀ(val);
+				this.ᜇ = OnOffConverter.Parse(val);
 				this.det = true;
 			}
 			val = reader.GetAttribute("noChangeArrowheads", "");
 			if(val != null && val.Length > 0)
 			{
-				this.ᜈ = OnOffConverter.ᜀ(val);
+				this.ᜈ = OnOffConverter.Parse(val);
 				this.deu = true;
 			}
 			val = reader.GetAttribute("noChangeShapeType", "");
 			if(val != null && val.Length > 0)
 			{
-				this.ᜉ = OnOffConverter.ᜀ(val);
+				this.ᜉ = OnOffConverter.Parse(val);
 				this.dev = true;
 			}
 			val = reader.GetAttribute("noTextEdit", "");
 			if(val != null && val.Length > 0)
 			{
-				this.ᜊ = OnOffConverter.ᜀ(val);
+				this.ᜊ = OnOffConverter.Parse(val);
 				this.dew = true;
 			}
 			// When Skip has already moved the reader to the next node, skipped stops the loop from
@@ -92,7 +92,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				skipped = Is(reader);
+				skipped = ProcessElement(reader);
 				if(skipped)
 				{
 					reader.Skip();
@@ -117,31 +117,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Reinitializes properties to their default values.
 		/// </summary>
-		protected override void SetDefaults()
+		protected override void ResetState()
 		{
 			#region clear logic
 			// Every lock is reset to off; the presence flags are left as they are, so a flag set
 			// while parsing still forces its attribute out.
-			this.dej=OnOffConverter.ᜀ("false");
-			this.del=OnOffConverter.ᜀ("false");
-			this.den=OnOffConverter.ᜀ("false");
-			this.ᜃ=OnOffConverter.ᜀ("false");
-			this.ᜄ=OnOffConverter.ᜀ("false");
-			this.ᜅ=OnOffConverter.ᜀ("false");
-			this.ᜆ=OnOffConverter.ᜀ("false");
-			this.ᜇ=OnOffConverter.ᜀ("false");
-			this.ᜈ=OnOffConverter.ᜀ("false");
-			this.ᜉ=OnOffConverter.ᜀ("false");
-			this.ᜊ=OnOffConverter.ᜀ("false");
+			this.dej=OnOffConverter.Parse("false");
+			this.del=OnOffConverter.Parse("false");
+			this.den=OnOffConverter.Parse("false");
+			this.ᜃ=OnOffConverter.Parse("false");
+			this.ᜄ=OnOffConverter.Parse("false");
+			this.ᜅ=OnOffConverter.Parse("false");
+			this.ᜆ=OnOffConverter.Parse("false");
+			this.ᜇ=OnOffConverter.Parse("false");
+			this.ᜈ=OnOffConverter.Parse("false");
+			this.ᜉ=OnOffConverter.Parse("false");
+			this.ᜊ=OnOffConverter.Parse("false");
 			#endregion
 		}
 
 
-		protected override void FromCloneable()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Validate()
+		protected override void ClearState()
 		{
 		}
 
@@ -151,9 +151,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="writer"> The writer to write to. </param>
 		/// <param name="_parentNS"> The parent's namespace. </param>
 		/// <param name="level"> The level to write with. </param>
-		override public void Write(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
+		override public void WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
 		{
-			this.WriteRootStart(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level, bWriteAll);
+			this.WriteElementCore(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level, bWriteAll);
 		}
 
 		/// <summary>
@@ -162,9 +162,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="writer"> The writer to write to. </param>
 		/// <param name="_parentNS"> The parent's namespace. </param>
 		/// <param name="level"> The level to write with. </param>
-		override public void Write(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		override public void WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
 		{
-			this.WriteEnd(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level);
+			this.WriteElementCore(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level);
 		}
 
 		/// <summary>
@@ -176,67 +176,67 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// An attribute is written when its value differs from off or when it was present in
 			// the input. For example, noGrp="0" read from the input is written back, but an unset
 			// noMove is left out.
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.dej,OnOffConverter.ᜀ("false"))) || this.dek)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.dej,OnOffConverter.Parse("false"))) || this.dek)
 			{
 				writer.Write(" noGrp=\"");
 				WriteValue(writer, this.dej);
 				writer.Write("\"");
 			}
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.del,OnOffConverter.ᜀ("false"))) || this.dem)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.del,OnOffConverter.Parse("false"))) || this.dem)
 			{
 				writer.Write(" noSelect=\"");
 				WriteValue(writer, this.del);
 				writer.Write("\"");
 			}
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.den,OnOffConverter.ᜀ("false"))) || this.deo)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.den,OnOffConverter.Parse("false"))) || this.deo)
 			{
 				writer.Write(" noRot=\"");
 				WriteValue(writer, this.den);
 				writer.Write("\"");
 			}
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.ᜃ,OnOffConverter.ᜀ("false"))) || this.dep)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.ᜃ,OnOffConverter.Parse("false"))) || this.dep)
 			{
 				writer.Write(" noChangeAspect=\"");
 				WriteValue(writer, this.ᜃ);
 				writer.Write("\"");
 			}
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.ᜄ,OnOffConverter.ᜀ("false"))) || this.deq)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.ᜄ,OnOffConverter.Parse("false"))) || this.deq)
 			{
 				writer.Write(" noMove=\"");
 				WriteValue(writer, this.ᜄ);
 				writer.Write("\"");
 			}
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.ᜅ,OnOffConverter.ᜀ("false"))) || this.der)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.ᜅ,OnOffConverter.Parse("false"))) || this.der)
 			{
 				writer.Write(" noResize=\"");
 				WriteValue(writer, this.ᜅ);
 				writer.Write("\"");
 			}
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.ᜆ,OnOffConverter.ᜀ("false"))) || this.des)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.ᜆ,OnOffConverter.Parse("false"))) || this.des)
 			{
 				writer.Write(" noEditPoints=\"");
 				WriteValue(writer, this.ᜆ);
 				writer.Write("\"");
 			}
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.ᜇ,OnOffConverter.ᜀ("false"))) || this.det)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.ᜇ,OnOffConverter.Parse("false"))) || this.det)
 			{
 				writer.Write(" noAdjustHandles=\"");
 				WriteValue(writer, this.ᜇ);
 				writer.Write("\"");
 			}
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.ᜈ,OnOffConverter.ᜀ("false"))) || this.deu)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.ᜈ,OnOffConverter.Parse("false"))) || this.deu)
 			{
 				writer.Write(" noChangeArrowheads=\"");
 				WriteValue(writer, this.ᜈ);
 				writer.Write("\"");
 			}
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.ᜉ,OnOffConverter.ᜀ("false"))) || this.dev)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.ᜉ,OnOffConverter.Parse("false"))) || this.dev)
 			{
 				writer.Write(" noChangeShapeType=\"");
 				WriteValue(writer, this.ᜉ);
 				writer.Write("\"");
 			}
-			if(OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.ᜊ,OnOffConverter.ᜀ("false"))) || this.dew)
+			if(OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.ᜊ,OnOffConverter.Parse("false"))) || this.dew)
 			{
 				writer.Write(" noTextEdit=\"");
 				WriteValue(writer, this.ᜊ);
@@ -249,7 +249,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		/// <param name="writer"> The writer to write to. </param>
 		/// <param name="level"> The level to write with. </param>
-		override public void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		override public void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
 		{
 			this.WriteExtensions(writer, level);
 		}
@@ -318,7 +318,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// ICloneable method for deep clone of objects.
 		/// </summary>
 		/// <returns>An object that is a deep clone of this object.</returns>
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneLocks();
 		}

@@ -148,7 +148,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 
 				if (current.NodeType == XmlNodeType.Element) {
-					skipped = ShouldSkipElement(current);
+					skipped = ProcessElement(current);
 
 					if (skipped) {
 						current.Skip();
@@ -175,7 +175,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Every lock defaults to false, the value WriteAttributes compares against to decide
 		/// whether to leave an attribute out.
 		/// </summary>
-		protected override void SetDefaults() {
+		protected override void ResetState() {
 			groupLockValue = BooleanConverter.Parse("false");
 			selectLockValue = BooleanConverter.Parse("false");
 			rotLockValue = BooleanConverter.Parse("false");
@@ -188,15 +188,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.changeShapeTypeLockValue = BooleanConverter.Parse("false");
 			this.cropLockValue = BooleanConverter.Parse("false");
 		}
+		protected override void InitializeState() {
+		}
 		protected override void ClearState() {
 		}
-		protected override void ClearFlags() {
-		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag) {
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 		public override void WriteElement(TextWriter writer, string name, WriteContext context) {
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		public override void WriteAttributes(TextWriter writer) {
 			// Written when the value differs from false or the attribute was read explicitly. A
@@ -271,7 +271,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (extensionList != null)
 			{
-				extensionList.WriteQualifiedElement(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		/// <summary>

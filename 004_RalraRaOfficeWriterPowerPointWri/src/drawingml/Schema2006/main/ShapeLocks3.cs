@@ -11,7 +11,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
 	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.openxmlformats.org/drawingml/2006/main")]
-	internal partial class ShapeLocks3 : DrawingElement {
+	internal partial class ShapeLocks3 : ElementBase {
 		
 		public ShapeLocks3() {
 		}
@@ -22,67 +22,67 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			_val = r.GetAttribute("noGrp", "");
             if (_val != null && _val.Length > 0)
             {
-                dey = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                dey = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dez = true;
             }
 			_val = r.GetAttribute("noSelect", "");
             if (_val != null && _val.Length > 0)
             {
-                dfa = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                dfa = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dfb = true;
             }
 			_val = r.GetAttribute("noRot", "");
             if (_val != null && _val.Length > 0)
             {
-                dfc = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                dfc = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dfd = true;
             }
 			_val = r.GetAttribute("noChangeAspect", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜃ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                this.ᜃ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dfe = true;
             }
 			_val = r.GetAttribute("noMove", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜄ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                this.ᜄ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dff = true;
             }
 			_val = r.GetAttribute("noResize", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜅ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                this.ᜅ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dfg = true;
             }
 			_val = r.GetAttribute("noEditPoints", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜆ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                this.ᜆ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dfh = true;
             }
 			_val = r.GetAttribute("noAdjustHandles", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜇ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                this.ᜇ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dfi = true;
             }
 			_val = r.GetAttribute("noChangeArrowheads", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜈ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                this.ᜈ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dfj = true;
             }
 			_val = r.GetAttribute("noChangeShapeType", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜉ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                this.ᜉ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dfk = true;
             }
 			_val = r.GetAttribute("noCrop", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜊ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(_val);
+                this.ᜊ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
 				this.dfl = true;
             }
             bool skipped = false;
@@ -111,100 +111,100 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
 		}
 		
-		protected override void ᜁ() {
-			dey = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-			dfa = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-			dfc = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-			this.ᜃ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-			this.ᜄ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-			this.ᜅ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-			this.ᜆ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-			this.ᜇ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-			this.ᜈ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-			this.ᜉ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-			this.ᜊ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+		protected override void ResetState() {
+			dey = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			dfa = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			dfc = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.ᜃ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.ᜄ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.ᜅ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.ᜆ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.ᜇ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.ᜈ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.ᜉ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.ᜊ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
 		}
 		
-		protected override void ᜀ() {
+		protected override void InitializeState() {
 		}
 		
-		protected override void ᜂ() {
+		protected override void ClearState() {
 		}
 		
-		public override void ᜀ(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings, bool isRoot) {
-			base.ᜀ(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings, isRoot);
+		public override void WriteElement(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings, bool isRoot) {
+			base.WriteElementCore(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings, isRoot);
 		}
 		
-		public override void ᜀ(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
-			base.ᜀ(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
+		public override void WriteElement(TextWriter Writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
+			base.WriteElementCore(Writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
 		}
 		
-		public override void ᜀ(TextWriter Writer) {
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(dey, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dez) {
+		public override void WriteAttributes(TextWriter Writer) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(dey, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dez) {
 				Writer.Write(" noGrp=\"");
-				DrawingElement.ᜀ(Writer, (object)dey);
+				ElementBase.WriteValue(Writer, (object)dey);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(dfa, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfb) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(dfa, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfb) {
 				Writer.Write(" noSelect=\"");
-				DrawingElement.ᜀ(Writer, (object)dfa);
+				ElementBase.WriteValue(Writer, (object)dfa);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(dfc, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfd) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(dfc, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfd) {
 				Writer.Write(" noRot=\"");
-				DrawingElement.ᜀ(Writer, (object)dfc);
+				ElementBase.WriteValue(Writer, (object)dfc);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜃ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfe) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜃ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfe) {
 				Writer.Write(" noChangeAspect=\"");
-				DrawingElement.ᜀ(Writer, (object)this.ᜃ);
+				ElementBase.WriteValue(Writer, (object)this.ᜃ);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜄ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dff) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜄ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dff) {
 				Writer.Write(" noMove=\"");
-				DrawingElement.ᜀ(Writer, (object)this.ᜄ);
+				ElementBase.WriteValue(Writer, (object)this.ᜄ);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜅ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfg) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜅ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfg) {
 				Writer.Write(" noResize=\"");
-				DrawingElement.ᜀ(Writer, (object)this.ᜅ);
+				ElementBase.WriteValue(Writer, (object)this.ᜅ);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜆ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfh) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜆ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfh) {
 				Writer.Write(" noEditPoints=\"");
-				DrawingElement.ᜀ(Writer, (object)this.ᜆ);
+				ElementBase.WriteValue(Writer, (object)this.ᜆ);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜇ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfi) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜇ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfi) {
 				Writer.Write(" noAdjustHandles=\"");
-				DrawingElement.ᜀ(Writer, (object)this.ᜇ);
+				ElementBase.WriteValue(Writer, (object)this.ᜇ);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜈ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfj) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜈ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfj) {
 				Writer.Write(" noChangeArrowheads=\"");
-				DrawingElement.ᜀ(Writer, (object)this.ᜈ);
+				ElementBase.WriteValue(Writer, (object)this.ᜈ);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜉ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfk) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜉ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfk) {
 				Writer.Write(" noChangeShapeType=\"");
-				DrawingElement.ᜀ(Writer, (object)this.ᜉ);
+				ElementBase.WriteValue(Writer, (object)this.ᜉ);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ᜊ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.dfl) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜊ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfl) {
 				Writer.Write(" noCrop=\"");
-				DrawingElement.ᜀ(Writer, (object)this.ᜊ);
+				ElementBase.WriteValue(Writer, (object)this.ᜊ);
 				Writer.Write("\"");
 			}
 		}
 		
-		public override void ᜁ(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
+		public override void WriteChildren(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
 			this.ᜀ(Writer, XmlNamespaceMappings);
 		}
 		
 		public void ᜀ(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
 			Writer.Write("\n");
 			if ((this.dfm != null)) {
-				this.dfm.ᜁ(Writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
+				this.dfm.Write(Writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
 			}
 		}
 		
@@ -236,7 +236,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return dst;
 		}
 		
-		public override DrawingElement ᜀ() {
+		public override ElementBase CloneElement() {
 			return fyi();
 		}
 	}

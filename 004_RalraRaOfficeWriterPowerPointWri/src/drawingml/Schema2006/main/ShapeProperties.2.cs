@@ -1,5 +1,5 @@
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
-  internal partial class ShapeProperties : DrawingElement {
+  internal partial class ShapeProperties : ElementBase {
     
     public ShapeProperties() {
     }
@@ -34,7 +34,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
         // Skip leaves the reader on the node that follows the element, which is why advanced stays
         // true for the next pass.
-        advanced = this.ShouldSkip(reader);
+        advanced = this.ProcessElement(reader);
         if (advanced) {
           reader.Skip();
           continue;
@@ -137,14 +137,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// Only clears the flag, so the bwMode value stays in the field. Nothing is written for it
     /// until the flag is set again.
     /// </summary>
-    protected override void ClearBwModeFlag() {
+    protected override void ResetState() {
       this.bwModeSpecified = false;
     }
     
-    protected override void ResetDefaults() {
+    protected override void InitializeState() {
     }
     
-    protected override void Initialize() {
+    protected override void ClearState() {
     }
     
     public Transform2D Transform {
@@ -168,7 +168,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     public override void WriteAttributes(global::System.IO.TextWriter w) {
       if (this.bwModeSpecified) {
         w.Write(" bwMode=\"");
-        DrawingElement.WriteValue(w, this.bwMode);
+        ElementBase.WriteValue(w, this.bwMode);
         w.Write("\"");
       }
     }
@@ -366,7 +366,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// <summary>
     /// Returns a ShapeProperties built by Duplicate, typed as the base class.
     /// </summary>
-    public override DrawingElement Clone() {
+    public override ElementBase CloneElement() {
       return this.Duplicate();
     }
   }

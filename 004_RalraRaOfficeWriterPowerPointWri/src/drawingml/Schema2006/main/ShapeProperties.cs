@@ -15,7 +15,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	///	Schema-to-class for the shape properties type
 	/// </summary>
-	internal partial class ShapeProperties : RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ElementBase
+	internal partial class ShapeProperties : RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase
 	{
 
 		/// <summary>
@@ -53,7 +53,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				// Elements the base class says to skip are stepped over whole, so their children
 				// are never seen by the switch below.
-				skipped = ShouldSkip(source);
+				skipped = ProcessElement(source);
 				if(skipped)
 				{
 					source.Skip();
@@ -205,7 +205,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Clears the presence flag only; the stored bwMode value stays, and WriteAttributes and
 		/// CloneDeep ignore it while the flag is false.
 		/// </summary>
-		protected override void ClearBwMode()
+		protected override void ResetState()
 		{
 			hasBwMode = false;
 		}
@@ -215,7 +215,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return;
 		}
 
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 			return;
 		}
@@ -239,16 +239,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="tagName">Root output tag name</param>
 		/// <param name="root">Root document for this instance</param>
 		/// <param name="saveAsRoot">Whether the instance is written as the document root</param>
-		public override void WriteWithNamespace(System.IO.TextWriter destination, string tagName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext root, bool saveAsRoot)
+		public override void WriteElement(System.IO.TextWriter destination, string tagName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext root, bool saveAsRoot)
 		{
 			// Every child of this type is written in the DrawingML main namespace, which is the
 			// one passed here.
-			WriteXml(destination, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", root, saveAsRoot);
+			WriteElementCore(destination, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", root, saveAsRoot);
 		}
 
 		public override void WriteElement(System.IO.TextWriter destination, string tagName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext root)
 		{
-			WriteXml(destination, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+			WriteElementCore(destination, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 		}
 
 		/// <summary>
@@ -270,7 +270,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// effects, 3D scene, 3D shape, extensions. Reordering these calls gives XML that strict
 		/// readers may reject.
 		/// </summary>
-		public override void WriteChildElements(System.IO.TextWriter destination, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext root)
+		public override void WriteChildren(System.IO.TextWriter destination, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext root)
 		{
 			WriteTransform(destination, root);
 			WriteCustomGeometry(destination, root);
@@ -296,7 +296,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			destination.Write("\n");
 			if(transform != null)
 			{
-				transform.WriteXmlElement(destination, "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+				transform.Write(destination, "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 			}
 		}
 
@@ -309,7 +309,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				destination.Write("\n");
 				if(customGeometry != null)
 				{
-					customGeometry.WriteXmlElement(destination, "custGeom", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+					customGeometry.Write(destination, "custGeom", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 				}
 			}
 		}
@@ -321,7 +321,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				destination.Write("\n");
 				if(presetGeometry != null)
 				{
-					presetGeometry.WriteXmlElement(destination, "prstGeom", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+					presetGeometry.Write(destination, "prstGeom", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 				}
 			}
 		}
@@ -335,7 +335,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				destination.Write("\n");
 				if(noFill != null)
 				{
-					noFill.WriteXmlElement(destination, "noFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+					noFill.Write(destination, "noFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 				}
 			}
 		}
@@ -347,7 +347,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				destination.Write("\n");
 				if(solidFill != null)
 				{
-					solidFill.WriteXmlElement(destination, "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+					solidFill.Write(destination, "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 				}
 			}
 		}
@@ -359,7 +359,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				destination.Write("\n");
 				if(gradientFill != null)
 				{
-					gradientFill.WriteXmlElement(destination, "gradFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+					gradientFill.Write(destination, "gradFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 				}
 			}
 		}
@@ -371,7 +371,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				destination.Write("\n");
 				if(blipFill != null)
 				{
-					blipFill.WriteXmlElement(destination, "blipFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+					blipFill.Write(destination, "blipFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 				}
 			}
 		}
@@ -383,7 +383,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				destination.Write("\n");
 				if(patternFill != null)
 				{
-					patternFill.WriteXmlElement(destination, "pattFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+					patternFill.Write(destination, "pattFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 				}
 			}
 		}
@@ -395,7 +395,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				destination.Write("\n");
 				if(groupFill != null)
 				{
-					groupFill.WriteXmlElement(destination, "grpFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+					groupFill.Write(destination, "grpFill", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 				}
 			}
 		}
@@ -405,7 +405,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			destination.Write("\n");
 			if(outline != null)
 			{
-				outline.WriteXmlElement(destination, "ln", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+				outline.Write(destination, "ln", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 			}
 		}
 
@@ -417,7 +417,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				destination.Write("\n");
 				if(effectList != null)
 				{
-					effectList.WriteXmlElement(destination, "effectLst", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+					effectList.Write(destination, "effectLst", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 				}
 			}
 		}
@@ -429,7 +429,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				destination.Write("\n");
 				if(effectDag != null)
 				{
-					effectDag.WriteXmlElement(destination, "effectDag", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+					effectDag.Write(destination, "effectDag", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 				}
 			}
 		}
@@ -439,7 +439,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			destination.Write("\n");
 			if(scene3d != null)
 			{
-				scene3d.WriteXmlElement(destination, "scene3d", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+				scene3d.Write(destination, "scene3d", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 			}
 		}
 
@@ -448,7 +448,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			destination.Write("\n");
 			if(shape3d != null)
 			{
-				shape3d.WriteXmlElement(destination, "sp3d", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+				shape3d.Write(destination, "sp3d", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 			}
 		}
 
@@ -457,7 +457,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			destination.Write("\n");
 			if(extensionList != null)
 			{
-				extensionList.WriteXmlElement(destination, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+				extensionList.Write(destination, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", root);
 			}
 		}
 
@@ -502,7 +502,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		///   Creates a deep copy of the current instance.
 		/// </summary>
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			// Returns the same deep copy as CloneDeep, typed as the base class.
 			return this.CloneDeep();

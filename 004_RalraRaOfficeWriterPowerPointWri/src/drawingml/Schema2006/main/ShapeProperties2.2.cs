@@ -2,7 +2,7 @@ using System.IO;
 using System.Xml;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
-  internal partial class ShapeProperties2 : DrawingElement {
+  internal partial class ShapeProperties2 : ElementBase {
     /// <summary>
     /// Names which single fill child is active; only the child matching the kind is written.
     /// </summary>
@@ -49,7 +49,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         // Children the base class marks to skip are stepped over whole; after Skip the loop must
         // not Read again.
-        skipped = this.ShouldSkip(reader);
+        skipped = this.ProcessElement(reader);
         if (skipped) {
           reader.Skip();
         } else if (reader.LocalName == "xfrm") {
@@ -123,10 +123,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       hasBlackWhiteMode = false;
     }
 
-    protected override void ResetValues() {
+    protected override void InitializeState() {
     }
 
-    protected override void ClearFields() {
+    protected override void ClearState() {
     }
 
     #endregion
@@ -267,7 +267,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       return copy;
     }
 
-    public override DrawingElement Clone() {
+    public override ElementBase CloneElement() {
       return CopyProperties();
     }
 

@@ -39,7 +39,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // Choice nodes are consumed by the base class and skipped whole before the name
                 // checks run.
-                handled = CheckAndParseChoiceNode(current);
+                handled = ProcessElement(current);
                 if (handled) {
                     current.Skip();
                     continue;
@@ -131,14 +131,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Clearing the flag drops bwMode from the output until it is set again.
         /// </summary>
-        protected override void ResetFlags() {
+        protected override void ResetState() {
             this.blackWhiteModeSpecified = false;
         }
         
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
         }
         
-        protected override void ResetBuffers() {
+        protected override void ClearState() {
         }
 
         public override void WriteElement(TextWriter writer, string localName, WriteContext settings, System.Boolean exportPrefix) {
@@ -166,7 +166,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// effect selected by effectKind, then scene3d and extLst. Reordering these calls changes
         /// the element order in the output.
         /// </summary>
-        public override void WriteContents(TextWriter writer, WriteContext settings) {
+        public override void WriteChildren(TextWriter writer, WriteContext settings) {
             this.WriteTransform(writer, settings);
             this.WriteNoFill(writer, settings);
             this.WriteSolidFill(writer, settings);
@@ -326,7 +326,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return clone;
         }
 
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.Duplicate();
         }
     }

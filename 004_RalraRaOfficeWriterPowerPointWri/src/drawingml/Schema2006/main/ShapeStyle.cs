@@ -32,7 +32,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     continue;
                 }
 
-                skipped = ShouldSkipElement(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -66,7 +66,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void ResetAttributes()
+        protected override void ResetState()
         {
         }
 
@@ -74,7 +74,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// All four references start out non-null, so a style that is built in code writes every
         /// reference element.
         /// </summary>
-        protected override void InitializeReferences()
+        protected override void InitializeState()
         {
             LineReference = new ColorChoice4();
             FillReference = new ColorChoice4();
@@ -82,16 +82,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             FontReference = new ColorElement();
         }
 
-        protected override void ResetElements()
+        protected override void ClearState()
         {
         }
 
-        public override void WriteWithNamespace(TextWriter writer, string name, WriteContext context, bool flag)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
             this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
 
-        public override void WriteWithDefaultNamespace(TextWriter writer, string name, WriteContext context)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
             this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// The write order is lnRef, fillRef, effectRef, fontRef, and it must stay in the order the
         /// drawing markup schema expects.
         /// </summary>
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
             this.WriteLineRef(writer, context);
             this.WriteFillRef(writer, context);
@@ -119,7 +119,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (LineReference != null)
             {
-                LineReference.WriteXml(writer, "lnRef", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                LineReference.Write(writer, "lnRef", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -128,7 +128,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (FillReference != null)
             {
-                FillReference.WriteXml(writer, "fillRef", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                FillReference.Write(writer, "fillRef", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -137,7 +137,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (EffectReference != null)
             {
-                EffectReference.WriteXml(writer, "effectRef", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                EffectReference.Write(writer, "effectRef", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -146,7 +146,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (FontReference != null)
             {
-                FontReference.WriteXml(writer, "fontRef", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                FontReference.WriteElementCore(writer, "fontRef", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 

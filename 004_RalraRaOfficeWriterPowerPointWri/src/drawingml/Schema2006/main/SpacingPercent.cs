@@ -27,7 +27,7 @@ internal partial class SpacingPercent : ElementBase
 			}
 			skipped = false;
 			if (current.NodeType != XmlNodeType.Element) { continue; }
-			skipped = base.IsIgnoredElement(current);
+			skipped = base.ProcessElement(current);
 			if (skipped) {
 				current.Skip();
 			}
@@ -37,26 +37,26 @@ internal partial class SpacingPercent : ElementBase
 	protected override void ResetState() {
 	}
 
-	protected override void Prepare() {
+	protected override void InitializeState() {
 	}
 
-	protected override void Initialize() {
+	protected override void ClearState() {
 	}
 
 	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace)
 	{
-		WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
 	}
 
-	public override void WriteNamedElement(TextWriter writer, string name, WriteContext context) {
-		WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+	public override void WriteElement(TextWriter writer, string name, WriteContext context) {
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
 
 	public override void WriteAttributes(TextWriter writer)
 	{
 		// The val attribute is written whether or not hasValue is set.
 		writer.Write(" val=\"");
-		ElementBase.WriteEscaped(writer, (object)val);
+		ElementBase.WriteValue(writer, (object)val);
 		writer.Write("\"");
 	}
 
@@ -73,7 +73,7 @@ internal partial class SpacingPercent : ElementBase
 		return copy;
 	}
 
-	public override ElementBase Clone () {
+	public override ElementBase CloneElement () {
 		return Copy();
 	}
 }

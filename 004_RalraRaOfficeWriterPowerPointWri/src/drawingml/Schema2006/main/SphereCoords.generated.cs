@@ -60,7 +60,7 @@ internal partial class SphereCoords : ElementBase {
                 }
 
                 bool toSkip;
-                toSkip = base.ᜀ(localReader);
+                toSkip = base.ProcessElement(localReader);
                 if ((toSkip != false)) {
                     // Skip already leaves the reader on the next node, so skipRead stops the next
                     // pass from calling Read and losing that node.
@@ -81,11 +81,11 @@ internal partial class SphereCoords : ElementBase {
         }
 
         public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context, bool trackEmpty) {
-            base.ᜀ(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, trackEmpty);
+            base.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, trackEmpty);
         }
         
-        public override void WriteElementShort(System.IO.TextWriter w, string name, WriteContext context) {
-            base.ᜀ(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+        public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context) {
+            base.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         /// <summary>
@@ -94,13 +94,13 @@ internal partial class SphereCoords : ElementBase {
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter w) {
             w.Write(" lat=\"");
-            ᜀ(w, Latitude);
+            WriteValue(w, Latitude);
             w.Write("\"");
             w.Write(" lon=\"");
-            ᜀ(w, Longitude);
+            WriteValue(w, Longitude);
             w.Write("\"");
             w.Write(" rev=\"");
-            ᜀ(w, Revolution);
+            WriteValue(w, Revolution);
             w.Write("\"");
         }
 
@@ -121,7 +121,7 @@ internal partial class SphereCoords : ElementBase {
             return src;
         }
         
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return Duplicate();
         }
 }

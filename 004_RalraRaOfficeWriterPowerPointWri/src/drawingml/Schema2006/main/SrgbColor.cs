@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 				// The base class gets the first chance at every element. Only elements it does not
 				// claim fall through to the named children below.
-				handled = TryHandleElement(current);
+				handled = ProcessElement(current);
 				if (handled)
 				{
 					current.Skip();
@@ -236,7 +236,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// There is nothing of this class's own to clear.
 		/// </summary>
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
 
@@ -244,7 +244,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// The list starts empty. Parsed transforms from the base class and copies in DeepCopy are
 		/// added to it, so it must exist before either runs.
 		/// </summary>
-		protected override void InitTransforms()
+		protected override void ClearState()
 		{
 			Transforms = new List<ColorTransformChoice>();
 		}
@@ -529,12 +529,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			InvGamma = value;
 		}
 
-		public override void WriteXml(TextWriter writer, string elementName, WriteContext context, bool flag)
+		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
 		{
 			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
-		public override void WriteXmlWithoutFlag(TextWriter writer, string elementName, WriteContext context)
+		public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
 		{
 			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
@@ -546,7 +546,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public override void WriteAttributes(TextWriter writer)
 		{
 			writer.Write(" val=\"");
-			ElementBase.WriteEscaped(writer, ValueText);
+			ElementBase.WriteValue(writer, ValueText);
 			writer.Write("\"");
 		}
 
@@ -597,7 +597,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Tint != null)
 			{
-				Tint.WriteTo(writer, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Tint.Write(writer, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -606,7 +606,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Shade != null)
 			{
-				Shade.WriteTo(writer, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Shade.Write(writer, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -615,7 +615,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Comp != null)
 			{
-				Comp.WriteTo(writer, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Comp.Write(writer, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -624,7 +624,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Inv != null)
 			{
-				Inv.WriteTo(writer, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Inv.Write(writer, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -633,7 +633,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Gray != null)
 			{
-				Gray.WriteTo(writer, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Gray.Write(writer, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -642,7 +642,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Alpha != null)
 			{
-				Alpha.WriteTo(writer, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Alpha.Write(writer, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -651,7 +651,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (AlphaOff != null)
 			{
-				AlphaOff.WriteTo(writer, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				AlphaOff.Write(writer, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -660,7 +660,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (AlphaMod != null)
 			{
-				AlphaMod.WriteTo(writer, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				AlphaMod.Write(writer, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -669,7 +669,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Hue != null)
 			{
-				Hue.WriteTo(writer, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Hue.Write(writer, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -678,7 +678,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (HueOff != null)
 			{
-				HueOff.WriteTo(writer, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				HueOff.Write(writer, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -687,7 +687,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (HueMod != null)
 			{
-				HueMod.WriteTo(writer, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				HueMod.Write(writer, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -696,7 +696,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Sat != null)
 			{
-				Sat.WriteTo(writer, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Sat.Write(writer, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -705,7 +705,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (SatOff != null)
 			{
-				SatOff.WriteTo(writer, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				SatOff.Write(writer, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -714,7 +714,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (SatMod != null)
 			{
-				SatMod.WriteTo(writer, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				SatMod.Write(writer, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -723,7 +723,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Lum != null)
 			{
-				Lum.WriteTo(writer, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Lum.Write(writer, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -732,7 +732,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (LumMod != null)
 			{
-				LumMod.WriteTo(writer, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				LumMod.Write(writer, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -741,7 +741,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (LumOff != null)
 			{
-				LumOff.WriteTo(writer, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				LumOff.Write(writer, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -750,7 +750,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Red != null)
 			{
-				Red.WriteTo(writer, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Red.Write(writer, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -759,7 +759,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (RedOff != null)
 			{
-				RedOff.WriteTo(writer, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				RedOff.Write(writer, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -768,7 +768,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (RedMod != null)
 			{
-				RedMod.WriteTo(writer, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				RedMod.Write(writer, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -777,7 +777,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Green != null)
 			{
-				Green.WriteTo(writer, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Green.Write(writer, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -786,7 +786,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (GreenOff != null)
 			{
-				GreenOff.WriteTo(writer, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				GreenOff.Write(writer, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -795,7 +795,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (GreenMod != null)
 			{
-				GreenMod.WriteTo(writer, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				GreenMod.Write(writer, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -804,7 +804,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Blue != null)
 			{
-				Blue.WriteTo(writer, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Blue.Write(writer, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -813,7 +813,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (BlueOff != null)
 			{
-				BlueOff.WriteTo(writer, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				BlueOff.Write(writer, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -822,7 +822,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (BlueMod != null)
 			{
-				BlueMod.WriteTo(writer, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				BlueMod.Write(writer, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -831,7 +831,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (Gamma != null)
 			{
-				Gamma.WriteTo(writer, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				Gamma.Write(writer, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -840,7 +840,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (InvGamma != null)
 			{
-				InvGamma.WriteTo(writer, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				InvGamma.Write(writer, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
@@ -861,7 +861,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// The element name comes from the runtime type of the transform, so each entry
 					// is written under the tag for its own kind.
-					transform.WriteElementCore(writer, GetElementName("EG_ColorTransform", transform.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					transform.Write(writer, GetElementName("EG_ColorTransform", transform.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}

@@ -6,7 +6,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 /// <summary>
 /// An element carrying a single ref attribute.
 /// </summary>
-internal class StyleReference : DrawingElement, IElementWriter, ICopyable {
+internal class StyleReference : ElementBase, IElementWriter, ICopyable {
 	// Fields
 	internal String reference;
 	/// <summary>
@@ -41,20 +41,20 @@ internal class StyleReference : DrawingElement, IElementWriter, ICopyable {
 			}
 			skipped = false;
 			if ( current.NodeType == XmlNodeType.Element ) {
-				skipped = ShouldSkip( current );
+				skipped = ProcessElement( current );
 				if ( skipped ) {
 					current.Skip();
 				}
 			}
 		}
 	}
+	protected override void ResetState() {
+	}
+	protected override void InitializeState() {
+	}
 	protected override void ClearState() {
 	}
-	protected override void InitializeDefaults() {
-	}
-	protected override void ResetAttributes() {
-	}
-	public override DrawingElement Clone() { return DeepCopy (); }
+	public override ElementBase CloneElement() { return DeepCopy (); }
 	ICopyable ICopyable.Copy() { return DeepCopy (); }
 	public StyleReference DeepCopy() {
 		StyleReference copy = new StyleReference();
@@ -69,17 +69,17 @@ internal class StyleReference : DrawingElement, IElementWriter, ICopyable {
 		// ref is always written, even when it was never parsed, in which case reference is passed
 		// as null.
 		writer.Write(" ref=\"");
-		WriteAttributeValue( writer, reference );
+		WriteValue( writer, reference );
 		writer.Write("\"");
 	}
 	void IElementWriter.WriteAttributes(System.IO.TextWriter writer) { WriteAttributes(writer); }
 	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-		Write(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context,flag);
+		WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context,flag);
 	}
 	void IElementWriter.WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) { WriteElement(writer,name,context,flag); }
-	public override void WriteStartElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
 		Write(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
-	void IElementWriter.WriteStartElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { WriteStartElement(writer,name,context); }
+	void IElementWriter.WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { WriteElement(writer,name,context); }
 }
 }

@@ -13,7 +13,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// A C# class to represent the system color XML type
     /// </summary>
     internal partial class SystemColor
-        : DrawingElement, IColorTransform, IElementWriter {
+        : ElementBase, IColorTransform, IElementWriter {
 
         /// <summary>
         /// Default Constructor
@@ -67,7 +67,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
                 // Ignorable elements are skipped as a whole subtree, children included. None of
                 // their content reaches the child fields.
-                skipped = IsIgnorable(reader);
+                skipped = ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                     continue;
@@ -232,18 +232,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Presence is reset here so that lastClr is only written when it was set explicitly or
         /// read from the attribute.
         /// </summary>
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
             lastClr_present = false;
         }
 
-        protected override void ClearHasLastClr() {
+        protected override void InitializeState() {
         }
 
         /// <summary>
         /// The extra transform list starts empty rather than null. DeepCopy adds to the copy's list
         /// and iterates this one without a null check.
         /// </summary>
-        protected override void InitializeItems() {
+        protected override void ClearState() {
             colorTransforms = new List<ColorTransformItem>();
         }
 
@@ -390,15 +390,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Writes this element in the drawingml main namespace.
         /// </summary>
-        public override void WriteCore(TextWriter tw, string name, WriteContext context, bool isOutermost) {
-            WriteElement(tw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isOutermost);
+        public override void WriteElement(TextWriter tw, string name, WriteContext context, bool isOutermost) {
+            WriteElementCore(tw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isOutermost);
         }
 
         /// <summary>
         /// Writes this element in the drawingml main namespace.
         /// </summary>
-        public override void WriteNamedElement(TextWriter tw, string name, WriteContext context) {
-            WriteElement(tw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+        public override void WriteElement(TextWriter tw, string name, WriteContext context) {
+            WriteElementCore(tw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         /// <summary>
@@ -409,11 +409,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // val is written on every call, whether or not val_present is set. lastClr, by
             // contrast, is emitted only when its presence flag is true.
             tw.Write(" val=\"");
-            DrawingElement.Serialize(tw, val);
+            ElementBase.WriteValue(tw, val);
             tw.Write("\"");
             if (lastClr_present) {
                 tw.Write(" lastClr=\"");
-                DrawingElement.Serialize(tw, lastClr);
+                ElementBase.WriteValue(tw, lastClr);
                 tw.Write("\"");
             }
         }
@@ -464,196 +464,196 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // The same pattern is used by every Write method below.
             tw.Write("\n");
             if (tint != null) {
-                tint.WriteTo(tw, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                tint.Write(tw, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteShade(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (shade != null) {
-                shade.WriteTo(tw, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                shade.Write(tw, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteComplement(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (comp != null) {
-                comp.WriteTo(tw, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                comp.Write(tw, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteInverse(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (inv != null) {
-                inv.WriteTo(tw, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                inv.Write(tw, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteGray(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (gray != null) {
-                gray.WriteTo(tw, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                gray.Write(tw, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlpha(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (alpha != null) {
-                alpha.WriteTo(tw, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alpha.Write(tw, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlphaOff(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (alphaOff != null) {
-                alphaOff.WriteTo(tw, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alphaOff.Write(tw, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteAlphaMod(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (alphaMod != null) {
-                alphaMod.WriteTo(tw, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                alphaMod.Write(tw, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteHue(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (hue != null) {
-                hue.WriteTo(tw, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                hue.Write(tw, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteHueOff(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (hueOff != null) {
-                hueOff.WriteTo(tw, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                hueOff.Write(tw, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteHueMod(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (hueMod != null) {
-                hueMod.WriteTo(tw, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                hueMod.Write(tw, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteSaturation(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (sat != null) {
-                sat.WriteTo(tw, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                sat.Write(tw, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteSatOff(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (satOff != null) {
-                satOff.WriteTo(tw, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                satOff.Write(tw, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteSatMod(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (satMod != null) {
-                satMod.WriteTo(tw, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                satMod.Write(tw, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteLuminance(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (lum != null) {
-                lum.WriteTo(tw, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                lum.Write(tw, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteLumMod(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (lumMod != null) {
-                lumMod.WriteTo(tw, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                lumMod.Write(tw, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteLumOff(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (lumOff != null) {
-                lumOff.WriteTo(tw, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                lumOff.Write(tw, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteRed(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (red != null) {
-                red.WriteTo(tw, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                red.Write(tw, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteRedOff(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (redOff != null) {
-                redOff.WriteTo(tw, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                redOff.Write(tw, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteRedMod(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (redMod != null) {
-                redMod.WriteTo(tw, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                redMod.Write(tw, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteGreen(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (green != null) {
-                green.WriteTo(tw, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                green.Write(tw, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteGreenOff(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (greenOff != null) {
-                greenOff.WriteTo(tw, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                greenOff.Write(tw, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteGreenMod(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (greenMod != null) {
-                greenMod.WriteTo(tw, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                greenMod.Write(tw, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteBlue(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (blue != null) {
-                blue.WriteTo(tw, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                blue.Write(tw, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteBlueOff(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (blueOff != null) {
-                blueOff.WriteTo(tw, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                blueOff.Write(tw, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteBlueMod(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (blueMod != null) {
-                blueMod.WriteTo(tw, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                blueMod.Write(tw, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteGamma(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (gamma != null) {
-                gamma.WriteTo(tw, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                gamma.Write(tw, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
         public void WriteInvGamma(TextWriter tw, WriteContext context) {
             tw.Write("\n");
             if (invGamma != null) {
-                invGamma.WriteTo(tw, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                invGamma.Write(tw, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -674,7 +674,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // The element name is looked up from the entry's runtime type within the
                     // EG_ColorTransform group. The stored entries therefore carry no name of their
                     // own, and the written name depends only on their type.
-                    item.WriteElement(tw, GetElementName("EG_ColorTransform", item.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    item.Write(tw, GetElementName("EG_ColorTransform", item.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -750,7 +750,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// The base-class Clone is routed to DeepCopy. Cloning through a DrawingElement reference
         /// therefore also copies every child.
         /// </summary>
-        public override DrawingElement Clone() {
+        public override ElementBase CloneElement() {
             return DeepCopy();
         }
     }

@@ -19,7 +19,7 @@ internal partial class TabStopList : ElementBase
 			}
 			skipped = false;
 			if (current.NodeType != XmlNodeType.Element) { continue; }
-			skipped = base.IsIgnoredElement(current);
+			skipped = base.ProcessElement(current);
 			if (skipped) {
 				current.Skip();
 				continue;
@@ -42,22 +42,22 @@ internal partial class TabStopList : ElementBase
 	protected override void ResetState() {
 	}
 
-	protected override void Prepare() {
+	protected override void InitializeState() {
 	}
 
-	protected override void Initialize() {
+	protected override void ClearState() {
 		// Initialize sets an empty list, so a list that starts empty can be added to and copied.
 		tabStops = new List<PositionAlignElement>();
 	}
 
 	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace)
 	{
-		WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
 	}
 
-	public override void WriteNamedElement(TextWriter writer, string name, WriteContext context)
+	public override void WriteElement(TextWriter writer, string name, WriteContext context)
 	{
-		WriteXml(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
 
 	public override void WriteAttributes(TextWriter writer)
@@ -77,7 +77,7 @@ internal partial class TabStopList : ElementBase
 			writer.Write("\n");
 			// A null entry still gets its line break but no element.
 			if (tab != null) {
-				tab.WriteTo(writer, "tab", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				tab.Write(writer, "tab", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 	}
@@ -93,7 +93,7 @@ internal partial class TabStopList : ElementBase
 		return copy;
 	}
 
-	public override ElementBase Clone ()
+	public override ElementBase CloneElement ()
 	{
 		return Copy();
 	}

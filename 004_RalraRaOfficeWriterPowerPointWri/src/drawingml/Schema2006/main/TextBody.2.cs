@@ -22,7 +22,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				if (reader.NodeType != System.Xml.XmlNodeType.Element) {
 					continue;
 				}
-				handled = ᜀ(reader);
+				handled = ProcessElement(reader);
 				if (handled) {
 					reader.Skip();
 				}
@@ -48,23 +48,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		protected override void SetDefaults() {
+		protected override void ResetState() {
 		}
 		
-		protected override void InitializeChildren() {
+		protected override void InitializeState() {
 			bir = new BodyProperties();
 		}
 		
-		protected override void ResetFlags() {
+		protected override void ClearState() {
 			bit = new List<Paragraph>();
 		}
 		
 		public override void WriteElement(System.IO.TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
-			ᜀ(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter A_0, string A_1, WriteContext A_2) {
-			ᜀ(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
 		}
 		
 		public override void WriteAttributes(System.IO.TextWriter A_0) {
@@ -97,7 +97,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			foreach (Paragraph paragraph in bit) {
 				A_0.Write("\n");
 				if (paragraph != null) {
-					paragraph.ᜁ(A_0, "p", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+					paragraph.Write(A_0, "p", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
 				}
 			}
 		}
@@ -112,7 +112,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return b;
 		}
 		
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return CopyTextBody();
 		}
 	}

@@ -9,7 +9,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// This holds a text body: optional body properties, an optional list style and zero or more
 	/// paragraphs, read from and written to the drawingml main namespace.
 	/// </summary>
-	internal class TextBody : ElementBase
+	internal partial class TextBody : ElementBase
 	{
 		internal BodyProperties BodyProperties;
 		internal TextListStyle ListStyle;
@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// When the current element counts as whitespace it is skipped, and the next loop
 				// pass must not call Read again, because Skip already moved the reader to the
 				// following node.
-				skipped = ReadWhitespace(subReader);
+				skipped = ProcessElement(subReader);
 				if (skipped)
 				{
 					subReader.Skip();
@@ -75,33 +75,33 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		protected override void ClearParagraphs()
+		protected override void ResetState()
 		{				
 		}
 		
-		protected override void __AddMissingElements()
+		protected override void InitializeState()
 		{				
 			// Only the body properties are filled in here. The list style and paragraphs stay as
 			// they are.
 			this.BodyProperties = new BodyProperties();
 		}
 		
-		protected override void ResetParagraphs()
+		protected override void ClearState()
 		{				
 			Paragraphs = new List<Paragraph>();
 		}
 		
 		public override void WriteElement(TextWriter writer, string name, WriteContext nsmapping, bool declarens)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping, declarens);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping, declarens);
 		}
 		
 		public override void WriteElement(TextWriter writer, string name, WriteContext nsmapping)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
 		}
 		
-		public override void WriteStart(TextWriter writer)
+		public override void WriteAttributes(TextWriter writer)
 		{
 		}
 		
@@ -109,7 +109,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// The body properties, list style and paragraphs are written in that order, which is the
 		/// child order the element keeps.
 		/// </summary>
-		public override void WriteContent(TextWriter writer, WriteContext nsmapping)
+		public override void WriteChildren(TextWriter writer, WriteContext nsmapping)
 		{
 			this.WriteBodyProperties(writer, nsmapping);
 			this.WriteListStyle(writer, nsmapping);
@@ -121,7 +121,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.BodyProperties != null)
 			{
-				BodyProperties.WriteElement(writer, "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
+				BodyProperties.Write(writer, "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
 			}
 		}
 		
@@ -130,7 +130,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.ListStyle != null)
 			{
-				this.ListStyle.WriteElement(writer, "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
+				this.ListStyle.Write(writer, "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
 			}
 		}
 		
@@ -149,7 +149,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (item != null)
 				{
-					item.WriteElement(writer, "p", "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
+					item.Write(writer, "p", "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
 				}
 			}
 		}
@@ -169,7 +169,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return clone;
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneTextBody();
 		}

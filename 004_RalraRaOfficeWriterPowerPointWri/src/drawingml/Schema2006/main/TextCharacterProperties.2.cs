@@ -5,7 +5,7 @@ using System.Globalization;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal partial class TextCharacterProperties : DrawingElement
+	internal partial class TextCharacterProperties : ElementBase
 	{
 		public TextCharacterProperties():base() {}
 		
@@ -78,7 +78,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Ignorable elements are dropped whole, with their descendants, before the
 					// name switch sees them.
-					skipped = IsIgnorable(reader);
+					skipped = ProcessElement(reader);
 					if (skipped)
 					{
 						reader.Skip();
@@ -230,7 +230,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Clone returns the same deep copy, typed as the base element.
 		/// </summary>
-		public override DrawingElement Clone() 
+		public override ElementBase CloneElement() 
 		{
 			return DeepCopy();
 		}
@@ -240,7 +240,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// forces the attribute out. Every other attribute is only marked absent; its stored value
 		/// stays in place.
 		/// </summary>
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 			dirty = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true");
 			spellingError = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
@@ -262,10 +262,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			hasNoProof = false;
 			hasBookmark = false;
 		}
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
-		protected override void Finish()
+		protected override void ClearState()
 		{
 		}
 		public override void WriteElement(TextWriter writer, String elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool  writeNamespace)
@@ -284,29 +284,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// The first four attributes carry defaults. Each is written when its value differs
 			// from the default, or when it was present in the input even with the default value. A
 			// parsed dirty="1" is therefore echoed back, while an untouched default is omitted.
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(dirty, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true"))) || hasDirty) {writer.Write(" dirty=\""); DrawingElement.WriteValue(writer, dirty); writer.Write("\"");}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(spellingError, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || hasSpellingError) {writer.Write(" err=\""); DrawingElement.WriteValue(writer, spellingError); writer.Write("\"");}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(smartTagClean, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true"))) || hasSmartTagClean) {writer.Write(" smtClean=\""); DrawingElement.WriteValue(writer, smartTagClean); writer.Write("\"");}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(dirty, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true"))) || hasDirty) {writer.Write(" dirty=\""); ElementBase.WriteValue(writer, dirty); writer.Write("\"");}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(spellingError, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || hasSpellingError) {writer.Write(" err=\""); ElementBase.WriteValue(writer, spellingError); writer.Write("\"");}
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(smartTagClean, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true"))) || hasSmartTagClean) {writer.Write(" smtClean=\""); ElementBase.WriteValue(writer, smartTagClean); writer.Write("\"");}
 			// smtId is compared against 0. Any nonzero id is written even if the input never had
 			// it.
-			if (smartTagId != Convert.ToUInt32("0", CultureInfo.InvariantCulture) || hasSmartTagId) {writer.Write(" smtId=\""); DrawingElement.WriteValue(writer, smartTagId); writer.Write("\"");}
+			if (smartTagId != Convert.ToUInt32("0", CultureInfo.InvariantCulture) || hasSmartTagId) {writer.Write(" smtId=\""); ElementBase.WriteValue(writer, smartTagId); writer.Write("\"");}
 			// The remaining attributes have no default and appear only when their has-flag is set.
 			// A value assigned without setting the flag is silently not written.
-			if (hasKumimoji) {writer.Write(" kumimoji=\""); DrawingElement.WriteValue(writer, kumimoji); writer.Write("\"");}
-			if (this.hasLanguage) {writer.Write(" lang=\""); DrawingElement.WriteValue(writer, language); writer.Write("\"");}
-			if (hasAltLanguage) {writer.Write(" altLang=\""); DrawingElement.WriteValue(writer, altLanguage); writer.Write("\"");}
-			if (hasFontSize) {writer.Write(" sz=\""); DrawingElement.WriteValue(writer, fontSize); writer.Write("\"");}
-			if (hasBold) {writer.Write(" b=\""); DrawingElement.WriteValue(writer, bold); writer.Write("\"");}
-			if (hasItalic) {writer.Write(" i=\""); DrawingElement.WriteValue(writer, italic); writer.Write("\"");}
-			if (hasUnderline) {writer.Write(" u=\""); DrawingElement.WriteValue(writer, underline); writer.Write("\"");}
-			if (hasStrike) {writer.Write(" strike=\""); DrawingElement.WriteValue(writer, strike); writer.Write("\"");}
-			if (hasKerning) {writer.Write(" kern=\""); DrawingElement.WriteValue(writer, kerning); writer.Write("\"");}
-			if (hasCaps) {writer.Write(" cap=\""); DrawingElement.WriteValue(writer, caps); writer.Write("\"");}
-			if (hasSpacing) {writer.Write(" spc=\""); DrawingElement.WriteValue(writer, spacing); writer.Write("\"");}
-			if (hasNormalizeHeight) {writer.Write(" normalizeH=\""); DrawingElement.WriteValue(writer, normalizeHeight); writer.Write("\"");}
-			if (hasBaseline) {writer.Write(" baseline=\""); DrawingElement.WriteValue(writer, baseline); writer.Write("\"");}
-			if (hasNoProof) {writer.Write(" noProof=\""); DrawingElement.WriteValue(writer, noProof); writer.Write("\"");}
-			if (hasBookmark) {writer.Write(" bmk=\""); DrawingElement.WriteValue(writer, bookmark); writer.Write("\"");}
+			if (hasKumimoji) {writer.Write(" kumimoji=\""); ElementBase.WriteValue(writer, kumimoji); writer.Write("\"");}
+			if (this.hasLanguage) {writer.Write(" lang=\""); ElementBase.WriteValue(writer, language); writer.Write("\"");}
+			if (hasAltLanguage) {writer.Write(" altLang=\""); ElementBase.WriteValue(writer, altLanguage); writer.Write("\"");}
+			if (hasFontSize) {writer.Write(" sz=\""); ElementBase.WriteValue(writer, fontSize); writer.Write("\"");}
+			if (hasBold) {writer.Write(" b=\""); ElementBase.WriteValue(writer, bold); writer.Write("\"");}
+			if (hasItalic) {writer.Write(" i=\""); ElementBase.WriteValue(writer, italic); writer.Write("\"");}
+			if (hasUnderline) {writer.Write(" u=\""); ElementBase.WriteValue(writer, underline); writer.Write("\"");}
+			if (hasStrike) {writer.Write(" strike=\""); ElementBase.WriteValue(writer, strike); writer.Write("\"");}
+			if (hasKerning) {writer.Write(" kern=\""); ElementBase.WriteValue(writer, kerning); writer.Write("\"");}
+			if (hasCaps) {writer.Write(" cap=\""); ElementBase.WriteValue(writer, caps); writer.Write("\"");}
+			if (hasSpacing) {writer.Write(" spc=\""); ElementBase.WriteValue(writer, spacing); writer.Write("\"");}
+			if (hasNormalizeHeight) {writer.Write(" normalizeH=\""); ElementBase.WriteValue(writer, normalizeHeight); writer.Write("\"");}
+			if (hasBaseline) {writer.Write(" baseline=\""); ElementBase.WriteValue(writer, baseline); writer.Write("\"");}
+			if (hasNoProof) {writer.Write(" noProof=\""); ElementBase.WriteValue(writer, noProof); writer.Write("\"");}
+			if (hasBookmark) {writer.Write(" bmk=\""); ElementBase.WriteValue(writer, bookmark); writer.Write("\"");}
 		}
 		/// <summary>
 		/// Children are written in a fixed order, not in the order they were read. This order must

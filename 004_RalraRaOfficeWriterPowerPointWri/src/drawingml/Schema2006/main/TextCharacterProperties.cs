@@ -5,7 +5,7 @@ using System.Globalization;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal partial class TextCharacterProperties : RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ElementBase
+	internal partial class TextCharacterProperties : RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase
 	{
 		public TextCharacterProperties() : base()
 		{
@@ -162,7 +162,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// An element the base class rejects is stepped over whole with Skip, which leaves
 				// the reader already on the following node. Setting the flag stops the next pass
 				// from calling Read again, which would silently drop that node.
-				skipped = this.ShouldSkip(reader);
+				skipped = this.ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -334,7 +334,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// whatever value they held, and that value is ignored on write until the flag is set
 		/// again.
 		/// </summary>
-		protected override void Reset()
+		protected override void ResetState()
 		{
 			// The defaults restored here must match the comparisons in WriteAttributes. If they
 			// differ, a freshly reset object would start emitting these attributes.
@@ -358,40 +358,40 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			noProofSpecified = false;
 			bmkSpecified = false;
 		}
-		protected override void Initialize()
+		protected override void InitializeState()
 		{
 		}
-		protected override void Release()
+		protected override void ClearState()
 		{
 		}
 		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool indent)
 		{
 			// Every element from this class is written in the DrawingML main namespace, whatever
 			// the caller passes.
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, indent);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, indent);
 		}
 		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
 			// The first four attributes are written when they differ from their defaults or when
 			// they were given explicitly. For example, dirty set to false is written even with no
 			// flag set, while a default dirty of true is left out unless dirtySpecified is set.
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Not(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.AreEqual(dirty, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || dirtySpecified)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(dirty, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || dirtySpecified)
 			{
 				writer.Write(" dirty=\"");
 				ElementBase.WriteValue(writer, dirty);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Not(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.AreEqual(err, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || errSpecified)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(err, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || errSpecified)
 			{
 				writer.Write(" err=\"");
 				ElementBase.WriteValue(writer, err);
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Not(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.AreEqual(smtClean, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || smtCleanSpecified)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(smtClean, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || smtCleanSpecified)
 			{
 				writer.Write(" smtClean=\"");
 				ElementBase.WriteValue(writer, smtClean);
@@ -503,7 +503,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// output follows one canonical sequence. Reordering these calls changes the emitted
 		/// markup.
 		/// </summary>
-		public override void WriteChildElements(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteLnElement(writer, context);
 			this.WriteNoFill(writer, context);
@@ -536,7 +536,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (ln != null)
 			{
-				ln.WriteAsChild(writer, "ln", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				ln.Write(writer, "ln", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteNoFill(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -549,7 +549,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (noFill != null)
 				{
-					noFill.WriteAsChild(writer, "noFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					noFill.Write(writer, "noFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -560,7 +560,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (solidFill != null)
 				{
-					solidFill.WriteAsChild(writer, "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					solidFill.Write(writer, "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -571,7 +571,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (gradFill != null)
 				{
-					gradFill.WriteAsChild(writer, "gradFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					gradFill.Write(writer, "gradFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -582,7 +582,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (blipFill != null)
 				{
-					blipFill.WriteAsChild(writer, "blipFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					blipFill.Write(writer, "blipFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -593,7 +593,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (pattFill != null)
 				{
-					pattFill.WriteAsChild(writer, "pattFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					pattFill.Write(writer, "pattFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -604,7 +604,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (grpFill != null)
 				{
-					grpFill.WriteAsChild(writer, "grpFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					grpFill.Write(writer, "grpFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -615,7 +615,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (effectLst != null)
 				{
-					effectLst.WriteAsChild(writer, "effectLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					effectLst.Write(writer, "effectLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -626,7 +626,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (effectDag != null)
 				{
-					effectDag.WriteAsChild(writer, "effectDag", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					effectDag.Write(writer, "effectDag", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -636,7 +636,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (highlight != null)
 			{
-				highlight.WriteAsChild(writer, "highlight", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				highlight.Write(writer, "highlight", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteULnTx(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -646,7 +646,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (uLnTx != null)
 				{
-					uLnTx.WriteAsChild(writer, "uLnTx", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					uLnTx.Write(writer, "uLnTx", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -657,7 +657,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (uLn != null)
 				{
-					uLn.WriteAsChild(writer, "uLn", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					uLn.Write(writer, "uLn", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -668,7 +668,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (uFillTx != null)
 				{
-					uFillTx.WriteAsChild(writer, "uFillTx", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					uFillTx.Write(writer, "uFillTx", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -679,7 +679,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\n");
 				if (uFill != null)
 				{
-					uFill.WriteAsChild(writer, "uFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+					uFill.Write(writer, "uFill", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 				}
 			}
 		}
@@ -688,7 +688,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (latin != null)
 			{
-				latin.WriteAsChild(writer, "latin", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				latin.Write(writer, "latin", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteEa(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -696,7 +696,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (ea != null)
 			{
-				ea.WriteAsChild(writer, "ea", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				ea.Write(writer, "ea", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteCs(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -704,7 +704,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (cs != null)
 			{
-				cs.WriteAsChild(writer, "cs", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				cs.Write(writer, "cs", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteSym(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -712,7 +712,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (sym != null)
 			{
-				sym.WriteAsChild(writer, "sym", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				sym.Write(writer, "sym", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteHlinkClick(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -720,7 +720,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (hlinkClick != null)
 			{
-				hlinkClick.WriteAsChild(writer, "hlinkClick", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				hlinkClick.Write(writer, "hlinkClick", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteHlinkMouseOver(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -728,7 +728,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (hlinkMouseOver != null)
 			{
-				hlinkMouseOver.WriteAsChild(writer, "hlinkMouseOver", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				hlinkMouseOver.Write(writer, "hlinkMouseOver", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteRtl(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -736,7 +736,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (rtl != null)
 			{
-				rtl.WriteAsChild(writer, "rtl", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				rtl.Write(writer, "rtl", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		public void WriteExtLst(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -744,7 +744,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (extLst != null)
 			{
-				extLst.WriteAsChild(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+				extLst.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		/// <summary>
@@ -874,7 +874,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Clone returns the same deep copy as CopyProperties, typed as the base class.
 		/// </summary>
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CopyProperties();
 		}

@@ -42,7 +42,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                   if (reader.NodeType != XmlNodeType.Element)
                       continue;
 
-                  if (this.ShouldSkip(reader)) {
+                  if (this.ProcessElement(reader)) {
                       reader.Skip();
                       alreadyAdvanced = true;
                       continue;
@@ -83,7 +83,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         protected override void InitializeState() { }
 
-        protected override void ValidateState() { }
+        protected override void ClearState() { }
 
         public TextCharacterProperties GetRunProperties()
         {
@@ -95,9 +95,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.rPrField = value;
         }
 
-        public override void WriteContent(TextWriter writer, string name, WriteContext context, bool flag)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
-            this.WriteContent(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context)
@@ -108,7 +108,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public override void WriteAttributes(TextWriter writer)
         {
             writer.Write(" id=\"");
-            WriteAttributeValue(writer, this.idField);
+            WriteValue(writer, this.idField);
             writer.Write("\"");
 
             // Only type is optional on output; id is always written, even when absent on input,
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (this.type_isSet)
             {
                 writer.Write(" type=\"");
-                WriteAttributeValue(writer, this.typeField);
+                WriteValue(writer, this.typeField);
                 writer.Write("\"");
             }
         }
@@ -178,7 +178,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return CloneTextField();
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneTextField();
         }

@@ -51,7 +51,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				consumed = false;
 				if (reader.NodeType == XmlNodeType.Element)
 				{
-					consumed = ShouldSkipElement(reader);
+					consumed = ProcessElement(reader);
 					if (consumed)
 					{
 						reader.Skip();
@@ -88,18 +88,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Only the type flag is cleared. The id flag and the child parts are left as they are.
 		/// </summary>
-		protected	override	void	ClearTypeFlag()	
+		protected	override	void	ResetState()	
 		{
 			fieldTypeSpecified	=	false;
 		}
 
 
-		protected	override	void	Initialize()	
+		protected	override	void	InitializeState()	
 		{
 		}
 
 
-		protected	override	void	Finish()	
+		protected	override	void	ClearState()	
 		{
 		}
 
@@ -119,13 +119,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		public 		override	void	WriteElement(TextWriter	writer,	string	name,	WriteContext	context, bool alwaysWrite) 
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, alwaysWrite);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, alwaysWrite);
 		}
 
 
 		public 		override	void	WriteElement(TextWriter	writer,	string	name,	WriteContext	context) 
 		{			
-			WriteElement(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
+			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		}
 		void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context) 
 
@@ -139,12 +139,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// The id attribute is always written, even when fieldIdSpecified is false. The type
 			// attribute appears only when it was set.
 			writer.Write(" id=\"");
-			ElementBase.WriteEscapedValue(writer,fieldId);
+			ElementBase.WriteValue(writer,fieldId);
 			writer.Write("\"");
 			if (fieldTypeSpecified)
 			{
 				writer.Write(" type=\"");
-				ElementBase.WriteEscapedValue(writer,fieldType);
+				ElementBase.WriteValue(writer,fieldType);
 				writer.Write("\"");
 			}
 		}
@@ -155,7 +155,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 
-		public		override	void	WriteContent(TextWriter	writer,WriteContext	context)	
+		public		override	void	WriteChildren(TextWriter	writer,WriteContext	context)	
 		{
 			// The output order is rPr, then pPr, then t. This differs from the order the children
 			// are accepted in when read.
@@ -163,8 +163,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteParagraphProperties(writer,context);
 			this.WriteText(writer,context);
 		}
-		void IElementWriter.WriteContent(TextWriter writer,WriteContext context){
-			this.WriteContent(writer, context);
+		void IElementWriter.WriteChildren(TextWriter writer,WriteContext context){
+			this.WriteChildren(writer, context);
 		}
 		public void WriteRunProperties(TextWriter writer, WriteContext context)
 		{
@@ -175,7 +175,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				return;
 			}
-			runProperties.WriteChildElement(writer, "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			runProperties.Write(writer, "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		public void WriteParagraphProperties(TextWriter writer, WriteContext context)
 		{
@@ -184,7 +184,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				return;
 			}
-			paragraphProperties.WriteChildElement(writer, "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			paragraphProperties.Write(writer, "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 
@@ -224,13 +224,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			copy.text	=	text;
 			return	copy;
 		}
-		IDeepCopy	IDeepCopy.Copy()
+		IDeepCopy	IDeepCopy.Clone()
 		{
 			return	DuplicateRun();
 		}
 
 		///<summary><para>Returns a copy of the current object.  If a failure occurs, an exception will be thrown.</para></summary>
-		public	override	ElementBase	Copy()
+		public	override	ElementBase	CloneElement()
 		{
 			return	DuplicateRun();
 		}

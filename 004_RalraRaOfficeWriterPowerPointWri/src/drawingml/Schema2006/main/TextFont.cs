@@ -9,7 +9,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// A class that encapsulates data in a schema entity.
 	/// </summary>
-	internal partial class TextFont : DrawingElement, IPlainElement, IElementWriter
+	internal partial class TextFont : ElementBase, IPlainElement, IElementWriter
 	{
 		public TextFont()
 		{
@@ -75,7 +75,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				handled = false;
 				if(reader.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					handled = HandleUnknownElement(reader);
+					handled = ProcessElement(reader);
 					if(handled)
 					{
 						reader.Skip();
@@ -84,7 +84,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			// These defaults must match the comparisons in WriteAttributes: 0 for pitchFamily and
 			// 1 for charset are left out of the output unless marked specified.
@@ -95,29 +95,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.panoseSpecified = false;
 		}
 
-		protected override void BeginParse()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void CompleteParse()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
 			// typeface is always written, even when it was never read.
 			writer.Write(" typeface=\"");
-			DrawingElement.WriteValue(writer, typeface);
+			ElementBase.WriteValue(writer, typeface);
 			writer.Write("\"");
 
 			// Written when it differs from the default 0 or was present in the input, so an
@@ -125,21 +125,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if(pitchFamily != System.Convert.ToSByte("0", System.Globalization.CultureInfo.InvariantCulture) || pitchFamilySpecified)
 			{
 				writer.Write(" pitchFamily=\"");
-				DrawingElement.WriteValue(writer, pitchFamily);
+				ElementBase.WriteValue(writer, pitchFamily);
 				writer.Write("\"");
 			}
 
 			if(charset != System.Convert.ToSByte("1", System.Globalization.CultureInfo.InvariantCulture) || charsetSpecified)
 			{
 				writer.Write(" charset=\"");
-				DrawingElement.WriteValue(writer, charset);
+				ElementBase.WriteValue(writer, charset);
 				writer.Write("\"");
 			}
 
 			if(this.panoseSpecified)
 			{
 				writer.Write(" panose=\"");
-				DrawingElement.WriteValue(writer, panose);
+				ElementBase.WriteValue(writer, panose);
 				writer.Write("\"");
 			}
 		}
@@ -173,7 +173,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return CreateCopy();
 		}
 
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}

@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// <summary>
     /// This class implements xsd complex type {http://schemas.openxmlformats.org/drawingml/2006/main}a:lstStyle
     /// </summary>
-    internal partial class TextListStyle : F.ElementBase
+    internal partial class TextListStyle : ElementBase
     {
         /// <summary>
         /// Constructs a new TextListStyle instance
@@ -46,7 +46,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 // The base class gets the first chance at every element. Anything it consumes is
                 // skipped whole, so none of the branches below sees it.
-                elementProcessed = base.ProcessChildElement(___xmlReader);
+                elementProcessed = base.ProcessElement(___xmlReader);
                 if (elementProcessed) {
                     // Skip leaves the reader on the node after the element, which is why the next
                     // pass must not call Read.
@@ -117,7 +117,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void ResetState() {
         }
         
-        protected override void EndState() {
+        protected override void InitializeState() {
         }
         
         protected override void ClearState() {
@@ -126,24 +126,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Writes this element to a TextWriter
         /// </summary>
-        public override void WriteElementNsFlag(System.IO.TextWriter ___output, string elementName, WriteContext ___indent, bool flag) {
+        public override void WriteElement(System.IO.TextWriter ___output, string elementName, WriteContext ___indent, bool flag) {
             // Every element of this type is written in the drawing main namespace, whatever the
             // caller passes.
-            base.WriteElementNsFlag(___output, elementName, @"http://schemas.openxmlformats.org/drawingml/2006/main", ___indent, flag);
+            base.WriteElementCore(___output, elementName, @"http://schemas.openxmlformats.org/drawingml/2006/main", ___indent, flag);
         }
-        public override void WriteElementNs(System.IO.TextWriter ___output, string elementName, WriteContext ___indent) {
-            base.WriteElementNs(___output, elementName, @"http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+        public override void WriteElement(System.IO.TextWriter ___output, string elementName, WriteContext ___indent) {
+            base.WriteElementCore(___output, elementName, @"http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
         }
         /// <summary>
         /// Left empty: this element writes no attributes of its own.
         /// </summary>
-        public override void WriteOpen(System.IO.TextWriter ___output) {
+        public override void WriteAttributes(System.IO.TextWriter ___output) {
         }
         /// <summary>
         /// The writing order follows the schema sequence: the default style, then levels 1 to 9,
         /// then the extension list. Reordering these calls would produce out-of-order children.
         /// </summary>
-        public override void WriteBody(System.IO.TextWriter ___output, WriteContext ___indent) {
+        public override void WriteChildren(System.IO.TextWriter ___output, WriteContext ___indent) {
             WriteDefaultParagraphProps(___output, ___indent);
             WriteLevel1Props(___output, ___indent);
             WriteLevel2Props(___output, ___indent);
@@ -164,67 +164,67 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // A null slot writes no element. An empty slot and a missing element therefore
             // round-trip to the same result.
             if (null != DefaultParagraphProps) {
-                DefaultParagraphProps.WriteElementWithNs(___output, "defPPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                DefaultParagraphProps.Write(___output, "defPPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         public void WriteLevel1Props(System.IO.TextWriter ___output, WriteContext ___indent) {
             ___output.Write("\n");
             if (null != Level1Props) {
-                Level1Props.WriteElementWithNs(___output, "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                Level1Props.Write(___output, "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         public void WriteLevel2Props(System.IO.TextWriter ___output, WriteContext ___indent) {
             ___output.Write("\n");
             if (null != Level2Props) {
-                Level2Props.WriteElementWithNs(___output, "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                Level2Props.Write(___output, "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         public void WriteLevel3Props(System.IO.TextWriter ___output, WriteContext ___indent) {
             ___output.Write("\n");
             if (null != Level3Props) {
-                Level3Props.WriteElementWithNs(___output, "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                Level3Props.Write(___output, "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         public void WriteLevel4Props(System.IO.TextWriter ___output, WriteContext ___indent) {
             ___output.Write("\n");
             if (null != Level4Props) {
-                Level4Props.WriteElementWithNs(___output, "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                Level4Props.Write(___output, "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         public void WriteLevel5Props(System.IO.TextWriter ___output, WriteContext ___indent) {
             ___output.Write("\n");
             if (null != this.Level5Props) {
-                this.Level5Props.WriteElementWithNs(___output, "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                this.Level5Props.Write(___output, "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         public void WriteLevel6Props(System.IO.TextWriter ___output, WriteContext ___indent) {
             ___output.Write("\n");
             if (null != Level6Props) {
-                Level6Props.WriteElementWithNs(___output, "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                Level6Props.Write(___output, "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         public void WriteLevel7Props(System.IO.TextWriter ___output, WriteContext ___indent) {
             ___output.Write("\n");
             if (null != Level7Props) {
-                Level7Props.WriteElementWithNs(___output, "lvl7pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                Level7Props.Write(___output, "lvl7pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         public void WriteLevel8Props(System.IO.TextWriter ___output, WriteContext ___indent) {
             ___output.Write("\n");
             if (null != Level8Props) {
-                Level8Props.WriteElementWithNs(___output, "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                Level8Props.Write(___output, "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         public void WriteLevel9Props(System.IO.TextWriter ___output, WriteContext ___indent) {
             ___output.Write("\n");
             if (null != Level9Props) {
-                Level9Props.WriteElementWithNs(___output, "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                Level9Props.Write(___output, "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         public void WriteExtensionListProps(System.IO.TextWriter ___output, WriteContext ___indent) {
             ___output.Write("\n");
             if (null != ExtensionListProps) {
-                ExtensionListProps.WriteElementWithNs(___output, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+                ExtensionListProps.Write(___output, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
             }
         }
         
@@ -253,7 +253,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Exposes the deep copy through the base-class contract, so callers that hold only an
         /// ElementBase still get a full, independent copy.
         /// </summary>
-        public override F.ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return DeepCopy();
         }
     }

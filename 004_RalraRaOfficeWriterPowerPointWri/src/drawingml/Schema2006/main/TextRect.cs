@@ -74,7 +74,7 @@ internal partial class TextRect : ElementBase
       if(r.NodeType != XmlNodeType.Element)
          continue;
 
-      bProcessed = base.TryReadNode(r);     
+      bProcessed = base.ProcessElement(r);     
    
       // Only base-class nodes are consumed. Any other child element is passed over without being
       // stored.
@@ -110,7 +110,7 @@ ClearState()
 	override void
 	WriteElement(TextWriter sw, string elementName, WriteContext writer, bool bIsEmbedded)
 {
-   this.WriteQualified(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
 
 }
 
@@ -120,7 +120,7 @@ ClearState()
 	override void
 	WriteElement(TextWriter sw, string elementName, WriteContext writer)
 {
-   this.WriteQualified(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
 
 }
 
@@ -132,19 +132,19 @@ ClearState()
       // All four edges are written regardless of their Specified flags. With r="wd2", for example,
       // the output contains r="wd2".
       sw.Write(" l=\"");
-      ElementBase.WriteEscaped(sw, left);      
+      ElementBase.WriteValue(sw, left);      
       sw.Write("\"");
 
       sw.Write(" t=\"");
-      ElementBase.WriteEscaped(sw, top);      
+      ElementBase.WriteValue(sw, top);      
       sw.Write("\"");
 
       sw.Write(" r=\"");
-      ElementBase.WriteEscaped(sw, right);      
+      ElementBase.WriteValue(sw, right);      
       sw.Write("\"");
 
       sw.Write(" b=\"");
-      ElementBase.WriteEscaped(sw, this.bottom);      
+      ElementBase.WriteValue(sw, this.bottom);      
       sw.Write("\"");
 
 }
@@ -180,7 +180,7 @@ CopyRect()
 
 
 public override ElementBase
-Clone()
+CloneElement()
 {
    return CopyRect();
 }

@@ -42,7 +42,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				// Elements the base class recognizes are consumed there and skipped so their
 				// content is not mistaken for 'rPr' or 't'.
-				readOk = base.ᜀ(localReader);
+				readOk = base.ProcessElement(localReader);
 				if (readOk)
 				{
 					localReader.Skip();
@@ -71,11 +71,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		protected override void InitializeValues()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ClearValues()
+		protected override void ClearState()
 		{
 		}
 
@@ -97,7 +97,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="isElementRequired">A value indicating whether to ignore state for whether to write this element (i.e. use for 'required')</param>
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool isElementRequired)
 		{
-			base.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isElementRequired);
+			base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isElementRequired);
 		}
 
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool isElementRequired)
@@ -113,7 +113,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="context">An object that gives the element insight to needed context used during serialization</param>
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
 		{
-			base.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
@@ -139,7 +139,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		/// <param name="writer">The TextWriter to write any elements for the element to</param>
 		/// <param name="context">An object that gives the element insight to needed context used during serialization</param>
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			// Run properties are written before the text to keep the 'rPr' then 't' child order
 			// the run element uses.
@@ -147,9 +147,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteText(writer, context);
 		}
 
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(TextWriter writer, WriteContext context)
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
 		{
-			((ElementBase)this).WriteContent(writer, context);
+			((ElementBase)this).WriteChildren(writer, context);
 		}
 
 		/// <summary>
@@ -164,7 +164,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (runProperties == null)
 				return;
-			runProperties.ᜁ(writer, "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			runProperties.Write(writer, "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
@@ -177,7 +177,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// A null text writes no 't' element at all; an empty string still writes one.
 			if (text == null)
 				return;
-			ElementBase.ᜀ(writer, context, "t", "http://schemas.openxmlformats.org/drawingml/2006/main", text);
+			ElementBase.WriteSimpleElement(writer, context, "t", "http://schemas.openxmlformats.org/drawingml/2006/main", text);
 		}
 
 		/// <summary>
@@ -194,7 +194,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return value;
 		}
 
-		IDeepCopy IDeepCopy.Clone2()
+		IDeepCopy IDeepCopy.Clone()
 		{
 			return this.Clone();
 		}
@@ -203,7 +203,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Initializes a new object that is a deep copy of the current instance
 		/// </summary>
 		/// <returns>Returns a TextRun object that is a deep copy of the current instance</returns>
-		public override ElementBase Clone2()
+		public override ElementBase CloneElement()
 		{
 			return this.Clone();
 		}

@@ -4,7 +4,7 @@ using System.Xml;
 using System.IO;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
-	partial class ThresholdEffect : DrawingElement, ICopyable	, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter{
+	partial class ThresholdEffect : ElementBase, ICopyable	, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter{
 	/// <summary>
 	/// Parameterless constructor used by Clone; hasThreshold starts false.
 	/// </summary>
@@ -26,16 +26,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			handled = false;
 			if (reader.NodeType != XmlNodeType.Element)
 				continue;
-			handled = base.TryReadElement(reader);
+			handled = base.ProcessElement(reader);
 			if (handled)
 				reader.Skip();
 			}
 		}
-	protected override void InitializeDefaults() {
-		}
 	protected override void ResetState() {
 		}
-	protected override void ClearValues() {
+	protected override void InitializeState() {
+		}
+	protected override void ClearState() {
 		}
 	public override void WriteElement(TextWriter writer, String name, WriteContext context, Boolean omitPrefix) {
 		this.WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, omitPrefix);
@@ -51,14 +51,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// </summary>
 	public override void WriteAttributes(TextWriter writer) {
 		writer.Write(" thresh=\"");
-		DrawingElement.WriteEscaped(writer ,threshold);
+		ElementBase.WriteValue(writer ,threshold);
 		writer.Write("\"");
 		}
 	void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(TextWriter writer) {  this.WriteAttributes(writer );  } 
-	public override void WriteBody(TextWriter writer, WriteContext context) {
+	public override void WriteChildren(TextWriter writer, WriteContext context) {
 		}
-	void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteBody(TextWriter writer, WriteContext context) {  this.WriteBody(writer , context);  } 
-	public override DrawingElement CloneAsElement() {
+	void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(TextWriter writer, WriteContext context) {  this.WriteChildren(writer , context);  } 
+	public override ElementBase CloneElement() {
 		return this.Clone();
 		}
 	/// <summary>

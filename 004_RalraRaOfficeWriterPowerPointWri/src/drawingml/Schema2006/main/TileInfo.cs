@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         handled = false;
         if (reader.NodeType == XmlNodeType.Element)
         {
-          handled = ᜀ(reader);
+          handled = ProcessElement(reader);
           if (handled)
           {
             reader.Skip();
@@ -82,7 +82,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// <summary>
     /// Clears only the has-flags; the stored values stay but are no longer written or cloned.
     /// </summary>
-    protected override void Reset()
+    protected override void ResetState()
     {
       hasOffsetX = false;
       hasOffsetY = false;
@@ -92,22 +92,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       hasAlignment = false;
     }
 
-    protected override void Prepare()
+    protected override void InitializeState()
     {
     }
 
-    protected override void Verify()
+    protected override void ClearState()
     {
     }
 
     public override void WriteElement(TextWriter textWriter, string tagName, WriteContext context, bool isRoot)
     {
-      ᜀ(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+      WriteElementCore(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
     }
 
     public override void WriteElement(TextWriter textWriter, string tagName, WriteContext context)
     {
-      ᜀ(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+      WriteElementCore(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
     }
 
     /// <summary>
@@ -119,37 +119,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       if (hasOffsetX)
       {
         textWriter.Write(" tx=\"");
-        ElementBase.ᜀ(textWriter, (object)offsetX);
+        ElementBase.WriteValue(textWriter, (object)offsetX);
         textWriter.Write("\"");
       }
       if (hasOffsetY)
       {
         textWriter.Write(" ty=\"");
-        ElementBase.ᜀ(textWriter, (object)offsetY);
+        ElementBase.WriteValue(textWriter, (object)offsetY);
         textWriter.Write("\"");
       }
       if (hasScaleX)
       {
         textWriter.Write(" sx=\"");
-        ElementBase.ᜀ(textWriter, (object)scaleX);
+        ElementBase.WriteValue(textWriter, (object)scaleX);
         textWriter.Write("\"");
       }
       if (hasScaleY)
       {
         textWriter.Write(" sy=\"");
-        ElementBase.ᜀ(textWriter, (object)scaleY);
+        ElementBase.WriteValue(textWriter, (object)scaleY);
         textWriter.Write("\"");
       }
       if (hasFlip)
       {
         textWriter.Write(" flip=\"");
-        ElementBase.ᜀ(textWriter, (object)flip);
+        ElementBase.WriteValue(textWriter, (object)flip);
         textWriter.Write("\"");
       }
       if (hasAlignment)
       {
         textWriter.Write(" algn=\"");
-        ElementBase.ᜀ(textWriter, (object)alignment);
+        ElementBase.WriteValue(textWriter, (object)alignment);
         textWriter.Write("\"");
       }
     }
@@ -203,7 +203,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       return CloneTile();
     }
 
-    public override ElementBase ᜀ()
+    public override ElementBase CloneElement()
     {
       return CloneTile();
     }

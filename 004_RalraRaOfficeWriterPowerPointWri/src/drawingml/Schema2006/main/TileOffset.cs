@@ -6,7 +6,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 /// <summary>
 /// An offset given by the tx and ty attributes, both defaulting to 0%.
 /// </summary>
-internal class TileOffset : DrawingElement, IElementWriter, ICopyable {
+internal class TileOffset : ElementBase, IElementWriter, ICopyable {
 	// Fields
 	internal String tx;
 	/// <summary>
@@ -51,24 +51,24 @@ internal class TileOffset : DrawingElement, IElementWriter, ICopyable {
 			}
 			skipped = false;
 			if ( current.NodeType == XmlNodeType.Element ) {
-				skipped = ShouldSkip( current );
+				skipped = ProcessElement( current );
 				if ( skipped ) {
 					current.Skip();
 				}
 			}
 		}
 	}
-	protected override void ResetTileY() {
+	protected override void ResetState() {
 	}
-	protected override void SetDefaultPercents() {
+	protected override void InitializeState() {
 		// Defaults match the 0% that WriteAttributes compares against, so after this call tx and
 		// ty are written only when they were specified.
 		tx  = Convert.ToString( "0%" , CultureInfo.InvariantCulture );
 		ty  = Convert.ToString( "0%" , CultureInfo.InvariantCulture );
 	}
-	protected override void ResetTileX() {
+	protected override void ClearState() {
 	}
-	public override DrawingElement Clone() { return DeepCopy (); }
+	public override ElementBase CloneElement() { return DeepCopy (); }
 	ICopyable ICopyable.Copy() { return DeepCopy (); }
 	public TileOffset DeepCopy() {
 		TileOffset copy = new TileOffset();
@@ -85,23 +85,23 @@ internal class TileOffset : DrawingElement, IElementWriter, ICopyable {
 		// A null tx differs from "0%" and is written too, as an empty attribute value.
 		if ( tx != Convert.ToString( "0%" , CultureInfo.InvariantCulture ) || txSpecified ) {
 			writer.Write(" tx=\"");
-			WriteAttributeValue( writer, tx );
+			WriteValue( writer, tx );
 			writer.Write("\"");
 		}
 		if ( ty != Convert.ToString( "0%" , CultureInfo.InvariantCulture ) || tySpecified ) {
 			writer.Write(" ty=\"");
-			WriteAttributeValue( writer, ty );
+			WriteValue( writer, ty );
 			writer.Write("\"");
 		}
 	}
 	void IElementWriter.WriteAttributes(System.IO.TextWriter writer) { WriteAttributes(writer); }
 	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-		Write(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context,flag);
+		WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context,flag);
 	}
 	void IElementWriter.WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) { WriteElement(writer,name,context,flag); }
-	public override void WriteStartElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
 		Write(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
-	void IElementWriter.WriteStartElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { WriteStartElement(writer,name,context); }
+	void IElementWriter.WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { WriteElement(writer,name,context); }
 }
 }

@@ -22,12 +22,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			b = A_0.GetAttribute("flipH", "");
 			if (b != null && b.Length > 0) {
-				bil = OnOffConverter.ᜀ(b);
+				bil = OnOffConverter.Parse(b);
 				bim = true;
 			}
 			b = A_0.GetAttribute("flipV", "");
 			if (b != null && b.Length > 0) {
-				bin = OnOffConverter.ᜀ(b);
+				bin = OnOffConverter.Parse(b);
 				bio = true;
 			}
 			XmlReader reader = A_0;
@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				if (reader.NodeType != System.Xml.XmlNodeType.Element) {
 					continue;
 				}
-				handled = ᜀ(reader);
+				handled = ProcessElement(reader);
 				if (handled) {
 					reader.Skip();
 				}
@@ -57,16 +57,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		protected override void SetDefaults() {
+		protected override void ResetState() {
 			bij = Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture);
-			bil = OnOffConverter.ᜀ("false");
-			bin = OnOffConverter.ᜀ("false");
+			bil = OnOffConverter.Parse("false");
+			bin = OnOffConverter.Parse("false");
 		}
 		
-		protected override void InitializeChildren() {
+		protected override void InitializeState() {
 		}
 		
-		protected override void ResetFlags() {
+		protected override void ClearState() {
 		}
 		
 		public Point2D Offset {
@@ -82,27 +82,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		public override void WriteElement(System.IO.TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
-			ᜀ(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter A_0, string A_1, WriteContext A_2) {
-			ᜀ(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
 		}
 		
 		public override void WriteAttributes(System.IO.TextWriter A_0) {
 			if (bij != Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture) || bik) {
 				A_0.Write(" rot=\"");
-				ElementBase.ᜀ(A_0, (object)bij);
+				ElementBase.WriteValue(A_0, (object)bij);
 				A_0.Write("\"");
 			}
-			if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(bil, OnOffConverter.ᜀ("false"))) || bim) {
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(bil, OnOffConverter.Parse("false"))) || bim) {
 				A_0.Write(" flipH=\"");
-				ElementBase.ᜀ(A_0, (object)bil);
+				ElementBase.WriteValue(A_0, (object)bil);
 				A_0.Write("\"");
 			}
-			if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(bin, OnOffConverter.ᜀ("false"))) || bio) {
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(bin, OnOffConverter.Parse("false"))) || bio) {
 				A_0.Write(" flipV=\"");
-				ElementBase.ᜀ(A_0, (object)bin);
+				ElementBase.WriteValue(A_0, (object)bin);
 				A_0.Write("\"");
 			}
 		}
@@ -139,7 +139,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return b;
 		}
 		
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return CopyTransform();
 		}
 	}

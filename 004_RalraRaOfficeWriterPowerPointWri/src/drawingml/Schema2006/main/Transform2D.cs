@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// This holds a shape's rotation, flips, offset and extents. Each attribute remembers whether
 	/// it was present in the source.
 	/// </summary>
-	internal class Transform2D : ElementBase
+	internal partial class Transform2D : ElementBase
 	{
 		internal int rot;
 		/// <summary>
@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 
-				skipped = ReadWhitespace(subReader);
+				skipped = ProcessElement(subReader);
 				if (skipped)
 				{
 					subReader.Skip();
@@ -90,18 +90,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		protected override void SetDefaults()
+		protected override void ResetState()
 		{
 			this.rot = System.Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture);
 			this.fippH = BooleanConverter.Parse("false");
 			this.fippV = BooleanConverter.Parse("false");
 		}
 		
-		protected override void __AddMissingElements()
+		protected override void InitializeState()
 		{				
 		}
 		
-		protected override void ResetState()
+		protected override void ClearState()
 		{							
 		}
 
@@ -117,12 +117,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		public override void WriteElement(TextWriter writer, string name, WriteContext nsmapping, bool declarens)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping, declarens);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping, declarens);
 		}
 		
 		public override void WriteElement(TextWriter writer, string name, WriteContext nsmapping)
 		{
-			WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
 		}
 		
 		public override void WriteAttributes(TextWriter writer)
@@ -132,28 +132,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if (this.rot != System.Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture) || this.__rot_wasSpecified)
 			{
 				writer.Write(" rot=\"");
-				Transform2D.PrintStValue(writer, (System.Object) this.rot);
+				Transform2D.WriteValue(writer, (System.Object) this.rot);
 				writer.Write("\"");
 			}
 
 			// As with rot, an explicit flipH="false" from the input is preserved on output, while
 			// an unset false is left out.
-			if (BooleanConverter.Not(BooleanConverter.Equal(this.fippH, BooleanConverter.Parse("false"))) || this.__flipH_wasSpecified)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.fippH, BooleanConverter.Parse("false"))) || this.__flipH_wasSpecified)
 			{
 				writer.Write(" flipH=\"");
-				Transform2D.PrintStValue(writer, (System.Object) this.fippH);
+				Transform2D.WriteValue(writer, (System.Object) this.fippH);
 				writer.Write("\"");
 			}
 
-			if (BooleanConverter.Not(BooleanConverter.Equal(this.fippV, BooleanConverter.Parse("false"))) || this.__flipV_wasSpecified)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.fippV, BooleanConverter.Parse("false"))) || this.__flipV_wasSpecified)
 			{
 				writer.Write(" flipV=\"");
-				Transform2D.PrintStValue(writer, (System.Object) this.fippV);
+				Transform2D.WriteValue(writer, (System.Object) this.fippV);
 				writer.Write("\"");
 			}
 		}
 
-		public override void WriteContent(TextWriter writer, WriteContext nsmapping)
+		public override void WriteChildren(TextWriter writer, WriteContext nsmapping)
 		{
 			this.WriteOffset(writer, nsmapping);
 			this.WriteExtents(writer, nsmapping);
@@ -164,7 +164,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.off != null)
 			{
-				off.WriteElement(writer, "off", "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
+				off.Write(writer, "off", "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
 			}
 		}
 		
@@ -173,7 +173,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (this.ext != null)
 			{
-				ext.WriteElement(writer, "ext", "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
+				ext.Write(writer, "ext", "http://schemas.openxmlformats.org/drawingml/2006/main", nsmapping);
 			}
 		}
 		
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return clone;
 		}
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneTransform();
 		}

@@ -5,7 +5,7 @@ using System;
 using System.IO;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-internal partial class Transform2D2 : DrawingElement {
+internal partial class Transform2D2 : ElementBase {
 public Transform2D2() {
 }
 public Transform2D2(XmlReader reader) : base(reader) {
@@ -36,7 +36,7 @@ skipped = false;
 if (reader.NodeType != XmlNodeType.Element) {
 continue;
 }
-skipped = ShouldSkip(reader);
+skipped = ProcessElement(reader);
 if (skipped) {
 reader.Skip();
 } else if (reader.LocalName == "off") {
@@ -61,14 +61,14 @@ chExt = new NotesSize(subtree);
 /// <summary>
 /// rot 0 and both flips false match the omission test in WriteAttributes.
 /// </summary>
-protected override void ResetDefaults() {
+protected override void ResetState() {
 rot = Convert.ToInt32("0", CultureInfo.InvariantCulture);
 flipH = OnOffConverter.Parse("false");
 flipV = OnOffConverter.Parse("false");
 }
-protected override void ClearValues() {
+protected override void InitializeState() {
 }
-protected override void ResetValues() {
+protected override void ClearState() {
 }
 public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag) {
 WriteElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
@@ -84,12 +84,12 @@ writer.Write(" rot=\"");
 WriteValue(writer, rot);
 writer.Write("\"");
 }
-if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(flipH, OnOffConverter.Parse("false"))) || flipHSpecified) {
+if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(flipH, OnOffConverter.Parse("false"))) || flipHSpecified) {
 writer.Write(" flipH=\"");
 WriteValue(writer, flipH);
 writer.Write("\"");
 }
-if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(flipV, OnOffConverter.Parse("false"))) || flipVSpecified) {
+if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(flipV, OnOffConverter.Parse("false"))) || flipVSpecified) {
 writer.Write(" flipV=\"");
 WriteValue(writer, flipV);
 writer.Write("\"");
@@ -98,7 +98,7 @@ writer.Write("\"");
 /// <summary>
 /// The order offset, size, child offset, child size is the order the children are written in.
 /// </summary>
-public override void WriteBody(TextWriter writer, WriteContext context) {
+public override void WriteChildren(TextWriter writer, WriteContext context) {
 WriteOffset(writer, context);
 WriteExtension(writer, context);
 WriteChildOffset(writer, context);
@@ -148,7 +148,7 @@ copy.chOff = chOff == null ? null : chOff.CopyPoint();
 copy.chExt = chExt == null ? null : chExt.CopySize();
 return copy;
 }
-public override DrawingElement CloneElement() {
+public override ElementBase CloneElement() {
 return CopyTransform();
 }
 }

@@ -29,12 +29,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
             s = reader.GetAttribute("flipH", "");
             if (s != null && s.Length > 0) {
-                this.cza = BooleanConverter.ᜀ(s);
+                this.cza = BooleanConverter.Parse(s);
                 this.czb = true;
             }
             s = reader.GetAttribute("flipV", "");
             if (s != null && s.Length > 0) {
-                this.czc = BooleanConverter.ᜀ(s);
+                this.czc = BooleanConverter.Parse(s);
                 this.czd = true;
             }
 
@@ -50,7 +50,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (rdr.NodeType != XmlNodeType.Element) {
                     continue;
                 }
-                found = base.ᜀ(rdr);
+                found = base.ProcessElement(rdr);
                 if (found) {
                     rdr.Skip();
                 }
@@ -82,14 +82,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Resets the attributes to their defaults
         /// </summary>
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
             // Only values are reset; the presence flags keep their state.
             this.cyy = System.Convert.ToInt32("0", CultureInfo.InvariantCulture);
-            this.cza = BooleanConverter.ᜀ("false");
-            this.czc = BooleanConverter.ᜀ("false");
+            this.cza = BooleanConverter.Parse("false");
+            this.czc = BooleanConverter.Parse("false");
         }
 
-        protected override void Initialize() {
+        protected override void InitializeState() {
         }
 
         protected override void ClearState() {
@@ -102,9 +102,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="name">Output name</param>
         /// <param name="context"></param>
         /// <param name="flag"></param>
-        public override void Serialize(TextWriter writer, string name, WriteContext context, bool flag)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
         /// <summary>
         /// Renders the element
@@ -112,9 +112,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="writer">Output writer</param>
         /// <param name="name">Output name</param>
         /// <param name="context"></param>
-        public override void Serialize(TextWriter writer, string name, WriteContext context)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         #region Attributes
@@ -124,17 +124,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // kept.
             if (this.cyy != System.Convert.ToInt32("0", CultureInfo.InvariantCulture) || this.cyz) {
                 writer.Write(" rot=\"");
-                ElementBase.ᜀ(writer, this.cyy);
+                ElementBase.WriteValue(writer, this.cyy);
                 writer.Write("\"");
             }
-            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.cza, BooleanConverter.ᜀ("false"))) || this.czb) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.cza, BooleanConverter.Parse("false"))) || this.czb) {
                 writer.Write(" flipH=\"");
-                ElementBase.ᜀ(writer, this.cza);
+                ElementBase.WriteValue(writer, this.cza);
                 writer.Write("\"");
             }
-            if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(this.czc, BooleanConverter.ᜀ("false"))) || this.czd) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.czc, BooleanConverter.Parse("false"))) || this.czd) {
                 writer.Write(" flipV=\"");
-                ElementBase.ᜀ(writer, this.czc);
+                ElementBase.WriteValue(writer, this.czc);
                 writer.Write("\"");
             }
         }
@@ -155,28 +155,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // The newline is written even when the child is absent.
             writer.Write("\n");
             if (this.cze != null) {
-                this.cze.ᜁ(writer, "off", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                this.cze.Write(writer, "off", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         public void WriteExtent(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (this.czf != null) {
-                this.czf.ᜁ(writer, "ext", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                this.czf.Write(writer, "ext", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         public void WriteChildOffset(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (this.czg != null) {
-                this.czg.ᜁ(writer, "chOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                this.czg.Write(writer, "chOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         public void WriteChildExtent(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
             if (this.czh != null) {
-                this.czh.ᜁ(writer, "chExt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                this.czh.Write(writer, "chExt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -207,7 +207,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Create a deep copy of GroupTransform2D
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneTransform2D();
         }

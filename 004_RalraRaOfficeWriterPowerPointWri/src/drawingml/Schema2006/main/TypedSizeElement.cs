@@ -53,7 +53,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					continue;
 				}
 				
-				bSucceeded = IsStartElement(reader);
+				bSucceeded = ProcessElement(reader);
 				if (bSucceeded)
 				{
 					reader.Skip();
@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		#endregion
 		
-		protected override void  ResetFields()
+		protected override void  ResetState()
 		{
 			// Clears only the presence flags; stored values remain but are ignored by writing and
 			// cloning.
@@ -71,7 +71,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			has_height = false;
 		}
 		
-		protected override void  InitXmlAttributes()
+		protected override void  InitializeState()
 		{
 		}
 		
@@ -81,12 +81,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		public override void  WriteElement(TextWriter sink, string tagName, WriteContext namespaces, bool allPrefixes)
 		{
-			WriteElement(sink, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, allPrefixes);
+			WriteElementCore(sink, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, allPrefixes);
 		}
 		
-		public override void  WriteStartElement(TextWriter sink, string tagName, WriteContext namespaces)
+		public override void  WriteElement(TextWriter sink, string tagName, WriteContext namespaces)
 		{
-			WriteStartElement(sink, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
+			WriteElementCore(sink, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces);
 		}
 		
 		public override void  WriteAttributes(TextWriter sink)
@@ -119,7 +119,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		//  logic to clone this element
-		public  TypedSizeElement CloneElement()
+		public  TypedSizeElement CloneTyped()
 		{
 			TypedSizeElement clone = new TypedSizeElement();
 			// Only fields marked present are copied; the rest keep their defaults with flags
@@ -145,9 +145,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return clone;
 		}
 
-        public override ElementBase CreateBaseElement()
+        public override ElementBase CloneElement()
         {
-            return CloneElement();
+            return CloneTyped();
         }
 	}
 }

@@ -17,7 +17,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       string attribute = xmlReader.GetAttribute("val", "");
       if (attribute != null && attribute.Length > 0)
       {
-        cim = BooleanConverter.ᜀ(attribute);
+        cim = BooleanConverter.Parse(attribute);
         hasValue = true;
       }
 
@@ -31,7 +31,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         handled = false;
         if (xmlReader.NodeType == XmlNodeType.Element)
         {
-          handled = ᜀ(xmlReader);
+          handled = ProcessElement(xmlReader);
           if (handled)
           {
             xmlReader.Skip();
@@ -40,38 +40,38 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       }
     }
 
-    protected override void Reset()
+    protected override void ResetState()
     {
       // Reset restores the value parsed from "0" but leaves hasValue as it was.
-      cim = BooleanConverter.ᜀ("0");
+      cim = BooleanConverter.Parse("0");
     }
 
-    protected override void Prepare()
+    protected override void InitializeState()
     {
     }
 
-    protected override void Verify()
+    protected override void ClearState()
     {
     }
 
     public override void WriteElement(TextWriter textWriter, string tagName, WriteContext context, bool isRoot)
     {
-      ᜀ(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+      WriteElementCore(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
     }
 
-    public override void WriteNamedElement(TextWriter textWriter, string tagName, WriteContext context)
+    public override void WriteElement(TextWriter textWriter, string tagName, WriteContext context)
     {
-      ᜀ(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+      WriteElementCore(textWriter, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
     }
 
     public override void WriteAttributes(TextWriter textWriter)
     {
       // val is written when the value differs from the one parsed from "0", or when it was
       // explicitly given even if equal to that value.
-      if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(cim, BooleanConverter.ᜀ("0"))) || hasValue)
+      if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(cim, BooleanConverter.Parse("0"))) || hasValue)
       {
         textWriter.Write(" val=\"");
-        ElementBase.ᜀ(textWriter, (object)cim);
+        ElementBase.WriteValue(textWriter, (object)cim);
         textWriter.Write("\"");
       }
     }
@@ -90,7 +90,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       return copy;
     }
 
-    public override ElementBase ᜀ()
+    public override ElementBase CloneElement()
     {
       return CloneValue();
     }

@@ -8,7 +8,7 @@ using System.Resources;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main{
-	internal partial class ValueElement2 : DrawingElement, ColorTransformItem, IElementWriter{
+	internal partial class ValueElement2 : ElementBase, ColorTransformItem, IElementWriter{
 
 	#region Constructors
 
@@ -46,7 +46,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				handled = false;
 				if(A_0.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					handled = parseElement(A_0);
+					handled = ProcessElement(A_0);
 					if(handled)
 					{
 						A_0.Skip();
@@ -63,11 +63,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// No default is set for val, so _val keeps whatever it already holds until an attribute is
 		/// parsed.
 		/// </summary>
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
 
@@ -75,29 +75,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 	#region Write Methods
 
-		protected override void ResetValues()
+		protected override void ClearState()
 		{
 		}
 
 
 		public override void WriteElement(TextWriter A_0, String A_1, WriteContext A_2, bool A_3)
 		{
-			WriteElementInNamespace(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
 		}
 
 		void IElementWriter.WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3)
 		{
-			((DrawingElement)this).WriteElement(A_0, A_1, A_2, A_3);
+			((ElementBase)this).WriteElement(A_0, A_1, A_2, A_3);
 		}
 
 		public override void WriteElement(TextWriter A_0, String A_1, WriteContext A_2)
 		{
-			WriteElementInNamespace(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
 		}
 
 		void IElementWriter.WriteElement(TextWriter A_0, String A_1, WriteContext A_2)
 		{
-			((DrawingElement)this).WriteElement(A_0, A_1, A_2);
+			((ElementBase)this).WriteElement(A_0, A_1, A_2);
 		}
 
 		public override void WriteAttributes(TextWriter  A_0)
@@ -112,7 +112,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		void IElementWriter.WriteAttributes(TextWriter A_0)
 		{
-			((DrawingElement)this).WriteAttributes(A_0);
+			((ElementBase)this).WriteAttributes(A_0);
 		}
 
 	#endregion Write Methods
@@ -123,7 +123,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		void IElementWriter.WriteChildren(TextWriter A_0, WriteContext A_1)
 		{
-			((DrawingElement)this).WriteChildren(A_0, A_1);
+			((ElementBase)this).WriteChildren(A_0, A_1);
 		}
 
 	#region Clone Methods
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			return CreateCopy();
 		}
-		public override DrawingElement CloneElement()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}

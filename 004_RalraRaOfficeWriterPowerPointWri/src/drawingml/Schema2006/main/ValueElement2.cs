@@ -31,27 +31,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				if ( !skipped ) reader.Read();
 				skipped = false;
 				if ( reader.NodeType == XmlNodeType.Element ) {
-					skipped = IsUnknownElement(reader);
+					skipped = ProcessElement(reader);
 					if ( skipped ) reader.Skip();
 				} 
 			} 
 		} 
 		
-		protected override void ResetDefaults() 
+		protected override void ResetState() 
 		{ 
 		} 
 		
-		protected override void ResetFlags() 
+		protected override void InitializeState() 
 		{ 
 		} 
 		
-		protected override void ResetValues() 
+		protected override void ClearState() 
 		{ 
 		} 
 		
 		public override void WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa, bool forceAll )
 		{
-			Write(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa, forceAll); 
+			WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa, forceAll); 
 		} 
 		
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa, bool forceAll )
@@ -59,14 +59,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(writer, tagName, nsa, forceAll); 
 		} 
 		
-		public override void WriteElementDefault(System.IO.TextWriter writer, String tagName, WriteContext nsa)
+		public override void WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa)
 		{
 			Write(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa); 
 		} 
 		
-		void IElementWriter.WriteElementDefault(System.IO.TextWriter writer, String tagName, WriteContext nsa)
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa)
 		{ 
-			WriteElementDefault(writer, tagName, nsa); 
+			WriteElement(writer, tagName, nsa); 
 		} 
 		
 		/// <summary>
@@ -75,7 +75,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public override void WriteAttributes(System.IO.TextWriter writer)
 		{ 
 			writer.Write(" val=\"");
-			ElementBase.WriteEscaped(writer, valueText);
+			ElementBase.WriteValue(writer, valueText);
 			writer.Write("\"");
 		} 
 		

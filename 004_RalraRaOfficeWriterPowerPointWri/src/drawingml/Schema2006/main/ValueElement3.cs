@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					// Child elements that Is accepts are skipped whole; this element keeps no
 					// children.
-					skipped = Is(reader);
+					skipped = ProcessElement(reader);
 					if(skipped)
 					{
 						reader.Skip();
@@ -51,30 +51,30 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		#endregion
 		#region ICloneable members
-		protected override void ResetValue()
+		protected override void ResetState()
 		{
 			// Clearing the flag is enough; the stale value is never written while the flag is
 			// false.
 			this.dei = false;
 		}
-		protected override void FromCloneable()
+		protected override void InitializeState()
 		{
 		}
-		protected override void Validate()
+		protected override void ClearState()
 		{
 		}
-		override public void Write(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
+		override public void WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
 		{
-			this.WriteRootStart(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level, bWriteAll);
+			this.WriteElementCore(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level, bWriteAll);
 		}
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜂ(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
 		{Write(writer, _parentNS, level, bWriteAll);}
 
-		override public void Write(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		override public void WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
 		{
-			this.WriteEnd(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level);
+			this.WriteElementCore(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level);
 		}
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜃ(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
 		{Write(writer, _parentNS, level);}
 
 		/// <summary>
@@ -91,19 +91,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜄ(System.IO.TextWriter writer)
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(System.IO.TextWriter writer)
 		{WriteAttributes(writer);}
 		/// <summary>
 		/// This class has no child objects - we shouldn't need to call this method at all.
 		/// </summary>
 		/// <param name="writer"></param>
 		/// <param name="level"></param>
-		override public void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		override public void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
 		{
 		}
 
-		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜅ(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
-		{WriteContent(writer, level);}
+		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		{WriteChildren(writer, level);}
 		#endregion
 		#region ICloneable methods
 		/// <summary>
@@ -138,7 +138,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// ICloneable method for deep clone of objects.
 		/// </summary>
 		/// <returns>An object that is a deep clone of this object.</returns>
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CloneValue();
 		}

@@ -41,32 +41,32 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 skipped = false;
                 if (reader.NodeType != XmlNodeType.Element)
                     continue;
-                skipped = ShouldSkipElement(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                     reader.Skip();
             }
+        }
+
+        protected override void ResetState()
+        {
+        }
+
+        protected override void InitializeState()
+        {
         }
 
         protected override void ClearState()
         {
         }
 
-        protected override void InitializeChildren()
-        {
-        }
-
-        protected override void ValidateState()
-        {
-        }
-
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context, Boolean isRoot)
         {
-            this.WriteQualifiedElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isRoot);
         }
 
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteQualifiedElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         /// <summary>
@@ -76,17 +76,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public override void WriteAttributes(TextWriter writer)
         {
             writer.Write(" dx=\"");
-            ElementBase.WriteAttributeValue(writer, dx);
+            ElementBase.WriteValue(writer, dx);
             writer.Write("\"");
             writer.Write(" dy=\"");
-            ElementBase.WriteAttributeValue(writer, dy);
+            ElementBase.WriteValue(writer, dy);
             writer.Write("\"");
             writer.Write(" dz=\"");
-            ElementBase.WriteAttributeValue(writer, dz);
+            ElementBase.WriteValue(writer, dz);
             writer.Write("\"");
         }
 
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
         }
 
@@ -106,7 +106,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
 
-        public override ElementBase CreateCopy()
+        public override ElementBase CloneElement()
         {
             return Copy();
         }

@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 skipped = false;
                 if ((reader2.NodeType == System.Xml.XmlNodeType.Element))
                 {
-                    skipped = this.IsUnrecognizedElement(reader2);
+                    skipped = this.ProcessElement(reader2);
                     if (skipped)
                     {
                         reader2.Skip();
@@ -54,17 +54,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
         
-        protected override void SetDefaultValue()
+        protected override void ResetState()
         {
             // Default used when z is absent; WriteAttributes compares against this same string.
             this.zValue = System.Convert.ToString("0", System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        protected override void ResetChildren()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ClearFlags()
+        protected override void ClearState()
         {
         }
 
@@ -109,7 +109,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if ((this.zValue != System.Convert.ToString("0", System.Globalization.CultureInfo.InvariantCulture)) || this.zSpecified)
             {
                 writer.Write(" z=\"");
-                ElementBase.WriteAttributeValue(writer, this.zValue);
+                ElementBase.WriteValue(writer, this.zValue);
                 writer.Write("\"");
             }
         }

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using System.Globalization;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
-    internal partial class NonVisualGroupDrawingProps : DrawingElement {
+    internal partial class NonVisualGroupDrawingProps : ElementBase {
         
         public NonVisualGroupDrawingProps() {
         }
@@ -26,7 +26,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if ((reader.NodeType != System.Xml.XmlNodeType.Element)) {
                     continue;
                 }
-                skipped = this.ShouldSkip(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                 }
@@ -52,27 +52,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
         
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
+        }
+        
+        protected override void InitializeState() {
         }
         
         protected override void ClearState() {
         }
         
-        protected override void ResetFlags() {
-        }
-        
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer) {
         }
         
-        public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             this.WriteGroupShapeLocks(writer, context);
             this.WriteExtensionList(writer, context);
         }
@@ -108,12 +108,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
         
-        public override DrawingElement Clone() {
+        public override ElementBase CloneElement() {
             return this.Duplicate();
         }
     }
     
-    internal partial class BlipFillProperties : DrawingElement, IColorChoice, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter {
+    internal partial class BlipFillProperties : ElementBase, IColorChoice, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter {
         
         public BlipFillProperties() {
         }
@@ -151,7 +151,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if ((reader.NodeType != System.Xml.XmlNodeType.Element)) {
                     continue;
                 }
-                skipped = this.ShouldSkip(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                     continue;
@@ -193,19 +193,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Clears the presence flags so that neither dpi nor rotWithShape is written until a value
         /// is set again.
         /// </summary>
-        protected override void ResetFlags() {
+        protected override void ResetState() {
             this.hasDpi = false;
             this.hasRotWithShape = false;
+        }
+        
+        protected override void InitializeState() {
         }
         
         protected override void ClearState() {
         }
         
-        protected override void ResetDefaults() {
-        }
-        
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
         
         void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
@@ -213,7 +213,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
@@ -227,12 +227,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public override void WriteAttributes(System.IO.TextWriter writer) {
             if (this.hasDpi) {
                 writer.Write(" dpi=\"");
-                DrawingElement.WriteValue(writer, ((object)(this.dpi)));
+                ElementBase.WriteValue(writer, ((object)(this.dpi)));
                 writer.Write("\"");
             }
             if (this.hasRotWithShape) {
                 writer.Write(" rotWithShape=\"");
-                DrawingElement.WriteValue(writer, ((object)(this.rotWithShape)));
+                ElementBase.WriteValue(writer, ((object)(this.rotWithShape)));
                 writer.Write("\"");
             }
         }
@@ -245,15 +245,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Children are written in a fixed order of blip, srcRect, then tile or stretch; the mode
         /// allows at most one of the last two.
         /// </summary>
-        public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             this.WriteBlip(writer, context);
             this.WriteSourceRect(writer, context);
             this.WriteTile(writer, context);
             this.WriteStretch(writer, context);
         }
         
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.WriteContent(writer, context);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteChildren(writer, context);
         }
         
         public void WriteBlip(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
@@ -324,12 +324,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return this.Duplicate();
         }
         
-        public override DrawingElement Clone() {
+        public override ElementBase CloneElement() {
             return this.Duplicate();
         }
     }
     
-    internal partial class NonVisualPictureProps : DrawingElement {
+    internal partial class NonVisualPictureProps : ElementBase {
         
         public NonVisualPictureProps() {
         }
@@ -354,7 +354,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if ((reader.NodeType != System.Xml.XmlNodeType.Element)) {
                     continue;
                 }
-                skipped = this.ShouldSkip(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                 }
@@ -375,38 +375,38 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
         
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
             // The default is the parsed form of "true", the same value WriteAttributes compares
             // against.
             this.preferRelativeResize = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true");
         }
         
+        protected override void InitializeState() {
+        }
+        
         protected override void ClearState() {
         }
         
-        protected override void ResetFlags() {
-        }
-        
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer) {
             // Written when the value equals the parsed "true" default or when the attribute was
             // present in the input. A false value that was never read or set is left out.
-            if ((RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Compare(this.preferRelativeResize, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true"))) 
+            if ((RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.preferRelativeResize, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true"))) 
                         || this.hasPreferRelativeResize)) {
                 writer.Write(" preferRelativeResize=\"");
-                DrawingElement.WriteValue(writer, ((object)(this.preferRelativeResize)));
+                ElementBase.WriteValue(writer, ((object)(this.preferRelativeResize)));
                 writer.Write("\"");
             }
         }
         
-        public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             this.WritePictureLocks(writer, context);
             this.WriteExtensionList(writer, context);
         }
@@ -442,7 +442,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
         
-        public override DrawingElement Clone() {
+        public override ElementBase CloneElement() {
             return this.Duplicate();
         }
     }

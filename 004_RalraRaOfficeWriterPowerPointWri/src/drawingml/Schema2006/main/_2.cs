@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         if (current.NodeType != XmlNodeType.Element) {
           continue;
         }
-        handled = this.TryReadElement(current);
+        handled = this.ProcessElement(current);
         if (handled) {
           current.Skip();
         } else if (current.LocalName == "scrgbClr") {
@@ -79,10 +79,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     protected override void ResetState() {
     }
 
-    protected override void ClearState() {
+    protected override void InitializeState() {
     }
 
-    protected override void InitializeState() {
+    protected override void ClearState() {
     }
 
     // <doc>
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     // <param name="namespaceUri">URI namespace that we know this element will be mapped to.</param>
     // </doc>
     public override void WriteElement(IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-      this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+      this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
     }
 
     // <doc>
@@ -99,8 +99,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     // <param name="textWriter">Writer to output xml to.</param>
     // <param name="namespaceUri">URI namespace that we know this element will be mapped to.</param>
     // </doc>
-    public override void WriteNamedElement(IO.TextWriter writer, string elementName, WriteContext context) {
-      this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+    public override void WriteElement(IO.TextWriter writer, string elementName, WriteContext context) {
+      this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
     }
 
     // <doc>
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     public override void WriteAttributes(IO.TextWriter writer) {
       // The pos attribute is always written, whether or not HasPos is set.
       writer.Write(" pos=\"");
-      WriteAttributeValue(writer, Pos);
+      WriteValue(writer, Pos);
       writer.Write("\"");
     }
 
@@ -140,7 +140,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         // null value still leaves a blank line in the output.
         writer.Write("\n");
         if (this.ScrgbValue != null) {
-          this.ScrgbValue.WriteNamed(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+          this.ScrgbValue.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
       }
     }
@@ -154,7 +154,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       if (this.Kind == ColorKind.SrgbClr) {
         writer.Write("\n");
         if (this.SrgbValue != null) {
-          this.SrgbValue.WriteNamed(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+          this.SrgbValue.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
       }
     }
@@ -168,7 +168,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       if (this.Kind == ColorKind.HslClr) {
         writer.Write("\n");
         if (this.HslValue != null) {
-          this.HslValue.WriteNamed(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+          this.HslValue.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
       }
     }
@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       if (this.Kind == ColorKind.SysClr) {
         writer.Write("\n");
         if (this.SysValue != null) {
-          this.SysValue.WriteNamed(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+          this.SysValue.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
       }
     }
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       if (this.Kind == ColorKind.SchemeClr) {
         writer.Write("\n");
         if (this.SchemeValue != null) {
-          this.SchemeValue.WriteNamed(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+          this.SchemeValue.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
       }
     }
@@ -210,7 +210,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       if (this.Kind == ColorKind.PrstClr) {
         writer.Write("\n");
         if (this.PrstValue != null) {
-          this.PrstValue.WriteNamed(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+          this.PrstValue.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
       }
     }
@@ -238,11 +238,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     // <doc>
     // <desc>Deep copies the class's instance variables.</desc>
     // </doc>
-    public override ElementBase Copy() {
+    public override ElementBase CloneElement() {
       return this.CloneColor();
     }
   }
 
+#if DUPLICATE_RENDERING // second rendering of Extension; Extension.cs is built
   internal partial class Extension : ElementBase {
     // <doc>
     // <desc>Default Constructor</desc>
@@ -276,7 +277,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         if (!handled) {
           // ReadUnknownElement consumes the element, so handled is set true to stop the loop from
           // calling Read again and skipping the following sibling.
-          this.Elements.Add(this.ReadUnknownElement(current));
+          this.Elements.Add(this.ProcessElement(current));
           handled = true;
         } else {
           current.Skip();
@@ -287,14 +288,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     protected override void ResetState() {
     }
 
-    protected override void ClearState() {
+    protected override void InitializeState() {
     }
 
     /// <summary>
     /// Elements is created here rather than in the constructor so that the list exists before the
     /// reading constructor adds unknown children to it.
     /// </summary>
-    protected override void InitializeState() {
+    protected override void ClearState() {
       this.Elements = new System.Collections.Generic.List<System.Xml.XmlElement>();
     }
 
@@ -304,7 +305,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     // <param name="namespaceUri">URI namespace that we know this element will be mapped to.</param>
     // </doc>
     public override void WriteElement(IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-      this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+      this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
     }
 
     // <doc>
@@ -313,7 +314,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     // <param name="namespaceUri">URI namespace that we know this element will be mapped to.</param>
     // </doc>
     public override void WriteNamedElement(IO.TextWriter writer, string elementName, WriteContext context) {
-      this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+      this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
     }
 
     // <doc>
@@ -323,7 +324,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     public override void WriteAttributes(IO.TextWriter writer) {
       // The uri attribute is always written, even when HasUri is false.
       writer.Write(" uri=\"");
-      WriteAttributeValue(writer, Uri);
+      WriteValue(writer, Uri);
       writer.Write("\"");
     }
 
@@ -364,7 +365,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     // <doc>
     // <desc>Copies the class's instance variables.</desc>
     // </doc>
-    public override ElementBase Copy() {
+    public override ElementBase CloneElement() {
       return this.CloneExtension();
     }
 
@@ -376,4 +377,5 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       return false;
     }
   }
+#endif
 }

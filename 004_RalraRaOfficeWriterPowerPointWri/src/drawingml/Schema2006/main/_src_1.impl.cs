@@ -9,7 +9,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// Element with no attributes and no children of its own; it is written under the drawingml
 	/// main namespace and serves as a color transform item.
 	/// </summary>
-	internal class GenericDrawingElement : DrawingElement, ColorTransformItem, IElementWriter
+	internal class GenericDrawingElement : ElementBase, ColorTransformItem, IElementWriter
 	{
 		public GenericDrawingElement() : base()
 		{
@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				skipped = false;
 				if (elementReader.NodeType == XmlNodeType.Element)
 				{
-					skipped = ProcessCommonElement(elementReader);
+					skipped = ProcessElement(elementReader);
 					if (skipped)
 					{
 						elementReader.Skip();
@@ -46,17 +46,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		protected override void Initialize()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Finish()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 		}
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
@@ -66,7 +66,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
@@ -106,7 +106,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return this.Clone();
 		}
 
-		public override DrawingElement CreateBaseElement()
+		public override ElementBase CloneElement()
 		{
 			return this.Clone();
 		}

@@ -4,7 +4,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal partial class TextListStyle : DrawingElement
+	internal partial class TextListStyle : ElementBase
 	{
 		public TextListStyle()
 		{
@@ -38,7 +38,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 				// Reader.Skip already leaves the reader on the next sibling node, so b is set to
 				// stop the next loop pass from calling Read and losing that node.
-				b = this.IsIgnorableElement(reader);
+				b = this.ProcessElement(reader);
 				if (b)
 				{
 					reader.Skip();
@@ -120,15 +120,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		protected override void Reset()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void ValidateAttributes()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Reinitialize()
+		protected override void ClearState()
 		{
 		}
 
@@ -146,7 +146,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(writer, localName, "http://schemas.openxmlformats.org/drawingml/2006/main", metadata);
 		}
 
-		public override void Begin(System.IO.TextWriter writer)
+		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
 		}
 
@@ -293,7 +293,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return newObj;
 		}
 
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			// Returns the same deep copy as CloneList, typed as the base class.
 			return CloneList();

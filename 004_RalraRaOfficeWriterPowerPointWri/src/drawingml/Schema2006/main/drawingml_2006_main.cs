@@ -5,7 +5,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 	using System.Collections.Generic;
-	internal partial class GuideList : DrawingElement
+	internal partial class GuideList : ElementBase
 	{
 		public GuideList()
 		{
@@ -28,7 +28,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// Skipped elements are consumed whole by Skip, which leaves the reader on the next
 				// node; the flag then stops the loop head from reading past that node.
-				handled = this.IsSkippedElement(reader);
+				handled = this.ProcessElement(reader);
 				if (handled)
 				{
 					reader.Skip();
@@ -56,11 +56,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		protected override void OnBeforeRead()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void OnInitialize()
+		protected override void ClearState()
 		{
 			this.guides = new List<GeometryGuide>();
 		}
@@ -70,16 +70,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
 		}
 
-		public override void WriteElementNoFlag(TextWriter A_0, string A_1, WriteContext A_2)
+		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2)
 		{
 			this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
 		}
 
-		public override void WriteHeader(TextWriter A_0)
+		public override void WriteAttributes(TextWriter A_0)
 		{
 		}
 
-		public override void WriteBody(TextWriter A_0, WriteContext A_1)
+		public override void WriteChildren(TextWriter A_0, WriteContext A_1)
 		{
 			this.WriteGuides(A_0, A_1);
 		}
@@ -96,7 +96,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				A_0.Write("\n");
 				if (guide != null)
 				{
-					guide.WriteChild(A_0, "gd", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+					guide.Write(A_0, "gd", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
 				}
 			}
 		}
@@ -111,7 +111,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return copy;
 		}
 
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.DeepCopy();
 		}
@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	using System.Xml;
 	using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
-	internal partial class CustomGeometry : DrawingElement, IDeepCopy, IElementWriter
+	internal partial class CustomGeometry : ElementBase, IDeepCopy, IElementWriter
 	{
 		public CustomGeometry()
 		{
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					continue;
 				}
-				handled = this.IsSkippedElement(reader);
+				handled = this.ProcessElement(reader);
 				if (handled)
 				{
 					reader.Skip();
@@ -196,13 +196,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		protected override void OnBeforeRead()
+		protected override void InitializeState()
 		{
 			// Paths starts as an empty list, and a pathLst element read later replaces it.
 			this.paths = new PathList();
 		}
 
-		protected override void OnInitialize()
+		protected override void ClearState()
 		{
 		}
 
@@ -228,30 +228,30 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteElement(A_0, A_1, A_2, A_3);
 		}
 
-		public override void WriteElementNoFlag(TextWriter A_0, string A_1, WriteContext A_2)
+		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2)
 		{
 			this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
 		}
 
-		void IElementWriter.WriteElementNoFlag(TextWriter A_0, string A_1, WriteContext A_2)
+		void IElementWriter.WriteElement(TextWriter A_0, string A_1, WriteContext A_2)
 		{
-			this.WriteElementNoFlag(A_0, A_1, A_2);
+			this.WriteElement(A_0, A_1, A_2);
 		}
 
-		public override void WriteHeader(TextWriter A_0)
+		public override void WriteAttributes(TextWriter A_0)
 		{
 		}
 
-		void IElementWriter.WriteHeader(TextWriter A_0)
+		void IElementWriter.WriteAttributes(TextWriter A_0)
 		{
-			this.WriteHeader(A_0);
+			this.WriteAttributes(A_0);
 		}
 
 		/// <summary>
 		/// The order follows the DrawingML custom geometry sequence: avLst, gdLst, ahLst, cxnLst,
 		/// rect, pathLst. A different order would produce XML that does not match the schema.
 		/// </summary>
-		public override void WriteBody(TextWriter A_0, WriteContext A_1)
+		public override void WriteChildren(TextWriter A_0, WriteContext A_1)
 		{
 			this.WriteAdjustValues(A_0, A_1);
 			this.WriteGuideList(A_0, A_1);
@@ -261,9 +261,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WritePaths(A_0, A_1);
 		}
 
-		void IElementWriter.WriteBody(TextWriter A_0, WriteContext A_1)
+		void IElementWriter.WriteChildren(TextWriter A_0, WriteContext A_1)
 		{
-			this.WriteBody(A_0, A_1);
+			this.WriteChildren(A_0, A_1);
 		}
 
 		/// <summary>
@@ -351,7 +351,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Clone returns the deep copy, so a reused shape can be edited without changing the source
 		/// slide.
 		/// </summary>
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.DeepCopy();
 		}

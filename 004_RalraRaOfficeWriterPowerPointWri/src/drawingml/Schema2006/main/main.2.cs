@@ -31,39 +31,39 @@ this.ValSpecified = true;
 					} // if
 					mate_found = false;
 					if (reader.NodeType == XmlNodeType.Element) {
-						mate_found = base.TryReadBaseElement(reader);
+						mate_found = base.ProcessElement(reader);
 						if (mate_found) {
 							reader.Skip();
 						} // if
 					} // if
 				} // while
 		} // ctor
-protected override void Reset() {
+protected override void ResetState() {
 }
 
-protected override void Prepare() {
+protected override void InitializeState() {
 }
 
-protected override void Finish() {
+protected override void ClearState() {
 }
 
 #region EmitCode support
-		public override void WriteDrawingMlElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
-			this.WriteElementInNamespace(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer,is_union);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer,is_union);
 		} // WriteDrawingMlElement
 
-		public override void WriteDrawingMlElementSimple(System.IO.TextWriter writer, string element_name, WriteContext typer) {
-			this.WriteElementInNamespace(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer);
 		} // WriteDrawingMlElementSimple
 
 		public override void WriteAttributes(System.IO.TextWriter writer) {
 			// val is always written, even when ValSpecified is false, in which case the default
 			// value of Val is emitted.
-			writer.Write(" val=\"");ElementBase.WriteAttributeValue(writer,this.Val);writer.Write("\"");
+			writer.Write(" val=\"");ElementBase.WriteValue(writer,this.Val);writer.Write("\"");
 		} // WriteAttributes
 
 
-		public override void WriteContent(System.IO.TextWriter writer, WriteContext typer) {
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext typer) {
 		} // WriteContent
 
 		/// <summary>
@@ -78,7 +78,7 @@ protected override void Finish() {
 		} // CopyValue
 
 
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return this.CopyValue();
 		} // Clone
 #endregion EmitCode support
@@ -119,43 +119,43 @@ this.AlgnSpecified = true;
 					} // if
 					mate_found = false;
 					if (reader.NodeType == XmlNodeType.Element) {
-						mate_found = base.TryReadBaseElement(reader);
+						mate_found = base.ProcessElement(reader);
 						if (mate_found) {
 							reader.Skip();
 						} // if
 					} // if
 				} // while
 		} // ctor
-protected override void Reset() {
+protected override void ResetState() {
 this.PosSpecified=false;
 this.AlgnSpecified=false;
 }
 
-protected override void Prepare() {
+protected override void InitializeState() {
 }
 
-protected override void Finish() {
+protected override void ClearState() {
 }
 
 #region EmitCode support
-		public override void WriteDrawingMlElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
-			this.WriteElementInNamespace(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer,is_union);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer,is_union);
 		} // WriteDrawingMlElement
 
-		public override void WriteDrawingMlElementSimple(System.IO.TextWriter writer, string element_name, WriteContext typer) {
-			this.WriteElementInNamespace(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer);
 		} // WriteDrawingMlElementSimple
 
 		public override void WriteAttributes(System.IO.TextWriter writer) {
 			// Each attribute is written only when it was specified, so a default-constructed
 			// element produces no attributes.
-			if(this.PosSpecified){writer.Write(" pos=\"");ElementBase.WriteAttributeValue(writer,this.Pos);writer.Write("\"");}
+			if(this.PosSpecified){writer.Write(" pos=\"");ElementBase.WriteValue(writer,this.Pos);writer.Write("\"");}
 
-			if(this.AlgnSpecified){writer.Write(" algn=\"");ElementBase.WriteAttributeValue(writer,this.Algn);writer.Write("\"");}
+			if(this.AlgnSpecified){writer.Write(" algn=\"");ElementBase.WriteValue(writer,this.Algn);writer.Write("\"");}
 		} // WriteAttributes
 
 
-		public override void WriteContent(System.IO.TextWriter writer, WriteContext typer) {
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext typer) {
 		} // WriteContent
 
 		public PositionAlignElement CopyPosition() {
@@ -172,7 +172,7 @@ protected override void Finish() {
 		} // CopyPosition
 
 
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return this.CopyPosition();
 		} // Clone
 #endregion EmitCode support
@@ -182,6 +182,7 @@ protected override void Finish() {
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
 
 	//Defines a Hyperlink Element.
+#if DUPLICATE_RENDERING // second class named HyperlinkElement (a media-file reference), not yet renamed apart
 	internal partial class HyperlinkElement : ElementBase, IDeepCopyable2, IElementWriter {
 		public HyperlinkElement() {
 		}
@@ -215,7 +216,7 @@ this.ContentTypeSpecified = true;
 					} // if
 					mate_found = false;
 					if (reader.NodeType == XmlNodeType.Element) {
-						mate_found = base.TryReadBaseElement(reader);
+						mate_found = base.ProcessElement(reader);
 						if (mate_found) {
 							reader.Skip();
 						} // if
@@ -237,51 +238,51 @@ this.ExtLst = new ExtensionList2(subtree);
 /// <summary>
 /// Only ContentTypeSpecified is cleared here. LinkSpecified and ExtLst keep their values.
 /// </summary>
-protected override void Reset() {
+protected override void ResetState() {
 this.ContentTypeSpecified=false;
 }
 
-protected override void Prepare() {
+protected override void InitializeState() {
 }
 
-protected override void Finish() {
+protected override void ClearState() {
 }
 
 #region EmitCode support
-		public override void WriteDrawingMlElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
-			this.WriteElementInNamespace(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer,is_union);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer,is_union);
 		} // WriteDrawingMlElement
 
-		void IElementWriter.WriteDrawingMlElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
-			this.WriteDrawingMlElement(writer, element_name, typer, is_union);
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
+			this.WriteElement(writer, element_name, typer, is_union);
 		} // WriteDrawingMlElement
 
-		public override void WriteDrawingMlElementSimple(System.IO.TextWriter writer, string element_name, WriteContext typer) {
-			this.WriteElementInNamespace(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer);
 		} // WriteDrawingMlElementSimple
 
-		void IElementWriter.WriteDrawingMlElementSimple(System.IO.TextWriter writer, string element_name, WriteContext typer) {
-			this.WriteDrawingMlElementSimple(writer, element_name, typer);
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer) {
+			this.WriteElement(writer, element_name, typer);
 		} // WriteDrawingMlElementSimple
 
 		public override void WriteAttributes(System.IO.TextWriter writer) {
 			// r:link is written even when LinkSpecified is false, so an unparsed or default
 			// element produces an r:link attribute from whatever Link holds. The r prefix has to
 			// be declared by an enclosing element.
-			writer.Write(" r:link=\"");ElementBase.WriteAttributeValue(writer,this.Link);writer.Write("\"");
-			if(this.ContentTypeSpecified){writer.Write(" contentType=\"");ElementBase.WriteAttributeValue(writer,this.ContentType);writer.Write("\"");}
+			writer.Write(" r:link=\"");ElementBase.WriteValue(writer,this.Link);writer.Write("\"");
+			if(this.ContentTypeSpecified){writer.Write(" contentType=\"");ElementBase.WriteValue(writer,this.ContentType);writer.Write("\"");}
 		} // WriteAttributes
 
 		void IElementWriter.WriteAttributes(System.IO.TextWriter writer) {
 			this.WriteAttributes(writer);
 		} // WriteAttributes
 
-		public override void WriteContent(System.IO.TextWriter writer, WriteContext typer) {
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext typer) {
 			this.WriteExtensions(writer, typer);
 		} // WriteContent
 
-		void IElementWriter.WriteContent(System.IO.TextWriter writer, WriteContext typer) {
-			this.WriteContent(writer, typer);
+		void IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext typer) {
+			this.WriteChildren(writer, typer);
 		} // WriteContent
 
 		public void WriteExtensions(System.IO.TextWriter writer, WriteContext typer){
@@ -310,9 +311,10 @@ protected override void Finish() {
 			return this.CopyHyperlink();
 		} // CreateCopy
 
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return this.CopyHyperlink();
 		} // Clone
 #endregion EmitCode support
 	} // class
+#endif
 }

@@ -31,7 +31,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 skipped = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
-                    skipped = HandleChildElement(reader);
+                    skipped = ProcessElement(reader);
                     if (skipped)
                     {
                         reader.Skip();
@@ -40,15 +40,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void InitializeAttributes()
+        protected override void ResetState()
         {
         }
 
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
         }
 
-        protected override void FinishInitialization()
+        protected override void ClearState()
         {
         }
 
@@ -56,7 +56,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // Every element of this type is written in the DrawingML main namespace. Callers
             // supply only the local name.
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isTopLevel);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isTopLevel);
         }
 
         /// <summary>
@@ -69,18 +69,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             ((ElementBase)this).WriteElement(writer, elementName, context, isTopLevel);
         }
 
-        public override void WriteElementStart(TextWriter writer, string elementName, WriteContext context)
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteElementStart(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         /// <summary>
         /// The call dispatches through the ElementBase override, so the namespace is added the same
         /// way for interface callers.
         /// </summary>
-        void IElementWriter.WriteElementStart(TextWriter writer, string elementName, WriteContext context)
+        void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            ((ElementBase)this).WriteElementStart(writer, elementName, context);
+            ((ElementBase)this).WriteElement(writer, elementName, context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -115,12 +115,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// The interface factory and the ElementBase factory both return the same kind of empty
         /// element.
         /// </summary>
-        IAutofit IAutofit.CreateInstance()
+        IAutofit IAutofit.Clone()
         {
             return CreateEmpty();
         }
 
-        public override ElementBase CreateInstance()
+        public override ElementBase CloneElement()
         {
             return CreateEmpty();
         }
@@ -150,7 +150,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 skipped = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
-                    skipped = HandleChildElement(reader);
+                    skipped = ProcessElement(reader);
                     if (skipped)
                     {
                         reader.Skip();
@@ -159,21 +159,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void InitializeAttributes()
+        protected override void ResetState()
         {
         }
 
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
         }
 
-        protected override void FinishInitialization()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool isTopLevel)
         {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isTopLevel);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isTopLevel);
         }
 
         void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool isTopLevel)
@@ -181,14 +181,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             ((ElementBase)this).WriteElement(writer, elementName, context, isTopLevel);
         }
 
-        public override void WriteElementStart(TextWriter writer, string elementName, WriteContext context)
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteElementStart(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
-        void IElementWriter.WriteElementStart(TextWriter writer, string elementName, WriteContext context)
+        void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            ((ElementBase)this).WriteElementStart(writer, elementName, context);
+            ((ElementBase)this).WriteElement(writer, elementName, context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -219,12 +219,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return copy;
         }
 
-        IListElement IListElement.CreateInstance()
+        IListElement IListElement.Clone()
         {
             return CreateEmpty();
         }
 
-        public override ElementBase CreateInstance()
+        public override ElementBase CloneElement()
         {
             return CreateEmpty();
         }
@@ -254,7 +254,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 skipped = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
-                    skipped = HandleChildElement(reader);
+                    skipped = ProcessElement(reader);
                     if (skipped)
                     {
                         reader.Skip();
@@ -263,21 +263,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void InitializeAttributes()
+        protected override void ResetState()
         {
         }
 
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
         }
 
-        protected override void FinishInitialization()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool isTopLevel)
         {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isTopLevel);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isTopLevel);
         }
 
         void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool isTopLevel)
@@ -285,14 +285,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             ((ElementBase)this).WriteElement(writer, elementName, context, isTopLevel);
         }
 
-        public override void WriteElementStart(TextWriter writer, string elementName, WriteContext context)
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteElementStart(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
-        void IElementWriter.WriteElementStart(TextWriter writer, string elementName, WriteContext context)
+        void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            ((ElementBase)this).WriteElementStart(writer, elementName, context);
+            ((ElementBase)this).WriteElement(writer, elementName, context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -328,7 +328,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return CreateEmpty();
         }
 
-        public override ElementBase CreateInstance()
+        public override ElementBase CloneElement()
         {
             return CreateEmpty();
         }
@@ -371,7 +371,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 skipped = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
-                    skipped = HandleChildElement(reader);
+                    skipped = ProcessElement(reader);
                     if (skipped)
                     {
                         reader.Skip();
@@ -380,21 +380,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void InitializeAttributes()
+        protected override void ResetState()
         {
         }
 
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
         }
 
-        protected override void FinishInitialization()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool isTopLevel)
         {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isTopLevel);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isTopLevel);
         }
 
         void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool isTopLevel)
@@ -402,14 +402,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             ((ElementBase)this).WriteElement(writer, elementName, context, isTopLevel);
         }
 
-        public override void WriteElementStart(TextWriter writer, string elementName, WriteContext context)
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteElementStart(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
-        void IElementWriter.WriteElementStart(TextWriter writer, string elementName, WriteContext context)
+        void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            ((ElementBase)this).WriteElementStart(writer, elementName, context);
+            ((ElementBase)this).WriteElement(writer, elementName, context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -457,7 +457,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// The ElementBase factory also keeps the value, so copies made through either factory path
         /// match.
         /// </summary>
-        public override ElementBase CreateInstance()
+        public override ElementBase CloneElement()
         {
             return CloneWithValue();
         }
@@ -492,7 +492,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 skipped = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
-                    skipped = HandleChildElement(reader);
+                    skipped = ProcessElement(reader);
                     if (skipped)
                     {
                         reader.Skip();
@@ -501,21 +501,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
 
-        protected override void InitializeAttributes()
+        protected override void ResetState()
         {
         }
 
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
         }
 
-        protected override void FinishInitialization()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool isTopLevel)
         {
-            this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isTopLevel);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isTopLevel);
         }
 
         void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool isTopLevel)
@@ -523,14 +523,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             ((ElementBase)this).WriteElement(writer, elementName, context, isTopLevel);
         }
 
-        public override void WriteElementStart(TextWriter writer, string elementName, WriteContext context)
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            this.WriteElementStart(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
-        void IElementWriter.WriteElementStart(TextWriter writer, string elementName, WriteContext context)
+        void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context)
         {
-            ((ElementBase)this).WriteElementStart(writer, elementName, context);
+            ((ElementBase)this).WriteElement(writer, elementName, context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -573,7 +573,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             return CloneWithValue();
         }
 
-        public override ElementBase CreateInstance()
+        public override ElementBase CloneElement()
         {
             return CloneWithValue();
         }

@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
                 {
                     continue;
                 }
-                if (!ReadChildElement(localreader))
+                if (!ProcessElement(localreader))
                 {
                     continue;
                 }
@@ -56,11 +56,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
         {
         }
 
-        protected override void InitAttributes()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ValidateState()
+        protected override void ClearState()
         {
         }
         
@@ -68,19 +68,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
         {
             // Both write paths use the docPropsVTypes namespace, so the element is written in that
             // namespace.
-            this.Write(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, isNullable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, isNullable);
         }
         
-        public override void WriteStartElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             this.Write(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
         }
         
-        public override void WriteContent(System.IO.TextWriter writer)
+        public override void WriteAttributes(System.IO.TextWriter writer)
         {
         }
         
-        public override void WriteValue(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             WriteValue(writer, (object)this.stringContent);
         }
@@ -95,7 +95,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             return myCollection;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneValue();
         }

@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
               {
                   continue;
               }
-              handled = ReadChildElement(reader);
+              handled = ProcessElement(reader);
               if (handled)
               {
                   reader.Skip();
@@ -42,25 +42,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
         }
         protected override void ResetState() { }
         protected override void InitializeState() { }
-        protected override void ValidateState() { }
-        public override void WriteWithNamespace(TextWriter byre, string tagName, WriteContext roots, bool isAcive)
+        protected override void ClearState() { }
+        public override void WriteElement(TextWriter byre, string tagName, WriteContext roots, bool isAcive)
         {
 			 // Output always uses the property-types namespace, whatever tag name the caller
 			 // passes in.
-			 XmlSerializable(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots, isAcive); 
+			 WriteElementCore(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots, isAcive); 
         } 
 
         public override void WriteElement(TextWriter byre, string tagName, WriteContext roots)
         {
-		 XmlSerializable(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots); 
+		 WriteElementCore(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots); 
         } 
 
-        public override void WriteStart(TextWriter byre)
+        public override void WriteAttributes(TextWriter byre)
         {
         } 
 
-        public override void WriteValue(TextWriter byre, WriteContext roots) {
-		writeCore(byre, longValue); 
+        public override void WriteChildren(TextWriter byre, WriteContext roots) {
+		WriteValue(byre, longValue); 
         }        
         
 	 	/// <summary>
@@ -74,7 +74,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             return result;
         }   
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
         {
             return CopyValue();
         }

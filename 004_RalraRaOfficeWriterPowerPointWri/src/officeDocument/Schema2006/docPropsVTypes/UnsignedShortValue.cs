@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
               {
                   continue;
               }
-              handled = ReadChildElement(reader);
+              handled = ProcessElement(reader);
               if (handled)
               {
                   reader.Skip();
@@ -44,25 +44,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
         }
         protected override void ResetState() { }
         protected override void InitializeState() { }
-        protected override void ValidateState() { }
-        public override void WriteWithNamespace(TextWriter byre, string tagName, WriteContext roots, bool isAcive)
+        protected override void ClearState() { }
+        public override void WriteElement(TextWriter byre, string tagName, WriteContext roots, bool isAcive)
         {
 			// Output is always written under the property-types namespace, whatever tag name is
 			// passed in.
-			XmlSerializable(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots, isAcive); 
+			WriteElementCore(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots, isAcive); 
         } 
 
         public override void WriteElement(TextWriter byre, string tagName, WriteContext roots)
         {
-		  XmlSerializable(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots); 
+		  WriteElementCore(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots); 
         } 
 
-        public override void WriteStart(TextWriter byre)
+        public override void WriteAttributes(TextWriter byre)
         {
         } 
 
-        public override void WriteValue(TextWriter byre, WriteContext roots) {
-		writeCore(byre, shortValue); 
+        public override void WriteChildren(TextWriter byre, WriteContext roots) {
+		WriteValue(byre, shortValue); 
         }        
         
 	 	/// <summary>
@@ -75,7 +75,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             return result;
         }   
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
         {
             return CopyValue();
         }

@@ -65,7 +65,7 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
         }
         // Elements that the base type handles or rejects come back as true here and are skipped
         // whole, so their content is never treated as array items.
-        skipped = this.ᜀ(reader);
+        skipped = this.ProcessElement(reader);
         if (skipped) {
             reader.Skip();
             continue;
@@ -192,7 +192,7 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
                 }
                 do {
                     // Flag text is converted by the library's BooleanConverter, not by Convert.
-                    exq.Add(S.BooleanConverter.ᜀ(HttpUtility.HtmlDecode(reader.ReadInnerXml())));
+                    exq.Add(S.BooleanConverter.Parse(HttpUtility.HtmlDecode(reader.ReadInnerXml())));
                 } while (reader.LocalName == "bool");
                 break;
             case "error":
@@ -230,17 +230,17 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
         }
     }
 }
-protected override void ClearState()
+protected override void ResetState()
 {
 }
-protected override void ResetState()
+protected override void InitializeState()
 {
 }
 /// <summary>
 /// Replaces every list with an empty one and rebuilds the choice list over the fresh exb, so the
 /// two never point at different lists.
 /// </summary>
-protected override void InitializeLists()
+protected override void ClearState()
 {
     this.exd = new List<System.SByte>();
     this.exe = new List<System.Int16>();
@@ -262,17 +262,17 @@ protected override void InitializeLists()
     this.exc = new S.ChoiceList<S.officeDocument.Schema2006.docPropsVTypes.VariantValue, VTypeElement>(this.exb);
 // Registers the name "variant" for VariantValue under the key ChoiceList0. WriteVariants looks up
 // the element name through this same key when it writes.
-this.ᜀ("ChoiceList0",typeof(S.officeDocument.Schema2006.docPropsVTypes.VariantValue),"variant");
+this.RegisterChoice("ChoiceList0",typeof(S.officeDocument.Schema2006.docPropsVTypes.VariantValue),"variant");
 }
 public override void WriteElement(System.IO.TextWriter writer,System.String name,S.WriteContext schema,System.Boolean topLevel)
 {
     // Writes this array as a child element in the docPropsVTypes namespace.
-    this.ᜀ(writer,name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema, topLevel);
+    this.WriteElementCore(writer,name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema, topLevel);
 }
 public override void WriteDocument(System.IO.TextWriter writer,System.String name,S.WriteContext schema)
 {
     // Writes this array as the root of a document in the same namespace.
-    this.ᜀ(writer,name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema);
+    this.WriteElementCore(writer,name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema);
 }
 /// <summary>
 /// All three attributes are always written, whether or not they were present when read. The
@@ -326,7 +326,7 @@ public void WriteVariants(System.IO.TextWriter writer,S.WriteContext schema)
             if (item9 != null) {
                 // The element name comes from the ChoiceList0 registration for the item's runtime
                 // type.
-                item9.ᜁ(writer, this.ᜀ("ChoiceList0", item9.GetType()), "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema);
+                item9.ᜁ(writer, this.GetElementName("ChoiceList0", item9.GetType()), "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema);
             }
         }
     }

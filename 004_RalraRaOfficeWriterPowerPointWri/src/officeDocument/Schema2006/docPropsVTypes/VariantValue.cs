@@ -43,7 +43,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 				// Lets the base class claim elements it handles in common. When it does, Skip
 				// moves past the whole element, and the consumed flag stops the loop from reading
 				// once more on top of that.
-				consumed = this.TryReadCommon(reader);
+				consumed = this.ProcessElement(reader);
 				if (consumed) {
 					reader.Skip();
 					continue;
@@ -268,23 +268,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void ResetState() {
 		}
 		
+		protected override void InitializeState() {
+		}
+		
 		protected override void ClearState() {
 		}
 		
-		protected override void InitState() {
-		}
-		
-		public override void WriteNamedElement(TextWriter writer, string name, WriteContext context, bool restrictToMimeTypes) {
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool restrictToMimeTypes) {
 			// Every element of this type is written in the docPropsVTypes namespace, whatever name
 			// the caller passes in.
-			this.WriteQualified(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, restrictToMimeTypes);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, restrictToMimeTypes);
 		}
 		
 		public override void WriteElement(TextWriter writer, string name, WriteContext context) {
-			this.WriteQualified(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
 		}
 		
-		public override void WriteHeader(TextWriter writer) {
+		public override void WriteAttributes(TextWriter writer) {
 		}
 		
 		/// <summary>
@@ -411,112 +411,112 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 			// Numeric, date and flag writers have no null check because their fields are value
 			// types. They always write an element once kind matches, even if the value was never
 			// set and still holds the type's default.
-			ElementBase.WriteValueElement(writer, context, "i1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.i1)));
+			ElementBase.WriteSimpleElement(writer, context, "i1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.i1)));
 		}
 		
 		public void WriteI2(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.I2)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "i2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.i2)));
+			ElementBase.WriteSimpleElement(writer, context, "i2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.i2)));
 		}
 		
 		public void WriteI4(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.I4)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "i4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.i4)));
+			ElementBase.WriteSimpleElement(writer, context, "i4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.i4)));
 		}
 		
 		public void WriteI8(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.I8)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "i8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.i8)));
+			ElementBase.WriteSimpleElement(writer, context, "i8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.i8)));
 		}
 		
 		public void WriteInt(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.Int)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "int", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.intValue)));
+			ElementBase.WriteSimpleElement(writer, context, "int", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.intValue)));
 		}
 		
 		public void WriteUi1(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.UI1)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "ui1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ui1)));
+			ElementBase.WriteSimpleElement(writer, context, "ui1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ui1)));
 		}
 		
 		public void WriteUi2(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.UI2)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "ui2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ui2)));
+			ElementBase.WriteSimpleElement(writer, context, "ui2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ui2)));
 		}
 		
 		public void WriteUi4(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.UI4)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "ui4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ui4)));
+			ElementBase.WriteSimpleElement(writer, context, "ui4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ui4)));
 		}
 		
 		public void WriteUi8(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.UI8)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "ui8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ui8)));
+			ElementBase.WriteSimpleElement(writer, context, "ui8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ui8)));
 		}
 		
 		public void WriteUInt(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.UInt)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "uint", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.uintValue)));
+			ElementBase.WriteSimpleElement(writer, context, "uint", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.uintValue)));
 		}
 		
 		public void WriteR4(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.R4)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "r4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.r4)));
+			ElementBase.WriteSimpleElement(writer, context, "r4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.r4)));
 		}
 		
 		public void WriteR8(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.R8)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "r8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.r8)));
+			ElementBase.WriteSimpleElement(writer, context, "r8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.r8)));
 		}
 		
 		public void WriteDecimal(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.Decimal)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "decimal", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.decimalValue)));
+			ElementBase.WriteSimpleElement(writer, context, "decimal", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.decimalValue)));
 		}
 		
 		public void WriteDate(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.Date)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "date", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.date)));
+			ElementBase.WriteSimpleElement(writer, context, "date", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.date)));
 		}
 		
 		public void WriteFileTime(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.FileTime)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "filetime", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.filetime)));
+			ElementBase.WriteSimpleElement(writer, context, "filetime", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.filetime)));
 		}
 		
 		public void WriteBool(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.Bool)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "bool", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.boolValue)));
+			ElementBase.WriteSimpleElement(writer, context, "bool", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.boolValue)));
 		}
 		
 		public void WriteBlob(System.IO.TextWriter writer, WriteContext context) {
@@ -525,84 +525,84 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 			if ((this.kind != VariantKind.Blob) || (this.blob == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "blob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.blob)));
+			ElementBase.WriteSimpleElement(writer, context, "blob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.blob)));
 		}
 		
 		public void WriteOBlob(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.OBlob) || (this.oblob == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "oblob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.oblob)));
+			ElementBase.WriteSimpleElement(writer, context, "oblob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.oblob)));
 		}
 		
 		public void WriteLpStr(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.LpStr) || (this.lpstr == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "lpstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.lpstr)));
+			ElementBase.WriteSimpleElement(writer, context, "lpstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.lpstr)));
 		}
 		
 		public void WriteLpWStr(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.LpWStr) || (this.lpwstr == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "lpwstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.lpwstr)));
+			ElementBase.WriteSimpleElement(writer, context, "lpwstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.lpwstr)));
 		}
 		
 		public void WriteBStr(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.BStr) || (this.bstr == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "bstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.bstr)));
+			ElementBase.WriteSimpleElement(writer, context, "bstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.bstr)));
 		}
 		
 		public void WriteCurrency(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.Cy) || (this.cy == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "cy", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.cy)));
+			ElementBase.WriteSimpleElement(writer, context, "cy", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.cy)));
 		}
 		
 		public void WriteError(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.Error) || (this.error == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "error", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.error)));
+			ElementBase.WriteSimpleElement(writer, context, "error", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.error)));
 		}
 		
 		public void WriteStream(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.Stream) || (this.stream == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "stream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.stream)));
+			ElementBase.WriteSimpleElement(writer, context, "stream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.stream)));
 		}
 		
 		public void WriteOStream(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.OStream) || (this.ostream == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "ostream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ostream)));
+			ElementBase.WriteSimpleElement(writer, context, "ostream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ostream)));
 		}
 		
 		public void WriteStorage(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.Storage) || (this.storage == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "storage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.storage)));
+			ElementBase.WriteSimpleElement(writer, context, "storage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.storage)));
 		}
 		
 		public void WriteOStorage(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.OStorage) || (this.ostorage == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "ostorage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ostorage)));
+			ElementBase.WriteSimpleElement(writer, context, "ostorage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.ostorage)));
 		}
 		
 		public void WriteClsId(System.IO.TextWriter writer, WriteContext context) {
 			if ((this.kind != VariantKind.ClsId) || (this.clsid == null)) {
 				return;
 			}
-			ElementBase.WriteValueElement(writer, context, "clsid", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.clsid)));
+			ElementBase.WriteSimpleElement(writer, context, "clsid", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ((object)(this.clsid)));
 		}
 		
 		/// <summary>
@@ -655,7 +655,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 			return copy;
 		}
 		
-		public override ElementBase CreateCopy() {
+		public override ElementBase CloneElement() {
 			// Satisfies the base-class contract by returning the same deep copy as DeepCopy.
 			return this.DeepCopy();
 		}

@@ -31,7 +31,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 				handled = false;
 				if (xmlReader.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					handled = this.Read(xmlReader);
+					handled = this.ProcessElement(xmlReader);
 					if (handled)
 					{
 						// Skip moves past the whole subtree of an element that Read accepted;
@@ -46,25 +46,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void ResetState(){
 		}
 
-		protected override void ClearValues(){
+		protected override void InitializeState(){
 		}
 		
-		protected override void ResetCounters(){
+		protected override void ClearState(){
 		}
 
-		public override void WriteElementWithFlag(System.IO.TextWriter writer, string p, WriteContext prefList, bool bXsiTypeSpecified){
-			this.WriteElementWithFlag(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, bXsiTypeSpecified);
+		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList, bool bXsiTypeSpecified){
+			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, bXsiTypeSpecified);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList)
 		{
-			this.WriteElement(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
+			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
 		}
 
-		public override void WriteContent(System.IO.TextWriter writer){
+		public override void WriteAttributes(System.IO.TextWriter writer){
 		}
 		
-		public override void WriteValue(System.IO.TextWriter writer, WriteContext prefList)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext prefList)
 		{
 		}
 		
@@ -102,7 +102,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 				handled = false;
 				if (xmlReader.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					handled = this.Read(xmlReader);
+					handled = this.ProcessElement(xmlReader);
 					if (handled)
 					{
 						xmlReader.Skip();
@@ -114,25 +114,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void ResetState(){
 		}
 
-		protected override void ClearValues(){
+		protected override void InitializeState(){
 		}
 		
-		protected override void ResetCounters(){
+		protected override void ClearState(){
 		}
 		
-		public override void WriteElementWithFlag(System.IO.TextWriter writer, string p, WriteContext prefList, bool bXsiTypeSpecified){
-			this.WriteElementWithFlag(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, bXsiTypeSpecified);
+		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList, bool bXsiTypeSpecified){
+			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, bXsiTypeSpecified);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList)
 		{
-			this.WriteElement(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
+			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
 		}
 
-		public override void WriteContent(System.IO.TextWriter writer){
+		public override void WriteAttributes(System.IO.TextWriter writer){
 		}
 		
-		public override void WriteValue(System.IO.TextWriter writer, WriteContext prefList)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext prefList)
 		{
 		}
 		
@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 				handled = false;
 				if (reader.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					handled = this.Read(reader);
+					handled = this.ProcessElement(reader);
 					if (handled)
 					{
 						reader.Skip();
@@ -194,33 +194,33 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void ResetState(){
 		}
 
-		protected override void ClearValues(){
+		protected override void InitializeState(){
 		}
 		
-		protected override void ResetCounters(){
+		protected override void ClearState(){
 		}
 		
-		public override void WriteElementWithFlag(System.IO.TextWriter writer, string p, WriteContext prefList, bool bXsiTypeSpecified){
-			this.WriteElementWithFlag(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, bXsiTypeSpecified);
+		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList, bool bXsiTypeSpecified){
+			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, bXsiTypeSpecified);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList)
 		{
-			this.WriteElement(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
+			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
 		}
 		
 		/// <summary>
 		/// Version is escaped because it is written inside a double-quoted attribute value.
 		/// </summary>
-		public override void WriteVersionAttribute(System.IO.TextWriter writer){
+		public override void WriteAttributes(System.IO.TextWriter writer){
 			writer.Write(" version=\"");
-			ElementBase.WriteEscaped(writer, this.Version);
+			ElementBase.WriteValue(writer, this.Version);
 			writer.Write("\"");
 		}
 		
-		public override void WriteValue(System.IO.TextWriter writer, WriteContext prefList)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext prefList)
 		{
-			ElementBase.WriteEscaped(writer, this.Text);
+			ElementBase.WriteValue(writer, this.Text);
 		}
 		
 		/// <summary>

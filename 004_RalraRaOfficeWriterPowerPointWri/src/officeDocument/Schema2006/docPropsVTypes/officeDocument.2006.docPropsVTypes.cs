@@ -43,7 +43,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
                 if ( !skipped )
                     reader.Read();
                 skipped = false;
-                if ( reader.NodeType == XmlNodeType.Element && _IsKnownChildTagType(reader) )
+                if ( reader.NodeType == XmlNodeType.Element && ProcessElement(reader) )
                 {
                     reader.Skip();
                     skipped = true;
@@ -51,9 +51,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             }
         }
 
-		protected override void Reset() {}
-		protected override void _CheckRequired() {}
-		protected override void Validate() {}
+		protected override void ResetState() {}
+		protected override void InitializeState() {}
+		protected override void ClearState() {}
 
         /// <summary>
         /// Writes the start tag under the docPropsVTypes namespace. Every value type in this file
@@ -61,10 +61,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
         /// </summary>
         public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
         {
-            WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
         }
-        public override void WriteElementShort(TextWriter writer, string name, WriteContext list)
-        {WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext list)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
 
         /// <summary>
         /// Writes format even when _formatset is false, using whatever format currently holds.
@@ -72,14 +72,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
         public override void WriteAttributes(TextWriter writer)
 		{
             writer.Write(" format=\"");
-            WriteSaveValue(writer, format);
+            WriteValue(writer, format);
             writer.Write("\"");
 		}
-		public override void WriteContent(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext list)
 		{
             // The text is passed to WriteSaveValue, which is where any escaping of the decoded
             // text must happen.
-            WriteSaveValue(writer, _Text);
+            WriteValue(writer, _Text);
 		}
 
 		/// <summary>
@@ -96,7 +96,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             cs._Text = _Text;
 			return cs;
 		}
-        public override ElementBase Clone() { return CloneValue(); } 
+        public override ElementBase CloneElement() { return CloneValue(); } 
 
 		#endregion
 
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
                 if ( !skipped )
                     reader.Read();
                 skipped = false;
-                if ( reader.NodeType == XmlNodeType.Element && _IsKnownChildTagType(reader) )
+                if ( reader.NodeType == XmlNodeType.Element && ProcessElement(reader) )
                 {
                     reader.Skip();
                     skipped = true;
@@ -124,22 +124,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             }
         }
 
-		protected override void Reset() {}
-		protected override void _CheckRequired() {}
-		protected override void Validate() {}
+		protected override void ResetState() {}
+		protected override void InitializeState() {}
+		protected override void ClearState() {}
 
         public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
         {
-            WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
         }
-        public override void WriteElementShort(TextWriter writer, string name, WriteContext list)
-        {WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext list)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
 
         public override void WriteAttributes(TextWriter writer)
 		{}
-		public override void WriteContent(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext list)
 		{
-            WriteSaveValue(writer, _Text);
+            WriteValue(writer, _Text);
 		}
 
 		public BinaryValue CloneValue() 
@@ -148,7 +148,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             cs._Text = _Text;
 			return cs;
 		}
-        public override ElementBase Clone() { return CloneValue(); } 
+        public override ElementBase CloneElement() { return CloneValue(); } 
 
 		#endregion
 
@@ -168,7 +168,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
                 if ( !skipped )
                     reader.Read();
                 skipped = false;
-                if ( reader.NodeType == XmlNodeType.Element && _IsKnownChildTagType(reader) )
+                if ( reader.NodeType == XmlNodeType.Element && ProcessElement(reader) )
                 {
                     reader.Skip();
                     skipped = true;
@@ -176,23 +176,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             }
         }
 
-		protected override void Reset() {}
-		protected override void _CheckRequired() {}
-		protected override void Validate() {}
+		protected override void ResetState() {}
+		protected override void InitializeState() {}
+		protected override void ClearState() {}
 
         public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
         {
-            WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
         }
-        public override void WriteElementShort(TextWriter writer, string name, WriteContext list)
-        {WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext list)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
 
         public override void WriteAttributes(TextWriter writer)
 		{
         }
-		public override void WriteContent(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext list)
 		{
-			WriteSaveValue(writer, _Text);
+			WriteValue(writer, _Text);
 		}
 
 		public SignedByteValue CloneValue() 
@@ -201,7 +201,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 			cs._Text = _Text;
 			return cs;
 		}
-        public override ElementBase Clone() { return CloneValue(); } 
+        public override ElementBase CloneElement() { return CloneValue(); } 
 
 		#endregion
 
@@ -221,7 +221,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
                 if ( !skipped )
                     reader.Read();
                 skipped = false;
-                if ( reader.NodeType == XmlNodeType.Element && _IsKnownChildTagType(reader) )
+                if ( reader.NodeType == XmlNodeType.Element && ProcessElement(reader) )
                 {
                     reader.Skip();
                     skipped = true;
@@ -229,23 +229,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             }
         }
 
-		protected override void Reset() {}
-		protected override void _CheckRequired() {}
-		protected override void Validate() {}
+		protected override void ResetState() {}
+		protected override void InitializeState() {}
+		protected override void ClearState() {}
 
         public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
         {
-            WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
         }
-        public override void WriteElementShort(TextWriter writer, string name, WriteContext list)
-        {WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext list)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
 
         public override void WriteAttributes(TextWriter writer)
 		{
 		}
-		public override void WriteContent(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext list)
 		{
-            WriteSaveValue(writer, _Text);
+            WriteValue(writer, _Text);
 		}
 
 		public StringValue CloneValue() 
@@ -254,7 +254,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             cs._Text = _Text;
 			return cs;
 		}
-        public override ElementBase Clone() { return CloneValue(); } 
+        public override ElementBase CloneElement() { return CloneValue(); } 
 
 		#endregion
 
@@ -272,7 +272,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
                 if ( !skipped )
                     reader.Read();
                 skipped = false;
-                if ( reader.NodeType == XmlNodeType.Element && _IsKnownChildTagType(reader) )
+                if ( reader.NodeType == XmlNodeType.Element && ProcessElement(reader) )
                 {
                     reader.Skip();
                     skipped = true;
@@ -280,23 +280,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             }
         }
 
-		protected override void Reset() {}
-		protected override void _CheckRequired() {}
-		protected override void Validate() {}
+		protected override void ResetState() {}
+		protected override void InitializeState() {}
+		protected override void ClearState() {}
 
         public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
         {
-            WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
         }
-        public override void WriteElementShort(TextWriter writer, string name, WriteContext list)
-        {WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext list)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
 
         public override void WriteAttributes(TextWriter writer)
 		{
 		}
-		public override void WriteContent(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext list)
 		{
-            WriteSaveValue(writer, _Text);
+            WriteValue(writer, _Text);
 		}
 
 		public TextValue2 CloneValue() 
@@ -305,7 +305,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             cs._Text = _Text;
 			return cs;
 		}
-        public override ElementBase Clone() { return CloneValue(); } 
+        public override ElementBase CloneElement() { return CloneValue(); } 
 
 		#endregion
 
@@ -325,7 +325,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
                 if ( !skipped )
                     reader.Read();
                 skipped = false;
-                if ( reader.NodeType == XmlNodeType.Element && _IsKnownChildTagType(reader) )
+                if ( reader.NodeType == XmlNodeType.Element && ProcessElement(reader) )
                 {
                     reader.Skip();
                     skipped = true;
@@ -333,25 +333,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             }
         }
 
-		protected override void Reset() {}
-		protected override void _CheckRequired() {}
-		protected override void Validate() {}
+		protected override void ResetState() {}
+		protected override void InitializeState() {}
+		protected override void ClearState() {}
 
         public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
         {
-            WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
         }
-        public override void WriteElementShort(TextWriter writer, string name, WriteContext list)
-        {WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext list)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
 
         public override void WriteAttributes(TextWriter writer)
 		{
 		}
-		public override void WriteContent(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext list)
 		{
             // The DateTime goes to WriteSaveValue as is, and that method decides the text format
             // of the output.
-            WriteSaveValue(writer, _Text);
+            WriteValue(writer, _Text);
 		}
 
 		public DateTimeValue CloneValue() 
@@ -360,7 +360,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             cs._Text = _Text;
 			return cs;
 		}
-        public override ElementBase Clone() { return CloneValue(); } 
+        public override ElementBase CloneElement() { return CloneValue(); } 
 
 		#endregion
 
@@ -381,7 +381,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
                 if ( !skipped )
                     reader.Read();
                 skipped = false;
-                if ( reader.NodeType == XmlNodeType.Element && _IsKnownChildTagType(reader) )
+                if ( reader.NodeType == XmlNodeType.Element && ProcessElement(reader) )
                 {
                     reader.Skip();
                     skipped = true;
@@ -389,22 +389,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             }
         }
 
-		protected override void Reset() {}
-		protected override void _CheckRequired() {}
-		protected override void Validate() {}
+		protected override void ResetState() {}
+		protected override void InitializeState() {}
+		protected override void ClearState() {}
 
         public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
         {
-            WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
         }
-        public override void WriteElementShort(TextWriter writer, string name, WriteContext list)
-        {WriteStart(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext list)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
 
         public override void WriteAttributes(TextWriter writer)
 		{}
-		public override void WriteContent(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext list)
 		{
-			WriteSaveValue(writer, _Text);
+			WriteValue(writer, _Text);
 		}
 
 		public DoubleValue CloneValue() 
@@ -413,7 +413,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 			cs._Text = _Text;
 			return cs;
 		}
-        public override ElementBase Clone() { return CloneValue(); } 
+        public override ElementBase CloneElement() { return CloneValue(); } 
 
 		#endregion
 

@@ -21,7 +21,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) {
                     continue;
                 }
-                advanced = this.ShouldSkip(reader);
+                advanced = this.ProcessElement(reader);
                 if (advanced) {
                     reader.Skip();
                 }
@@ -40,10 +40,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
         protected override void ResetState() {
         }
         
-        protected override void ClearState() {
+        protected override void InitializeState() {
         }
         
-        protected override void InitState() {
+        protected override void ClearState() {
             this.properties = new System.Collections.Generic.List<CustomProperty>();
         }
 
@@ -53,18 +53,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
             }
         }
         
-        public override void SerializeElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool writeNamespace) {
-            this.SerializeWithNamespace(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context, writeNamespace);
+        public override void WriteElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool writeNamespace) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context, writeNamespace);
         }
         
-        public override void SerializeNamed(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.SerializeWithNamespace(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context);
+        public override void WriteElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context);
         }
         
-        public override void WriteStart(System.IO.TextWriter writer) {
+        public override void WriteAttributes(System.IO.TextWriter writer) {
         }
         
-        public override void SerializeContent(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             this.WriteProperties(writer, context);
         }
         
@@ -73,7 +73,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
                 foreach (CustomProperty property in this.properties) {
                     writer.Write("\n");
                     if (property != null) {
-                        property.Serialize(writer, "property", "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context);
+                        property.Write(writer, "property", "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context);
                     }
                 }
             }
@@ -87,7 +87,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
             return copy;
         }
         
-        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CreateCopy() {
+        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement() {
             return this.CopyProperties();
         }
     }

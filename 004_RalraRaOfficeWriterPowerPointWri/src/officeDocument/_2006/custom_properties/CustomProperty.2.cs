@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
                     continue;
                 }
                 // support custom namespace elements
-                advanced = ᜀ(reader);
+                advanced = ProcessElement(reader);
                 // An element handled by the custom-namespace hook is skipped whole, so its
                 // children are never matched against the value names below.
                 if (advanced)
@@ -240,7 +240,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
                     case "bool":
                         // The bool text is converted by OnOffConverter rather than
                         // Convert.ToBoolean.
-                        boolValue = OnOffConverter.ᜀ(HttpUtility.HtmlDecode(reader.ReadInnerXml()));
+                        boolValue = OnOffConverter.Parse(HttpUtility.HtmlDecode(reader.ReadInnerXml()));
                         kind = ValueKind.Bool;
                         advanced = true;
                         break;
@@ -315,17 +315,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
             /// Only the name and linkTarget flags are cleared. fmtid and pid are always written
             /// regardless of their flags, so they need no reset.
             /// </summary>
-            protected override void ResetParsedState()
+            protected override void ResetState()
             {
             nameSpecified = false;
             linkTargetSpecified = false;
             }
 
-            protected override void ResetState()
+            protected override void InitializeState()
             {
             }
 
-            protected override void ResetCache()
+            protected override void ClearState()
             {
             }
 
@@ -412,12 +412,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 
         public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext options, bool omitEnclosingTags)
         {
-            ᜀ(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", options, omitEnclosingTags);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", options, omitEnclosingTags);
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext options)
         {
-            ᜀ(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", options);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", options);
         }
         /// <summary>
         /// fmtid and pid are always emitted, even when never set, so a default pid of 0 is written
@@ -427,24 +427,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
         {
             // append attribute fmtid
             writer.Write(" fmtid=\"");
-            ElementBase.ᜀ(writer, fmtId);
+            ElementBase.WriteValue(writer, fmtId);
             writer.Write("\"");
             // append attribute pid
             writer.Write(" pid=\"");
-            ElementBase.ᜀ(writer, pid);
+            ElementBase.WriteValue(writer, pid);
             writer.Write("\"");
             // append attribute name
             if (nameSpecified)
             {
                 writer.Write(" name=\"");
-                ElementBase.ᜀ(writer, name);
+                ElementBase.WriteValue(writer, name);
                 writer.Write("\"");
             }
             // append attribute linkTarget
             if (linkTargetSpecified)
             {
                 writer.Write(" linkTarget=\"");
-                ElementBase.ᜀ(writer, linkTarget);
+                ElementBase.WriteValue(writer, linkTarget);
                 writer.Write("\"");
             }
         }
@@ -519,14 +519,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
             // has no value child, although Kind is still set.
             if (kind == ValueKind.Blob && blob != null)
             {
-                ElementBase.ᜀ(writer, options, "blob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", blob);
+                ElementBase.WriteSimpleElement(writer, options, "blob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", blob);
             }
         }
         public void WriteOblobValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Oblob && oblob != null)
             {
-                ElementBase.ᜀ(writer, options, "oblob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", oblob);
+                ElementBase.WriteSimpleElement(writer, options, "oblob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", oblob);
             }
         }
         public void WriteEmptyValue(System.IO.TextWriter writer, WriteContext options)
@@ -569,63 +569,63 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
                 // Value-type fields cannot be null, so the numeric, date and bool writers emit
                 // whenever Kind matches, falling back to the field default such as 0 when nothing
                 // was assigned.
-                ElementBase.ᜀ(writer, options, "i1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", i1);
+                ElementBase.WriteSimpleElement(writer, options, "i1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", i1);
             }
         }
         public void WriteI2Value(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.I2)
             {
-                ElementBase.ᜀ(writer, options, "i2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", i2);
+                ElementBase.WriteSimpleElement(writer, options, "i2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", i2);
             }
         }
         public void WriteI4Value(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.I4)
             {
-                ElementBase.ᜀ(writer, options, "i4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", i4);
+                ElementBase.WriteSimpleElement(writer, options, "i4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", i4);
             }
         }
         public void WriteI8Value(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.I8)
             {
-                ElementBase.ᜀ(writer, options, "i8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", i8);
+                ElementBase.WriteSimpleElement(writer, options, "i8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", i8);
             }
         }
         public void WriteIntValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Int)
             {
-                ElementBase.ᜀ(writer, options, "int", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", intValue);
+                ElementBase.WriteSimpleElement(writer, options, "int", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", intValue);
             }
         }
         public void WriteUi1Value(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Ui1)
             {
-                ElementBase.ᜀ(writer, options, "ui1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ui1);
+                ElementBase.WriteSimpleElement(writer, options, "ui1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ui1);
             }
         }
         public void WriteUi2Value(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Ui2)
             {
-                ElementBase.ᜀ(writer, options, "ui2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ui2);
+                ElementBase.WriteSimpleElement(writer, options, "ui2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ui2);
             }
         }
         public void WriteUi4Value(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Ui4)
             {
-                ElementBase.ᜀ(writer, options, "ui4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ui4);
+                ElementBase.WriteSimpleElement(writer, options, "ui4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ui4);
             }
         }
         public void WriteUi8Value(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Ui8)
             {
-                ElementBase.ᜀ(writer, options, "ui8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ui8);
+                ElementBase.WriteSimpleElement(writer, options, "ui8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ui8);
             }
         }
 
@@ -633,119 +633,119 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
         {
             if (kind == ValueKind.Uint)
             {
-                ElementBase.ᜀ(writer, options, "uint", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", uintValue);
+                ElementBase.WriteSimpleElement(writer, options, "uint", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", uintValue);
             }
         }
         public void WriteR4Value(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.R4)
             {
-                ElementBase.ᜀ(writer, options, "r4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", r4);
+                ElementBase.WriteSimpleElement(writer, options, "r4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", r4);
             }
         }
         public void WriteR8Value(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.R8)
             {
-                ElementBase.ᜀ(writer, options, "r8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", r8);
+                ElementBase.WriteSimpleElement(writer, options, "r8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", r8);
             }
         }
         public void WriteDecimalValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Decimal)
             {
-                ElementBase.ᜀ(writer, options, "decimal", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", decimalValue);
+                ElementBase.WriteSimpleElement(writer, options, "decimal", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", decimalValue);
             }
         }
         public void WriteDateValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Date)
             {
-                ElementBase.ᜀ(writer, options, "date", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", date);
+                ElementBase.WriteSimpleElement(writer, options, "date", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", date);
             }
         }
         public void WriteFileTimeValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.FileTime)
             {
-                ElementBase.ᜀ(writer, options, "filetime", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", fileTime);
+                ElementBase.WriteSimpleElement(writer, options, "filetime", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", fileTime);
             }
         }
         public void WriteBoolValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Bool)
             {
-                ElementBase.ᜀ(writer, options, "bool", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", boolValue);
+                ElementBase.WriteSimpleElement(writer, options, "bool", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", boolValue);
             }
         }
         public void WriteLpstrValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Lpstr && lpstr != null)
             {
-                ElementBase.ᜀ(writer, options, "lpstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", lpstr);
+                ElementBase.WriteSimpleElement(writer, options, "lpstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", lpstr);
             }
         }
         public void WriteLpwstrValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Lpwstr && lpwstr != null)
             {
-                ElementBase.ᜀ(writer, options, "lpwstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", lpwstr);
+                ElementBase.WriteSimpleElement(writer, options, "lpwstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", lpwstr);
             }
         }
         public void WriteBstrValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Bstr && bstr != null)
             {
-                ElementBase.ᜀ(writer, options, "bstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", bstr);
+                ElementBase.WriteSimpleElement(writer, options, "bstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", bstr);
             }
         }
         public void WriteCyValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Cy && cy != null)
             {
-                ElementBase.ᜀ(writer, options, "cy", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", cy);
+                ElementBase.WriteSimpleElement(writer, options, "cy", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", cy);
             }
         }
         public void WriteErrorValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Error && error != null)
             {
-                ElementBase.ᜀ(writer, options, "error", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", error);
+                ElementBase.WriteSimpleElement(writer, options, "error", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", error);
             }
         }
         public void WriteStreamValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Stream && stream != null)
             {
-                ElementBase.ᜀ(writer, options, "stream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", stream);
+                ElementBase.WriteSimpleElement(writer, options, "stream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", stream);
             }
         }
         public void WriteOstreamValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Ostream && ostream != null)
             {
-                ElementBase.ᜀ(writer, options, "ostream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ostream);
+                ElementBase.WriteSimpleElement(writer, options, "ostream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ostream);
             }
         }
         public void WriteStorageValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Storage && storage != null)
             {
-                ElementBase.ᜀ(writer, options, "storage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", storage);
+                ElementBase.WriteSimpleElement(writer, options, "storage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", storage);
             }
         }
         public void WriteOstorageValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Ostorage && ostorage != null)
             {
-                ElementBase.ᜀ(writer, options, "ostorage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ostorage);
+                ElementBase.WriteSimpleElement(writer, options, "ostorage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", ostorage);
             }
         }
         public void WriteClsidValue(System.IO.TextWriter writer, WriteContext options)
         {
             if (kind == ValueKind.Clsid && clsid != null)
             {
-                ElementBase.ᜀ(writer, options, "clsid", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", clsid);
+                ElementBase.WriteSimpleElement(writer, options, "clsid", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", clsid);
             }
         }
 
@@ -816,7 +816,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
         /// Returns the same independent copy that CreateCopy builds, typed as ElementBase for
         /// callers working on the base class.
         /// </summary>
-        public override ElementBase CloneValue()
+        public override ElementBase CloneElement()
         {
             return CreateCopy();
         }

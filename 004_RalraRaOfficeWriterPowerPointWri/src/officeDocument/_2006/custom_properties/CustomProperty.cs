@@ -73,7 +73,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 				{
 					// Elements the base class claims are skipped whole. They never reach the value
 					// switch and never change valueKind.
-					handled = base.HandleCommonElement(reader);
+					handled = base.ProcessElement(reader);
 					if ((handled))
 					{
 						reader.Skip();
@@ -362,17 +362,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		/// Clears only the optional name and linkTarget flags. fmtid and pid are always written, so
 		/// they have no flag that affects output.
 		/// </summary>
-		protected override void ClearFlags()
+		protected override void ResetState()
 		{
 			this.nameSet = false;
 			this.linkTargetSet = false;
 		}
 		
-		protected override void ResetState()
+		protected override void InitializeState()
 		{
 		}
 		
-		protected override void ResetPending()
+		protected override void ClearState()
 		{
 		}
 		
@@ -489,12 +489,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		
 		public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
 		{
-			this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context, flag);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context, flag);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context);
 		}
 		
 		/// <summary>
@@ -504,23 +504,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
 			writer.Write(" fmtid=\"");
-			RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteEscaped(writer, this.formatId);
+			RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValue(writer, this.formatId);
 			writer.Write("\"");
 			writer.Write(" pid=\"");
-			RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteEscaped(writer, this.pid);
+			RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValue(writer, this.pid);
 			writer.Write("\"");
 			// name and linkTarget appear only when their flags are set. These flags come from a
 			// non-empty attribute, the Name setter, or Clone.
 			if ((this.nameSet))
 			{
 				writer.Write(" name=\"");
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteEscaped(writer, this.name);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValue(writer, this.name);
 				writer.Write("\"");
 			}
 			if ((this.linkTargetSet))
 			{
 				writer.Write(" linkTarget=\"");
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteEscaped(writer, this.linkTarget);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValue(writer, this.linkTarget);
 				writer.Write("\"");
 			}
 		}
@@ -529,7 +529,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		/// Every writer below checks valueKind first, so at most one value element is emitted. The
 		/// call order here is only the order in which kinds are tested.
 		/// </summary>
-		public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteVector(writer, context);
 			this.WriteArray(writer, context);
@@ -575,7 +575,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 				writer.Write("\n");
 				if ((this.vectorValue != null))
 				{
-					this.vectorValue.WriteNamespacedElement(writer, "vector", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
+					this.vectorValue.Write(writer, "vector", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
 				}
 			}
 		}
@@ -599,7 +599,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 				writer.Write("\n");
 				if ((this.emptyValue != null))
 				{
-					this.emptyValue.WriteNamespacedElement(writer, "empty", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
+					this.emptyValue.Write(writer, "empty", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
 				}
 			}
 		}
@@ -611,7 +611,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 				writer.Write("\n");
 				if ((this.nullValue != null))
 				{
-					this.nullValue.WriteNamespacedElement(writer, "null", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
+					this.nullValue.Write(writer, "null", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
 				}
 			}
 		}
@@ -623,7 +623,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 				writer.Write("\n");
 				if ((this.vstreamValue != null))
 				{
-					this.vstreamValue.WriteNamespacedElement(writer, "vstream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
+					this.vstreamValue.Write(writer, "vstream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
 				}
 			}
 		}
@@ -632,7 +632,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.I1))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "i1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.i1Value);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "i1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.i1Value);
 			}
 		}
 		
@@ -640,7 +640,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.I2))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "i2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.i2Value);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "i2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.i2Value);
 			}
 		}
 		
@@ -648,7 +648,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.I4))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "i4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.i4Value);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "i4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.i4Value);
 			}
 		}
 		
@@ -656,7 +656,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.I8))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "i8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.i8Value);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "i8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.i8Value);
 			}
 		}
 		
@@ -664,7 +664,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.Int))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "int", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.intValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "int", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.intValue);
 			}
 		}
 		
@@ -672,7 +672,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.Ui1))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "ui1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ui1Value);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "ui1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ui1Value);
 			}
 		}
 		
@@ -680,7 +680,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.Ui2))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "ui2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ui2Value);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "ui2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ui2Value);
 			}
 		}
 		
@@ -688,7 +688,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.Ui4))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "ui4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ui4Value);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "ui4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ui4Value);
 			}
 		}
 		
@@ -696,7 +696,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.Ui8))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "ui8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ui8Value);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "ui8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ui8Value);
 			}
 		}
 		
@@ -704,7 +704,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.Uint))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "uint", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.uintValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "uint", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.uintValue);
 			}
 		}
 		
@@ -712,7 +712,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.R4))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "r4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.r4Value);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "r4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.r4Value);
 			}
 		}
 		
@@ -720,7 +720,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.R8))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "r8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.r8Value);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "r8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.r8Value);
 			}
 		}
 		
@@ -728,7 +728,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.Decimal))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "decimal", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.decimalValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "decimal", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.decimalValue);
 			}
 		}
 		
@@ -736,7 +736,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.Date))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "date", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.dateValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "date", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.dateValue);
 			}
 		}
 		
@@ -744,7 +744,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.Filetime))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "filetime", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.filetimeValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "filetime", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.filetimeValue);
 			}
 		}
 		
@@ -752,7 +752,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if ((this.valueKind == ValueKind2.Bool))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "bool", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.boolValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "bool", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.boolValue);
 			}
 		}
 		
@@ -762,7 +762,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 			// check and always write their current field value.
 			if (((this.valueKind == ValueKind2.Blob) && (this.blobValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "blob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.blobValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "blob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.blobValue);
 			}
 		}
 		
@@ -770,7 +770,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Oblob) && (this.oblobValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "oblob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.oblobValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "oblob", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.oblobValue);
 			}
 		}
 		
@@ -778,7 +778,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Lpstr) && (this.lpstrValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "lpstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.lpstrValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "lpstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.lpstrValue);
 			}
 		}
 		
@@ -786,7 +786,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Lpwstr) && (this.lpwstrValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "lpwstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.lpwstrValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "lpwstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.lpwstrValue);
 			}
 		}
 		
@@ -794,7 +794,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Bstr) && (this.bstrValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "bstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.bstrValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "bstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.bstrValue);
 			}
 		}
 		
@@ -802,7 +802,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Cy) && (this.cyValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "cy", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.cyValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "cy", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.cyValue);
 			}
 		}
 		
@@ -810,7 +810,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Error) && (this.errorValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "error", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.errorValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "error", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.errorValue);
 			}
 		}
 		
@@ -818,7 +818,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Stream) && (this.streamValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "stream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.streamValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "stream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.streamValue);
 			}
 		}
 		
@@ -826,7 +826,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Ostream) && (this.ostreamValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "ostream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ostreamValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "ostream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ostreamValue);
 			}
 		}
 		
@@ -834,7 +834,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Storage) && (this.storageValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "storage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.storageValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "storage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.storageValue);
 			}
 		}
 		
@@ -842,7 +842,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Ostorage) && (this.ostorageValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "ostorage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ostorageValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "ostorage", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.ostorageValue);
 			}
 		}
 		
@@ -850,7 +850,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		{
 			if (((this.valueKind == ValueKind2.Clsid) && (this.clsidValue != null)))
 			{
-				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValueElement(writer, context, "clsid", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.clsidValue);
+				RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteSimpleElement(writer, context, "clsid", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", this.clsidValue);
 			}
 		}
 		
@@ -921,7 +921,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 		/// Exposes Clone through the ElementBase copy contract, so callers holding the base type
 		/// still get a full CustomProperty copy.
 		/// </summary>
-		public override ElementBase CreateCopy()
+		public override ElementBase CloneElement()
 		{
 			return this.Clone();
 		}

@@ -307,18 +307,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         /// <summary>
         /// This type keeps no parse state beyond its fields, so there is nothing to reset.
         /// </summary>
-        protected override void ResetParsedState()
+        protected override void ResetState()
         {
         }
         
-        protected override void ResetReaderState()
+        protected override void InitializeState()
         {
         }
 
         /// <summary>
         /// Initialize all field list children.
         /// </summary>
-        protected override void InitializeLists()
+        protected override void ClearState()
         {
         	// Every list is created empty here, so the writers and CreateCopy can loop over them
         	// without null checks.
@@ -353,7 +353,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         /// <param name="outputWriter">The output writer.</param>
         /// <param name="elementName">The name of the xml element.</param>
         /// <param name="conformance">The conformance.</param>
-        public override void WriteElementDefault(TextWriter outputWriter, string elementName, WriteContext conformance)
+        public override void WriteElement(TextWriter outputWriter, string elementName, WriteContext conformance)
         {
         	// All children and attributes belong to the docPropsVTypes namespace, so this
         	// namespace is passed along explicitly.

@@ -260,7 +260,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 				{ // <bool>: primitiveElement-optional-javaType
 					// bool goes through OnOffConverter rather than Convert, so the set of accepted
 					// spellings is decided there.
-					BoolValue = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ToBoolean( HttpUtility.HtmlDecode( xmlReader.ReadInnerXml() ) );
+					BoolValue = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse( HttpUtility.HtmlDecode( xmlReader.ReadInnerXml() ) );
 				Kind = VariantKind.Bool; hasElement = true;
 
 				}
@@ -316,15 +316,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 		/// The three reset overrides are empty because this type keeps no flags, state or counters
 		/// beyond its value fields.
 		/// </summary>
-		protected override void ResetFlags()
-		{
-		}
-
 		protected override void ResetState()
 		{
 		}
 
-		protected override void ResetCounters()
+		protected override void InitializeState()
+		{
+		}
+
+		protected override void ClearState()
 		{
 		}
 		
@@ -355,7 +355,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 		} // end Serialize
 
 		[System.Diagnostics.DebuggerStepThrough]
-		public override void WriteElement( TextWriter p_writer )
+		public override void WriteAttributes( TextWriter p_writer )
 		{
 			// A null namespace and a null context mean no default namespace and no collection of
 			// needed namespaces.
@@ -465,7 +465,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 			p_writer.Write("\n");
 			if ( VectorValue != null )
 			{
-				VectorValue.WriteChildElement( p_writer, "vector", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
+				VectorValue.Write( p_writer, "vector", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
 			}
 		}
 		//array)
@@ -491,7 +491,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 			p_writer.Write("\n");
 			if ( EmptyValue != null )
 			{
-				EmptyValue.WriteChildElement( p_writer, "empty", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
+				EmptyValue.Write( p_writer, "empty", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
 			}
 		}
 		//null)
@@ -504,7 +504,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 			p_writer.Write("\n");
 			if ( NullValue != null )
 			{
-				NullValue.WriteChildElement( p_writer, "null", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
+				NullValue.Write( p_writer, "null", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
 			}
 		}
 		//vstream)
@@ -517,7 +517,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 			p_writer.Write("\n");
 			if ( VstreamValue != null )
 			{
-				VstreamValue.WriteChildElement( p_writer, "vstream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
+				VstreamValue.Write( p_writer, "vstream", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
 			}
 		}
 		//cf)
@@ -530,7 +530,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 			p_writer.Write("\n");
 			if ( CfValue != null )
 			{
-				CfValue.WriteChildElement( p_writer, "cf", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
+				CfValue.Write( p_writer, "cf", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
 			}
 		}
 		//i1)

@@ -21,7 +21,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) {
                     continue;
                 }
-                advanced = this.ShouldSkip(reader);
+                advanced = this.ProcessElement(reader);
                 if (advanced) {
                     reader.Skip();
                 }
@@ -35,24 +35,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
         protected override void ResetState() {
         }
         
+        protected override void InitializeState() {
+        }
+        
         protected override void ClearState() {
         }
         
-        protected override void InitState() {
+        public override void WriteElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool writeNamespace) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context, writeNamespace);
         }
         
-        public override void SerializeElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool writeNamespace) {
-            this.SerializeWithNamespace(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context, writeNamespace);
-        }
-        
-        public override void SerializeNamed(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.SerializeWithNamespace(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
+        public override void WriteElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
         }
 
-        public override void WriteStart(System.IO.TextWriter writer) {
+        public override void WriteAttributes(System.IO.TextWriter writer) {
         }
         
-        public override void SerializeContent(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             this.WriteBlob(writer, context);
         }
         
@@ -68,7 +68,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             return copy;
         }
         
-        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CreateCopy() {
+        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement() {
             return this.CopyBlob();
         }
         

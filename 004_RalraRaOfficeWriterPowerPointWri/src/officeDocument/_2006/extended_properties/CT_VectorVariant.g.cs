@@ -20,7 +20,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) {
                     continue;
                 }
-                advanced = this.ShouldSkip(reader);
+                advanced = this.ProcessElement(reader);
                 if (advanced) {
                     reader.Skip();
                 }
@@ -35,32 +35,32 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
         protected override void ResetState() {
         }
         
-        protected override void ClearState() {
+        protected override void InitializeState() {
             this.vector = new global::RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VectorValue();
         }
         
-        protected override void InitState() {
+        protected override void ClearState() {
         }
         
-        public override void SerializeElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool writeNamespace) {
-            this.SerializeWithNamespace(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context, writeNamespace);
+        public override void WriteElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool writeNamespace) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context, writeNamespace);
         }
         
-        public override void SerializeNamed(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.SerializeWithNamespace(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
+        public override void WriteElement(System.IO.TextWriter writer, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
         }
         
-        public override void WriteStart(System.IO.TextWriter writer) {
+        public override void WriteAttributes(System.IO.TextWriter writer) {
         }
         
-        public override void SerializeContent(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             this.WriteVector(writer, context);
         }
         
         public void WriteVector(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if (this.vector != null) {
-                this.vector.Serialize(writer, "vector", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
+                this.vector.Write(writer, "vector", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
             }
         }
         
@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             return copy;
         }
         
-        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CreateCopy() {
+        public override global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement() {
             return this.CopyVector();
         }
 

@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
 					// Ignorable elements are skipped whole, along with their content. Skip already
 					// lands on the next node, so the flag stays true to stop a second Read that
 					// would step over a sibling.
-					bAdvErrCheck = this.IsIgnorableElement(r);
+					bAdvErrCheck = this.ProcessElement(r);
 					if (bAdvErrCheck)
 					{
 						r.Skip();
@@ -179,13 +179,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
 		/// <summary>
 		/// There are no flags or notifier state here to reset, so these base hooks are empty.
 		/// </summary>
-		protected override void ResetValues()
+		protected override void ResetState()
 		{
 		}
-		protected override void NotifyNotifierProperty()
+		protected override void InitializeState()
 		{
 		}
-		protected override void ResetFlags()
+		protected override void ClearState()
 		{
 		}
 
@@ -262,7 +262,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
 		/// <summary>
 		/// The part has no text content of its own; all output comes from WriteChildren.
 		/// </summary>
-		public override void WriteContent(System.IO.TextWriter sw)
+		public override void WriteAttributes(System.IO.TextWriter sw)
 		{
 			 
 		}
@@ -311,7 +311,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
 					// newline. The scalar writers below add no newline of their own.
 					if (this.headingPairs != null)
 					{
-						this.headingPairs.Serialize(sw, "HeadingPairs", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hashPns);
+						this.headingPairs.Write(sw, "HeadingPairs", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hashPns);
 						sw.Write("\n");       			                
 					}
 		}
@@ -320,7 +320,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
 		{
 					if (this.titlesOfParts != null)
 					{
-						this.titlesOfParts.Serialize(sw, "TitlesOfParts", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hashPns);
+						this.titlesOfParts.Write(sw, "TitlesOfParts", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hashPns);
 						sw.Write("\n");       			                
 					}
 		}
@@ -329,7 +329,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
 		{
 					if (this.hLinks != null)
 					{
-						this.hLinks.Serialize(sw, "HLinks", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hashPns);
+						this.hLinks.Write(sw, "HLinks", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hashPns);
 						sw.Write("\n");
 					}
 		}
@@ -338,7 +338,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
 		{
 					if (this.digSig != null)
 					{
-						this.digSig.Serialize(sw, "DigSig", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hashPns);
+						this.digSig.Write(sw, "DigSig", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hashPns);
 						sw.Write("\n");       			                
 					}
 		}

@@ -43,17 +43,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
         /// Every overload writes the element in the extended-properties namespace, so the root and
         /// its children share one default namespace.
         /// </summary>
-        public override void WriteDocument(TextWriter writer, string name, WriteContext context, bool isRoot)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool isRoot)
         {
-            ᜀ(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context, isRoot);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context, isRoot);
         }
 
-        public override void WriteDocument(TextWriter writer, string name, WriteContext context)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            ᜀ(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
         }
 
-        public override void WriteDocument(TextWriter writer)
+        public override void WriteAttributes(TextWriter writer)
         {
         }
 
@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
         /// exactly this order. Reordering these calls changes the order of elements in the written
         /// part.
         /// </summary>
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
             WriteTemplate(writer, context);
             WriteManager(writer, context);
@@ -102,7 +102,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             writer.Write("\n");
             if (headingPairs != null)
             {
-                headingPairs.ᜁ(writer, "HeadingPairs", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
+                headingPairs.Write(writer, "HeadingPairs", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
             }
         }
 
@@ -111,7 +111,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             writer.Write("\n");
             if (titlesOfParts != null)
             {
-                titlesOfParts.ᜁ(writer, "TitlesOfParts", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
+                titlesOfParts.Write(writer, "TitlesOfParts", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
             }
         }
 
@@ -120,7 +120,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             writer.Write("\n");
             if (hLinks != null)
             {
-                hLinks.ᜁ(writer, "HLinks", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
+                hLinks.Write(writer, "HLinks", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
             }
         }
 
@@ -129,7 +129,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             writer.Write("\n");
             if (digSig != null)
             {
-                digSig.ᜁ(writer, "DigSig", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
+                digSig.Write(writer, "DigSig", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", context);
             }
         }
 
@@ -137,25 +137,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
         /// Integer counts have no null state, so each one is always written, even when it was never
         /// read and is still 0.
         /// </summary>
-        public void WritePages(TextWriter writer, WriteContext context) { ᜀ(writer, context, "Pages", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", pages); }
-        public void WriteWords(TextWriter writer, WriteContext context) { ᜀ(writer, context, "Words", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", words); }
-        public void WriteCharacters(TextWriter writer, WriteContext context) { ᜀ(writer, context, "Characters", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", characters); }
-        public void WriteLines(TextWriter writer, WriteContext context) { ᜀ(writer, context, "Lines", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", lines); }
-        public void WriteParagraphs(TextWriter writer, WriteContext context) { ᜀ(writer, context, "Paragraphs", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", paragraphs); }
-        public void WriteSlides(TextWriter writer, WriteContext context) { ᜀ(writer, context, "Slides", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", slides); }
-        public void WriteNotes(TextWriter writer, WriteContext context) { ᜀ(writer, context, "Notes", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", notes); }
-        public void WriteTotalTime(TextWriter writer, WriteContext context) { ᜀ(writer, context, "TotalTime", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", totalTime); }
-        public void WriteHiddenSlides(TextWriter writer, WriteContext context) { ᜀ(writer, context, "HiddenSlides", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hiddenSlides); }
-        public void WriteMMClips(TextWriter writer, WriteContext context) { ᜀ(writer, context, "MMClips", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", mmClips); }
+        public void WritePages(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "Pages", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", pages); }
+        public void WriteWords(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "Words", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", words); }
+        public void WriteCharacters(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "Characters", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", characters); }
+        public void WriteLines(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "Lines", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", lines); }
+        public void WriteParagraphs(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "Paragraphs", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", paragraphs); }
+        public void WriteSlides(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "Slides", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", slides); }
+        public void WriteNotes(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "Notes", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", notes); }
+        public void WriteTotalTime(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "TotalTime", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", totalTime); }
+        public void WriteHiddenSlides(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "HiddenSlides", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hiddenSlides); }
+        public void WriteMMClips(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "MMClips", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", mmClips); }
         /// <summary>
         /// BooleanConverter values are passed on without a null check in this class.
         /// </summary>
-        public void WriteScaleCrop(TextWriter writer, WriteContext context) { ᜀ(writer, context, "ScaleCrop", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", scaleCrop); }
-        public void WriteLinksUpToDate(TextWriter writer, WriteContext context) { ᜀ(writer, context, "LinksUpToDate", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", linksUpToDate); }
-        public void WriteCharactersWithSpaces(TextWriter writer, WriteContext context) { ᜀ(writer, context, "CharactersWithSpaces", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", charactersWithSpaces); }
-        public void WriteSharedDoc(TextWriter writer, WriteContext context) { ᜀ(writer, context, "SharedDoc", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", sharedDoc); }
-        public void WriteHyperlinksChanged(TextWriter writer, WriteContext context) { ᜀ(writer, context, "HyperlinksChanged", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hyperlinksChanged); }
-        public void WriteDocSecurity(TextWriter writer, WriteContext context) { ᜀ(writer, context, "DocSecurity", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", docSecurity); }
+        public void WriteScaleCrop(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "ScaleCrop", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", scaleCrop); }
+        public void WriteLinksUpToDate(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "LinksUpToDate", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", linksUpToDate); }
+        public void WriteCharactersWithSpaces(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "CharactersWithSpaces", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", charactersWithSpaces); }
+        public void WriteSharedDoc(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "SharedDoc", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", sharedDoc); }
+        public void WriteHyperlinksChanged(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "HyperlinksChanged", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hyperlinksChanged); }
+        public void WriteDocSecurity(TextWriter writer, WriteContext context) { WriteSimpleElement(writer, context, "DocSecurity", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", docSecurity); }
 
         /// <summary>
         /// String properties are omitted entirely when null. An empty string is still written as an
@@ -167,7 +167,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             {
                 return;
             }
-            ᜀ(writer, context, "Template", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", template);
+            WriteSimpleElement(writer, context, "Template", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", template);
         }
 
         public void WriteManager(TextWriter writer, WriteContext context)
@@ -176,7 +176,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             {
                 return;
             }
-            ᜀ(writer, context, "Manager", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", manager);
+            WriteSimpleElement(writer, context, "Manager", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", manager);
         }
 
         public void WriteCompany(TextWriter writer, WriteContext context)
@@ -185,7 +185,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             {
                 return;
             }
-            ᜀ(writer, context, "Company", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", company);
+            WriteSimpleElement(writer, context, "Company", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", company);
         }
 
         public void WritePresentationFormat(TextWriter writer, WriteContext context)
@@ -194,7 +194,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             {
                 return;
             }
-            ᜀ(writer, context, "PresentationFormat", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", presentationFormat);
+            WriteSimpleElement(writer, context, "PresentationFormat", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", presentationFormat);
         }
 
         public void WriteHyperlinkBase(TextWriter writer, WriteContext context)
@@ -203,7 +203,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             {
                 return;
             }
-            ᜀ(writer, context, "HyperlinkBase", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hyperlinkBase);
+            WriteSimpleElement(writer, context, "HyperlinkBase", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", hyperlinkBase);
         }
 
         public void WriteApplication(TextWriter writer, WriteContext context)
@@ -212,7 +212,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             {
                 return;
             }
-            ᜀ(writer, context, "Application", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", application);
+            WriteSimpleElement(writer, context, "Application", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", application);
         }
 
         public void WriteAppVersion(TextWriter writer, WriteContext context)
@@ -221,7 +221,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             {
                 return;
             }
-            ᜀ(writer, context, "AppVersion", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", appVersion);
+            WriteSimpleElement(writer, context, "AppVersion", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties", appVersion);
         }
 
         private string template;
@@ -256,11 +256,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
         {
         }
 
-        protected override void ClearState()
+        protected override void InitializeState()
         {
         }
 
-        protected override void InitState()
+        protected override void ClearState()
         {
         }
 
@@ -307,7 +307,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
         /// <summary>
         /// Clone is the same operation as CopyProperties; the result is returned as the base type.
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CopyProperties();
         }
@@ -347,7 +347,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
                 }
                 // The base class gets the first chance at each element. If it takes the element,
                 // the whole element is skipped so that none of its children are parsed again here.
-                handled = ᜀ(reader);
+                handled = ProcessElement(reader);
                 if (handled)
                 {
                     reader.Skip();
@@ -460,12 +460,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
                 {
                     // Boolean elements go through BooleanConverter rather than Convert, so their
                     // text is not parsed by Convert.ToBoolean.
-                    scaleCrop = BooleanConverter.ᜀ(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()));
+                    scaleCrop = BooleanConverter.Parse(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()));
                     handled = true;
                 }
                 else if (reader.LocalName == "LinksUpToDate")
                 {
-                    linksUpToDate = BooleanConverter.ᜀ(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()));
+                    linksUpToDate = BooleanConverter.Parse(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()));
                     handled = true;
                 }
                 else if (reader.LocalName == "CharactersWithSpaces")
@@ -475,7 +475,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
                 }
                 else if (reader.LocalName == "SharedDoc")
                 {
-                    sharedDoc = BooleanConverter.ᜀ(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()));
+                    sharedDoc = BooleanConverter.Parse(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()));
                     handled = true;
                 }
                 else if (reader.LocalName == "HyperlinkBase")
@@ -485,7 +485,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
                 }
                 else if (reader.LocalName == "HyperlinksChanged")
                 {
-                    hyperlinksChanged = BooleanConverter.ᜀ(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()));
+                    hyperlinksChanged = BooleanConverter.Parse(System.Web.HttpUtility.HtmlDecode(reader.ReadInnerXml()));
                     handled = true;
                 }
                 else if (reader.LocalName == "Application")

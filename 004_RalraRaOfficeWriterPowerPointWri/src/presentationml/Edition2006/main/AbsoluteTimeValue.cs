@@ -39,7 +39,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 flag = false;
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
-                flag = ShouldSkip(reader);
+                flag = ProcessElement(reader);
                 if (flag)
                 {
                     reader.Skip();
@@ -53,18 +53,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void InitializeState()
         {
         }
-        protected override void ValidateState()
+        protected override void ClearState()
         {
         }
  
         public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr, bool alternateContent)
         {
-            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
+            this.WriteElementCore(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
         }
  
         public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+            this.WriteElementCore(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
         }
  
         /// <summary>
@@ -74,11 +74,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         public override void WriteAttributes(System.IO.TextWriter sw)
         {
             sw.Write(" val=\"");
-            ElementBase.WriteAttributeValue(sw, ass);
+            ElementBase.WriteValue(sw, ass);
             sw.Write("\"");
         }
  
-        public override void WriteContent(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        public override void WriteChildren(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
         }
  
@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return cloned;
         }
  
-        public override ElementBase Clone_IMPL()
+        public override ElementBase CloneElement()
         {
             return this.CloneAbsoluteTime();
         }

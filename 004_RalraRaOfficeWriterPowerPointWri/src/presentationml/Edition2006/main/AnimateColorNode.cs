@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				{
 					// When the base class consumes a child, Skip has already advanced past it, so
 					// the Read at the bottom of the loop is not repeated.
-					fl = base.TryReadElement(reader);
+					fl = base.ProcessElement(reader);
 
 					if (fl)
 					{
@@ -130,7 +130,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// This method is called by the constructor to initialize fields that represent object
 		/// model backing fields
 		/// </summary>
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 			hasColorSpace = default;
 			hasDirection = default;
@@ -140,7 +140,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// This method is called by the constructor to initialize fields that represent objects
 		/// (as opposed to primitives).
 		/// </summary>
-		protected override void CreateChildren()
+		protected override void InitializeState()
 		{
 			// A new node always has a cBhvr child. The by, from and to colours stay null until
 			// they are parsed or set.
@@ -150,7 +150,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// This method is called to initialize enumerated members.
 		/// </summary>
-		protected override void ResetChildren()
+		protected override void ClearState()
 		{
 		}
 		#endregion
@@ -166,7 +166,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// This method is called to serialize attributes and children of the current class
 		/// to an underlying XML element.
 		/// </summary>
-		public override void WriteElementNoFlag(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+		public override void WriteElement(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
 		{
 			this.WriteElementCore(writer, elemName, @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
 		}
@@ -179,14 +179,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			if (hasColorSpace)
 			{
 				writer.Write(" clrSpc=\"");
-				WriteAttributeValue(writer, colorSpace);
+				WriteValue(writer, colorSpace);
 				writer.Write("\"");
 			}
 
 			if (hasDirection)
 			{
 				writer.Write(" dir=\"");
-				WriteAttributeValue(writer, direction);
+				WriteValue(writer, direction);
 				writer.Write("\"");
 			}
 		}
@@ -194,7 +194,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// This method is called to serialize the children of this element only.
 		/// </summary>
-		public  override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+		public  override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
 		{
 			// Children are written in the order cBhvr, by, from, to, regardless of the order in
 			// which they were read.
@@ -217,7 +217,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (commonBehavior != null)
 			{
-				commonBehavior.WriteChildElement(writer, "cBhvr", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
+				commonBehavior.Write(writer, "cBhvr", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
 			}
 		}
 
@@ -229,7 +229,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (byColor != null)
 			{
-				byColor.WriteChildElement(writer, "by", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
+				byColor.Write(writer, "by", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
 
 			}
 		}
@@ -242,7 +242,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (fromColor != null)
 			{
-				fromColor.WriteChildElement(writer, "from", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
+				fromColor.Write(writer, "from", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
 
 			}
 		}
@@ -255,7 +255,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (toColor != null)
 			{
-				toColor.WriteChildElement(writer, "to", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
+				toColor.Write(writer, "to", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
 
 			}
 		}

@@ -96,7 +96,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					// Children the base class recognises are consumed by Skip, which already
 					// advances past them. That is why the Read at the bottom runs only when fl is
 					// false.
-					fl = base.TryReadElement(reader);
+					fl = base.ProcessElement(reader);
 
 					if (fl)
 					{
@@ -151,7 +151,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// This method is called by the constructor to initialize fields that represent object
 		/// model backing fields
 		/// </summary>
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 			hasBy = default;
 			hasFrom = default;
@@ -164,7 +164,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// This method is called by the constructor to initialize fields that represent objects
 		/// (as opposed to primitives).
 		/// </summary>
-		protected override void CreateChildren()
+		protected override void InitializeState()
 		{
 			// A freshly created node always has a cBhvr child. timeValueList stays null and is
 			// written only if one was parsed or assigned.
@@ -174,7 +174,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// This method is called to initialize enumerated members.
 		/// </summary>
-		protected override void ResetChildren()
+		protected override void ClearState()
 		{
 		}
 		#endregion
@@ -190,7 +190,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// This method is called to serialize attributes and children of the current class
 		/// to an underlying XML element.
 		/// </summary>
-		public override void WriteElementNoFlag(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+		public override void WriteElement(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
 		{
 			this.WriteElementCore(writer, elemName, @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
 		}
@@ -203,35 +203,35 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			if (hasBy)
 			{
 				writer.Write(" by=\"");
-				WriteAttributeValue(writer, byValue);
+				WriteValue(writer, byValue);
 				writer.Write("\"");
 			}
 
 			if (hasFrom)
 			{
 				writer.Write(" from=\"");
-				WriteAttributeValue(writer, fromValue);
+				WriteValue(writer, fromValue);
 				writer.Write("\"");
 			}
 
 			if (hasTo)
 			{
 				writer.Write(" to=\"");
-				WriteAttributeValue(writer, toValue);
+				WriteValue(writer, toValue);
 				writer.Write("\"");
 			}
 
 			if (this.hasCalcMode)
 			{
 				writer.Write(" calcmode=\"");
-				WriteAttributeValue(writer, calcMode);
+				WriteValue(writer, calcMode);
 				writer.Write("\"");
 			}
 
 			if (this.hasValueType)
 			{
 				writer.Write(" valueType=\"");
-				WriteAttributeValue(writer, valueType);
+				WriteValue(writer, valueType);
 				writer.Write("\"");
 			}
 		}
@@ -239,7 +239,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// This method is called to serialize the children of this element only.
 		/// </summary>
-		public  override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+		public  override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
 		{
 			// Children are written as cBhvr followed by tavLst.
 			this.WriteCommonBehavior(writer, options);
@@ -257,7 +257,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (commonBehavior != null)
 			{
-				commonBehavior.WriteChildElement(writer, "cBhvr", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
+				commonBehavior.Write(writer, "cBhvr", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
 			}
 		}
 
@@ -269,7 +269,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (timeValueList != null)
 			{
-				timeValueList.WriteChildElement(writer, "tavLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
+				timeValueList.Write(writer, "tavLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
 
 			}
 		}

@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 // TryHandleElement gets the first look at every element, so anything it claims is
                 // skipped and never reaches the name checks below.
-                handled = this.TryHandleElement(current);
+                handled = this.ProcessElement(current);
                 if (handled) {
                     current.Skip();
                     continue;
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void ResetState() {
         }
 
-        protected override void ClearState() {
+        protected override void InitializeState() {
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// uses these pairs to map a child's runtime type back to its tag, so a type left
         /// unregistered here cannot get a name on write.
         /// </summary>
-        protected override void InitializeChoices() {
+        protected override void ClearState() {
             // This replaces the children list, so every choice list below must be created after it
             // and wrap this new instance.
             this.children = new System.Collections.Generic.List<ElementBase>();
@@ -236,26 +236,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             this.RegisterChoice("ChoiceList0", typeof(VideoMediaNode), "video");
         }
 
-        public override void WriteXml(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-            this.WriteXmlCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
+            this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
 
-        public override void WriteXmlElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
-            this.WriteXmlElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
+            this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         public override void WriteAttributes(System.IO.TextWriter writer) {
         }
 
-        public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
-            this.WriteChildren(writer, context);
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
+            this.WriteChildElements(writer, context);
         }
 
         /// <summary>
         /// Writes the children in list order, each after a newline. A null entry still produces the
         /// newline but no element.
         /// </summary>
-        public void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
+        public void WriteChildElements(System.IO.TextWriter writer, WriteContext context) {
             if ((this.children != null)) {
                 System.Collections.Generic.IEnumerator<ElementBase> enumerator = this.children.GetEnumerator();
                 try {
@@ -266,7 +266,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                         if ((child != null)) {
                             // The tag is looked up from the child's exact runtime type, so a
                             // subclass of a registered type would not match its registration.
-                            child.WriteNamedElement(writer, this.GetChoiceName("ChoiceList0", child.GetType()), "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                            child.Write(writer, this.GetElementName("ChoiceList0", child.GetType()), "http://schemas.openxmlformats.org/presentationml/2006/main", context);
                         }
                     }
                 }

@@ -32,7 +32,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				// stays false and the default is kept.
 				if ( text.Length > 0 )
 				{
-					this.isPhoto = BooleanConverter.ᜀ( text );
+					this.isPhoto = BooleanConverter.Parse( text );
 					 // Marks the value as explicitly present so WriteAttributes emits it even when
 					 // it equals the default.
 					 this.isPhotoSpecified = true;
@@ -44,7 +44,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			{
 				if ( text.Length > 0 )
 				{
-					this.userDrawn = BooleanConverter.ᜀ( text );
+					this.userDrawn = BooleanConverter.Parse( text );
 					 this.userDrawnSpecified = true;
 				}
 			}
@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					childReader = null;
 					// When this returns true the element is skipped as a whole and the next loop
 					// pass starts on the node after it without reading.
-					isSkipped = ᜀ( reader );
+					isSkipped = ProcessElement( reader );
 					if ( !isSkipped )
 					{
 						switch ( reader.LocalName )
@@ -160,33 +160,33 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return result;
         }
 		
-		public override ElementBase Copy() { return Clone(); }
+		public override ElementBase CloneElement() { return Clone(); }
 
 		/// Sets default attribute values.
-		protected override void ResetDefaults()
-		{
-            this.isPhoto = BooleanConverter.ᜀ( "false" );
-            this.userDrawn = BooleanConverter.ᜀ( "false" );
-
-		}
-
-		protected override void SetFixedAttributes()
-		{
-		}
-
 		protected override void ResetState()
+		{
+            this.isPhoto = BooleanConverter.Parse( "false" );
+            this.userDrawn = BooleanConverter.Parse( "false" );
+
+		}
+
+		protected override void InitializeState()
+		{
+		}
+
+		protected override void ClearState()
 		{
 		}
 
 		#region Output
 		public override void WriteElement(TextWriter writer, string nodeName, WriteContext state, bool returnState)
 		{
-			this.ᜀ(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", state, returnState);
+			this.WriteElementCore(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", state, returnState);
 		}
 
 		public override void WriteElement(TextWriter writer, string level, WriteContext state)
 		{
-			this.ᜀ(writer, level, "http://schemas.openxmlformats.org/presentationml/2006/main", state);
+			this.WriteElementCore(writer, level, "http://schemas.openxmlformats.org/presentationml/2006/main", state);
 		}
 
 		/// <summary>
@@ -196,17 +196,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 			// An attribute is written when its value differs from false or it was explicitly
 			// present in the source, so an explicit false survives a round trip.
-			if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(isPhoto, BooleanConverter.ᜀ("false"))) || isPhotoSpecified)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(isPhoto, BooleanConverter.Parse("false"))) || isPhotoSpecified)
 			{
 				writer.Write(" isPhoto=\"");
-				ElementBase.ᜀ(writer, isPhoto);
+				ElementBase.WriteValue(writer, isPhoto);
 				writer.Write("\"");
 			}
 
-			if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(userDrawn, BooleanConverter.ᜀ("false"))) || userDrawnSpecified)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(userDrawn, BooleanConverter.Parse("false"))) || userDrawnSpecified)
 			{
 				writer.Write(" userDrawn=\"");
-				ElementBase.ᜀ(writer, userDrawn);
+				ElementBase.WriteValue(writer, userDrawn);
 				writer.Write("\"");
 			}
 		}
@@ -236,7 +236,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (placeholder != null)
 			{
-                placeholder.ᜁ(writer, "ph", "http://schemas.openxmlformats.org/presentationml/2006/main", state);
+                placeholder.Write(writer, "ph", "http://schemas.openxmlformats.org/presentationml/2006/main", state);
 			}
 		}
 
@@ -249,7 +249,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				writer.Write("\n");
 				if (audioCd != null)
 				{
-					audioCd.ᜁ(writer, "audioCd", "http://schemas.openxmlformats.org/drawingml/2006/main", state);
+					audioCd.Write(writer, "audioCd", "http://schemas.openxmlformats.org/drawingml/2006/main", state);
 				}
 			}
 		}
@@ -261,7 +261,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				writer.Write("\n");
 				if (wavAudioFile != null)
 				{
-					wavAudioFile.ᜁ(writer, "wavAudioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", state);
+					wavAudioFile.Write(writer, "wavAudioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", state);
 				}
 			}
 		}
@@ -273,7 +273,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				writer.Write("\n");
 				if (audioFile != null)
 				{
-					audioFile.ᜁ(writer, "audioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", state);
+					audioFile.Write(writer, "audioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", state);
 				}
 			}
 		}
@@ -285,7 +285,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				writer.Write("\n");
 				if (videoFile != null)
 				{
-					videoFile.ᜁ(writer, "videoFile", "http://schemas.openxmlformats.org/drawingml/2006/main", state);
+					videoFile.Write(writer, "videoFile", "http://schemas.openxmlformats.org/drawingml/2006/main", state);
 				}
 			}
 		}
@@ -297,7 +297,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				writer.Write("\n");
 				if (quickTimeFile != null)
 				{
-					quickTimeFile.ᜁ(writer, "quickTimeFile", "http://schemas.openxmlformats.org/drawingml/2006/main", state);
+					quickTimeFile.Write(writer, "quickTimeFile", "http://schemas.openxmlformats.org/drawingml/2006/main", state);
 				}
 			}
 		}
@@ -307,7 +307,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (customDataList != null)
 			{
-				customDataList.ᜁ(writer, "custDataLst", "http://schemas.openxmlformats.org/presentationml/2006/main", state);
+				customDataList.Write(writer, "custDataLst", "http://schemas.openxmlformats.org/presentationml/2006/main", state);
 			}
 		}
 
@@ -316,7 +316,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (extensionList != null)
 			{
-				extensionList.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", state);
+				extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", state);
 			}
 		}
 		#endregion Output

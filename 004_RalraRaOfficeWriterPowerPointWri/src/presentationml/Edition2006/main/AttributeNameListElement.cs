@@ -15,7 +15,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				if (reader.NodeType != System.Xml.XmlNodeType.Element) {
 					continue;
 				}
-				handled = ReadBaseChild(reader);
+				handled = ProcessElement(reader);
 				if (handled) {
 					reader.Skip();
 					continue;
@@ -37,18 +37,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 			}
 		}
-		protected override void ResetBaseState() {
+		protected override void ResetState() {
 		}
-		protected override void InitializeDefaults() {
+		protected override void InitializeState() {
 		}
-		protected override void ResetCollections() {
+		protected override void ClearState() {
 			Values = new System.Collections.Generic.List<string>();
 		}
 		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 		}
-		public override void WriteStartElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-			this.WriteStartElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		public override void WriteAttributes(System.IO.TextWriter writer) {
 		}
@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// Throws if Values is null, which holds when the element was built with the default
 			// constructor and no collection reset has run.
 			foreach (string value in Values) {
-				ElementBase.WriteValueElement(writer, context, "attrName", "http://schemas.openxmlformats.org/presentationml/2006/main", value);
+				ElementBase.WriteSimpleElement(writer, context, "attrName", "http://schemas.openxmlformats.org/presentationml/2006/main", value);
 			}
 		}
 		/// <summary>
@@ -72,7 +72,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 			return copy;
 		}
-		public override ElementBase CreateCopy() {
+		public override ElementBase CloneElement() {
 			return CloneValues();
 		}
 	}

@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					continue;
 				}
 
-				skipped = IsNonContentElement(reader);
+				skipped = ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -64,12 +64,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 		}
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			isNarration = BooleanConverter.Parse("false");
 		}
 
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			mediaNode = new MediaCommand();
 		}
@@ -80,27 +80,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 		public override void WriteElement(TextWriter writer, string name, WriteContext meta, bool debug)
 		{
-			WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta, debug);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta, debug);
 		}
 
 		public override void WriteElement(TextWriter writer, String name, WriteContext meta)
 		{
-			WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
 		{
 			// Written when the value is not false or when it came from input, so an explicit false
 			// round-trips but an unset false is left out.
-			if (BooleanConverter.ToBoolean(BooleanConverter.Compare(isNarration, BooleanConverter.Parse("false"))) || isNarrationSet)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(isNarration, BooleanConverter.Parse("false"))) || isNarrationSet)
 			{
 				writer.Write(" isNarration=\"");
-				WriteAttributeValue(writer, (object)isNarration);
+				WriteValue(writer, (object)isNarration);
 				writer.Write("\"");
 			}
 		}
 
-		public override void WriteContent(TextWriter writer, WriteContext meta)
+		public override void WriteChildren(TextWriter writer, WriteContext meta)
 		{
 			this.WriteMediaChild(writer, meta);
 		}
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (mediaNode != null)
 			{
-				mediaNode.WriteChildElement(writer, "cMediaNode", "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
+				mediaNode.Write(writer, "cMediaNode", "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
 			}
 
 		}
@@ -130,7 +130,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return Copy();
 		}

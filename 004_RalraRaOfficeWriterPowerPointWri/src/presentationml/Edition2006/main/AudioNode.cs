@@ -43,7 +43,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 skipped = false;
                 if (reader.NodeType == XmlNodeType.Element) {
-                    skipped = this.IsIgnorableElement(reader);
+                    skipped = this.ProcessElement(reader);
                     if (skipped)
                     {
                         // skip ignorable element
@@ -66,18 +66,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Property initializers (C-style initialization)
         /// </summary>
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
             // This default must agree with the value compared in WriteAttributes.
             this.loop = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
         }
         
         // Element property initializer
-        protected override void ResetElements() {
+        protected override void InitializeState() {
             this.sound = new drawingml.Schema2006.main.EmbedReference();
         }
         
         // Choice element property initializer
-        protected override void ResetState() {
+        protected override void ClearState() {
         }
         
         /// <summary>
@@ -88,11 +88,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="parentContext">context of the parent element, if any</param>
         /// <param name="includeIgnorable">whether to include ignorable namespace declarations</param>
         public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext parentContext, Boolean includeIgnorable) {
-            this.WriteElementStart(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext, includeIgnorable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext, includeIgnorable);
         }
         
-        public override void WriteStart(System.IO.TextWriter writer, String name, WriteContext parentContext) {
-            this.WriteElementStart(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext);
+        public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext parentContext) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext);
         }
         
         /// <summary>
@@ -102,7 +102,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         public override void WriteAttributes(System.IO.TextWriter writer) {
             // loop is written when it is not false or when it came from the input, so an explicit
             // loop="false" survives a round trip.
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Not(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.AreEqual(loop, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || this.loopSpecified)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(loop, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || this.loopSpecified)
             {
                 writer.Write(" loop=\"");
                 ElementBase.WriteValue(writer, loop);
@@ -115,7 +115,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         /// <param name="writer">TextWriter to write serialization to</param>
         /// <param name="context">context of the parent element, if any</param>
-        public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
             this.WriteChildElements(writer, context);
         }
         
@@ -125,7 +125,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write('\n');
             if (this.sound != null)
             {
-                this.sound.WriteNamedElement(writer, "snd", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.sound.Write(writer, "snd", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
 
@@ -143,7 +143,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return newObj;
         }
 
-    public override ElementBase Clone()
+    public override ElementBase CloneElement()
     {
         return this.CloneAudio();
     }

@@ -27,7 +27,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				if (reader.NodeType != System.Xml.XmlNodeType.Element) {
 					continue;
 				}
-				skipped = ((ElementBase)this).ShouldSkip(reader);
+				skipped = ((ElementBase)this).ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 					continue;
@@ -83,13 +83,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 			}
 		}
-		protected override void ResetDefaults() {
+		protected override void ResetState() {
 			// shadeToTitle defaults to false. WriteAttributes compares against this same value.
 			shadeToTitleValue = BooleanConverter.Parse("false");
 		}
-		protected override void ResetState() {
+		protected override void InitializeState() {
 		}
-		protected override void InitializeChoices() {
+		protected override void ClearState() {
 		}
 		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool writeNamespace) {
 			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, writeNamespace);
@@ -97,16 +97,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool writeNamespace) {
 			((ElementBase)this).WriteElement(writer, elementName, context, writeNamespace);
 		}
-		public override void WriteElementNoNs(System.IO.TextWriter writer, string elementName, WriteContext context) {
+		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
 			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
-		void IElementWriter.WriteElementNoNs(System.IO.TextWriter writer, string elementName, WriteContext context) {
-			((ElementBase)this).WriteElementNoNs(writer, elementName, context);
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
+			((ElementBase)this).WriteElement(writer, elementName, context);
 		}
 		public override void WriteAttributes(System.IO.TextWriter writer) {
 			// The attribute is written when it differs from false or was present in the input, so
 			// an explicit shadeToTitle="false" is written back and an absent one is not.
-			if (BooleanConverter.ToBoolean(BooleanConverter.NotEqual(shadeToTitleValue, BooleanConverter.Parse("false"))) || hasShadeToTitle) {
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(shadeToTitleValue, BooleanConverter.Parse("false"))) || hasShadeToTitle) {
 				writer.Write(" shadeToTitle=\"");
 				ElementBase.WriteValue(writer, (object)shadeToTitleValue);
 				writer.Write("\"");
@@ -249,7 +249,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		IPresentationColorChoice IPresentationColorChoice.Clone() {
 			return DeepCopy();
 		}
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return DeepCopy();
 		}
 	}

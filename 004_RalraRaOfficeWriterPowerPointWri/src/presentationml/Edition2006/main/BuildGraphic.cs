@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 skipped = false;
                 if (reader.NodeType != System.Xml.XmlNodeType.Element)
                     continue;
-                skipped = base.ReadBaseElement(reader);
+                skipped = base.ProcessElement(reader);
                 if (skipped)
                     reader.Skip();
             }
@@ -79,28 +79,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// uiExpand false and BldValue.Default must match the tests in WriteAttributes so that
         /// defaults are left out of the output.
         /// </summary>
-        protected override void ResetDefaults()
+        protected override void ResetState()
         {
             mUIExpand = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
             mBld = BldValue.Default();
         }
 
-        protected override void ResetElements()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetState()
+        protected override void ClearState()
         {
         }
 
-        public override void WriteXml(TextWriter sw, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool SaveAll)
+        public override void WriteElement(TextWriter sw, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool SaveAll)
         {
-            WriteXml(sw, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, SaveAll);
+            WriteElementCore(sw, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, SaveAll);
         }
 
-        public override void WriteXml(TextWriter wr, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteElement(TextWriter wr, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            WriteXml(wr, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            WriteElementCore(wr, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             WriteValue(wr, mGrpId);
             wr.Write("\"");
 
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mUIExpand, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || mUIExpandSpecified)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mUIExpand, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || mUIExpandSpecified)
             {
                 wr.Write(" uiExpand=\"");
                 WriteValue(wr, mUIExpand);
@@ -134,7 +134,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// This element writes no children; everything it holds is in its attributes.
         /// </summary>
-        public override void WriteElement(TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteChildren(TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
         }
 
@@ -156,7 +156,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return copy;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneBuildGraphic();
         }

@@ -18,7 +18,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				if (reader.NodeType != System.Xml.XmlNodeType.Element) {
 					continue;
 				}
-				skipped = ((ElementBase)this).ShouldSkip(reader);
+				skipped = ((ElementBase)this).ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 					continue;
@@ -63,11 +63,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// BuildList has no attributes and no defaults to reset.
 		/// </summary>
-		protected override void ResetDefaults() {
-		}
 		protected override void ResetState() {
 		}
-		protected override void InitializeChoices() {
+		protected override void InitializeState() {
+		}
+		protected override void ClearState() {
 			// The four element kinds are registered under one choice name, and WriteChoices looks
 			// up each child's element name from its type. A new build kind needs both a list here
 			// and a branch in the reader.
@@ -84,7 +84,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool writeNamespace) {
 			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, writeNamespace);
 		}
-		public override void WriteElementNoNs(System.IO.TextWriter writer, string elementName, WriteContext context) {
+		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
 			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		public override void WriteAttributes(System.IO.TextWriter writer) {
@@ -103,7 +103,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				if (child == null) {
 					continue;
 				}
-				child.Write(writer, this.GetChoiceElementName("ChoiceList0", child.GetType()), "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				child.Write(writer, this.GetElementName("ChoiceList0", child.GetType()), "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		public BuildList CloneList() {
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			copy.extraData = extraData;
 			return copy;
 		}
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return CloneList();
 		}
 	}

@@ -78,7 +78,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 skipped = false;
                 if (reader.NodeType != System.Xml.XmlNodeType.Element)
                     continue;
-                skipped = base.ReadBaseElement(reader);
+                skipped = base.ProcessElement(reader);
                 if (skipped)
                     reader.Skip();
             }
@@ -88,29 +88,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// animBg defaults to true here, and WriteAttributes tests against true to match; changing
         /// one without the other would write a redundant animBg or drop a needed one.
         /// </summary>
-        protected override void ResetDefaults()
+        protected override void ResetState()
         {
             mUIExpand = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
             mBld = DiagramBuildValue.Default();
             mAnimBg = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
         }
 
-        protected override void ResetElements()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetState()
+        protected override void ClearState()
         {
         }
 
-        public override void WriteXml(TextWriter sw, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool SaveAll)
+        public override void WriteElement(TextWriter sw, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool SaveAll)
         {
-            WriteXml(sw, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, SaveAll);
+            WriteElementCore(sw, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, SaveAll);
         }
 
-        public override void WriteXml(TextWriter wr, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteElement(TextWriter wr, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            WriteXml(wr, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            WriteElementCore(wr, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             WriteValue(wr, mGrpId);
             wr.Write("\"");
 
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mUIExpand, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || mUIExpandSpecified)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mUIExpand, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || mUIExpandSpecified)
             {
                 wr.Write(" uiExpand=\"");
                 WriteValue(wr, mUIExpand);
@@ -141,7 +141,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 wr.Write("\"");
             }
 
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mAnimBg, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || mAnimBgSpecified)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mAnimBg, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || mAnimBgSpecified)
             {
                 wr.Write(" animBg=\"");
                 WriteValue(wr, mAnimBg);
@@ -149,7 +149,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        public override void WriteElement(TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteChildren(TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
         }
 
@@ -173,7 +173,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return copy;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneBuildOleChart();
         }

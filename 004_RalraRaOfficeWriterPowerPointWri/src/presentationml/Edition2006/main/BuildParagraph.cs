@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     if (!readRet) rdr.Read();
     readRet = false;
     if ( rdr.NodeType != global::System.Xml.XmlNodeType.Element) continue;
-    readRet = ShouldSkip(rdr);
+    readRet = ProcessElement(rdr);
     if (readRet)
     {
     rdr.Skip();
@@ -72,27 +72,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
     }
 
-    protected override void SetDefaults()
+    protected override void ResetState()
     {
     uiExpand = BooleanConverter.Parse("false") ;
     }
 
-    protected override void ResetValues()
+    protected override void InitializeState()
     {
     }
 
-    protected override void ResetState()
+    protected override void ClearState()
     {
     }
  
     public override void WriteElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt, bool needDecl)
     {
-    this.WriteNamespacedElement(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt, needDecl);
+    this.WriteElementCore(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt, needDecl);
     }
 
-    public override void WriteElementWithoutNamespace(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    public override void WriteElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
     {
-    this.WriteNamespacedElement(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt);
+    this.WriteElementCore(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt);
     }
  
     public override void WriteAttributes(System.IO.TextWriter wr)
@@ -113,7 +113,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     }
     }
 
-    public override void WriteChildElements(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    public override void WriteChildren(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
     {
     WriteBldAsOne(wr, nt);
     WriteBldSub(wr, nt);
@@ -125,14 +125,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     // The newline goes out before the null check, so a null child of the chosen kind still writes
     // one blank line.
     wr.Write("\n");
-    if (bldAsOne != null) bldAsOne.WriteTo(wr,"bldAsOne","http://schemas.openxmlformats.org/presentationml/2006/main",nt);
+    if (bldAsOne != null) bldAsOne.Write(wr,"bldAsOne","http://schemas.openxmlformats.org/presentationml/2006/main",nt);
     }
 
     public void WriteBldSub(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
     {
     if (buildKind != BuildKind.BldSub) return;
     wr.Write("\n");
-    if (bldSub != null) bldSub.WriteTo(wr,"bldSub","http://schemas.openxmlformats.org/presentationml/2006/main",nt);
+    if (bldSub != null) bldSub.Write(wr,"bldSub","http://schemas.openxmlformats.org/presentationml/2006/main",nt);
     }
  
     public BuildParagraph Clone()

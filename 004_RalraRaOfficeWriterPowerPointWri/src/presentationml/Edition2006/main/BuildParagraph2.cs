@@ -127,7 +127,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     continue;
                 // The base class gets the first chance at every child element; if it consumes one,
                 // the subtree is skipped and the local switch is not reached.
-                skipped = base.ReadBaseElement(reader);
+                skipped = base.ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -154,7 +154,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// written or dropped wrongly: uiExpand false, build from BuildTypeValue.Default, bldLvl 1,
         /// animBg false, autoUpdateAnimBg true, rev false, advAuto "indefinite".
         /// </summary>
-        protected override void ResetDefaults()
+        protected override void ResetState()
         {
             mUIExpand = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
             mBuild = BuildTypeValue.Default();
@@ -165,22 +165,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             mAdvAuto = System.Convert.ToString("indefinite", System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        protected override void ResetElements()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetState()
+        protected override void ClearState()
         {
         }
 
-        public override void WriteXml(TextWriter sw, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool SaveAll)
+        public override void WriteElement(TextWriter sw, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool SaveAll)
         {
-            WriteXml(sw, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, SaveAll);
+            WriteElementCore(sw, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, SaveAll);
         }
 
-        public override void WriteXml(TextWriter wr, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteElement(TextWriter wr, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            WriteXml(wr, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            WriteElementCore(wr, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             WriteValue(wr, mGrpId);
             wr.Write("\"");
 
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mUIExpand, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || mUIExpandSpecified)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mUIExpand, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || mUIExpandSpecified)
             {
                 wr.Write(" uiExpand=\"");
                 WriteValue(wr, mUIExpand);
@@ -218,21 +218,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 wr.Write("\"");
             }
 
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mAnimBg, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || mAnimBgSpecified)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mAnimBg, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || mAnimBgSpecified)
             {
                 wr.Write(" animBg=\"");
                 WriteValue(wr, mAnimBg);
                 wr.Write("\"");
             }
 
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mAutoUpdateAnimBg, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || mAutoUpdateAnimBgSpecified)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mAutoUpdateAnimBg, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) || mAutoUpdateAnimBgSpecified)
             {
                 wr.Write(" autoUpdateAnimBg=\"");
                 WriteValue(wr, mAutoUpdateAnimBg);
                 wr.Write("\"");
             }
 
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mRev, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || mRevSpecified)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(mRev, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || mRevSpecified)
             {
                 wr.Write(" rev=\"");
                 WriteValue(wr, mRev);
@@ -249,18 +249,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        public override void WriteElement(TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteChildren(TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            WriteChildren(wr, context);
+            WriteChildElements(wr, context);
         }
 
-        public void WriteChildren(TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public void WriteChildElements(TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             // A newline always precedes the children, even when there is no template list.
             wr.Write("\n");
             if (mTmplLst != null)
             {
-                mTmplLst.WriteNamedElement(wr, "tmplLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                mTmplLst.Write(wr, "tmplLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
 
@@ -294,7 +294,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return copy;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneBuildParagraph();
         }

@@ -251,7 +251,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				{
 					continue;
 				}
-				skipped = this.IsIgnorableElement(xtr);
+				skipped = this.ProcessElement(xtr);
 				if (skipped)
 				{
 					xtr.Skip();
@@ -313,7 +313,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			} // while (!xtr.EOF)
 		} // CommonTimeNode(XmlReader xtr)
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			// These five attributes get real default values and are written whenever their value
 			// differs from the default. Their _present flags are not cleared here.
@@ -348,7 +348,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 		}
 
-		protected override void ResetFlags()
+		protected override void ClearState()
 		{
 		}
 
@@ -356,12 +356,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 			// All overloads write into the PresentationML 2006 main namespace. Elements meant for
 			// another namespace must not go through these overloads.
-			this.WriteElement(xtw, lname, "http://schemas.openxmlformats.org/presentationml/2006/main", tag, isEmpty);
+			this.WriteElementCore(xtw, lname, "http://schemas.openxmlformats.org/presentationml/2006/main", tag, isEmpty);
 		}
 
 		public override void WriteElement(System.IO.TextWriter xtw, string lname, WriteContext tag)
 		{
-			this.WriteElement(xtw, lname, "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
+			this.WriteElementCore(xtw, lname, "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
 		}
 
 		/// <summary>
@@ -518,7 +518,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// end conditions, endSync, iterate, childTnLst, subTnLst. Reordering these calls would
 		/// produce a file that does not follow that sequence.
 		/// </summary>
-		public override void WriteContent(System.IO.TextWriter xtw, WriteContext tag)
+		public override void WriteChildren(System.IO.TextWriter xtw, WriteContext tag)
 		{
 			this.WriteStCondList(xtw, tag);
 			this.WriteEndCondList(xtw, tag);
@@ -535,7 +535,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			xtw.Write("\n");
 			if (this.stCondLst != null)
 			{
-				this.stCondLst.WriteFramework(xtw, "stCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
+				this.stCondLst.Write(xtw, "stCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
 			}
 		}
 
@@ -544,7 +544,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			xtw.Write("\n");
 			if (this.endCondLst != null)
 			{
-				this.endCondLst.WriteFramework(xtw, "endCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
+				this.endCondLst.Write(xtw, "endCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
 			}
 		}
 
@@ -553,7 +553,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			xtw.Write("\n");
 			if (this.endSync != null)
 			{
-				this.endSync.WriteFramework(xtw, "endSync", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
+				this.endSync.Write(xtw, "endSync", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
 			}
 		}
 
@@ -565,7 +565,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			xtw.Write("\n");
 			if (this.iterate != null)
 			{
-				this.iterate.WriteFramework(xtw, "iterate", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
+				this.iterate.Write(xtw, "iterate", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
 			}
 		}
 
@@ -574,7 +574,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			xtw.Write("\n");
 			if (this.childTnLst != null)
 			{
-				this.childTnLst.WriteFramework(xtw, "childTnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
+				this.childTnLst.Write(xtw, "childTnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
 			}
 		}
 
@@ -583,7 +583,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			xtw.Write("\n");
 			if (this.subTnLst != null)
 			{
-				this.subTnLst.WriteFramework(xtw, "subTnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
+				this.subTnLst.Write(xtw, "subTnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
 			}
 		}
 
@@ -712,7 +712,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// Returns a full copy of this node, not a blank instance.
 		/// </summary>
-		public override ElementBase CreateInstance()
+		public override ElementBase CloneElement()
 		{
 			return this.Copy();
 		}

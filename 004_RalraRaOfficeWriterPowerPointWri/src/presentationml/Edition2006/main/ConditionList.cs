@@ -22,7 +22,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 _b_read_complete_ = false;
                 if (reader1.NodeType != XmlNodeType.Element) continue;
-                _b_read_complete_ = _baseclass_1.ReadCommonElement(reader1);
+                _b_read_complete_ = _baseclass_1.ProcessElement(reader1);
                 if (_b_read_complete_)
                 {
                     reader1.Skip();
@@ -47,11 +47,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        protected override void SetDefaults()
+        protected override void ResetState()
         {
         }
 
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
         }
 
@@ -66,19 +66,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
         public override void WriteElement(TextWriter writer, string name, WriteContext schema, bool isRoot)
         {
-            this.WriteQualified(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
         }
 
-        public override void WriteElementDefault(TextWriter writer, string localName, WriteContext schema)
+        public override void WriteElement(TextWriter writer, string localName, WriteContext schema)
         {
-            this.WriteQualified(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
         }
 
         public override void WriteAttributes(TextWriter writer)
         {
         }
 
-        public override void WriteXml(TextWriter writer, WriteContext schema)
+        public override void WriteChildren(TextWriter writer, WriteContext schema)
         {
             this.WriteConditions(writer, schema);
         }
@@ -95,7 +95,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     writer.Write("\n");
                     if (_current_ != null)
                     {
-                        _current_.WriteChild(writer, "cond", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                        _current_.Write(writer, "cond", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
                     }
                 }
             }
@@ -114,7 +114,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return clone_;
         }
 
-        public override ElementBase Copy()
+        public override ElementBase CloneElement()
         {
             return CloneConditions();
         }

@@ -19,7 +19,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     if (!readRet) rdr.Read();
     readRet = false;
     if ( rdr.NodeType != global::System.Xml.XmlNodeType.Element) continue;
-    readRet = ShouldSkip(rdr);
+    readRet = ProcessElement(rdr);
     if (readRet)
     {
     rdr.Skip();
@@ -38,34 +38,34 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
     }
 
-    protected override void ResetControls()
+    protected override void ResetState()
     {
     }
 
-    protected override void SetControlDefaults()
+    protected override void InitializeState()
     {
     }
 
-    protected override void InitializeControls()
+    protected override void ClearState()
     {
     controls = new List<OleObject>();
     }
  
-    public override void WriteControlElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt, bool needDecl)
+    public override void WriteElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt, bool needDecl)
     {
-    this.WriteNamespacedElement(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt, needDecl);
+    this.WriteElementCore(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt, needDecl);
     }
 
-    public override void WriteControlElementWithoutNamespace(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    public override void WriteElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
     {
-    this.WriteNamespacedElement(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt);
+    this.WriteElementCore(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt);
     }
  
-    public override void WriteControlAttributes(System.IO.TextWriter wr)
+    public override void WriteAttributes(System.IO.TextWriter wr)
     {
     }
 
-    public override void WriteControlChildren(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    public override void WriteChildren(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
     {
     WriteControls(wr, nt);
     }
@@ -78,7 +78,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     // A newline is written for every slot, null ones included, before the skip.
     wr.Write("\n");
     if (subitem == null) continue;
-    subitem.WriteTo(wr,"control","http://schemas.openxmlformats.org/presentationml/2006/main",nt);
+    subitem.Write(wr,"control","http://schemas.openxmlformats.org/presentationml/2006/main",nt);
     }
     }
  

@@ -29,7 +29,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 skipped = false;
                 if ( xmlReader.NodeType == XmlNodeType.Element ) {
-                    skipped = this.ReadUntilFalseIfElementMatchesMyQualifiedName(xmlReader);
+                    skipped = this.ProcessElement(xmlReader);
                     if ( skipped ) {
                         xmlReader.Skip();
                     }
@@ -40,12 +40,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// The default is what the writer compares against to decide whether dir must be written.
         /// </summary>
-        protected override void ResetDefaults()
+        protected override void ResetState()
         {
             this.dirField = DirectionType.GetDefault();
         }
 
-        protected override void InitializeElements()
+        protected override void InitializeState()
         {
         }
 
@@ -55,12 +55,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
         public override void WriteElement(TextWriter writer, string name, WriteContext namespacesDef, bool includeDefinition)
         {
-            base.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef, includeDefinition);
+            base.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef, includeDefinition);
         }
 
-        public override void WriteStartElement(TextWriter writer, string name, WriteContext namespacesDef)
+        public override void WriteElement(TextWriter writer, string name, WriteContext namespacesDef)
         {
-            this.WriteStartElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -69,12 +69,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // default value round-trips while an unset default is omitted.
             if ( DirectionType.Differs(this.dirField, DirectionType.GetDefault()) || this.dirFieldSpecified ) {
                 writer.Write(" dir=\"");
-                ToManyWriteValueQualifier(writer, this.dirField);
+                WriteValue(writer, this.dirField);
                 writer.Write("\"");
             }
         }
 
-        public override void WriteContent(TextWriter writer, WriteContext namespacesDef)
+        public override void WriteChildren(TextWriter writer, WriteContext namespacesDef)
         {
         }
 
@@ -90,7 +90,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return result;
         }
 
-        public override ElementBase CloneAsBase()
+        public override ElementBase CloneElement()
         {
             return CreateCopy();
         }

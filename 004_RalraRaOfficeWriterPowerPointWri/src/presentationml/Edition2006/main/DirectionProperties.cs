@@ -7,7 +7,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	/// Holds the dir attribute and tracks whether the source supplied it, so it can be written back
 	/// the same way.
 	/// </summary>
-	internal class DirectionProperties : ElementBase {
+	internal partial class DirectionProperties : ElementBase {
 		
 		internal string direction;
 		
@@ -37,27 +37,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 				handled = false;
 				if (childReader.NodeType == XmlNodeType.Element) {
-					handled = base.ᜀ(childReader);
+					handled = base.ProcessElement(childReader);
 					if (handled) {
 						childReader.Skip();
 					}
 				}
 			}
 		}
-		protected override void Initialize() {
+		protected override void ResetState() {
 		}
-		protected override void SetDefaultValues() {
+		protected override void InitializeState() {
 			this.direction = PlaceholderOrientation.ᜁ();
 		}
-		protected override void ClearFlags() {
+		protected override void ClearState() {
 		}
 		
 		public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool topLevel) {
-			base.ᜀ(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
+			base.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
 		}
 		
 		public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-			base.ᜀ(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			base.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		
 		public override void WriteAttributes(TextWriter writer) {
@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// came from the source, so input attributes survive a round trip.
 			if (PlaceholderOrientation.ᜀ(direction, PlaceholderOrientation.ᜁ()) || this.directionSet) {
 				writer.Write(" dir=\"");
-				ElementBase.ᜀ(writer, ((object)(direction)));
+				ElementBase.WriteValue(writer, ((object)(direction)));
 				writer.Write("\"");
 			}
 		}
@@ -79,7 +79,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			copy.directionSet = this.directionSet;
 			return copy;
 		}
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return CreateCopy();
 		}
 	}

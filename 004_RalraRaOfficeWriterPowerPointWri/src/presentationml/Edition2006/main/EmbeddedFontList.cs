@@ -34,7 +34,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 {
                     continue;
                 }
-                skipped = IsIgnorable(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -60,37 +60,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        protected override void ApplyDefaults()
+        protected override void ResetState()
         {
         }
 
-        protected override void PrepareState()
+        protected override void InitializeState()
         {
         }
 
         /// <summary>
         /// Gives an empty list, not null, so entries can be added at once.
         /// </summary>
-        protected override void ResetState()
+        protected override void ClearState()
         {
             embeddedFonts = new List<FontStyles>();
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
-            WriteElement(writer, name, PresentationNamespace, context, flag);
+            WriteElementCore(writer, name, PresentationNamespace, context, flag);
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            WriteElement(writer, name, PresentationNamespace, context);
+            WriteElementCore(writer, name, PresentationNamespace, context);
         }
 
         public override void WriteAttributes(TextWriter writer)
         {
         }
 
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
             WriteEmbeddedFonts(writer, context);
         }
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 writer.Write("\n");
                 if (font != null)
                 {
-                    font.WriteElement(writer, "embeddedFont", PresentationNamespace, context);
+                    font.Write(writer, "embeddedFont", PresentationNamespace, context);
                 }
             }
         }
@@ -129,7 +129,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return copy;
         }
 
-        public override ElementBase CloneAsBase()
+        public override ElementBase CloneElement()
         {
             return CopyEmbeddedFonts();
         }

@@ -44,14 +44,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     continue;
 
                 // Elements that the base class recognizes are skipped
-                handled = ReadBaseElement(reader);
+                handled = ProcessElement(reader);
                 if (handled == true) {
                     reader.Skip();
                     continue;
                 }
 
                 // Any other element is kept as raw XML
-                Content = ReadUnknownNode(reader);
+                Content = ProcessElement(reader);
             }
         }
 
@@ -59,16 +59,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void ResetState() {
         }
         
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
         }
         
-        protected override void ClearContent() {
+        protected override void ClearState() {
         }
         public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespace) {
-            this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespace);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespace);
         }
         public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter writer) {
@@ -78,7 +78,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\"");
         }
         
-        public override void WriteContent(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             // Fragment conformance with no declaration lets the raw XML be written into the middle
             // of a document that is already open.
             System.Xml.XmlWriterSettings settings = new XmlWriterSettings();
@@ -102,7 +102,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return copy;
         }
 
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.CloneExtension();
         }
     }

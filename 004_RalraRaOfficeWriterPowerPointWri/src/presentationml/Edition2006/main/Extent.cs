@@ -42,7 +42,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         if (localReader.NodeType != XmlNodeType.Element) {
           continue;
         }
-        foundElement = this.TestSpecialProperties(localReader);
+        foundElement = this.ProcessElement(localReader);
         // Unclaimed elements are not skipped, so the next Read steps into them and their
         // descendants are visited one by one.
         if (foundElement) {
@@ -51,14 +51,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
       }
     }
 
-    protected override void SpecialInitPropertiesAndFields() {
+    protected override void ResetState() {
       // Type begins at the size-type default, so a missing type attribute reads back as that
       // default.
       type = SizeTypes.GetDefault();
     }
 
     #endregion
-    protected override void  MapReturnValues()
+    protected override void  InitializeState()
     {
     }
 
@@ -78,12 +78,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     
     public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env, bool usePrefix)
     {
-      this.Build(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", env, usePrefix);
+      this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", env, usePrefix);
     }
     
     public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
     {
-      this.Build(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
+      this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
     }
 
     public override void WriteAttributes(TextWriter writer)
@@ -105,7 +105,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
       }
     }
 
-    public override void WriteContent(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
+    public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
     {
     }
 
@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
       ret.typeSpecified = typeSpecified;
       return ret;
     }
-    public override ElementBase Clone() {
+    public override ElementBase CloneElement() {
             return DeepClone();
     }
 

@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				skipped = false;
 				if (current.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					skipped = this.ShouldSkipElement(current);
+					skipped = this.ProcessElement(current);
 					if (skipped)
 					{
 						current.Skip();
@@ -47,24 +47,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 		
 		
-		protected override void ResetElements() {}
+		protected override void ResetState() {}
 		
 		
 		protected override void InitializeState() {}
 		
 		
-		protected override void ResetContent() {}
+		protected override void ClearState() {}
 		
 		
-		public override void WriteXml(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
 		{
-			this.WriteNamespacedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 		}
 		
 		
-		public override void WriteXmlElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteNamespacedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		
 		
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 		
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CopyFloat();
 		}

@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     continue;
 
                 // Elements that the base class recognizes are skipped
-                handled = ReadBaseElement(reader);
+                handled = ProcessElement(reader);
                 if (handled == true) {
                     // Skip already leaves the reader on the following node, so no further Read is
                     // made on the next pass.
@@ -97,7 +97,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// Only the font gets an empty default; the four style references stay null until they are
         /// set.
         /// </summary>
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
             Font = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.TextFont();
         }
         
@@ -105,11 +105,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         }
         
         public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespace) {
-            this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespace);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespace);
         }
         
         public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public override void WriteAttributes(TextWriter writer) {
@@ -119,7 +119,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// The font is written first, then regular, bold, italic and bold-italic, in that fixed
         /// order.
         /// </summary>
-        public override void WriteContent(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             this.WriteFont(writer, context);
             this.WriteRegular(writer, context);
             this.WriteBold(writer, context);
@@ -132,31 +132,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // adds an empty line.
             writer.Write("\n");
             if (Font != null)
-                Font.WriteChildElement(writer, "font", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                Font.Write(writer, "font", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public void WriteRegular(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if (Regular != null)
-                Regular.WriteChildElement(writer, "regular", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                Regular.Write(writer, "regular", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public void WriteBold(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if (Bold != null)
-                Bold.WriteChildElement(writer, "bold", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                Bold.Write(writer, "bold", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public void WriteItalic(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if (Italic != null)
-                Italic.WriteChildElement(writer, "italic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                Italic.Write(writer, "italic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public void WriteBoldItalic(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if (BoldItalic != null)
-                BoldItalic.WriteChildElement(writer, "boldItalic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                BoldItalic.Write(writer, "boldItalic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         /// <summary>
@@ -173,7 +173,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return copy;
         }
 
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.CloneFontStyles();
         }
     }

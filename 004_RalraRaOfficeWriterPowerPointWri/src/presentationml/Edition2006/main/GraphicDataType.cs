@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 // No child elements are kept here. Any element that ShouldSkip rejects is skipped
                 // whole, and any other element is stepped through node by node.
-                skipped = ShouldSkip(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -63,18 +63,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        protected override void ResetAttributes()
+        protected override void ResetState()
         {
             // A reset brings level back to 0. This is the same value WriteAttributes compares
             // against to decide whether to omit lvl.
             level = Convert.ToUInt32("0", CultureInfo.InvariantCulture);
         }
 
-        protected override void ResetState()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetDefaults()
+        protected override void ClearState()
         {
         }
 
@@ -88,7 +88,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="required">Required element flag</param>
         public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool required)
         {
-            this.WriteElement(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
         }
 
         /// <summary>
@@ -98,9 +98,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="tw">TextWriter to process output</param>
         /// <param name="tag">Element tag name</param>
         /// <param name="context">Write context</param>
-        public override void WriteContent(TextWriter tw, string tag, WriteContext context)
+        public override void WriteElement(TextWriter tw, string tag, WriteContext context)
         {
-            this.WriteContent(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter w)
@@ -142,7 +142,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Creates a deep copy instance of object "OleChartElement" implementing ElementBase.
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneTyped();
         }
@@ -180,7 +180,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 {
                     continue;
                 }
-                skipped = ShouldSkip(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -233,15 +233,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        protected override void ResetTargets()
+        protected override void ResetState()
         {
         }
 
-        protected override void ResetFields()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetMarkers()
+        protected override void ClearState()
         {
         }
 
@@ -255,7 +255,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="required">Required element flag</param>
         public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool required)
         {
-            this.WriteElement(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
         }
 
         /// <summary>
@@ -265,9 +265,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="tw">TextWriter to process output</param>
         /// <param name="tag">Element tag name</param>
         /// <param name="context">Write context</param>
-        public override void WriteContent(TextWriter tw, string tag, WriteContext context)
+        public override void WriteElement(TextWriter tw, string tag, WriteContext context)
         {
-            this.WriteContent(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter w)
@@ -378,7 +378,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Creates a deep copy instance of object "ShapeBuild" implementing ElementBase.
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneTyped();
         }
@@ -415,7 +415,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 {
                     continue;
                 }
-                skipped = ShouldSkip(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -423,15 +423,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        protected override void ResetElements()
-        {
-        }
-
         protected override void ResetState()
         {
         }
 
-        protected override void ResetFlags()
+        protected override void InitializeState()
+        {
+        }
+
+        protected override void ClearState()
         {
         }
 
@@ -445,7 +445,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="required">Required element flag</param>
         public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool required)
         {
-            this.WriteElement(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
         }
 
         /// <summary>
@@ -455,9 +455,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="tw">TextWriter to process output</param>
         /// <param name="tag">Element tag name</param>
         /// <param name="context">Write context</param>
-        public override void WriteContent(TextWriter tw, string tag, WriteContext context)
+        public override void WriteElement(TextWriter tw, string tag, WriteContext context)
         {
-            this.WriteContent(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter w)
@@ -486,7 +486,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Creates a deep copy instance of object "SubShapeElement" implementing ElementBase.
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneTyped();
         }
@@ -517,7 +517,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 {
                     continue;
                 }
-                skipped = ShouldSkip(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -543,15 +543,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        protected override void ResetChildren()
+        protected override void ResetState()
         {
         }
 
-        protected override void ResetRanges()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetLinks()
+        protected override void ClearState()
         {
         }
 
@@ -565,7 +565,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="required">Required element flag</param>
         public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool required)
         {
-            this.WriteElement(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
         }
 
         /// <summary>
@@ -575,9 +575,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="tw">TextWriter to process output</param>
         /// <param name="tag">Element tag name</param>
         /// <param name="context">Write context</param>
-        public override void WriteContent(TextWriter tw, string tag, WriteContext context)
+        public override void WriteElement(TextWriter tw, string tag, WriteContext context)
         {
-            this.WriteContent(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter w)
@@ -634,7 +634,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Creates a deep copy instance of object "TextElement" implementing ElementBase.
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return CloneTyped();
         }

@@ -36,7 +36,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     continue;
 
                 // Elements that the base class recognizes are skipped
-                handled = ReadBaseElement(reader);
+                handled = ProcessElement(reader);
                 if (handled == true) {
                     // Skip already leaves the reader on the node after the element, so the flag
                     // stops the next pass from reading past it.
@@ -86,21 +86,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// Only the properties, transform and graphic get empty defaults; ExtensionList is left
         /// null, so no extLst element is written until one is set.
         /// </summary>
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
             NonVisualProperties = new NonVisualGraphicFrameProperties();
             Transform = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Transform2D();
             Graphic = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicObject();
         }
         
-        protected override void ClearContent() {
+        protected override void ClearState() {
         }
         
         public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespace) {
-            this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespace);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespace);
         }
         
         public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public override void WriteAttributes(TextWriter writer) {
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// The children are written in the fixed order non-visual properties, transform, graphic,
         /// extensions, whatever order they were read in.
         /// </summary>
-        public override void WriteContent(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             this.WriteNonVisualProps(writer, context);
             this.WriteTransform(writer, context);
             this.WriteGraphic(writer, context);
@@ -121,13 +121,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // The line break is written even when the child is null.
             writer.Write("\n");
             if (NonVisualProperties != null)
-                NonVisualProperties.WriteChildElement(writer, "nvGraphicFramePr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                NonVisualProperties.Write(writer, "nvGraphicFramePr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public void WriteTransform(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if (Transform != null)
-                Transform.WriteChildElement(writer, "xfrm", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                Transform.Write(writer, "xfrm", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public void WriteGraphic(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
@@ -135,13 +135,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // The graphic is the one child written in the drawingml namespace; the other children
             // stay in the presentationml namespace.
             if (Graphic != null)
-                Graphic.WriteChildElement(writer, "graphic", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                Graphic.Write(writer, "graphic", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         public void WriteExtensions(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if (ExtensionList != null)
-                ExtensionList.WriteChildElement(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                ExtensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return copy;
         }
 
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.CloneFrame();
         }
     }

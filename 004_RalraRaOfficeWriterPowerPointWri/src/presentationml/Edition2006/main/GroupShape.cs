@@ -27,7 +27,7 @@ internal	partial class GroupShape:ElementBase{
 				// A true result means the base class took this node, so it is skipped whole and
 				// the flag stops the next pass from calling Read again, since Skip already left
 				// the reader on the following node.
-				flag = this.HandleSpecialNode(rdr);
+				flag = this.ProcessElement(rdr);
 				if (flag){
 					rdr.Skip();
 					continue;
@@ -120,15 +120,15 @@ internal	partial class GroupShape:ElementBase{
 			}
 		}
 		//body start
-		protected override void ResetAttributes(){
+		protected override void ResetState(){
 		}
-		protected override void CreateDefaultChildren(){
+		protected override void InitializeState(){
 			// A new group starts with empty non-visual and group properties, so WriteBody has both
 			// elements to write.
 			this.nonVisualGroupShapeProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.NonVisualGroupShapeProperties();
 			this.groupShapeProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ShapeProperties2();
 		}
-		protected override void RegisterChoices(){
+		protected override void ClearState(){
 			// Every choice list wraps this one collection, and each type is registered under
 			// ChoiceList0 with its element name so GetChoiceElementName can map a child's type
 			// back to its tag when writing.
@@ -155,16 +155,16 @@ internal	partial class GroupShape:ElementBase{
 			}
 		}
 		//body end
-		public override void  WriteXml(System.IO.TextWriter A_0,System.String A_1,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_2,System.Boolean A_3){
-			base.WriteXmlElement(A_0,A_1,"http://schemas.openxmlformats.org/presentationml/2006/main",A_2,A_3);
+		public override void  WriteElement(System.IO.TextWriter A_0,System.String A_1,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_2,System.Boolean A_3){
+			base.WriteElementCore(A_0,A_1,"http://schemas.openxmlformats.org/presentationml/2006/main",A_2,A_3);
 		}
-		public override void  WriteXml(System.IO.TextWriter A_0,System.String A_1,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_2){
-			base.WriteXmlElement(A_0,A_1,"http://schemas.openxmlformats.org/presentationml/2006/main",A_2);
+		public override void  WriteElement(System.IO.TextWriter A_0,System.String A_1,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_2){
+			base.WriteElementCore(A_0,A_1,"http://schemas.openxmlformats.org/presentationml/2006/main",A_2);
 		}
-		public override void  WriteStart(System.IO.TextWriter A_0){
+		public override void  WriteAttributes(System.IO.TextWriter A_0){
 		}
 		//custom code start: TYPE__BODY
-		public override void  WriteBody(System.IO.TextWriter A_0,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_1){
+		public override void  WriteChildren(System.IO.TextWriter A_0,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_1){
 		//code before:
 			this.WriteNonVisualProperties(A_0,A_1);
 			// Written in this order: nvGrpSpPr, grpSpPr, the choice children, then extLst.
@@ -181,14 +181,14 @@ internal	partial class GroupShape:ElementBase{
 		//code before:
 					A_0.Write("\n");
 					if(this.nonVisualGroupShapeProperties!=null){
-					this.nonVisualGroupShapeProperties.WriteTo(A_0,"nvGrpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+					this.nonVisualGroupShapeProperties.Write(A_0,"nvGrpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
 					}
 		}
 		public void WriteGroupProperties(System.IO.TextWriter A_0,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_1){
 		//code before:
 					A_0.Write("\n");
 					if(this.groupShapeProperties!=null){
-					this.groupShapeProperties.WriteTo(A_0,"grpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+					this.groupShapeProperties.Write(A_0,"grpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
 					}
 		}
 		public void WriteChoices(System.IO.TextWriter A_0,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_1){
@@ -204,7 +204,7 @@ internal	partial class GroupShape:ElementBase{
 					if (child!=null){
 			// The tag comes from the child's runtime type through the ChoiceList0 registrations,
 			// so a child whose type was never registered there has no name to be written under.
-			child.WriteTo(A_0,this.GetChoiceElementName("ChoiceList0",child.GetType()),"http://schemas.openxmlformats.org/presentationml/2006/main",A_1);
+			child.Write(A_0,this.GetElementName("ChoiceList0",child.GetType()),"http://schemas.openxmlformats.org/presentationml/2006/main",A_1);
 			}
 			}
 		//code after:
@@ -213,7 +213,7 @@ internal	partial class GroupShape:ElementBase{
 		//code before:
 					A_0.Write("\n");
 					if(this.extensionList!=null){
-					this.extensionList.WriteTo(A_0,"extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+					this.extensionList.Write(A_0,"extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
 					}
 		}
 		//custom code end
@@ -237,7 +237,7 @@ internal	partial class GroupShape:ElementBase{
 		//Copy Method End : TYPE__*__
 		//ASTGen Version: 1.0
 		//Copy Method Start: TYPE__PARENT__*__
-		public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase Clone(){
+		public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement(){
 			// Clone hands back the same deep copy as Copy, typed as ElementBase.
 			return  (this.Copy());
 		}

@@ -24,7 +24,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
             // When Skip has moved the reader past an ignorable element, the skipped flag stops the
             // next pass from calling Read and so losing the node it landed on.
-            skipped = this.IsIgnorable(reader);
+            skipped = this.ProcessElement(reader);
             if (skipped) {
                 reader.Skip();
             }
@@ -40,21 +40,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     }
 
 
-    protected override void InitializeDefaults() {
+    protected override void ResetState() {
     }
 
-    protected override void PrepareContent() {
+    protected override void InitializeState() {
     }
 
-    protected override void ResetOptions() {
+    protected override void ClearState() {
     }
 
-  public override void Write(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
-      WriteStartElement(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap, HasAttributes);
+  public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
+      WriteElementCore(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap, HasAttributes);
   }
 
-      public override void Write(TextWriter writer, string startTag, WriteContext nsmap) {
-          WriteStartElement(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap);
+      public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap) {
+          WriteElementCore(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap);
       }
 
     public override void WriteAttributes(TextWriter writer) {
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 
       // return a deep copy of the element.
-      public override ElementBase Duplicate() {
+      public override ElementBase CloneElement() {
           return this.CreateCopy();
       }
     } // End class

@@ -56,7 +56,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 _b_read_complete_ = false;
                 if (reader1.NodeType != XmlNodeType.Element) continue;
-                _b_read_complete_ = _baseclass_1.ReadCommonElement(reader1);
+                _b_read_complete_ = _baseclass_1.ProcessElement(reader1);
                 if (_b_read_complete_)
                 {
                     reader1.Skip();
@@ -83,7 +83,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// These defaults match the values WriteAttributes compares against: volume "50%", mute
         /// false, numSld 1, showWhenStopped true.
         /// </summary>
-        protected override void SetDefaults()
+        protected override void ResetState()
         {
             volume = System.Convert.ToString("50%", System.Globalization.CultureInfo.InvariantCulture);
             muted = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             showWhenStopped = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
         }
 
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
             commonTiming = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CommonTimeNode();
             target = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget();
@@ -103,12 +103,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
         public override void WriteElement(TextWriter writer, string name, WriteContext schema, bool isRoot)
         {
-            this.WriteQualified(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
         }
 
-        public override void WriteElementDefault(TextWriter writer, string localName, WriteContext schema)
+        public override void WriteElement(TextWriter writer, string localName, WriteContext schema)
         {
-            this.WriteQualified(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
         }
 
         /// <summary>
@@ -121,25 +121,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             if (volume != System.Convert.ToString("50%", System.Globalization.CultureInfo.InvariantCulture) || hasVolume)
             {
                 writer.Write(" vol=\"");
-                ElementBase.WriteAttributeValue(writer, volume);
+                ElementBase.WriteValue(writer, volume);
                 writer.Write("\"");
             }
-            if (BooleanConverter.IsTrue(BooleanConverter.Differ(muted, BooleanConverter.Parse("false"))) || hasMute)
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(muted, BooleanConverter.Parse("false"))) || hasMute)
             {
                 writer.Write(" mute=\"");
-                ElementBase.WriteAttributeValue(writer, muted);
+                ElementBase.WriteValue(writer, muted);
                 writer.Write("\"");
             }
             if (slideNumber != System.Convert.ToUInt32("1", System.Globalization.CultureInfo.InvariantCulture) || hasSlideNumber)
             {
                 writer.Write(" numSld=\"");
-                ElementBase.WriteAttributeValue(writer, slideNumber);
+                ElementBase.WriteValue(writer, slideNumber);
                 writer.Write("\"");
             }
-            if (BooleanConverter.IsTrue(BooleanConverter.Differ(showWhenStopped, BooleanConverter.Parse("true"))) || this.hasShowWhenStopped)
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(showWhenStopped, BooleanConverter.Parse("true"))) || this.hasShowWhenStopped)
             {
                 writer.Write(" showWhenStopped=\"");
-                ElementBase.WriteAttributeValue(writer, showWhenStopped);
+                ElementBase.WriteValue(writer, showWhenStopped);
                 writer.Write("\"");
             }
         }
@@ -147,7 +147,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// cTn is written before tgtEl, which is the same order the two children are read in.
         /// </summary>
-        public override void WriteXml(TextWriter writer, WriteContext schema)
+        public override void WriteChildren(TextWriter writer, WriteContext schema)
         {
             this.WriteCommonTiming(writer, schema);
             this.WriteTarget(writer, schema);
@@ -158,7 +158,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if (commonTiming != null)
             {
-                commonTiming.WriteChild(writer, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                commonTiming.Write(writer, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
             }
         }
 
@@ -167,7 +167,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if (target != null)
             {
-                target.WriteChild(writer, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                target.Write(writer, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
             }
         }
 
@@ -191,7 +191,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return clone_;
         }
 
-        public override ElementBase Copy()
+        public override ElementBase CloneElement()
         {
             return CloneCommand();
         }

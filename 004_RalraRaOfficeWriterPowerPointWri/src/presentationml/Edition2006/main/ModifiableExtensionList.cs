@@ -26,7 +26,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     if (!readRet) rdr.Read();
     readRet = false;
     if ( rdr.NodeType != global::System.Xml.XmlNodeType.Element) continue;
-    readRet = ShouldSkip(rdr);
+    readRet = ProcessElement(rdr);
     if (readRet)
     {
     rdr.Skip();
@@ -45,31 +45,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
     }
 
-    protected override void ResetModValues()
+    protected override void ResetState()
     {
     }
 
-    protected override void SetModDefaults()
+    protected override void InitializeState()
     {
     mod = BooleanConverter.Parse("false") ;
     }
 
-    protected override void InitializeExtensions()
+    protected override void ClearState()
     {
     extensions = new List<Extension>();
     }
 
-    public override void WriteModElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt, bool needDecl)
+    public override void WriteElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt, bool needDecl)
     {
-    this.WriteNamespacedElement(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt, needDecl);
+    this.WriteElementCore(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt, needDecl);
     }
 
-    public override void WriteModElementWithoutNamespace(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    public override void WriteElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
     {
-    this.WriteNamespacedElement(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt);
+    this.WriteElementCore(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt);
     }
  
-    public override void WriteModAttributes(System.IO.TextWriter wr)
+    public override void WriteAttributes(System.IO.TextWriter wr)
     {
     // mod is written only when it is true or was given in the input, so a default false does not
     // add the attribute.
@@ -81,7 +81,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     }
     }
 
-    public override void WriteModChildren(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    public override void WriteChildren(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
     {
     WriteExtensions(wr, nt);
     }
@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     // Each entry writes a newline, even a null one, which is then skipped.
     wr.Write("\n");
     if (rn == null) continue;
-    rn.WriteTo(wr,"ext","http://schemas.openxmlformats.org/presentationml/2006/main",nt);
+    rn.Write(wr,"ext","http://schemas.openxmlformats.org/presentationml/2006/main",nt);
     }
     }
  

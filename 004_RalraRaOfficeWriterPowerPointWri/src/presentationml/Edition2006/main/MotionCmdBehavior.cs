@@ -53,7 +53,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					continue;
 				// Skip is checked before the name match, so an element the base marks for skipping
 				// is never parsed, even when it is named cBhvr.
-				skipped = ((ElementBase)this).ShouldSkipElement(reader);
+				skipped = ((ElementBase)this).ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 				} else if (reader.LocalName == "cBhvr") {
@@ -72,7 +72,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// Clears only the presence flags; the stored numbers stay but are ignored because writing
 		/// and cloning check the flags first.
 		/// </summary>
-		protected override void ResetValues() {
+		protected override void ResetState() {
 			hasBy = false;
 			hasFrom = false;
 			hasTo = false;
@@ -82,11 +82,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// A freshly built element gets an empty cBhvr, whereas one parsed without a cBhvr child
 		/// keeps null and writes none.
 		/// </summary>
-		protected override void CreateElement() {
+		protected override void InitializeState() {
 			commonBehavior = new CommonBehavior();
 		}
 
-		protected override void Prepare() {
+		protected override void ClearState() {
 		}
 
 		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
@@ -128,7 +128,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// break here.
 			A_0.Write("\n");
 			if (commonBehavior != null)
-				commonBehavior.WriteElement(A_0, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				commonBehavior.Write(A_0, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
 		}
 
 		/// <summary>
@@ -187,7 +187,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				skipped = false;
 				if (reader.NodeType != XmlNodeType.Element)
 					continue;
-				skipped = ((ElementBase)this).ShouldSkipElement(reader);
+				skipped = ((ElementBase)this).ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 				} else if (reader.LocalName == "cBhvr") {
@@ -210,15 +210,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 		}
 
-		protected override void ResetValues() {
+		protected override void ResetState() {
 			hasZoomContents = false;
 		}
 
-		protected override void CreateElement() {
+		protected override void InitializeState() {
 			commonBehavior = new CommonBehavior();
 		}
 
-		protected override void Prepare() {
+		protected override void ClearState() {
 		}
 
 		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
@@ -251,25 +251,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public void WriteBehavior(TextWriter A_0, WriteContext A_1) {
 			A_0.Write("\n");
 			if (commonBehavior != null)
-				commonBehavior.WriteElement(A_0, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				commonBehavior.Write(A_0, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
 		}
 
 		public void WriteBy(TextWriter A_0, WriteContext A_1) {
 			A_0.Write("\n");
 			if (byPoint != null)
-				byPoint.WriteElement(A_0, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				byPoint.Write(A_0, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
 		}
 
 		public void WriteFrom(TextWriter A_0, WriteContext A_1) {
 			A_0.Write("\n");
 			if (fromPoint != null)
-				fromPoint.WriteElement(A_0, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				fromPoint.Write(A_0, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
 		}
 
 		public void WriteTo(TextWriter A_0, WriteContext A_1) {
 			A_0.Write("\n");
 			if (toPoint != null)
-				toPoint.WriteElement(A_0, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				toPoint.Write(A_0, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
 		}
 
 		/// <summary>
@@ -297,7 +297,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	/// <summary>
 	/// Command effect: type and cmd are kept only when present and non-empty.
 	/// </summary>
-	internal class CommandBehavior : ElementBase {
+	internal partial class CommandBehavior : ElementBase {
 		private CommandType commandType;
 		private bool hasCommandType;
 		private string command;
@@ -328,7 +328,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				skipped = false;
 				if (reader.NodeType != XmlNodeType.Element)
 					continue;
-				skipped = ((ElementBase)this).ShouldSkipElement(reader);
+				skipped = ((ElementBase)this).ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 				} else if (reader.LocalName == "cBhvr") {
@@ -339,16 +339,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 		}
 
-		protected override void ResetValues() {
+		protected override void ResetState() {
 			hasCommandType = false;
 			hasCommand = false;
 		}
 
-		protected override void CreateElement() {
+		protected override void InitializeState() {
 			commonBehavior = new CommonBehavior();
 		}
 
-		protected override void Prepare() {
+		protected override void ClearState() {
 		}
 
 		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
@@ -381,7 +381,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public void WriteBehavior(TextWriter A_0, WriteContext A_1) {
 			A_0.Write("\n");
 			if (commonBehavior != null)
-				commonBehavior.WriteElement(A_0, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				commonBehavior.Write(A_0, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
 		}
 
 		public CommandBehavior Clone() {

@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 				// Elements the base marks for skipping are jumped over with their whole subtree
 				// before any name matching.
-				skipped = ᜀ(reader1);
+				skipped = ProcessElement(reader1);
 				if (skipped) {
 					reader1.Skip();
 				} else if ((reader1.LocalName == "cBhvr")) {
@@ -99,7 +99,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 
 		///<exclude/>
-		protected override void ResetFlags() {
+		protected override void ResetState() {
 			// Clearing the flags means no attribute is written until it is parsed or set again.
 			aim = false;
 			aio = false;
@@ -109,22 +109,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 
 		///<exclude/>
-		protected override void InitializeElements() {
+		protected override void InitializeState() {
 			aiv = new CommonBehavior();
 		}
 
 		///<exclude/>
-		protected override void InitializeDefaults() {
+		protected override void ClearState() {
 		}
 
 		///<exclude/>
 		public override void WriteElement(System.IO.TextWriter sw, string ns, WriteContext opt, bool nsDecl) {
-			this.ᜀ(sw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt, nsDecl);
+			this.WriteElementCore(sw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt, nsDecl);
 		}
 
 		///<exclude/>
 		public override void WriteElement(System.IO.TextWriter xw, string ns, WriteContext opt) {
-			this.ᜀ(xw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt);
+			this.WriteElementCore(xw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt);
 		}
 
 		///<exclude/>
@@ -133,33 +133,33 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// round-trips without them.
 			if (this.aim) {
 				sw.Write(" origin=\"");
-				ElementBase.ᜀ(sw, this.ail);
+				ElementBase.WriteValue(sw, this.ail);
 				sw.Write("\"");
 			}
 			if (this.aio) {
 				sw.Write(" path=\"");
-				ElementBase.ᜀ(sw, this.ain);
+				ElementBase.WriteValue(sw, this.ain);
 				sw.Write("\"");
 			}
 			if (this.aiq) {
 				sw.Write(" pathEditMode=\"");
-				ElementBase.ᜀ(sw, this.aip);
+				ElementBase.WriteValue(sw, this.aip);
 				sw.Write("\"");
 			}
 			if (this.ais) {
 				sw.Write(" rAng=\"");
-				ElementBase.ᜀ(sw, this.air);
+				ElementBase.WriteValue(sw, this.air);
 				sw.Write("\"");
 			}
 			if (this.aiu) {
 				sw.Write(" ptsTypes=\"");
-				ElementBase.ᜀ(sw, this.ait);
+				ElementBase.WriteValue(sw, this.ait);
 				sw.Write("\"");
 			}
 		}
 
 		///<exclude/>
-		public override void WriteContent(System.IO.TextWriter sw, WriteContext context) {
+		public override void WriteChildren(System.IO.TextWriter sw, WriteContext context) {
 			// Children are written in the order behaviour, by, from, to, rotation centre; changing
 			// the order changes the XML produced.
 			this.WriteBehavior(sw, context);
@@ -174,7 +174,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// A newline is written before each child slot whether or not that child exists.
 			sw.Write("\n");
 			if (this.aiv != null) {
-				this.aiv.ᜁ(sw, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.aiv.Write(sw, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public void WriteBy(System.IO.TextWriter sw, WriteContext context) {
 			sw.Write("\n");
 			if (this.aiw != null) {
-				this.aiw.ᜁ(sw, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.aiw.Write(sw, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -190,7 +190,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public void WriteFrom(System.IO.TextWriter sw, WriteContext context) {
 			sw.Write("\n");
 			if (this.aix != null) {
-				this.aix.ᜁ(sw, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.aix.Write(sw, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -198,7 +198,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public void WriteTo(System.IO.TextWriter sw, WriteContext context) {
 			sw.Write("\n");
 			if (this.aiy != null) {
-				this.aiy.ᜁ(sw, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.aiy.Write(sw, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -206,7 +206,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public void WriteRotationCenter(System.IO.TextWriter sw, WriteContext context) {
 			sw.Write("\n");
 			if (this.aiz != null) {
-				this.aiz.ᜁ(sw, "rCtr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.aiz.Write(sw, "rCtr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -246,7 +246,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 
 		///<exclude/>
-		public override ElementBase CreateClone() {
+		public override ElementBase CloneElement() {
 			return this.Copy();
 		}
 	} // MotionElement

@@ -43,7 +43,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 // Elements the base class rejects are skipped whole, together with their children,
                 // so nothing from them reaches the fields below.
-                skipped = this.ShouldSkip(xml);
+                skipped = this.ProcessElement(xml);
                 if (skipped)
                 {
                     xml.Skip();
@@ -77,7 +77,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Any pre initialization code you want can go here
         /// </summary>
-        protected override void InitializeDefaults()
+        protected override void ResetState()
         {
         }
         
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// here so that you don't have to check for null references 
         /// throughout the code that uses this class.
         /// </summary>
-        protected override void InitializeReferences()
+        protected override void InitializeState()
         {
             // These defaults make a new instance write all three children. The read constructor
             // replaces whichever of them appear in the input.
@@ -98,7 +98,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Any post initialization code you want can go here
         /// </summary>
-        protected override void ResetState()
+        protected override void ClearState()
         {
         }
         
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, 
                 bool CountAttributes)
         {
-            this.WriteElementInNamespace(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, CountAttributes);
+            this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, CountAttributes);
         }
         
         /// <summary>
@@ -130,7 +130,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 string prefix, 
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElementInNamespace(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         /// <summary>
@@ -147,7 +147,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         /// <param name="writer">Text writer to write XML out to.</param>
         /// <param name="context">The context used while writing.</param>
-        public override void WriteContent(
+        public override void WriteChildren(
                 System.IO.TextWriter writer, 
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
@@ -170,7 +170,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((nonVisualDrawingProps != null))
             {
-                nonVisualDrawingProps.WriteAs(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                nonVisualDrawingProps.Write(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -184,7 +184,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((graphicFrameProps != null))
             {
-                graphicFrameProps.WriteAs(writer, "cNvGraphicFramePr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                graphicFrameProps.Write(writer, "cNvGraphicFramePr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -198,7 +198,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((nonVisualProps != null))
             {
-                nonVisualProps.WriteAs(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                nonVisualProps.Write(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -219,7 +219,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Returns a copy of this object.
         /// </summary>
-        public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase Clone()
+        public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement()
         {
             return this.CloneProperties();
         }

@@ -29,7 +29,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				if (childReader.NodeType != XmlNodeType.Element) {
 					continue;
 				}
-				handled = base.ᜀ(childReader);
+				handled = base.ProcessElement(childReader);
 				if (handled) {
 					childReader.Skip();
 				}
@@ -54,22 +54,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// A fresh instance starts with all three children present, so all three are written even
 		/// if never set.
 		/// </summary>
-		protected override void Initialize() {
+		protected override void ResetState() {
 			this.nonVisualProps = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualDrawingProps();
 			this.pictureProps = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualPictureProperties2();
 			this.applicationProps = new ApplicationNonVisualProperties();
 	}
-		protected override void ResetState() {
+		protected override void InitializeState() {
 	}
-		protected override void ClearFlags() {
+		protected override void ClearState() {
 	}
 		
 		public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool topLevel) {
-			base.ᜀ(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
+			base.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
 		}
 		
 		public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-			base.ᜀ(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			base.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		
 		public override void WriteAttributes(TextWriter writer) {
@@ -87,21 +87,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// A newline precedes each child slot even when that child is null.
 			writer.Write("\n");
 			if ((this.nonVisualProps != null)) {
-				this.nonVisualProps.ᜁ(writer, "cNvPr", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.nonVisualProps.Write(writer, "cNvPr", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
 		public void WritePictureProps(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
 			writer.Write("\n");
 			if ((this.pictureProps != null)) {
-				this.pictureProps.ᜁ(writer, "cNvPicPr", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.pictureProps.Write(writer, "cNvPicPr", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
 		public void WriteApplicationProps(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
 			writer.Write("\n");
 			if ((this.applicationProps != null)) {
-				this.applicationProps.ᜁ(writer, "nvPr", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.applicationProps.Write(writer, "nvPr", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -113,7 +113,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			copy.applicationProps = ((this.applicationProps == null) ? null : this.applicationProps.Clone());
 			return copy;
 		}
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return this.CreateCopy();
 		}
 	}

@@ -31,7 +31,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 // After Skip the reader already sits on the next node, which is why the flag
                 // suppresses the next Read.
-                skipped = this.ReadUntilFalseIfElementMatchesMyQualifiedName(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                     continue;
@@ -56,7 +56,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        protected override void ResetDefaults()
+        protected override void ResetState()
         {
         }
 
@@ -64,25 +64,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// Gives a fresh element all three children, so writing one produces cNvPr, cNvSpPr and
         /// nvPr.
         /// </summary>
-        protected override void InitializeElements()
+        protected override void InitializeState()
         {
             this.cNvPrField = new drawingml_2006_main.NonVisualDrawingProps();
             this.cNvSpPrField = new drawingml_2006_main.NonVisualShapeProps();
             this.nvPrField = new ApplicationNonVisualProperties();
         }
 
-        protected override void ClearChildren()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext namespacesDef, bool includeDefinition)
         {
-            this.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef, includeDefinition);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef, includeDefinition);
         }
 
-        public override void WriteStartElement(TextWriter writer, string name, WriteContext namespacesDef)
+        public override void WriteElement(TextWriter writer, string name, WriteContext namespacesDef)
         {
-            this.WriteStartElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -92,7 +92,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Order matters: the schema sequence is cNvPr, then cNvSpPr, then nvPr.
         /// </summary>
-        public override void WriteContent(TextWriter writer, WriteContext namespacesDef)
+        public override void WriteChildren(TextWriter writer, WriteContext namespacesDef)
         {
             this.WriteNonVisualDrawingProps(writer, namespacesDef);
             this.WriteNonVisualShapeProps(writer, namespacesDef);
@@ -105,7 +105,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // on which children exist.
             writer.Write("\n");
             if (this.cNvPrField != null) {
-                this.cNvPrField.WriteTo(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
+                this.cNvPrField.Write(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
             }
         }
 
@@ -113,7 +113,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.cNvSpPrField != null) {
-                this.cNvSpPrField.WriteTo(writer, "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
+                this.cNvSpPrField.Write(writer, "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
             }
         }
 
@@ -121,7 +121,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.nvPrField != null) {
-                this.nvPrField.WriteTo(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
+                this.nvPrField.Write(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
             }
         }
 
@@ -139,7 +139,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return result;
         }
 
-        public override ElementBase CloneAsBase()
+        public override ElementBase CloneElement()
         {
             return CreateCopy();
         }

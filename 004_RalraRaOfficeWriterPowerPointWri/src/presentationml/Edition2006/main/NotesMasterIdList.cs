@@ -48,7 +48,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void ResetState()
 		{
 		}
-		protected override void ResetChildren()
+		protected override void InitializeState()
 		{
 		}
 		protected override void ClearState()
@@ -58,7 +58,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props, invert);
 		}
-		public override void WriteElementDefault(TextWriter sw, string name, WriteContext props)
+		public override void WriteElement(TextWriter sw, string name, WriteContext props)
 		{
 			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props);
 		}
@@ -77,7 +77,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			sw.Write("\n");
 			if (this.notesMasterReference != null)
 			{
-				this.notesMasterReference.WriteChildElement(sw, "notesMasterId", "http://schemas.openxmlformats.org/presentationml/2006/main", props);
+				this.notesMasterReference.Write(sw, "notesMasterId", "http://schemas.openxmlformats.org/presentationml/2006/main", props);
 			}
 		}
 		public NotesMasterIdList CloneSettings()
@@ -89,7 +89,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			copy.notesMasterReference = (this.notesMasterReference == null) ? null : this.notesMasterReference.CloneSettings();
 			return copy;
 		}
-		public override ElementBase CreateCopy()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneSettings();
 		}

@@ -56,7 +56,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void ResetState()
 		{
 		}
-		protected override void ResetChildren()
+		protected override void InitializeState()
 		{
 		}
 		protected override void ClearState()
@@ -66,7 +66,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props, invert);
 		}
-		public override void WriteElementDefault(TextWriter sw, string name, WriteContext props)
+		public override void WriteElement(TextWriter sw, string name, WriteContext props)
 		{
 			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props);
 		}
@@ -89,7 +89,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			sw.Write("\n");
 			if (this.extensionList != null)
 			{
-				this.extensionList.WriteChildElement(sw, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", props);
+				this.extensionList.Write(sw, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", props);
 			}
 		}
 		/// <summary>
@@ -105,7 +105,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			copy.extensionList = (this.extensionList == null) ? null : this.extensionList.CloneSettings();
 			return copy;
 		}
-		public override ElementBase CreateCopy()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneSettings();
 		}

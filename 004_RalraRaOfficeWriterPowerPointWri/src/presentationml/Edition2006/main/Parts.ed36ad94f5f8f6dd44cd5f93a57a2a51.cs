@@ -64,7 +64,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     // HandleSpecialElement gets the first look at every child element. When it
                     // returns true, the element is skipped whole and never reaches the name checks
                     // below.
-                    skipped = this.HandleSpecialElement(current);
+                    skipped = this.ProcessElement(current);
                     if (skipped)
                     {
                         current.Skip();
@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
         
-        protected override void InitializeChildren()
+        protected override void ResetState()
         {
         }
         
@@ -132,7 +132,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// All three flags default to true. WriteAttributes compares against the same parsed
         /// "true", so these two places must change together.
         /// </summary>
-        protected override void SetDefaultAttributes()
+        protected override void InitializeState()
         {
             this.showMasterSp = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
             this.showMasterPhAnim = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
@@ -143,7 +143,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// cSld is the one child a new slide always gets. The others stay null and are left out
         /// when writing.
         /// </summary>
-        protected override void CreateRequiredChildren()
+        protected override void ClearState()
         {
             this.commonSlideData = new CommonSlideData();
         }
@@ -166,12 +166,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
         {
-            this.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         /// <summary>
@@ -325,7 +325,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 skipped = false;
                 if ((current.NodeType == System.Xml.XmlNodeType.Element))
                 {
-                    skipped = this.HandleSpecialElement(current);
+                    skipped = this.ProcessElement(current);
                     if (skipped)
                     {
                         current.Skip();
@@ -381,7 +381,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
         
-        protected override void InitializeChildren()
+        protected override void ResetState()
         {
         }
         
@@ -389,7 +389,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// The default name is the empty string. WriteAttributes compares against the same value to
         /// decide whether to write the attribute.
         /// </summary>
-        protected override void SetDefaultAttributes()
+        protected override void InitializeState()
         {
             this.name = System.Convert.ToString("", global::System.Globalization.CultureInfo.InvariantCulture);
         }
@@ -398,7 +398,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// spTree is the required child of cSld, so new common slide data always starts with an
         /// empty group shape as its shape tree.
         /// </summary>
-        protected override void CreateRequiredChildren()
+        protected override void ClearState()
         {
             this.shapeTree = new GroupShape();
         }
@@ -417,12 +417,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         
         public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
         {
-            this.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer)

@@ -77,7 +77,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			this.hasSaltValue = false;
 			this.hasSpinValue = false;
 		}
-		protected override void ResetChildren()
+		protected override void InitializeState()
 		{
 		}
 		protected override void ClearState()
@@ -87,7 +87,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props, invert);
 		}
-		public override void WriteElementDefault(TextWriter sw, string name, WriteContext props)
+		public override void WriteElement(TextWriter sw, string name, WriteContext props)
 		{
 			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props);
 		}
@@ -154,7 +154,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 			return copy;
 		}
-		public override ElementBase CreateCopy()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneSettings();
 		}

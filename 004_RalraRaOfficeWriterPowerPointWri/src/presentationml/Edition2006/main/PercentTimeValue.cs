@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 flag = false;
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
-                flag = ShouldSkip(reader);
+                flag = ProcessElement(reader);
                 if (flag) 
                 {
                     reader.Skip();
@@ -64,7 +64,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 #pragma warning restore 162
         }
-        protected override void ValidateState()
+        protected override void ClearState()
         {
 
 #pragma warning restore 162
@@ -72,12 +72,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
  
         public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr, bool alternateContent)
         {
-            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
+            this.WriteElementCore(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
         }
  
         public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+            this.WriteElementCore(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
         }
  
         /// <summary>
@@ -87,11 +87,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         public override void WriteAttributes(System.IO.TextWriter sw)
         {
             sw.Write(" val=\"");
-            ElementBase.WriteAttributeValue(sw, asu);
+            ElementBase.WriteValue(sw, asu);
             sw.Write("\"");
         }
  
-        public override void WriteContent(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        public override void WriteChildren(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
         }
  
@@ -107,7 +107,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return cloned;
         }
  
-        public override ElementBase Clone_IMPL()
+        public override ElementBase CloneElement()
         {
             return this.ClonePercentTime();
         }

@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         }
         // Elements claimed by the base class are skipped whole, so their subtrees are never
         // matched against the names below.
-        foundElement = this.TestSpecialProperties(localReader);
+        foundElement = this.ProcessElement(localReader);
         if (foundElement) {
           localReader.Skip();
           continue;
@@ -79,14 +79,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     /// Description, shape properties and image fill start as empty objects while style and
     /// extensions stay null, so a new picture writes the first three but omits the last two.
     /// </summary>
-    protected override void SpecialInitPropertiesAndFields() {
+    protected override void ResetState() {
       nvPicPr =new NonVisualPicture();
       spPr =new ShapeProperties();
       blipFill =new BlipFill2();
     }
 
     #endregion
-    protected override void  MapReturnValues()
+    protected override void  InitializeState()
     {
     }
 
@@ -101,12 +101,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     
     public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env, bool usePrefix)
     {
-      this.Build(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", env, usePrefix);
+      this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", env, usePrefix);
     }
     
     public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
     {
-      this.Build(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
+      this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
     }
 
     public override void WriteAttributes(TextWriter writer)
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     /// <summary>
     /// Serializes the inner elements.
     /// </summary>
-    public override void WriteContent(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
+    public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
     {
 		// The order of these calls fixes the order of the child elements in the output, so keep it
 		// when adding or moving a child.
@@ -132,35 +132,35 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
       // blank line in the output.
       writer.Write("\n");
       if (nvPicPr != null) {
-        nvPicPr.BuildChild(writer, "nvPicPr", @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
+        nvPicPr.Write(writer, "nvPicPr", @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
       }
     }
     public void WriteBlipFill(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
     {
       writer.Write("\n");
       if (blipFill != null) {
-        blipFill.BuildChild(writer, "blipFill", @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
+        blipFill.Write(writer, "blipFill", @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
       }
     }
     public void WriteShapeProperties(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
     {
       writer.Write("\n");
       if (spPr != null) {
-        spPr.BuildChild(writer, "spPr", @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
+        spPr.Write(writer, "spPr", @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
       }
     }
     public void WriteStyle(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
     {
       writer.Write("\n");
       if (style != null) {
-        style.BuildChild(writer, "style", @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
+        style.Write(writer, "style", @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
       }
     }
     public void WriteExtensionList(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
     {
       writer.Write("\n");
       if (extLst != null) {
-        extLst.BuildChild(writer, "extLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
+        extLst.Write(writer, "extLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
       }
     }
 
@@ -177,7 +177,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             ret.extLst = extLst != null ? extLst.CloneWithExtensions() : null;
       return ret;
     }
-    public override ElementBase Clone() {
+    public override ElementBase CloneElement() {
             return DeepClone();
     }
 

@@ -72,7 +72,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			{
 				if ( text.Length > 0 )
 				{
-					this.hasCustomPrompt = BooleanConverter.ᜀ( text );
+					this.hasCustomPrompt = BooleanConverter.Parse( text );
 					 this.hasCustomPromptSpecified = true;
 				}
 			}
@@ -89,7 +89,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				if ( reader.NodeType == XmlNodeType.Element )
 				{
 					childReader = null;
-					isSkipped = ᜀ( reader );
+					isSkipped = ProcessElement( reader );
 					if ( !isSkipped )
 					{
 						switch ( reader.LocalName )
@@ -129,37 +129,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return result;
         }
 		
-		public override ElementBase Copy() { return Clone(); }
+		public override ElementBase CloneElement() { return Clone(); }
 
 		/// Sets default attribute values.
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
             this.placeholderType = PlaceholderType.ᜇ();
             this.orientation = PlaceholderOrientation.ᜁ();
             this.size = PlaceholderSize.ᜂ();
             // The default index is 0.
             this.index = Convert.ToUInt32( "0", CultureInfo.InvariantCulture );
-            this.hasCustomPrompt = BooleanConverter.ᜀ( "false" );
+            this.hasCustomPrompt = BooleanConverter.Parse( "false" );
 
 		}
 
-		protected override void SetFixedAttributes()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ResetState()
+		protected override void ClearState()
 		{
 		}
 
 		#region Output
 		public override void WriteElement(TextWriter writer, string nodeName, WriteContext state, bool returnState)
 		{
-			this.ᜀ(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", state, returnState);
+			this.WriteElementCore(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", state, returnState);
 		}
 
 		public override void WriteElement(TextWriter writer, string level, WriteContext state)
 		{
-			this.ᜀ(writer, level, "http://schemas.openxmlformats.org/presentationml/2006/main", state);
+			this.WriteElementCore(writer, level, "http://schemas.openxmlformats.org/presentationml/2006/main", state);
 		}
 
 		/// <summary>
@@ -173,21 +173,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			if (PlaceholderType.ᜀ(placeholderType, PlaceholderType.ᜇ()) || placeholderTypeSpecified)
 			{
 				writer.Write(" type=\"");
-				ElementBase.ᜀ(writer, placeholderType);
+				ElementBase.WriteValue(writer, placeholderType);
 				writer.Write("\"");
 			}
 
 			if (PlaceholderOrientation.ᜀ(orientation, PlaceholderOrientation.ᜁ()) || orientationSpecified)
 			{
 				writer.Write(" orient=\"");
-				ElementBase.ᜀ(writer, orientation);
+				ElementBase.WriteValue(writer, orientation);
 				writer.Write("\"");
 			}
 
 			if (PlaceholderSize.ᜀ(size, PlaceholderSize.ᜂ()) || sizeSpecified)
 			{
 				writer.Write(" sz=\"");
-				ElementBase.ᜀ(writer, size);
+				ElementBase.WriteValue(writer, size);
 				writer.Write("\"");
 			}
 
@@ -195,14 +195,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			if (index != Convert.ToUInt32("0", CultureInfo.InvariantCulture) || indexSpecified)
 			{
 				writer.Write(" idx=\"");
-				ElementBase.ᜀ(writer, index);
+				ElementBase.WriteValue(writer, index);
 				writer.Write("\"");
 			}
 
-			if (BooleanConverter.ᜀ(BooleanConverter.ᜀ(hasCustomPrompt, BooleanConverter.ᜀ("false"))) || hasCustomPromptSpecified)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(hasCustomPrompt, BooleanConverter.Parse("false"))) || hasCustomPromptSpecified)
 			{
 				writer.Write(" hasCustomPrompt=\"");
-				ElementBase.ᜀ(writer, hasCustomPrompt);
+				ElementBase.WriteValue(writer, hasCustomPrompt);
 				writer.Write("\"");
 			}
 		}
@@ -221,7 +221,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (extensionList != null)
 			{
-				extensionList.ᜁ( writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", state );
+				extensionList.Write( writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", state );
 			}
 		}
 		#endregion Output

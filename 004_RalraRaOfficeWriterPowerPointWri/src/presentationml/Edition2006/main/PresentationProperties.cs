@@ -149,7 +149,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 // Skip moves the reader past the whole skipped element, so the loop continues
                 // without calling Read again.
-                skipRead = this.ShouldSkipElement(reader);
+                skipRead = this.ProcessElement(reader);
                 if (skipRead)
                 {
                     reader.Skip();

@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// This overrides the base class copy hook and returns the fully typed clone.
         /// </summary>
-        public override ElementBase CreateCopy()
+        public override ElementBase CloneElement()
         {
             return this.CreateClone();
         }

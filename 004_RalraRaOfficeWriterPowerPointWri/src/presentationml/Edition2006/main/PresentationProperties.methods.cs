@@ -9,7 +9,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// disagree, an attribute that is never set would be written anyway, or a set value would
         /// be dropped.
         /// </summary>
-        protected override void InitializeDefaults()
+        protected override void ResetState()
         {
             this.bookmarkIdSeed = System.Convert.ToUInt32("1", System.Globalization.CultureInfo.InvariantCulture);
             this.firstSlideNum = System.Convert.ToInt32("1", System.Globalization.CultureInfo.InvariantCulture);
@@ -31,12 +31,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// notesSz is the one child created even when nothing is read, so a new element always
         /// writes a notes size.
         /// </summary>
-        protected override void CreateRequiredChildren()
+        protected override void InitializeState()
         {
             this.notesSize = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Extents();
         }
 
-        protected override void ResetDefaults()
+        protected override void ClearState()
         {
         }
 
@@ -58,12 +58,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
         public override void WriteElement(TextWriter writer, string localName, WriteContext extraNamespaceMapping, bool isOpNode)
         {
-            this.WriteElement(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping, isOpNode);
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping, isOpNode);
         } // Method WriteElement
 
-        public override void WriteNamedElement(TextWriter writer, string localName, WriteContext extraNamespaceMapping)
+        public override void WriteElement(TextWriter writer, string localName, WriteContext extraNamespaceMapping)
         {
-            this.WriteNamedElement(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
         } // Method WriteNamedElement
 
         public override void WriteAttributes(TextWriter writer)
@@ -155,7 +155,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// order their fields happen to be declared. Reordering these calls would produce XML that
         /// does not follow that sequence.
         /// </summary>
-        public override void WriteChildElements(TextWriter writer, WriteContext extraNamespaceMapping)
+        public override void WriteChildren(TextWriter writer, WriteContext extraNamespaceMapping)
         {
             this.WriteSlideMasterIdList(writer, extraNamespaceMapping);
             this.WriteNotesMasterIdList(writer, extraNamespaceMapping);
@@ -180,7 +180,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // leaves a blank line in the output. This holds for every child writer below.
             writer.Write("\n");
             if (this.slideMasterIdList != null) {
-                this.slideMasterIdList.WriteTo(writer, "sldMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.slideMasterIdList.Write(writer, "sldMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -188,7 +188,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.notesMasterIdList != null) {
-                this.notesMasterIdList.WriteTo(writer, "notesMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.notesMasterIdList.Write(writer, "notesMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.handoutMasterIdList != null) {
-                this.handoutMasterIdList.WriteTo(writer, "handoutMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.handoutMasterIdList.Write(writer, "handoutMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -204,7 +204,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.slideIdList != null) {
-                this.slideIdList.WriteTo(writer, "sldIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.slideIdList.Write(writer, "sldIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -212,7 +212,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.slideSize != null) {
-                this.slideSize.WriteTo(writer, "sldSz", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.slideSize.Write(writer, "sldSz", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -220,7 +220,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.notesSize != null) {
-                this.notesSize.WriteTo(writer, "notesSz", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.notesSize.Write(writer, "notesSz", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -228,7 +228,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.smartTags != null) {
-                this.smartTags.WriteTo(writer, "smartTags", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.smartTags.Write(writer, "smartTags", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -236,7 +236,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.embeddedFontList != null) {
-                this.embeddedFontList.WriteTo(writer, "embeddedFontLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.embeddedFontList.Write(writer, "embeddedFontLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -244,7 +244,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.customShowList != null) {
-                this.customShowList.WriteTo(writer, "custShowLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.customShowList.Write(writer, "custShowLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -252,7 +252,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.photoAlbum != null) {
-                this.photoAlbum.WriteTo(writer, "photoAlbum", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.photoAlbum.Write(writer, "photoAlbum", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -260,7 +260,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.customDataList != null) {
-                this.customDataList.WriteTo(writer, "custDataLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.customDataList.Write(writer, "custDataLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -268,7 +268,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.kinsoku != null) {
-                this.kinsoku.WriteTo(writer, "kinsoku", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.kinsoku.Write(writer, "kinsoku", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -276,7 +276,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.defaultTextStyle != null) {
-                this.defaultTextStyle.WriteTo(writer, "defaultTextStyle", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.defaultTextStyle.Write(writer, "defaultTextStyle", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -284,7 +284,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.modifyVerifier != null) {
-                this.modifyVerifier.WriteTo(writer, "modifyVerifier", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.modifyVerifier.Write(writer, "modifyVerifier", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
 
@@ -292,7 +292,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             writer.Write("\n");
             if (this.extensionList != null) {
-                this.extensionList.WriteTo(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
+                this.extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping);
             }; // End if
         }
         #endregion

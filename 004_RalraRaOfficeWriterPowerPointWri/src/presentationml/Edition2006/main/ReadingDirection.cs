@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 {
                     continue;
                 }
-                skipped = IsIgnorable(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -58,27 +58,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// "l" is the default. WriteAttributes compares against this same value.
         /// </summary>
-        protected override void ApplyDefaults()
+        protected override void ResetState()
         {
             direction = Convert.ToString("l", CultureInfo.InvariantCulture);
         }
 
-        protected override void PrepareState()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetState()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
-            WriteElement(writer, name, PresentationNamespace, context, flag);
+            WriteElementCore(writer, name, PresentationNamespace, context, flag);
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            WriteElement(writer, name, PresentationNamespace, context);
+            WriteElementCore(writer, name, PresentationNamespace, context);
         }
 
         /// <summary>
@@ -90,12 +90,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             if (direction != Convert.ToString("l", CultureInfo.InvariantCulture) || hasDirection)
             {
                 writer.Write(" dir=\"");
-                ElementBase.WriteAttributeValue(writer, direction);
+                ElementBase.WriteValue(writer, direction);
                 writer.Write("\"");
             }
         }
 
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
         }
 
@@ -111,7 +111,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return copy;
         }
 
-        public override ElementBase CloneAsBase()
+        public override ElementBase CloneElement()
         {
             return CopyDirection();
         }

@@ -7,7 +7,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 
-internal class RelationReference : ElementBase
+internal partial class RelationReference : ElementBase
 {
 	internal string relationId;
 	internal bool relationIdSet;
@@ -35,7 +35,7 @@ internal class RelationReference : ElementBase
 			skipped = false;
 			// This element has no children to keep, so every element is either skipped through
 			// ShouldSkipElement or read past, and only the r:id attribute is kept.
-			if (reader.NodeType == XmlNodeType.Element && ShouldSkipElement(reader))
+			if (reader.NodeType == XmlNodeType.Element && ProcessElement(reader))
 			{
 				skipped = true;
 				reader.Skip();
@@ -43,13 +43,13 @@ internal class RelationReference : ElementBase
 		}
 	}
 
-	protected override void ResetFields()
+	protected override void ResetState()
 	{
 	}
-	protected override void ClearFields()
+	protected override void InitializeState()
 	{
 	}
-	protected override void InitializeFields()
+	protected override void ClearState()
 	{
 	}
 	public override void WriteElement(TextWriter w, string elementname, WriteContext ctx, bool numPfx)
@@ -68,7 +68,7 @@ internal class RelationReference : ElementBase
 		WriteValue(w, relationId);
 		w.Write("\"");
 	}
-	public override void WriteContent(TextWriter w, WriteContext ctx)
+	public override void WriteChildren(TextWriter w, WriteContext ctx)
 	{
 	}
 
@@ -82,7 +82,7 @@ internal class RelationReference : ElementBase
 		return obj;
 	}
 
-	public override ElementBase Copy()
+	public override ElementBase CloneElement()
 	{
 		return DeepCopy();
 	}

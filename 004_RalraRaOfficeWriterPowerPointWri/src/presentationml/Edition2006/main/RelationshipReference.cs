@@ -48,7 +48,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 {
                     continue;
                 }
-                skipped = IsIgnorable(reader);
+                skipped = ProcessElement(reader);
                 if (skipped)
                 {
                     reader.Skip();
@@ -56,26 +56,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        protected override void ApplyDefaults()
-        {
-        }
-
-        protected override void PrepareState()
-        {
-        }
-
         protected override void ResetState()
+        {
+        }
+
+        protected override void InitializeState()
+        {
+        }
+
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
         {
-            WriteElement(writer, name, PresentationNamespace, context, flag);
+            WriteElementCore(writer, name, PresentationNamespace, context, flag);
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            WriteElement(writer, name, PresentationNamespace, context);
+            WriteElementCore(writer, name, PresentationNamespace, context);
         }
 
         /// <summary>
@@ -85,11 +85,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         public override void WriteAttributes(TextWriter writer)
         {
             writer.Write(" r:id=\"");
-            ElementBase.WriteAttributeValue(writer, relationshipId);
+            ElementBase.WriteValue(writer, relationshipId);
             writer.Write("\"");
         }
 
-        public override void WriteContent(TextWriter writer, WriteContext context)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
         }
 
@@ -105,7 +105,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return copy;
         }
 
-        public override ElementBase CloneAsBase()
+        public override ElementBase CloneElement()
         {
             return CopyRelationshipReference();
         }

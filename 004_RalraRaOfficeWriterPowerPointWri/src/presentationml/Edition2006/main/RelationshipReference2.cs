@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 skipped = false;
                 if ( xmlReader.NodeType == XmlNodeType.Element ) {
-                    skipped = this.ReadUntilFalseIfElementMatchesMyQualifiedName(xmlReader);
+                    skipped = this.ProcessElement(xmlReader);
                     if ( skipped ) {
                         xmlReader.Skip();
                     }
@@ -45,22 +45,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
         }
 
-        protected override void InitializeElements()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ClearDefaults()
+        protected override void ClearState()
         {
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext namespacesDef, bool includeDefinition)
         {
-            this.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef, includeDefinition);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef, includeDefinition);
         }
 
-        public override void WriteStartElement(TextWriter writer, string name, WriteContext namespacesDef)
+        public override void WriteElement(TextWriter writer, string name, WriteContext namespacesDef)
         {
-            this.WriteStartElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -68,11 +68,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // Always writes r:id, even when no id was read, so a copy built with the parameterless
             // constructor emits whatever idField holds.
             writer.Write(" r:id=\"");
-            ToManyWriteValueQualifier(writer, this.idField);
+            WriteValue(writer, this.idField);
             writer.Write("\"");
         }
 
-        public override void WriteContent(TextWriter writer, WriteContext namespacesDef)
+        public override void WriteChildren(TextWriter writer, WriteContext namespacesDef)
         {
         }
 
@@ -88,7 +88,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return result;
         }
 
-        public override ElementBase CloneAsBase()
+        public override ElementBase CloneElement()
         {
             return CreateCopy();
         }

@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 skipped = false;
                 if (reader.NodeType == XmlNodeType.Element) {
-                    skipped = this.IsIgnorableElement(reader);
+                    skipped = this.ProcessElement(reader);
                     if (skipped)
                     {
                         // skip ignorable element
@@ -55,15 +55,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Property initializers (C-style initialization)
         /// </summary>
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
         }
         
         // Element property initializer
-        protected override void ResetElements() {
+        protected override void InitializeState() {
         }
         
         // Choice element property initializer
-        protected override void ResetState() {
+        protected override void ClearState() {
         }
         
         /// <summary>
@@ -74,11 +74,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="parentContext">context of the parent element, if any</param>
         /// <param name="includeIgnorable">whether to include ignorable namespace declarations</param>
         public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext parentContext, Boolean includeIgnorable) {
-            this.WriteElementStart(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext, includeIgnorable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext, includeIgnorable);
         }
         
-        public override void WriteStart(System.IO.TextWriter writer, String name, WriteContext parentContext) {
-            this.WriteElementStart(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext);
+        public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext parentContext) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext);
         }
         
         /// <summary>
@@ -98,7 +98,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         /// <param name="writer">TextWriter to write serialization to</param>
         /// <param name="context">context of the parent element, if any</param>
-        public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
             
         }
 
@@ -115,7 +115,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return newObj;
         }
 
-    public override ElementBase Clone()
+    public override ElementBase CloneElement()
     {
         return this.CloneRepeatCount();
     }

@@ -31,24 +31,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 				handled = false;
 				if (reader.NodeType == System.Xml.XmlNodeType.Element) {
-					handled = ReadBaseChild(reader);
+					handled = ProcessElement(reader);
 					if (handled) {
 						reader.Skip();
 					}
 				}
 			}
 		}
-		protected override void ResetBaseState() {
+		protected override void ResetState() {
 		}
-		protected override void InitializeDefaults() {
+		protected override void InitializeState() {
 		}
-		protected override void ResetCollections() {
+		protected override void ClearState() {
 		}
 		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 		}
-		public override void WriteStartElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-			this.WriteStartElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		/// <summary>
 		/// All three attributes are written in r, g, b order whether or not their Has flags are
@@ -81,7 +81,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			copy.HasBlueValue = HasBlueValue;
 			return copy;
 		}
-		public override ElementBase CreateCopy() {
+		public override ElementBase CloneElement() {
 			return CloneColor();
 		}
 	}

@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					continue;
 				}
 
-				skipped = IsNonContentElement(reader);
+				skipped = ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -68,7 +68,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 		}
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 		}
 
@@ -76,7 +76,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// Only the behavior child is created up front; targetValue stays null, and no "to" child
 		/// is written until one is parsed or set.
 		/// </summary>
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			commonBehavior = new CommonBehavior();
 		}
@@ -87,12 +87,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 		public override void WriteElement(TextWriter writer, string name, WriteContext meta, bool debug)
 		{
-			WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta, debug);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta, debug);
 		}
 
 		public override void WriteElement(TextWriter writer, String name, WriteContext meta)
 		{
-			WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
@@ -102,7 +102,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// Writes cBhvr before to regardless of the order they were read in.
 		/// </summary>
-		public override void WriteContent(TextWriter writer, WriteContext meta)
+		public override void WriteChildren(TextWriter writer, WriteContext meta)
 		{
 			this.WriteBehaviorChild(writer, meta);
 			this.WriteToChild(writer, meta);
@@ -115,7 +115,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (commonBehavior != null)
 			{
-				commonBehavior.WriteChildElement(writer, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
+				commonBehavior.Write(writer, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
 			}
 
 		}
@@ -125,7 +125,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (targetValue != null)
 			{
-				targetValue.WriteChildElement(writer, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
+				targetValue.Write(writer, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
 			}
 
 		}
@@ -144,7 +144,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return Copy();
 		}

@@ -39,7 +39,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     continue;
 
                 // Elements that the base class recognizes are skipped
-                handled = ReadBaseElement(reader);
+                handled = ProcessElement(reader);
                 // Only elements that the base class recognizes are skipped as a whole; other
                 // elements are stepped into node by node.
                 if (handled == true)
@@ -50,14 +50,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void ResetState() {
         }
         
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
         }
         
-        protected override void ClearContent() {
+        protected override void ClearState() {
         }
         
         public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespace) {
-            this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespace);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespace);
         }
         /// <summary>
         /// The explicit interface members pass straight on to the public overrides, so both paths
@@ -66,7 +66,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespace) { this.WriteElement(writer, elementName, context, declareNamespace); }
 
         public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.WriteElementWithNamespace(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { this.WriteElement(writer, elementName, context); }
 
@@ -77,9 +77,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// No content is written, so the output holds only the start and end of the element.
         /// </summary>
-        public override void WriteContent(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
         }
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { this.WriteContent(writer, context); }
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { this.WriteChildren(writer, context); }
         
         /// <summary>
         /// There is nothing to copy, so every clone is a fresh empty element.
@@ -97,7 +97,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return this.CreateEmpty();
         }
 
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.CreateEmpty();
         }
     }

@@ -6,7 +6,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
-	internal class SlideId
+	internal partial class SlideId
 		: ElementBase
 	{
 
@@ -63,7 +63,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			if (Lloc_subtree.NodeType != XmlNodeType.Element) { continue; }
 			// Nodes that the base class handles are consumed by ReadCommonNode and then skipped,
 			// so they never reach the switch below.
-			Lloc_skipped = base.ReadCommonNode(Lloc_subtree);
+			Lloc_skipped = base.ProcessElement(Lloc_subtree);
 			if(Lloc_skipped)			{
 				Lloc_subtree.Skip();
 				continue;
@@ -90,21 +90,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
     #endregion ctors
     #region XmlReader Helper method
-        protected override void ResetFields()        {
+        protected override void ResetState()        {
 
         }
     #endregion XmlReader Helper method
 	
 
     #region XmlWrite Helper method
-        protected override void ValidateXml()        {
+        protected override void InitializeState()        {
 
         }
     #endregion XmlWrite Helper method
 	
 
     #region Validate Helper method
-        protected override void ValidateFields()        {
+        protected override void ClearState()        {
 
         }
     #endregion Validate Helper method
@@ -159,18 +159,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     /// <para>  - This is a sub-element of Element sldId</para>
     /// </summary>
     /// <param name="writer"><see cref="System.IO.TextWriter" /> which is already open and where the XML will be written to</param>
-    public override void Write(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)    {
+    public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)    {
 
-		this.WriteTag(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+		this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 	} // End of method Write
 
     /// <summary>This is the XML Office Open XML Schema write method.
     /// <para>  - This is a sub-element of Element sldId</para>
     /// </summary>
     /// <param name="writer"><see cref="System.IO.TextWriter" /> which is already open and where the XML will be written to</param>
-    public override void Write(System.IO.TextWriter writer, string elementName, WriteContext context)    {
+    public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context)    {
 
-		this.WriteTag(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+		this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 	} // End of method Write
 
     /// <summary>Writes the attributes of the element sldId.
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     /// <summary>Writes the child elements of the element sldId.
     /// </summary>
     /// <param name="writer"><see cref="System.IO.TextWriter" /> which is already open and where the XML will be written to</param>
-    public override void WriteElement(System.IO.TextWriter writer, WriteContext context)    {
+    public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)    {
 
 		WriteExtensions(writer, context);
 	} // End of method WriteElement
@@ -207,7 +207,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 		if(extensionList != null)
 		{
-			extensionList.WriteChild(writer, @"extLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			extensionList.Write(writer, @"extLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
     } // End of method WriteExtensions
     #endregion Write XML methods
@@ -227,7 +227,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	}
 
     // The other classes also need this because the calling code could be loose-typed.
-    public override ElementBase Clone()
+    public override ElementBase CloneElement()
     {
         return CreateCopy();
     }

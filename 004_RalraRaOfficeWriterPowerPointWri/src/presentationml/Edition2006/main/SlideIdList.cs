@@ -29,7 +29,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			if (!Lloc_skipped) { Lloc_subtree.Read(); }
 			Lloc_skipped = false;
 			if (Lloc_subtree.NodeType != XmlNodeType.Element) { continue; }
-			Lloc_skipped = base.ReadCommonNode(Lloc_subtree);
+			Lloc_skipped = base.ProcessElement(Lloc_subtree);
 			if(Lloc_skipped)			{
 				Lloc_subtree.Skip();
 				continue;
@@ -58,21 +58,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
     #endregion ctors
     #region XmlReader Helper method
-        protected override void ResetFields()        {
+        protected override void ResetState()        {
 
         }
     #endregion XmlReader Helper method
 	
 
     #region XmlWrite Helper method
-        protected override void ValidateXml()        {
+        protected override void InitializeState()        {
 
         }
     #endregion XmlWrite Helper method
 	
 
     #region Validate Helper method
-        protected override void ValidateFields()        {
+        protected override void ClearState()        {
 			// This replaces the field with an empty list, so any SlideId entries it held are
 			// dropped.
 			slideIds = new List<SlideId>();
@@ -106,18 +106,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	    /// <para>  - This is a sub-element of Element sldIdLst</para>
 	    /// </summary>
 	    /// <param name="writer"><see cref="System.IO.TextWriter" /> which is already open and where the XML will be written to</param>
-	    public override void Write(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)    {
+	    public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)    {
 
-			this.WriteTag(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+			this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 		} // End of method Write
 
 	    /// <summary>This is the XML Office Open XML Schema write method.
 	    /// <para>  - This is a sub-element of Element sldIdLst</para>
 	    /// </summary>
 	    /// <param name="writer"><see cref="System.IO.TextWriter" /> which is already open and where the XML will be written to</param>
-	    public override void Write(System.IO.TextWriter writer, string elementName, WriteContext context)    {
+	    public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context)    {
 
-			this.WriteTag(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		} // End of method Write
 
 	    /// <summary>Writes the attributes of the element sldIdLst.
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	    /// <summary>Writes the child elements of the element sldIdLst.
 	    /// </summary>
 	    /// <param name="writer"><see cref="System.IO.TextWriter" /> which is already open and where the XML will be written to</param>
-	    public override void WriteElement(System.IO.TextWriter writer, WriteContext context)    {
+	    public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)    {
 
 			WriteSlideIds(writer, context);
 		} // End of method WriteElement
@@ -154,7 +154,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 // Null entries in the list are passed over quietly and do not throw.
                 if (Litem1 != null)
                 {
-                	Litem1.WriteChild(writer, @"sldId", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                	Litem1.Write(writer, @"sldId", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
 	    } // End of method WriteSlideIds
@@ -173,7 +173,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	        return nObj;
 	    }
     // The other classes also need this because the calling code could be loose-typed.
-    public override ElementBase Clone()
+    public override ElementBase CloneElement()
     {
         return CreateCopy();
     }

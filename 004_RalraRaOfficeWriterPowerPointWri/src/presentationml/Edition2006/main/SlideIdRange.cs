@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
             skipped = false;
             if (reader.NodeType == System.Xml.XmlNodeType.Element) {
-                skipped = this.IsIgnorable(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                 }
@@ -46,31 +46,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     }
 
 
-    protected override void InitializeDefaults() {
+    protected override void ResetState() {
     }
 
-    protected override void PrepareContent() {
+    protected override void InitializeState() {
     }
 
-    protected override void ResetOptions() {
+    protected override void ClearState() {
     }
 
-        public override void Write(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
-            WriteStartElement(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap, HasAttributes);
+        public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
+            WriteElementCore(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap, HasAttributes);
         }
         /// <summary>
         /// The explicit IElementWriter members only forward to the public overrides, so writing
         /// through the interface and through the class produce the same output.
         /// </summary>
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.Write(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
-            this.Write(writer, startTag, nsmap, HasAttributes);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
+            this.WriteElement(writer, startTag, nsmap, HasAttributes);
         }
 
-      public override void Write(TextWriter writer, string startTag, WriteContext nsmap) {
-          WriteStartElement(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap);
+      public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap) {
+          WriteElementCore(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap);
       }
-      void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.Write(TextWriter writer, string startTag, WriteContext nsmap) {
-          this.Write(writer, startTag, nsmap);
+      void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string startTag, WriteContext nsmap) {
+          this.WriteElement(writer, startTag, nsmap);
       }
 
     /// <summary>
@@ -80,11 +80,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     public override void WriteAttributes(TextWriter writer) {
         // Write attribute for start
         writer.Write(" st=\"");
-        ElementBase.WriteObject(writer, this.Start);
+        ElementBase.WriteValue(writer, this.Start);
         writer.Write("\"");
         // Write attribute for end
         writer.Write(" end=\"");
-        ElementBase.WriteObject(writer, this.End);
+        ElementBase.WriteValue(writer, this.End);
         writer.Write("\"");
     }
         void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(TextWriter writer) {
@@ -119,7 +119,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
       }
 
       // return a deep copy of the element.
-      public override ElementBase Duplicate() {
+      public override ElementBase CloneElement() {
           return this.CreateCopy();
       }
     } // End class

@@ -28,7 +28,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				if (childReader.NodeType != XmlNodeType.Element) {
 					continue;
 				}
-				handled = base.ᜀ(childReader);
+				handled = base.ProcessElement(childReader);
 				if (handled) {
 					childReader.Skip();
 				}
@@ -47,20 +47,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 			}
 		}
-		protected override void Initialize() {
+		protected override void ResetState() {
 		}
-		protected override void SetDefaultValues() {
+		protected override void InitializeState() {
 		}
-		protected override void InitializeList() {
+		protected override void ClearState() {
 			this.masterIds = new List<SlideReference>();
 		}
 		
 		public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool topLevel) {
-			base.ᜀ(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
+			base.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
 		}
 		
 		public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-			base.ᜀ(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			base.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		
 		public override void WriteAttributes(TextWriter writer) {
@@ -77,7 +77,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				foreach (SlideReference masterId in masterIds) {
 					writer.Write("\n");
 					if (masterId != null) {
-						masterId.ᜁ(writer, "sldMasterId", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+						masterId.Write(writer, "sldMasterId", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 					}
 				}
 			}
@@ -92,7 +92,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 			return copy;
 		}
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return this.CreateCopy();
 		}
 	}

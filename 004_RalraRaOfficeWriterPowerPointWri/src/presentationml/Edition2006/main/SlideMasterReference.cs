@@ -32,7 +32,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
             skipped = false;
             if (reader.NodeType == System.Xml.XmlNodeType.Element) {
-                skipped = this.IsIgnorable(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                 }
@@ -41,21 +41,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     }
 
 
-    protected override void InitializeDefaults() {
+    protected override void ResetState() {
     }
 
-    protected override void PrepareContent() {
+    protected override void InitializeState() {
     }
 
-    protected override void ResetOptions() {
+    protected override void ClearState() {
     }
 
-        public override void Write(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
-            WriteStartElement(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap, HasAttributes);
+        public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
+            WriteElementCore(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap, HasAttributes);
         }
 
-      public override void Write(TextWriter writer, string startTag, WriteContext nsmap) {
-          WriteStartElement(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap);
+      public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap) {
+          WriteElementCore(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap);
       }
 
     /// <summary>
@@ -64,7 +64,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     public override void WriteAttributes(TextWriter writer) {
         // Write Attribute id
         writer.Write(" r:id=\"");
-        ElementBase.WriteObject(writer, this.RelationshipId);
+        ElementBase.WriteValue(writer, this.RelationshipId);
         writer.Write("\"");
     }
 
@@ -84,7 +84,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 
       // return a deep copy of the element.
-      public override ElementBase Duplicate() {
+      public override ElementBase CloneElement() {
           return this.CreateCopy();
       }
     } // End class

@@ -7,7 +7,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 
-internal class SlideReference : ElementBase
+internal partial class SlideReference : ElementBase
 {
 	internal string relationId;
 	internal bool relationIdSet;
@@ -50,7 +50,7 @@ internal class SlideReference : ElementBase
 			{
 				continue;
 			}
-			skipped = ShouldSkipElement(reader);
+			skipped = ProcessElement(reader);
 			if (skipped)
 			{
 				reader.Skip();
@@ -65,14 +65,14 @@ internal class SlideReference : ElementBase
 		}
 	}
 
-	protected override void ResetFields()
+	protected override void ResetState()
 	{
 		idSet = false;
 	}
-	protected override void ClearFields()
+	protected override void InitializeState()
 	{
 	}
-	protected override void InitializeFields()
+	protected override void ClearState()
 	{
 	}
 	public override void WriteElement(TextWriter w, string elementname, WriteContext ctx, bool numPfx)
@@ -97,7 +97,7 @@ internal class SlideReference : ElementBase
 			w.Write("\"");
 		}
 	}
-	public override void WriteContent(TextWriter w, WriteContext ctx)
+	public override void WriteChildren(TextWriter w, WriteContext ctx)
 	{
 		WriteExtensions(w, ctx);
 	}
@@ -107,7 +107,7 @@ internal class SlideReference : ElementBase
 		w.Write("\n");
 		if (extensions != null)
 		{
-			extensions.Serialize(w, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", ctx);
+			extensions.Write(w, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", ctx);
 		}
 	}
 
@@ -129,7 +129,7 @@ internal class SlideReference : ElementBase
 		return obj;
 	}
 
-	public override ElementBase Copy()
+	public override ElementBase CloneElement()
 	{
 		return DeepCopy();
 	}

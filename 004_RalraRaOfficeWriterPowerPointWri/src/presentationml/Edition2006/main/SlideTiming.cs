@@ -32,7 +32,7 @@ internal class SlideTiming : ElementBase
 			{
 				continue;
 			}
-			skipped = ShouldSkipElement(reader);
+			skipped = ProcessElement(reader);
 			if (skipped)
 			{
 				reader.Skip();
@@ -63,13 +63,13 @@ internal class SlideTiming : ElementBase
 		}
 	}
 
-	protected override void ResetFields()
+	protected override void ResetState()
 	{
 	}
-	protected override void ClearFields()
+	protected override void InitializeState()
 	{
 	}
-	protected override void InitializeFields()
+	protected override void ClearState()
 	{
 	}
 	public override void WriteElement(TextWriter w, string elementname, WriteContext ctx, bool numPfx)
@@ -83,7 +83,7 @@ internal class SlideTiming : ElementBase
 	public override void WriteAttributes(TextWriter w)
 	{
 	}
-	public override void WriteContent(TextWriter w, WriteContext ctx)
+	public override void WriteChildren(TextWriter w, WriteContext ctx)
 	{
 		// Children are written in schema order (tnLst, bldLst, extLst), and any child that is null
 		// is left out.
@@ -97,7 +97,7 @@ internal class SlideTiming : ElementBase
 		w.Write("\n");
 		if (timeNodes != null)
 		{
-			timeNodes.Serialize(w, "tnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", ctx);
+			timeNodes.Write(w, "tnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", ctx);
 		}
 	}
 
@@ -106,7 +106,7 @@ internal class SlideTiming : ElementBase
 		w.Write("\n");
 		if (builds != null)
 		{
-			builds.Serialize(w, "bldLst", "http://schemas.openxmlformats.org/presentationml/2006/main", ctx);
+			builds.Write(w, "bldLst", "http://schemas.openxmlformats.org/presentationml/2006/main", ctx);
 		}
 	}
 
@@ -115,7 +115,7 @@ internal class SlideTiming : ElementBase
 		w.Write("\n");
 		if (extensions != null)
 		{
-			extensions.Serialize(w, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", ctx);
+			extensions.Write(w, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", ctx);
 		}
 	}
 
@@ -134,7 +134,7 @@ internal class SlideTiming : ElementBase
 		return obj;
 	}
 
-	public override ElementBase Copy()
+	public override ElementBase CloneElement()
 	{
 		return DeepCopy();
 	}

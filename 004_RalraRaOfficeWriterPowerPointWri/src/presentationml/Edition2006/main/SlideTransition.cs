@@ -54,7 +54,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 				// Elements the base accepts for skipping are passed over whole, so unknown
 				// children are never handed to the parsers below.
-				skipped = ᜀ(reader1);
+				skipped = ProcessElement(reader1);
 				if (skipped) {
 					reader1.Skip();
 				} else if ((reader1.LocalName == "cBhvr")) {
@@ -72,29 +72,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 
 		///<exclude/>
-		protected override void ResetFlags() {
+		protected override void ResetState() {
 			aie = false;
 			aig = false;
 			aii = false;
 		}
 
 		///<exclude/>
-		protected override void InitializeElements() {
+		protected override void InitializeState() {
 			aij = new CommonBehavior();
 		}
 
 		///<exclude/>
-		protected override void InitializeDefaults() {
+		protected override void ClearState() {
 		}
 
 		///<exclude/>
 		public override void WriteElement(System.IO.TextWriter sw, string ns, WriteContext opt, bool nsDecl) {
-			this.ᜀ(sw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt, nsDecl);
+			this.WriteElementCore(sw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt, nsDecl);
 		}
 
 		///<exclude/>
 		public override void WriteElement(System.IO.TextWriter xw, string ns, WriteContext opt) {
-			this.ᜀ(xw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt);
+			this.WriteElementCore(xw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt);
 		}
 
 		///<exclude/>
@@ -103,23 +103,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// never-set values are both left out of the output.
 			if (this.aie) {
 				sw.Write(" transition=\"");
-				ElementBase.ᜀ(sw, this.aid);
+				ElementBase.WriteValue(sw, this.aid);
 				sw.Write("\"");
 			}
 			if (this.aig) {
 				sw.Write(" filter=\"");
-				ElementBase.ᜀ(sw, this.aif);
+				ElementBase.WriteValue(sw, this.aif);
 				sw.Write("\"");
 			}
 			if (this.aii) {
 				sw.Write(" prLst=\"");
-				ElementBase.ᜀ(sw, this.aih);
+				ElementBase.WriteValue(sw, this.aih);
 				sw.Write("\"");
 			}
 		}
 
 		///<exclude/>
-		public override void WriteContent(System.IO.TextWriter sw, WriteContext context) {
+		public override void WriteChildren(System.IO.TextWriter sw, WriteContext context) {
 			// Behavior is written before progress, matching the child order the reader accepts.
 			this.WriteBehavior(sw, context);
 			this.WriteProgress(sw, context);
@@ -130,7 +130,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// The newline is written even when the child is null.
 			sw.Write("\n");
 			if (this.aij != null) {
-				this.aij.ᜁ(sw, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.aij.Write(sw, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -138,7 +138,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public void WriteProgress(System.IO.TextWriter sw, WriteContext context) {
 			sw.Write("\n");
 			if (this.aik != null) {
-				this.aik.ᜁ(sw, "progress", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.aik.Write(sw, "progress", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -165,7 +165,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 
 		///<exclude/>
-		public override ElementBase CreateClone() {
+		public override ElementBase CloneElement() {
 			return this.Copy();
 		}
 	} // SlideTransition

@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				if ( advanceClickValue.Length > 0) 
 				{
 					// As with spd, an empty advClick attribute counts as absent.
-					this.advanceOnClick = BooleanConverter.ᜀ(advanceClickValue);
+					this.advanceOnClick = BooleanConverter.Parse(advanceClickValue);
 					hasAdvanceOnClick = true;
 				}
 			}
@@ -75,7 +75,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				{
 					// If the base call claims the element, the element and all its children are
 					// skipped, so none of the cases below see it.
-					skipped = base.ᜀ(current);
+					skipped = base.ProcessElement(current);
 					if(skipped == true)
 					{
 						current.Skip();
@@ -236,26 +236,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// Callback method to handle processing of the start tag of the element.
 		/// </summary>
-		protected override void ApplyDefaults()
+		protected override void ResetState()
 		{
 			// advTm has no default value. Clearing the flag means an element read without advTm is
 			// written back without it.
 			speed = ᝌ.ᜀ();
-			advanceOnClick = BooleanConverter.ᜀ("true");
+			advanceOnClick = BooleanConverter.Parse("true");
 			hasAdvanceTime = false;
 		}
 		
 		/// <summary>
 		/// Callback method to handle processing of the end tag of the element.
 		/// </summary>
-		protected override void OnEndElement()
+		protected override void InitializeState()
 		{
 		}
 
 		/// <summary>
 		/// Callback method to handle processing of the base attributes of the element if they exist
 		/// </summary>
-		protected override void ClearFlags()
+		protected override void ClearState()
 		{
 		}		
 		
@@ -270,7 +270,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public override void WriteElement(TextWriter sw, string elementName, WriteContext context, bool isRoot)
 		{
 			// Elements are always written in the PresentationML 2006 main namespace.
-			this.ᜀ(sw, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, isRoot);
+			this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, isRoot);
 		}
 		
 		/// <summary>
@@ -279,9 +279,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <param name="sw">A TextWriter instance used to write the object</param>
 		/// <param name="elementName">The name of the element to be created</param>
 		/// <param name="context">internal state instance used to pass parsing state and other required information</param>
-		public override void WriteNamedElement(TextWriter sw, string elementName, WriteContext context)
+		public override void WriteElement(TextWriter sw, string elementName, WriteContext context)
 		{
-			this.ᜀ(sw, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		
 		/// <summary>
@@ -296,15 +296,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			if(ᝌ.ᜀ(speed, ᝌ.ᜀ()) || hasSpeed)
 			{
 				sw.Write(" spd=\"");
-				ElementBase.ᜀ(sw, speed);
+				ElementBase.WriteValue(sw, speed);
 				sw.Write("\"");
 			}
 			// advClick follows the same pattern as spd: it is written when the check passes or
 			// when the input carried the attribute.
-			if(BooleanConverter.ᜀ(BooleanConverter.ᜀ(advanceOnClick, BooleanConverter.ᜀ("true"))) || hasAdvanceOnClick)
+			if(BooleanConverter.IsTrue(BooleanConverter.NotEqual(advanceOnClick, BooleanConverter.Parse("true"))) || hasAdvanceOnClick)
 			{
 				sw.Write(" advClick=\"");
-				ElementBase.ᜀ(sw, advanceOnClick);
+				ElementBase.WriteValue(sw, advanceOnClick);
 				sw.Write("\"");
 			}
 			// advTm is written only when flagged, either because it was parsed or because it was
@@ -312,7 +312,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			if(hasAdvanceTime)
 			{
 				sw.Write(" advTm=\"");
-				ElementBase.ᜀ(sw, advanceTime);
+				ElementBase.WriteValue(sw, advanceTime);
 				sw.Write("\"");
 			}
 		}
@@ -365,7 +365,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(blinds != null)
 				{
-					blinds.ᜁ(sw, "blinds", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					blinds.Write(sw, "blinds", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -381,7 +381,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(checker != null)
 				{
-					checker.ᜁ(sw, "checker", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					checker.Write(sw, "checker", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -397,7 +397,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(circle != null)
 				{
-					circle.ᜁ(sw, "circle", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					circle.Write(sw, "circle", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -413,7 +413,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(dissolve != null)
 				{
-					dissolve.ᜁ(sw, "dissolve", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					dissolve.Write(sw, "dissolve", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -429,7 +429,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(comb != null)
 				{
-					comb.ᜁ(sw, "comb", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					comb.Write(sw, "comb", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -445,7 +445,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(cover != null)
 				{
-					cover.ᜁ(sw, "cover", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					cover.Write(sw, "cover", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -461,7 +461,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(cut != null)
 				{
-					cut.ᜁ(sw, "cut", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					cut.Write(sw, "cut", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -477,7 +477,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(diamond != null)
 				{
-					diamond.ᜁ(sw, "diamond", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					diamond.Write(sw, "diamond", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -493,7 +493,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(fade != null)
 				{
-					fade.ᜁ(sw, "fade", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					fade.Write(sw, "fade", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -509,7 +509,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(newsflash != null)
 				{
-					newsflash.ᜁ(sw, "newsflash", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					newsflash.Write(sw, "newsflash", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -525,7 +525,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(plus != null)
 				{
-					plus.ᜁ(sw, "plus", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					plus.Write(sw, "plus", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -541,7 +541,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(pull != null)
 				{
-					pull.ᜁ(sw, "pull", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					pull.Write(sw, "pull", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -557,7 +557,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(push != null)
 				{
-					push.ᜁ(sw, "push", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					push.Write(sw, "push", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -573,7 +573,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(this.randomEffect != null)
 				{
-					this.randomEffect.ᜁ(sw, "random", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					this.randomEffect.Write(sw, "random", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -589,7 +589,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(randomBar != null)
 				{
-					randomBar.ᜁ(sw, "randomBar", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					randomBar.Write(sw, "randomBar", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -605,7 +605,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(split != null)
 				{
-					split.ᜁ(sw, "split", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					split.Write(sw, "split", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -621,7 +621,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(strips != null)
 				{
-					strips.ᜁ(sw, "strips", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					strips.Write(sw, "strips", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -637,7 +637,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(wedge != null)
 				{
-					wedge.ᜁ(sw, "wedge", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					wedge.Write(sw, "wedge", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -653,7 +653,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(wheel != null)
 				{
-					wheel.ᜁ(sw, "wheel", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					wheel.Write(sw, "wheel", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -669,7 +669,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(wipe != null)
 				{
-					wipe.ᜁ(sw, "wipe", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					wipe.Write(sw, "wipe", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -685,7 +685,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\n");
 				if(zoom != null)
 				{
-					zoom.ᜁ(sw, "zoom", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					zoom.Write(sw, "zoom", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -701,7 +701,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			sw.Write("\n");
 			if(soundAction != null)
 			{
-				soundAction.ᜁ(sw, "sndAc", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				soundAction.Write(sw, "sndAc", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -715,7 +715,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			sw.Write("\n");
 			if(extLst != null)
 			{
-				extLst.ᜁ(sw, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				extLst.Write(sw, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -773,7 +773,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// This method creates a copy of the current object. 
 		/// </summary>
 		/// <returns>A copy of the object</returns>
-		public override ElementBase CreateCopy()
+		public override ElementBase CloneElement()
 		{
 			// Returns the same object as CloneTransition, typed as the base class.
 			return CloneTransition();

@@ -30,7 +30,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
             skipped = false;
             if (reader.NodeType == System.Xml.XmlNodeType.Element) {
-                skipped = this.IsIgnorable(reader);
+                skipped = this.ProcessElement(reader);
                 if (skipped) {
                     reader.Skip();
                 }
@@ -39,24 +39,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     }
 
 
-    protected override void InitializeDefaults() {
+    protected override void ResetState() {
         // This sets Direction to the converter's default, so with no dir attribute that default is
         // what gets written and copied.
         Direction = DirectionConverter.GetDefault();
     }
 
-    protected override void PrepareContent() {
+    protected override void InitializeState() {
     }
 
-    protected override void ResetOptions() {
+    protected override void ClearState() {
     }
 
-        public override void Write(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
-            WriteStartElement(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap, HasAttributes);
+        public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
+            WriteElementCore(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap, HasAttributes);
         }
 
-      public override void Write(TextWriter writer, string startTag, WriteContext nsmap) {
-          WriteStartElement(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap);
+      public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap) {
+          WriteElementCore(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap);
       }
 
     /// <summary>
@@ -67,7 +67,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         // Write attribute for dir
         if (DirectionConverter.Differs(Direction, DirectionConverter.GetDefault()) || HasDirection) {
             writer.Write(" dir=\"");
-            ElementBase.WriteObject(writer, this.Direction);
+            ElementBase.WriteValue(writer, this.Direction);
             writer.Write("\"");
         }
     }
@@ -89,7 +89,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 
       // return a deep copy of the element.
-      public override ElementBase Duplicate() {
+      public override ElementBase CloneElement() {
           return this.CreateCopy();
       }
     } // End class

@@ -66,7 +66,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 			this.hasLanguage = false;
 		}
-		protected override void ResetChildren()
+		protected override void InitializeState()
 		{
 		}
 		protected override void ClearState()
@@ -76,7 +76,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props, invert);
 		}
-		public override void WriteElementDefault(TextWriter sw, string name, WriteContext props)
+		public override void WriteElement(TextWriter sw, string name, WriteContext props)
 		{
 			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props);
 		}
@@ -121,7 +121,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 			return copy;
 		}
-		public override ElementBase CreateCopy()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneSettings();
 		}

@@ -52,7 +52,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 			this.throughBlank = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
 		}
-		protected override void ResetChildren()
+		protected override void InitializeState()
 		{
 		}
 		protected override void ClearState()
@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props, invert);
 		}
-		public override void WriteElementDefault(TextWriter sw, string name, WriteContext props)
+		public override void WriteElement(TextWriter sw, string name, WriteContext props)
 		{
 			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props);
 		}
@@ -73,7 +73,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// </summary>
 		public override void WriteAttributes(TextWriter sw)
 		{
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Compare(this.throughBlank, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || this.hasThroughBlank)
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.throughBlank, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || this.hasThroughBlank)
 			{
 				sw.Write(" thruBlk=\"");
 				ElementBase.WriteValue(sw, this.throughBlank);
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			copy.hasThroughBlank = this.hasThroughBlank;
 			return copy;
 		}
-		public override ElementBase CreateCopy()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneSettings();
 		}

@@ -39,7 +39,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             {
                 if (attr.Length > 0)
                 {
-                    this.@asj = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(attr);
+                    this.@asj = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attr);
                     this.ask = true;
                 }
             }
@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 flag = false;
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
-                flag = ShouldSkip(reader);
+                flag = ProcessElement(reader);
                 if (flag) 
                 {
                     reader.Skip();
@@ -89,14 +89,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // Defaults are the converter's default type and backwards = false; WriteAttributes
             // compares against these same defaults.
             this.ash = ង.ᜂ();
-            this.asj = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false");
+            this.asj = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
         }
         protected override void InitializeState()
         {
 
 #pragma warning restore 162
         }
-        protected override void ValidateState()
+        protected override void ClearState()
         {
 
 #pragma warning restore 162
@@ -104,12 +104,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
  
         public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr, bool alternateContent)
         {
-            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
+            this.WriteElementCore(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
         }
  
         public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+            this.WriteElementCore(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
         }
  
         public override void WriteAttributes(System.IO.TextWriter sw)
@@ -119,15 +119,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             if (ង.ᜀ(this.ash, ង.ᜂ()) || this.asi)
             {
                 sw.Write(" type=\"");
-                ElementBase.WriteAttributeValue(sw, ash);
+                ElementBase.WriteValue(sw, ash);
                 sw.Write("\"");
             }
             // The same rule applies to backwards: it is written when not false or when it was read
             // from the input.
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.asj, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || this.ask)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.asj, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || this.ask)
             {
                 sw.Write(" backwards=\"");
-                ElementBase.WriteAttributeValue(sw, @asj);
+                ElementBase.WriteValue(sw, @asj);
                 sw.Write("\"");
             }
         }
@@ -135,7 +135,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Only the child chosen by asn is written, even if the other time field holds a value.
         /// </summary>
-        public override void WriteContent(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        public override void WriteChildren(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
             this.WriteAbsoluteTime(sw, nsmgr);
             this.WritePercentTime(sw, nsmgr);
@@ -148,7 +148,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 sw.Write("\n");
                 if (this.asl != null)
                 {
-                    this.asl.SerializeChild(sw, "tmAbs", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                    this.asl.Write(sw, "tmAbs", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
                 }
             }
         }
@@ -160,7 +160,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 sw.Write("\n");
                 if (this.asm != null)
                 {
-                    this.asm.SerializeChild(sw, "tmPct", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                    this.asm.Write(sw, "tmPct", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
                 }
             }
         }
@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return cloned;
         }
  
-        public override ElementBase Clone_IMPL()
+        public override ElementBase CloneElement()
         {
             return this.CloneAnimationValue();
         }

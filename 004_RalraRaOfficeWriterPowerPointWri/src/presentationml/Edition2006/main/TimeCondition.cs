@@ -56,7 +56,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 flag = false;
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
-                flag = ShouldSkip(reader);
+                flag = ProcessElement(reader);
                 if (flag) 
                 {
                     reader.Skip();
@@ -108,7 +108,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 #pragma warning restore 162
         }
-        protected override void ValidateState()
+        protected override void ClearState()
         {
 
 #pragma warning restore 162
@@ -116,12 +116,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
  
         public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr, bool alternateContent)
         {
-            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
+            this.WriteElementCore(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
         }
  
         public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            this.Serialize(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+            this.WriteElementCore(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
         }
  
         /// <summary>
@@ -133,13 +133,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             if (this.asa)
             {
                 sw.Write(" evt=\"");
-                ElementBase.WriteAttributeValue(sw, arz);
+                ElementBase.WriteValue(sw, arz);
                 sw.Write("\"");
             }
             if (this.asc)
             {
                 sw.Write(" delay=\"");
-                ElementBase.WriteAttributeValue(sw, @asb);
+                ElementBase.WriteValue(sw, @asb);
                 sw.Write("\"");
             }
         }
@@ -148,7 +148,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// All three writers run, but only the one matching asg produces output, and it emits the
         /// newline even when its child is null.
         /// </summary>
-        public override void WriteContent(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
+        public override void WriteChildren(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
             this.WriteTargetElement(sw, nsmgr);
             this.WriteTimeNodeElement(sw, nsmgr);
@@ -162,7 +162,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 sw.Write("\n");
                 if (this.asd != null)
                 {
-                    this.asd.SerializeChild(sw, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                    this.asd.Write(sw, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
                 }
             }
         }
@@ -174,7 +174,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 sw.Write("\n");
                 if (this.ase != null)
                 {
-                    this.ase.SerializeChild(sw, "tn", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                    this.ase.Write(sw, "tn", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
                 }
             }
         }
@@ -186,7 +186,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 sw.Write("\n");
                 if (this.asf != null)
                 {
-                    this.asf.SerializeChild(sw, "rtn", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                    this.asf.Write(sw, "rtn", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
                 }
             }
         }
@@ -215,7 +215,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return cloned;
         }
  
-        public override ElementBase Clone_IMPL()
+        public override ElementBase CloneElement()
         {
             return this.CloneTimeCondition();
         }

@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 skipped = false;
                 if (reader.NodeType == XmlNodeType.Element) {
-                    skipped = this.IsIgnorableElement(reader);
+                    skipped = this.ProcessElement(reader);
                     if (skipped)
                     {
                         // skip ignorable element
@@ -80,7 +80,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         ///<remarks>The string passed to Convert statement should be set
         ///         to the default value as defined in Schema</remarks>
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
             // These defaults must match the ones compared in WriteAttributes, or default values
             // would be written.
             this.time = Convert.ToString("indefinite", CultureInfo.InvariantCulture);
@@ -88,11 +88,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         }
         
         // Element property initializer
-        protected override void ResetElements() {
+        protected override void InitializeState() {
         }
         
         // Choice element property initializer
-        protected override void ResetState() {
+        protected override void ClearState() {
         }
         
         /// <summary>
@@ -103,11 +103,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="parentContext">context of the parent element, if any</param>
         /// <param name="includeIgnorable">whether to include ignorable namespace declarations</param>
         public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext parentContext, Boolean includeIgnorable) {
-            this.WriteElementStart(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext, includeIgnorable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext, includeIgnorable);
         }
         
-        public override void WriteStart(System.IO.TextWriter writer, String name, WriteContext parentContext) {
-            this.WriteElementStart(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext);
+        public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext parentContext) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext);
         }
         
         /// <summary>
@@ -137,7 +137,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         /// <param name="writer">TextWriter to write serialization to</param>
         /// <param name="context">context of the parent element, if any</param>
-        public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
             this.WriteChildElements(writer, context);
         }
         
@@ -147,7 +147,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write('\n');
             if (this.value != null)
             {
-                this.value.WriteNamedElement(writer, "val", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.value.Write(writer, "val", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
 
@@ -168,7 +168,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return newObj;
         }
 
-    public override ElementBase Clone()
+    public override ElementBase CloneElement()
     {
         return this.CloneCondition();
     }

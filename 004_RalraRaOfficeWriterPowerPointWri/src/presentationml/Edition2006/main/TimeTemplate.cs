@@ -44,7 +44,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 // Only element nodes are examined; text, whitespace and end tags are passed over
                 // by the next Read.
                 if (reader.NodeType == XmlNodeType.Element) {
-                    skipped = this.IsIgnorableElement(reader);
+                    skipped = this.ProcessElement(reader);
                     if (skipped)
                     {
                         // skip ignorable element
@@ -70,19 +70,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         ///<remarks>The string passed to Convert statement should be set
         ///         to the default value as defined in Schema</remarks>
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
             // The zero here must match the default tested in WriteAttributes, or a default level
             // would be written out.
             this.level = Convert.ToUInt32("0", CultureInfo.InvariantCulture);
         }
         
         // Element property initializer
-        protected override void ResetElements() {
+        protected override void InitializeState() {
             this.timeNodeList = new presentationml.Edition2006.main.AnimationChildList();
         }
         
         // Choice element property initializer
-        protected override void ResetState() {
+        protected override void ClearState() {
         }
         
         /// <summary>
@@ -93,11 +93,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="parentContext">context of the parent element, if any</param>
         /// <param name="includeIgnorable">whether to include ignorable namespace declarations</param>
         public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext parentContext, Boolean includeIgnorable) {
-            this.WriteElementStart(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext, includeIgnorable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext, includeIgnorable);
         }
         
-        public override void WriteStart(System.IO.TextWriter writer, String name, WriteContext parentContext) {
-            this.WriteElementStart(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext);
+        public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext parentContext) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", parentContext);
         }
         
         /// <summary>
@@ -120,7 +120,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         /// <param name="writer">TextWriter to write serialization to</param>
         /// <param name="context">context of the parent element, if any</param>
-        public override void WriteContent(System.IO.TextWriter writer, WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
             this.WriteChildElements(writer, context);
         }
         
@@ -131,7 +131,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write('\n');
             if (this.timeNodeList != null)
             {
-                this.timeNodeList.WriteNamedElement(writer, "tnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.timeNodeList.Write(writer, "tnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
 
@@ -149,7 +149,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return newObj;
         }
 
-    public override ElementBase Clone()
+    public override ElementBase CloneElement()
     {
         return this.CloneTemplate();
     }

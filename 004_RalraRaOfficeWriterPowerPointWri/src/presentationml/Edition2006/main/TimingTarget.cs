@@ -34,7 +34,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 if (reader1.NodeType != XmlNodeType.Element) continue;
                 // Elements the base class recognises are handled there and skipped here, and they
                 // take priority over the target names below.
-                _b_read_complete_ = _baseclass_1.ReadCommonElement(reader1);
+                _b_read_complete_ = _baseclass_1.ProcessElement(reader1);
                 if (_b_read_complete_)
                 {
                     reader1.Skip();
@@ -79,11 +79,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        protected override void SetDefaults()
+        protected override void ResetState()
         {
         }
 
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
         }
 
@@ -93,12 +93,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
         public override void WriteElement(TextWriter writer, string name, WriteContext schema, bool isRoot)
         {
-            this.WriteQualified(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
         }
 
-        public override void WriteElementDefault(TextWriter writer, string localName, WriteContext schema)
+        public override void WriteElement(TextWriter writer, string localName, WriteContext schema)
         {
-            this.WriteQualified(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// though all four are called. A default-constructed target never sets targetKind, so it
         /// writes a child only if that field's default matches one of the four kinds.
         /// </summary>
-        public override void WriteXml(TextWriter writer, WriteContext schema)
+        public override void WriteChildren(TextWriter writer, WriteContext schema)
         {
             this.WriteSlideTarget(writer, schema);
             this.WriteSoundTarget(writer, schema);
@@ -125,7 +125,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 writer.Write("\n");
                 if (slideTarget != null)
                 {
-                    slideTarget.WriteChild(writer, "sldTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                    slideTarget.Write(writer, "sldTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
                 }
             }
         }
@@ -137,7 +137,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 writer.Write("\n");
                 if (soundTarget != null)
                 {
-                    soundTarget.WriteChild(writer, "sndTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                    soundTarget.Write(writer, "sndTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 writer.Write("\n");
                 if (shapeTarget != null)
                 {
-                    shapeTarget.WriteChild(writer, "spTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                    shapeTarget.Write(writer, "spTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 writer.Write("\n");
                 if (inkTarget != null)
                 {
-                    inkTarget.WriteChild(writer, "inkTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+                    inkTarget.Write(writer, "inkTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
                 }
             }
         }
@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             return clone_;
         }
 
-        public override ElementBase Copy()
+        public override ElementBase CloneElement()
         {
             return CloneTarget();
         }

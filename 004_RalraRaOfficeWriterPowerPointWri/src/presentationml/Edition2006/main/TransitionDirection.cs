@@ -46,7 +46,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 handled = false;
                 if ((current.NodeType == System.Xml.XmlNodeType.Element)) {
-                    handled = this.TryHandleElement(current);
+                    handled = this.ProcessElement(current);
                     if (handled) {
                         current.Skip();
                     }
@@ -58,26 +58,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// Restores both values to their converter defaults. The Specified flags are left
         /// unchanged.
         /// </summary>
-        protected override void ResetDirectionState() {
+        protected override void ResetState() {
             this.orientation = PlaceholderOrientation.GetDefault();
             this.direction = DirectionConverter.GetDefault();
         }
 
-        protected override void ClearDirectionState() {
+        protected override void InitializeState() {
         }
 
-        protected override void InitializeDirectionState() {
+        protected override void ClearState() {
         }
 
-        public override void WriteDirectionXml(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-            this.WriteXmlCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
 
-        public override void WriteDirectionElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
-            this.WriteXmlElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
-        public override void WriteDirectionAttributes(System.IO.TextWriter writer) {
+        public override void WriteAttributes(System.IO.TextWriter writer) {
             // The attribute is written when it differs from the default or was present in the
             // source. A default that was written out explicitly survives a round trip, while an
             // omitted one stays omitted.
@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        public override void WriteDirectionContent(System.IO.TextWriter writer, WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 				// Children the base class rejects are skipped whole, so their nested elements are
 				// never matched by the names below.
-				skipped = this.ShouldSkipElement(current);
+				skipped = this.ProcessElement(current);
 				if (skipped)
 				{
 					current.Skip();
@@ -81,24 +81,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 		
 		
-		protected override void ResetElements() {}
+		protected override void ResetState() {}
 		
 		
 		protected override void InitializeState() {}
 		
 		
-		protected override void ResetContent() {}
+		protected override void ClearState() {}
 		
 		
-		public override void WriteXml(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
 		{
-			this.WriteNamespacedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 		}
 		
 		
-		public override void WriteXmlElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteNamespacedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		
 		
@@ -130,7 +130,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (this.BoolVal != null)
 			{
-				this.BoolVal.WriteChild(writer, "boolVal", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.BoolVal.Write(writer, "boolVal", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -144,7 +144,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (this.IntVal != null)
 			{
-				this.IntVal.WriteChild(writer, "intVal", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.IntVal.Write(writer, "intVal", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -158,7 +158,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (this.FloatVal != null)
 			{
-				this.FloatVal.WriteChild(writer, "fltVal", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.FloatVal.Write(writer, "fltVal", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -172,7 +172,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (this.StringVal != null)
 			{
-				this.StringVal.WriteChild(writer, "strVal", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.StringVal.Write(writer, "strVal", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -186,7 +186,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (this.ColorVal != null)
 			{
-				this.ColorVal.WriteChild(writer, "clrVal", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.ColorVal.Write(writer, "clrVal", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -208,7 +208,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 		
 		
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CopyValue();
 		}

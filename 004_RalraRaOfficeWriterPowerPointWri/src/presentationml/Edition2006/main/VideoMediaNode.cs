@@ -46,7 +46,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					continue;
 				}
 
-				skipped = IsNonContentElement(reader);
+				skipped = ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -63,12 +63,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 		}
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			fullScreen = BooleanConverter.Parse("false");
 		}
 
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			mediaNode = new MediaCommand();
 		}
@@ -79,27 +79,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 		public override void WriteElement(TextWriter writer, string name, WriteContext meta, bool debug)
 		{
-			WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta, debug);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta, debug);
 		}
 
 		public override void WriteElement(TextWriter writer, String name, WriteContext meta)
 		{
-			WriteQualifiedElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
 		{
 			// Left out only when it is false and was never read from input; an explicit
 			// fullScrn="false" is written back.
-			if (BooleanConverter.ToBoolean(BooleanConverter.Compare(fullScreen, BooleanConverter.Parse("false"))) || fullScreenSet)
+			if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(fullScreen, BooleanConverter.Parse("false"))) || fullScreenSet)
 			{
 				writer.Write(" fullScrn=\"");
-				WriteAttributeValue(writer, (object)fullScreen);
+				WriteValue(writer, (object)fullScreen);
 				writer.Write("\"");
 			}
 		}
 
-		public override void WriteContent(TextWriter writer, WriteContext meta)
+		public override void WriteChildren(TextWriter writer, WriteContext meta)
 		{
 			this.WriteMediaChild(writer, meta);
 		}
@@ -109,7 +109,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			writer.Write("\n");
 			if (mediaNode != null)
 			{
-				mediaNode.WriteChildElement(writer, "cMediaNode", "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
+				mediaNode.Write(writer, "cMediaNode", "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
 			}
 
 		}
@@ -128,7 +128,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return Copy();
 		}

@@ -7,7 +7,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	/// Holds the bw, showCaptions, layout and frame attributes plus an optional extLst child. Each
 	/// attribute has a flag recording whether it appeared in the source.
 	/// </summary>
-	internal class ViewProperties : ElementBase {
+	internal partial class ViewProperties : ElementBase {
 		
 		internal bool blackWhite;
 		
@@ -34,12 +34,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// raised, so missing attributes keep their defaults.
 			string value = reader.GetAttribute("bw", "");
 			if (value != null && value.Length > 0) {
-				blackWhite = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(value);
+				blackWhite = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(value);
 				this.blackWhiteSet = true;
 			}
 			value = reader.GetAttribute("showCaptions", "");
 			if (value != null && value.Length > 0) {
-				showCaptions = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(value);
+				showCaptions = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(value);
 				this.showCaptionsSet = true;
 			}
 			value = reader.GetAttribute("layout", "");
@@ -62,7 +62,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 				handled = false;
 				if (childReader.NodeType == XmlNodeType.Element) {
-					handled = base.ᜀ(childReader);
+					handled = base.ProcessElement(childReader);
 					if (handled) {
 						childReader.Skip();
 					}
@@ -74,50 +74,50 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 			}
 		}
-		protected override void Initialize() {
+		protected override void ResetState() {
 		}
 		/// <summary>
 		/// These defaults are the values WriteAttributes compares against when deciding whether to
 		/// omit an attribute.
 		/// </summary>
-		protected override void SetDefaultValues() {
-			this.blackWhite = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false") ;
-			this.showCaptions = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false") ;
+		protected override void InitializeState() {
+			this.blackWhite = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false") ;
+			this.showCaptions = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false") ;
 			this.layout = LayoutValues.ᜆ() ;
 			this.frame = FrameValues.ᜆ() ;
 		}
-		protected override void ClearFlags() {
+		protected override void ClearState() {
 		}
 		
 		public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool topLevel) {
-			base.ᜀ(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
+			base.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
 		}
 		
 		public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-			base.ᜀ(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			base.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		
 		public override void WriteAttributes(TextWriter writer) {
 			// Each attribute is emitted when its default comparison holds, or when its Set flag
 			// shows it was read, so source attributes are kept even at default values.
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(blackWhite, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || this.blackWhiteSet) {
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(blackWhite, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || this.blackWhiteSet) {
 				writer.Write(" bw=\"");
-				ElementBase.ᜀ(writer, ((object)(blackWhite)));
+				ElementBase.WriteValue(writer, ((object)(blackWhite)));
 				writer.Write("\"");
 			}
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ(this.showCaptions, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ᜀ("false"))) || this.showCaptionsSet) {
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.showCaptions, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || this.showCaptionsSet) {
 				writer.Write(" showCaptions=\"");
-				ElementBase.ᜀ(writer, ((object)(this.showCaptions)));
+				ElementBase.WriteValue(writer, ((object)(this.showCaptions)));
 				writer.Write("\"");
 			}
 			if (LayoutValues.ᜀ(this.layout, LayoutValues.ᜆ()) || this.layoutSet) {
 				writer.Write(" layout=\"");
-				ElementBase.ᜀ(writer, ((object)(this.layout)));
+				ElementBase.WriteValue(writer, ((object)(this.layout)));
 				writer.Write("\"");
 			}
 			if (FrameValues.ᜀ(this.frame, FrameValues.ᜆ()) || this.frameSet) {
 				writer.Write(" frame=\"");
-				ElementBase.ᜀ(writer, ((object)(this.frame)));
+				ElementBase.WriteValue(writer, ((object)(this.frame)));
 				writer.Write("\"");
 			}
 		}
@@ -130,7 +130,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// The newline is written even when no extLst exists.
 			writer.Write("\n");
 			if ((this.extensionList != null)) {
-				this.extensionList.ᜁ(writer, "extLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.extensionList.Write(writer, "extLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -149,7 +149,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			copy.extensionList = ((this.extensionList == null) ? null : this.extensionList.fnr());
 			return copy;
 		}
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return this.CreateCopy();
 		}
 	}

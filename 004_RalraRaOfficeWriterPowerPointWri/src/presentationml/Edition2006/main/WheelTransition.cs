@@ -36,7 +36,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 handled = false;
                 if ((current.NodeType == System.Xml.XmlNodeType.Element)) {
-                    handled = this.TryHandleElement(current);
+                    handled = this.ProcessElement(current);
                     if (handled) {
                         current.Skip();
                     }
@@ -48,26 +48,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// The default of 4 here has to match the comparison in WriteSpokesAttributes, or default
         /// values would be written or dropped inconsistently.
         /// </summary>
-        protected override void ResetSpokesState() {
+        protected override void ResetState() {
             // Default: 4
             this.spokes = System.Convert.ToUInt32("4", System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        protected override void ClearSpokesState() {
+        protected override void InitializeState() {
         }
 
-        protected override void InitializeSpokesState() {
+        protected override void ClearState() {
         }
 
-        public override void WriteSpokesXml(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-            this.WriteXmlCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
 
-        public override void WriteSpokesElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
-            this.WriteXmlElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
-        public override void WriteSpokesAttributes(System.IO.TextWriter writer) {
+        public override void WriteAttributes(System.IO.TextWriter writer) {
             // The attribute is written when the value differs from 4 or was present on read. For
             // example, spokes="4" in the source is written back, while a missing attribute with
             // the default of 4 is left out.
@@ -78,7 +78,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        public override void WriteSpokesContent(System.IO.TextWriter writer, WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				if (!skipped) reader.Read();
 				skipped = false;
 				if (reader.NodeType != XmlNodeType.Element) continue;
-				skipped = this.ShouldSkip(reader);
+				skipped = this.ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 					continue;
@@ -46,10 +46,10 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 			}
 		}
 
-		protected override void ResetFlags() {
+		protected override void ResetState() {
 		}
 
-		protected override void InitializeChildren() {
+		protected override void InitializeState() {
 		}
 
 		protected override void ClearState() {
@@ -60,17 +60,17 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 		/// name the caller passes.
 		/// </summary>
 		public override void WriteElement(TextWriter writer, string elementName, Parser.WriteContext context, bool topLevel) {
-			this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, Parser.WriteContext context) {
-			this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		public override void WriteAttributes(TextWriter writer) {
 		}
 
-		public override void WriteContent(TextWriter writer, Parser.WriteContext context) {
+		public override void WriteChildren(TextWriter writer, Parser.WriteContext context) {
 			this.WriteStartSound(writer, context);
 			this.WriteEndSound(writer, context);
 		}
@@ -83,7 +83,7 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 			if (soundKind == SoundTiming.SoundEventKind.StartSound) {
 				writer.Write("\n");
 				if (startSound!=null) {
-					startSound.WriteTo(writer, "stSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					startSound.Write(writer, "stSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -92,7 +92,7 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 			if (soundKind == SoundTiming.SoundEventKind.EndSound) {
 				writer.Write("\n");
 				if (endSound!=null) {
-					endSound.WriteTo(writer, "endSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+					endSound.Write(writer, "endSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 				}
 			}
 		}
@@ -124,7 +124,7 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 				if (!skipped) reader.Read();
 				skipped = false;
 				if (reader.NodeType != XmlNodeType.Element) continue;
-				skipped = this.ShouldSkip(reader);
+				skipped = this.ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 					continue;
@@ -139,14 +139,14 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 			}
 		}
 
-		protected override void ResetFlags() {
+		protected override void ResetState() {
 		}
 
 		/// <summary>
 		/// A node built without markup starts with an empty common time node, so cTn is always
 		/// written for it.
 		/// </summary>
-		protected override void InitializeChildren() {
+		protected override void InitializeState() {
 			this.commonTimeNode =new CommonTimeNode();
 		}
 
@@ -154,17 +154,17 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, Parser.WriteContext context, bool topLevel) {
-			this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, Parser.WriteContext context) {
-			this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		public override void WriteAttributes(TextWriter writer) {
 		}
 
-		public override void WriteContent(TextWriter writer, Parser.WriteContext context) {
+		public override void WriteChildren(TextWriter writer, Parser.WriteContext context) {
 			this.WriteCommonTiming(writer, context);
 		}
 
@@ -173,7 +173,7 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 			// depend on which children exist.
 			writer.Write("\n");
 			if (commonTimeNode!=null) {
-				commonTimeNode.WriteTo(writer, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				commonTimeNode.Write(writer, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -234,7 +234,7 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 				if (!skipped) reader.Read();
 				skipped = false;
 				if (reader.NodeType != XmlNodeType.Element) continue;
-				skipped = this.ShouldSkip(reader);
+				skipped = this.ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 					continue;
@@ -264,13 +264,13 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 		/// Clearing the Specified flags makes every optional attribute count as absent until it is
 		/// set again.
 		/// </summary>
-		protected override void ResetFlags() {
+		protected override void ResetState() {
 				concurrentSpecified = false;
 				prevAcSpecified = false;
 				nextAcSpecified = false;
 		}
 
-		protected override void InitializeChildren() {
+		protected override void InitializeState() {
 			this.commonTimeNode =new CommonTimeNode();
 		}
 
@@ -278,11 +278,11 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, Parser.WriteContext context, bool topLevel) {
-			this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, Parser.WriteContext context) {
-			this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -311,7 +311,7 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 		/// The children are written in the order cTn, prevCondLst, nextCondLst, whatever order they
 		/// were read in.
 		/// </summary>
-		public override void WriteContent(TextWriter writer, Parser.WriteContext context) {
+		public override void WriteChildren(TextWriter writer, Parser.WriteContext context) {
 			this.WriteCommonTiming(writer, context);
 			this.WritePrevCondList(writer, context);
 			this.WriteNextCondList(writer, context);
@@ -320,21 +320,21 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 		public void WriteCommonTiming(TextWriter writer, Parser.WriteContext context) {
 			writer.Write("\n");
 			if(commonTimeNode!=null) {
-				commonTimeNode.WriteTo(writer, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				commonTimeNode.Write(writer, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
 		public void WritePrevCondList(TextWriter writer, Parser.WriteContext context) {
 			writer.Write("\n");
 			if(prevConditions!=null) {
-				prevConditions.WriteTo(writer, "prevCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				prevConditions.Write(writer, "prevCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
 		public void WriteNextCondList(TextWriter writer, Parser.WriteContext context) {
 			writer.Write("\n");
 			if(nextConditions!=null) {
-				nextConditions.WriteTo(writer, "nextCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				nextConditions.Write(writer, "nextCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -375,7 +375,7 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 				if (!skipped) reader.Read();
 				skipped = false;
 				if (reader.NodeType != XmlNodeType.Element) continue;
-				skipped = this.ShouldSkip(reader);
+				skipped = this.ProcessElement(reader);
 				if (skipped) {
 					reader.Skip();
 					continue;
@@ -388,10 +388,10 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 			}
 		}
 
-		protected override void ResetFlags() {
+		protected override void ResetState() {
 		}
 
-		protected override void InitializeChildren() {
+		protected override void InitializeState() {
 			this.commonTimeNode =new CommonTimeNode();
 		}
 
@@ -399,24 +399,24 @@ soundKind=SoundTiming.SoundEventKind.EndSound;
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, Parser.WriteContext context, bool topLevel) {
-			this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, topLevel);
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, Parser.WriteContext context) {
-			this.WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		public override void WriteAttributes(TextWriter writer) {
 		}
 
-		public override void WriteContent(TextWriter writer, Parser.WriteContext context) {
+		public override void WriteChildren(TextWriter writer, Parser.WriteContext context) {
 			this.WriteCommonTiming(writer, context);
 		}
 
 		public void WriteCommonTiming(TextWriter writer, Parser.WriteContext context) {
 			writer.Write("\n");
 			if (commonTimeNode!=null) {
-				commonTimeNode.WriteTo(writer, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				commonTimeNode.Write(writer, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 

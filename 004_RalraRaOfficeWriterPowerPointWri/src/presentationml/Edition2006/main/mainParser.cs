@@ -105,7 +105,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					{
 						continue;
 					}
-					skipped = ShouldSkipElement(reader);
+					skipped = ProcessElement(reader);
 					if(skipped)
 					{
 						reader.Skip();
@@ -146,19 +146,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			/// Only the time node and target get default instances here; attributeNameList stays
 			/// null until read or set, and its write is then skipped.
 			/// </summary>
-			protected override void InitializeChildren()
+			protected override void ResetState()
 			{
 				commonTimeNode = new CommonTimeNode();
 				targetElement = new TimingTarget();
 			}
-			protected override void ResetDefaults()
+			protected override void InitializeState()
 			{
 			}
 			/// <summary>
 			/// Clearing these flags makes every optional attribute absent until parsing or a caller
 			/// sets it.
 			/// </summary>
-			protected override void ResetFlags()
+			protected override void ClearState()
 			{
 				additiveSpecified=false;
 				accumulateSpecified=false;
@@ -169,19 +169,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				this.rctxSpecified=false;
 				this.overrideSpecified=false;
 			}
-			public override void WriteWithNamespace(TextWriter writer,string name,WriteContext context,bool returnWhenAboveNestingThreshold)
+			public override void WriteElement(TextWriter writer,string name,WriteContext context,bool returnWhenAboveNestingThreshold)
 			{
-				this.WriteQualifiedElement(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,returnWhenAboveNestingThreshold);
+				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,returnWhenAboveNestingThreshold);
 			}
 			public override void WriteElement(TextWriter writer,string name,WriteContext context)
 			{
-				this.WriteQualifiedElement(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
+				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
 			}
 			/// <summary>
 			/// Children are written in the order cTn, tgtEl, attrNameLst, whatever order they had
 			/// in the source.
 			/// </summary>
-			public override void WriteContent(TextWriter w,WriteContext context)
+			public override void WriteChildren(TextWriter w,WriteContext context)
 			{
 				this.WriteTimeNode(w,context);
 				this.WriteTargetElement(w,context);
@@ -249,7 +249,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				w.Write("\n");
 				if(commonTimeNode != null)
 				{
-					commonTimeNode.WriteChildElement(w,"cTn","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+					commonTimeNode.Write(w,"cTn","http://schemas.openxmlformats.org/presentationml/2006/main",context);
 				}
 			}
 			public void WriteTargetElement(TextWriter w,WriteContext context)
@@ -257,7 +257,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				w.Write("\n");
 				if(targetElement != null)
 				{
-					targetElement.WriteChildElement(w,"tgtEl","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+					targetElement.Write(w,"tgtEl","http://schemas.openxmlformats.org/presentationml/2006/main",context);
 				}
 			}
 			public void WriteAttributeNames(TextWriter w,WriteContext context)
@@ -265,7 +265,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				w.Write("\n");
 				if(attributeNameList != null)
 				{
-					attributeNameList.WriteChildElement(w,"attrNameLst","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+					attributeNameList.Write(w,"attrNameLst","http://schemas.openxmlformats.org/presentationml/2006/main",context);
 				}
 			}
 			/// <summary>
@@ -341,7 +341,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 				return retVal;
 			}
-			public override ElementBase CreateCopy()
+			public override ElementBase CloneElement()
 			{
 				return CloneSelf();
 			}
@@ -365,7 +365,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					{
 						continue;
 					}
-					skipped = ShouldSkipElement(reader);
+					skipped = ProcessElement(reader);
 					if(skipped)
 					{
 						reader.Skip();
@@ -390,28 +390,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					}
 				}
 			}
-			protected override void InitializeChildren()
+			protected override void ResetState()
 			{
 			}
-			protected override void ResetItems()
+			protected override void InitializeState()
 			{
 				timeAnimateValues = new List<TimeCondition2>();
 			}
-			protected override void ResetFlags()
+			protected override void ClearState()
 			{
 			}
-			public override void WriteWithNamespace(TextWriter writer,string name,WriteContext context,bool returnWhenAboveNestingThreshold)
+			public override void WriteElement(TextWriter writer,string name,WriteContext context,bool returnWhenAboveNestingThreshold)
 			{
-				this.WriteQualifiedElement(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,returnWhenAboveNestingThreshold);
+				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,returnWhenAboveNestingThreshold);
 			}
 			public override void WriteElement(TextWriter writer,string name,WriteContext context)
 			{
-				this.WriteQualifiedElement(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
+				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
 			}
 			public override void WriteAttributes(TextWriter w)
 			{
 			}
-			public override void WriteContent(TextWriter w,WriteContext context)
+			public override void WriteChildren(TextWriter w,WriteContext context)
 			{
 				this.WriteItems(w,context);
 			}
@@ -428,7 +428,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 						w.Write("\n");
 						if(value != null)
 						{
-							value.WriteChildElement(w,"tav","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+							value.Write(w,"tav","http://schemas.openxmlformats.org/presentationml/2006/main",context);
 						}
 					}
 				}
@@ -446,7 +446,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 				return retVal;
 			}
-			public override ElementBase CreateCopy()
+			public override ElementBase CloneElement()
 			{
 				return CloneSelf();
 			}
@@ -470,7 +470,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					{
 						continue;
 					}
-					skipped = ShouldSkipElement(reader);
+					skipped = ProcessElement(reader);
 					if(skipped)
 					{
 						reader.Skip();
@@ -499,22 +499,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					}
 				}
 			}
-			protected override void ResetFlags()
+			protected override void ResetState()
 			{
 			}
-			protected override void InitializeChildren()
+			protected override void InitializeState()
 			{
 			}
-			protected override void ResetChoice()
+			protected override void ClearState()
 			{
 			}
-			public override void WriteWithNamespace(TextWriter writer,string name,WriteContext context,bool returnWhenAboveNestingThreshold)
+			public override void WriteElement(TextWriter writer,string name,WriteContext context,bool returnWhenAboveNestingThreshold)
 			{
-				this.WriteQualifiedElement(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,returnWhenAboveNestingThreshold);
+				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,returnWhenAboveNestingThreshold);
 			}
 			public override void WriteElement(TextWriter writer,string name,WriteContext context)
 			{
-				this.WriteQualifiedElement(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
+				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
 			}
 			public override void WriteAttributes(TextWriter w)
 			{
@@ -523,7 +523,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			/// Calling both writers is safe because each checks choice, so at most one of rgb or
 			/// hsl is written.
 			/// </summary>
-			public override void WriteContent(TextWriter w,WriteContext context)
+			public override void WriteChildren(TextWriter w,WriteContext context)
 			{
 				this.WriteRgb(w,context);
 				this.WriteHsl(w,context);
@@ -535,7 +535,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					w.Write("\n");
 					if(rgbColor != null)
 					{
-						rgbColor.WriteChildElement(w,"rgb","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+						rgbColor.Write(w,"rgb","http://schemas.openxmlformats.org/presentationml/2006/main",context);
 					}
 				}
 			}
@@ -546,7 +546,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					w.Write("\n");
 					if(hslColor != null)
 					{
-						hslColor.WriteChildElement(w,"hsl","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+						hslColor.Write(w,"hsl","http://schemas.openxmlformats.org/presentationml/2006/main",context);
 					}
 				}
 			}
@@ -576,7 +576,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				retVal.choice=this.choice;
 				return retVal;
 			}
-			public override ElementBase CreateCopy()
+			public override ElementBase CloneElement()
 			{
 				return CloneSelf();
 			}

@@ -25,7 +25,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
      }
      // Elements that okForVectorized accepts are skipped whole, children included, before any name
      // is matched, so they never reach the fields below.
-     skipped=okForVectorized(reader);
+     skipped=ProcessElement(reader);
      if(skipped)
      {
       reader.Skip();
@@ -64,37 +64,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     }
    }
   }
-  protected override void ClearState()
+  protected override void ResetState()
   {
   }
   /// <summary>
   /// Only nvCxnSpPr and spPr are made here. style and extLst stay null, and their writers leave out
   /// null parts.
   /// </summary>
-  protected override void autoInitializeParserObjects()
+  protected override void InitializeState()
   {
    nvCxnSpPr=new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.NonVisualConnectorProps();
    spPr=new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ShapeProperties();
   }
-  protected override void ResetFields()
+  protected override void ClearState()
   {
   }
   public override void WriteElement(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context,bool includeNamespaces)
   {
-   writeSchemaBodyTag(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context,includeNamespaces);
+   WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context,includeNamespaces);
   }
-  public override void WriteElementShort(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+  public override void WriteElement(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
   {
-   writeSchemaBodyTag(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
+   WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
   }
-  public override void WriteHeader(System.IO.TextWriter writer)
+  public override void WriteAttributes(System.IO.TextWriter writer)
   {
   }
   /// <summary>
   /// The order of these calls is the order of the child elements in the output: nvCxnSpPr, spPr,
   /// style, then extLst.
   /// </summary>
-  public override void WriteBody(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+  public override void WriteChildren(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
   {
    WriteNonVisualProps(writer,context);
    WriteShapeProps(writer,context);
@@ -108,7 +108,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    writer.Write("\n");
    if(nvCxnSpPr!=(null))
    {
-    nvCxnSpPr.schemaGenerate(writer,"nvCxnSpPr","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+    nvCxnSpPr.Write(writer,"nvCxnSpPr","http://schemas.openxmlformats.org/presentationml/2006/main",context);
    }
   }
   public void WriteShapeProps(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    writer.Write("\n");
    if(spPr!=(null))
    {
-    spPr.schemaGenerate(writer,"spPr","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+    spPr.Write(writer,"spPr","http://schemas.openxmlformats.org/presentationml/2006/main",context);
    }
   }
   public void WriteStyle(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    writer.Write("\n");
    if(style!=(null))
    {
-    style.schemaGenerate(writer,"style","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+    style.Write(writer,"style","http://schemas.openxmlformats.org/presentationml/2006/main",context);
    }
   }
   public void WriteExtensions(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -132,7 +132,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    writer.Write("\n");
    if(extLst!=(null))
    {
-    extLst.schemaGenerate(writer,"extLst","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+    extLst.Write(writer,"extLst","http://schemas.openxmlformats.org/presentationml/2006/main",context);
    }
   }
   /// <summary>
@@ -151,7 +151,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
   /// <summary>
   /// Goes through the typed clone, so a copy made through the base type also copies all four parts.
   /// </summary>
-  public override ElementBase Clone()
+  public override ElementBase CloneElement()
   {
    return CloneConnector();
   }
@@ -176,7 +176,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
      {
       continue;
      }
-     skipped=okForVectorized(reader);
+     skipped=ProcessElement(reader);
      if(skipped)
      {
       reader.Skip();
@@ -203,37 +203,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     }
    }
   }
-  protected override void ClearCanvasState()
+  protected override void ResetState()
   {
   }
   /// <summary>
   /// These three parts are made up front so that a freshly built instance always writes all three
   /// child elements.
   /// </summary>
-  protected override void autoInitializeParserObjects()
+  protected override void InitializeState()
   {
    cNvPr=new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualDrawingProps();
    cNvCxnSpPr=new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ConnectionProperties();
    nvPr=new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ApplicationNonVisualProperties();
   }
-  protected override void ResetCanvasState()
+  protected override void ClearState()
   {
   }
-  public override void WriteNonVisualElement(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context,bool includeNamespaces)
+  public override void WriteElement(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context,bool includeNamespaces)
   {
-   writeSchemaBodyTag(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context,includeNamespaces);
+   WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context,includeNamespaces);
   }
-  public override void WriteNonVisualElementShort(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+  public override void WriteElement(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
   {
-   writeSchemaBodyTag(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
+   WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
   }
-  public override void WriteNonVisualHeader(System.IO.TextWriter writer)
+  public override void WriteAttributes(System.IO.TextWriter writer)
   {
   }
   /// <summary>
   /// Output order is cNvPr, cNvCxnSpPr, then nvPr.
   /// </summary>
-  public override void WriteNonVisualBody(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+  public override void WriteChildren(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
   {
    WriteCanvasProps(writer,context);
    WriteConnectionProps(writer,context);
@@ -244,7 +244,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    writer.Write("\n");
    if(cNvPr!=(null))
    {
-    cNvPr.schemaGenerate(writer,"cNvPr","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+    cNvPr.Write(writer,"cNvPr","http://schemas.openxmlformats.org/presentationml/2006/main",context);
    }
   }
   public void WriteConnectionProps(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -252,7 +252,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    writer.Write("\n");
    if(cNvCxnSpPr!=(null))
    {
-    cNvCxnSpPr.schemaGenerate(writer,"cNvCxnSpPr","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+    cNvCxnSpPr.Write(writer,"cNvCxnSpPr","http://schemas.openxmlformats.org/presentationml/2006/main",context);
    }
   }
   public void WriteAppProps(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -260,7 +260,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    writer.Write("\n");
    if(nvPr!=(null))
    {
-    nvPr.schemaGenerate(writer,"nvPr","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+    nvPr.Write(writer,"nvPr","http://schemas.openxmlformats.org/presentationml/2006/main",context);
    }
   }
   public NonVisualConnectorProps CloneNonVisual()
@@ -271,7 +271,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    copy.nvPr=nvPr==null?null:nvPr.Clone();
    return copy;
   }
-  public override ElementBase Clone()
+  public override ElementBase CloneElement()
   {
    return CloneNonVisual();
   }
@@ -334,7 +334,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
      {
       continue;
      }
-     skipped=okForVectorized(reader);
+     skipped=ProcessElement(reader);
      if(skipped)
      {
       reader.Skip();
@@ -356,13 +356,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     }
    }
   }
-  protected override void ClearOleState()
+  protected override void ResetState()
   {
   }
-  protected override void autoInitializeParserObjects()
+  protected override void InitializeState()
   {
   }
-  protected override void ResetOleFields()
+  protected override void ClearState()
   {
    // Resets name to empty and showAsIcon to false, which are the values the attribute writer
    // leaves out unless the Set flags are true.
@@ -372,30 +372,30 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    imgWSet=false;
    imgHSet=false;
   }
-  public override void WriteOleElement(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context,bool includeNamespaces)
+  public override void WriteElement(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context,bool includeNamespaces)
   {
-   writeSchemaBodyTag(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context,includeNamespaces);
+   WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context,includeNamespaces);
   }
-  public override void WriteOleElementShort(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+  public override void WriteElement(System.IO.TextWriter writer,string elementName,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
   {
-   writeSchemaBodyTag(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
+   WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
   }
-  public override void WriteOleAttributes(System.IO.TextWriter writer)
+  public override void WriteAttributes(System.IO.TextWriter writer)
   {
    // The attribute is written when the value differs from the empty default or when it was read
    // from input. A name="" that was present in the source is kept this way.
    if(name!=System.Convert.ToString("",(System.IFormatProvider)System.Globalization.CultureInfo.InvariantCulture)||nameSet)
    {
     writer.Write(" name=\"");
-    schemaValueBind(writer,name);
+    WriteValue(writer,name);
     writer.Write("\"");
    }
    // Same rule as for name: the attribute is written if the value is not false or if it was given
    // explicitly.
-   if(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.ToBoolean(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(showAsIcon,RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false")))||showAsIconSet)
+   if(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(showAsIcon,RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false")))||showAsIconSet)
    {
     writer.Write(" showAsIcon=\"");
-    schemaValueBind(writer,showAsIcon);
+    WriteValue(writer,showAsIcon);
     writer.Write("\"");
    }
    // r:id, imgW and imgH have no default value to compare against, so only their Set flags decide
@@ -403,26 +403,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    if(relIdSet)
    {
     writer.Write(" r:id=\"");
-    schemaValueBind(writer,relId);
+    WriteValue(writer,relId);
     writer.Write("\"");
    } 
    if(imgWSet)
    {
     writer.Write(" imgW=\"");
-    schemaValueBind(writer,imgW);
+    WriteValue(writer,imgW);
     writer.Write("\"");
    } 
    if(imgHSet)
    {
     writer.Write(" imgH=\"");
-    schemaValueBind(writer,imgH);
+    WriteValue(writer,imgH);
     writer.Write("\"");
    } 
   }
   /// <summary>
   /// Writes extLst before pic, so the order of elements in the output follows these two calls.
   /// </summary>
-  public override void WriteOleBody(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+  public override void WriteChildren(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
   {
    WriteOleExtensions(writer,context);
    WriteOlePicture(writer,context);
@@ -432,7 +432,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    writer.Write("\n");
    if(pic!=(null))
    {
-    pic.schemaGenerate(writer,"pic","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+    pic.Write(writer,"pic","http://schemas.openxmlformats.org/presentationml/2006/main",context);
    }
   }
   public void WriteOleExtensions(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
@@ -473,7 +473,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    copy.pic=pic==null?null:pic.DeepClone();
    return copy;
   }
-  public override ElementBase Clone()
+  public override ElementBase CloneElement()
   {
    return CloneOleObject();
   }

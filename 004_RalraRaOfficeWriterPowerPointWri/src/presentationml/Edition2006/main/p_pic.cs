@@ -42,7 +42,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 // The base class decides which elements to drop. A dropped element is skipped with
                 // its whole subtree.
-                skipped = this.ShouldSkip(xml);
+                skipped = this.ProcessElement(xml);
                 if (skipped)
                 {
                     xml.Skip();
@@ -75,7 +75,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Any pre initialization code you want can go here
         /// </summary>
-        protected override void InitializeDefaults()
+        protected override void ResetState()
         {
         }
         
@@ -84,7 +84,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// here so that you don't have to check for null references 
         /// throughout the code that uses this class.
         /// </summary>
-        protected override void InitializeReferences()
+        protected override void InitializeState()
         {
             // All three children start filled, so a freshly built group writes cNvPr, cNvGrpSpPr
             // and nvPr even if it is never populated.
@@ -96,7 +96,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Any post initialization code you want can go here
         /// </summary>
-        protected override void ResetState()
+        protected override void ClearState()
         {
         }
         
@@ -114,7 +114,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, 
                 bool CountAttributes)
         {
-            this.WriteElementInNamespace(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, CountAttributes);
+            this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, CountAttributes);
         }
         
         /// <summary>
@@ -128,7 +128,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 string prefix, 
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElementInNamespace(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         /// <summary>
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         /// <param name="writer">Text writer to write XML out to.</param>
         /// <param name="context">The context used while writing.</param>
-        public override void WriteContent(
+        public override void WriteChildren(
                 System.IO.TextWriter writer, 
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
@@ -168,7 +168,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((nonVisualDrawingProps != null))
             {
-                nonVisualDrawingProps.WriteAs(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                nonVisualDrawingProps.Write(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((groupShapeProps != null))
             {
-                groupShapeProps.WriteAs(writer, "cNvGrpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                groupShapeProps.Write(writer, "cNvGrpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((nonVisualProps != null))
             {
-                nonVisualProps.WriteAs(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                nonVisualProps.Write(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -217,7 +217,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Returns a copy of this object.
         /// </summary>
-        public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase Clone()
+        public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement()
         {
             return this.CloneProperties();
         }
@@ -273,7 +273,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     continue;
                 }
                 // Elements the base class marks for skipping are dropped with their whole subtree.
-                skipped = this.ShouldSkip(xml);
+                skipped = this.ProcessElement(xml);
                 if (skipped)
                 {
                     xml.Skip();
@@ -321,7 +321,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Any pre initialization code you want can go here
         /// </summary>
-        protected override void InitializeDefaults()
+        protected override void ResetState()
         {
             // useBgFill defaults to false. WriteAttributes compares against this same value to
             // decide whether to write the attribute.
@@ -333,7 +333,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// here so that you don't have to check for null references 
         /// throughout the code that uses this class.
         /// </summary>
-        protected override void InitializeReferences()
+        protected override void InitializeState()
         {
             // Only nvSpPr and spPr are made by default, so a new shape always writes these two
             // elements. style, txBody and extLst stay null until they are read or assigned.
@@ -344,7 +344,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Any post initialization code you want can go here
         /// </summary>
-        protected override void ResetState()
+        protected override void ClearState()
         {
         }
         
@@ -362,7 +362,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, 
                 bool CountAttributes)
         {
-            this.WriteElementInNamespace(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, CountAttributes);
+            this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, CountAttributes);
         }
         
         /// <summary>
@@ -376,7 +376,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 string prefix, 
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElementInNamespace(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         /// <summary>
@@ -402,7 +402,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         /// <param name="writer">Text writer to write XML out to.</param>
         /// <param name="context">The context used while writing.</param>
-        public override void WriteContent(
+        public override void WriteChildren(
                 System.IO.TextWriter writer, 
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
@@ -427,7 +427,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((nonVisualShapeProps != null))
             {
-                nonVisualShapeProps.WriteAs(writer, "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                nonVisualShapeProps.Write(writer, "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -441,7 +441,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((shapeProperties != null))
             {
-                shapeProperties.WriteAs(writer, "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                shapeProperties.Write(writer, "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -456,7 +456,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((shapeStyle != null))
             {
-                shapeStyle.WriteAs(writer, "style", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                shapeStyle.Write(writer, "style", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -470,7 +470,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((textBody != null))
             {
-                textBody.WriteAs(writer, "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                textBody.Write(writer, "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -484,7 +484,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             writer.Write("\n");
             if ((extensionList != null))
             {
-                extensionList.WriteAs(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -513,7 +513,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// Returns a copy of this object.
         /// </summary>
-        public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase Clone()
+        public override RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase CloneElement()
         {
             return this.CloneProperties();
         }

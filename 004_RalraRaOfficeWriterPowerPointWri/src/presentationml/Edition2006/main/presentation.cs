@@ -26,7 +26,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 if (!skipped) current.Read();
                 skipped = false;
                 if (current.NodeType != System.Xml.XmlNodeType.Element) continue;
-                skipped = ShouldSkip(current);
+                skipped = ProcessElement(current);
                 if (skipped) {
                     current.Skip();
                     continue;
@@ -46,7 +46,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
         protected override void ResetState() {}
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
 
             // A new custom show starts with an empty slide list rather than none, so sldLst is
             // written for it; extensionList stays null.
@@ -80,19 +80,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // on which children are present.
             writer.Write("\n");
             if (slideList != null)
-                slideList.WriteTo(writer, "sldLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                slideList.Write(writer, "sldLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         public void WriteExtensionList(System.IO.TextWriter writer, WriteContext context) {
             writer.Write("\n");
             if (extensionList != null)
-                extensionList.WriteTo(writer, "extLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                extensionList.Write(writer, "extLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         public CustomShow Clone() {
             var copy = new CustomShow();
             // Child elements are cloned rather than shared, so editing the copy's slide list
             // leaves the original untouched.
             copy.showName = showName; copy.showNameSpecified = showNameSpecified; copy.showId = showId; copy.showIdSpecified = showIdSpecified; copy.slideList = slideList == null ? null : slideList.Clone(); copy.extensionList = extensionList == null ? null : extensionList.Clone(); return copy;}
-        public override ElementBase CloneAsBase() {
+        public override ElementBase CloneElement() {
             return Clone();
         }
     }
@@ -115,12 +115,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 if (!skipped) current.Read();
                 skipped = false;
                 if (current.NodeType != System.Xml.XmlNodeType.Element) continue;
-                skipped = ShouldSkip(current);
+                skipped = ProcessElement(current);
                 if (skipped) current.Skip();
             }
         }
         protected override void ResetState() {}
-        protected override void InitializeChildren() {}
+        protected override void InitializeState() {}
         protected override void ClearState() {}
 
         public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
@@ -141,7 +141,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         public HandoutMasterRef Clone() {
             var copy = new HandoutMasterRef();
             copy.relationshipId = relationshipId; copy.relationshipIdSpecified = relationshipIdSpecified; return copy;}
-        public override ElementBase CloneAsBase() {
+        public override ElementBase CloneElement() {
             return Clone();
         }
     }
@@ -161,12 +161,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 if (!skipped) current.Read();
                 skipped = false;
                 if (current.NodeType != System.Xml.XmlNodeType.Element) continue;
-                skipped = ShouldSkip(current);
+                skipped = ProcessElement(current);
                 if (skipped) current.Skip();
             }
         }
         protected override void ResetState() {}
-        protected override void InitializeChildren() {}
+        protected override void InitializeState() {}
         protected override void ClearState() {}
 
         public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
@@ -186,7 +186,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         public NotesMasterRef Clone() {
             var copy = new NotesMasterRef();
             copy.relationshipId = relationshipId; copy.relationshipIdSpecified = relationshipIdSpecified; return copy;}
-        public override ElementBase CloneAsBase() {
+        public override ElementBase CloneElement() {
             return Clone();
         }
     }
@@ -207,7 +207,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 if (!skipped) current.Read();
                 skipped = false;
                 if (current.NodeType != System.Xml.XmlNodeType.Element) continue;
-                skipped = ShouldSkip(current);
+                skipped = ProcessElement(current);
                 if (skipped) current.Skip();
             }
         }
@@ -217,7 +217,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void ResetState() {
 
             direction = ValueHelper.GetDefaultDirection();}
-        protected override void InitializeChildren() {}
+        protected override void InitializeState() {}
         protected override void ClearState() {}
 
         public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
@@ -244,7 +244,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // Copying directionSpecified keeps the copy's attribute output identical to the
             // original's.
             copy.direction = direction; copy.directionSpecified = directionSpecified; return copy;}
-        public override ElementBase CloneAsBase() {
+        public override ElementBase CloneElement() {
             return Clone();
         }
     }
@@ -258,7 +258,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 if (!skipped) current.Read();
                 skipped = false;
                 if (current.NodeType != System.Xml.XmlNodeType.Element) continue;
-                skipped = ShouldSkip(current);
+                skipped = ProcessElement(current);
                 if (skipped) {
                     current.Skip();
                     continue;
@@ -277,7 +277,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
         protected override void ResetState() {}
-        protected override void InitializeChildren() {}
+        protected override void InitializeState() {}
         /// <summary>
         /// ClearState gives slides an empty list, unlike the reader path, which leaves it null
         /// until a slide is found.
@@ -305,7 +305,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 // The newline precedes every entry, including null ones that write nothing else.
                 writer.Write("\n");
                 if (slide != null)
-                    slide.WriteTo(writer, "sld", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    slide.Write(writer, "sld", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         public SlideList Clone() {
@@ -313,7 +313,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // Each slide reference is copied through Copy() and cast back, so the two lists hold
             // separate RelationReference objects.
             foreach (var slide in slides) {copy.slides.Add((RelationReference)slide.Copy());}return copy;}
-        public override ElementBase CloneAsBase() {
+        public override ElementBase CloneElement() {
             return Clone();
         }
     }

@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				{
 					continue;
 				}
-				handled = HandleCommonElement(current);
+				handled = ProcessElement(current);
 				if (handled)
 				{
 					current.Skip();
@@ -53,15 +53,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void ClearFields()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Prepare()
+		protected override void ClearState()
 		{
 		}
 
@@ -80,18 +80,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			// Always writes val, even when it was never read, so a value left unset is still
 			// emitted.
 			writer.Write(" val=\"");
-			ElementBase.WriteAttributeValue(writer, value);
+			ElementBase.WriteValue(writer, value);
 			writer.Write("\"");
 		}
 
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 		}
 
 		/// <summary>
 		/// Copies the value and its specified flag together so the copy writes the same attributes.
 		/// </summary>
-		public AbsoluteTimeValue CloneElement()
+		public AbsoluteTimeValue CloneTyped()
 		{
 			AbsoluteTimeValue copy = new AbsoluteTimeValue();
 			copy.value = value;
@@ -99,9 +99,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
-			return CloneElement();
+			return CloneTyped();
 		}
 	}
 }

@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 skipped = false;
                 if (r0.NodeType == System.Xml.XmlNodeType.Element)
                 {
-                    skipped = this.IsIgnorableElement(r0);
+                    skipped = this.ProcessElement(r0);
                     if (skipped)
                     {
                         r0.Skip();
@@ -159,12 +159,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// cTn and tgtEl are created empty here, while attrNameLst is left null and is then omitted
         /// on output.
         /// </summary>
-        override protected void CreateRequiredElements()
+        override protected void InitializeState()
         {
             this.commonTimeNode = new CommonTimeNode();
             this.targetElement = new TargetElement();
         }
-        override protected void InitializeChildren()
+        override protected void ClearState()
         {
         }
         public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew, bool inAlternateContent)
@@ -228,7 +228,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 tw.Write("\"");
             }
         }
-        public override void WriteContent(System.IO.TextWriter tw, WriteContext skew)
+        public override void WriteChildren(System.IO.TextWriter tw, WriteContext skew)
         {
             // Children are written in this order: cTn, then tgtEl, then attrNameLst.
             this.WriteCommonTimeNode(tw, skew);
@@ -242,7 +242,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             tw.Write("\n");
             if (this.commonTimeNode != null)
             {
-                this.commonTimeNode.WriteChild(tw, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+                this.commonTimeNode.Write(tw, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
             }
         }
         public void WriteTargetElement(System.IO.TextWriter tw, WriteContext skew)
@@ -250,7 +250,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             tw.Write("\n");
             if (this.targetElement != null)
             {
-                this.targetElement.WriteChild(tw, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+                this.targetElement.Write(tw, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
             }
         }
         public void WriteAttributeNameList(System.IO.TextWriter tw, WriteContext skew)
@@ -258,7 +258,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             tw.Write("\n");
             if (this.attributeNameList != null)
             {
-                this.attributeNameList.WriteChild(tw, "attrNameLst", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+                this.attributeNameList.Write(tw, "attrNameLst", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
             }
         }
         /// <summary>
@@ -315,7 +315,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             o.attributeNameList = this.attributeNameList == null ? null : this.attributeNameList.CloneNameList();
             return o;
         }
-        override public ElementBase Clone()
+        override public ElementBase CloneElement()
         {
             return this.CloneBehavior();
         }

@@ -63,7 +63,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				}
 				// processElement gets first claim on every child element; when it returns true the
 				// whole subtree is skipped and none of the named children below is checked.
-				skip = this.processElement(reader);
+				skip = this.ProcessElement(reader);
 				if (skip)
 				{
 					reader.Skip();
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 		
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 			this.originSpecified = false;
 			this.pathSpecified = false;
@@ -119,25 +119,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			this.ptsTypesSpecified = false;
 		}
 		
-		protected override void InitAttributes()
+		protected override void InitializeState()
 		{
 			// A fresh element always starts with an empty behaviour child, while the reader
 			// constructor sets one only if a cBhvr element appears.
 			this.cBhvr = new AnimationBehavior();
 		}
 		
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		
 		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 		}
 		
-		public override void WriteStartElement(TextWriter writer, string name, WriteContext context)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context)
 		{
-			this.WriteStartElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		
 		/// <summary>
@@ -149,31 +149,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			if (this.originSpecified)
 			{
 				writer.Write(" origin=\"");
-				ElementBase.WriteString(writer, this.origin);
+				ElementBase.WriteValue(writer, this.origin);
 				writer.Write("\"");
 			}
 			if (this.pathSpecified)
 			{
 				writer.Write(" path=\"");
-				ElementBase.WriteString(writer, this.path);
+				ElementBase.WriteValue(writer, this.path);
 				writer.Write("\"");
 			}
 			if (this.pathEditModeSpecified)
 			{
 				writer.Write(" pathEditMode=\"");
-				ElementBase.WriteString(writer, this.pathEditMode);
+				ElementBase.WriteValue(writer, this.pathEditMode);
 				writer.Write("\"");
 			}
 			if (this.rAngSpecified)
 			{
 				writer.Write(" rAng=\"");
-				ElementBase.WriteString(writer, this.rAng);
+				ElementBase.WriteValue(writer, this.rAng);
 				writer.Write("\"");
 			}
 			if (this.ptsTypesSpecified)
 			{
 				writer.Write(" ptsTypes=\"");
-				ElementBase.WriteString(writer, this.ptsTypes);
+				ElementBase.WriteValue(writer, this.ptsTypes);
 				writer.Write("\"");
 			}
 		}
@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Children are written in a fixed order, behaviour, by, from, to, rCtr, each preceded by a
 		/// newline even when that child is null.
 		/// </summary>
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			this.WriteBehaviorChild(writer, context);
 			this.WriteByChild(writer, context);
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.cBhvr != null)
 			{
-				this.cBhvr.WriteElement(writer, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.cBhvr.Write(writer, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -205,7 +205,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.by != null)
 			{
-				this.by.WriteElement(writer, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.by.Write(writer, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -214,7 +214,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.from != null)
 			{
-				this.from.WriteElement(writer, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.from.Write(writer, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -223,7 +223,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.to != null)
 			{
-				this.to.WriteElement(writer, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.to.Write(writer, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -232,7 +232,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.rCtr != null)
 			{
-				this.rCtr.WriteElement(writer, "rCtr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.rCtr.Write(writer, "rCtr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -276,7 +276,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return it;
 		}
 		
-		public override ElementBase CloneAsParser()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneMotion();
 		}

@@ -39,7 +39,7 @@ internal   partial class Background : ElementBase {
 				}
 				// Elements the base class claims are skipped whole, so their contents never reach
 				// the bgPr or bgRef branches.
-				advanced = base.ᜀ(reader);
+				advanced = base.ProcessElement(reader);
 				if (advanced) {
 					reader.Skip();
 					continue;
@@ -66,7 +66,7 @@ internal   partial class Background : ElementBase {
 		///<summary>
 		/// Resets the bwMode attribute to its default value.
 		///</summary>
-		protected override void ResetAttributes() {
+		protected override void ResetState() {
 			// Only bwMode is reset; hasBwMode keeps its value.
 			this.bwMode = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.ᜁ();
 		}
@@ -75,14 +75,14 @@ internal   partial class Background : ElementBase {
 		///<summary>
 		/// No Op - called after the bg object has been written.
 		///</summary>
-		protected override void AfterWrite() {
+		protected override void InitializeState() {
 		}
 
 
 		///<summary>
 		/// No Op - resets the fields of the bg object.
 		///</summary>
-		protected override void ResetFields() {
+		protected override void ClearState() {
 		}
 
 
@@ -103,7 +103,7 @@ internal   partial class Background : ElementBase {
 		/// Indicates whether to write start or empty tag
 		///</param>
 		public override void WriteElement(System.IO.TextWriter writer, string prefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext resolver, bool allowEmpty) {
-			this.ᜀ(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver, allowEmpty);
+			this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver, allowEmpty);
 		}
 
 
@@ -121,7 +121,7 @@ internal   partial class Background : ElementBase {
 		/// associated with the package being written.
 		///</param>
 		public override void WriteElement(System.IO.TextWriter writer, string prefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext resolver) {
-			this.ᜀ(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
+			this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
 		}
 
 
@@ -136,7 +136,7 @@ internal   partial class Background : ElementBase {
 			// helper, or when it was present in the input even if it equalled the default.
 			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.ᜀ(this.bwMode, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.ᜁ()) || this.hasBwMode) {
 				writer.Write(" bwMode=\"");
-				ElementBase.ᜀ(writer, (object) this.bwMode);
+				ElementBase.WriteValue(writer, (object) this.bwMode);
 				writer.Write("\"");
 			}
 		}
@@ -175,7 +175,7 @@ internal   partial class Background : ElementBase {
 			if (this.kind == BackgroundKind.Properties) {
 				writer.Write("\n");
 				if (this.backgroundProperties != null) {
-					this.backgroundProperties.ᜁ(writer, "bgPr", "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
+					this.backgroundProperties.Write(writer, "bgPr", "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
 				}
 			}
 		}
@@ -197,7 +197,7 @@ internal   partial class Background : ElementBase {
 			if (this.kind == BackgroundKind.StyleReference) {
 				writer.Write("\n");
 				if (this.styleReference != null) {
-					this.styleReference.ᜁ(writer, "bgRef", "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
+					this.styleReference.Write(writer, "bgRef", "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
 				}
 			}
 		}

@@ -12,7 +12,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     //    spid : String
     //    uiExpand : Boolean
 
-    internal class BuildGraphic : ElementBase
+    internal partial class BuildGraphic : ElementBase
     {
         /// <summary>
         /// Each value field is paired with a Specified flag, so a source attribute equal to its
@@ -63,7 +63,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 string value = source.GetAttribute("uiExpand", "");
                 if (value is null|| (value.Length <= 0)) {}
                 else {
-                    this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(value);
+                    this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
                     this.uiExpandSpecified = true;
                 }
             }
@@ -89,7 +89,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if (reader.NodeType == global::System.Xml.XmlNodeType.Element) {
                     // When the base class claims an element, Skip moves past it and the next pass
                     // must not call Read again.
-                    ownsReader = this.ᜀ(reader);
+                    ownsReader = this.ProcessElement(reader);
                     if (ownsReader)
                         reader.Skip();
                 }
@@ -103,17 +103,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// The bld default from GraphicBuildConverter.ᜐ is the same value WriteAttributes compares
         /// against, so an unchanged bld is omitted.
         /// </summary>
-        protected override void SetDefaultValues()
+        protected override void ResetState()
         {
-            this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+            this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
             this.bld = GraphicBuildConverter.ᜐ();
         }
 
-        protected override void InitializeCollections()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetCounters()
+        protected override void ClearState()
         {
         }
 
@@ -126,9 +126,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Serializes the Element to the given TextWriter.
         /// </summary>
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
-        public override void WriteXml(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+        public override void WriteElement(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
         {
-            this.WriteXml(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options);
         }
 
         /// <summary>
@@ -136,9 +136,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
         /// <param name="withMcIgnorable"><c>true</c> if the mc:Ignorable attribute should be included in the serialized output, <c>false</c> otherwise.</param>
-        public override void WriteXml(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options, bool withMcIgnorable)
+        public override void WriteElement(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options, bool withMcIgnorable)
         {
-            this.WriteXml(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options, withMcIgnorable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options, withMcIgnorable);
         }
 
         /// <summary>
@@ -150,24 +150,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // spid and grpId have no default and are always written; an unset grpId comes out as
             // 0.
             writer.Write(" spid=\"");
-            ElementBase.ᜀ(writer, this.spid);
+            ElementBase.WriteValue(writer, this.spid);
             writer.Write("\"");
 
             writer.Write(" grpId=\"");
-            ElementBase.ᜀ(writer, this.grpId);
+            ElementBase.WriteValue(writer, this.grpId);
             writer.Write("\"");
 
             // Written when changed from "false" or when present in the source.
-            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.uiExpand, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.uiExpandSpecified) {
+            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.uiExpand, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.uiExpandSpecified) {
                 writer.Write(" uiExpand=\"");
-                ElementBase.ᜀ(writer, this.uiExpand);
+                ElementBase.WriteValue(writer, this.uiExpand);
                 writer.Write("\"");
             }
 
             // Written when different from the ᜐ default or when given in the source.
             if (GraphicBuildConverter.ᜀ(this.bld, GraphicBuildConverter.ᜐ()) || this.bldSpecified) {
                 writer.Write(" bld=\"");
-                ElementBase.ᜀ(writer, this.bld);
+                ElementBase.WriteValue(writer, this.bld);
                 writer.Write("\"");
             }
         }
@@ -200,7 +200,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return retVal;
         }
 
-        public override ElementBase Clone() { return CloneTyped(); }
+        public override ElementBase CloneElement() { return CloneTyped(); }
 
     }
 }

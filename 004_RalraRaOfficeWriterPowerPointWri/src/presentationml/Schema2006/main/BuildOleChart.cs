@@ -13,7 +13,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     //    spid : String
     //    uiExpand : Boolean
 
-    internal class BuildOleChart : ElementBase
+    internal partial class BuildOleChart : ElementBase
     {
         private global::System.String spid;
         private global::System.Boolean spidSpecified;
@@ -61,7 +61,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 string value = source.GetAttribute("uiExpand", "");
                 if (value is null|| (value.Length <= 0)) {}
                 else {
-                    this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(value);
+                    this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
                     this.uiExpandSpecified = true;
                 }
             }
@@ -79,7 +79,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 string value = source.GetAttribute("animBg", "");
                 if (value is null|| (value.Length <= 0)) {}
                 else {
-                    this.animBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(value);
+                    this.animBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
                     this.animBgSpecified = true;
                 }
             }
@@ -96,7 +96,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if (reader.NodeType == global::System.Xml.XmlNodeType.Element) {
                     // A claimed element is consumed by Skip, which already places the reader on
                     // the next node.
-                    ownsReader = this.ᜀ(reader);
+                    ownsReader = this.ProcessElement(reader);
                     if (ownsReader)
                         reader.Skip();
                 }
@@ -110,20 +110,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// animBg defaults to "true" here, while BuildParagraph uses "false"; WriteAttributes
         /// compares against "true" to match.
         /// </summary>
-        protected override void SetDefaultValues()
+        protected override void ResetState()
         {
-            this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+            this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
             // The bld default from OleBuildConverter.ᜄ is also the comparison value in
             // WriteAttributes.
             this.bld = OleBuildConverter.ᜄ();
-            this.animBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("true");
+            this.animBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true");
         }
 
-        protected override void InitializeCollections()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetCounters()
+        protected override void ClearState()
         {
         }
 
@@ -136,9 +136,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Serializes the Element to the given TextWriter.
         /// </summary>
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
-        public override void WriteXml(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+        public override void WriteElement(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
         {
-            this.WriteXml(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options);
         }
 
         /// <summary>
@@ -146,9 +146,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
         /// <param name="withMcIgnorable"><c>true</c> if the mc:Ignorable attribute should be included in the serialized output, <c>false</c> otherwise.</param>
-        public override void WriteXml(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options, bool withMcIgnorable)
+        public override void WriteElement(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options, bool withMcIgnorable)
         {
-            this.WriteXml(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options, withMcIgnorable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options, withMcIgnorable);
         }
 
         /// <summary>
@@ -159,31 +159,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
             // spid and grpId are always written; an unset grpId is written as 0.
             writer.Write(" spid=\"");
-            ElementBase.ᜀ(writer, this.spid);
+            ElementBase.WriteValue(writer, this.spid);
             writer.Write("\"");
 
             writer.Write(" grpId=\"");
-            ElementBase.ᜀ(writer, this.grpId);
+            ElementBase.WriteValue(writer, this.grpId);
             writer.Write("\"");
 
-            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.uiExpand, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.uiExpandSpecified) {
+            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.uiExpand, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.uiExpandSpecified) {
                 writer.Write(" uiExpand=\"");
-                ElementBase.ᜀ(writer, this.uiExpand);
+                ElementBase.WriteValue(writer, this.uiExpand);
                 writer.Write("\"");
             }
 
             // Written when different from the ᜄ default or when given in the source.
             if (OleBuildConverter.ᜀ(this.bld, OleBuildConverter.ᜄ()) || this.bldSpecified) {
                 writer.Write(" bld=\"");
-                ElementBase.ᜀ(writer, this.bld);
+                ElementBase.WriteValue(writer, this.bld);
                 writer.Write("\"");
             }
 
             // Written when it differs from "true" or was present in the source, so a source
             // animBg="true" survives.
-            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.animBg, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("true"))) || this.animBgSpecified) {
+            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.animBg, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true"))) || this.animBgSpecified) {
                 writer.Write(" animBg=\"");
-                ElementBase.ᜀ(writer, this.animBg);
+                ElementBase.WriteValue(writer, this.animBg);
                 writer.Write("\"");
             }
         }
@@ -217,7 +217,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return retVal;
         }
 
-        public override ElementBase Clone() { return CloneTyped(); }
+        public override ElementBase CloneElement() { return CloneTyped(); }
 
     }
 }

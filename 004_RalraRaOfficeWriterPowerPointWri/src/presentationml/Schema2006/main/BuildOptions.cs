@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if ((subReader.NodeType != System.Xml.XmlNodeType.Element)) {
                     continue;
                 }
-                endOfSequence = base.CanReadFromReader(subReader);
+                endOfSequence = base.ProcessElement(subReader);
                 if (endOfSequence) {
                     subReader.Skip();
                 }
@@ -59,22 +59,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Mode defaults to false; mod is written only when it differs from that or was set
         /// explicitly.
         /// </summary>
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
             this.Mode = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
         }
 
         protected override void InitializeState() {
         }
 
-        protected override void ResetChildren() {
+        protected override void ClearState() {
             this.Extensions = new System.Collections.Generic.List<UriExtension>();
         }
 
-        public override void Serialize(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder, bool isNullable) {
-            this.Write(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", encoder, isNullable);
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder, bool isNullable) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", encoder, isNullable);
         }
 
-        public override void Serialize(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
             this.Write(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
         }
 
@@ -88,7 +88,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        public override void WriteBody(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
             this.WriteExtensions(writer, encoder);
         }
 
@@ -98,7 +98,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 foreach (UriExtension item in this.Extensions) {
                     writer.Write("\n");
                     if ((item != null)) {
-                        item.WriteTo(writer, "ext", "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
+                        item.Write(writer, "ext", "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
                     }
                 }
             }
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return o;
         }
 
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.Duplicate();
         }
     }

@@ -43,7 +43,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     //    </p:attrNameLst> </p:cBhvr> <p:to> <p:strVal val="hidden"/> </p:to>
     //    </p:set> </p:tnLst> </p:tmpl> </p:tmplLst>
 
-    internal class BuildParagraph : ElementBase
+    internal partial class BuildParagraph : ElementBase
     {
         /// <summary>
         /// Each value field is paired with a Specified flag; the flag records that the attribute
@@ -114,7 +114,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 else {
                     // OnOffConverter.ᜀ turns the attribute text into the stored value; the same
                     // call is used for every boolean attribute here.
-                    this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(value);
+                    this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
                     this.uiExpandSpecified = true;
                 }
             }
@@ -141,7 +141,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 string value = source.GetAttribute("animBg", "");
                 if (value is null|| (value.Length <= 0)) {}
                 else {
-                    this.animBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(value);
+                    this.animBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
                     this.animBgSpecified = true;
                 }
             }
@@ -150,7 +150,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 string value = source.GetAttribute("autoUpdateAnimBg", "");
                 if (value is null|| (value.Length <= 0)) {}
                 else {
-                    this.autoUpdateAnimBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(value);
+                    this.autoUpdateAnimBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
                     this.autoUpdateAnimBgSpecified = true;
                 }
             }
@@ -159,7 +159,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 string value = source.GetAttribute("rev", "");
                 if (value is null|| (value.Length <= 0)) {}
                 else {
-                    this.rev = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(value);
+                    this.rev = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
                     this.revSpecified = true;
                 }
             }
@@ -187,7 +187,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if (reader.NodeType == global::System.Xml.XmlNodeType.Element) {
                     // The base class gets the first chance at each element; when it returns true
                     // the element is consumed through Skip and not examined further.
-                    ownsReader = this.ᜀ(reader);
+                    ownsReader = this.ProcessElement(reader);
                     if (ownsReader) {
                         reader.Skip();
                     }
@@ -212,24 +212,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// These defaults match the values WriteAttributes compares against, so an untouched
         /// element writes none of these attributes. spid and grpId have no default.
         /// </summary>
-        protected override void SetDefaultValues()
+        protected override void ResetState()
         {
-            this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+            this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
             this.build = BuildTypeConverter.ᜀ();
             // Default bldLvl is 1, parsed from text and the same constant used in WriteAttributes.
             this.bldLvl = global::System.Convert.ToUInt32("1", global::System.Globalization.CultureInfo.InvariantCulture);
-            this.animBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-            this.autoUpdateAnimBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("true");
-            this.rev = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+            this.animBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+            this.autoUpdateAnimBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true");
+            this.rev = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
             // Default advAuto is "indefinite"; it is compared as a string when writing.
             this.advAuto = global::System.Convert.ToString("indefinite", global::System.Globalization.CultureInfo.InvariantCulture);    
         }
 
-        protected override void InitializeCollections()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ResetCounters()
+        protected override void ClearState()
         {
         }
 
@@ -242,9 +242,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Serializes the Element to the given TextWriter.
         /// </summary>
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
-        public override void WriteXml(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+        public override void WriteElement(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
         {
-            this.WriteXml(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options);
         }
 
         /// <summary>
@@ -252,9 +252,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
         /// <param name="withMcIgnorable"><c>true</c> if the mc:Ignorable attribute should be included in the serialized output, <c>false</c> otherwise.</param>
-        public override void WriteXml(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options, bool withMcIgnorable)
+        public override void WriteElement(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options, bool withMcIgnorable)
         {
-            this.WriteXml(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options, withMcIgnorable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options, withMcIgnorable);
         }
 
         /// <summary>
@@ -266,24 +266,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // spid and grpId are always written, even when the source lacked them; then spid
             // passes its unset value to ElementBase.ᜀ and grpId is written as 0.
             writer.Write(" spid=\"");
-            ElementBase.ᜀ(writer, this.spid);
+            ElementBase.WriteValue(writer, this.spid);
             writer.Write("\"");
 
             writer.Write(" grpId=\"");
-            ElementBase.ᜀ(writer, this.grpId);
+            ElementBase.WriteValue(writer, this.grpId);
             writer.Write("\"");
 
             // Written when the value differs from the default "false" or was present in the
             // source; a source value equal to the default is therefore written back too.
-            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.uiExpand, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.uiExpandSpecified) {
+            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.uiExpand, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.uiExpandSpecified) {
                 writer.Write(" uiExpand=\"");
-                ElementBase.ᜀ(writer, this.uiExpand);
+                ElementBase.WriteValue(writer, this.uiExpand);
                 writer.Write("\"");
             }
 
             if (BuildTypeConverter.ᜀ(this.build, BuildTypeConverter.ᜀ()) || this.buildSpecified) {
                 writer.Write(" build=\"");
-                ElementBase.ᜀ(writer, this.build);
+                ElementBase.WriteValue(writer, this.build);
                 writer.Write("\"");
             }
 
@@ -291,25 +291,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // it.
             if (this.bldLvl != global::System.Convert.ToUInt32("1", global::System.Globalization.CultureInfo.InvariantCulture) || this.bldLvlSpecified) {
                 writer.Write(" bldLvl=\"");
-                ElementBase.ᜀ(writer, this.bldLvl);
+                ElementBase.WriteValue(writer, this.bldLvl);
                 writer.Write("\"");
             }
 
-            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.animBg, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.animBgSpecified) {
+            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.animBg, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.animBgSpecified) {
                 writer.Write(" animBg=\"");
-                ElementBase.ᜀ(writer, this.animBg);
+                ElementBase.WriteValue(writer, this.animBg);
                 writer.Write("\"");
             }
 
-            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.autoUpdateAnimBg, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("true"))) || this.autoUpdateAnimBgSpecified) {
+            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.autoUpdateAnimBg, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true"))) || this.autoUpdateAnimBgSpecified) {
                 writer.Write(" autoUpdateAnimBg=\"");
-                ElementBase.ᜀ(writer, this.autoUpdateAnimBg);
+                ElementBase.WriteValue(writer, this.autoUpdateAnimBg);
                 writer.Write("\"");
             }
 
-            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.rev, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.revSpecified) {
+            if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.rev, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.revSpecified) {
                 writer.Write(" rev=\"");
-                ElementBase.ᜀ(writer, this.rev);
+                ElementBase.WriteValue(writer, this.rev);
                 writer.Write("\"");
             }
 
@@ -317,7 +317,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // as different from the default and is written.
             if (this.advAuto != global::System.Convert.ToString("indefinite", global::System.Globalization.CultureInfo.InvariantCulture) || this.advAutoSpecified) {
                 writer.Write(" advAuto=\"");
-                ElementBase.ᜀ(writer, this.advAuto);
+                ElementBase.WriteValue(writer, this.advAuto);
                 writer.Write("\"");
             }
         }
@@ -326,7 +326,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Serializes the children of the object to the given TextWriter.
         /// </summary>
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
-        public override void WriteContent(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+        public override void WriteChildren(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
         {
             this.WriteChildren(writer, options);
         }
@@ -339,7 +339,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 // Bounded; no choice to consider.
                 if (this.tmplLst is object) {
                     // tmplLst is optional and is written only when one was read or assigned.
-                    this.tmplLst.ᜁ(writer, "tmplLst", "http://schemas.openxmlformats.org/presentationml/2006/main", options);
+                    this.tmplLst.Write(writer, "tmplLst", "http://schemas.openxmlformats.org/presentationml/2006/main", options);
                 }
             }
         }
@@ -375,7 +375,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return retVal;
         }
 
-        public override ElementBase Clone() { return CloneTyped(); }
+        public override ElementBase CloneElement() { return CloneTyped(); }
 
     }
 }

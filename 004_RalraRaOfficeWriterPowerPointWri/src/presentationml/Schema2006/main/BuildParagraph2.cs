@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
                 // Elements the base class claims are skipped whole so their content is not matched
                 // against bldAsOne or bldSub.
-                endOfSequence = base.CanReadFromReader(subReader);
+                endOfSequence = base.ProcessElement(subReader);
                 if (endOfSequence) {
                     subReader.Skip();
                 }
@@ -80,7 +80,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
             // A uiExpand attribute is omitted on output while it stays at this false default and
             // HasUiExpand is unset.
             this.UiExpand = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
@@ -92,11 +92,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         protected override void ClearState() {
         }
 
-        public override void Serialize(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder, bool isNullable) {
-            this.Write(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", encoder, isNullable);
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder, bool isNullable) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", encoder, isNullable);
         }
 
-        public override void Serialize(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
             this.Write(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
         }
 
@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// <summary>
         /// At most one of the two children is emitted, chosen by BuildType.
         /// </summary>
-        public override void WriteBody(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
             this.WriteBldAsOne(writer, encoder);
             this.WriteBldSub(writer, encoder);
         }
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 // no element follows.
                 writer.Write("\n");
                 if ((this.BldAsOne != null)) {
-                    this.BldAsOne.WriteTo(writer, "bldAsOne", "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
+                    this.BldAsOne.Write(writer, "bldAsOne", "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
                 }
             }
         }
@@ -142,7 +142,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             if ((this.BuildType == BuildParagraph2.BuildMode.Sub)) {
                 writer.Write("\n");
                 if ((this.BldSub != null)) {
-                    this.BldSub.WriteTo(writer, "bldSub", "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
+                    this.BldSub.Write(writer, "bldSub", "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
                 }
             }
         }
@@ -168,7 +168,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return o;
         }
 
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.Duplicate();
         }
     }

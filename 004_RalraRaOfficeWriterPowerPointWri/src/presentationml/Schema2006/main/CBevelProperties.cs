@@ -71,7 +71,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				
 				// The base gets first claim on every child element; only elements it declines fall
 				// through to the cBhvr and tavLst checks below.
-				more = base.HandleElement(reader);
+				more = base.ProcessElement(reader);
 
 				// elements handled by the base are skipped
 				if (more)
@@ -101,7 +101,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Every optional attribute starts out absent; the has-flags alone decide which attributes
 		/// are written and copied.
 		/// </summary>
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 			hasBy = false;
 			hasFrom = false;
@@ -114,23 +114,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// A newly built element always has a cBhvr child, so writing it produces that child even
 		/// when nothing was parsed.
 		/// </summary>
-		protected override void CreateDefaults()
+		protected override void InitializeState()
 		{
 			commonBehavior = new AnimationBehavior();
 		}
 
-		protected override void Prepare()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool closeElement)
 		{
-			WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, closeElement);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, closeElement);
 		}
 
-		public override void WriteElementDefault(TextWriter writer, string elementName, WriteContext context)
+		public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
 		{
-			WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -175,7 +175,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// cBhvr is written before tavLst; keep this order, since it is the child order the
 		/// presentation schema expects.
 		/// </summary>
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			WriteCommonBehavior(writer, context);
 			WriteTavList(writer, context);
@@ -238,7 +238,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return result;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}
@@ -285,7 +285,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				if (reader.NodeType !=  XmlNodeType.Element) 
 					continue;
 				
-				more = base.HandleElement(reader);
+				more = base.ProcessElement(reader);
 
 				// elements handled by the base are skipped
 				if (more)
@@ -321,29 +321,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 			hasClrSpc = false;
 			hasDir = false;
 		}
 
-		protected override void CreateDefaults()
+		protected override void InitializeState()
 		{
 			commonBehavior = new AnimationBehavior();
 		}
 
-		protected override void Prepare()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool closeElement)
 		{
-			WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, closeElement);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, closeElement);
 		}
 
-		public override void WriteElementDefault(TextWriter writer, string elementName, WriteContext context)
+		public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
 		{
-			WriteElement(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -370,7 +370,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Children are written in the order cBhvr, by, from, to; changing this order changes the
 		/// XML that is produced.
 		/// </summary>
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			WriteCommonBehavior(writer, context);
 			WriteByValue(writer, context);
@@ -438,7 +438,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return result;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}

@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 skipped = false;
                 if (r0.NodeType == System.Xml.XmlNodeType.Element)
                 {
-                    skipped = this.IsIgnorableElement(r0);
+                    skipped = this.ProcessElement(r0);
                     if (skipped)
                     {
                         r0.Skip();
@@ -60,10 +60,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         override protected void ResetState()
         {
         }
-        override protected void CreateRequiredElements()
+        override protected void InitializeState()
         {
         }
-        override protected void InitializeChildren()
+        override protected void ClearState()
         {
         }
         public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew, bool inAlternateContent)
@@ -81,7 +81,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// At most one of rgb or hsl is written, the one chosen by colorModel; when neither was
         /// read, nothing is written.
         /// </summary>
-        public override void WriteContent(System.IO.TextWriter tw, WriteContext skew)
+        public override void WriteChildren(System.IO.TextWriter tw, WriteContext skew)
         {
             this.WriteRgb(tw, skew);
             this.WriteHsl(tw, skew);
@@ -95,7 +95,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 tw.Write("\n");
                 if (this.rgbColor != null)
                 {
-                    this.rgbColor.WriteChild(tw, "rgb", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+                    this.rgbColor.Write(tw, "rgb", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
                 }
             }
         }
@@ -106,7 +106,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 tw.Write("\n");
                 if (this.hslColor != null)
                 {
-                    this.hslColor.WriteChild(tw, "hsl", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+                    this.hslColor.Write(tw, "hsl", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
                 }
             }
         }
@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             o.colorModel = this.colorModel;
             return o;
         }
-        override public ElementBase Clone()
+        override public ElementBase CloneElement()
         {
             return this.CloneColor();
         }

@@ -61,7 +61,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 {
                     continue;
                 }
-                _skipped = Validate(r);
+                _skipped = ProcessElement(r);
                 if (_skipped)
                 {
                     r.Skip();
@@ -83,7 +83,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void ResetFields()
+        protected override void ResetState()
         {
             // Defaults: vol "50%", mute false, numSld 1, showWhenStopped true. WriteAttributes
             // compares against these same literals, so a change here must be made there too.
@@ -93,25 +93,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             this.showWhenStopped = RuntimeRest.OnOffConverter.Parse("true");
         }
 
-        protected override void InitializeChildren()
+        protected override void InitializeState()
         {
             this.cTn = new CommonTimeNode();
             this.tgtEl = new TargetElement();
         }
 
-        protected override void InitializeDefaults()
+        protected override void ClearState()
         {
         }
 
 #region Serialization
-        public override void WriteXml(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations, bool suppressNameSpaces)
+        public override void WriteElement(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations, bool suppressNameSpaces)
  {
-            this.WriteAttributes(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations, suppressNameSpaces);
+            this.WriteElementCore(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations, suppressNameSpaces);
         }
 
-        public override void WriteXml(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations)
+        public override void WriteElement(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations)
  {
-            this.WriteChildNodes(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+            this.WriteElementCore(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
         }
 
         public override void WriteAttributes(global::System.IO.TextWriter w)
@@ -155,7 +155,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// cTn is written before tgtEl; the child order is fixed here, not by the order the
         /// children were read.
         /// </summary>
-        public override void WriteBody(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
+        public override void WriteChildren(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
  {
             this.WriteCommonTimeNode(w, parentNSDeclarations);
             this.WriteTargetElement(w, parentNSDeclarations);
@@ -167,7 +167,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             w.Write("\n");
             if ((this.cTn != null))
             {
-                this.cTn.WriteNodes(w, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                this.cTn.Write(w, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
             }
         }
 
@@ -176,14 +176,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             w.Write("\n");
             if ((this.tgtEl != null))
             {
-                this.tgtEl.WriteNodes(w, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                this.tgtEl.Write(w, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
             }
         }
 
 #endregion
 
         #region CloneNodes
-        public override ElementBase CloneNodes()
+        public override ElementBase CloneElement()
         {
             return this.DeepCopy();
         }

@@ -44,7 +44,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				{
 					continue;
 				}
-				skipped = this.ShouldSkip(current);
+				skipped = this.ProcessElement(current);
 				if (skipped)
 				{
 					current.Skip();
@@ -103,7 +103,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// The default name is the empty string. WriteAttributes uses this to leave out an unnamed,
 		/// unspecified name.
 		/// </summary>
-		protected override void ApplyDefaults()
+		protected override void ResetState()
 		{
 			this.name = System.Convert.ToString("", System.Globalization.CultureInfo.InvariantCulture);
 		}
@@ -112,7 +112,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// A new instance starts with an empty shape tree, so ShapeTree is not null until the tree
 		/// is replaced.
 		/// </summary>
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			this.shapeTree = new ShapeTree();
 		}
@@ -134,7 +134,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 		}
 
-		public override void WriteElementShort(System.IO.TextWriter writer, System.String elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteElement(System.IO.TextWriter writer, System.String elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
@@ -155,7 +155,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// The write order bg, spTree, custDataLst, controls, extLst follows the element sequence
 		/// that cSld requires.
 		/// </summary>
-		public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteBackground(writer, context);
 			this.WriteShapeTree(writer, context);
@@ -241,7 +241,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneCommonSlide();
 		}

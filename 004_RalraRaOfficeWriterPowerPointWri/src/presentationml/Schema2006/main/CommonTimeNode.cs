@@ -234,7 +234,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
                 // The base class gets the first chance at every element. When it claims one, the
                 // element is skipped here so the branches below never see it.
-                handled = base.ParseContentsLax( reader );
+                handled = base.ProcessElement( reader );
                 if( handled )
                 {
                     reader.Skip();
@@ -298,7 +298,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// literals in WriteAttributes. If they differ, a freshly reset node would write attributes
         /// it should leave out.
         /// </summary>
-        protected override void ResetDefaults()
+        protected override void ResetState()
         {
             // repeatCount, spd, accel and decel are stored as text, not numbers, so "100%" stays
             // "100%" and values are compared by exact string. For example, "100.0%" does not equal
@@ -327,25 +327,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             nodeTypeSpecified = false;
             nodePhSpecified = false;
         }
-        protected override void ClearFields()
+        protected override void InitializeState()
         {
         }
-        protected override void FinishRead()
+        protected override void ClearState()
         {
         }
         /// <summary>
         /// Both write paths put the element in the PresentationML main namespace. The same
         /// namespace string is used for every child element below.
         /// </summary>
-        public override void WriteXmlWithNamespace(TextWriter writer, string name, WriteContext context, bool writeRootXmlns)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool writeRootXmlns)
         {
             string xmlns = "http://schemas.openxmlformats.org/presentationml/2006/main";
-            Serialize(writer, name, xmlns, context, writeRootXmlns);
+            WriteElementCore(writer, name, xmlns, context, writeRootXmlns);
         }
-        public override void WriteXml(TextWriter writer, string name, WriteContext context)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
             string xmlns = "http://schemas.openxmlformats.org/presentationml/2006/main";
-            Serialize(writer, name, xmlns, context);
+            WriteElementCore(writer, name, xmlns, context);
         }
         public override void WriteAttributes(TextWriter writer)
         {
@@ -503,7 +503,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// childTnLst, subTnLst. Do not reorder these calls, because a schema-checked reader may
         /// expect this sequence.
         /// </summary>
-        public override void WriteAll( TextWriter writer, WriteContext context )
+        public override void WriteChildren( TextWriter writer, WriteContext context )
         {
             WriteStCondLst( writer, context );
             WriteEndCondLst( writer, context );
@@ -518,43 +518,43 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // produces line breaks between its tags.
             writer.Write("\n");
             if( stCondLst != null )
-                 stCondLst.SerializeElement( writer, "stCondLst",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
+                 stCondLst.Write( writer, "stCondLst",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
         }
         public void WriteEndCondLst( TextWriter writer, WriteContext context )
         {
             writer.Write("\n");
             if( endCondLst != null )
-                 endCondLst.SerializeElement( writer, "endCondLst",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
+                 endCondLst.Write( writer, "endCondLst",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
         }
         public void WriteEndSync( TextWriter writer, WriteContext context )
         {
             writer.Write("\n");
             if( endSync != null )
-                 endSync.SerializeElement( writer, "endSync",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
+                 endSync.Write( writer, "endSync",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
         }
         public void WriteIterate( TextWriter writer, WriteContext context )
         {
             writer.Write("\n");
             if( iterate != null )
-                 iterate.SerializeElement( writer, "iterate",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
+                 iterate.Write( writer, "iterate",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
         }
         public void WriteChildTnLst( TextWriter writer, WriteContext context )
         {
             writer.Write("\n");
             if( childTnLst != null )
-                 childTnLst.SerializeElement( writer, "childTnLst",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
+                 childTnLst.Write( writer, "childTnLst",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
         }
         public void WriteSubTnLst( TextWriter writer, WriteContext context )
         {
             writer.Write("\n");
             if( subTnLst != null )
-                 subTnLst.SerializeElement( writer, "subTnLst",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
+                 subTnLst.Write( writer, "subTnLst",  "http://schemas.openxmlformats.org/presentationml/2006/main", context );
         }
         /// <summary>
         /// Returns a full copy of this node rather than a blank one, so the result carries every
         /// attribute and child element.
         /// </summary>
-        public override ElementBase CreateNode()
+        public override ElementBase CloneElement()
         {
             return Clone();
         }

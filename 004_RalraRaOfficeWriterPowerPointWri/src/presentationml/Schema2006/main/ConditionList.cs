@@ -26,7 +26,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 {
                     continue;
                 }
-                _skipped = Validate(r);
+                _skipped = ProcessElement(r);
                 if (_skipped)
                 {
                     r.Skip();
@@ -48,35 +48,35 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void ResetFields()
+        protected override void ResetState()
         {
         }
 
-        protected override void ClearFields()
+        protected override void InitializeState()
         {
         }
 
-        protected override void InitializeList()
+        protected override void ClearState()
         {
             this.cond = new global::System.Collections.Generic.List<TimeCondition>();
         }
 
 #region Serialization
-        public override void WriteXml(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations, bool suppressNameSpaces)
+        public override void WriteElement(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations, bool suppressNameSpaces)
  {
-            this.WriteAttributes(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations, suppressNameSpaces);
+            this.WriteElementCore(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations, suppressNameSpaces);
         }
 
-        public override void WriteXml(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations)
+        public override void WriteElement(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations)
  {
-            this.WriteChildNodes(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+            this.WriteElementCore(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
         }
 
         public override void WriteAttributes(global::System.IO.TextWriter w)
  {
         }
 
-        public override void WriteBody(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
+        public override void WriteChildren(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
  {
             this.WriteConditions(w, parentNSDeclarations);
         }
@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     w.Write("\n");
                     if ((item != null))
                     {
-                        item.WriteNodes(w, "cond", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                        item.Write(w, "cond", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
                     }
                 }
             }
@@ -103,7 +103,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 #endregion
 
         #region CloneNodes
-        public override ElementBase CloneNodes()
+        public override ElementBase CloneElement()
         {
             return this.DeepCopy();
         }

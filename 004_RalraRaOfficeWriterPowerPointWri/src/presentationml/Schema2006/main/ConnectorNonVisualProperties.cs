@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				{
 					continue;
 				}
-				skipped = IsIgnorableElement(reader);
+				skipped = ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -71,14 +71,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// All three children are created empty, so a freshly initialised element writes every
 		/// child.
 		/// </summary>
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			commonProperties = new NonVisualDrawingProperties();
 			connectorProperties = new NonVisualConnectorProperties();
 			applicationProperties = new MediaReference();
 		}
 
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 
@@ -99,7 +99,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <summary>
 		/// Output order is fixed at cNvPr, cNvCxnSpPr, nvPr, no matter what order the source used.
 		/// </summary>
-		public override void WriteChildElements(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			WriteCommonProperties(writer, context);
 			WriteConnectorProperties(writer, context);
@@ -112,7 +112,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (commonProperties != null)
 			{
-				commonProperties.WriteTo(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				commonProperties.Write(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -121,7 +121,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (connectorProperties != null)
 			{
-				connectorProperties.WriteTo(writer, "cNvCxnSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				connectorProperties.Write(writer, "cNvCxnSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (applicationProperties != null)
 			{
-				applicationProperties.WriteTo(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				applicationProperties.Write(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return DeepCopy();
 		}

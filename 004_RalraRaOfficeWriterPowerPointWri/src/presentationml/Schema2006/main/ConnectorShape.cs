@@ -36,7 +36,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				}
 				// Ignorable elements are skipped whole, subtree included, so nothing inside them
 				// reaches the matches below.
-				skipped = IsIgnorableElement(reader);
+				skipped = ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -74,7 +74,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		{
 		}
 
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			// Only the non-visual and shape properties are created up front; style and extension
 			// list stay null and are left out when written.
@@ -82,7 +82,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			shapeProperties = new ShapeProperties();
 		}
 
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 
@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Children are written in this fixed order (nvCxnSpPr, spPr, style, extLst) whatever order
 		/// they were read in.
 		/// </summary>
-		public override void WriteChildElements(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			WriteNonVisualProperties(writer, context);
 			WriteShapeProperties(writer, context);
@@ -119,7 +119,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (nonVisualProperties != null)
 			{
-				nonVisualProperties.WriteTo(writer, "nvCxnSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				nonVisualProperties.Write(writer, "nvCxnSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -128,7 +128,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (shapeProperties != null)
 			{
-				shapeProperties.WriteTo(writer, "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				shapeProperties.Write(writer, "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -137,7 +137,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (style != null)
 			{
-				style.WriteTo(writer, "style", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				style.Write(writer, "style", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -146,7 +146,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (extensionList != null)
 			{
-				extensionList.WriteTo(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -162,7 +162,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return DeepCopy();
 		}

@@ -30,7 +30,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if ((subReader.NodeType != System.Xml.XmlNodeType.Element)) {
                     continue;
                 }
-                endOfSequence = base.CanReadFromReader(subReader);
+                endOfSequence = base.ProcessElement(subReader);
                 if (endOfSequence) {
                     subReader.Skip();
                 }
@@ -48,7 +48,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void ResetDefaults() {
+        protected override void ResetState() {
         }
 
         protected override void InitializeState() {
@@ -57,15 +57,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// <summary>
         /// Starting with an empty list lets Duplicate add to o.Controls without a null check.
         /// </summary>
-        protected override void ResetChildren() {
+        protected override void ClearState() {
             this.Controls = new System.Collections.Generic.List<OleObject>();
         }
 
-        public override void Serialize(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder, bool isNullable) {
-            this.Write(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", encoder, isNullable);
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder, bool isNullable) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", encoder, isNullable);
         }
 
-        public override void Serialize(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
             this.Write(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
         }
 
@@ -75,7 +75,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public override void WriteAttributes(System.IO.TextWriter writer) {
         }
 
-        public override void WriteBody(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext encoder) {
             this.WriteControls(writer, encoder);
         }
 
@@ -85,7 +85,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     // A null entry still writes a newline but no control element.
                     writer.Write("\n");
                     if ((item != null)) {
-                        item.WriteTo(writer, "control", "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
+                        item.Write(writer, "control", "http://schemas.openxmlformats.org/presentationml/2006/main", encoder);
                     }
                 }
             }
@@ -101,7 +101,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return o;
         }
 
-        public override ElementBase Clone() {
+        public override ElementBase CloneElement() {
             return this.Duplicate();
         }
     }

@@ -24,7 +24,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
                 // Elements the base class recognises are handled there first; only unrecognised
                 // ones fall through to the custShow check below.
-                parsedElement = Parse(reader);
+                parsedElement = ProcessElement(reader);
                 if (parsedElement) {
                     reader.Skip();
                     continue;
@@ -48,32 +48,32 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void ClearAttributes () {
+        protected override void ResetState () {
 
         }
-        protected override void Initialize () {
+        protected override void InitializeState () {
 
         }
         
-        protected override void ResetState () {
+        protected override void ClearState () {
             
             // ResetState gives an empty list, unlike the parsing constructor, which may leave it
             // null.
             custShow = new System.Collections.Generic.List<CustomShow>();
         }
 
-        public override void WriteQualified (System.IO.TextWriter writer, string tagName, WriteContext context, bool parentIsXmlResult ) {
-            Serialize(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, parentIsXmlResult );
+        public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context, bool parentIsXmlResult ) {
+            WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, parentIsXmlResult );
         }
 
         public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context ) {
-            Serialize(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );        
+            WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );        
         }
         
         //this method will write applicable attributes for the class' XML element from the partial class properties
         public override void WriteAttributes ( System.IO.TextWriter writer ) {}
 
-        public override void WriteContent ( System.IO.TextWriter writer, WriteContext context ) {
+        public override void WriteChildren ( System.IO.TextWriter writer, WriteContext context ) {
             WriteCustomShows( writer, context ); //write the XML of the CLR Collections(0:Unbounded) on the declared type
         }
 
@@ -87,7 +87,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     // skipped without markup.
                     writer.Write("\n");
                     if (custShow_item != null) {
-                        custShow_item.VPSerialize(writer, "custShow", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                        custShow_item.Write(writer, "custShow", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
                     }
                 }
             }
@@ -111,7 +111,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return clone;
         }
 
-        public override ElementBase Clone () {
+        public override ElementBase CloneElement () {
             return CloneCustomShows ();
         }
     }//End of CT_CustomShowList

@@ -35,7 +35,7 @@ internal   partial class CustomerDataList : ElementBase {
 				}
 				// The base class gets the first chance at each element; when it claims one, that
 				// whole element is skipped and the loop re-examines the node the reader lands on.
-				advanced = base.ᜀ(reader);
+				advanced = base.ProcessElement(reader);
 				if (advanced) {
 					reader.Skip();
 					continue;
@@ -65,21 +65,21 @@ internal   partial class CustomerDataList : ElementBase {
 		///<summary>
 		/// No Op - resets the attributes of the custDataLst object.
 		///</summary>
-		protected override void ResetAttributes() {
+		protected override void ResetState() {
 		}
 
 
 		///<summary>
 		/// No Op - called after the custDataLst object has been written.
 		///</summary>
-		protected override void AfterWrite() {
+		protected override void InitializeState() {
 		}
 
 
 		///<summary>
 		/// Resets the child elements of the custDataLst object.
 		///</summary>
-		protected override void ResetChildren() {
+		protected override void ClearState() {
 			// After a reset the list is empty but not null, unlike a freshly read element that had
 			// no custData.
 			customData = new System.Collections.Generic.List<CustomerData>();
@@ -103,7 +103,7 @@ internal   partial class CustomerDataList : ElementBase {
 		/// Indicates whether to write start or empty tag
 		///</param>
 		public override void WriteElement(System.IO.TextWriter writer, string prefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext resolver, bool allowEmpty) {
-			this.ᜀ(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver, allowEmpty);
+			this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver, allowEmpty);
 		}
 
 
@@ -121,7 +121,7 @@ internal   partial class CustomerDataList : ElementBase {
 		/// associated with the package being written.
 		///</param>
 		public override void WriteElement(System.IO.TextWriter writer, string prefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext resolver) {
-			this.ᜀ(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
+			this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
 		}
 
 
@@ -168,7 +168,7 @@ internal   partial class CustomerDataList : ElementBase {
 			// one newline here.
 			writer.Write("\n");
 			if (tags != null) {
-				tags.ᜁ(writer, "tags", "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
+				tags.Write(writer, "tags", "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
 			}
 		}
 
@@ -192,7 +192,7 @@ internal   partial class CustomerDataList : ElementBase {
 			foreach (CustomerData item in customData) {
 				writer.Write("\n");
 				if (item != null) {
-					item.ᜁ(writer, "custData", "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
+					item.Write(writer, "custData", "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
 				}
 			}
 		}

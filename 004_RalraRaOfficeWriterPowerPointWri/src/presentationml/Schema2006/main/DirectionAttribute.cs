@@ -35,32 +35,32 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 parsedElement = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
-                    parsedElement = Parse(reader);
+                    parsedElement = ProcessElement(reader);
                     if (parsedElement)
                         reader.Skip();
                 }
             }
         }
 
-        protected override void ClearAttributes () {
+        protected override void ResetState () {
             // "l" is the default direction; WriteAttributes compares against this same value to
             // decide whether to omit the attribute.
             dir = System.Convert.ToString("l", System.Globalization.CultureInfo.InvariantCulture);
         }
-        protected override void Initialize () {
+        protected override void InitializeState () {
 
         }
         
-        protected override void ResetState () {
+        protected override void ClearState () {
 
         }
 
-        public override void WriteQualified (System.IO.TextWriter writer, string tagName, WriteContext context, bool parentIsXmlResult ) {
-            Serialize(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, parentIsXmlResult );
+        public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context, bool parentIsXmlResult ) {
+            WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, parentIsXmlResult );
         }
 
         public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context ) {
-            Serialize(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );        
+            WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );        
         }
         
         //this method will write applicable attributes for the class' XML element from the partial class properties
@@ -72,12 +72,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 writer.Write(" dir=\"");
                 // The value goes through CheckWriteXmlBuffer, not a plain Write, so the raw string
                 // is not written straight into the attribute.
-                CheckWriteXmlBuffer(writer, this.dir);
+                WriteValue(writer, this.dir);
                 writer.Write("\"");
             }
         }
 
-        public override void WriteContent ( System.IO.TextWriter writer, WriteContext context ) { 
+        public override void WriteChildren ( System.IO.TextWriter writer, WriteContext context ) { 
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return clone;
         }
 
-        public override ElementBase Clone () {
+        public override ElementBase CloneElement () {
             return CopyDirection ();
         }
     }

@@ -24,7 +24,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
                 // Elements claimed by the base Parse are skipped whole and never reach the
                 // embeddedFont check.
-                parsedElement = Parse(reader);
+                parsedElement = ProcessElement(reader);
                 if (parsedElement) {
                     reader.Skip();
                     continue;
@@ -48,31 +48,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void ClearAttributes () {
+        protected override void ResetState () {
 
         }
-        protected override void Initialize () {
+        protected override void InitializeState () {
 			
         }
         
-        protected override void ResetState () {
+        protected override void ClearState () {
             
             // After a reset the list is empty but non-null, which CopyEmbeddedFonts relies on.
             embeddedFont = new System.Collections.Generic.List<FontFaces>();
         }
 
-        public override void WriteQualified (System.IO.TextWriter writer, string tagName, WriteContext context, bool parentIsXmlResult ) {
-            Serialize(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, parentIsXmlResult );
+        public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context, bool parentIsXmlResult ) {
+            WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, parentIsXmlResult );
         }
 
         public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context ) {
-            Serialize(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );        
+            WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );        
         }
         
         //this method will write applicable attributes for the class' XML element from the partial class properties
         public override void WriteAttributes ( System.IO.TextWriter writer ) {}
 
-        public override void WriteContent ( System.IO.TextWriter writer, WriteContext context ) {
+        public override void WriteChildren ( System.IO.TextWriter writer, WriteContext context ) {
             WriteEmbeddedFonts( writer, context ); //write the XML of the CLR Collections(0:Unbounded) on the declared type
         }
 
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     // element.
                     writer.Write("\n");
                     if (embeddedFont_item != null) {
-                        embeddedFont_item.VPSerialize(writer, "embeddedFont", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                        embeddedFont_item.Write(writer, "embeddedFont", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
                     }
                 }
             }
@@ -110,7 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return clone;
         }
 
-        public override ElementBase Clone () {
+        public override ElementBase CloneElement () {
             return CopyEmbeddedFonts ();
         }
     }//End of CT_EmbeddedFontList

@@ -32,7 +32,7 @@ internal   partial class ExtensionList : ElementBase {
 				}
 				// The base class may claim an element; if it does, that element's subtree is
 				// skipped and its content is not read here.
-				advanced = base.ᜀ(reader);
+				advanced = base.ProcessElement(reader);
 				if (advanced) {
 					reader.Skip();
 					continue;
@@ -59,21 +59,21 @@ internal   partial class ExtensionList : ElementBase {
 		///<summary>
 		/// No Op - resets the attributes of the extLst object.
 		///</summary>
-		protected override void ResetAttributes() {
+		protected override void ResetState() {
 		}
 
 
 		///<summary>
 		/// No Op - called after the extLst object has been written.
 		///</summary>
-		protected override void AfterWrite() {
+		protected override void InitializeState() {
 		}
 
 
 		///<summary>
 		/// Resets the child elements of the extLst object.
 		///</summary>
-		protected override void ResetChildren() {
+		protected override void ClearState() {
 			// A reset leaves an empty list instead of null, so callers that add entries afterwards
 			// need no null check.
 			extensions = new System.Collections.Generic.List<UriExtension>();
@@ -97,7 +97,7 @@ internal   partial class ExtensionList : ElementBase {
 		/// Indicates whether to write start or empty tag
 		///</param>
 		public override void WriteElement(System.IO.TextWriter writer, string prefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext resolver, bool allowEmpty) {
-			this.ᜀ(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver, allowEmpty);
+			this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver, allowEmpty);
 		}
 
 
@@ -115,7 +115,7 @@ internal   partial class ExtensionList : ElementBase {
 		/// associated with the package being written.
 		///</param>
 		public override void WriteElement(System.IO.TextWriter writer, string prefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext resolver) {
-			this.ᜀ(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
+			this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
 		}
 
 
@@ -163,7 +163,7 @@ internal   partial class ExtensionList : ElementBase {
 			foreach (UriExtension item in extensions) {
 				writer.Write("\n");
 				if (item != null) {
-					item.ᜁ(writer, "ext", "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
+					item.Write(writer, "ext", "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
 				}
 			}
 		}

@@ -29,7 +29,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
                 // The base class decides whether this element is consumed elsewhere; a true result
                 // means its whole subtree is skipped and no child is built from it.
-                skipped = ((ElementBase)(this)).ᜀ(xmlReader);
+                skipped = ((ElementBase)(this)).ProcessElement(xmlReader);
                 if ((skipped == true)) {
                     xmlReader.Skip();
                     continue;
@@ -64,24 +64,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
         
-        protected override void ResetFields() {
+        protected override void ResetState() {
         }
         
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
             // Only the font child is created when children are initialised; the four face
             // references stay null until read or set.
             yr = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.TextFont();
         }
         
-        protected override void ValidateState() {
+        protected override void ClearState() {
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
         
-        public override void WriteElementDefault(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer) {
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// The children are written in a fixed order: font, regular, bold, italic, boldItalic.
         /// Changing the calls reorders the output elements.
         /// </summary>
-        public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             this.WriteFont(writer, context);
             this.WriteRegular(writer, context);
             this.WriteBold(writer, context);
@@ -104,35 +104,35 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // empty line in the output.
             writer.Write("\n");
             if ((yr != null)) {
-                yr.ᜁ(writer, "font", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                yr.Write(writer, "font", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteRegular(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if ((ys != null)) {
-                ys.ᜁ(writer, "regular", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                ys.Write(writer, "regular", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteBold(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if ((yt != null)) {
-                yt.ᜁ(writer, "bold", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                yt.Write(writer, "bold", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteItalic(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if ((yu != null)) {
-                yu.ᜁ(writer, "italic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                yu.Write(writer, "italic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteBoldItalic(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if ((yv != null)) {
-                yv.ᜁ(writer, "boldItalic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                yv.Write(writer, "boldItalic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -155,7 +155,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return copy;
         }
         
-        public override ElementBase Copy() {
+        public override ElementBase CloneElement() {
             return this.CopyFontFaces();
         }
     }

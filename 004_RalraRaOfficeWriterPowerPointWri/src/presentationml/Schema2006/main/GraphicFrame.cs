@@ -23,7 +23,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if ((xmlReader.NodeType != System.Xml.XmlNodeType.Element)) {
                     continue;
                 }
-                skipped = ((ElementBase)(this)).ᜀ(xmlReader);
+                skipped = ((ElementBase)(this)).ProcessElement(xmlReader);
                 if ((skipped == true)) {
                     xmlReader.Skip();
                     continue;
@@ -54,28 +54,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
         
-        protected override void ResetFields() {
+        protected override void ResetState() {
         }
         
         /// <summary>
         /// Initialisation creates the properties, transform and graphic children; the extension
         /// list stays null until one is read.
         /// </summary>
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
             yz = new NonVisualGraphicFrame();
             za = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Transform2D();
             zb = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicElement2();
         }
         
-        protected override void ValidateState() {
+        protected override void ClearState() {
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
         
-        public override void WriteElementDefault(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer) {
@@ -85,7 +85,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// The child order written here fixes the element order in the output: nvGraphicFramePr,
         /// xfrm, graphic, extLst.
         /// </summary>
-        public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             this.WriteNonVisualProperties(writer, context);
             this.WriteTransform(writer, context);
             this.WriteGraphic(writer, context);
@@ -96,14 +96,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // The newline is written even when the child is null.
             writer.Write("\n");
             if ((yz != null)) {
-                yz.ᜁ(writer, "nvGraphicFramePr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                yz.Write(writer, "nvGraphicFramePr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteTransform(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if ((za != null)) {
-                za.ᜁ(writer, "xfrm", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                za.Write(writer, "xfrm", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -112,14 +112,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             if ((zb != null)) {
                 // The graphic child is written in the drawingml namespace, unlike the other
                 // children of the frame.
-                zb.ᜁ(writer, "graphic", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                zb.Write(writer, "graphic", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         
         public void WriteExtensionList(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
             if ((zc != null)) {
-                zc.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                zc.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -140,7 +140,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return copy;
         }
         
-        public override ElementBase Copy() {
+        public override ElementBase CloneElement() {
             return this.CopyGraphicFrame();
         }
     }

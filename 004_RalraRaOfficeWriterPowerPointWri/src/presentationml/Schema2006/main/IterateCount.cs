@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
                 // This element has no child content of its own, so only the elements the base
                 // class handles are consumed.
-                handled = base.IsStartElement(xrdr);
+                handled = base.ProcessElement(xrdr);
                 if (handled)
                 {
                     xrdr.Skip();
@@ -49,15 +49,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void SetDefaults()
+        protected override void ResetState()
         {
         }
 
-        protected override void InitNew()
+        protected override void InitializeState()
         {
         }
 
-        protected override void Reset()
+        protected override void ClearState()
         {
         }
 
@@ -75,11 +75,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
             // val is always written, even when it was never set and valSpecified is false.
             textWriter.Write(" val=\"");
-            WriteRaw(textWriter, this.m_val);
+            WriteValue(textWriter, this.m_val);
             textWriter.Write("\"");
         }
 
-        public override void WriteContent(TextWriter textWriter, WriteContext xw)
+        public override void WriteChildren(TextWriter textWriter, WriteContext xw)
         {
         }
 
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return iterateCount;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return DeepCopy();
         }

@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
                 // The base class consumes the elements it recognizes, so those are never treated
                 // as tnLst.
-                handled = base.IsStartElement(xrdr);
+                handled = base.ProcessElement(xrdr);
                 if (handled)
                 {
                     xrdr.Skip();
@@ -58,17 +58,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void SetDefaults()
+        protected override void ResetState()
         {
             this.m_lvl = Convert.ToUInt32("0", CultureInfo.InvariantCulture);
         }
 
-        protected override void InitNew()
+        protected override void InitializeState()
         {
             this.m_tnLst = new ChildListNode();
         }
 
-        protected override void Reset()
+        protected override void ClearState()
         {
         }
 
@@ -89,22 +89,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             if (this.m_lvl != Convert.ToUInt32("0", CultureInfo.InvariantCulture) || this.m_lvlSpecified)
             {
                 textWriter.Write(" lvl=\"");
-                WriteRaw(textWriter, this.m_lvl);
+                WriteValue(textWriter, this.m_lvl);
                 textWriter.Write("\"");
             }
         }
 
-        public override void WriteContent(TextWriter textWriter, WriteContext xw)
+        public override void WriteChildren(TextWriter textWriter, WriteContext xw)
         {
-            this.WriteChildren(textWriter, xw);
+            this.WriteChildElements(textWriter, xw);
         }
 
-        public void WriteChildren(TextWriter textWriter, WriteContext xw)
+        public void WriteChildElements(TextWriter textWriter, WriteContext xw)
         {
             textWriter.Write("\n");
             if (this.m_tnLst != null)
             {
-                this.m_tnLst.WriteElement(textWriter, "tnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", xw);
+                this.m_tnLst.Write(textWriter, "tnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", xw);
             }
         }
 
@@ -131,7 +131,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return levelTimeNode;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return DeepCopy();
         }

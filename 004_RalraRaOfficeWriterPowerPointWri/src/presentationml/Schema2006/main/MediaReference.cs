@@ -13,7 +13,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.tq = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(value);
+                    this.tq = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
                     this.tr = true;
                 }
             }
@@ -22,7 +22,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.ts = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(value);
+                    this.ts = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
                     this.tt = true;
                 }
             }
@@ -44,7 +44,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
                 // The base class gets first chance at each child element; when it claims one, the
                 // element is skipped whole and no local name below is tested.
-                advanced = this.ᜀ(val);
+                advanced = this.ProcessElement(val);
                 if (advanced)
                 {
                     val.Skip();
@@ -123,44 +123,44 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// <summary>
         /// Both flags default to off; the matching "seen" flags tr and tt are left alone here.
         /// </summary>
-        protected override void ResetAttributes()
+        protected override void ResetState()
         {
-            this.tq = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
-            this.ts = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+            this.tq = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+            this.ts = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+        }
+        
+        protected override void InitializeState()
+        {
         }
         
         protected override void ClearState()
         {
         }
         
-        protected override void ClearFlags()
-        {
-        }
-        
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
         {
-            this.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer)
         {
             // isPhoto is written when it differs from the default or was present in the source, so
             // an explicit "false" read from a file is kept on output.
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.tq, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.tr)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.tq, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.tr)
             {
                 writer.Write(" isPhoto=\"");
-                ElementBase.ᜀ(writer, (object)this.tq);
+                ElementBase.WriteValue(writer, (object)this.tq);
                 writer.Write("\"");
             }
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.ts, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.tt)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ts, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.tt)
             {
                 writer.Write(" userDrawn=\"");
-                ElementBase.ᜀ(writer, (object)this.ts);
+                ElementBase.WriteValue(writer, (object)this.ts);
                 writer.Write("\"");
             }
         }
@@ -169,7 +169,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Children are written in a fixed order: placeholder, one media source, customer data,
         /// then extensions; changing this order changes the element layout in the output.
         /// </summary>
-        public override void WriteChildElements(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             this.WritePlaceholder(writer, context);
             this.WriteAudioCd(writer, context);
@@ -188,7 +188,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             writer.Write("\n");
             if ((this.tu != null))
             {
-                this.tu.ᜁ(writer, "ph", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.tu.Write(writer, "ph", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -213,7 +213,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 writer.Write("\n");
                 if ((this.tw != null))
                 {
-                    this.tw.ᜁ(writer, "wavAudioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.tw.Write(writer, "wavAudioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -259,7 +259,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             writer.Write("\n");
             if ((this.ua != null))
             {
-                this.ua.ᜁ(writer, "custDataLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.ua.Write(writer, "custDataLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -268,7 +268,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             writer.Write("\n");
             if ((this.ub != null))
             {
-                this.ub.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.ub.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -313,7 +313,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return copy;
         }
         
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.CloneMedia();
         }

@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if ((xr.NodeType == XmlNodeType.Element))
                 {
                     // Flag if found
-                    wasProcessed = base.HandleElement(xr);
+                    wasProcessed = base.ProcessElement(xr);
                     // Elements taken by the base class are skipped whole so they are not read as
                     // group children.
                     if ((wasProcessed))
@@ -82,25 +82,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Gives a new group all three children, so writing it emits cNvPr, cNvGrpSpPr and nvPr
         /// even if nothing was set.
         /// </summary>
-        protected override void InitializeElements()
+        protected override void InitializeState()
         {
             this.cNvPr = new drawingmlmain.NonVisualDrawingProperties();
             this.cNvGrpSpPr = new drawingmlmain.NonVisualGroupDrawingProps();
             this.nvPr = new MediaReference();
         }
 
-        protected override void ResetFlags()
+        protected override void ClearState()
         {
         }
 
-        public override void WriteNamedElement(System.IO.TextWriter sw, string prefix, WriteContext namespaces, bool ignoreDefaultNS)
+        public override void WriteElement(System.IO.TextWriter sw, string prefix, WriteContext namespaces, bool ignoreDefaultNS)
         {
-            base.WriteAttributes(sw, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces, ignoreDefaultNS);
+            base.WriteElementCore(sw, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces, ignoreDefaultNS);
         }
 
         public override void WriteElement(System.IO.TextWriter sw, string prefix, WriteContext namespaces)
         {
-            base.WriteAttributes(sw, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+            base.WriteElementCore(sw, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
         }
 
         public override void WriteAttributes(System.IO.TextWriter sw)
@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             sw.Write("\n");
             if ((this.cNvPr != null))
             {
-                this.cNvPr.WriteChildElement(sw, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+                this.cNvPr.Write(sw, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
             }
         }
 
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             sw.Write("\n");
             if ((this.cNvGrpSpPr != null))
             {
-                this.cNvGrpSpPr.WriteChildElement(sw, "cNvGrpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+                this.cNvGrpSpPr.Write(sw, "cNvGrpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
             }
         }
 
@@ -142,7 +142,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             sw.Write("\n");
             if ((this.nvPr != null))
             {
-                this.nvPr.WriteChildElement(sw, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+                this.nvPr.Write(sw, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
             }
         }
 
@@ -184,7 +184,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Clone goes through the typed deep copy, so callers of the base method get the same
         /// independent copy.
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.DeepCloneGroup();
         }

@@ -27,7 +27,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				{
 					continue;
 				}
-				skipped = this.ShouldSkipElement(current);
+				skipped = this.ProcessElement(current);
 				if (skipped)
 				{
 					current.Skip();
@@ -53,7 +53,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 
-		protected override void SetDefaults()
+		protected override void ResetState()
 		{
 		}
 
@@ -61,14 +61,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Clearing defaults fills every child with a fresh empty instance, so all three elements
 		/// are written even when none was read.
 		/// </summary>
-		protected override void ClearDefaults()
+		protected override void InitializeState()
 		{
 			this.drawingProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualDrawingProperties();
 			this.pictureProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualPictureProps();
 			this.applicationProperties = new MediaReference();
 		}
 
-		protected override void ResetState()
+		protected override void ClearState()
 		{
 		}
 
@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.drawingProperties != null)
 			{
-				this.drawingProperties.WriteTo(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.drawingProperties.Write(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -113,7 +113,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.pictureProperties != null)
 			{
-				this.pictureProperties.WriteTo(writer, "cNvPicPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.pictureProperties.Write(writer, "cNvPicPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.applicationProperties != null)
 			{
-				this.applicationProperties.WriteTo(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.applicationProperties.Write(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -139,7 +139,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CreateCopy();
 		}

@@ -25,7 +25,7 @@ internal partial class NonVisualShapeProperties
 				continue;
 			// Skipped elements are consumed whole by Skip, which leaves the reader on the
 			// following node; the flag stops the next Read from losing it.
-			isSkipped = this.ShouldSkipElement(currentReader);
+			isSkipped = this.ProcessElement(currentReader);
 			if(isSkipped) {
 				currentReader.Skip();
 			}
@@ -54,7 +54,7 @@ internal partial class NonVisualShapeProperties
 	{
 	}
 
-	protected override void InitializeChildren() 
+	protected override void InitializeState() 
 	{
 		// Default construction gives all three children empty instances, unlike parsing, which
 		// leaves a child null when its element is absent.
@@ -67,7 +67,7 @@ internal partial class NonVisualShapeProperties
 	{
 	}
 
-	public override void WriteElementWithFlag(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
+	public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
 	{
 		base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 	}
@@ -92,21 +92,21 @@ internal partial class NonVisualShapeProperties
 		// blank line.
 		writer.Write("\n");
 		if(this.DrawingProperties != null) {
-			this.DrawingProperties.WriteTo(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.DrawingProperties.Write(writer, "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 	}
 	public void WriteShapeLocks(System.IO.TextWriter writer, WriteContext context)
 	{
 		writer.Write("\n");
 		if(this.ShapeLocks != null) {
-			this.ShapeLocks.WriteTo(writer, "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.ShapeLocks.Write(writer, "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 	}
 	public void WritePresentationProperties(System.IO.TextWriter writer, WriteContext context)
 	{
 		writer.Write("\n");
 		if(this.PresentationProperties != null) {
-			this.PresentationProperties.WriteTo(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.PresentationProperties.Write(writer, "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 	}
 	public NonVisualShapeProperties CopyProperties()
@@ -119,7 +119,7 @@ internal partial class NonVisualShapeProperties
 		copy.PresentationProperties = ((this.PresentationProperties == null) ? null : this.PresentationProperties.CloneMedia());
 		return copy;
 	}
-	public override ElementBase Clone()
+	public override ElementBase CloneElement()
 	{
 		return CopyProperties();
 	}

@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				{
 					continue;
 				}
-				skipped = IsIgnorableElement(reader);
+				skipped = ProcessElement(reader);
 				if (skipped)
 				{
 					reader.Skip();
@@ -101,11 +101,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			imageHeightSpecified = false;
 		}
 
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 
@@ -131,7 +131,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 			// showAsIcon is written when it differs from false or was given explicitly, so a
 			// source value of false is still kept.
-			if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(showAsIcon, OnOffConverter.Parse("false"))) || showAsIconSpecified)
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(showAsIcon, OnOffConverter.Parse("false"))) || showAsIconSpecified)
 			{
 				writer.Write(" showAsIcon=\"");
 				WriteValue(writer, showAsIcon);
@@ -162,7 +162,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <summary>
 		/// extLst is written before pic, whatever order the source used.
 		/// </summary>
-		public override void WriteChildElements(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			WriteExtensionList(writer, context);
 			WritePictureElement(writer, context);
@@ -173,7 +173,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (extensionList != null)
 			{
-				extensionList.WriteTo(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (picture != null)
 			{
-				picture.WriteTo(writer, "pic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				picture.Write(writer, "pic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -215,7 +215,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return DeepCopy();
 		}

@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				{
 					continue;
 				}
-				handled = HandleCommonElement(current);
+				handled = ProcessElement(current);
 				if (handled)
 				{
 					current.Skip();
@@ -49,15 +49,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void ClearFields()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Prepare()
+		protected override void ClearState()
 		{
 		}
 
@@ -76,18 +76,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			// val is written without condition, so an unread value is still emitted as an
 			// attribute.
 			writer.Write(" val=\"");
-			ElementBase.WriteAttributeValue(writer, value);
+			ElementBase.WriteValue(writer, value);
 			writer.Write("\"");
 		}
 
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 		}
 
 		/// <summary>
 		/// Only the value and its flag exist, so a field copy is a full copy.
 		/// </summary>
-		public PercentTimeValue CloneElement()
+		public PercentTimeValue CloneTyped()
 		{
 			PercentTimeValue copy = new PercentTimeValue();
 			copy.value = value;
@@ -95,9 +95,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
-			return CloneElement();
+			return CloneTyped();
 		}
 	}
 }

@@ -58,36 +58,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     oXmlReader.Read();
                 fEndOfElement = false;
                 if( oXmlReader.NodeType == System.Xml.XmlNodeType.Element){
-                    fEndOfElement = base.ShouldSkipElement(oXmlReader);
+                    fEndOfElement = base.ProcessElement(oXmlReader);
                     if( fEndOfElement )
                         oXmlReader.Skip();
                 }
             }
         }
 
-        protected override void ResetAttributes()
+        protected override void ResetState()
         {
             // Restores lvl to its default of 0.
             level = System.Convert.ToUInt32("0", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        protected override void InitializeState()
+        {
         }
 
         protected override void ClearState()
         {
         }
 
-        protected override void ResetElements()
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState, bool _fClosingTag )
         {
-        }
-
-        public override void WriteXml(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState, bool _fClosingTag )
-        {
-            this.WriteTag( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState, _fClosingTag );
+            this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState, _fClosingTag );
             return;
         }
 
-        public override void WriteXml(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState )
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState )
         {
-            this.WriteTag( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+            this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
             return;
         }
 
@@ -112,7 +112,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        public override void WriteContent(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
+        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
         {
         }
 
@@ -129,7 +129,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return oCopy;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return Duplicate();
         }

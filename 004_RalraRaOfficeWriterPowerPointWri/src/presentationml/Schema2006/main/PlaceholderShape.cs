@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.uk = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(value);
+                    this.uk = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
                     this.ᜄ = true;
                 }
             }
@@ -74,7 +74,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 {
                     continue;
                 }
-                advanced = this.ᜀ(val);
+                advanced = this.ProcessElement(val);
                 if (advanced)
                 {
                     val.Skip();
@@ -95,31 +95,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Defaults used both for new instances and for deciding which attributes must be written:
         /// idx defaults to 0 and hasCustomPrompt to off.
         /// </summary>
-        protected override void ResetAttributes()
+        protected override void ResetState()
         {
             this.ud = bd.ᜇ();
             this.uf = ᜯ.ᜁ();
             this.uh = GroupFill.ᜂ();
             this.uj = System.Convert.ToUInt32("0", System.Globalization.CultureInfo.InvariantCulture);
-            this.uk = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false");
+            this.uk = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+        }
+        
+        protected override void InitializeState()
+        {
         }
         
         protected override void ClearState()
         {
         }
         
-        protected override void ClearFlags()
-        {
-        }
-        
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
         {
-            this.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.ᜀ(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         /// <summary>
@@ -131,19 +131,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             if (bd.ᜀ(this.ud, bd.ᜇ()) || this.ue)
             {
                 writer.Write(" type=\"");
-                ElementBase.ᜀ(writer, (object)this.ud);
+                ElementBase.WriteValue(writer, (object)this.ud);
                 writer.Write("\"");
             }
             if (ᜯ.ᜀ(this.uf, ᜯ.ᜁ()) || this.ug)
             {
                 writer.Write(" orient=\"");
-                ElementBase.ᜀ(writer, (object)this.uf);
+                ElementBase.WriteValue(writer, (object)this.uf);
                 writer.Write("\"");
             }
             if (GroupFill.ᜀ(this.uh, GroupFill.ᜂ()) || this.ui)
             {
                 writer.Write(" sz=\"");
-                ElementBase.ᜀ(writer, (object)this.uh);
+                ElementBase.WriteValue(writer, (object)this.uh);
                 writer.Write("\"");
             }
             // Example: idx="0" read from a file sets the seen flag and is written again; an
@@ -151,18 +151,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             if ((this.uj != System.Convert.ToUInt32("0", System.Globalization.CultureInfo.InvariantCulture)) || this.ᜃ)
             {
                 writer.Write(" idx=\"");
-                ElementBase.ᜀ(writer, (object)this.uj);
+                ElementBase.WriteValue(writer, (object)this.uj);
                 writer.Write("\"");
             }
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(this.uk, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ("false"))) || this.ᜄ)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.uk, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.ᜄ)
             {
                 writer.Write(" hasCustomPrompt=\"");
-                ElementBase.ᜀ(writer, (object)this.uk);
+                ElementBase.WriteValue(writer, (object)this.uk);
                 writer.Write("\"");
             }
         }
         
-        public override void WriteChildElements(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             this.WriteExtLst(writer, context);
         }
@@ -171,7 +171,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             writer.Write("\n");
             if ((this.ul != null))
             {
-                this.ul.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.ul.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -197,7 +197,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                             : this.ul.Duplicate());
             return copy;
         }
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.CloneDeep();
         }

@@ -50,7 +50,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			{
 				if (((String)oVal).Length > 0)
 				{
-					this.showSpecialPlsOnTitleSld = OnOffConverter.ᜀ(((String)oVal));
+					this.showSpecialPlsOnTitleSld = OnOffConverter.Parse(((String)oVal));
 					this.showSpecialPlsOnTitleSldSpecified = true;
 				}
 			}
@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			{
 				if (((String)oVal).Length > 0)
 				{
-					this.rtl = OnOffConverter.ᜀ(((String)oVal));
+					this.rtl = OnOffConverter.Parse(((String)oVal));
 					this.rtlSpecified = true;
 				}
 			}
@@ -68,7 +68,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			{
 				if (((String)oVal).Length > 0)
 				{
-					this.removePersonalInfoOnSave = OnOffConverter.ᜀ(((String)oVal));
+					this.removePersonalInfoOnSave = OnOffConverter.Parse(((String)oVal));
 					this.removePersonalInfoOnSaveSpecified = true;
 				}
 			}
@@ -77,7 +77,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			{
 				if (((String)oVal).Length > 0)
 				{
-					this.compatMode = OnOffConverter.ᜀ(((String)oVal));
+					this.compatMode = OnOffConverter.Parse(((String)oVal));
 					this.compatModeSpecified = true;
 				}
 			}
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			{
 				if (((String)oVal).Length > 0)
 				{
-					this.strictFirstAndLastChars = OnOffConverter.ᜀ(((String)oVal));
+					this.strictFirstAndLastChars = OnOffConverter.Parse(((String)oVal));
 					this.strictFirstAndLastCharsSpecified = true;
 				}
 			}
@@ -95,7 +95,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			{
 				if (((String)oVal).Length > 0)
 				{
-					this.embedTrueTypeFonts = OnOffConverter.ᜀ(((String)oVal));
+					this.embedTrueTypeFonts = OnOffConverter.Parse(((String)oVal));
 					this.embedTrueTypeFontsSpecified = true;
 				}
 			}
@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			{
 				if (((String)oVal).Length > 0)
 				{
-					this.saveSubsetFonts = OnOffConverter.ᜀ(((String)oVal));
+					this.saveSubsetFonts = OnOffConverter.Parse(((String)oVal));
 					this.saveSubsetFontsSpecified = true;
 				}
 			}
@@ -113,7 +113,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			{
 				if (((String)oVal).Length > 0)
 				{
-					this.autoCompressPictures = OnOffConverter.ᜀ(((String)oVal));
+					this.autoCompressPictures = OnOffConverter.Parse(((String)oVal));
 					this.autoCompressPicturesSpecified = true;
 				}
 			}
@@ -152,7 +152,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				// A true result from ᜀ means the base class claimed this element, so it is skipped
 				// whole and not matched against the names below. Only elements the base does not
 				// take reach the switch.
-				fRead = this.ᜀ(reader);
+				fRead = this.ProcessElement(reader);
 				if (fRead)
 				{
 					reader.Skip();
@@ -280,18 +280,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// here, the matching literal there has to change too, or the set of attributes that gets
 		/// written will shift.
 		/// </summary>
-		protected override void InitializeDefaults()
+		protected override void ResetState()
 		{
 			this.serverZoom = Convert.ToString("50%", CultureInfo.InvariantCulture);
 			this.firstSlideNum = Convert.ToInt32("1", CultureInfo.InvariantCulture);
-			this.showSpecialPlsOnTitleSld = OnOffConverter.ᜀ("true");
-			this.rtl = OnOffConverter.ᜀ("false");
-			this.removePersonalInfoOnSave = OnOffConverter.ᜀ("false");
-			this.compatMode = OnOffConverter.ᜀ("false");
-			this.strictFirstAndLastChars = OnOffConverter.ᜀ("true");
-			this.embedTrueTypeFonts = OnOffConverter.ᜀ("false");
-			this.saveSubsetFonts = OnOffConverter.ᜀ("false");
-			this.autoCompressPictures = OnOffConverter.ᜀ("true");
+			this.showSpecialPlsOnTitleSld = OnOffConverter.Parse("true");
+			this.rtl = OnOffConverter.Parse("false");
+			this.removePersonalInfoOnSave = OnOffConverter.Parse("false");
+			this.compatMode = OnOffConverter.Parse("false");
+			this.strictFirstAndLastChars = OnOffConverter.Parse("true");
+			this.embedTrueTypeFonts = OnOffConverter.Parse("false");
+			this.saveSubsetFonts = OnOffConverter.Parse("false");
+			this.autoCompressPictures = OnOffConverter.Parse("true");
 			this.bookmarkIdSeed = Convert.ToUInt32("1", CultureInfo.InvariantCulture);
 			// conformance gets no default value, and only its Specified flag is cleared.
 			// WriteAttributes and DeepCopy both rely on that flag alone for this attribute.
@@ -302,11 +302,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// element even when nothing was read. Every other child stays null until it is parsed or
 		/// assigned.
 		/// </summary>
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			this.notesSize = new NotesSize();
 		}
-		protected override void ResetOverrides()
+		protected override void ClearState()
 		{
 		}
 		/// <summary>
@@ -331,14 +331,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				return this.slideSize;
 			}
 		}
-		public override void WriteXml(TextWriter writer, String nodeName, WriteContext rootNodeNamespaces,
+		public override void WriteElement(TextWriter writer, String nodeName, WriteContext rootNodeNamespaces,
 												bool fCollection)
 		{
-			this.ᜀ(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces, fCollection);
+			this.WriteElementCore(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces, fCollection);
 		}
-		public override void WriteXml(TextWriter writer, String nodeName, WriteContext rootNodeNamespaces)
+		public override void WriteElement(TextWriter writer, String nodeName, WriteContext rootNodeNamespaces)
 		{
-			this.ᜀ(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+			this.WriteElementCore(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 		}
 		public override void WriteAttributes(TextWriter writer)
 		{
@@ -347,27 +347,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			// again, and an untouched default is left out. For example, firstSlideNum set to 1
 			// from a missing attribute is not written, while firstSlideNum="1" read from the file
 			// is kept.
-			if (this.serverZoom != Convert.ToString("50%", CultureInfo.InvariantCulture) || this.serverZoomSpecified) { writer.Write(" serverZoom=\""); ElementBase.ᜀ(writer, this.serverZoom); writer.Write("\""); }
-			if (this.firstSlideNum != Convert.ToInt32("1", CultureInfo.InvariantCulture) || this.firstSlideNumSpecified) { writer.Write(" firstSlideNum=\""); ElementBase.ᜀ(writer, this.firstSlideNum); writer.Write("\""); }
+			if (this.serverZoom != Convert.ToString("50%", CultureInfo.InvariantCulture) || this.serverZoomSpecified) { writer.Write(" serverZoom=\""); ElementBase.WriteValue(writer, this.serverZoom); writer.Write("\""); }
+			if (this.firstSlideNum != Convert.ToInt32("1", CultureInfo.InvariantCulture) || this.firstSlideNumSpecified) { writer.Write(" firstSlideNum=\""); ElementBase.WriteValue(writer, this.firstSlideNum); writer.Write("\""); }
 			// This tests whether the value differs from the default with OnOffConverter rather
 			// than with !=. Its result is inverted through ᜀ before the Specified flag is combined
 			// with it. These defaults must match the ones in InitializeDefaults, or unchanged
 			// values will be written.
-			if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.showSpecialPlsOnTitleSld, OnOffConverter.ᜀ("true"))) || this.showSpecialPlsOnTitleSldSpecified) { writer.Write(" showSpecialPlsOnTitleSld=\""); ElementBase.ᜀ(writer, this.showSpecialPlsOnTitleSld); writer.Write("\""); }
-			if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.rtl, OnOffConverter.ᜀ("false"))) || this.rtlSpecified) { writer.Write(" rtl=\""); ElementBase.ᜀ(writer, this.rtl); writer.Write("\""); }
-			if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.removePersonalInfoOnSave, OnOffConverter.ᜀ("false"))) || this.removePersonalInfoOnSaveSpecified) { writer.Write(" removePersonalInfoOnSave=\""); ElementBase.ᜀ(writer, this.removePersonalInfoOnSave); writer.Write("\""); }
-			if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.compatMode, OnOffConverter.ᜀ("false"))) || this.compatModeSpecified) { writer.Write(" compatMode=\""); ElementBase.ᜀ(writer, this.compatMode); writer.Write("\""); }
-			if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.strictFirstAndLastChars, OnOffConverter.ᜀ("true"))) || this.strictFirstAndLastCharsSpecified) { writer.Write(" strictFirstAndLastChars=\""); ElementBase.ᜀ(writer, this.strictFirstAndLastChars); writer.Write("\""); }
-			if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.embedTrueTypeFonts, OnOffConverter.ᜀ("false"))) || this.embedTrueTypeFontsSpecified) { writer.Write(" embedTrueTypeFonts=\""); ElementBase.ᜀ(writer, this.embedTrueTypeFonts); writer.Write("\""); }
-			if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.saveSubsetFonts, OnOffConverter.ᜀ("false"))) || this.saveSubsetFontsSpecified) { writer.Write(" saveSubsetFonts=\""); ElementBase.ᜀ(writer, this.saveSubsetFonts); writer.Write("\""); }
-			if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(this.autoCompressPictures, OnOffConverter.ᜀ("true"))) || this.autoCompressPicturesSpecified) { writer.Write(" autoCompressPictures=\""); ElementBase.ᜀ(writer, this.autoCompressPictures); writer.Write("\""); }
-			if (this.bookmarkIdSeed != Convert.ToUInt32("1", CultureInfo.InvariantCulture) || this.bookmarkIdSeedSpecified) { writer.Write(" bookmarkIdSeed=\""); ElementBase.ᜀ(writer, this.bookmarkIdSeed); writer.Write("\""); }
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.showSpecialPlsOnTitleSld, OnOffConverter.Parse("true"))) || this.showSpecialPlsOnTitleSldSpecified) { writer.Write(" showSpecialPlsOnTitleSld=\""); ElementBase.WriteValue(writer, this.showSpecialPlsOnTitleSld); writer.Write("\""); }
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.rtl, OnOffConverter.Parse("false"))) || this.rtlSpecified) { writer.Write(" rtl=\""); ElementBase.WriteValue(writer, this.rtl); writer.Write("\""); }
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.removePersonalInfoOnSave, OnOffConverter.Parse("false"))) || this.removePersonalInfoOnSaveSpecified) { writer.Write(" removePersonalInfoOnSave=\""); ElementBase.WriteValue(writer, this.removePersonalInfoOnSave); writer.Write("\""); }
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.compatMode, OnOffConverter.Parse("false"))) || this.compatModeSpecified) { writer.Write(" compatMode=\""); ElementBase.WriteValue(writer, this.compatMode); writer.Write("\""); }
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.strictFirstAndLastChars, OnOffConverter.Parse("true"))) || this.strictFirstAndLastCharsSpecified) { writer.Write(" strictFirstAndLastChars=\""); ElementBase.WriteValue(writer, this.strictFirstAndLastChars); writer.Write("\""); }
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.embedTrueTypeFonts, OnOffConverter.Parse("false"))) || this.embedTrueTypeFontsSpecified) { writer.Write(" embedTrueTypeFonts=\""); ElementBase.WriteValue(writer, this.embedTrueTypeFonts); writer.Write("\""); }
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.saveSubsetFonts, OnOffConverter.Parse("false"))) || this.saveSubsetFontsSpecified) { writer.Write(" saveSubsetFonts=\""); ElementBase.WriteValue(writer, this.saveSubsetFonts); writer.Write("\""); }
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.autoCompressPictures, OnOffConverter.Parse("true"))) || this.autoCompressPicturesSpecified) { writer.Write(" autoCompressPictures=\""); ElementBase.WriteValue(writer, this.autoCompressPictures); writer.Write("\""); }
+			if (this.bookmarkIdSeed != Convert.ToUInt32("1", CultureInfo.InvariantCulture) || this.bookmarkIdSeedSpecified) { writer.Write(" bookmarkIdSeed=\""); ElementBase.WriteValue(writer, this.bookmarkIdSeed); writer.Write("\""); }
 			// conformance has no default, so it is written only when a value was read or set. It
 			// does not depend on comparing it with any value.
 			if (this.conformanceSpecified)
 			{
 				writer.Write(" conformance=\"");
-				ElementBase.ᜀ(writer, this.conformance);
+				ElementBase.WriteValue(writer, this.conformance);
 				writer.Write("\"");
 			}
 		}
@@ -399,7 +399,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.slideMasterIdList != null)
 			{
-				this.slideMasterIdList.ᜁ(writer, "sldMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.slideMasterIdList.Write(writer, "sldMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteNotesMasterIdLst(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -407,7 +407,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.notesMasterIdList != null)
 			{
-				this.notesMasterIdList.ᜁ(writer, "notesMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.notesMasterIdList.Write(writer, "notesMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteHandoutMasterIdLst(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -415,7 +415,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.handoutMasterIdList != null)
 			{
-				this.handoutMasterIdList.ᜁ(writer, "handoutMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.handoutMasterIdList.Write(writer, "handoutMasterIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteSldIdLst(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -423,7 +423,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.slideIdList != null)
 			{
-				this.slideIdList.ᜁ(writer, "sldIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.slideIdList.Write(writer, "sldIdLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteSldSize(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -431,7 +431,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.slideSize != null)
 			{
-				this.slideSize.ᜁ(writer, "sldSz", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.slideSize.Write(writer, "sldSz", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteNotesSize(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -439,7 +439,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.notesSize != null)
 			{
-				this.notesSize.ᜁ(writer, "notesSz", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.notesSize.Write(writer, "notesSz", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteSmartTags(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -447,7 +447,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.smartTags != null)
 			{
-				this.smartTags.ᜁ(writer, "smartTags", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.smartTags.Write(writer, "smartTags", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteEmbeddedFontLst(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -455,7 +455,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.embeddedFontList != null)
 			{
-				this.embeddedFontList.ᜁ(writer, "embeddedFontLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.embeddedFontList.Write(writer, "embeddedFontLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteCustShowLst(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -463,7 +463,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.customShowList != null)
 			{
-				this.customShowList.ᜁ(writer, "custShowLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.customShowList.Write(writer, "custShowLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WritePhotoAlbum(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -471,7 +471,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.photoAlbum != null)
 			{
-				this.photoAlbum.ᜁ(writer, "photoAlbum", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.photoAlbum.Write(writer, "photoAlbum", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteCustDataLst(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -479,7 +479,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.customerDataList != null)
 			{
-				this.customerDataList.ᜁ(writer, "custDataLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.customerDataList.Write(writer, "custDataLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteKinsoku(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -487,7 +487,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.kinsoku != null)
 			{
-				this.kinsoku.ᜁ(writer, "kinsoku", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.kinsoku.Write(writer, "kinsoku", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteDefaultTextStyle(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -495,7 +495,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.defaultTextStyle != null)
 			{
-				this.defaultTextStyle.ᜁ(writer, "defaultTextStyle", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.defaultTextStyle.Write(writer, "defaultTextStyle", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteModifyVerifier(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -503,7 +503,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.modifyVerifier != null)
 			{
-				this.modifyVerifier.ᜁ(writer, "modifyVerifier", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.modifyVerifier.Write(writer, "modifyVerifier", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		public void WriteExtLst(TextWriter writer, WriteContext rootNodeNamespaces)
@@ -511,7 +511,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.extensionList != null)
 			{
-				this.extensionList.ᜁ(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
+				this.extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces);
 			}
 		}
 		/// <summary>
@@ -577,7 +577,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Clone returns a full deep copy and not a shallow one, so changing the clone's children
 		/// never affects this instance.
 		/// </summary>
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.DeepCopy();
 		}

@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					continue;
 
 				// Elements claimed by the base type are skipped completely.
-				bAlreadyMovedToNextElement = base.ᜀ(current);
+				bAlreadyMovedToNextElement = base.ProcessElement(current);
 				if (bAlreadyMovedToNextElement) {
 					// Skip moves to the next sibling already, so the flag stops the next Read from
 					// stepping over it.
@@ -82,11 +82,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <param name="formatter"></param>
 		/// <param name="formatted"></param>
 		public override void WriteElement(TextWriter xml, string name, WriteContext formatter, bool formatted) {
-			ᜀ(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
+			WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
 		}
 
 		public override void WriteElement(TextWriter xml, string name, WriteContext formatter) {
-			ᜀ(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 		}
 
 		/// <summary>
@@ -101,8 +101,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// </summary>
 		/// <param name="xml"></param>
 		/// <param name="formatter"></param>
-		public override void WriteContent(TextWriter xml, WriteContext formatter) {
-			WriteChildren(xml, formatter);
+		public override void WriteChildren(TextWriter xml, WriteContext formatter) {
+			WriteChildElements(xml, formatter);
 		}
 
 		/// <summary>
@@ -110,11 +110,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// </summary>
 		/// <param name="xml"></param>
 		/// <param name="formatter"></param>
-		public void WriteChildren(TextWriter xml, WriteContext formatter) {
+		public void WriteChildElements(TextWriter xml, WriteContext formatter) {
 			// The newline is written even when the child is null.
 			xml.Write("\n");
 			if (this.ahd != null) {
-				this.ahd.ᜁ(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+				this.ahd.Write(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return ret;
 		}
 
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return CloneTimeNode();
 		}
 	}

@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					continue;
 
 				// Elements claimed by the base type are skipped completely.
-				bAlreadyMovedToNextElement = base.ᜀ(current);
+				bAlreadyMovedToNextElement = base.ProcessElement(current);
 				if (bAlreadyMovedToNextElement) {
 					// Skip leaves the reader on the next sibling, so the flag keeps the loop from
 					// reading past it.
@@ -80,10 +80,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <param name="formatter"></param>
 		/// <param name="formatted"></param>
 		public override void WriteElement(TextWriter xml, string name, WriteContext formatter, bool formatted) {
-			ᜀ(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
+			WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
 		}
 		public override void WriteElement(TextWriter xml, string name, WriteContext formatter) {
-			ᜀ(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 		}
 
 		/// <summary>
@@ -98,19 +98,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// </summary>
 		/// <param name="xml"></param>
 		/// <param name="formatter"></param>
-		public override void WriteContent(TextWriter xml, WriteContext formatter) {
-			this.WriteChildren(xml, formatter);
+		public override void WriteChildren(TextWriter xml, WriteContext formatter) {
+			this.WriteChildElements(xml, formatter);
 		}
 		/// <summary>
 		/// Serializes the <code>cTn</code> element.
 		/// </summary>
 		/// <param name="xml"></param>
 		/// <param name="formatter"></param>
-		public void WriteChildren(TextWriter xml, WriteContext formatter) {
+		public void WriteChildElements(TextWriter xml, WriteContext formatter) {
 			// The newline is written whether or not a cTn is present.
 			xml.Write("\n");
 			if (this.ahn != null) {
-				this.ahn.ᜁ(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+				this.ahn.Write(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 			}
 		}
 		#endregion
@@ -125,7 +125,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return ret;
 		}
 
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return CloneSequenceNode();
 		}
 	}

@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 			if ((child = reader.GetAttribute("concurrent", "")) != null) {
 				if (child.Length > 0) {
-					this.ahe = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.ᜀ(child);
+					this.ahe = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(child);
 					this.ahf = true;
 				}
 			}
@@ -64,7 +64,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					continue;
 
 				// Elements claimed by the base type are skipped completely.
-				bAlreadyMovedToNextElement = base.ᜀ(current);
+				bAlreadyMovedToNextElement = base.ProcessElement(current);
 				if (bAlreadyMovedToNextElement) {
 					// Skip already advanced to the next sibling, so the top-of-loop Read is
 					// suppressed.
@@ -120,11 +120,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <param name="formatter"></param>
 		/// <param name="formatted"></param>
 		public override void WriteElement(TextWriter xml, string name, WriteContext formatter, bool formatted) {
-			this.ᜀ(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
+			this.WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
 		}
 
 		public override void WriteElement(TextWriter xml, string name, WriteContext formatter) {
-			this.ᜀ(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			this.WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 		}
 
 		/// <summary>
@@ -136,17 +136,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			// the order they are read; each appears only if it was present and non-empty on input.
 			if (this.ahf) {
 				xml.Write(" concurrent=\"");
-				ElementBase.ᜀ(xml, (object)this.ahe);
+				ElementBase.WriteValue(xml, (object)this.ahe);
 				xml.Write("\"");
 			}
 			if (this.ahh) {
 				xml.Write(" prevAc=\"");
-				ElementBase.ᜀ(xml, (object)this.ahg);
+				ElementBase.WriteValue(xml, (object)this.ahg);
 				xml.Write("\"");
 			}
 			if (this.ahj) {
 				xml.Write(" nextAc=\"");
-				ElementBase.ᜀ(xml, (object)this.ahi);
+				ElementBase.WriteValue(xml, (object)this.ahi);
 				xml.Write("\"");
 			}
 		}
@@ -156,7 +156,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// </summary>
 		/// <param name="xml"></param>
 		/// <param name="formatter"></param>
-		public override void WriteContent(TextWriter xml, WriteContext formatter) {
+		public override void WriteChildren(TextWriter xml, WriteContext formatter) {
 			// Content is always written in the order cTn, prevCondLst, nextCondLst, regardless of
 			// the order in the input.
 			this.WritePreviousTimeNode(xml, formatter);
@@ -172,7 +172,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			// Each write step emits a newline before its element even when the element is null.
 			xml.Write("\n");
 			if (this.ahk != null) {
-				this.ahk.ᜁ(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+				this.ahk.Write(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 			}
 		}
 		/// <summary>
@@ -183,7 +183,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public void WritePrevConditions(TextWriter xml, WriteContext formatter) {
 			xml.Write("\n");
 			if (this.ahl != null) {
-				this.ahl.ᜁ(xml, "prevCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+				this.ahl.Write(xml, "prevCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public void WriteNextConditions(TextWriter xml, WriteContext formatter) {
 			xml.Write("\n");
 			if (this.ahm != null) {
-				this.ahm.ᜁ(xml, "nextCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+				this.ahm.Write(xml, "nextCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 			}
 		}
 		#endregion
@@ -229,7 +229,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return ret;
 		}
 
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return CloneTimeNodeConditions();
 		}
 	}

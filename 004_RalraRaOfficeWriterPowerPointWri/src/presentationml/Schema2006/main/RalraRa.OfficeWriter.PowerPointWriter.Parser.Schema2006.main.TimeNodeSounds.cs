@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					continue;
 
 				// Elements claimed by the base type are skipped completely.
-				bAlreadyMovedToNextElement = base.ᜀ(current);
+				bAlreadyMovedToNextElement = base.ProcessElement(current);
 				if (bAlreadyMovedToNextElement) {
 					// Skip already leaves the reader on the next sibling, so the flag suppresses
 					// the Read at the top of the loop that would otherwise jump past that sibling.
@@ -84,10 +84,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		protected override void ResetState() {
 		}
 
-		protected override void ClearState() {
+		protected override void InitializeState() {
 		}
 
-		protected override void InitializeState() {
+		protected override void ClearState() {
 		}
 
 		#region Object Model
@@ -101,11 +101,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <param name="formatted"></param>
 		public override void WriteElement(
 			TextWriter xml, string name, WriteContext formatter, bool formatted) {
-			ᜀ(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
+			WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
 		}
 
 		public override void WriteElement(TextWriter xml, string name, WriteContext formatter) {
-			ᜀ(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 		}
 
 		/// <summary>
@@ -120,7 +120,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// </summary>
 		/// <param name="xml"></param>
 		/// <param name="formatter"></param>
-		public override void WriteContent(TextWriter xml, WriteContext formatter) {
+		public override void WriteChildren(TextWriter xml, WriteContext formatter) {
 			WriteStartSound(xml, formatter);
 			WriteEndSound(xml, formatter);
 		}
@@ -138,7 +138,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				// selected by the kind still adds a line break.
 				xml.Write("\n");
 				if (this.aha != null) {
-					this.aha.ᜁ(xml, "stSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+					this.aha.Write(xml, "stSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 				}
 			}
 		}
@@ -152,7 +152,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			if (this.ahc == SoundEventKind.ᜁ) {
 				xml.Write("\n");
 				if (this.ahb != null) {
-					this.ahb.ᜁ(xml, "endSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+					this.ahb.Write(xml, "endSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 				}
 			}
 		}
@@ -170,7 +170,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return ret;
 		}
 
-		public override ElementBase Clone() {
+		public override ElementBase CloneElement() {
 			return CloneSounds();
 		}
 	}

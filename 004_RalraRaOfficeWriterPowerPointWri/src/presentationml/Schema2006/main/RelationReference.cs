@@ -42,7 +42,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     }
                     // This element has no children of its own. Anything TryReadCommon does not
                     // claim is passed by plain Read calls.
-                    handled = ((ElementBase)this).TryReadCommon(reader);
+                    handled = ((ElementBase)this).ProcessElement(reader);
                     if (handled)
                     {
                         reader.Skip();
@@ -50,13 +50,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
             }
         }
-        protected override void ResetAttributes()
+        protected override void ResetState()
         {
         }
-        protected override void ResetValues()
+        protected override void InitializeState()
         {
         }
-        protected override void ResetChildren()
+        protected override void ClearState()
         {
         }
         public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, Boolean topLevel)
@@ -71,7 +71,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
             // r:id is always written, even when none was read. Example output: r:id="rId3".
             writer.Write(" r:id=\"");
-            ToStr(writer, relationshipId);
+            WriteValue(writer, relationshipId);
             writer.Write("\"");
         }
         /// <summary>

@@ -33,30 +33,30 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 parsedElement = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
-                    parsedElement = Parse(reader);
+                    parsedElement = ProcessElement(reader);
                     if (parsedElement)
                         reader.Skip();
                 }
             }
         }
 
-        protected override void ClearAttributes () {
-
-        }
-        protected override void Initialize () {
-
-        }
-        
         protected override void ResetState () {
 
         }
+        protected override void InitializeState () {
 
-        public override void WriteQualified (System.IO.TextWriter writer, string tagName, WriteContext context, bool parentIsXmlResult ) {
-            Serialize(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, parentIsXmlResult );
+        }
+        
+        protected override void ClearState () {
+
+        }
+
+        public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context, bool parentIsXmlResult ) {
+            WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, parentIsXmlResult );
         }
 
         public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context ) {
-            Serialize(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );        
+            WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );        
         }
         
         //this method will write applicable attributes for the class' XML element from the partial class properties
@@ -64,11 +64,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // r:id is written unconditionally, unlike dir, so the flag set at parse time has no
             // effect on output; the r prefix must be declared by an enclosing element.
             writer.Write(" r:id=\"");
-            CheckWriteXmlBuffer(writer, this.id);
+            WriteValue(writer, this.id);
             writer.Write("\"");
         }
 
-        public override void WriteContent ( System.IO.TextWriter writer, WriteContext context ) { 
+        public override void WriteChildren ( System.IO.TextWriter writer, WriteContext context ) { 
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return clone;
         }
 
-        public override ElementBase Clone () {
+        public override ElementBase CloneElement () {
             return CopyRelationshipId ();
         }
     }

@@ -44,7 +44,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         if(xi.NodeType != XmlNodeType.Element) {
           continue;
         }
-        handled = ReadBaseContent(xi);
+        handled = ProcessElement(xi);
         if(handled) {
           xi.Skip();
           continue;
@@ -60,7 +60,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     }
 
     // Reset all optional fields to their default values.
-    protected override void ResetFlags()
+    protected override void ResetState()
     {
       // The flags alone decide output, so clearing them suppresses type and cmd even though the
       // field values remain.
@@ -69,12 +69,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     }
 
     // Create new instances of all complex member fields.
-    protected override void InitializeFields()
+    protected override void InitializeState()
     {
       behavior = new AnimationBehavior();
     }
 
-    protected override void Reset()
+    protected override void ClearState()
     {
     }
 
@@ -82,14 +82,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     // the presentationml namespace.
     public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA, bool bWriteDepends)
     {
-      WriteElement(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA, bWriteDepends);
+      WriteElementCore(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA, bWriteDepends);
     }
 
     // Write the contents of this complexType to the specified
     // TextWriter instance.
-    public override void WriteElementBody(TextWriter xo, string nsName, WriteContext dtsA)
+    public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA)
     {
-      WriteElement(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+      WriteElementCore(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
     }
 
     // Write the attribute contents of this complexType to the
@@ -111,7 +111,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
     // Write the element contents of this complexType to the
     // specified TextWriter instance.
-    public override void WriteContent(TextWriter xo, WriteContext dtsA)
+    public override void WriteChildren(TextWriter xo, WriteContext dtsA)
     {
       WriteBehavior(xo, dtsA);
     }
@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     {
       xo.Write("\n");
       if(null != behavior) {
-        behavior.WriteAsChild(xo, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+        behavior.Write(xo, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
       }
     }
 
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
       return rs;
     }
 
-    public override ElementBase Copy()
+    public override ElementBase CloneElement()
     {
       return CopyCommand();
     }

@@ -52,7 +52,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         }
         // Elements the base class recognises are consumed here and skipped, so they never reach
         // the cBhvr check below.
-        handled = ReadBaseContent(xi);
+        handled = ProcessElement(xi);
         if(handled) {
           xi.Skip();
           continue;
@@ -71,7 +71,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     }
 
     // Reset all optional fields to their default values.
-    protected override void ResetFlags()
+    protected override void ResetState()
     {
       // Only the has-flags are cleared, so byValue, fromValue and toValue keep stale numbers but
       // are never written while their flags are false.
@@ -81,12 +81,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     }
 
     // Create new instances of all complex member fields.
-    protected override void InitializeFields()
+    protected override void InitializeState()
     {
       behavior = new AnimationBehavior();
     }
 
-    protected override void Reset()
+    protected override void ClearState()
     {
     }
 
@@ -94,14 +94,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     // the presentationml namespace.
     public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA, bool bWriteDepends)
     {
-      WriteElement(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA, bWriteDepends);
+      WriteElementCore(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA, bWriteDepends);
     }
 
     // Write the contents of this complexType to the specified
     // TextWriter instance.
-    public override void WriteElementBody(TextWriter xo, string nsName, WriteContext dtsA)
+    public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA)
     {
-      WriteElement(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+      WriteElementCore(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
     }
 
     // Write the attribute contents of this complexType to the
@@ -129,19 +129,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
     // Write the element contents of this complexType to the
     // specified TextWriter instance.
-    public override void WriteContent(TextWriter xo, WriteContext dtsA)
+    public override void WriteChildren(TextWriter xo, WriteContext dtsA)
     {
-      WriteChildren(xo, dtsA);
+      WriteChildElements(xo, dtsA);
     }
 
     // Write the element contents of this complexType to the
     // specified TextWriter instance.
-    public void WriteChildren(TextWriter xo, WriteContext dtsA)
+    public void WriteChildElements(TextWriter xo, WriteContext dtsA)
     {
       // The newline is written even when behavior is null, so output always has it.
       xo.Write("\n");
       if(null != behavior) {
-        behavior.WriteAsChild(xo, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+        behavior.Write(xo, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
       }
     }
 
@@ -169,7 +169,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
       return rs;
     }
 
-    public override ElementBase Copy()
+    public override ElementBase CloneElement()
     {
       return CopyTarget();
     }

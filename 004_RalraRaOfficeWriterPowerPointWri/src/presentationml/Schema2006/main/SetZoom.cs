@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         if(xi.NodeType != XmlNodeType.Element) {
           continue;
         }
-        handled = ReadBaseContent(xi);
+        handled = ProcessElement(xi);
         if(handled) {
           xi.Skip();
           continue;
@@ -74,7 +74,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     }
 
     // Reset all optional fields to their default values.
-    protected override void ResetFlags()
+    protected override void ResetState()
     {
       // Only the flag is cleared; byElement, fromElement and toElement are not touched, and
       // InitializeFields creates only behavior, so they stay null until read or set.
@@ -82,12 +82,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     }
 
     // Create new instances of all complex member fields.
-    protected override void InitializeFields()
+    protected override void InitializeState()
     {
       behavior = new AnimationBehavior();
     }
 
-    protected override void Reset()
+    protected override void ClearState()
     {
     }
 
@@ -95,14 +95,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     // the presentationml namespace.
     public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA, bool bWriteDepends)
     {
-      WriteElement(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA, bWriteDepends);
+      WriteElementCore(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA, bWriteDepends);
     }
 
     // Write the contents of this complexType to the specified
     // TextWriter instance.
-    public override void WriteElementBody(TextWriter xo, string nsName, WriteContext dtsA)
+    public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA)
     {
-      WriteElement(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+      WriteElementCore(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
     }
 
     // Write the attribute contents of this complexType to the
@@ -118,7 +118,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
     // Write the element contents of this complexType to the
     // specified TextWriter instance.
-    public override void WriteContent(TextWriter xo, WriteContext dtsA)
+    public override void WriteChildren(TextWriter xo, WriteContext dtsA)
     {
       // Children are written in the order cBhvr, by, from, to whatever order they were read in;
       // each writer emits a newline even when its element is null.
@@ -134,7 +134,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     {
       xo.Write("\n");
       if(null != behavior) {
-        behavior.WriteAsChild(xo, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+        behavior.Write(xo, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
       }
     }
 
@@ -144,7 +144,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     {
       xo.Write("\n");
       if(null != byElement) {
-        byElement.WriteAsChild(xo, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+        byElement.Write(xo, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
       }
     }
 
@@ -154,7 +154,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     {
       xo.Write("\n");
       if(null != fromElement) {
-        fromElement.WriteAsChild(xo, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+        fromElement.Write(xo, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
       }
     }
 
@@ -164,7 +164,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     {
       xo.Write("\n");
       if(null != toElement) {
-        toElement.WriteAsChild(xo, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+        toElement.Write(xo, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
       }
     }
 
@@ -186,7 +186,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
       return rs;
     }
 
-    public override ElementBase Copy()
+    public override ElementBase CloneElement()
     {
       return CopyZoom();
     }

@@ -49,7 +49,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if ((xr.NodeType == XmlNodeType.Element))
                 {
                     // Flag if found
-                    wasProcessed = base.HandleElement(xr);
+                    wasProcessed = base.ProcessElement(xr);
                     // Elements taken by the base class are skipped whole so they are not read as
                     // shape children.
                     if ((wasProcessed))
@@ -100,7 +100,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void ResetDefaults()
+        protected override void ResetState()
         {
             // The default is false, and WriteAttributes compares against this same parsed value to
             // decide whether to write the attribute.
@@ -111,24 +111,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Only nvSpPr and spPr are created by default; style, txBody and extLst stay null and are
         /// left out when written.
         /// </summary>
-        protected override void InitializeElements()
+        protected override void InitializeState()
         {
             this.nvSpPr = new NonVisualShapeProperties();
             this.spPr = new drawingmlmain.ShapeProperties();
         }
 
-        protected override void ResetFlags()
+        protected override void ClearState()
         {
         }
 
-        public override void WriteNamedElement(System.IO.TextWriter sw, string prefix, WriteContext namespaces, bool ignoreDefaultNS)
+        public override void WriteElement(System.IO.TextWriter sw, string prefix, WriteContext namespaces, bool ignoreDefaultNS)
         {
-            base.WriteAttributes(sw, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces, ignoreDefaultNS);
+            base.WriteElementCore(sw, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces, ignoreDefaultNS);
         }
 
         public override void WriteElement(System.IO.TextWriter sw, string prefix, WriteContext namespaces)
         {
-            base.WriteAttributes(sw, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+            base.WriteElementCore(sw, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
         }
 
         public override void WriteAttributes(System.IO.TextWriter sw)
@@ -164,7 +164,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             sw.Write("\n");
             if ((this.nvSpPr != null))
             {
-                this.nvSpPr.WriteChildElement(sw, "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+                this.nvSpPr.Write(sw, "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
             }
         }
 
@@ -173,7 +173,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             sw.Write("\n");
             if ((this.spPr != null))
             {
-                this.spPr.WriteChildElement(sw, "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+                this.spPr.Write(sw, "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
             }
         }
 
@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             sw.Write("\n");
             if ((this.style != null))
             {
-                this.style.WriteChildElement(sw, "style", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+                this.style.Write(sw, "style", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
             }
         }
 
@@ -191,7 +191,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             sw.Write("\n");
             if ((this.txBody != null))
             {
-                this.txBody.WriteChildElement(sw, "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+                this.txBody.Write(sw, "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
             }
         }
 
@@ -200,7 +200,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             sw.Write("\n");
             if ((this.extLst != null))
             {
-                this.extLst.WriteChildElement(sw, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+                this.extLst.Write(sw, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
             }
         }
 
@@ -262,7 +262,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Clone goes through the typed deep copy, so callers of the base method get the same
         /// independent copy.
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return this.DeepCloneShape();
         }

@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 fEndOfElement = false;
                 if( oXmlReader.NodeType != System.Xml.XmlNodeType.Element )
                     continue;
-                fEndOfElement = base.ShouldSkipElement(oXmlReader);
+                fEndOfElement = base.ProcessElement(oXmlReader);
                 if( fEndOfElement ){
                     oXmlReader.Skip();
                     continue;
@@ -95,23 +95,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
             }
         }
-        protected override void ResetAttributes()
+        protected override void ResetState()
+        {
+        }
+        protected override void InitializeState()
         {
         }
         protected override void ClearState()
         {
-        }
-        protected override void ResetElements()
-        {
 
         }
-        public override void WriteXml(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState, bool _fClosingTag)
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState, bool _fClosingTag)
         {
-        	this.WriteTag( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState, _fClosingTag );
+        	this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState, _fClosingTag );
         }
-        public override void WriteXml(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState)
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState)
         {
-        	this.WriteTag( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+        	this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
         }
         public override void WriteAttributes(System.IO.TextWriter _oTextWriter)
         {
@@ -127,7 +127,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Each writer checks kind, so exactly one of these emits output: the one matching the last
         /// target read.
         /// </summary>
-        public override void WriteContent(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
+        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
         {
             this.WriteBackground( _oTextWriter, _oCompileState );
             this.WriteSubShape( _oTextWriter, _oCompileState );
@@ -143,7 +143,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // The newline is written whenever kind matches, even if the stored child is null.
             _oTextWriter.Write( "\n" );
             if( null != this.background )
-                this.background.WriteChildElement( _oTextWriter, "bg", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+                this.background.Write( _oTextWriter, "bg", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
         }
 
         public void WriteSubShape(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
@@ -152,7 +152,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 return;
             _oTextWriter.Write( "\n" );
             if( null != this.subShape )
-                this.subShape.WriteChildElement( _oTextWriter, "subSp", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+                this.subShape.Write( _oTextWriter, "subSp", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
         }
 
         public void WriteOleChartElement(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
@@ -161,7 +161,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 return;
             _oTextWriter.Write( "\n" );
             if( null != this.oleChartElement )
-                this.oleChartElement.WriteChildElement( _oTextWriter, "oleChartEl", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+                this.oleChartElement.Write( _oTextWriter, "oleChartEl", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
         }
 
         public void WriteTxEl(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
@@ -170,7 +170,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 return;
             _oTextWriter.Write( "\n" );
             if( null != this.textElement )
-                this.textElement.WriteChildElement( _oTextWriter, "txEl", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+                this.textElement.Write( _oTextWriter, "txEl", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
         }
 
         public void WriteGraphicElement(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
@@ -179,7 +179,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 return;
             _oTextWriter.Write( "\n" );
             if( null != this.graphicElement )
-                this.graphicElement.WriteChildElement( _oTextWriter, "graphicEl", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+                this.graphicElement.Write( _oTextWriter, "graphicEl", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
         }
 
         public ShapeTarget Duplicate()
@@ -199,7 +199,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return oCopy;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return Duplicate();
         }

@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				skipped = false;
 				if (current.NodeType == XmlNodeType.Element)
 				{
-					skipped = this.ShouldSkipElement(current);
+					skipped = this.ProcessElement(current);
 					if (skipped)
 					{
 						current.Skip();
@@ -42,16 +42,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 
-		protected override void SetDefaults()
+		protected override void ResetState()
 		{
 			this.direction = DirectionConverter.Default();
 		}
 
-		protected override void ClearDefaults()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ResetState()
+		protected override void ClearState()
 		{
 		}
 
@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CreateCopy();
 		}

@@ -51,7 +51,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				skipped = false;
 				if (current.NodeType == XmlNodeType.Element)
 				{
-					skipped = this.ShouldSkipElement(current);
+					skipped = this.ProcessElement(current);
 					if (skipped)
 					{
 						current.Skip();
@@ -68,7 +68,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 
-		protected override void SetDefaults()
+		protected override void ResetState()
 		{
 			// bw and showCaptions default to false; WriteAttributes compares against the same
 			// parsed "false", so the two places must stay in step.
@@ -78,11 +78,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			this.frame = FrameConverter.Default();
 		}
 
-		protected override void ClearDefaults()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void ResetState()
+		protected override void ClearState()
 		{
 		}
 
@@ -136,7 +136,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.extensionList != null)
 			{
-				this.extensionList.WriteTo(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CreateCopy();
 		}

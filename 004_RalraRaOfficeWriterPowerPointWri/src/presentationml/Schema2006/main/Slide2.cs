@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				// Elements that ShouldSkip rejects are passed over whole. Every other element is
 				// matched by local name only, so an element with the same local name in another
 				// namespace is taken as well.
-				skipped = this.ShouldSkip(current);
+				skipped = this.ProcessElement(current);
 				if (skipped)
 				{
 					current.Skip();
@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// All three flags default to true. WriteAttributes compares against the same "true" value,
 		/// so changing a default here also changes which attributes are left out on write.
 		/// </summary>
-		protected override void ApplyDefaults()
+		protected override void ResetState()
 		{
 			this.showMasterShapes = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true");
 			this.showMasterPlaceholderAnimations = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true");
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// A slide built without a reader starts with empty common slide data, so CommonSlide is
 		/// not null before any content is added.
 		/// </summary>
-		protected override void InitializeChildren()
+		protected override void InitializeState()
 		{
 			this.commonSlideData = new CommonSlideData();
 		}
@@ -155,7 +155,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 		}
 
-		public override void WriteElementShort(System.IO.TextWriter writer, System.String elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteElement(System.IO.TextWriter writer, System.String elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
@@ -189,7 +189,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Children are written in cSld, clrMapOvr, transition, timing, extLst order. This order
 		/// has to be kept for the slide element to be valid.
 		/// </summary>
-		public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+		public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			this.WriteCommonSlide(writer, context);
 			this.WriteColorMapOverride(writer, context);
@@ -285,7 +285,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <summary>
 		/// Lets callers that hold only an ElementBase make a deep copy of a slide.
 		/// </summary>
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneSlide();
 		}

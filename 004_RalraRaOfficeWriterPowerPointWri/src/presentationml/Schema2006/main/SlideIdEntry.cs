@@ -9,7 +9,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	// Complex Type: CT_SlideIdListEntry
-	internal class SlideIdEntry : ElementBase	
+	internal partial class SlideIdEntry : ElementBase	
 	{
 		private uint id;
 		private bool idSpecified;
@@ -57,7 +57,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					continue;
              
 				// Namespace and markup-compatibility elements are consumed here and skipped whole.
-				isNodeElement = ReadNamespacesAndMCAttributes(elementReader);
+				isNodeElement = ProcessElement(elementReader);
 				if(isNodeElement)
 				{
 					elementReader.Skip();
@@ -83,12 +83,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		}
 
 		
-		protected override void AfterSerialize()
+		protected override void InitializeState()
 		{
 		}
 		
 		
-		protected override void ResetChildren()
+		protected override void ClearState()
 		{
 		}
 	
@@ -109,12 +109,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		#region Public Methods
 		public override void WriteElement(TextWriter text, string curNodeCalled, WriteContext sw, bool writeMcAttributeFlags)
 		{
-			this.Serialize(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", sw, writeMcAttributeFlags);
+			this.WriteElementCore(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", sw, writeMcAttributeFlags);
 		}
 
 		public override void WriteElement(TextWriter text, string curNodeCalled, WriteContext _node_)
 		{
-			this.Serialize(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", _node_);
+			this.WriteElementCore(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", _node_);
 
 		}
 		
@@ -125,11 +125,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				// Both attributes are always written, even when they were absent on input and
 				// their Specified flags are false.
 				text.Write(" id=\"");
-				SerializeValue(text, id);
+				WriteValue(text, id);
 				text.Write("\"");
 
 				text.Write(" r:id=\"");
-				SerializeValue(text, embed);
+				WriteValue(text, embed);
 				text.Write("\"");
 
 			}
@@ -148,7 +148,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				// Child: extLst
 				if(this.extLst != null)
 				{
-				this.extLst.SerializeChild(text, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", sw);
+				this.extLst.Write(text, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", sw);
 				}
 	
 		}
@@ -175,7 +175,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return tempSlideIdEntry;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}

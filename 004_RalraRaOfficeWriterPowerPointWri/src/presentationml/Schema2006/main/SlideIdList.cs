@@ -32,7 +32,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				isNodeElement = false;
 				if (elementReader.NodeType != XmlNodeType.Element)
 					continue;
-				isNodeElement = this.ReadNamespacesAndMCAttributes (elementReader);
+				isNodeElement = this.ProcessElement (elementReader);
 				if (isNodeElement)
 				{
 					elementReader.Skip();
@@ -57,17 +57,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		
 		#region Events
 
-		protected override void ClearState()
+		protected override void ResetState()
 		{
 		}
 
 		
-		protected override void AfterSerialize()
+		protected override void InitializeState()
 		{
 		}
 		
 		
-		protected override void ResetList()
+		protected override void ClearState()
 		{
 			sldId = new List<SPEM::SlideIdEntry>();
 		}
@@ -84,12 +84,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		#region Public Methods
 		public override void WriteElement(TextWriter text, string curNodeCalled, WriteContext sw, bool writeMcAttributeFlags)
 		{
-			this.Serialize(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", sw, writeMcAttributeFlags);
+			this.WriteElementCore(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", sw, writeMcAttributeFlags);
 		}
 
 		public override void WriteElement(TextWriter text, string curNodeCalled, WriteContext _node_)
 		{
-			this.Serialize(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", _node_);
+			this.WriteElementCore(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", _node_);
 
 		}
 
@@ -115,7 +115,7 @@ if (sldId != null)
 			// Null slots are skipped but still emit a newline.
 			if(sldId[sldId_counter] != null)
 			{
-				sldId[sldId_counter].SerializeChild(text,"sldId","http://schemas.openxmlformats.org/presentationml/2006/main", sw);
+				sldId[sldId_counter].Write(text,"sldId","http://schemas.openxmlformats.org/presentationml/2006/main", sw);
 			}
 		}
 		
@@ -137,7 +137,7 @@ if (sldId != null)
 			return tempSlideIdList;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return CreateCopy();
 		}

@@ -56,7 +56,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     {
                         continue;
                     }
-                    handled = ((ElementBase)this).TryReadCommon(reader);
+                    handled = ((ElementBase)this).ProcessElement(reader);
                     if (handled)
                     {
                         reader.Skip();
@@ -70,16 +70,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
             }
         }
-        protected override void ResetAttributes()
+        protected override void ResetState()
         {
             // Only the id flag is cleared. idValue keeps its number but is not written while the
             // flag is false.
             idSpecified = false;
         }
-        protected override void ResetValues()
+        protected override void InitializeState()
         {
         }
-        protected override void ResetChildren()
+        protected override void ClearState()
         {
         }
         public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, Boolean topLevel)
@@ -95,12 +95,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // r:id is written every time, whatever relationshipIdSpecified says, with the r prefix
             // spelled literally. Example output: r:id="rId2" id="256".
             writer.Write(" r:id=\"");
-            ToStr(writer, relationshipId);
+            WriteValue(writer, relationshipId);
             writer.Write("\"");
 if (true && (false || (true == idSpecified)))
 {
 writer.Write(" id=\"");
-ToStr(writer, idValue);
+WriteValue(writer, idValue);
 writer.Write("\"");
 }
         }
@@ -114,7 +114,7 @@ writer.Write("\"");
             writer.Write("\n");
 	if (true && (false || (null != (extensionList))))
 	{
-extensionList.WriteNamedElement(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 }
         }
         public presentationml.Schema2006.main.SlideMasterId CloneSlideMasterId()

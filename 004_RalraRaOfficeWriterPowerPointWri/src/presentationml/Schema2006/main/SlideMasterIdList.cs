@@ -28,7 +28,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				{
 					continue;
 				}
-				skipped = this.ShouldSkipElement(current);
+				skipped = this.ProcessElement(current);
 				if (skipped)
 				{
 					current.Skip();
@@ -47,11 +47,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 
-		protected override void SetDefaults()
+		protected override void ResetState()
 		{
 		}
 
-		protected override void ClearDefaults()
+		protected override void InitializeState()
 		{
 		}
 
@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Resetting state gives an empty list, which CreateCopy relies on when it adds to the new
 		/// instance's list.
 		/// </summary>
-		protected override void ResetState()
+		protected override void ClearState()
 		{
 			this.masterIds = new List<SlideMasterId>();
 		}
@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					writer.Write("\n");
 					if (masterId != null)
 					{
-						masterId.WriteTo(writer, "sldMasterId", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+						masterId.Write(writer, "sldMasterId", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 					}
 				}
 			}
@@ -111,7 +111,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
 			return this.CreateCopy();
 		}

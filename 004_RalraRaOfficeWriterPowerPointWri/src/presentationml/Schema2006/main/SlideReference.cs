@@ -33,7 +33,7 @@ internal partial class SlideReference
 				reader.Read();
 			isSkipped = false;
 			if(reader.NodeType == XmlNodeType.Element) {
-				isSkipped = this.ShouldSkipElement(reader);
+				isSkipped = this.ProcessElement(reader);
 				if(isSkipped)
 					reader.Skip();
 			}
@@ -43,7 +43,7 @@ internal partial class SlideReference
 	{
 	}
 
-	protected override void InitializeChildren() 
+	protected override void InitializeState() 
 	{
 	}
 
@@ -51,7 +51,7 @@ internal partial class SlideReference
 	{
 	}
 
-	public override void WriteElementWithFlag(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
+	public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
 	{
 		base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 	}
@@ -78,7 +78,7 @@ internal partial class SlideReference
 		copy.IsIdSet = IsIdSet;
 		return copy;
 	}
-	public override ElementBase Clone()
+	public override ElementBase CloneElement()
 	{
 		return CopyReference();
 	}

@@ -29,7 +29,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 {
                     continue;
                 }
-                handled = ((ElementBase)this).TryReadCommon(reader);
+                handled = ((ElementBase)this).ProcessElement(reader);
                 if (handled)
                 {
                     reader.Skip();
@@ -57,13 +57,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
             }
         }
-        protected override void ResetAttributes()
+        protected override void ResetState()
         {
         }
-        protected override void ResetValues()
+        protected override void InitializeState()
         {
         }
-        protected override void ResetChildren()
+        protected override void ClearState()
         {
         }
         public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, Boolean topLevel)
@@ -92,7 +92,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             writer.Write("\n");
 	if (true && (false || (null != (timeNodeList))))
 	{
-timeNodeList.WriteNamedElement(writer, "tnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+timeNodeList.Write(writer, "tnLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 }
         }
         public void WriteBuildList(System.IO.TextWriter writer, WriteContext context)
@@ -100,7 +100,7 @@ timeNodeList.WriteNamedElement(writer, "tnLst", "http://schemas.openxmlformats.o
             writer.Write("\n");
 	if (true && (false || (null != (buildList))))
 	{
-buildList.WriteNamedElement(writer, "bldLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+buildList.Write(writer, "bldLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 }
         }
         public void WriteExtensionList(System.IO.TextWriter writer, WriteContext context)
@@ -108,7 +108,7 @@ buildList.WriteNamedElement(writer, "bldLst", "http://schemas.openxmlformats.org
             writer.Write("\n");
 	if (true && (false || (null != (extensionList))))
 	{
-extensionList.WriteNamedElement(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 }
         }
         public presentationml.Schema2006.main.SlideTiming CloneSlideTiming()

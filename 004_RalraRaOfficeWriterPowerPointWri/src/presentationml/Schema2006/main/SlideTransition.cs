@@ -34,7 +34,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if (value.Length > 0)
                 {
-                    advanceOnClick = OnOffConverter.ᜀ(value);
+                    advanceOnClick = OnOffConverter.Parse(value);
                     advanceOnClickSpecified = true;
                 }
             }
@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
                 // If the base class handles the element, it is skipped whole and none of the cases
                 // below see it.
-                processed = base.ᜀ(r);
+                processed = base.ProcessElement(r);
                 if (processed)
                 {
                     r.Skip();
@@ -241,36 +241,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// These defaults apply when the attributes are absent. advanceOnClick starts as "true",
         /// and advanceTime counts as unset until the markup supplies it.
         /// </summary>
-        protected override void InitializeDefaults()
+        protected override void ResetState()
         {
             speed = ᝌ.ᜀ();
             // This is the same "true" value that WriteAttributes compares against when deciding
             // whether to write advClick.
-            advanceOnClick = OnOffConverter.ᜀ(@"true");
+            advanceOnClick = OnOffConverter.Parse(@"true");
             advanceTimeSpecified = false;
         }
 
         /// <summary>
         /// Nothing is held outside the fields, so there is no parsed state to clear.
         /// </summary>
-        protected override void ClearParsedState()
+        protected override void InitializeState()
         {
         }
 
-        protected override void ClearTransitionState()
+        protected override void ClearState()
         {
         }
 
-        public override void WriteTransition(System.IO.TextWriter w, string name, WriteContext context, bool includeContents)
+        public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context, bool includeContents)
         {
             // Elements are written in the presentationml main namespace. The child writers below
             // pass the same URI, so everything this element writes shares that namespace.
-            base.ᜀ(w, name, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, includeContents);
+            base.WriteElementCore(w, name, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, includeContents);
         }
 
-        public override void WriteTransition(System.IO.TextWriter w, string name, WriteContext context)
+        public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context)
         {
-            base.ᜀ(w, name, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            base.WriteElementCore(w, name, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         public override void WriteAttributes(System.IO.TextWriter w)
@@ -281,15 +281,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             if (ᝌ.ᜀ(speed, ᝌ.ᜀ()) || speedSpecified)
             {
                 w.Write(@" spd=""");
-                ElementBase.ᜀ(w, speed);
+                ElementBase.WriteValue(w, speed);
                 w.Write(@"""");
             }
             // The same rule applies to advClick: it is written when the converter's test against
             // "true" passes, or when the attribute was present in the input.
-            if (OnOffConverter.ᜀ(OnOffConverter.ᜀ(advanceOnClick, OnOffConverter.ᜀ(@"true"))) || advanceOnClickSpecified)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(advanceOnClick, OnOffConverter.Parse(@"true"))) || advanceOnClickSpecified)
             {
                 w.Write(@" advClick=""");
-                ElementBase.ᜀ(w, advanceOnClick);
+                ElementBase.WriteValue(w, advanceOnClick);
                 w.Write(@"""");
             }
             // advTm is written only when it was parsed or set explicitly. The value 0 is written
@@ -297,7 +297,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             if (advanceTimeSpecified)
             {
                 w.Write(@" advTm=""");
-                ElementBase.ᜀ(w, advanceTime);
+                ElementBase.WriteValue(w, advanceTime);
                 w.Write(@"""");
             }
         }
@@ -307,7 +307,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// something only when transitionKind matches its effect, so at most one effect element
         /// appears. The sound action and extension list always follow it, in that order.
         /// </summary>
-        public override void WriteChildElements(System.IO.TextWriter w, WriteContext context)
+        public override void WriteChildren(System.IO.TextWriter w, WriteContext context)
         {
             WriteBlinds(w, context);
             WriteChecker(w, context);
@@ -344,7 +344,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (blinds != null)
                 {
-                    blinds.ᜁ(w, @"blinds", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    blinds.Write(w, @"blinds", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -356,7 +356,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (checker != null)
                 {
-                    checker.ᜁ(w, @"checker", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    checker.Write(w, @"checker", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -368,7 +368,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (circle != null)
                 {
-                    circle.ᜁ(w, @"circle", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    circle.Write(w, @"circle", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -380,7 +380,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (dissolve != null)
                 {
-                    dissolve.ᜁ(w, @"dissolve", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    dissolve.Write(w, @"dissolve", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -392,7 +392,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (comb != null)
                 {
-                    comb.ᜁ(w, @"comb", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    comb.Write(w, @"comb", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -404,7 +404,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (cover != null)
                 {
-                    cover.ᜁ(w, @"cover", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    cover.Write(w, @"cover", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -416,7 +416,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (cut != null)
                 {
-                    cut.ᜁ(w, @"cut", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    cut.Write(w, @"cut", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -428,7 +428,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (diamond != null)
                 {
-                    diamond.ᜁ(w, @"diamond", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    diamond.Write(w, @"diamond", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -440,7 +440,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (fade != null)
                 {
-                    fade.ᜁ(w, @"fade", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    fade.Write(w, @"fade", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -452,7 +452,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (newsflash != null)
                 {
-                    newsflash.ᜁ(w, @"newsflash", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    newsflash.Write(w, @"newsflash", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -464,7 +464,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (plus != null)
                 {
-                    plus.ᜁ(w, @"plus", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    plus.Write(w, @"plus", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -476,7 +476,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (pull != null)
                 {
-                    pull.ᜁ(w, @"pull", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    pull.Write(w, @"pull", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -488,7 +488,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (push != null)
                 {
-                    push.ᜁ(w, @"push", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    push.Write(w, @"push", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -500,7 +500,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (this.random != null)
                 {
-                    this.random.ᜁ(w, @"random", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    this.random.Write(w, @"random", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -512,7 +512,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (randomBar != null)
                 {
-                    randomBar.ᜁ(w, @"randomBar", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    randomBar.Write(w, @"randomBar", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -536,7 +536,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (strips != null)
                 {
-                    strips.ᜁ(w, @"strips", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    strips.Write(w, @"strips", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -548,7 +548,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (wedge != null)
                 {
-                    wedge.ᜁ(w, @"wedge", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    wedge.Write(w, @"wedge", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -572,7 +572,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (wipe != null)
                 {
-                    wipe.ᜁ(w, @"wipe", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    wipe.Write(w, @"wipe", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -584,7 +584,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (zoom != null)
                 {
-                    zoom.ᜁ(w, @"zoom", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    zoom.Write(w, @"zoom", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -595,7 +595,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 // only when soundAction is set.
                 w.Write("\n");
                 if (soundAction != null) {
-                    soundAction.ᜁ(w, @"sndAc", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    soundAction.Write(w, @"sndAc", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
         }
 
@@ -605,7 +605,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 // only when extensionList is set.
                 w.Write("\n");
                 if (extensionList != null) {
-                    extensionList.ᜁ(w, @"extLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    extensionList.Write(w, @"extLst", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
         }
 
@@ -659,7 +659,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// <summary>
         /// The base-typed Clone returns the same deep copy as DeepClone.
         /// </summary>
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return DeepClone();
         }

@@ -31,7 +31,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
                 // Elements the base Validate rejects are skipped whole, children included, and
                 // never reach the name checks below.
-                _skipped = Validate(r);
+                _skipped = ProcessElement(r);
                 if (_skipped)
                 {
                     r.Skip();
@@ -73,27 +73,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void ResetFields()
+        protected override void ResetState()
         {
         }
 
-        protected override void ClearFields()
+        protected override void InitializeState()
         {
         }
 
-        protected override void InitializeFields()
+        protected override void ClearState()
         {
         }
 
 #region Serialization
-        public override void WriteXml(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations, bool suppressNameSpaces)
+        public override void WriteElement(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations, bool suppressNameSpaces)
  {
-            this.WriteAttributes(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations, suppressNameSpaces);
+            this.WriteElementCore(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations, suppressNameSpaces);
         }
 
-        public override void WriteXml(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations)
+        public override void WriteElement(global::System.IO.TextWriter w, string tag, RuntimeRest.WriteContext parentNSDeclarations)
  {
-            this.WriteChildNodes(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+            this.WriteElementCore(w, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
         }
 
         public override void WriteAttributes(global::System.IO.TextWriter w)
@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// All four writers are called, but each writes only when __targetChoice matches its kind,
         /// so at most one target is emitted.
         /// </summary>
-        public override void WriteBody(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
+        public override void WriteChildren(global::System.IO.TextWriter w, RuntimeRest.WriteContext parentNSDeclarations)
  {
             this.WriteSlideTarget(w, parentNSDeclarations);
             this.WriteSoundTarget(w, parentNSDeclarations);
@@ -121,7 +121,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if ((this.sldTgt != null))
                 {
-                    this.sldTgt.WriteNodes(w, "sldTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                    this.sldTgt.Write(w, "sldTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
                 }
             }
         }
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if ((this.sndTgt != null))
                 {
-                    this.sndTgt.WriteNodes(w, "sndTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                    this.sndTgt.Write(w, "sndTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
                 }
             }
         }
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if ((this.spTgt != null))
                 {
-                    this.spTgt.WriteNodes(w, "spTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                    this.spTgt.Write(w, "spTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
                 }
             }
         }
@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if ((this.inkTgt != null))
                 {
-                    this.inkTgt.WriteNodes(w, "inkTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
+                    this.inkTgt.Write(w, "inkTgt", "http://schemas.openxmlformats.org/presentationml/2006/main", parentNSDeclarations);
                 }
             }
         }
@@ -165,7 +165,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 #endregion
 
         #region CloneNodes
-        public override ElementBase CloneNodes()
+        public override ElementBase CloneElement()
         {
             return this.DeepCopy();
         }

@@ -26,7 +26,7 @@ internal partial class TextDirection
 				reader.Read();
 			isSkipped = false;
 			if(reader.NodeType == XmlNodeType.Element) {
-				isSkipped = this.ShouldSkipElement(reader);
+				isSkipped = this.ProcessElement(reader);
 				if(isSkipped)
 					reader.Skip();
 			}
@@ -38,7 +38,7 @@ internal partial class TextDirection
 		this.Direction = TextDirectionKind.GetDefault();
 	}
 
-	protected override void InitializeChildren() 
+	protected override void InitializeState() 
 	{
 	}
 
@@ -46,7 +46,7 @@ internal partial class TextDirection
 	{
 	}
 
-	public override void WriteElementWithFlag(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
+	public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
 	{
 		base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 	}
@@ -76,7 +76,7 @@ internal partial class TextDirection
 		copy.IsDirectionSet = IsDirectionSet;
 		return copy;
 	}
-	public override ElementBase Clone()
+	public override ElementBase CloneElement()
 	{
 		return CopyDirection();
 	}

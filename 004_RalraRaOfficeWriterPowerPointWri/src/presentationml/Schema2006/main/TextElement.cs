@@ -28,7 +28,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 fEndOfElement = false;
                 if( oXmlReader.NodeType != System.Xml.XmlNodeType.Element )
                     continue;
-                fEndOfElement = base.ShouldSkipElement(oXmlReader);
+                fEndOfElement = base.ProcessElement(oXmlReader);
                 if( fEndOfElement ){
                     oXmlReader.Skip();
                     continue;
@@ -57,27 +57,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
 
         }
-        protected override void ResetAttributes()
+        protected override void ResetState()
+        {
+        }
+        protected override void InitializeState()
         {
         }
         protected override void ClearState()
         {
         }
-        protected override void ResetElements()
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState, bool _fClosingTag)
         {
+			this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState, _fClosingTag );
         }
-        public override void WriteXml(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState, bool _fClosingTag)
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState)
         {
-			this.WriteTag( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState, _fClosingTag );
-        }
-        public override void WriteXml(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState)
-        {
-			this.WriteTag( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+			this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
         }
         public override void WriteAttributes(System.IO.TextWriter _oTextWriter)
         {
         }
-        public override void WriteContent(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
+        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
         {
 			// Both writers run, but each returns early unless rangeKind matches, so at most one
 			// range is emitted.
@@ -92,7 +92,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // The newline is written whenever rangeKind matches, even if the range itself is null.
             _oTextWriter.Write("\n");
             if (null != this.characterRange)
-                this.characterRange.WriteChildElement(_oTextWriter, "charRg", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState);
+                this.characterRange.Write(_oTextWriter, "charRg", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState);
         }
 
         public void WriteParagraphRange(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
@@ -101,7 +101,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 return;
             _oTextWriter.Write("\n");
             if (null != this.paragraphRange)
-                this.paragraphRange.WriteChildElement(_oTextWriter, "pRg", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState);
+                this.paragraphRange.Write(_oTextWriter, "pRg", "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState);
         }
 
         public TextElement Duplicate()
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
             return oCopy;
         }
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return Duplicate();
         }

@@ -32,7 +32,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 skipped = false;
                 if (r0.NodeType == System.Xml.XmlNodeType.Element)
                 {
-                    skipped = this.IsIgnorableElement(r0);
+                    skipped = this.ProcessElement(r0);
                     if (skipped)
                     {
                         // After a Skip the reader is already on the next node, so the loop does
@@ -53,13 +53,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         override protected void ResetState()
         {
         }
-        override protected void CreateRequiredElements()
+        override protected void InitializeState()
         {
         }
         /// <summary>
         /// The list is created empty here so that CloneList can add items to a new instance.
         /// </summary>
-        override protected void InitializeChildren()
+        override protected void ClearState()
         {
             this.timeAnimateValues = new List<TimeCondition2>();
         }
@@ -74,7 +74,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public override void WriteAttributes(System.IO.TextWriter tw)
         {
         }
-        public override void WriteContent(System.IO.TextWriter tw, WriteContext skew)
+        public override void WriteChildren(System.IO.TextWriter tw, WriteContext skew)
         {
             this.WriteValues(tw, skew);
         }
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 foreach (var item in this.timeAnimateValues)
                 {
                     tw.Write("\n");
-                    if (item != null) item.WriteChild(tw, "tav", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+                    if (item != null) item.Write(tw, "tav", "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
                 }
             }
         }
@@ -103,7 +103,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
             return o;
         }
-        override public ElementBase Clone()
+        override public ElementBase CloneElement()
         {
             return this.CloneList();
         }

@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				{
 					continue;
 				}
-				handled = HandleCommonElement(current);
+				handled = ProcessElement(current);
 				if (handled)
 				{
 					current.Skip();
@@ -82,17 +82,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Both Specified flags are cleared, so attributes are written only when they were read or
 		/// set.
 		/// </summary>
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			triggerEventSpecified = false;
 			delaySpecified = false;
 		}
 
-		protected override void ClearFields()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Prepare()
+		protected override void ClearState()
 		{
 		}
 
@@ -115,13 +115,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			if (triggerEventSpecified)
 			{
 				writer.Write(" evt=\"");
-				ElementBase.WriteAttributeValue(writer, triggerEvent);
+				ElementBase.WriteValue(writer, triggerEvent);
 				writer.Write("\"");
 			}
 			if (delaySpecified)
 			{
 				writer.Write(" delay=\"");
-				ElementBase.WriteAttributeValue(writer, delay);
+				ElementBase.WriteValue(writer, delay);
 				writer.Write("\"");
 			}
 		}
@@ -129,7 +129,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <summary>
 		/// Children are written in a fixed order, but childKind lets only one of the three through.
 		/// </summary>
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			WriteTargetElement(writer, context);
 			WriteTimeNodeElement(writer, context);
@@ -145,7 +145,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (targetElement != null)
 			{
-				targetElement.WriteAsChild(writer, "tgtEl", PresentationNamespace, context);
+				targetElement.Write(writer, "tgtEl", PresentationNamespace, context);
 			}
 		}
 
@@ -158,7 +158,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (timeNode != null)
 			{
-				timeNode.WriteAsChild(writer, "tn", PresentationNamespace, context);
+				timeNode.Write(writer, "tn", PresentationNamespace, context);
 			}
 		}
 
@@ -171,11 +171,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (returnElement != null)
 			{
-				returnElement.WriteAsChild(writer, "rtn", PresentationNamespace, context);
+				returnElement.Write(writer, "rtn", PresentationNamespace, context);
 			}
 		}
 
-		public TimeCondition CloneElement()
+		public TimeCondition CloneTyped()
 		{
 			TimeCondition copy = new TimeCondition();
 			// A value is copied only when flagged as specified. Otherwise the copy keeps its own
@@ -199,9 +199,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
-			return CloneElement();
+			return CloneTyped();
 		}
 	}
 }

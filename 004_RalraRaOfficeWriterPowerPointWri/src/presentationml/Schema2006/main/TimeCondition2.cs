@@ -52,7 +52,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     continue;
                 }
 
-                handled = base.IsStartElement(xrdr);
+                handled = base.ProcessElement(xrdr);
                 if (handled)
                 {
                     xrdr.Skip();
@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void SetDefaults()
+        protected override void ResetState()
         {
             // These defaults match the comparisons in WriteAttributes. Changing one without the
             // other would make the writer emit or drop the attribute wrongly.
@@ -78,11 +78,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             this.m_fmla = Convert.ToString("", CultureInfo.InvariantCulture);
         }
 
-        protected override void InitNew()
+        protected override void InitializeState()
         {
         }
 
-        protected override void Reset()
+        protected override void ClearState()
         {
         }
 
@@ -104,31 +104,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             if (this.m_tm != Convert.ToString("indefinite", CultureInfo.InvariantCulture) || this.m_tmSpecified)
             {
                 textWriter.Write(" tm=\"");
-                WriteRaw(textWriter, this.m_tm);
+                WriteValue(textWriter, this.m_tm);
                 textWriter.Write("\"");
             }
 
             if (this.m_fmla != Convert.ToString("", CultureInfo.InvariantCulture) || this.m_fmlaSpecified)
             {
                 textWriter.Write(" fmla=\"");
-                WriteRaw(textWriter, this.m_fmla);
+                WriteValue(textWriter, this.m_fmla);
                 textWriter.Write("\"");
             }
         }
 
-        public override void WriteContent(TextWriter textWriter, WriteContext xw)
+        public override void WriteChildren(TextWriter textWriter, WriteContext xw)
         {
-            this.WriteChildren(textWriter, xw);
+            this.WriteChildElements(textWriter, xw);
         }
 
-        public void WriteChildren(TextWriter textWriter, WriteContext xw)
+        public void WriteChildElements(TextWriter textWriter, WriteContext xw)
         {
             // The newline is always written before the optional val child, even when there is
             // none.
             textWriter.Write("\n");
             if (this.m_val != null)
             {
-                this.m_val.WriteElement(textWriter, "val", "http://schemas.openxmlformats.org/presentationml/2006/main", xw);
+                this.m_val.Write(textWriter, "val", "http://schemas.openxmlformats.org/presentationml/2006/main", xw);
             }
         }
 
@@ -154,7 +154,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return timeCondition;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return DeepCopy();
         }

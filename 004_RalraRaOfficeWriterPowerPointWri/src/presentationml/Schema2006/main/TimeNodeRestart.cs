@@ -38,7 +38,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
                 // Only the elements the base class recognizes are skipped. No child elements are
                 // kept.
-                handled = base.IsStartElement(xrdr);
+                handled = base.ProcessElement(xrdr);
                 if (handled)
                 {
                     xrdr.Skip();
@@ -46,15 +46,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void SetDefaults()
+        protected override void ResetState()
         {
         }
 
-        protected override void InitNew()
+        protected override void InitializeState()
         {
         }
 
-        protected override void Reset()
+        protected override void ClearState()
         {
         }
 
@@ -72,11 +72,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
             // The attribute is always emitted, whatever valSpecified holds.
             textWriter.Write(" val=\"");
-            WriteRaw(textWriter, this.m_val);
+            WriteValue(textWriter, this.m_val);
             textWriter.Write("\"");
         }
 
-        public override void WriteContent(TextWriter textWriter, WriteContext xw)
+        public override void WriteChildren(TextWriter textWriter, WriteContext xw)
         {
         }
 
@@ -88,7 +88,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return timeNodeRestart;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return DeepCopy();
         }

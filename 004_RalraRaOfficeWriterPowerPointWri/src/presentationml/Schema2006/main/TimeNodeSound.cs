@@ -19,7 +19,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             string sLoop = xrdr.GetAttribute("loop", "");
             if (sLoop != null && sLoop.Length > 0)
             {
-                this.m_loop = OnOffConverter.StringToEnum(sLoop);
+                this.m_loop = OnOffConverter.Parse(sLoop);
                 this.m_loopSpecified = true;
             }
 
@@ -38,7 +38,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     continue;
                 }
 
-                handled = base.IsStartElement(xrdr);
+                handled = base.ProcessElement(xrdr);
                 if (handled)
                 {
                     xrdr.Skip();
@@ -56,21 +56,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        protected override void SetDefaults()
+        protected override void ResetState()
         {
             // This default must match the "false" comparison in WriteAttributes, which decides
             // whether loop is written.
-            this.m_loop = OnOffConverter.StringToEnum("false");
+            this.m_loop = OnOffConverter.Parse("false");
         }
 
-        protected override void InitNew()
+        protected override void InitializeState()
         {
             // A new element starts with an empty sound reference, so WriteChildren emits snd for
             // it.
             this.m_snd = new drawingml.Schema2006.main.EmbeddedReference();
         }
 
-        protected override void Reset()
+        protected override void ClearState()
         {
         }
 
@@ -88,25 +88,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
             // loop is written when it is not "false" or was given explicitly, so an explicit
             // loop="false" is kept.
-            if (OnOffConverter.ToBoolean(OnOffConverter.NotEqual(this.m_loop, OnOffConverter.StringToEnum("false"))) || this.m_loopSpecified)
+            if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.m_loop, OnOffConverter.Parse("false"))) || this.m_loopSpecified)
             {
                 textWriter.Write(" loop=\"");
-                WriteRaw(textWriter, this.m_loop);
+                WriteValue(textWriter, this.m_loop);
                 textWriter.Write("\"");
             }
         }
 
-        public override void WriteContent(TextWriter textWriter, WriteContext xw)
+        public override void WriteChildren(TextWriter textWriter, WriteContext xw)
         {
-            this.WriteChildren(textWriter, xw);
+            this.WriteChildElements(textWriter, xw);
         }
 
-        public void WriteChildren(TextWriter textWriter, WriteContext xw)
+        public void WriteChildElements(TextWriter textWriter, WriteContext xw)
         {
             textWriter.Write("\n");
             if (this.m_snd != null)
             {
-                this.m_snd.WriteElement(textWriter, "snd", "http://schemas.openxmlformats.org/presentationml/2006/main", xw);
+                this.m_snd.Write(textWriter, "snd", "http://schemas.openxmlformats.org/presentationml/2006/main", xw);
             }
         }
 
@@ -131,7 +131,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return timeNodeSound;
         }
 
-        public override ElementBase Clone()
+        public override ElementBase CloneElement()
         {
             return DeepCopy();
         }

@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				{
 					continue;
 				}
-				handled = HandleCommonElement(current);
+				handled = ProcessElement(current);
 				if (handled)
 				{
 					current.Skip();
@@ -70,17 +70,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 
-		protected override void ResetDefaults()
+		protected override void ResetState()
 		{
 			iterateType = IterateTypeParser.Default();
 			backwards = OnOffConverter.Parse("false");
 		}
 
-		protected override void ClearFields()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void Prepare()
+		protected override void ClearState()
 		{
 		}
 
@@ -101,13 +101,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			if (IterateTypeParser.Differs(iterateType, IterateTypeParser.Default()) || iterateTypeSpecified)
 			{
 				writer.Write(" type=\"");
-				ElementBase.WriteAttributeValue(writer, iterateType);
+				ElementBase.WriteValue(writer, iterateType);
 				writer.Write("\"");
 			}
-			if (OnOffConverter.IsTrue(OnOffConverter.Differs(backwards, OnOffConverter.Parse("false"))) || backwardsSpecified)
+			if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(backwards, OnOffConverter.Parse("false"))) || backwardsSpecified)
 			{
 				writer.Write(" backwards=\"");
-				ElementBase.WriteAttributeValue(writer, backwards);
+				ElementBase.WriteValue(writer, backwards);
 				writer.Write("\"");
 			}
 		}
@@ -115,7 +115,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <summary>
 		/// At most one of these writes anything, because each checks valueKind.
 		/// </summary>
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			WriteAbsoluteChild(writer, context);
 			WritePercentChild(writer, context);
@@ -132,7 +132,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (absoluteTime != null)
 			{
-				absoluteTime.WriteAsChild(writer, "tmAbs", PresentationNamespace, context);
+				absoluteTime.Write(writer, "tmAbs", PresentationNamespace, context);
 			}
 		}
 
@@ -145,11 +145,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (percentTime != null)
 			{
-				percentTime.WriteAsChild(writer, "tmPct", PresentationNamespace, context);
+				percentTime.Write(writer, "tmPct", PresentationNamespace, context);
 			}
 		}
 
-		public TimeValueSpec CloneElement()
+		public TimeValueSpec CloneTyped()
 		{
 			TimeValueSpec copy = new TimeValueSpec();
 			copy.iterateType = iterateType;
@@ -164,9 +164,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return copy;
 		}
 
-		public override ElementBase Clone()
+		public override ElementBase CloneElement()
 		{
-			return CloneElement();
+			return CloneTyped();
 		}
 	}
 }

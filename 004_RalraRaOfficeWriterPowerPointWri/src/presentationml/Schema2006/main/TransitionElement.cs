@@ -49,7 +49,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				}
 				// processElement gets first claim on every child element; when it returns true the
 				// whole subtree is skipped and none of the named children below is checked.
-				skip = this.processElement(reader);
+				skip = this.ProcessElement(reader);
 				if (skip)
 				{
 					reader.Skip();
@@ -73,32 +73,32 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 		
-		protected override void ResetFlags()
+		protected override void ResetState()
 		{
 			transitionSpecified = false;
 			filterSpecified = false;
 			prLstSpecified = false;
 		}
 		
-		protected override void InitAttributes()
+		protected override void InitializeState()
 		{
 			// A fresh element always starts with an empty behaviour child, while the reader
 			// constructor sets one only if a cBhvr element appears.
 			cBhvr = new AnimationBehavior();
 		}
 		
-		protected override void ValidateState()
+		protected override void ClearState()
 		{
 		}
 		
 		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			this.WriteElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
 		}
 		
-		public override void WriteStartElement(TextWriter writer, string name, WriteContext context)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context)
 		{
-			this.WriteStartElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		
 		/// <summary>
@@ -110,24 +110,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			if (this.transitionSpecified)
 			{
 				writer.Write(" transition=\"");
-				ElementBase.WriteString(writer, this.transition);
+				ElementBase.WriteValue(writer, this.transition);
 				writer.Write("\"");
 			}
 			if (this.filterSpecified)
 			{
 				writer.Write(" filter=\"");
-				ElementBase.WriteString(writer, this.filter);
+				ElementBase.WriteValue(writer, this.filter);
 				writer.Write("\"");
 			}
 			if (this.prLstSpecified)
 			{
 				writer.Write(" prLst=\"");
-				ElementBase.WriteString(writer, this.prLst);
+				ElementBase.WriteValue(writer, this.prLst);
 				writer.Write("\"");
 			}
 		}
 		
-		public override void WriteContent(TextWriter writer, WriteContext context)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			// Children are written in a fixed order, behaviour then progress, each preceded by a
 			// newline even when the child is null.
@@ -140,7 +140,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.cBhvr != null)
 			{
-				this.cBhvr.WriteElement(writer, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.cBhvr.Write(writer, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -149,7 +149,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			writer.Write("\n");
 			if (this.progress != null)
 			{
-				this.progress.WriteElement(writer, "progress", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+				this.progress.Write(writer, "progress", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 		
@@ -180,7 +180,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			return it;
 		}
 		
-		public override ElementBase CloneAsParser()
+		public override ElementBase CloneElement()
 		{
 			return this.CloneTransition();
 		}

@@ -27,7 +27,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if ((xmlReader.NodeType != System.Xml.XmlNodeType.Element)) {
                     continue;
                 }
-                skipped = ((ElementBase)(this)).ᜀ(xmlReader);
+                skipped = ((ElementBase)(this)).ProcessElement(xmlReader);
                 // After Skip() the loop does not re-read, so the node after the skipped subtree is
                 // examined next.
                 if ((skipped == true)) {
@@ -36,43 +36,43 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
         
-        protected override void ResetFields() {
+        protected override void ResetState() {
         }
         
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
         }
         
-        protected override void ValidateState() {
+        protected override void ClearState() {
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
         
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜂ(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
             ((ElementBase)(this)).WriteElement(writer, name, context, flag);
         }
         
-        public override void WriteElementDefault(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜃ(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            ((ElementBase)(this)).WriteElementDefault(writer, name, context);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            ((ElementBase)(this)).WriteElement(writer, name, context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer) {
         }
         
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜄ(System.IO.TextWriter writer) {
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(System.IO.TextWriter writer) {
             ((ElementBase)(this)).WriteAttributes(writer);
         }
         
-        public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
         }
         
-        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.ᜅ(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            ((ElementBase)(this)).WriteContent(writer, context);
+        void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            ((ElementBase)(this)).WriteChildren(writer, context);
         }
         
         /// <summary>
@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return this.CopyElement();
         }
         
-        public override ElementBase Copy() {
+        public override ElementBase CloneElement() {
             return this.CopyElement();
         }
     }

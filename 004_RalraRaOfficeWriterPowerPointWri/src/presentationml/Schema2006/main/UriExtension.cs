@@ -28,31 +28,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
                 // Each child element not skipped by the base class is read as free XML; only the
                 // last such element is kept, since each read overwrites the previous one.
-                skipped = ((ElementBase)(this)).ᜀ(xmlReader);
+                skipped = ((ElementBase)(this)).ProcessElement(xmlReader);
                 if ((skipped == true)) {
                     xmlReader.Skip();
                 }
                 else {
-                    yy = ((ElementBase)(this)).ReadAnyElement(xmlReader);
+                    yy = ((ElementBase)(this)).ProcessElement(xmlReader);
                 }
             }
         }
         
-        protected override void ResetFields() {
+        protected override void ResetState() {
         }
         
-        protected override void InitializeChildren() {
+        protected override void InitializeState() {
         }
         
-        protected override void ValidateState() {
+        protected override void ClearState() {
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
         
-        public override void WriteElementDefault(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-            this.ᜀ(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+        public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         /// <summary>
@@ -60,11 +60,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter writer) {
             writer.Write(" uri=\"");
-            ElementBase.ᜀ(writer, ((object)(yw)));
+            ElementBase.WriteValue(writer, ((object)(yw)));
             writer.Write("\"");
         }
         
-        public override void WriteContent(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+        public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             // The content is written as a fragment with no XML declaration because it is inserted
             // inside an element already opened on the same text writer.
             System.Xml.XmlWriterSettings settings = new System.Xml.XmlWriterSettings();
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return copy;
         }
         
-        public override ElementBase Copy() {
+        public override ElementBase CloneElement() {
             return this.CopyUriExtension();
         }
     }

@@ -21,7 +21,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if ((current.NodeType != System.Xml.XmlNodeType.Element)) {
                     continue;
                 }
-                skipped = this.ShouldSkipElement(current);
+                skipped = this.ProcessElement(current);
                 if (skipped) {
                     current.Skip();
                     continue;
@@ -58,10 +58,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
         
-        protected override void ClearValues() {
+        protected override void ResetState() {
         }
         
-        protected override void ClearAttributes() {
+        protected override void InitializeState() {
             // Only these three children are replaced with empty instances; style and extensionList
             // are not touched here.
             nonVisualProps = new NonVisualProperties();
@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             shapeProperties = new ShapeProperties();
         }
         
-        protected override void ResetDefaults() {
+        protected override void ClearState() {
         }
         
         public ShapeProperties ShapeProperties {
@@ -82,12 +82,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Both write overloads use the presentation namespace, whatever namespace the element was
         /// read from.
         /// </summary>
-        public override void WriteElementWithNamespace(System.IO.TextWriter writer, string name, WriteContext context, bool flag) {
-            this.WriteXmlElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context) {
-            this.WriteXmlElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer) {
@@ -156,7 +156,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return copy;
         }
         
-        public override ElementBase Copy() {
+        public override ElementBase CloneElement() {
             return this.CloneShape();
         }
     }
@@ -196,23 +196,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if ((current.NodeType != System.Xml.XmlNodeType.Element)) {
                     continue;
                 }
-                skipped = this.ShouldSkipElement(current);
+                skipped = this.ProcessElement(current);
                 if (skipped) {
                     current.Skip();
                 }
             }
         }
         
-        protected override void ClearValues() {
+        protected override void ResetState() {
             // Resetting to the default here is what makes the default test in WriteAttributes
             // leave the type attribute out.
             sizeType = SizeTypes.GetDefault();
         }
         
-        protected override void ClearAttributes() {
+        protected override void InitializeState() {
         }
         
-        protected override void ResetFlags() {
+        protected override void ClearState() {
         }
         
         public int Width {
@@ -227,12 +227,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
         
-        public override void WriteElementWithNamespace(System.IO.TextWriter writer, string name, WriteContext context, bool flag) {
-            this.WriteXmlElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context) {
-            this.WriteXmlElement(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer) {
@@ -270,7 +270,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             return copy;
         }
         
-        public override ElementBase Copy() {
+        public override ElementBase CloneElement() {
             return this.CloneSize();
         }
     }

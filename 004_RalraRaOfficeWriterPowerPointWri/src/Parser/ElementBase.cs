@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Xml;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
+{
+	/// <summary>
+	/// Base of every parsed OOXML element: the three state hooks run by the constructors, the
+	/// writers each element overrides, the deep copy, and the helpers the elements share.
+	/// </summary>
+	internal abstract class ElementBase : IElementWriter
+	{
+		internal const string MarkupCompatibilityNamespace = "http://schemas.openxmlformats.org/markup-compatibility/2006";
+
+		private static readonly Dictionary<string, string> choiceNames = new Dictionary<string, string>();
+
+		/// <summary>A new element: attribute defaults, required children, empty collections.</summary>
+		protected ElementBase()
+		{
+			ResetState();
+			InitializeState();
+			ClearState();
+		}
+
+		/// <summary>
+		/// An element about to be read: the reader sits on its start tag and is not moved here.
+		/// Required children are not added, the derived constructor reads them.
+		/// </summary>
+		protected ElementBase(XmlReader reader)
+		{
+			ResetState();
+			ClearState();
+		}
+
+		/// <summary>Sets the attributes to their defaults.</summary>
+		protected abstract void ResetState();
+
+		/// <summary>Adds the required child elements.</summary>
+		protected abstract void InitializeState();
+
+		/// <summary>Creates the collections of repeated children.</summary>
+		protected abstract void ClearState();
+
+		/// <summary>Writes the element; declareNamespaces puts the context's xmlns declarations on it (root element).</summary>
+		public abstract void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces);
+
+		public abstract void WriteElement(TextWriter writer, string name, WriteContext context);
+
+		/// <summary>Writes the attributes, each as ' name="value"'.</summary>
+		public abstract void WriteAttributes(TextWriter writer);
+
+		/// <summary>Writes the child elements in schema order.</summary>
+		public abstract void WriteChildren(TextWriter writer, WriteContext context);
+
+		/// <summary>Returns a deep copy.</summary>
+		public abstract ElementBase CloneElement();
+
+		/// <summary>
+		/// True when the child element the reader sits on is not content of this element
+		/// (markup-compatibility wrappers); the caller skips it.
+		/// </summary>
+		protected bool ProcessElement(XmlReader reader)
+		{
+			return reader.NodeType == XmlNodeType.Element && reader.NamespaceURI == MarkupCompatibilityNamespace;
+		}
+
+		protected void WriteElementCore(TextWriter writer, string name, string ns, WriteContext context)
+		{
+			WriteElementCore(writer, name, ns, context, false);
+		}
+
+		/// <summary>Writes start tag, attributes, [namespace declarations], children and end tag.</summary>
+		protected void WriteElementCore(TextWriter writer, string name, string ns, WriteContext context, bool declareNamespaces)
+		{
+			if (context == null)
+				context = new WriteContext();
+			string qname = context.Qualify(name, ns);
+			writer.Write("<");
+			writer.Write(qname);
+			WriteAttributes(writer);
+			if (declareNamespaces)
+				context.WriteDeclarations(writer);
+			StringWriter children = new StringWriter(CultureInfo.InvariantCulture);
+			WriteChildren(children, context);
+			string content = children.ToString();
+			if (content.Trim().Length == 0)
+			{
+				writer.Write("/>");
+				return;
+			}
+			writer.Write(">");
+			writer.Write(content);
+			writer.Write("</");
+			writer.Write(qname);
+			writer.Write(">");
+		}
+
+		/// <summary>Writes this element as a child named name in namespace ns.</summary>
+		public void Write(TextWriter writer, string name, string ns, WriteContext context)
+		{
+			WriteElementCore(writer, name, ns, context, false);
+		}
+
+		/// <summary>Writes an attribute or text value, escaped.</summary>
+		public static void WriteValue(TextWriter writer, string value)
+		{
+			if (value == null)
+				return;
+			foreach (char c in value)
+			{
+				switch (c)
+				{
+					case '&': writer.Write("&amp;"); break;
+					case '<': writer.Write("&lt;"); break;
+					case '>': writer.Write("&gt;"); break;
+					case '"': writer.Write("&quot;"); break;
+					case '\r': writer.Write("&#13;"); break;
+					default: writer.Write(c); break;
+				}
+			}
+		}
+
+		public static void WriteValue(TextWriter writer, object value)
+		{
+			WriteValue(writer, FormatValue(value));
+		}
+
+		public static void WriteValue(TextWriter writer, bool value)
+		{
+			writer.Write(value ? "1" : "0");
+		}
+
+		public static void WriteValue(TextWriter writer, int value)
+		{
+			writer.Write(value.ToString(CultureInfo.InvariantCulture));
+		}
+
+		public static void WriteValue(TextWriter writer, uint value)
+		{
+			writer.Write(value.ToString(CultureInfo.InvariantCulture));
+		}
+
+		public static void WriteValue(TextWriter writer, long value)
+		{
+			writer.Write(value.ToString(CultureInfo.InvariantCulture));
+		}
+
+		public static void WriteValue(TextWriter writer, double value)
+		{
+			writer.Write(value.ToString("R", CultureInfo.InvariantCulture));
+		}
+
+		public static void WriteValue(TextWriter writer, DateTime value)
+		{
+			writer.Write(XmlConvert.ToString(value, XmlDateTimeSerializationMode.RoundtripKind));
+		}
+
+		/// <summary>The XML form of a value: enum members as their schema token, numbers invariant.</summary>
+		internal static string FormatValue(object value)
+		{
+			if (value == null)
+				return null;
+			if (value is bool b)
+				return b ? "1" : "0";
+			if (value is OnOffConverter o)
+				return o.Value ? "1" : "0";
+			if (value is BooleanConverter bc)
+				return bc.Value ? "true" : "false";
+			if (value is DateTime d)
+				return XmlConvert.ToString(d, XmlDateTimeSerializationMode.RoundtripKind);
+			if (value is double db)
+				return db.ToString("R", CultureInfo.InvariantCulture);
+			if (value is float f)
+				return f.ToString("R", CultureInfo.InvariantCulture);
+			if (value is Enum)
+				return EnumValue.Format((Enum)value);
+			if (value is byte[] bytes)
+				return Convert.ToBase64String(bytes);
+			if (value is IFormattable fm)
+				return fm.ToString(null, CultureInfo.InvariantCulture);
+			return value.ToString();
+		}
+
+		/// <summary>Writes &lt;prefix:name&gt;value&lt;/prefix:name&gt;.</summary>
+		public static void WriteSimpleElement<T>(TextWriter writer, WriteContext context, string name, string ns, T value)
+		{
+			if (context == null)
+				context = new WriteContext();
+			string qname = context.Qualify(name, ns);
+			writer.Write("<");
+			writer.Write(qname);
+			writer.Write(">");
+			WriteValue(writer, FormatValue(value));
+			writer.Write("</");
+			writer.Write(qname);
+			writer.Write(">");
+		}
+
+		/// <summary>Registers the element name a choice slot uses for an item type.</summary>
+		protected void RegisterChoice(string slot, Type type, string elementName)
+		{
+			lock (choiceNames)
+				choiceNames[slot + "|" + type.FullName] = elementName;
+		}
+
+		/// <summary>The element name registered for the item's type in a choice slot.</summary>
+		protected string GetElementName(string slot, object item)
+		{
+			string name;
+			lock (choiceNames)
+				choiceNames.TryGetValue(slot + "|" + item.GetType().FullName, out name);
+			return name;
+		}
+	}
+}

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
+{
+	/// <summary>
+	/// The namespace prefixes used while writing: prefix to namespace URI, declared on the root
+	/// element, and the reverse lookup the elements qualify their names with.
+	/// </summary>
+	internal class WriteContext
+	{
+		private readonly Dictionary<string, string> namespaces = new Dictionary<string, string>();
+		private readonly Dictionary<string, string> prefixes = new Dictionary<string, string>();
+
+		/// <summary>A context with the prefixes the presentation parts use.</summary>
+		public WriteContext()
+		{
+			AddNamespace("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
+			AddNamespace("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+			AddNamespace("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
+		}
+
+		public WriteContext(IDictionary<string, string> prefixToNamespace)
+		{
+			foreach (KeyValuePair<string, string> entry in prefixToNamespace)
+				AddNamespace(entry.Key, entry.Value);
+		}
+
+		public void AddNamespace(string prefix, string ns)
+		{
+			namespaces[prefix] = ns;
+			prefixes[ns] = prefix;
+		}
+
+		/// <summary>Prefix to namespace URI, in declaration order.</summary>
+		public IDictionary<string, string> GetNamespaces()
+		{
+			return namespaces;
+		}
+
+		/// <summary>The prefix of a namespace; an unknown namespace gets a new one.</summary>
+		public string GetPrefix(string ns)
+		{
+			if (string.IsNullOrEmpty(ns))
+				return "";
+			string prefix;
+			if (!prefixes.TryGetValue(ns, out prefix))
+			{
+				prefix = "ns" + namespaces.Count;
+				AddNamespace(prefix, ns);
+			}
+			return prefix;
+		}
+
+		internal string Qualify(string name, string ns)
+		{
+			string prefix = GetPrefix(ns);
+			return prefix.Length == 0 ? name : prefix + ":" + name;
+		}
+
+		internal void WriteDeclarations(TextWriter writer)
+		{
+			foreach (KeyValuePair<string, string> entry in namespaces)
+			{
+				writer.Write(entry.Key.Length == 0 ? " xmlns=\"" : " xmlns:" + entry.Key + "=\"");
+				ElementBase.WriteValue(writer, entry.Value);
+				writer.Write("\"");
+			}
+		}
+	}
+
+	/// <summary>The writers every element offers (implemented by ElementBase).</summary>
+	internal interface IElementWriter
+	{
+		void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces);
+		void WriteElement(TextWriter writer, string name, WriteContext context);
+		void WriteAttributes(TextWriter writer);
+		void WriteChildren(TextWriter writer, WriteContext context);
+	}
+
+	/// <summary>Writes an element as a named child; the copy and choice interfaces extend it.</summary>
+	internal interface IElement
+	{
+		void Write(TextWriter writer, string name, string ns, WriteContext context);
+	}
+}

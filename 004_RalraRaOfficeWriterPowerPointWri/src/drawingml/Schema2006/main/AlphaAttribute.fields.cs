@@ -1,0 +1,9 @@
+// Field half of AlphaAttribute, written from the uses in AlphaAttribute.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class AlphaAttribute
+	{
+		internal string AlphaValue;
+		internal bool AlphaSet;
+	}
+}

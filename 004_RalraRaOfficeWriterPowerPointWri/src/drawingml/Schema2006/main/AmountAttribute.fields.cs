@@ -1,0 +1,9 @@
+// Field half of AmountAttribute, written from the uses in AmountAttribute.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class AmountAttribute
+	{
+		internal string AmountValue;
+		internal bool AmountSet;
+	}
+}

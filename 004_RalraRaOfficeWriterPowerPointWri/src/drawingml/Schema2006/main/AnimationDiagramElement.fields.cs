@@ -1,0 +1,11 @@
+// Field half of AnimationDiagramElement, written from the uses in AnimationDiagramElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class AnimationDiagramElement
+	{
+		internal string BuildId;
+		internal bool HasBuildId;
+		internal string BuildStepGuid;
+		internal bool HasBuildStepGuid;
+	}
+}

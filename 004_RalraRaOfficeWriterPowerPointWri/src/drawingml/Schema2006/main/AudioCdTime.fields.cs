@@ -1,0 +1,11 @@
+// Field half of AudioCdTime, written from the uses in AudioCdTime.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class AudioCdTime
+	{
+		internal byte Track;
+		internal bool HasTrack;
+		internal uint Time;
+		internal bool HasTime;
+	}
+}

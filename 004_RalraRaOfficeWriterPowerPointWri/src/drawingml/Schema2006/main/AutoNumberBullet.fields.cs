@@ -1,0 +1,11 @@
+// Field half of AutoNumberBullet, written from the uses in AutoNumberBullet.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class AutoNumberBullet
+	{
+		internal string bulletType;
+		internal bool hasBulletType;
+		internal int startAt;
+		internal bool hasStartAt;
+	}
+}

@@ -1,0 +1,10 @@
+// Field half of BiLevelEffect, written from the uses in BiLevelEffect.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class BiLevelEffect
+	{
+		internal string threshold;
+		internal bool hasThreshold;
+		internal BiLevelEffect Clone() { return (BiLevelEffect)CloneElement(); }
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of BlipFill, written from the uses in BlipFill.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class BlipFill
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Blip blip;
+	}
+}

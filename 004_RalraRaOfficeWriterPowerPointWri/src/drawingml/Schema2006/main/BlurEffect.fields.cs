@@ -1,0 +1,10 @@
+// Field half of BlurEffect, written from the uses in BlurEffect.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class BlurEffect
+	{
+		internal long radius;
+		internal bool hasRadius;
+		internal BlurEffect Copy() { return (BlurEffect)CloneElement(); }
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of BrightnessContrastEffect, written from the uses in BrightnessContrastEffect.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class BrightnessContrastEffect
+	{
+		internal string bright;
+		internal bool brightSpecified;
+		internal string contrast;
+		internal bool contrastSpecified;
+	}
+}

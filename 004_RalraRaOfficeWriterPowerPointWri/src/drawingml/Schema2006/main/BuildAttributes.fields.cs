@@ -1,0 +1,11 @@
+// Field half of BuildAttributes, written from the uses in BuildAttributes.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class BuildAttributes
+	{
+		internal string BuildValue;
+		internal bool BuildSet;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter AnimBackground;
+		internal bool AnimBackgroundSet;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of BulletCharElement, written from the uses in BulletCharElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class BulletCharElement
+	{
+		internal string bulletChar;
+		internal bool bulletCharSpecified;
+	}
+}

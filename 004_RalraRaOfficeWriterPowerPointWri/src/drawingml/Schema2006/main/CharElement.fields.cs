@@ -1,0 +1,9 @@
+// Field half of CharElement, written from the uses in CharElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class CharElement
+	{
+		internal string charField;
+		internal bool char_isSet;
+	}
+}

@@ -1,0 +1,16 @@
+// Field half of ColorChoice3, written from the uses in ColorChoice3.2.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class ColorChoice3
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor scRgbColor;
+		internal enum ColorKind { HslColor, PresetColor, SchemeColor, ScRgbColor, SRgbColor, SysColor }
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransform sRgbColor;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColorTransform hslColor;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SystemColor sysColor;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice schemeColor;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice2 presetColor;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice3.ColorKind kind;
+		internal ColorChoice3 CloneCore() { return (ColorChoice3)CloneElement(); }
+	}
+}

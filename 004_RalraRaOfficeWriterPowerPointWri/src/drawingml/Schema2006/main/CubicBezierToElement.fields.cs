@@ -1,0 +1,8 @@
+// Field half of CubicBezierToElement, written from the uses in CubicBezierToElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class CubicBezierToElement
+	{
+		internal System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Point> Points;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of DataSet, written from the uses in DataSet.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class DataSet
+	{
+		internal DataSet CopyTo() { return (DataSet)CloneElement(); }
+	}
+}

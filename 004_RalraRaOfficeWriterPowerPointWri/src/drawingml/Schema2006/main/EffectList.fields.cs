@@ -1,0 +1,8 @@
+// Field half of EffectList, written from the uses in EffectList.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class EffectList
+	{
+		internal EffectList CopyEffects() { return (EffectList)CloneElement(); }
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of BlendEffect, written from the uses in Effects.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class BlendEffect
+	{
+		internal bool hasBlend;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Blip2 cont;
+		internal BlendEffect CloneBlend() { return (BlendEffect)CloneElement(); }
+		internal string blend;
+	}
+}

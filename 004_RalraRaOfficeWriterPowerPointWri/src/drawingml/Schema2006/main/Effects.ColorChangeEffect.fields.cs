@@ -1,0 +1,12 @@
+// Field half of ColorChangeEffect, written from the uses in Effects.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class ColorChangeEffect
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter useA;
+		internal bool hasUseA;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice2 clrFrom;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice2 clrTo;
+		internal ColorChangeEffect CloneColorChange() { return (ColorChangeEffect)CloneElement(); }
+	}
+}

@@ -1,0 +1,10 @@
+// Field half of ThresholdEffect, written from the uses in Effects.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class ThresholdEffect
+	{
+		internal string thresh;
+		internal bool hasThresh;
+		internal ThresholdEffect CloneThreshold() { return (ThresholdEffect)CloneElement(); }
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of EmbedReference, written from the uses in EmbedReference.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class EmbedReference
+	{
+		internal string embedId;
+		internal bool embedIdSpecified;
+		internal string nameText;
+		internal bool nameSpecified;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of EmptyTextElement, written from the uses in EmptyTextElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class EmptyTextElement
+	{
+		internal EmptyTextElement Clone() { return (EmptyTextElement)CloneElement(); }
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of Extension, written from the uses in Extension.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class Extension
+	{
+		internal string Uri;
+		internal bool UriSet;
+		internal System.Collections.Generic.List<System.Xml.XmlElement> Elements;
+		internal Extension CloneExtension() { return (Extension)CloneElement(); }
+	}
+}

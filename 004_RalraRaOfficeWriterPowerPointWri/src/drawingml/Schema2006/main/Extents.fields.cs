@@ -1,0 +1,11 @@
+// Field half of Extents, written from the uses in Extents.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class Extents
+	{
+		internal long bhi;
+		internal bool bhj;
+		internal long bhk;
+		internal bool bhl;
+	}
+}

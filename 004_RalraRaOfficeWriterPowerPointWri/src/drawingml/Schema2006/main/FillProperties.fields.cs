@@ -1,0 +1,8 @@
+// Field half of FillProperties, written from the uses in FillProperties.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class FillProperties
+	{
+		internal FillProperties Clone() { return (FillProperties)CloneElement(); }
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of FillToRect, written from the uses in FillToRect.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class FillToRect
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.FillRect fillRect;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of GenericEffect, written from the uses in GenericEffect.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class GenericEffect
+	{
+		internal string Reference;
+		internal bool HasReference;
+	}
+}

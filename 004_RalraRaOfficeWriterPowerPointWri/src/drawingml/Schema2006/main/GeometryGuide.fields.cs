@@ -1,0 +1,11 @@
+// Field half of GeometryGuide, written from the uses in GeometryGuide.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class GeometryGuide
+	{
+		internal string name;
+		internal bool nameSpecified;
+		internal string formula;
+		internal bool formulaSpecified;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of GlowEffect, written from the uses in GlowEffect.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class GlowEffect
+	{
+		internal long tradval;
+		internal bool tradpresent;
+	}
+}

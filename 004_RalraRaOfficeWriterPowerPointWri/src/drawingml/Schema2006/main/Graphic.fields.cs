@@ -1,0 +1,8 @@
+// Field half of Graphic, written from the uses in Graphic.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class Graphic
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Extension graphicData;
+	}
+}

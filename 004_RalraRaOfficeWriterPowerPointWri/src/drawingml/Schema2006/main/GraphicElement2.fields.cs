@@ -1,0 +1,8 @@
+// Field half of GraphicElement2, written from the uses in GraphicElement2.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class GraphicElement2
+	{
+		internal GraphicElement2 fto() { return (GraphicElement2)CloneElement(); }
+	}
+}

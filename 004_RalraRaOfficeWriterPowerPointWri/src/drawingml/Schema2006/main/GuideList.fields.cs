@@ -1,0 +1,8 @@
+// Field half of GuideList, written from the uses in GuideList.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class GuideList
+	{
+		internal System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ShapeGuide> guides;
+	}
+}

@@ -1,0 +1,13 @@
+// Field half of HslAdjustment, written from the uses in HslAdjustment.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class HslAdjustment
+	{
+		internal int hue;
+		internal bool hueSet;
+		internal string sat;
+		internal bool satSet;
+		internal string lum;
+		internal bool lumSet;
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of HueEffect, written from the uses in HueEffect.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class HueEffect
+	{
+		internal int hue;
+		internal bool hueSpecified;
+		internal string amount;
+		internal bool amountSpecified;
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of IdIndexReference, written from the uses in IdIndexReference.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class IdIndexReference
+	{
+		internal uint Id;
+		internal bool IdSpecified;
+		internal uint Index;
+		internal bool IndexSpecified;
+	}
+}

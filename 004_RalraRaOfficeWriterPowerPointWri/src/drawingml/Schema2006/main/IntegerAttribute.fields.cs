@@ -1,0 +1,9 @@
+// Field half of IntegerAttribute, written from the uses in IntegerAttribute.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class IntegerAttribute
+	{
+		internal int IntegerValue;
+		internal bool IntegerSet;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of InverseGammaTransform, written from the uses in InverseGammaTransform.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class InverseGammaTransform
+	{
+		internal InverseGammaTransform CloneInverseGamma() { return (InverseGammaTransform)CloneElement(); }
+		internal InverseGammaTransform CloneInvGamma() { return (InverseGammaTransform)CloneElement(); }
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of LimitAttributeParser, written from the uses in LimitAttributeParser.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class LimitAttributeParser
+	{
+		internal string dcs;
+		internal bool dct;
+	}
+}

@@ -1,0 +1,13 @@
+// Field half of LineEndProperties, written from the uses in LineEndProperties.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class LineEndProperties
+	{
+		internal string lineEndType;
+		internal bool lineEndTypeSpecified;
+		internal string length;
+		internal bool lengthSpecified;
+		internal string width;
+		internal bool widthSpecified;
+	}
+}

@@ -1,0 +1,10 @@
+// Field half of NoFill, written from the uses in NoFill.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class NoFill
+	{
+		internal NoFill fvg() { return (NoFill)CloneElement(); }
+		internal NoFill DeepCopy() { return (NoFill)CloneElement(); }
+		internal NoFill CloneNoFill() { return (NoFill)CloneElement(); }
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of NormalAutofit, written from the uses in NormalAutofit.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class NormalAutofit
+	{
+		internal string fontScale;
+		internal bool fontScaleSpecified;
+		internal string lineSpacingReduction;
+		internal bool lineSpacingReductionSpecified;
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of Offset, written from the uses in Offset.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class Offset
+	{
+		internal string bhe;
+		internal bool bhf;
+		internal string bhg;
+		internal bool bhh;
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of BuildOptions, written from the uses in Parser.drawingml.Schema2006.main.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class BuildOptions
+	{
+		internal string bld;
+		internal bool hasBld;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter rev;
+		internal bool hasRev;
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of ShapeBuild, written from the uses in Parser.drawingml.Schema2006.main.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class ShapeBuild
+	{
+		internal string id;
+		internal bool hasId;
+		internal string bldStep;
+		internal bool hasBldStep;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of Path, written from the uses in Path.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class Path
+	{
+		internal Path CopyTo() { return (Path)CloneElement(); }
+	}
+}

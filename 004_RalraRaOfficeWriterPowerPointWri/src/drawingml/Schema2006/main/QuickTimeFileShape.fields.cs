@@ -1,0 +1,8 @@
+// Field half of QuickTimeFileShape, written from the uses in QuickTimeFileShape.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class QuickTimeFileShape
+	{
+		internal QuickTimeFileShape fyz() { return (QuickTimeFileShape)CloneElement(); }
+	}
+}

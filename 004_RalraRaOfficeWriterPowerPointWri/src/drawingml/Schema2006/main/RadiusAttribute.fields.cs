@@ -1,0 +1,9 @@
+// Field half of RadiusAttribute, written from the uses in RadiusAttribute.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class RadiusAttribute
+	{
+		internal string RadiusValue;
+		internal bool RadiusSet;
+	}
+}

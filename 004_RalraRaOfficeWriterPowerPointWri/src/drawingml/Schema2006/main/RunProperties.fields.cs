@@ -1,0 +1,8 @@
+// Field half of RunProperties, written from the uses in RunProperties.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class RunProperties
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.TextCharacterProperties characterProperties;
+	}
+}

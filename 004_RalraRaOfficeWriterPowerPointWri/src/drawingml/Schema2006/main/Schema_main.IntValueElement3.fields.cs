@@ -1,0 +1,9 @@
+// Field half of IntValueElement3, written from the uses in Schema_main.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class IntValueElement3
+	{
+		internal int val;
+		internal bool valSpecified;
+	}
+}

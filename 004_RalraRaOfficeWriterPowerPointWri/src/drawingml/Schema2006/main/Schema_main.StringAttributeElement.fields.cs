@@ -1,0 +1,9 @@
+// Field half of StringAttributeElement, written from the uses in Schema_main.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class StringAttributeElement
+	{
+		internal string val;
+		internal bool valSpecified;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of StringValueElement, written from the uses in Schema_main.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class StringValueElement
+	{
+		internal string val;
+		internal bool valSpecified;
+	}
+}

@@ -1,0 +1,10 @@
+// Field half of ShapeExtension, written from the uses in ShapeExtension.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class ShapeExtension
+	{
+		internal string dfn;
+		internal bool dfo;
+		internal bool dfp;
+	}
+}

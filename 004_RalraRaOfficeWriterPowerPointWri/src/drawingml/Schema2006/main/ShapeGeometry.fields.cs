@@ -1,0 +1,13 @@
+// Field half of ShapeGeometry, written from the uses in ShapeGeometry.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class ShapeGeometry
+	{
+		internal long width;
+		internal bool hasWidth;
+		internal long height;
+		internal bool hasHeight;
+		internal string presetShape;
+		internal bool hasPresetShape;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of SpacingPercent, written from the uses in SpacingPercent.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class SpacingPercent
+	{
+		internal string val;
+		internal bool hasValue;
+	}
+}

@@ -1,0 +1,16 @@
+// Field half of TextFont, written from the uses in TextFont.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class TextFont
+	{
+		internal string typeface;
+		internal bool typefaceSpecified;
+		internal sbyte pitchFamily;
+		internal bool pitchFamilySpecified;
+		internal sbyte charset;
+		internal bool charsetSpecified;
+		internal string panose;
+		internal bool panoseSpecified;
+		internal TextFont Copy() { return (TextFont)CloneElement(); }
+	}
+}

@@ -1,0 +1,15 @@
+// Field half of TextRect, written from the uses in TextRect.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class TextRect
+	{
+		internal string left;
+		internal bool leftSpecified;
+		internal string top;
+		internal bool topSpecified;
+		internal string right;
+		internal bool rightSpecified;
+		internal string bottom;
+		internal bool bottomSpecified;
+	}
+}

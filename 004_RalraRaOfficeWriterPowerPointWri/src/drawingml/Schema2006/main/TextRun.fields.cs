@@ -1,0 +1,9 @@
+// Field half of TextRun, written from the uses in TextRun.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class TextRun
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.TextCharacterProperties runProperties;
+		internal string text;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of Transform2D, written from the uses in Transform2D.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class Transform2D
+	{
+		internal Transform2D CopyTransform() { return (Transform2D)CloneElement(); }
+	}
+}

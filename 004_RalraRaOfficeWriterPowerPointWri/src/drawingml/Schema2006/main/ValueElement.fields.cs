@@ -1,0 +1,9 @@
+// Field half of ValueElement, written from the uses in ValueElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class ValueElement
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter cim;
+		internal bool hasValue;
+	}
+}

@@ -1,0 +1,10 @@
+// Field half of VersionedTextElement, written from the uses in docPropsVTypes.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
+{
+	partial class VersionedTextElement
+	{
+		internal string Version;
+		internal bool HasVersion;
+		internal string Text;
+	}
+}

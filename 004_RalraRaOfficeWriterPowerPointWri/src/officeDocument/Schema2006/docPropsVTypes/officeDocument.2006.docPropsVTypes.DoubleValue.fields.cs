@@ -1,0 +1,8 @@
+// Field half of DoubleValue, written from the uses in officeDocument.2006.docPropsVTypes.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
+{
+	partial class DoubleValue
+	{
+		internal double _Text;
+	}
+}

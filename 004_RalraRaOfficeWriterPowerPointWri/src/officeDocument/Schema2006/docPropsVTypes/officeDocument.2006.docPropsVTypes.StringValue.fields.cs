@@ -1,0 +1,8 @@
+// Field half of StringValue, written from the uses in officeDocument.2006.docPropsVTypes.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
+{
+	partial class StringValue
+	{
+		internal string _Text;
+	}
+}

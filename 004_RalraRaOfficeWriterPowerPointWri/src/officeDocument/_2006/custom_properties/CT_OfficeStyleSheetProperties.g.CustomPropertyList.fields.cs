@@ -1,0 +1,8 @@
+// Field half of CustomPropertyList, written from the uses in CT_OfficeStyleSheetProperties.g.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.custom_properties
+{
+	partial class CustomPropertyList
+	{
+		internal System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.custom_properties.CustomProperty> properties;
+	}
+}

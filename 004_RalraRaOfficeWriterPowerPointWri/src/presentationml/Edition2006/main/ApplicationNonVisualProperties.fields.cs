@@ -1,0 +1,21 @@
+// Field half of ApplicationNonVisualProperties, written from the uses in ApplicationNonVisualProperties.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class ApplicationNonVisualProperties
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter isPhoto;
+		internal bool isPhotoSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter userDrawn;
+		internal bool userDrawnSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PlaceholderShape placeholder;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AudioFile audioFile;
+		internal enum MediaKind { AudioCd, AudioFile, QuickTimeFile, VideoFile, WavAudioFile }
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HyperlinkElement videoFile;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.QuickTimeFileShape quickTimeFile;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AudioCdRange audioCd;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbedReference wavAudioFile;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ApplicationNonVisualProperties.MediaKind mediaKind;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PresentationTags customDataList;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList extensionList;
+	}
+}

@@ -1,0 +1,17 @@
+// Field half of BuildOleChart, written from the uses in BuildOleChart.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class BuildOleChart
+	{
+		internal string mSpid;
+		internal bool mSpidSpecified;
+		internal uint mGrpId;
+		internal bool mGrpIdSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter mUIExpand;
+		internal bool mUIExpandSpecified;
+		internal string mBld;
+		internal bool mBldSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter mAnimBg;
+		internal bool mAnimBgSpecified;
+	}
+}

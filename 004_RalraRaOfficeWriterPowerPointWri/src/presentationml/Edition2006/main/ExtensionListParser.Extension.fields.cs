@@ -1,0 +1,11 @@
+// Field half of Extension, written from the uses in ExtensionListParser.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class Extension
+	{
+		internal string ExtensionUri;
+		internal bool ExtensionUriSpecified;
+		internal bool Content;
+		internal Extension Copy() { return (Extension)CloneElement(); }
+	}
+}

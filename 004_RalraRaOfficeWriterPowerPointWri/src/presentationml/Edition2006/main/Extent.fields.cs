@@ -1,0 +1,13 @@
+// Field half of Extent, written from the uses in Extent.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class Extent
+	{
+		internal int cx;
+		internal bool cxSpecified;
+		internal int cy;
+		internal bool cySpecified;
+		internal string type;
+		internal bool typeSpecified;
+	}
+}

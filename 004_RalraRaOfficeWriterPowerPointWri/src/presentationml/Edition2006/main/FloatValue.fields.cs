@@ -1,0 +1,9 @@
+// Field half of FloatValue, written from the uses in FloatValue.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class FloatValue
+	{
+		internal double Value;
+		internal bool HasValue;
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of OleChartElement, written from the uses in GraphicDataType.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class OleChartElement
+	{
+		internal string chartType;
+		internal bool chartTypeSpecified;
+		internal uint level;
+		internal bool levelSpecified;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of SubShapeElement, written from the uses in GraphicDataType.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class SubShapeElement
+	{
+		internal string shapeId;
+		internal bool shapeIdSpecified;
+	}
+}

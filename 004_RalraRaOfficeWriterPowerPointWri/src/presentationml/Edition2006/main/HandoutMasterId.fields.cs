@@ -1,0 +1,10 @@
+// Field half of HandoutMasterId, written from the uses in HandoutMasterId.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class HandoutMasterId
+	{
+		internal string RelationshipId;
+		internal bool HasRelationshipId;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList Extensions;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of HandoutMasterIdList, written from the uses in HandoutMasterIdList.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class HandoutMasterIdList
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.HandoutMasterId HandoutMaster;
+	}
+}

@@ -1,0 +1,13 @@
+// Field half of HslColorElement, written from the uses in HslColorElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class HslColorElement
+	{
+		internal int Hue;
+		internal bool HasHue;
+		internal string Saturation;
+		internal bool HasSaturation;
+		internal string Luminance;
+		internal bool HasLuminance;
+	}
+}

@@ -1,0 +1,10 @@
+// Field half of NonVisualGraphicFrameProperties, written from the uses in NonVisualGraphicFrameProperties.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class NonVisualGraphicFrameProperties
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicFrameNonVisual graphicFrameProps;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ApplicationNonVisualProperties nonVisualProps;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualDrawingProps nonVisualDrawingProps;
+	}
+}

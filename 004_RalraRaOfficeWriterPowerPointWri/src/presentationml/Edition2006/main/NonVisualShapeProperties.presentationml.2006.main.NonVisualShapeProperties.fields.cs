@@ -1,0 +1,10 @@
+// Field half of NonVisualShapeProperties, written from the uses in NonVisualShapeProperties.presentationml.2006.main.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class NonVisualShapeProperties
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualShapeProps cNvSpPrField;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ApplicationNonVisualProperties nvPrField;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualDrawingProps cNvPrField;
+	}
+}

@@ -1,0 +1,10 @@
+// Field half of NotesMasterReference, written from the uses in NotesMasterReference.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class NotesMasterReference
+	{
+		internal string relationshipId;
+		internal bool hasRelationshipId;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList extensionList;
+	}
+}

@@ -1,0 +1,14 @@
+// Field half of CommonSlideData, written from the uses in Parts.ed36ad94f5f8f6dd44cd5f93a57a2a51.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class CommonSlideData
+	{
+		internal string name;
+		internal bool nameSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.GroupShape shapeTree;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ControlList controls;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SlideBackground background;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PresentationTags customerDataList;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList extensionList;
+	}
+}

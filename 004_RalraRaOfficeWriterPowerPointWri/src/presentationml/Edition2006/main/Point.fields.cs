@@ -1,0 +1,11 @@
+// Field half of Point, written from the uses in Point.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class Point
+	{
+		internal string X;
+		internal bool HasX;
+		internal string Y;
+		internal bool HasY;
+	}
+}

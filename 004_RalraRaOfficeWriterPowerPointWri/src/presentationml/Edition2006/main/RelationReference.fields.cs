@@ -1,0 +1,8 @@
+// Field half of RelationReference, written from the uses in RelationReference.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class RelationReference
+	{
+		internal RelationReference Copy() { return (RelationReference)CloneElement(); }
+	}
+}

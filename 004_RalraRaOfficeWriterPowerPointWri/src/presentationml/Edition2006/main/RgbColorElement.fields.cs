@@ -1,0 +1,13 @@
+// Field half of RgbColorElement, written from the uses in RgbColorElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class RgbColorElement
+	{
+		internal string RedValue;
+		internal bool HasRedValue;
+		internal string GreenValue;
+		internal bool HasGreenValue;
+		internal string BlueValue;
+		internal bool HasBlueValue;
+	}
+}

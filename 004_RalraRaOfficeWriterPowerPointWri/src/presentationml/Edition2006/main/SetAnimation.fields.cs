@@ -1,0 +1,9 @@
+// Field half of SetAnimation, written from the uses in SetAnimation.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class SetAnimation
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ValueChoice targetValue;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CommonBehavior commonBehavior;
+	}
+}

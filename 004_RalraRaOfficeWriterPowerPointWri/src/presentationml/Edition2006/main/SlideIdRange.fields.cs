@@ -1,0 +1,11 @@
+// Field half of SlideIdRange, written from the uses in SlideIdRange.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class SlideIdRange
+	{
+		internal uint Start;
+		internal bool HasStart;
+		internal uint End;
+		internal bool HasEnd;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of TemplateListElement, written from the uses in TemplateListElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class TemplateListElement
+	{
+		internal System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeTemplate> Templates;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of ThroughBlankSetting, written from the uses in ThroughBlankSetting.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class ThroughBlankSetting
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter throughBlank;
+		internal bool hasThroughBlank;
+	}
+}

@@ -1,0 +1,16 @@
+// Field half of TimeAnimationValue, written from the uses in TimeAnimationValue.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class TimeAnimationValue
+	{
+		internal string ash;
+		internal bool asi;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter @asj;
+		internal bool ask;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AbsoluteTimeValue asl;
+		internal enum co { ᜀ, ᜁ }
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PercentTimeValue asm;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter asj;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeAnimationValue.co asn;
+	}
+}

@@ -1,0 +1,17 @@
+// Field half of TimeCondition, written from the uses in TimeCondition.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class TimeCondition
+	{
+		internal string arz;
+		internal bool asa;
+		internal string @asb;
+		internal bool asc;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RestartSetting asf;
+		internal enum ChildKind { ᜀ, ᜁ, ᜂ }
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget asd;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RepeatCount @ase;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition.ChildKind asg;
+		internal TimeCondition DeepCopy() { return (TimeCondition)CloneElement(); }
+	}
+}

@@ -1,0 +1,12 @@
+// Field half of TimeCondition2, written from the uses in TimeCondition2.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class TimeCondition2
+	{
+		internal string time;
+		internal bool timeSpecified;
+		internal string formula;
+		internal bool formulaSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ValueChoice value;
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of TransitionDirection, written from the uses in TransitionDirection.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class TransitionDirection
+	{
+		internal string orientation;
+		internal bool orientationSpecified;
+		internal string direction;
+		internal bool directionSpecified;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of ValueElement, written from the uses in ValueElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class ValueElement
+	{
+		internal string Value;
+		internal bool HasValue;
+	}
+}

@@ -1,0 +1,10 @@
+// Field half of VideoMediaNode, written from the uses in VideoMediaNode.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class VideoMediaNode
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter fullScreen;
+		internal bool fullScreenSet;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.MediaCommand mediaNode;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of WheelTransition, written from the uses in WheelTransition.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class WheelTransition
+	{
+		internal uint spokes;
+		internal bool spokesSpecified;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of SequenceTiming, written from the uses in autogen.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class SequenceTiming
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CommonTimeNode commonTimeNode;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of AnimationValueList, written from the uses in mainParser.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class AnimationValueList
+	{
+		internal System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition2> timeAnimateValues;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of NotesMasterRef, written from the uses in presentation.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class NotesMasterRef
+	{
+		internal string relationshipId;
+		internal bool relationshipIdSpecified;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of SlideList, written from the uses in presentation.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	partial class SlideList
+	{
+		internal System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RelationReference> slides;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of AbsoluteTimeValue, written from the uses in AbsoluteTimeValue.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class AbsoluteTimeValue
+	{
+		internal string value;
+		internal bool valueSpecified;
+	}
+}

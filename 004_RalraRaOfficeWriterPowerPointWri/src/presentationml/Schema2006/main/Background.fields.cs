@@ -1,0 +1,12 @@
+// Field half of Background, written from the uses in Background.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class Background
+	{
+		internal bool hasBwMode;
+		internal enum BackgroundKind { Properties, StyleReference }
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.Background.BackgroundKind kind;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList backgroundProperties;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.StyleReferenceElement styleReference;
+	}
+}

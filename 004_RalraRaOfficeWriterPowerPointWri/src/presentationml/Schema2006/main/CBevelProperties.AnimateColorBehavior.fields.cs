@@ -1,0 +1,15 @@
+// Field half of AnimateColorBehavior, written from the uses in CBevelProperties.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class AnimateColorBehavior
+	{
+		internal string clrSpc;
+		internal bool hasClrSpc;
+		internal string dir;
+		internal bool hasDir;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.AnimationBehavior commonBehavior;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ColorTransform byValue;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BulletColorElement fromEffect;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BulletColorElement toEffect;
+	}
+}

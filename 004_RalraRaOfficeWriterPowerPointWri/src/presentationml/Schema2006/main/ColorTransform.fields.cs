@@ -1,0 +1,11 @@
+// Field half of ColorTransform, written from the uses in ColorTransform.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class ColorTransform
+	{
+		internal enum ColorModelKind { Hsl, Rgb }
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ColorTransform.ColorModelKind colorModel;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.RgbColor rgbColor;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.HslColor hslColor;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of ControlList, written from the uses in ControlList.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class ControlList
+	{
+		internal System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.OleObject> Controls;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of CustomerDataList, written from the uses in CustomerDataList.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class CustomerDataList
+	{
+		internal System.Collections.Generic.List<CustomerData> customData;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.TagList tags;
+	}
+}

@@ -1,0 +1,10 @@
+// Field half of LevelTimeNode, written from the uses in LevelTimeNode.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class LevelTimeNode
+	{
+		internal uint m_lvl;
+		internal bool m_lvlSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChildListNode m_tnLst;
+	}
+}

@@ -1,0 +1,17 @@
+// Field half of MediaReference, written from the uses in MediaReference.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class MediaReference
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter tq;
+		internal bool tr;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ts;
+		internal bool tt;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.PlaceholderShape tu;
+		internal enum w { ᜀ, ᜁ, ᜂ, ᜃ, ᜄ }
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbeddedReference tw;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.CustomerDataList ua;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ExtensionList ub;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.MediaReference.w uc;
+	}
+}

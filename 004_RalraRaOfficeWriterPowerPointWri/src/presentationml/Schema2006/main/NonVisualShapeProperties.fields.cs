@@ -1,0 +1,10 @@
+// Field half of NonVisualShapeProperties, written from the uses in NonVisualShapeProperties.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class NonVisualShapeProperties
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.MediaReference PresentationProperties;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualDrawingProperties DrawingProperties;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualShapeLocks ShapeLocks;
+	}
+}

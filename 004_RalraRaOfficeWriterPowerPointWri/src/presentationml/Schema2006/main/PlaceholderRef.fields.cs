@@ -1,0 +1,11 @@
+// Field half of PlaceholderRef, written from the uses in PlaceholderRef.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class PlaceholderRef
+	{
+		internal bool hasTypeName;
+		internal uint level;
+		internal bool hasLevel;
+		internal string typeName;
+	}
+}

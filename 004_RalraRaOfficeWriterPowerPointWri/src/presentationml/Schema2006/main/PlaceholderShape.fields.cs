@@ -1,0 +1,15 @@
+// Field half of PlaceholderShape, written from the uses in PlaceholderShape.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class PlaceholderShape
+	{
+		internal bool ue;
+		internal bool ug;
+		internal bool ui;
+		internal uint uj;
+		internal bool ᜃ;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter uk;
+		internal bool ᜄ;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.BuildOptions ul;
+	}
+}

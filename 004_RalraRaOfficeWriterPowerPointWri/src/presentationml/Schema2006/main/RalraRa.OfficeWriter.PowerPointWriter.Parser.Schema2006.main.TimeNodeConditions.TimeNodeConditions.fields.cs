@@ -1,0 +1,14 @@
+// Field half of TimeNodeConditions, written from the uses in RalraRa.OfficeWriter.PowerPointWriter.Parser.Schema2006.main.TimeNodeConditions.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class TimeNodeConditions
+	{
+		internal bool ahh;
+		internal bool ahj;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ahe;
+		internal bool ahf;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.CommonTimeNode ahk;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ConditionList ahl;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ConditionList ahm;
+	}
+}

@@ -1,0 +1,11 @@
+// Field half of TimeNodeSounds, written from the uses in RalraRa.OfficeWriter.PowerPointWriter.Parser.Schema2006.main.TimeNodeSounds.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class TimeNodeSounds
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.TimeNodeSound aha;
+		internal enum SoundEventKind { ᜀ, ᜁ }
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.UnknownElement ahb;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.TimeNodeSounds.SoundEventKind ahc;
+	}
+}

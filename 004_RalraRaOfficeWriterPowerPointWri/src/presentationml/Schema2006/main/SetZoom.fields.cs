@@ -1,0 +1,13 @@
+// Field half of SetZoom, written from the uses in SetZoom.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class SetZoom
+	{
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter zoomContents;
+		internal bool hasZoomContents;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.AnimationBehavior behavior;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ValueNode byElement;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ValueNode fromElement;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ValueNode toElement;
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of SlideMasterIdList, written from the uses in SlideMasterIdList.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class SlideMasterIdList
+	{
+		internal System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.SlideMasterId> masterIds;
+	}
+}

@@ -1,0 +1,9 @@
+// Field half of SubShape, written from the uses in SubShape.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class SubShape
+	{
+		internal string shapeId;
+		internal bool hasShapeId;
+	}
+}

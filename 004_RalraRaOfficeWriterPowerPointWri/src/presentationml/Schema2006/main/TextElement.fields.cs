@@ -1,0 +1,11 @@
+// Field half of TextElement, written from the uses in TextElement.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class TextElement
+	{
+		internal enum RangeKind { CharacterRange, ParagraphRange }
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.TextElement.RangeKind rangeKind;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.TextRange characterRange;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.TextRange paragraphRange;
+	}
+}

@@ -1,0 +1,12 @@
+// Field half of TimeCondition2, written from the uses in TimeCondition2.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class TimeCondition2
+	{
+		internal string m_tm;
+		internal bool m_tmSpecified;
+		internal string m_fmla;
+		internal bool m_fmlaSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ProgressNode m_val;
+	}
+}

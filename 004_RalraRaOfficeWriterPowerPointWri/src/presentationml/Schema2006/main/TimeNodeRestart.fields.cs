@@ -1,0 +1,9 @@
+// Field half of TimeNodeRestart, written from the uses in TimeNodeRestart.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class TimeNodeRestart
+	{
+		internal string m_val;
+		internal bool m_valSpecified;
+	}
+}

@@ -1,0 +1,12 @@
+// Field half of UriExtension, written from the uses in UriExtension.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	partial class UriExtension
+	{
+		internal string yw;
+		internal bool yx;
+		internal bool yy;
+		internal UriExtension DeepCopy() { return (UriExtension)CloneElement(); }
+		internal UriExtension ᜆ() { return (UriExtension)CloneElement(); }
+	}
+}
