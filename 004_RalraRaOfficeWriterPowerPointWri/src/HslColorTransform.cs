@@ -882,7 +882,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
             // here. Each entry is copied through ᜆ and cast back to ColorTransformItem before it
             // is added to c.bqn.
             foreach(var o in this.bqn)
-                 c.bqn.Add ((ColorTransformItem)o.ᜆ());
+                 c.bqn.Add ((ColorTransformItem)o.Clone());
             return c;
         }
         /// <summary>

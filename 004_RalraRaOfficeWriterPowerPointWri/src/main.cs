@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		/// <summary>
 		/// Same shape as FillStubA, but exposed for copying through ICloneableElement.
 		/// </summary>
-		internal class FillStubB : RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase, ICloneableElement, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+		internal partial class FillStubB : RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase, ICloneableElement, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 		{
 			public FillStubB()
 			{
@@ -191,7 +191,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		/// Same shape as FillStubA, but it implements IFillProperties, so it can stand wherever a
 		/// fill is expected and copies through CopyFill.
 		/// </summary>
-		internal class FillStubC : RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase, IFillProperties, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+		internal partial class FillStubC : RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase, IFillProperties, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 		{
 			public FillStubC()
 			{

@@ -61,18 +61,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		/// True when the child element the reader sits on is not content of this element
 		/// (markup-compatibility wrappers); the caller skips it.
 		/// </summary>
-		protected bool ProcessElement(XmlReader reader)
+		public bool ProcessElement(XmlReader reader)
 		{
 			return reader.NodeType == XmlNodeType.Element && reader.NamespaceURI == MarkupCompatibilityNamespace;
 		}
 
-		protected void WriteElementCore(TextWriter writer, string name, string ns, WriteContext context)
+		public void WriteElementCore(TextWriter writer, string name, string ns, WriteContext context)
 		{
 			WriteElementCore(writer, name, ns, context, false);
 		}
 
 		/// <summary>Writes start tag, attributes, [namespace declarations], children and end tag.</summary>
-		protected void WriteElementCore(TextWriter writer, string name, string ns, WriteContext context, bool declareNamespaces)
+		public void WriteElementCore(TextWriter writer, string name, string ns, WriteContext context, bool declareNamespaces)
 		{
 			if (context == null)
 				context = new WriteContext();

@@ -6,7 +6,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	{
 		public static string Parse(string text) { return text; }
 	}
+	internal static class AccumulateType
+	{
+		public static string Parse(string text) { return text; }
+	}
 	internal static class AdditiveParser
+	{
+		public static string Parse(string text) { return text; }
+	}
+	internal static class AdditiveType
 	{
 		public static string Parse(string text) { return text; }
 	}
@@ -53,14 +61,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static bool NotEqual(object a, object b) { return !object.Equals(a, b); }
 		public static string Parse(string text) { return text; }
 	}
-	internal static partial class BuildStepConverter
-	{
-	}
 	internal static class BuildTypeConverter
 	{
 		public static string ᜀ() { return null; }
 		public static string ᜀ(string text) { return text; }
 		public static bool ᜀ(object a, object b) { return !object.Equals(a, b); }
+	}
+	internal static class BulletType
+	{
+		public static string ᜀ(string text) { return text; }
 	}
 	internal static class BwModeParser
 	{
@@ -91,8 +100,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	{
 		public static string Parse(string text) { return text; }
 	}
+	internal static class ColorValueParser2
+	{
+		public static string Parse(string text) { return text; }
+	}
 	internal static class CompoundLineConverter
 	{
+		public static string Parse(string text) { return text; }
+	}
+	internal static class DiagramBuildValue
+	{
+		public static string Default() { return null; }
+		public static bool NotEqual(object a, object b) { return !object.Equals(a, b); }
 		public static string Parse(string text) { return text; }
 	}
 	internal static class DirectionConverter
@@ -103,8 +122,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static bool NotEqual(object a, object b) { return !object.Equals(a, b); }
 		public static string Parse(string text) { return text; }
 	}
+	internal static class DirectionType
+	{
+		public static bool Differs(object a, object b) { return !object.Equals(a, b); }
+		public static string GetDefault() { return null; }
+		public static string Parse(string text) { return text; }
+		public static string ᜀ(string text) { return text; }
+	}
+	internal static class FillBehavior
+	{
+		public static string Parse(string text) { return text; }
+	}
 	internal static class FillModeParser
 	{
+		public static string Parse(string text) { return text; }
+	}
+	internal static class FillModeValue
+	{
+		public static string GetDefault() { return null; }
+		public static bool NotEqual(object a, object b) { return !object.Equals(a, b); }
 		public static string Parse(string text) { return text; }
 	}
 	internal static class FillParser
@@ -128,18 +164,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static bool NotEqual(object a, object b) { return !object.Equals(a, b); }
 		public static string Parse(string text) { return text; }
 	}
+	internal static class FrameValues
+	{
+		public static string ᜀ(string text) { return text; }
+		public static bool ᜀ(object a, object b) { return !object.Equals(a, b); }
+		public static string ᜆ() { return null; }
+	}
 	internal static class GraphicBuildConverter
 	{
 		public static string ᜀ(string text) { return text; }
 		public static bool ᜀ(object a, object b) { return !object.Equals(a, b); }
 		public static string ᜐ() { return null; }
 	}
-	internal static partial class GuidConverter
+	internal static class GuidValue
 	{
+		public static string Convert(string text) { return text; }
+		public static string Default() { return null; }
+		public static bool Differs(object a, object b) { return !object.Equals(a, b); }
 	}
 	internal static class HorzOverflowParser
 	{
 		public static string Parse(string text) { return text; }
+	}
+	internal static class InverseEffect
+	{
+		public static string ᜀ(string text) { return text; }
 	}
 	internal static class IterateTypeParser
 	{
@@ -153,6 +202,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static bool NotEqual(object a, object b) { return !object.Equals(a, b); }
 		public static string Parse(string text) { return text; }
 	}
+	internal static class LayoutValues
+	{
+		public static string ᜀ(string text) { return text; }
+		public static bool ᜀ(object a, object b) { return !object.Equals(a, b); }
+		public static string ᜆ() { return null; }
+	}
+	internal static class LengthValue
+	{
+		public static string Parse(string text) { return text; }
+	}
 	internal static class LengthValueParser
 	{
 		public static string Parse(string text) { return text; }
@@ -161,7 +220,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	{
 		public static string Parse(string text) { return text; }
 	}
+	internal static class LineEndTypeValue
+	{
+		public static string Parse(string text) { return text; }
+	}
+	internal static class MasterRelation
+	{
+		public static string Parse(string text) { return text; }
+	}
 	internal static class MasterRelationParser
+	{
+		public static string Parse(string text) { return text; }
+	}
+	internal static class ModulationEffect
+	{
+		public static string ᜀ(string text) { return text; }
+	}
+	internal static class NextAcValue
 	{
 		public static string Parse(string text) { return text; }
 	}
@@ -187,11 +262,40 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	{
 		public static string Parse(string text) { return text; }
 	}
+	internal static class OverrideType
+	{
+		public static string Parse(string text) { return text; }
+	}
 	internal static class PathEditModeParser
 	{
 		public static string Parse(string text) { return text; }
 	}
 	internal static class PenAlignmentConverter
+	{
+		public static string Parse(string text) { return text; }
+	}
+	internal static class PlaceholderOrientation
+	{
+		public static string GetDefault() { return null; }
+		public static bool NotEqual(object a, object b) { return !object.Equals(a, b); }
+		public static string Parse(string text) { return text; }
+		public static string ᜀ(string text) { return text; }
+		public static bool ᜀ(object a, object b) { return !object.Equals(a, b); }
+		public static string ᜁ() { return null; }
+	}
+	internal static class PlaceholderSize
+	{
+		public static string ᜀ(string text) { return text; }
+		public static bool ᜀ(object a, object b) { return !object.Equals(a, b); }
+		public static string ᜂ() { return null; }
+	}
+	internal static class PlaceholderType
+	{
+		public static string ᜀ(string text) { return text; }
+		public static bool ᜀ(object a, object b) { return !object.Equals(a, b); }
+		public static string ᜇ() { return null; }
+	}
+	internal static class PresetClass
 	{
 		public static string Parse(string text) { return text; }
 	}
@@ -213,12 +317,38 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	{
 		public static string ᜀ(string text) { return text; }
 	}
+	internal static class PresetShapeType
+	{
+		public static string GetDefault() { return null; }
+		public static bool NotEquals(object a, object b) { return !object.Equals(a, b); }
+		public static string Parse(string text) { return text; }
+	}
+	internal static class PrevAcValue
+	{
+		public static string Parse(string text) { return text; }
+	}
+	internal static class RestartBehavior
+	{
+		public static string Parse(string text) { return text; }
+	}
 	internal static class RestartParser
 	{
 		public static string Parse(string text) { return text; }
 	}
+	internal static class RigType
+	{
+		public static string ᜀ(string text) { return text; }
+	}
 	internal static class SchemeColorValueParser
 	{
+		public static string Parse(string text) { return text; }
+	}
+	internal static class SizeTypes
+	{
+		public static bool FromStringToEnum(object a, object b) { return !object.Equals(a, b); }
+		public static string GetDefault() { return null; }
+		public static bool IsDifferent(object a, object b) { return !object.Equals(a, b); }
+		public static bool NotEqual(object a, object b) { return !object.Equals(a, b); }
 		public static string Parse(string text) { return text; }
 	}
 	internal static class StepParser
@@ -226,6 +356,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static string Convert(string text) { return text; }
 	}
 	internal static class StrikeValueParser
+	{
+		public static string Parse(string text) { return text; }
+	}
+	internal static class SyncBehavior
 	{
 		public static string Parse(string text) { return text; }
 	}
@@ -241,6 +375,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	{
 		public static string Parse(string text) { return text; }
 	}
+	internal static class TransformType
+	{
+		public static string Parse(string text) { return text; }
+	}
 	internal static class TransitionParser
 	{
 		public static string Parse(string text) { return text; }
@@ -249,6 +387,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	{
 		public static bool Differs(object a, object b) { return !object.Equals(a, b); }
 		public static string GetDefault() { return null; }
+		public static string Parse(string text) { return text; }
+	}
+	internal static class TypefaceProperties
+	{
 		public static string Parse(string text) { return text; }
 	}
 	internal static class UnderlineValueParser
@@ -270,11 +412,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static string ParseColorSchemeIndex(string text) { return text; }
 		public static string ParseInt(string text) { return text; }
 	}
+	internal static class ValueParser2
+	{
+		public static string ᜀ(string text) { return text; }
+	}
 	internal static class ValueTypeParser
 	{
 		public static string Parse(string text) { return text; }
 	}
 	internal static class VerticalTextParser
+	{
+		public static string Parse(string text) { return text; }
+	}
+	internal static class WidthValue
 	{
 		public static string Parse(string text) { return text; }
 	}

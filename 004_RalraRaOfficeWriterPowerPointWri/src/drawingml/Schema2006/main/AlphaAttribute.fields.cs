@@ -5,5 +5,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	{
 		internal string AlphaValue;
 		internal bool AlphaSet;
+		ICopyable ICopyable.Copy() { return (ICopyable)CloneElement(); }
 	}
 }

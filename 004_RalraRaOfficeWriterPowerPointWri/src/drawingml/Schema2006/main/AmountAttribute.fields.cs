@@ -5,5 +5,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	{
 		internal string AmountValue;
 		internal bool AmountSet;
+		ICopyable ICopyable.Copy() { return (ICopyable)CloneElement(); }
 	}
 }

@@ -52,7 +52,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// </table>
     /// </para>
     /// </remarks>
-    internal class BlipFill2 : ElementBase, IBlipFill, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+    internal partial class BlipFill2 : ElementBase, IBlipFill, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
     {
         /// <summary>
         /// The fill mode used by this picture fill.
@@ -312,7 +312,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteStretch(xw, parentNamespaces);
         }
 
-        void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteContent(global::System.IO.TextWriter xw, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
+        void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(global::System.IO.TextWriter xw, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces)
         {
             this.WriteChildren(xw, parentNamespaces);
         }

@@ -7,5 +7,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal bool brightSpecified;
 		internal string contrast;
 		internal bool contrastSpecified;
+		ICopyable ICopyable.Copy() { return (ICopyable)CloneElement(); }
 	}
 }

@@ -125,7 +125,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			base.WriteElement(writer, name, context, flag);
+			this.WriteElement(writer, name, context, flag);
 		} 
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
@@ -134,14 +134,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			base.WriteElement(writer, name, context);
+			this.WriteElement(writer, name, context);
 		} 
 		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
 		}
 		void IElementWriter.WriteAttributes(System.IO.TextWriter writer)
 		{
-			base.WriteAttributes(writer);
+			this.WriteAttributes(writer);
 		} 
 		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
@@ -156,7 +156,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		void IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
-			base.WriteChildren(writer, context);
+			this.WriteChildren(writer, context);
 		} 
 		public void WriteScRgbColor(System.IO.TextWriter writer, WriteContext context)
 		{

@@ -111,13 +111,13 @@ public override void WriteElement(System.IO.TextWriter writer, System.String nam
     WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
 }
 
-void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteXml(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean flag) { WriteElement(writer, name, context, flag); }
+void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean flag) { WriteElement(writer, name, context, flag); }
 
 public override void WriteElement(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
     WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 }
 
-void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteXmlWithoutFlag(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { WriteElement(writer, name, context); }
+void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) { WriteElement(writer, name, context); }
 
 public override void WriteAttributes(System.IO.TextWriter writer) {
     // Radius is written when it is non-zero or was present on input, so an explicit rad="0" read

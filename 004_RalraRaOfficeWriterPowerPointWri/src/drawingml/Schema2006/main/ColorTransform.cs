@@ -825,7 +825,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			try {
 				while(en.MoveNext()) {
 					ColorTransformItem n = en.Current;
-					o.Transforms.Add((ColorTransformItem)n.Copy());
+					o.Transforms.Add((ColorTransformItem)n.Clone());
 				}
 			} finally {
 				// Disposes the enumerator even when a Copy call throws part way through the list.

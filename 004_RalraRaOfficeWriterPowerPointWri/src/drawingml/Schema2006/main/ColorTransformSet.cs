@@ -584,7 +584,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // entry is copied with CloneElement and cast back to ColorTransformChoice.
             foreach (ColorTransformChoice transform in colorTransforms)
             {
-                clone.colorTransforms.Add((ColorTransformChoice)transform.CloneElement());
+                clone.colorTransforms.Add((ColorTransformChoice)transform.CreateBaseElement());
             }
             return clone;
         }

@@ -612,7 +612,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // Each choice entry is cloned and cast back to ColorTransformChoice, keeping the list
             // order of the source.
             foreach(ColorTransformChoice member in this.colorTransforms) 
-                copy.colorTransforms.Add((ColorTransformChoice)member.CloneElement());
+                copy.colorTransforms.Add((ColorTransformChoice)member.CreateBaseElement());
             return copy;
         }
 	}

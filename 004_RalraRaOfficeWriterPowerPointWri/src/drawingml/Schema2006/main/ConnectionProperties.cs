@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Connection properties of a connector shape: the connection shape locks (cxnSpLocks), the start (stCxn) and end (endCxn) connections and an extension list (extLst).
 	/// </summary>
-	internal partial class ConnectionProperties : drawingml.Schema2006.main.ElementBase
+	internal partial class ConnectionProperties : ElementBase
 	{
 		/// <summary> constructor </summary>
 		public ConnectionProperties ()

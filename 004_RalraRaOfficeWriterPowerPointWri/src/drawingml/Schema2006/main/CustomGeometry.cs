@@ -143,7 +143,7 @@ public GuideList AdjustValues
 	/// </summary>
 	void IElementWriter.WriteElement(TextWriter sw, string elementName, WriteContext writer, bool bIsEmbedded)
 {
-   base.WriteElement(sw, elementName, writer, bIsEmbedded);
+   this.WriteElement(sw, elementName, writer, bIsEmbedded);
 } 
 
 
@@ -159,7 +159,7 @@ public GuideList AdjustValues
 
 	void IElementWriter.WriteElement(TextWriter sw, string elementName, WriteContext writer)
 {
-   base.WriteElement(sw, elementName, writer);
+   this.WriteElement(sw, elementName, writer);
 } 
 
 
@@ -172,7 +172,7 @@ public GuideList AdjustValues
 
 	void IElementWriter.WriteAttributes(TextWriter sw)
 {
-   base.WriteAttributes(sw);
+   this.WriteAttributes(sw);
 } 
 
 
@@ -194,7 +194,7 @@ public GuideList AdjustValues
 
    void IElementWriter.WriteChildren(TextWriter sw, WriteContext writer)
 {
-   base.WriteChildren(sw, writer);
+   this.WriteChildren(sw, writer);
 } 
 
 

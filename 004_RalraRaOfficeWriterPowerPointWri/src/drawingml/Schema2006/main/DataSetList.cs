@@ -8,7 +8,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-    internal class DataSetList : ElementBase, IDataSetCollection, IElementWriter
+    internal partial class DataSetList : ElementBase, IDataSetCollection, IElementWriter
     {
         			
 		#region Constructors

@@ -7,5 +7,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal bool embedIdSpecified;
 		internal string nameText;
 		internal bool nameSpecified;
+		IDeepCopyable2 IDeepCopyable2.CloneElement() { return (IDeepCopyable2)CloneElement(); }
 	}
 }

@@ -7,7 +7,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Represents an element without attributes or children.
 	/// </summary>
-	internal class EmptyElement : ElementBase, ColorTransformChoice, IElementWriter
+	internal partial class EmptyElement : ElementBase, ColorTransformChoice, IElementWriter
 	{
 		// constructors
 		public EmptyElement() {}

@@ -92,7 +92,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElementCore(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type);
 		}
 
-        void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElementWithoutFlag(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
+        void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
         {
             this.WriteElement(Writer, qualifiedName, type);
         }

@@ -4,7 +4,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-    internal class EmptyGraphicFrameLocks : ElementBase, ColorTransformChoice, IElementWriter
+    internal partial class EmptyGraphicFrameLocks : ElementBase, ColorTransformChoice, IElementWriter
     {
         public EmptyGraphicFrameLocks()
         {

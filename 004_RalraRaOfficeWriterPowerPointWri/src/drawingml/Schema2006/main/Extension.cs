@@ -90,7 +90,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			//write attribute
 			writer.Write(" uri=\"");
-			ElementBase.ToString(writer, this.Uri);
+			ElementBase.WriteValue(writer, this.Uri);
 			writer.Write("\"");
 		}
 		

@@ -373,7 +373,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
     }
 
-    internal class ColorModifierSet : ElementBase, ColorTransformChoice, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter {
+    internal partial class ColorModifierSet : ElementBase, ColorTransformChoice, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter {
 
         public ColorModifierSet() {
         }

@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{
-			base.WriteElement(writer, name, context, flag);
+			this.WriteElement(writer, name, context, flag);
 		} 
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
@@ -131,7 +131,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			base.WriteElement(writer, name, context);
+			this.WriteElement(writer, name, context);
 		} 
 		/// <summary>
 		/// Attributes are written only when they were read or set, so a default value is never
@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		void IElementWriter.WriteAttributes(System.IO.TextWriter writer)
 		{
-			base.WriteAttributes(writer);
+			this.WriteAttributes(writer);
 		} 
 		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
@@ -170,7 +170,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		void IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
-			base.WriteChildren(writer, context);
+			this.WriteChildren(writer, context);
 		} 
 		public void WriteGradientStops(System.IO.TextWriter writer, WriteContext context)
 		{

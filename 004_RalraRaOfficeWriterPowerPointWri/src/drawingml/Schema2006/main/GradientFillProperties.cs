@@ -84,7 +84,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		
-		void IElementWriter.WriteXml(TEXT.TextWriter writer, string name, WriteContext context, bool flag) {
+		void IElementWriter.WriteElement(TEXT.TextWriter writer, string name, WriteContext context, bool flag) {
 			WriteElement(writer, name, context, flag);
 		}
 		
@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		
-		void IElementWriter.WriteXml(TEXT.TextWriter writer, string name, WriteContext context) {
+		void IElementWriter.WriteElement(TEXT.TextWriter writer, string name, WriteContext context) {
 			WriteElement(writer, name, context);
 		}
 		

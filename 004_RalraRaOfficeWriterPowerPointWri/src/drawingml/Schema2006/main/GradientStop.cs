@@ -138,7 +138,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			//write attribute
 			writer.Write(" pos=\"");
-			ElementBase.ToString(writer, this.Position2);
+			ElementBase.WriteValue(writer, this.Position2);
 			writer.Write("\"");
 		}
 		

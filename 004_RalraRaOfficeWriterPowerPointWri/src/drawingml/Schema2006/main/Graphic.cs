@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Graphic object holding a single graphicData element.
 	/// </summary>
-	internal partial class Graphic : drawingml.Schema2006.main.ElementBase
+	internal partial class Graphic : ElementBase
 	{
 		/// <summary> constructor </summary>
 		public Graphic ()

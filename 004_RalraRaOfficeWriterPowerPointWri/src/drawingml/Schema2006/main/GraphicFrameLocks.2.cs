@@ -141,37 +141,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noGrp, OnOffConverter.Parse("false"))) || noGrpSpecified )
 			{
 				w.Write(" noGrp=\"");
-				Write(w, this.noGrp);
+				WriteValue(w, this.noGrp);
 				w.Write("\"");
 			}
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noDrilldown, OnOffConverter.Parse("false"))) || noDrilldownSpecified )
 			{
 				w.Write(" noDrilldown=\"");
-				Write(w, this.noDrilldown);
+				WriteValue(w, this.noDrilldown);
 				w.Write("\"");
 			}
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noSelect, OnOffConverter.Parse("false"))) || noSelectSpecified )
 			{
 				w.Write(" noSelect=\"");
-				Write(w, this.noSelect);
+				WriteValue(w, this.noSelect);
 				w.Write("\"");
 			}
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noChangeAspect, OnOffConverter.Parse("false"))) || noChangeAspectSpecified )
 			{
 				w.Write(" noChangeAspect=\"");
-				Write(w, this.noChangeAspect);
+				WriteValue(w, this.noChangeAspect);
 				w.Write("\"");
 			}
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noMove, OnOffConverter.Parse("false"))) || noMoveSpecified )
 			{
 				w.Write(" noMove=\"");
-				Write(w, this.noMove);
+				WriteValue(w, this.noMove);
 				w.Write("\"");
 			}
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noResize, OnOffConverter.Parse("false"))) || noResizeSpecified )
 			{
 				w.Write(" noResize=\"");
-				Write(w, this.noResize);
+				WriteValue(w, this.noResize);
 				w.Write("\"");
 			}
 		}

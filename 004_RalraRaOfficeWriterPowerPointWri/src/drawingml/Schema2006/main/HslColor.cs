@@ -853,7 +853,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// SafeImplement on each entry returns a ColorTransformChoice.
 			foreach (var any in transforms)
 			{
-				B.transforms.Add ((ColorTransformChoice)any.SafeImplement());
+				B.transforms.Add ((ColorTransformChoice)any.CreateBaseElement());
 			}
 			return B;
 		}

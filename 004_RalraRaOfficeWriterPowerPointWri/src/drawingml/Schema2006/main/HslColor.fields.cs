@@ -38,5 +38,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.StringAttributeElement blueMod;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorModifierSet gamma;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.InverseGammaTransform invGamma;
+		IColorChoice IColorChoice.Clone() { return (IColorChoice)CloneElement(); }
 	}
 }

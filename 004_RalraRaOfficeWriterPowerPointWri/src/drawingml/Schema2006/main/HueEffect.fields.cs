@@ -7,5 +7,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal bool hueSpecified;
 		internal string amount;
 		internal bool amountSpecified;
+		ICopyable ICopyable.Copy() { return (ICopyable)CloneElement(); }
 	}
 }

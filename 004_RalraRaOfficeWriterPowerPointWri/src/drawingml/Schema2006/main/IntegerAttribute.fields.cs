@@ -5,5 +5,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	{
 		internal int IntegerValue;
 		internal bool IntegerSet;
+		ColorTransformChoice ColorTransformChoice.CreateBaseElement() { return (ColorTransformChoice)CloneElement(); }
 	}
 }

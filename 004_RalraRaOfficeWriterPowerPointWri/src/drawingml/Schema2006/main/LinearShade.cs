@@ -106,7 +106,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// The explicit interface members only forward to the public overrides so both call paths
         /// share one implementation.
         /// </summary>
-        void PowerPointWriter.Parser.IElementWriter.WriteXml(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
+        void PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
         {
             this.WriteElement(writer, name, parentStyle, isNillable);
         }
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle);
         }
 
-        void PowerPointWriter.Parser.IElementWriter.WriteXmlBasic(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle)
+        void PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle)
         {
             this.WriteElement(writer, name, parentStyle);
         }

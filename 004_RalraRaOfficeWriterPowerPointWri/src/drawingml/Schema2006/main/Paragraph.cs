@@ -185,7 +185,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// lists see the copied items through its own shared list.
 			foreach (IDeepCopy run in textRuns)
 			{
-				devOperationClone.textRuns.Add((IDeepCopy)run.DeepCopy());
+				devOperationClone.textRuns.Add((IDeepCopy)run.Clone());
 			}
 			return devOperationClone;
 		}

@@ -118,7 +118,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				 if (strValue.Length > 0) 
 				 { 
-					 alignment = AlignmentType.ᜀ(strValue); 
+					 alignment = AlignmentType.Parse(strValue); 
 					 hasAlignment = true; 
 				 } 
 			}
@@ -156,7 +156,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				 if (strValue.Length > 0) 
 				 { 
-					 fontAlignment = FontAlignmentType.ᜀ(strValue); 
+					 fontAlignment = FontAlignmentType.Parse(strValue); 
 					 hasFontAlignment = true; 
 				 } 
 			}

@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public override void WriteAttributes(global::System.IO.TextWriter writer)
 		{
 		}
-		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteEnd(global::System.IO.TextWriter writer)
+		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(global::System.IO.TextWriter writer)
 		{
 			this.WriteAttributes(writer);
 		}
@@ -161,7 +161,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public override void WriteAttributes(global::System.IO.TextWriter writer)
 		{
 		}
-		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteEnd(global::System.IO.TextWriter writer)
+		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(global::System.IO.TextWriter writer)
 		{
 			this.WriteAttributes(writer);
 		}
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal class ChoiceElement : ElementBase, IFillProperties, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+	internal partial class ChoiceElement : ElementBase, IFillProperties, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
 	{
 		public ChoiceElement()
 		{
@@ -257,7 +257,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public override void WriteAttributes(global::System.IO.TextWriter writer)
 		{
 		}
-		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteEnd(global::System.IO.TextWriter writer)
+		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(global::System.IO.TextWriter writer)
 		{
 			this.WriteAttributes(writer);
 		}
@@ -423,7 +423,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public override void WriteAttributes(global::System.IO.TextWriter writer)
 		{
 		}
-		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteEnd(global::System.IO.TextWriter writer)
+		void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteAttributes(global::System.IO.TextWriter writer)
 		{
 			this.WriteAttributes(writer);
 		}

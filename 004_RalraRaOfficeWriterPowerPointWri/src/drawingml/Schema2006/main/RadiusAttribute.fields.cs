@@ -5,5 +5,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	{
 		internal string RadiusValue;
 		internal bool RadiusSet;
+		ICopyable ICopyable.Copy() { return (ICopyable)CloneElement(); }
 	}
 }

@@ -662,7 +662,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 while (enumerator.MoveNext())
                 {
                     ColorTransformChoice fe = enumerator.Current;
-                    obj.colorTransforms.Add(((ColorTransformChoice)(fe.CloneItem())));
+                    obj.colorTransforms.Add(((ColorTransformChoice)(fe.CreateBaseElement())));
                 }
             }
             finally

@@ -138,7 +138,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Element without attributes whose child elements are skipped
 	/// </summary>
-	internal class PassThroughElement : ElementBase, ColorTransformChoice, IElementWriter
+	internal partial class PassThroughElement : ElementBase, ColorTransformChoice, IElementWriter
 	{
 
 

@@ -391,7 +391,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// Each generic transform is cloned and cast back to ColorTransformChoice before being
 			// added to the copy's list.
 			foreach (ColorTransformChoice transform in transforms) {
-				copy.transforms.Add((ColorTransformChoice)transform.Clone());
+				copy.transforms.Add((ColorTransformChoice)transform.CreateBaseElement());
 			}
 			return copy;
 		}

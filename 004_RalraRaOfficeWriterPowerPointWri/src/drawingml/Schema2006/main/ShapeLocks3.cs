@@ -97,7 +97,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 {
                     continue;
                 }
-                skipped = this.ᜀ(r);
+                skipped = this.ProcessElement(r);
                 if (skipped)
                 {
                     r.Skip();

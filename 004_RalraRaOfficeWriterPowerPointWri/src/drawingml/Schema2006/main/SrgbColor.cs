@@ -908,7 +908,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// later does not affect the other.
 			foreach (ColorTransformChoice transform in Transforms)
 			{
-				copy.Transforms.Add((ColorTransformChoice)transform.CloneTransform());
+				copy.Transforms.Add((ColorTransformChoice)transform.CreateBaseElement());
 			}
 
 			return copy;

@@ -34,5 +34,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorModifierSet Gamma;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.InverseGammaTransform InvGamma;
 		internal System.Collections.Generic.List<ColorTransformChoice> Transforms;
+		IColorChoice IColorChoice.Clone() { return (IColorChoice)CloneElement(); }
 	}
 }

@@ -733,7 +733,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // transforms in the same sequence. Each entry is copied and cast back to
             // ColorTransformItem.
             foreach (ColorTransformItem item in colorTransforms) {
-                copy.colorTransforms.Add((ColorTransformItem)item.Copy());
+                copy.colorTransforms.Add((ColorTransformItem)item.Clone());
             }
             return copy;
         }

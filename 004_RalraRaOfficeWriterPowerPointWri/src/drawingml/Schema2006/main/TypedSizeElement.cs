@@ -95,21 +95,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				// Emitted in the order type, w, len, each only when its flag is set.
 				sink.Write(" type=\"");
-				ToString(sink, type);
+				WriteValue(sink, type);
 				sink.Write("\"");
 			}
 			
 			if (has_width_ST_LongPositiveCoordinate)
 			{
 				sink.Write(" w=\"");
-				ToString(sink, width_ST_LongPositiveCoordinate);
+				WriteValue(sink, width_ST_LongPositiveCoordinate);
 				sink.Write("\"");
 			}
 			
 			if (has_height)
 			{
 				sink.Write(" len=\"");
-				ToString(sink, height);
+				WriteValue(sink, height);
 				sink.Write("\"");
 			}
 		}

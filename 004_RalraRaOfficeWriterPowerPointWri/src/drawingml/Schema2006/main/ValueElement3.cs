@@ -68,14 +68,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteElementCore(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level, bWriteAll);
 		}
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
-		{Write(writer, _parentNS, level, bWriteAll);}
+		{WriteElement(writer, _parentNS, level, bWriteAll);}
 
 		override public void WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
 		{
 			this.WriteElementCore(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level);
 		}
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
-		{Write(writer, _parentNS, level);}
+		{WriteElement(writer, _parentNS, level);}
 
 		/// <summary>
 		/// Writes the val attribute when it has been set.

@@ -9,7 +9,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// Element with no attributes and no children of its own; it is written under the drawingml
 	/// main namespace and serves as a color transform item.
 	/// </summary>
-	internal class GenericDrawingElement : ElementBase, ColorTransformItem, IElementWriter
+	internal partial class GenericDrawingElement : ElementBase, ColorTransformItem, IElementWriter
 	{
 		public GenericDrawingElement() : base()
 		{

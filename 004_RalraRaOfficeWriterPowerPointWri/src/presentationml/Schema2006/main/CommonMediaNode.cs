@@ -123,7 +123,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                         || this.__volSpecified))
             {
                 w.Write(" vol=\"");
-                Write(w, this.vol);
+                WriteValue(w, this.vol);
                 w.Write("\"");
             }
             // mute and showWhenStopped go through OnOffConverter, so the comparison follows its
@@ -132,21 +132,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                         || this.__muteSpecified))
             {
                 w.Write(" mute=\"");
-                Write(w, this.mute);
+                WriteValue(w, this.mute);
                 w.Write("\"");
             }
             if (((this.numSld != global::System.Convert.ToUInt32("1", global::System.Globalization.CultureInfo.InvariantCulture)) 
                         || this.__numSldSpecified))
             {
                 w.Write(" numSld=\"");
-                Write(w, this.numSld);
+                WriteValue(w, this.numSld);
                 w.Write("\"");
             }
             if ((RuntimeRest.OnOffConverter.IsTrue(RuntimeRest.OnOffConverter.NotEqual(this.showWhenStopped, RuntimeRest.OnOffConverter.Parse("true"))) 
                         || this.__showWhenStoppedSpecified))
             {
                 w.Write(" showWhenStopped=\"");
-                Write(w, this.showWhenStopped);
+                WriteValue(w, this.showWhenStopped);
                 w.Write("\"");
             }
         }

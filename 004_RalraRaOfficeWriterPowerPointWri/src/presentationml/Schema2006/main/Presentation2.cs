@@ -131,7 +131,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			{
 				if (((String)oVal).Length > 0)
 				{
-					this.conformance = ConformanceType.fcy(((String)oVal));
+					this.conformance = ConformanceType.Parse(((String)oVal));
 					this.conformanceSpecified = true;
 				}
 			}

@@ -25,7 +25,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal bool autoCompressPicturesSpecified;
 		internal uint bookmarkIdSeed;
 		internal bool bookmarkIdSeedSpecified;
-		internal string conformance;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.sharedTypes.ConformanceType conformance;
 		internal bool conformanceSpecified;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.SlideMasterIdList slideMasterIdList;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.SlideIdList slideIdList;

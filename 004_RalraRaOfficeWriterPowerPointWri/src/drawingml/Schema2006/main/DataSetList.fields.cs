@@ -1,0 +1,8 @@
+// Field half of DataSetList, written from the uses in DataSetList.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class DataSetList
+	{
+		IDataSetCollection IDataSetCollection.CreateCopy() { return (IDataSetCollection)CloneElement(); }
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of EmptyGraphicFrameLocks, written from the uses in EmptyGraphicFrameLocks.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class EmptyGraphicFrameLocks
+	{
+		ColorTransformChoice ColorTransformChoice.CreateBaseElement() { return (ColorTransformChoice)CloneElement(); }
+	}
+}

@@ -1,0 +1,8 @@
+// Field half of FillStubC, written from the uses in main.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class FillStubC
+	{
+		IFillProperties IFillProperties.Duplicate() { return (IFillProperties)CloneElement(); }
+	}
+}
