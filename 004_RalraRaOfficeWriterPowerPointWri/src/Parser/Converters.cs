@@ -97,7 +97,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	/// A typed view over a list shared by the items of an xsd:choice that repeats: adding puts the
 	/// item into the shared list, so document order across kinds is kept.
 	/// </summary>
-	internal class ChoiceList<TItem, TBase> : IEnumerable<TItem> where TItem : TBase
+	internal class ChoiceList<TItem, TBase> : IList<TItem> where TItem : TBase
 	{
 		private readonly List<TBase> items;
 
@@ -106,9 +106,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			this.items = items;
 		}
 
-		public void Add(TItem item)
+		private int SharedIndex(int index)
 		{
-			items.Add(item);
+			int n = 0;
+			for (int i = 0; i < items.Count; i++)
+				if (items[i] is TItem && n++ == index)
+					return i;
+			return -1;
+		}
+
+		public TItem this[int index]
+		{
+			get
+			{
+				int i = SharedIndex(index);
+				if (i < 0)
+					throw new ArgumentOutOfRangeException("index");
+				return (TItem)items[i];
+			}
+			set
+			{
+				int i = SharedIndex(index);
+				if (i < 0)
+					throw new ArgumentOutOfRangeException("index");
+				items[i] = value;
+			}
 		}
 
 		public int Count
@@ -121,6 +143,69 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 						n++;
 				return n;
 			}
+		}
+
+		public bool IsReadOnly
+		{
+			get { return false; }
+		}
+
+		public void Add(TItem item)
+		{
+			items.Add(item);
+		}
+
+		/// <summary>Inserts before the index-th item of this kind, or at the end of the shared list.</summary>
+		public void Insert(int index, TItem item)
+		{
+			int i = SharedIndex(index);
+			if (i < 0)
+				items.Add(item);
+			else
+				items.Insert(i, item);
+		}
+
+		public int IndexOf(TItem item)
+		{
+			int n = 0;
+			foreach (TBase x in items)
+			{
+				if (!(x is TItem))
+					continue;
+				if (object.Equals(x, item))
+					return n;
+				n++;
+			}
+			return -1;
+		}
+
+		public void RemoveAt(int index)
+		{
+			int i = SharedIndex(index);
+			if (i < 0)
+				throw new ArgumentOutOfRangeException("index");
+			items.RemoveAt(i);
+		}
+
+		public bool Remove(TItem item)
+		{
+			return items.Remove(item);
+		}
+
+		public bool Contains(TItem item)
+		{
+			return IndexOf(item) >= 0;
+		}
+
+		public void Clear()
+		{
+			items.RemoveAll(x => x is TItem);
+		}
+
+		public void CopyTo(TItem[] array, int arrayIndex)
+		{
+			foreach (TItem item in this)
+				array[arrayIndex++] = item;
 		}
 
 		public IEnumerator<TItem> GetEnumerator()

@@ -66,6 +66,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			return reader.NodeType == XmlNodeType.Element && reader.NamespaceURI == MarkupCompatibilityNamespace;
 		}
 
+		/// <summary>Reads the element the reader sits on, whole, as XML kept for writing back.</summary>
+		public XmlElement ReadAnyElement(XmlReader reader)
+		{
+			return (XmlElement)new XmlDocument().ReadNode(reader);
+		}
+
 		public void WriteElementCore(TextWriter writer, string name, string ns, WriteContext context)
 		{
 			WriteElementCore(writer, name, ns, context, false);

@@ -26,7 +26,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public AngleTransform() : base() { }
 		public AngleTransform(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal enum BlackWhiteMode { ᜀ, ᜁ }
 	internal partial class BlendedFill : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
 		public BlendedFill() : base() { }
@@ -288,9 +287,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
-	internal enum CalcModeKind { Parse }
-	internal enum ColorSpaceType { Parse }
-	internal enum DirectionType2 { Parse }
 	internal partial class PresentationTags : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
 		public PresentationTags() : base() { }
@@ -301,7 +297,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public SlideBackground() : base() { }
 		public SlideBackground(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal enum ValueTypeKind { Parse }
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docPropsVTypes
 {
@@ -343,7 +338,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public ExtensionList() : base() { }
 		public ExtensionList(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal enum PathTypeParser { ConvertToPathShadeType }
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {

@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			AdjustHandleList newSyncObj = new AdjustHandleList();
 			foreach(ElementBase currentChild in this.allChoices)
 			{
-				newSyncObj.allChoices.Add(currentChild.Clone());
+				newSyncObj.allChoices.Add(currentChild.CloneElement());
 			}
 			
 			

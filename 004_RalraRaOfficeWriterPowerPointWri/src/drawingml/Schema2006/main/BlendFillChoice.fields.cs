@@ -12,5 +12,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.PatternFill pattFill;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlendFillChoice.FillKind fillKind;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GroupFill grpFill;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ᝆ blend;
 	}
 }

@@ -723,9 +723,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				result.name = name;
 			}
 			result.cont = cont == null ? null : cont.CloneBlip();
-			result.effect = effect == null ? null : effect.CloneElement();
+			result.effect = effect == null ? null : effect.CloneTyped();
 			result.alphaBiLevel = alphaBiLevel == null ? null : alphaBiLevel.CloneBiLevel();
-			result.alphaCeiling = alphaCeiling == null ? null : alphaCeiling.CloneElement();
+			result.alphaCeiling = alphaCeiling == null ? null : alphaCeiling.CloneTyped();
 			result.alphaFloor = alphaFloor == null ? null : alphaFloor.CloneTextElement();
 			result.alphaInv = alphaInv == null ? null : alphaInv.DeepCopy();
 			result.alphaMod = alphaMod == null ? null : alphaMod.DeepCopy();

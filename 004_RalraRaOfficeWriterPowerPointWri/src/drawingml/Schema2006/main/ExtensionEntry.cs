@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					}
 					// Each non-skipped child replaces the previous one, so only the last child
 					// element is kept.
-					childElement = ProcessElement(current);
+					childElement = ReadAnyElement(current);
 
 					continue;
 				}

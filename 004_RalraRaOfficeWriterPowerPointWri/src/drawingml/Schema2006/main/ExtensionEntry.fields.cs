@@ -5,7 +5,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	{
 		internal string uriValue;
 		internal bool uriSet;
-		internal bool childElement;
+		internal System.Xml.XmlElement childElement;
 		internal ExtensionEntry Copy() { return (ExtensionEntry)CloneElement(); }
 	}
 }

@@ -322,7 +322,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				// is kept and no instances are shared.
 				foreach (ElementBase child in children)
 				{
-					copy.children.Add(child.ᜆ());
+					copy.children.Add(child.CloneElement());
 				}
 				// dgm is assigned by reference, not copied.
 				copy.dgm = dgm;

@@ -20,5 +20,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ArcToElement, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> arcToList;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.QuadBezierToElement, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> quadBezToList;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.CubicBezierToElement, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> cubicBezToList;
+		internal object userData;
 	}
 }

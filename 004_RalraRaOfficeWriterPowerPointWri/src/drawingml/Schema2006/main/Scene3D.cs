@@ -214,7 +214,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public Scene3D Clone()
         {
             Scene3D clone = new Scene3D();
-            clone.camera = this.camera == null ? null : this.camera.CloneElement();
+            clone.camera = this.camera == null ? null : (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.PresetGeometry)this.camera.CloneElement();
             clone.lightRig = this.lightRig == null ? null : this.lightRig.Clone();
             clone.backdrop = this.backdrop == null ? null : this.backdrop.Clone();
             clone.extensionList = this.extensionList == null ? null : this.extensionList.Clone();

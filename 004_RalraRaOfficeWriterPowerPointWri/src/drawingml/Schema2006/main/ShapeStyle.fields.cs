@@ -9,6 +9,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal ShapeStyle DeepCopy() { return (ShapeStyle)CloneElement(); }
 		internal ShapeStyle CopyStyle() { return (ShapeStyle)CloneElement(); }
 		internal ShapeStyle Duplicate() { return (ShapeStyle)CloneElement(); }
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.FontReference FontReference;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorElement FontReference;
 	}
 }

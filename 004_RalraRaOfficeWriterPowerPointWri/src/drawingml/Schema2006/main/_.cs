@@ -315,7 +315,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                         : this.tile.CloneState());
             copy.stretch = ((this.stretch == null) 
                         ? null
-                        : this.stretch.CloneElement());
+                        : (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.StretchProperties)this.stretch.CloneElement());
             copy.fillMode = this.fillMode;
             return copy;
         }

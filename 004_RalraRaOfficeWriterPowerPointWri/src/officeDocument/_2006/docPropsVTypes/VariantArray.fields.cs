@@ -27,5 +27,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 		internal System.Collections.Generic.List<string> errorItems;
 		internal System.Collections.Generic.List<string> currencyItems;
 		internal string baseType;
+		internal object tag;
 	}
 }

@@ -17,5 +17,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SetAnimation, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> setNodes;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AudioMediaNode, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> audioNodes;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.VideoMediaNode, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> videoNodes;
+		internal object extraData;
 	}
 }

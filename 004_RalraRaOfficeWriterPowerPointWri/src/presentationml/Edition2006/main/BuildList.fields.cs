@@ -8,5 +8,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.BuildGraphic, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> diagramBuilds;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.BuildOleChart, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> oleChartBuilds;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.BuildParagraph, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> graphicBuilds;
+		internal object extraData;
 	}
 }

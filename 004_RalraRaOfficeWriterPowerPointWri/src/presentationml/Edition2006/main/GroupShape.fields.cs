@@ -13,5 +13,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Picture2, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> pictures;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SlideMasterReference, RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase> contentParts;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ModifiableExtensionList extensionList;
+		internal object tag;
 	}
 }

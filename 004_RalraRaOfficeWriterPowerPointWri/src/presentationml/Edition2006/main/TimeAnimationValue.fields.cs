@@ -12,5 +12,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PercentTimeValue asm;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter asj;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeAnimationValue.co asn;
+		internal object ង;
 	}
 }

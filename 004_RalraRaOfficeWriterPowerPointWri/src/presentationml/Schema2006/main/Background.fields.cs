@@ -8,5 +8,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.Background.BackgroundKind kind;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList backgroundProperties;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.StyleReferenceElement styleReference;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode bwMode;
 	}
 }

@@ -433,8 +433,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 			result.commonBehavior = ((commonBehavior != null) ? commonBehavior.CloneBehavior() : null);
 			result.byValue = ((byValue != null) ? byValue.CloneColor() : null);
-			result.fromEffect = ((fromEffect != null) ? fromEffect.CloneElement() : null);
-			result.toEffect = ((toEffect != null) ? toEffect.CloneElement() : null);
+			result.fromEffect = ((fromEffect != null) ? (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BulletColorElement)fromEffect.CloneElement() : null);
+			result.toEffect = ((toEffect != null) ? (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BulletColorElement)toEffect.CloneElement() : null);
 			return result;
 		}
 

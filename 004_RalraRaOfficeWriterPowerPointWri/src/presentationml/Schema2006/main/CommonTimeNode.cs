@@ -672,8 +672,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // lists use Clone. Each child type provides its own copy method.
             clone.stCondLst = stCondLst == null ? null : stCondLst.DeepCopy();
             clone.endCondLst = endCondLst == null ? null : endCondLst.DeepCopy();
-            clone.endSync = endSync == null ? null : endSync.CloneElement();
-            clone.iterate = iterate == null ? null : iterate.CloneElement();
+            clone.endSync = endSync == null ? null : endSync.CloneTyped();
+            clone.iterate = iterate == null ? null : iterate.CloneTyped();
             clone.childTnLst = childTnLst == null ? null : childTnLst.Clone();
             clone.subTnLst = subTnLst == null ? null : subTnLst.Clone();
             return clone;

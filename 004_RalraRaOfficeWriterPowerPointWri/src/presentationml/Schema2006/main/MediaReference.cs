@@ -201,7 +201,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 writer.Write("\n");
                 if ((this.tv != null))
                 {
-                    this.tv.ᜁ(writer, "audioCd", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.tv.Write(writer, "audioCd", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -225,7 +225,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 writer.Write("\n");
                 if ((this.tx != null))
                 {
-                    this.tx.ᜁ(writer, "audioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.tx.Write(writer, "audioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -237,7 +237,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 writer.Write("\n");
                 if ((this.ty != null))
                 {
-                    this.ty.ᜁ(writer, "videoFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.ty.Write(writer, "videoFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -249,7 +249,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 writer.Write("\n");
                 if ((this.tz != null))
                 {
-                    this.tz.ᜁ(writer, "quickTimeFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.tz.Write(writer, "quickTimeFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }

@@ -524,7 +524,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (split != null)
                 {
-                    split.ᜁ(w, @"split", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    split.Write(w, @"split", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }
@@ -560,7 +560,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 w.Write("\n");
                 if (wheel != null)
                 {
-                    wheel.ᜁ(w, @"wheel", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                    wheel.Write(w, @"wheel", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
         }

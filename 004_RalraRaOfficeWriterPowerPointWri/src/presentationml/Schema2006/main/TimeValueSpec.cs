@@ -158,8 +158,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			copy.backwardsSpecified = backwardsSpecified;
 			// Children are cloned rather than shared, so editing the copy never changes the source
 			// tree.
-			copy.absoluteTime = absoluteTime == null ? null : absoluteTime.CloneElement();
-			copy.percentTime = percentTime == null ? null : percentTime.CloneElement();
+			copy.absoluteTime = absoluteTime == null ? null : absoluteTime.CloneTyped();
+			copy.percentTime = percentTime == null ? null : percentTime.CloneTyped();
 			copy.valueKind = valueKind;
 			return copy;
 		}

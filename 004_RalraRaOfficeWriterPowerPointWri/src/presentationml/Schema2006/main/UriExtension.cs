@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     xmlReader.Skip();
                 }
                 else {
-                    yy = ((ElementBase)(this)).ProcessElement(xmlReader);
+                    yy = ((ElementBase)(this)).ReadAnyElement(xmlReader);
                 }
             }
         }

@@ -5,7 +5,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 	{
 		internal string yw;
 		internal bool yx;
-		internal bool yy;
+		internal System.Xml.XmlElement yy;
 		internal UriExtension DeepCopy() { return (UriExtension)CloneElement(); }
 		internal UriExtension ᜆ() { return (UriExtension)CloneElement(); }
 	}

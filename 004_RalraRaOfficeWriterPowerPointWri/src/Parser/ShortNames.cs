@@ -1,0 +1,110 @@
+// Value types and element classes the element classes name under left-over short names: values keep their
+// schema token, elements are kept as read.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
+{
+	internal struct ᝆ
+	{
+		private string token;
+
+		public static implicit operator string(ᝆ value) { return value.token; }
+		public static implicit operator ᝆ(string token) { ᝆ value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ(string text) { return text; }
+	}
+	internal struct ᝌ
+	{
+		private string token;
+
+		public static implicit operator string(ᝌ value) { return value.token; }
+		public static implicit operator ᝌ(string token) { ᝌ value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ() { return null; }
+		public static string ᜀ(string text) { return text; }
+		public static bool ᜀ(string a, string b) { return a != b; }
+	}
+	internal struct bd
+	{
+		private string token;
+
+		public static implicit operator string(bd value) { return value.token; }
+		public static implicit operator bd(string token) { bd value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ(string text) { return text; }
+		public static bool ᜀ(string a, string b) { return a != b; }
+		public static string ᜇ() { return null; }
+	}
+	internal struct ᜯ
+	{
+		private string token;
+
+		public static implicit operator string(ᜯ value) { return value.token; }
+		public static implicit operator ᜯ(string token) { ᜯ value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ(string text) { return text; }
+		public static bool ᜀ(string a, string b) { return a != b; }
+		public static string ᜁ() { return null; }
+	}
+	internal struct BlipType
+	{
+		private string token;
+
+		public static implicit operator string(BlipType value) { return value.token; }
+		public static implicit operator BlipType(string token) { BlipType value; value.token = token; return value; }
+		public override string ToString() { return token; }
+	}
+	internal struct ST_PathFillMode
+	{
+		private string token;
+
+		public static implicit operator string(ST_PathFillMode value) { return value.token; }
+		public static implicit operator ST_PathFillMode(string token) { ST_PathFillMode value; value.token = token; return value; }
+		public override string ToString() { return token; }
+	}
+}
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
+{
+	internal struct GroupFill
+	{
+		private string token;
+
+		public static implicit operator string(GroupFill value) { return value.token; }
+		public static implicit operator GroupFill(string token) { GroupFill value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ(string text) { return text; }
+		public static bool ᜀ(string a, string b) { return a != b; }
+		public static string ᜂ() { return null; }
+	}
+	internal partial class ᝍ : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	{
+		public ᝍ() : base() { }
+		public ᝍ(System.Xml.XmlReader reader) : base(reader) { }
+	}
+	internal partial class ᝎ : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	{
+		public ᝎ() : base() { }
+		public ᝎ(System.Xml.XmlReader reader) : base(reader) { }
+	}
+}
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	internal partial class ez : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	{
+		public ez() : base() { }
+		public ez(System.Xml.XmlReader reader) : base(reader) { }
+	}
+	internal partial class fb : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	{
+		public fb() : base() { }
+		public fb(System.Xml.XmlReader reader) : base(reader) { }
+	}
+	internal partial class jy : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	{
+		public jy() : base() { }
+		public jy(System.Xml.XmlReader reader) : base(reader) { }
+	}
+	internal partial class hr : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	{
+		public hr() : base() { }
+		public hr(System.Xml.XmlReader reader) : base(reader) { }
+	}
+}
