@@ -14,7 +14,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	{
 		internal const string MarkupCompatibilityNamespace = "http://schemas.openxmlformats.org/markup-compatibility/2006";
 
-		private static readonly Dictionary<string, string> choiceNames = new Dictionary<string, string>();
+		private readonly Dictionary<string, string> choiceNames = new Dictionary<string, string>();
 
 		/// <summary>A new element: attribute defaults, required children, empty collections.</summary>
 		protected ElementBase()
@@ -207,16 +207,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		/// <summary>Registers the element name a choice slot uses for an item type.</summary>
 		protected void RegisterChoice(string slot, Type type, string elementName)
 		{
-			lock (choiceNames)
-				choiceNames[slot + "|" + type.FullName] = elementName;
+			choiceNames[slot + "|" + type.FullName] = elementName;
 		}
 
-		/// <summary>The element name registered for the item's type in a choice slot.</summary>
-		protected string GetElementName(string slot, object item)
+		/// <summary>The element name registered for an item type (or an item's type) in a choice slot.</summary>
+		protected string GetElementName(string slot, object itemOrType)
 		{
+			Type type = itemOrType as Type ?? itemOrType.GetType();
 			string name;
-			lock (choiceNames)
-				choiceNames.TryGetValue(slot + "|" + item.GetType().FullName, out name);
+			choiceNames.TryGetValue(slot + "|" + type.FullName, out name);
 			return name;
 		}
 	}

@@ -249,11 +249,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public ScRgbColor() : base() { }
 		public ScRgbColor(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal partial class ShapeTree : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
-	{
-		public ShapeTree() : base() { }
-		public ShapeTree(System.Xml.XmlReader reader) : base(reader) { }
-	}
 	internal partial class StripsTransition : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
 		public StripsTransition() : base() { }

@@ -1,0 +1,76 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using System.Xml.Linq;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main;
+using Xunit;
+using P = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
+{
+	public class ParserRoundTripTests
+	{
+		private const string Ns = "xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" xmlns:p=\"http://schemas.openxmlformats.org/presentationml/2006/main\"";
+
+		private const string SlideXml =
+			"<p:sld " + Ns + "><p:cSld><p:spTree>" +
+			"<p:nvGrpSpPr><p:cNvPr id=\"1\" name=\"\"/><p:cNvGrpSpPr/><p:nvPr/></p:nvGrpSpPr>" +
+			"<p:grpSpPr><a:xfrm><a:off x=\"0\" y=\"0\"/><a:ext cx=\"0\" cy=\"0\"/><a:chOff x=\"0\" y=\"0\"/><a:chExt cx=\"0\" cy=\"0\"/></a:xfrm></p:grpSpPr>" +
+			"<p:sp><p:nvSpPr><p:cNvPr id=\"2\" name=\"Title 1\"/><p:cNvSpPr><a:spLocks noGrp=\"1\"/></p:cNvSpPr><p:nvPr><p:ph type=\"title\"/></p:nvPr></p:nvSpPr>" +
+			"<p:spPr/>" +
+			"<p:txBody><a:bodyPr/><a:lstStyle/><a:p><a:r><a:rPr lang=\"en-US\" dirty=\"0\"/><a:t>%%=DataSource1.DataValue &amp; more</a:t></a:r>" +
+			"<a:r><a:rPr lang=\"en-US\" b=\"1\"/><a:t> second</a:t></a:r></a:p></p:txBody></p:sp>" +
+			"</p:spTree></p:cSld><p:clrMapOvr><a:masterClrMapping/></p:clrMapOvr></p:sld>";
+
+		private static XmlReader Reader(string xml)
+		{
+			XmlReader reader = XmlReader.Create(new StringReader(xml));
+			reader.MoveToContent();
+			return reader;
+		}
+
+		private static string Write(ElementBase element, string name)
+		{
+			StringWriter writer = new StringWriter();
+			element.WriteElement(writer, name, new WriteContext(), true);
+			return writer.ToString();
+		}
+
+		// Element names, attributes in name order and text: attribute order and namespace
+		// declarations are not part of the content.
+		private static string Canonical(XElement element)
+		{
+			StringBuilder text = new StringBuilder("<" + element.Name);
+			foreach (XAttribute attribute in element.Attributes().Where(a => !a.IsNamespaceDeclaration).OrderBy(a => a.Name.ToString()))
+				text.Append(" " + attribute.Name + "=" + attribute.Value);
+			text.Append(">");
+			foreach (XNode node in element.Nodes())
+				text.Append(node is XElement ? Canonical((XElement)node) : ((XText)node).Value);
+			return text.Append("</>").ToString();
+		}
+
+		private static void AssertSameXml(string expected, string written)
+		{
+			XElement actual = null;
+			try
+			{
+				actual = XElement.Parse(written);
+			}
+			catch (XmlException e)
+			{
+				Assert.True(false, e.Message + "\n" + written);
+			}
+			Assert.Equal(Canonical(XElement.Parse(expected)), Canonical(actual));
+		}
+
+		[Fact]
+		public void SlideWithShapeTextBodyAndRunsRoundTrips()
+		{
+			P.Slide2 slide = new P.Slide2(Reader(SlideXml));
+			string written = Write(slide, "sld");
+			AssertSameXml(SlideXml, written);
+		}
+	}
+}
