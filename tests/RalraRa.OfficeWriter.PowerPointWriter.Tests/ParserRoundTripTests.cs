@@ -72,5 +72,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 			string written = Write(slide, "sld");
 			AssertSameXml(SlideXml, written);
 		}
+
+		[Fact]
+		public void PresentationWithSlideIdListRoundTrips()
+		{
+			string xml = "<p:presentation " + Ns + " saveSubsetFonts=\"1\">" +
+				"<p:sldMasterIdLst><p:sldMasterId id=\"2147483648\" r:id=\"rId1\"/></p:sldMasterIdLst>" +
+				"<p:sldIdLst><p:sldId id=\"256\" r:id=\"rId2\"/><p:sldId id=\"257\" r:id=\"rId3\"/></p:sldIdLst>" +
+				"<p:sldSz cx=\"9144000\" cy=\"6858000\" type=\"screen4x3\"/><p:notesSz cx=\"6858000\" cy=\"9144000\"/>" +
+				"</p:presentation>";
+			P.Presentation2 presentation = new P.Presentation2(Reader(xml));
+			AssertSameXml(xml, Write(presentation, "presentation"));
+			Assert.Equal(new[] { "rId2", "rId3" }, presentation.SlideIdList.SlideIds.Select(id => id.RelationshipId));
+		}
+
+		[Fact]
+		public void ParagraphKeepsTheOrderOfMixedRunKinds()
+		{
+			string xml = "<a:p " + Ns + "><a:r><a:t>one</a:t></a:r><a:br/><a:r><a:t>two</a:t></a:r>" +
+				"<a:fld id=\"{B6F15528-21DE-4FAA-801E-634DDDAF4B2B}\" type=\"slidenum\"><a:t>3</a:t></a:fld><a:r><a:t>four</a:t></a:r></a:p>";
+			Paragraph paragraph = new Paragraph(Reader(xml));
+			AssertSameXml(xml, Write(paragraph, "p"));
+		}
+
+		[Fact]
+		public void CloneOfARunIsDeep()
+		{
+			string xml = "<a:r " + Ns + "><a:rPr lang=\"en-US\"/><a:t>text</a:t></a:r>";
+			TextRun run = new TextRun(Reader(xml));
+			TextRun copy = (TextRun)run.CloneElement();
+			Assert.NotSame(run.RunProperties, copy.RunProperties);
+			AssertSameXml(xml, Write(copy, "r"));
+		}
 	}
 }
