@@ -87,6 +87,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			return new BooleanConverter(value);
 		}
 
+		public static implicit operator BooleanConverter(bool? value)
+		{
+			return new BooleanConverter(value == true);
+		}
+
 		public override string ToString()
 		{
 			return Value ? "true" : "false";

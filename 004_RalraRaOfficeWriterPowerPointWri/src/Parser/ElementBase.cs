@@ -61,7 +61,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		/// True when the child element the reader sits on is not content of this element
 		/// (markup-compatibility wrappers); the caller skips it.
 		/// </summary>
-		public bool ProcessElement(XmlReader reader)
+		public virtual bool ProcessElement(XmlReader reader)
 		{
 			return reader.NodeType == XmlNodeType.Element && reader.NamespaceURI == MarkupCompatibilityNamespace;
 		}

@@ -108,3 +108,87 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public hr(System.Xml.XmlReader reader) : base(reader) { }
 	}
 }
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
+{
+	internal struct ង
+	{
+		private string token;
+
+		public static implicit operator string(ង value) { return value.token; }
+		public static implicit operator ង(string token) { ង value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ(string text) { return text; }
+		public static bool ᜀ(string a, string b) { return a != b; }
+		public static string ᜂ() { return null; }
+	}
+	internal struct ᝦ
+	{
+		private string token;
+
+		public static implicit operator string(ᝦ value) { return value.token; }
+		public static implicit operator ᝦ(string token) { ᝦ value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ(string text) { return text; }
+	}
+	internal struct ᝧ
+	{
+		private string token;
+
+		public static implicit operator string(ᝧ value) { return value.token; }
+		public static implicit operator ᝧ(string token) { ᝧ value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ(string text) { return text; }
+	}
+	internal struct GuidConverter
+	{
+		private string token;
+
+		public static implicit operator string(GuidConverter value) { return value.token; }
+		public static implicit operator GuidConverter(string token) { GuidConverter value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string GetDefault() { return null; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string Parse(string text) { return text; }
+	}
+	internal struct BuildStepConverter
+	{
+		private string token;
+
+		public static implicit operator string(BuildStepConverter value) { return value.token; }
+		public static implicit operator BuildStepConverter(string token) { BuildStepConverter value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string Parse(string text) { return text; }
+	}
+}
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.sharedTypes
+{
+	internal struct SharedTypeParser
+	{
+		private string token;
+
+		public static implicit operator string(SharedTypeParser value) { return value.token; }
+		public static implicit operator SharedTypeParser(string token) { SharedTypeParser value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ParseConformanceClass(string text) { return text; }
+	}
+}
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	internal partial class ExtensionList : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	{
+		public ExtensionList() : base() { }
+		public ExtensionList(System.Xml.XmlReader reader) : base(reader) { }
+	}
+}
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	internal struct ICustomGeometry
+	{
+		private string token;
+
+		public static implicit operator string(ICustomGeometry value) { return value.token; }
+		public static implicit operator ICustomGeometry(string token) { ICustomGeometry value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ(string text) { return text; }
+	}
+}

@@ -799,6 +799,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static bool IsDifferent(string a, string b) { return a != b; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
+		public static string FromStringToEnum(string text) { return text; }
 	}
 	internal struct StepParser
 	{

@@ -43,10 +43,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				// TryReadChild always returns false here, so every element child goes to
 				// ParseUnknown.
-				bFoundChoice = this.TryReadChild(reader);
+				bFoundChoice = this.ProcessElement(reader);
 				if (!bFoundChoice)
 				{
-					this.Elements.Add(this.ProcessElement(reader));
+					this.Elements.Add(this.ReadAnyElement(reader));
 					// Setting the flag stops the next Read, on the assumption that ParseUnknown
 					// has already moved the reader past the element.
 					bFoundChoice = true;
@@ -135,7 +135,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return Clone();
 		}
 		
-		protected override bool TryReadChild(XmlReader reader)
+		public override bool ProcessElement(XmlReader reader)
 		{
 			return false;
 		}

@@ -291,7 +291,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             {
                 // Segments are copied one by one, so changes to the clone's path do not reach this
                 // one. userData is assigned as a reference.
-                retVal.choiceList0.Add(item.Copy());
+                retVal.choiceList0.Add(item.CloneElement());
             }
 			retVal.userData = userData;
 			return retVal;

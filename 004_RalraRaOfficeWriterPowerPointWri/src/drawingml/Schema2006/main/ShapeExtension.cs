@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 else
                 {
-                    this.dfp = this.ProcessElement(r);
+                    this.dfp = this.ReadAnyElement(r);
                 }
             }
 		}

@@ -5,6 +5,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	{
 		internal string dfn;
 		internal bool dfo;
-		internal bool dfp;
+		internal System.Xml.XmlElement dfp;
 	}
 }

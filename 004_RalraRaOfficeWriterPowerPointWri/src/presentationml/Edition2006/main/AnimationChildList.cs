@@ -290,7 +290,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     for (; enumerator.MoveNext(); ) {
                         ElementBase child;
                         child = enumerator.Current;
-                        copy.children.Add(child.DeepClone());
+                        copy.children.Add(child.CloneElement());
                     }
                 }
                 finally {

@@ -17,6 +17,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Blip2 effectDagProperties;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.BackgroundProperties.FillKind fillChoice;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.BackgroundProperties.EffectKind effectChoice;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList extensionListProperties;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ExtensionList extensionListProperties;
 	}
 }

@@ -5,7 +5,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	{
 		internal string ExtensionUri;
 		internal bool ExtensionUriSpecified;
-		internal bool Content;
+		internal System.Xml.XmlElement Content;
 		internal Extension Copy() { return (Extension)CloneElement(); }
 	}
 }

@@ -51,7 +51,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
 
                 // Any other element is kept as raw XML
-                Content = ProcessElement(reader);
+                Content = ReadAnyElement(reader);
             }
         }
 

@@ -5,6 +5,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	{
 		internal string RelationshipId;
 		internal bool HasRelationshipId;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList Extensions;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ExtensionList Extensions;
 	}
 }

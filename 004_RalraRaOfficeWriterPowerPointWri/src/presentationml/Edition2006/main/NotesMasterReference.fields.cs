@@ -5,6 +5,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	{
 		internal string relationshipId;
 		internal bool hasRelationshipId;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList extensionList;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ExtensionList extensionList;
 	}
 }

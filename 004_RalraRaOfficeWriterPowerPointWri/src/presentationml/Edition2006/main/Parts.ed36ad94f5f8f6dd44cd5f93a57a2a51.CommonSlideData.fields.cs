@@ -9,6 +9,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ControlList controls;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SlideBackground background;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PresentationTags customerDataList;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList extensionList;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ExtensionList extensionList;
 	}
 }

@@ -5,13 +5,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	{
 		internal string ash;
 		internal bool asi;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter @asj;
+		
 		internal bool ask;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AbsoluteTimeValue asl;
 		internal enum co { ᜀ, ᜁ }
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PercentTimeValue asm;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter asj;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeAnimationValue.co asn;
-		internal object ង;
+
 	}
 }

@@ -15,6 +15,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		internal bool imgHSet;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Picture2 pic;
 		internal OleObject Copy() { return (OleObject)CloneElement(); }
-		internal object extLst;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ExtensionList extLst;
 	}
 }

@@ -440,7 +440,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
    writer.Write("\n");
    if(extLst!=(null))
    {
-    extLst.schemaGenerate(writer,"extLst","http://schemas.openxmlformats.org/presentationml/2006/main",context);
+    extLst.Write(writer,"extLst","http://schemas.openxmlformats.org/presentationml/2006/main",context);
    }
   }
   /// <summary>

@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		internal uint showId;
 		internal bool showIdSpecified;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SlideList slideList;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList extensionList;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ExtensionList extensionList;
 		internal CustomShow CreateCopy() { return (CustomShow)CloneElement(); }
 	}
 }

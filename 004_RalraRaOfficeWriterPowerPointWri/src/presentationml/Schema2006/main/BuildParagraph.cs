@@ -328,10 +328,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
         public override void WriteChildren(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
         {
-            this.WriteChildren(writer, options);
+            this.WriteChildElements(writer, options);
         }
         
-        public void WriteChildren(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+        public void WriteChildElements(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
         {
             // The newline is written even when there is no tmplLst.
             writer.Write("\n");

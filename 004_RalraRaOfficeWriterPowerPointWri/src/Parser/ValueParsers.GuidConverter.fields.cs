@@ -1,7 +1,0 @@
-// Field half of GuidConverter, written from the uses in ValueParsers.cs.
-namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
-{
-	partial class GuidConverter
-	{
-	}
-}
