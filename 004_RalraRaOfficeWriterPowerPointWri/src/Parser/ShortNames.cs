@@ -192,3 +192,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public static string ᜀ(string text) { return text; }
 	}
 }
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
+{
+	internal struct ᜅ
+	{
+		private string token;
+
+		public static implicit operator string(ᜅ value) { return value.token; }
+		public static implicit operator ᜅ(string token) { ᜅ value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ(string text) { return text; }
+	}
+}

@@ -269,7 +269,7 @@ public override void WriteElement(System.IO.TextWriter writer,System.String name
     // Writes this array as a child element in the docPropsVTypes namespace.
     this.WriteElementCore(writer,name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema, topLevel);
 }
-public override void WriteDocument(System.IO.TextWriter writer,System.String name,S.WriteContext schema)
+public override void WriteElement(System.IO.TextWriter writer,System.String name,S.WriteContext schema)
 {
     // Writes this array as the root of a document in the same namespace.
     this.WriteElementCore(writer,name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema);
@@ -281,13 +281,13 @@ public override void WriteDocument(System.IO.TextWriter writer,System.String nam
 public override void WriteAttributes(System.IO.TextWriter writer)
 {
     writer.Write(" lBounds=\"");
-    VTypeElement.ᜀ(writer,ewv);
+    VTypeElement.WriteValue(writer,ewv);
     writer.Write("\"");
     writer.Write(" uBounds=\"");
-    VTypeElement.ᜀ(writer,ewx);
+    VTypeElement.WriteValue(writer,ewx);
     writer.Write("\"");
     writer.Write(" baseType=\"");
-    VTypeElement.ᜀ(writer,ewz);
+    VTypeElement.WriteValue(writer,ewz);
     writer.Write("\"");
 }
 /// <summary>
@@ -326,7 +326,7 @@ public void WriteVariants(System.IO.TextWriter writer,S.WriteContext schema)
             if (item9 != null) {
                 // The element name comes from the ChoiceList0 registration for the item's runtime
                 // type.
-                item9.ᜁ(writer, this.GetElementName("ChoiceList0", item9.GetType()), "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema);
+                item9.Write(writer, this.GetElementName("ChoiceList0", item9.GetType()), "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema);
             }
         }
     }
@@ -335,7 +335,7 @@ public void WriteInt8Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exd != null) {
         foreach(var item10 in exd) {
-            VTypeElement.ᜀ(writer,schema,"i1","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item10);
+            VTypeElement.WriteSimpleElement(writer,schema,"i1","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item10);
         }
     }
 }
@@ -343,7 +343,7 @@ public void WriteInt16Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exe != null) {
         foreach(var item11 in exe) {
-            VTypeElement.ᜀ(writer,schema,"i2","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item11);
+            VTypeElement.WriteSimpleElement(writer,schema,"i2","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item11);
         }
     }
 }
@@ -351,7 +351,7 @@ public void WriteInt32Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exf != null) {
         foreach(var item12 in exf) {
-            VTypeElement.ᜀ(writer,schema,"i4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item12);
+            VTypeElement.WriteSimpleElement(writer,schema,"i4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item12);
         }
     }
 }
@@ -359,7 +359,7 @@ public void WriteIntValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exg != null) {
         foreach(var item13 in exg) {
-            VTypeElement.ᜀ(writer,schema,"int","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item13);
+            VTypeElement.WriteSimpleElement(writer,schema,"int","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item13);
         }
     }
 }
@@ -367,7 +367,7 @@ public void WriteUInt8Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exh != null) {
         foreach(var item14 in exh) {
-            VTypeElement.ᜀ(writer,schema,"ui1","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item14);
+            VTypeElement.WriteSimpleElement(writer,schema,"ui1","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item14);
         }
     }
 }
@@ -375,7 +375,7 @@ public void WriteUInt16Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exi != null) {
         foreach(var item15 in exi) {
-            VTypeElement.ᜀ(writer,schema,"ui2","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item15);
+            VTypeElement.WriteSimpleElement(writer,schema,"ui2","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item15);
         }
     }
 }
@@ -383,7 +383,7 @@ public void WriteUInt32Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exj != null) {
         foreach(var item16 in exj) {
-            VTypeElement.ᜀ(writer,schema,"ui4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item16);
+            VTypeElement.WriteSimpleElement(writer,schema,"ui4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item16);
         }
     }
 }
@@ -391,7 +391,7 @@ public void WriteUIntValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exk != null) {
         foreach(var item17 in exk) {
-            VTypeElement.ᜀ(writer,schema,"uint","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item17);
+            VTypeElement.WriteSimpleElement(writer,schema,"uint","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item17);
         }
     }
 }
@@ -401,7 +401,7 @@ public void WriteFloat32Values(System.IO.TextWriter writer,S.WriteContext schema
         foreach(var item18 in exl) {
             // The cast is a no-op because the list already holds doubles. The element name r4 is
             // what marks these as single-precision values.
-            VTypeElement.ᜀ(writer,schema,"r4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item18);
+            VTypeElement.WriteSimpleElement(writer,schema,"r4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item18);
         }
     }
 }
@@ -409,7 +409,7 @@ public void WriteFloat64Values(System.IO.TextWriter writer,S.WriteContext schema
 {
     if (exm != null) {
         foreach(var item19 in exm) {
-            VTypeElement.ᜀ(writer,schema,"r8","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item19);
+            VTypeElement.WriteSimpleElement(writer,schema,"r8","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item19);
         }
     }
 }
@@ -417,7 +417,7 @@ public void WriteDecimalValues(System.IO.TextWriter writer,S.WriteContext schema
 {
     if (exn != null) {
         foreach(var item20 in exn) {
-            VTypeElement.ᜀ(writer,schema,"decimal","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item20);
+            VTypeElement.WriteSimpleElement(writer,schema,"decimal","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item20);
         }
     }
 }
@@ -425,7 +425,7 @@ public void WriteStringValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exo != null) {
         foreach(var item21 in exo) {
-            VTypeElement.ᜀ(writer,schema,"bstr","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item21);
+            VTypeElement.WriteSimpleElement(writer,schema,"bstr","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item21);
         }
     }
 }
@@ -433,7 +433,7 @@ public void WriteDateValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exp != null) {
         foreach(var item22 in exp) {
-            VTypeElement.ᜀ(writer,schema,"date","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item22);
+            VTypeElement.WriteSimpleElement(writer,schema,"date","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item22);
         }
     }
 }
@@ -441,7 +441,7 @@ public void WriteBoolValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exq != null) {
         foreach(var item23 in exq) {
-            VTypeElement.ᜀ(writer,schema,"bool","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item23);
+            VTypeElement.WriteSimpleElement(writer,schema,"bool","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item23);
         }
     }
 }
@@ -449,7 +449,7 @@ public void WriteErrorValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (exr != null) {
         foreach(var item24 in exr) {
-            VTypeElement.ᜀ(writer,schema,"error","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item24);
+            VTypeElement.WriteSimpleElement(writer,schema,"error","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item24);
         }
     }
 }
@@ -457,7 +457,7 @@ public void WriteCurrencyValues(System.IO.TextWriter writer,S.WriteContext schem
 {
     if (exs != null) {
         foreach(var item25 in exs) {
-            VTypeElement.ᜀ(writer,schema,"cy","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item25);
+            VTypeElement.WriteSimpleElement(writer,schema,"cy","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item25);
         }
     }
 }
@@ -540,7 +540,7 @@ public S.officeDocument.Schema2006.docPropsVTypes.VariantArray Clone()
             // Nested values are copied through their own copy method, so the clone does not share
             // them with the source. Every other list holds values or strings and copies them as
             // they are.
-            result.exb.Add(item21.ᜆ());
+            result.exb.Add(item21.CreateCopy());
         }
     }
     if (this.exl != null) {

@@ -27,7 +27,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VariantValue, VTypeElement> exc;
 		internal System.Collections.Generic.List<VTypeElement> exb;
 		internal object ewz;
-		internal object VTypeElement;
+
 		internal object ext;
 	}
 }

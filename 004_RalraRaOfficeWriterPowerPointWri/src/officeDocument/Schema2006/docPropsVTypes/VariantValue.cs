@@ -7,7 +7,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 	using System.Globalization;
 	using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 	
-	internal partial class VariantValue : ElementBase {
+	internal partial class VariantValue : VTypeElement {
 		/// <summary>
 		/// Creates an instance with no parsed content. Fields and kind stay at their defaults until
 		/// assigned, which DeepCopy relies on when it fills a fresh instance.

@@ -587,7 +587,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 				writer.Write("\n");
 				if ((this.arrayValue != null))
 				{
-					this.arrayValue.WriteNamespacedElement(writer, "array", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
+					this.arrayValue.Write(writer, "array", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
 				}
 			}
 		}

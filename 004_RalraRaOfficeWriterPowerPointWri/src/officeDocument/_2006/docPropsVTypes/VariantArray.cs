@@ -83,7 +83,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 
                 // Elements picked out by ShouldSkipElement are skipped together with their whole
                 // subtree.
-                skipped = ShouldSkipElement(xmlReader);
+                skipped = ProcessElement(xmlReader);
                 if (skipped)
                 {
                     xmlReader.Skip();
@@ -344,7 +344,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 		variantItems = new ChoiceList<VariantValue, ValueBase>(choiceItems);
 		// Maps VariantValue to the element name "variant" under the key "ChoiceList0".
 		// WriteVariantItems uses this key to look up the name of each item.
-		AddElementName("ChoiceList0", typeof(VariantValue), "variant");
+		RegisterChoice("ChoiceList0", typeof(VariantValue), "variant");
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         {
         	// All children and attributes belong to the docPropsVTypes namespace, so this
         	// namespace is passed along explicitly.
-        	WriteElement(outputWriter, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", conformance);
+        	WriteElementCore(outputWriter, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", conformance);
         }
         /// <summary>
         /// Writes the xml element's declaration.
@@ -368,7 +368,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         /// <param name="validate">Whether or not the element should be validated.</param>
         public override void WriteElement(TextWriter outputWriter, string elementName, WriteContext conformance, bool validate)
         {
-        	WriteElement(outputWriter, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", conformance, validate);
+        	WriteElementCore(outputWriter, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", conformance, validate);
         }
         /// <summary>
         /// Writes the xml attributes.
@@ -379,13 +379,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         	// All three attributes are always written, whatever the value of the *Specified flags.
         	// A bound that was never parsed is written with the field's current value.
         	outputWriter.Write(" lBounds=\"");
-			WriteXmlSimpleType(outputWriter, lowerBound );
+			WriteValue(outputWriter, lowerBound );
 			outputWriter.Write("\"");
 			outputWriter.Write(" uBounds=\"");
-			WriteXmlSimpleType(outputWriter, upperBound );
+			WriteValue(outputWriter, upperBound );
 			outputWriter.Write("\"");
 			outputWriter.Write(" baseType=\"");
-			WriteXmlSimpleType(outputWriter, baseType );
+			WriteValue(outputWriter, baseType );
 			outputWriter.Write("\"");
         }
         /// <summary>
@@ -430,7 +430,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 				// produce nothing else.
 				outputWriter.Write("\n");
                 if (item != null)
-					item.WriteXml(outputWriter, this.GetElementName("ChoiceList0", item.GetType()), "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", conformance);
+					item.Write(outputWriter, this.GetElementName("ChoiceList0", item.GetType()), "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", conformance);
 			}
 		}
         /// <summary>
@@ -440,7 +440,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteInt8Items(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(sbyte item in int8Items) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "i1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "i1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -450,7 +450,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteInt16Items(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(short item in int16Items) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "i2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "i2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -460,7 +460,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteInt32Items(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(int item in int32Items) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "i4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "i4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -470,7 +470,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteIntItems(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(int item in intItems) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "int", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "int", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -480,7 +480,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteUInt8Items(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(byte item in uint8Items) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "ui1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "ui1", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -490,7 +490,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteUInt16Items(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(ushort item in uint16Items) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "ui2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "ui2", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -500,7 +500,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteUInt32Items(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(uint item in uint32Items) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "ui4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "ui4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -510,7 +510,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteUIntItems(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(uint item in uintItems) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "uint", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "uint", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -520,7 +520,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteFloatItems(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(double item in floatItems) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "r4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "r4", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -530,7 +530,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteDoubleItems(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(double item in doubleItems) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "r8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "r8", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -542,7 +542,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         	foreach(double item in decimalItems) {
 				// The cast keeps the decimal path on the double overload, which matches how the
 				// value was parsed.
-				WriteXmlSimpleArrayType(outputWriter, conformance, "decimal", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", (double)item);
+				WriteSimpleElement(outputWriter, conformance, "decimal", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", (double)item);
 			}
 		}
         /// <summary>
@@ -552,7 +552,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteStringItems(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(string item in stringItems) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "bstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "bstr", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -562,7 +562,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteDateItems(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(DateTime item in dateItems) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "date", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "date", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -572,7 +572,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteBoolItems(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(OnOffConverter item in boolItems) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "bool", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "bool", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -582,7 +582,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteErrorItems(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(string item in errorItems) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "error", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "error", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
         /// <summary>
@@ -592,7 +592,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         public void WriteCurrencyItems(TextWriter outputWriter, WriteContext conformance)
         {
         	foreach(string item in currencyItems) {
-				WriteXmlSimpleArrayType(outputWriter, conformance, "cy", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
+				WriteSimpleElement(outputWriter, conformance, "cy", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", item);
 			}
 		}
 		
@@ -653,7 +653,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 			// Each variant is cloned with CloneElement, so later changes to the copy's variants
 			// leave this object untouched. A null entry in choiceItems would make this line throw.
 			foreach (ValueBase item in choiceItems)
-				copy.choiceItems.Add(item.CloneElement());
+				copy.choiceItems.Add(item.Clone());
 
 			// The tag is copied by reference, so both objects share the same tag object.
 			copy.tag = tag;
@@ -665,7 +665,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 		/// This override returns the full copy made by CreateCopy, with its variant elements
 		/// cloned.
 		/// </summary>
-		public override ValueBase CloneValue()
+		public override ValueBase Clone()
 		{
 			return CreateCopy();
 		}

@@ -52,7 +52,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 				// The result is stored in hasElement because Skip moves the reader past the
 				// element's end tag onto the following node, the same position ReadInnerXml
 				// leaves.
-				hasElement = ShouldSkipElement( xmlReader );
+				hasElement = ProcessElement( xmlReader );
 				// Elements the base class marks for skipping are dropped whole, including their
 				// children, and leave Kind unchanged.
 				if ( hasElement )
@@ -339,7 +339,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 		{
 			// Supplies the docPropsVTypes namespace as the element's own namespace; the caller's
 			// p_namespace is passed through as the default namespace.
-			WriteElement( p_writer, p_namespace, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_nameSpacesNeeded, p_includeNameSpaceDeclarations );
+			WriteElementCore( p_writer, p_namespace, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_nameSpacesNeeded, p_includeNameSpaceDeclarations );
 		} // end Serialize
 
 		/// <summary>
@@ -351,7 +351,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 		public override void WriteElement( TextWriter p_writer, string p_namespace, WriteContext p_nameSpacesNeeded   )
 		{
 			// Same as the overload above, but without the namespace-declaration switch.
-			WriteElement( p_writer, p_namespace, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_nameSpacesNeeded );
+			WriteElementCore( p_writer, p_namespace, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_nameSpacesNeeded );
 		} // end Serialize
 
 		[System.Diagnostics.DebuggerStepThrough]
@@ -452,7 +452,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 			// left empty.
 			if ( NestedVariant != null )
 			{
-				NestedVariant.WriteChildElement( p_writer, "variant", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
+				NestedVariant.Write( p_writer, "variant", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
 			}
 		}
 		//vector)
@@ -478,7 +478,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 			p_writer.Write("\n");
 			if ( ArrayValue != null )
 			{
-				ArrayValue.WriteChildElement( p_writer, "array", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
+				ArrayValue.Write( p_writer, "array", "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_namespacesNeeded );
 			}
 		}
 		//empty)

@@ -40,6 +40,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docPropsVTypes.NullElement NullValue;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docPropsVTypes.VStreamContainer VstreamValue;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docPropsVTypes.CfElement CfValue;
-		internal object ValueBase;
+
 	}
 }
