@@ -32,8 +32,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	internal interface ILeafElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement {}
 	internal interface IListElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IListElement Clone(); }
 	internal interface IPlaceholderFactory : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IPlaceholderFactory ᜀ(); }
+	internal interface IColorChoice2 : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IColorChoice2 Clone2(); }
+	internal interface IColorChoiceBase : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IColorChoiceBase Clone2(); }
 	internal interface IPlainElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IPlainElement Clone(); }
-	internal interface IPresentationColorChoice : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IPresentationColorChoice Clone(); }
 	internal interface ITextFontCopy : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement {}
 	internal interface IValueElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IValueElement CreateInstance(); }
 }
@@ -41,4 +42,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	internal interface IColorChoice : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IColorChoice Clone(); }
 	internal interface IDeepCopy2 : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement {}
+}
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
+{
+	internal interface IPresentationColorChoice : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IPresentationColorChoice Clone(); }
 }

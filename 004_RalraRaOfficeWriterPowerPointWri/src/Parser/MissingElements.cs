@@ -141,11 +141,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public PresetGeometry() : base() { }
 		public PresetGeometry(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal partial class PresetShadowEffect : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
-	{
-		public PresetShadowEffect() : base() { }
-		public PresetShadowEffect(System.Xml.XmlReader reader) : base(reader) { }
-	}
 	internal partial class PresetTextWarpElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
 		public PresetTextWarpElement() : base() { }

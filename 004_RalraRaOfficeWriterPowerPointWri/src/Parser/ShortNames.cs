@@ -204,3 +204,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		public static string ᜀ(string text) { return text; }
 	}
 }
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
+{
+	internal struct EnumParser
+	{
+		private string token;
+
+		public static implicit operator string(EnumParser value) { return value.token; }
+		public static implicit operator EnumParser(string token) { EnumParser value; value.token = token; return value; }
+		public override string ToString() { return token; }
+		public static string ᜀ(string text) { return text; }
+	}
+}

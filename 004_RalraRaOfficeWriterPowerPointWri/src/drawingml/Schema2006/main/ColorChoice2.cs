@@ -4,13 +4,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     using System.Xml;
     using System.Collections.Generic;
 
-    internal partial class ColorChoice2 : ElementBase, IColorTransform, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
+    internal partial class PresetColor : ElementBase, IColorTransform, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
     {
-        public ColorChoice2()
+        public PresetColor()
         {
         }
 
-        public ColorChoice2(XmlReader rdr) : base(rdr)
+        public PresetColor(XmlReader rdr) : base(rdr)
         {
             string graph = rdr.GetAttribute("val", "");
             if (graph != null)
@@ -427,7 +427,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.tint != null)
             {
-                this.tint.ᜁ(writer, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.tint.Write(writer, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -436,7 +436,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.shade != null)
             {
-                this.shade.ᜁ(writer, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.shade.Write(writer, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -445,7 +445,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.complement != null)
             {
-                this.complement.ᜁ(writer, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.complement.Write(writer, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -454,7 +454,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.inverse != null)
             {
-                this.inverse.ᜁ(writer, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.inverse.Write(writer, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -463,7 +463,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.gray != null)
             {
-                this.gray.ᜁ(writer, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.gray.Write(writer, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -472,7 +472,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.alpha != null)
             {
-                this.alpha.ᜁ(writer, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.alpha.Write(writer, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -481,7 +481,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.alphaOffset != null)
             {
-                this.alphaOffset.ᜁ(writer, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.alphaOffset.Write(writer, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -490,7 +490,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.alphaModulation != null)
             {
-                this.alphaModulation.ᜁ(writer, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.alphaModulation.Write(writer, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -499,7 +499,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.hue != null)
             {
-                this.hue.ᜁ(writer, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.hue.Write(writer, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -508,7 +508,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.hueOffset != null)
             {
-                this.hueOffset.ᜁ(writer, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.hueOffset.Write(writer, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -517,7 +517,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.hueModulation != null)
             {
-                this.hueModulation.ᜁ(writer, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.hueModulation.Write(writer, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -526,7 +526,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.saturation != null)
             {
-                this.saturation.ᜁ(writer, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.saturation.Write(writer, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -535,7 +535,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.saturationOffset != null)
             {
-                this.saturationOffset.ᜁ(writer, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.saturationOffset.Write(writer, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -544,7 +544,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.saturationModulation != null)
             {
-                this.saturationModulation.ᜁ(writer, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.saturationModulation.Write(writer, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -553,7 +553,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.luminance != null)
             {
-                this.luminance.ᜁ(writer, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.luminance.Write(writer, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -562,7 +562,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.luminanceModulation != null)
             {
-                this.luminanceModulation.ᜁ(writer, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.luminanceModulation.Write(writer, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -571,7 +571,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.luminanceOffset != null)
             {
-                this.luminanceOffset.ᜁ(writer, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.luminanceOffset.Write(writer, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -580,7 +580,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.red != null)
             {
-                this.red.ᜁ(writer, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.red.Write(writer, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -589,7 +589,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.redOffset != null)
             {
-                this.redOffset.ᜁ(writer, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.redOffset.Write(writer, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -598,7 +598,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.redModulation != null)
             {
-                this.redModulation.ᜁ(writer, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.redModulation.Write(writer, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -607,7 +607,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.green != null)
             {
-                this.green.ᜁ(writer, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.green.Write(writer, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -616,7 +616,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.greenOffset != null)
             {
-                this.greenOffset.ᜁ(writer, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.greenOffset.Write(writer, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -625,7 +625,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.greenModulation != null)
             {
-                this.greenModulation.ᜁ(writer, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.greenModulation.Write(writer, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -634,7 +634,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.blue != null)
             {
-                this.blue.ᜁ(writer, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.blue.Write(writer, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -643,7 +643,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.blueOffset != null)
             {
-                this.blueOffset.ᜁ(writer, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.blueOffset.Write(writer, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -652,7 +652,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.blueModulation != null)
             {
-                this.blueModulation.ᜁ(writer, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.blueModulation.Write(writer, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -661,7 +661,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.gamma != null)
             {
-                this.gamma.ᜁ(writer, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.gamma.Write(writer, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -670,7 +670,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\n");
             if (this.inverseGamma != null)
             {
-                this.inverseGamma.ᜁ(writer, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                this.inverseGamma.Write(writer, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", store);
             }
         }
 
@@ -686,14 +686,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 writer.Write("\n");
                 if (item != null)
                 {
-                    item.ᜀ(writer, this.GetElementName("EG_ColorTransform", item.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+                    item.Write(writer, this.GetElementName("EG_ColorTransform", item.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", store);
                 }
             }
         }
 
-        public ColorChoice2 DeepCopy()
+        public PresetColor DeepCopy()
         {
-            ColorChoice2 b = new ColorChoice2();
+            PresetColor b = new PresetColor();
             b.buk = this.buk;
             b.hasValue = this.hasValue;
             b.tint = this.tint == null ? null : this.tint.fxu();
@@ -726,13 +726,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             b.inverseGamma = this.inverseGamma == null ? null : this.inverseGamma.Clone();
             foreach (ColorTransformItem t in this.colorTransforms)
             {
-                b.colorTransforms.Add((ColorTransformItem)t.ᜆ());
+                b.colorTransforms.Add((ColorTransformItem)t.Clone());
             }
 
             return b;
         }
 
-        IColorTransform IColorTransform.ᜀ()
+        IColorTransform IColorTransform.Clone()
         {
             return this.DeepCopy();
         }

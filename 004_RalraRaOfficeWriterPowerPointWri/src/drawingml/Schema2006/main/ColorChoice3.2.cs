@@ -54,13 +54,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				else if (reader.LocalName == "schemeClr") {
 					XML.XmlReader child = reader.ReadSubtree();
 					child.Read();
-					schemeColor = new ColorChoice(child);
+					schemeColor = new SchemeColor(child);
 					kind = ColorKind.SchemeColor;
 					}
 				else if (reader.LocalName == "prstClr") {
 					XML.XmlReader child = reader.ReadSubtree();
 					child.Read();
-					presetColor = new ColorChoice2(child);
+					presetColor = new PresetColor(child);
 					kind = ColorKind.PresetColor;
 					}
 				}

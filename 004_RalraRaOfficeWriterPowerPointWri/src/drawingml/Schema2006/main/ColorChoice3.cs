@@ -5,14 +5,14 @@ using System.Globalization;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal partial class ColorChoice3 : ElementBase, ICopyable, IElementWriter
+	internal partial class PresetShadowEffect : ElementBase, ICopyable, IElementWriter
 	{
 		// default constructor
-		public ColorChoice3() {
+		public PresetShadowEffect() {
 		}
 
 		// XML deserialization constructor - assumes reader is positioned at this element.
-		public ColorChoice3(XmlReader A_0) : base (A_0)
+		public PresetShadowEffect(XmlReader A_0) : base (A_0)
 		{
 			string value = A_0.GetAttribute("prst","");
 			if (value != null && value.Length > 0) {
@@ -115,11 +115,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
 
 		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
-			WriteElement(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
 		}
 
 		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2) {
-			WriteElement(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
 		}
 
         #region IElementWriter
@@ -191,7 +191,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			A_0.Write("\n");
 			if (scrgbColor != null) {
-				scrgbColor.WriteTo(A_0, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				scrgbColor.Write(A_0, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
 			}
 		}
 
@@ -201,7 +201,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			A_0.Write("\n");
 			if (srgbColor != null) {
-				srgbColor.WriteTo(A_0, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				srgbColor.Write(A_0, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
 			}
 		}
 
@@ -211,7 +211,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			A_0.Write("\n");
 			if (hslColor != null) {
-				hslColor.WriteTo(A_0, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				hslColor.Write(A_0, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
 			}
 		}
 
@@ -221,7 +221,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			A_0.Write("\n");
 			if (sysColor != null) {
-				sysColor.WriteTo(A_0, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				sysColor.Write(A_0, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
 			}
 		}
 
@@ -231,7 +231,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			A_0.Write("\n");
 			if (schemeColor != null) {
-				schemeColor.WriteTo(A_0, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				schemeColor.Write(A_0, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
 			}
 		}
 
@@ -241,7 +241,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			A_0.Write("\n");
 			if (presetColor != null) {
-				presetColor.WriteTo(A_0, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				presetColor.Write(A_0, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
 			}
 		}
 
@@ -250,9 +250,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// the same output as the source. Each child's own copy method is used, and null fields
 		/// stay null.
 		/// </summary>
-		public ColorChoice3 CloneCore() {
-			ColorChoice3 A_0;
-			A_0 = new ColorChoice3();
+		public PresetShadowEffect CloneCore() {
+			PresetShadowEffect A_0;
+			A_0 = new PresetShadowEffect();
 			A_0.preset = preset;
 			A_0.presetSpecified = presetSpecified;
 			A_0.distance = distance;
@@ -269,7 +269,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return A_0;
 		}
 
-        ICopyable ICopyable.Clone() {
+        ICopyable ICopyable.Copy() {
 			return CloneCore();
 		}
 

@@ -89,7 +89,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     {
                         System.Xml.XmlReader sr = r.ReadSubtree();
                         sr.Read();
-                        schemeColor = new ColorChoice(sr);
+                        schemeColor = new SchemeColor(sr);
                         colorKind = ColorChoice4.ColorKind.Scheme;
                     }
                     break;
@@ -98,7 +98,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     {
                         System.Xml.XmlReader sr = r.ReadSubtree();
                         sr.Read();
-                        presetColor = new ColorChoice2(sr);
+                        presetColor = new PresetColor(sr);
                         colorKind = ColorChoice4.ColorKind.Preset;
                     }
                     break;

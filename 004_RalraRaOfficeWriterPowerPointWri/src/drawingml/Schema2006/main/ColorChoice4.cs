@@ -10,20 +10,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Represents a color element with an 'idx' attribute and a choice of one color child element.
 	/// </summary>
-	internal partial class ColorChoice4 : ElementBase, RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.IPresentationColorChoice, IColorChoice2, IColorChoiceBase, IElementWriter
+	internal partial class StyleMatrixReference : ElementBase, RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.IPresentationColorChoice, IColorChoice2, IColorChoiceBase, IElementWriter
 	{
 		/// <summary>
-		/// Initializes a new instance of the ColorChoice4 class.
+		/// Initializes a new instance of the StyleMatrixReference class.
 		/// </summary>
-		public ColorChoice4()
+		public StyleMatrixReference()
 			: base()
 		{
 		}
 		/// <summary>
-		/// Initializes a new instance of the ColorChoice4 class from the specified XmlReader.
+		/// Initializes a new instance of the StyleMatrixReference class from the specified XmlReader.
 		/// </summary>
 		/// <param name="reader">The XmlReader to load from.</param>
-		public ColorChoice4(XmlReader reader)
+		public StyleMatrixReference(XmlReader reader)
 			: base(reader)
 		{
 			// The 'idx' attribute is optional here; when it is missing or empty, index keeps its
@@ -201,7 +201,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (scrgbColor == null)
 				return;
-			scrgbColor.ᜁ(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			scrgbColor.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
@@ -216,7 +216,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (srgbColor == null)
 				return;
-			srgbColor.ᜁ(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			srgbColor.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
@@ -231,7 +231,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (hslColor == null)
 				return;
-			hslColor.ᜁ(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			hslColor.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
@@ -246,7 +246,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (sysColor == null)
 				return;
-			sysColor.ᜁ(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			sysColor.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
@@ -261,7 +261,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (schemeColor == null)
 				return;
-			schemeColor.ᜁ(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			schemeColor.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
@@ -276,16 +276,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			writer.Write("\n");
 			if (presetColor == null)
 				return;
-			presetColor.ᜁ(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			presetColor.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
 		/// Initializes a new object that is a deep copy of the current instance
 		/// </summary>
-		/// <returns>Returns a ColorChoice4 object that is a deep copy of the current instance</returns>
-		new public ColorChoice4 Clone()
+		/// <returns>Returns a StyleMatrixReference object that is a deep copy of the current instance</returns>
+		new public StyleMatrixReference Clone()
 		{
-			ColorChoice4 value = new ColorChoice4();
+			StyleMatrixReference value = new StyleMatrixReference();
 			// Every color object is copied, including those that kind does not select, so
 			// switching kind on the clone keeps the other stored colors.
 			value.scrgbColor = scrgbColor == null ? (SrgbColor2)null : scrgbColor.fuc();
@@ -300,7 +300,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return value;
 		}
 
-		global::RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.IPresentationColorChoice global::RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.IPresentationColorChoice.Clone2()
+		global::RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.IPresentationColorChoice global::RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.IPresentationColorChoice.Clone()
 		{
 			return this.Clone();
 		}
@@ -316,7 +316,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Initializes a new object that is a deep copy of the current instance
 		/// </summary>
-		/// <returns>Returns a ColorChoice4 object that is a deep copy of the current instance</returns>
+		/// <returns>Returns a StyleMatrixReference object that is a deep copy of the current instance</returns>
 		public override ElementBase CloneElement()
 		{
 			return this.Clone();

@@ -83,14 +83,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					System.Xml.XmlReader subtree = reader.ReadSubtree();
 					subtree.Read();
-					schemeClr = new ColorChoice(subtree);
+					schemeClr = new SchemeColor(subtree);
 					itemChoice = FontReference.ChoiceType.Scheme;
 				}
 				else if(reader.LocalName == "prstClr")
 				{
 					System.Xml.XmlReader subtree = reader.ReadSubtree();
 					subtree.Read();
-					prstClr = new ColorChoice2(subtree);
+					prstClr = new PresetColor(subtree);
 					itemChoice = FontReference.ChoiceType.Preset;
 				}
 			}

@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					subtreeReader = reader.ReadSubtree();
 					subtreeReader.Read();
-					this.SchemeValue = new ColorChoice(subtreeReader);
+					this.SchemeValue = new SchemeColor(subtreeReader);
 					this.Kind = ColorKind.Scheme;
 					continue;
 				}

@@ -6,7 +6,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
     internal class NonVisualConnectorProperties : ElementBase
     {
-        internal ShapeLocks shapeLocks;
+        internal ConnectorShapeLocks shapeLocks;
 
         internal Connection startConnection;
 
@@ -56,7 +56,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // follows puts it on the element's own start tag.
                     var reader2 = reader1.ReadSubtree();
                     reader2.Read();
-                    shapeLocks = new ShapeLocks(reader2);
+                    shapeLocks = new ConnectorShapeLocks(reader2);
                 }
 
                 else if (reader1.LocalName == "stCxn")

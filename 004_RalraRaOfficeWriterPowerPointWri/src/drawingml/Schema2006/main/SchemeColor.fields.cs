@@ -35,5 +35,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal System.Collections.Generic.List<ColorTransformChoice> transforms;
 		internal SchemeColor CloneDeep() { return (SchemeColor)CloneElement(); }
 		internal string colorValue;
+		internal SchemeColor DeepCopy() { return (SchemeColor)CloneElement(); }
 	}
 }

@@ -138,7 +138,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 					childReader = reader.ReadSubtree();
 					childReader.Read();
-					schemeColor = new ColorChoice(childReader);
+					schemeColor = new SchemeColor(childReader);
 					colorKind = ColorKind.Scheme;
 					continue;
 				}
@@ -147,7 +147,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 					childReader = reader.ReadSubtree();
 					childReader.Read();
-					presetColor = new ColorChoice2(childReader);
+					presetColor = new PresetColor(childReader);
 					colorKind = ColorKind.Preset;
 					continue;
 				}

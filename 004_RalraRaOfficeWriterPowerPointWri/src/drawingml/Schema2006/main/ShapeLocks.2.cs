@@ -10,7 +10,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// the attribute appeared in the source, so an explicit value is written back even when it
     /// equals the default.
     /// </summary>
-    internal class ShapeLocks : ElementBase
+    internal class ConnectorShapeLocks : ElementBase
     {
         private OnOffConverter noGroupingCharacteristics;
         private bool isNoGroupingSet;
@@ -34,11 +34,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         private bool isNoChangeShapeTypeSet;
         private ExtensionList2 extensionList;
         
-        public ShapeLocks()
+        public ConnectorShapeLocks()
         {
         }
         
-        public ShapeLocks(XmlReader xmlReader)
+        public ConnectorShapeLocks(XmlReader xmlReader)
             : 
                 base(xmlReader)
         {
@@ -285,9 +285,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Flag values and markers are assigned directly, and only the extension list goes through
         /// its own copy method; a missing list stays null in the copy.
         /// </summary>
-        public ShapeLocks CreateCopy()
+        public ConnectorShapeLocks CreateCopy()
         {
-            ShapeLocks t2i = new ShapeLocks();
+            ConnectorShapeLocks t2i = new ConnectorShapeLocks();
             t2i.noGroupingCharacteristics = this.noGroupingCharacteristics;
             t2i.isNoGroupingSet = this.isNoGroupingSet;
             t2i.selectCharacteristics = this.selectCharacteristics;

@@ -43,19 +43,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // tag, so its parser cannot read past its element.
                     XmlReader subtree = reader.ReadSubtree();
                     subtree.Read();
-                    LineReference = new ColorChoice4(subtree);
+                    LineReference = new StyleMatrixReference(subtree);
                 }
                 else if (reader.LocalName == "fillRef")
                 {
                     XmlReader subtree = reader.ReadSubtree();
                     subtree.Read();
-                    FillReference = new ColorChoice4(subtree);
+                    FillReference = new StyleMatrixReference(subtree);
                 }
                 else if (reader.LocalName == "effectRef")
                 {
                     XmlReader subtree = reader.ReadSubtree();
                     subtree.Read();
-                    EffectReference = new ColorChoice4(subtree);
+                    EffectReference = new StyleMatrixReference(subtree);
                 }
                 else if (reader.LocalName == "fontRef")
                 {
@@ -76,9 +76,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         protected override void InitializeState()
         {
-            LineReference = new ColorChoice4();
-            FillReference = new ColorChoice4();
-            EffectReference = new ColorChoice4();
+            LineReference = new StyleMatrixReference();
+            FillReference = new StyleMatrixReference();
+            EffectReference = new StyleMatrixReference();
             FontReference = new ColorElement();
         }
 

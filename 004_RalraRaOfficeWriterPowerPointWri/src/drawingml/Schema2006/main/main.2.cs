@@ -182,11 +182,10 @@ protected override void ClearState() {
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
 
 	//Defines a Hyperlink Element.
-#if DUPLICATE_RENDERING // second class named HyperlinkElement (a media-file reference), not yet renamed apart
-	internal partial class HyperlinkElement : ElementBase, IDeepCopyable2, IElementWriter {
-		public HyperlinkElement() {
+	internal partial class VideoFile : ElementBase, IDeepCopyable2, IElementWriter {
+		public VideoFile() {
 		}
-		public HyperlinkElement(System.Xml.XmlReader reader)
+		public VideoFile(System.Xml.XmlReader reader)
 			: base(reader) {
 				string val;
 				// link is read from the relationships namespace, not the empty namespace, so an
@@ -288,11 +287,11 @@ protected override void ClearState() {
 		public void WriteExtensions(System.IO.TextWriter writer, WriteContext typer){
 			// The newline is written whether or not an extension list exists.
 			writer.Write("\n");
-			if (this.ExtLst != null) {this.ExtLst.WriteNamespacedElement(writer,"extLst","http://schemas.openxmlformats.org/drawingml/2006/main", typer);}
+			if (this.ExtLst != null) {this.ExtLst.Write(writer,"extLst","http://schemas.openxmlformats.org/drawingml/2006/main", typer);}
 		}// WriteExtensions
 
-		public HyperlinkElement CopyHyperlink() {
-			HyperlinkElement reval = new HyperlinkElement();
+		public VideoFile CopyHyperlink() {
+			VideoFile reval = new VideoFile();
 			reval.Link= this.Link;
 			reval.LinkSpecified= this.LinkSpecified;
 			// Optional attributes are copied only when they were specified, which keeps the copy's
@@ -316,5 +315,4 @@ protected override void ClearState() {
 		} // Clone
 #endregion EmitCode support
 	} // class
-#endif
 }

@@ -92,7 +92,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 							case "videoFile":
 								childReader = reader.ReadSubtree();
 								childReader.Read();
-								videoFile = new drawingml.Schema2006.main.HyperlinkElement(childReader); 
+								videoFile = new drawingml.Schema2006.main.VideoFile(childReader); 
 								mediaKind = MediaKind.VideoFile;
 								break;
 

@@ -1,0 +1,13 @@
+// Field half of VideoFile, written from the uses in main.2.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class VideoFile
+	{
+		internal string Link;
+		internal bool LinkSpecified;
+		internal string ContentType;
+		internal bool ContentTypeSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ExtensionList2 ExtLst;
+		IDeepCopyable2 IDeepCopyable2.CloneElement() { return (IDeepCopyable2)CloneElement(); }
+	}
+}
