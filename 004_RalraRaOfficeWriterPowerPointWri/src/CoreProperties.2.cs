@@ -64,7 +64,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
             // Parsing uses the invariant culture, so a W3CDTF value such as 2020-01-02T03:04:05Z
             // reads the same on every machine. Text that does not parse throws FormatException and
             // ends the whole read.
-            created = new DateTime?(DateTime.Parse(reader.ReadString(), CultureInfo.InvariantCulture));
+            created = new DateTime?(DateTime.Parse(reader.ReadString(), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind));
             break;
           case "creator":
             creator = reader.ReadString();
@@ -85,10 +85,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
             lastModifiedBy = reader.ReadString();
             break;
           case "lastPrinted":
-            lastPrinted = new DateTime?(DateTime.Parse(reader.ReadString(), CultureInfo.InvariantCulture));
+            lastPrinted = new DateTime?(DateTime.Parse(reader.ReadString(), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind));
             break;
           case "modified":
-            modified = new DateTime?(DateTime.Parse(reader.ReadString(), CultureInfo.InvariantCulture));
+            modified = new DateTime?(DateTime.Parse(reader.ReadString(), CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind));
             break;
           case "revision":
             revision = reader.ReadString();

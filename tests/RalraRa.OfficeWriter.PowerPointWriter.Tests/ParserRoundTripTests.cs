@@ -104,5 +104,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 			Assert.NotSame(run.RunProperties, copy.RunProperties);
 			AssertSameXml(xml, Write(copy, "r"));
 		}
+
+		[Fact]
+		public void ColorWithTransformsRoundTrips()
+		{
+			string xml = "<a:solidFill " + Ns + "><a:schemeClr val=\"accent1\"><a:alpha val=\"50000\"/><a:lumMod val=\"75000\"/><a:lumOff val=\"25000\"/></a:schemeClr></a:solidFill>";
+			ColorChoice fill = new ColorChoice(Reader(xml));
+			AssertSameXml(xml, Write(fill, "solidFill"));
+		}
 	}
 }
