@@ -72,10 +72,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			position = new PositionElement(subtree);
 			}
 		}
-	protected override void ResetState() {
+	protected override void InitializeState() {
 		position = new PositionElement();
 		}
-	protected override void InitializeState() {
+	protected override void ResetState() {
 		hasRadiusGuideRef = hasMinRadius = hasMaxRadius = hasAngleGuideRef = hasMinAngle = hasMaxAngle = false;
 		}
 	protected override void ClearState() {

@@ -58,9 +58,9 @@ internal class TileOffset : ElementBase, IElementWriter, ICopyable {
 			}
 		}
 	}
-	protected override void ResetState() {
-	}
 	protected override void InitializeState() {
+	}
+	protected override void ResetState() {
 		// Defaults match the 0% that WriteAttributes compares against, so after this call tx and
 		// ty are written only when they were specified.
 		tx  = Convert.ToString( "0%" , CultureInfo.InvariantCulture );

@@ -32,10 +32,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.exte
             }
         }
         
-        protected override void ResetState() {
+        protected override void InitializeState() {
         }
         
-        protected override void InitializeState() {
+        protected override void ResetState() {
             this.vector = new global::RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VectorValue();
         }
 

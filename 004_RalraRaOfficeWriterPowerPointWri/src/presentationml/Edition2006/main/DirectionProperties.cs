@@ -44,9 +44,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 			}
 		}
-		protected override void ResetState() {
-		}
 		protected override void InitializeState() {
+		}
+		protected override void ResetState() {
 			this.direction = PlaceholderOrientation.ᜁ();
 		}
 		protected override void ClearState() {

@@ -45,11 +45,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
     }
 
-    protected override void ResetState()
+    protected override void InitializeState()
     {
     }
 
-    protected override void InitializeState()
+    protected override void ResetState()
     {
     mod = BooleanConverter.Parse("false") ;
     }

@@ -54,12 +54,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// A fresh instance starts with all three children present, so all three are written even
 		/// if never set.
 		/// </summary>
-		protected override void ResetState() {
+		protected override void InitializeState() {
 			this.nonVisualProps = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualDrawingProps();
 			this.pictureProps = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualPictureProperties2();
 			this.applicationProps = new ApplicationNonVisualProperties();
 	}
-		protected override void InitializeState() {
+		protected override void ResetState() {
 	}
 		protected override void ClearState() {
 	}

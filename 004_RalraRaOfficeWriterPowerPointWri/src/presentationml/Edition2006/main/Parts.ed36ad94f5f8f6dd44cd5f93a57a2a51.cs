@@ -132,7 +132,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// All three flags default to true. WriteAttributes compares against the same parsed
         /// "true", so these two places must change together.
         /// </summary>
-        protected override void InitializeState()
+        protected override void ClearState()
         {
             this.showMasterSp = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
             this.showMasterPhAnim = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
@@ -143,7 +143,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// cSld is the one child a new slide always gets. The others stay null and are left out
         /// when writing.
         /// </summary>
-        protected override void ClearState()
+        protected override void InitializeState()
         {
             this.commonSlideData = new CommonSlideData();
         }
@@ -389,7 +389,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// The default name is the empty string. WriteAttributes compares against the same value to
         /// decide whether to write the attribute.
         /// </summary>
-        protected override void InitializeState()
+        protected override void ClearState()
         {
             this.name = System.Convert.ToString("", global::System.Globalization.CultureInfo.InvariantCulture);
         }
@@ -398,7 +398,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// spTree is the required child of cSld, so new common slide data always starts with an
         /// empty group shape as its shape tree.
         /// </summary>
-        protected override void ClearState()
+        protected override void InitializeState()
         {
             this.shapeTree = new GroupShape();
         }

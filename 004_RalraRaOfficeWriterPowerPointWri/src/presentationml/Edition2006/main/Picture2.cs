@@ -79,14 +79,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     /// Description, shape properties and image fill start as empty objects while style and
     /// extensions stay null, so a new picture writes the first three but omits the last two.
     /// </summary>
-    protected override void ResetState() {
+    protected override void InitializeState() {
       nvPicPr =new NonVisualPicture();
       spPr =new ShapeProperties();
       blipFill =new BlipFill2();
     }
 
     #endregion
-    protected override void  InitializeState()
+    protected override void  ResetState()
     {
     }
 

@@ -74,13 +74,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				}
 			}
 		}
-		protected override void ResetState() {
+		protected override void InitializeState() {
 		}
 		/// <summary>
 		/// These defaults are the values WriteAttributes compares against when deciding whether to
 		/// omit an attribute.
 		/// </summary>
-		protected override void InitializeState() {
+		protected override void ResetState() {
 			this.blackWhite = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false") ;
 			this.showCaptions = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false") ;
 			this.layout = LayoutValues.ᜆ() ;

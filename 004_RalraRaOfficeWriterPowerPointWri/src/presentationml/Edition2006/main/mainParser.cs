@@ -146,12 +146,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			/// Only the time node and target get default instances here; attributeNameList stays
 			/// null until read or set, and its write is then skipped.
 			/// </summary>
-			protected override void ResetState()
+			protected override void InitializeState()
 			{
 				commonTimeNode = new CommonTimeNode();
 				targetElement = new TimingTarget();
 			}
-			protected override void InitializeState()
+			protected override void ResetState()
 			{
 			}
 			/// <summary>
@@ -390,10 +390,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					}
 				}
 			}
-			protected override void ResetState()
+			protected override void InitializeState()
 			{
 			}
-			protected override void InitializeState()
+			protected override void ResetState()
 			{
 				timeAnimateValues = new List<TimeCondition2>();
 			}
