@@ -9,7 +9,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ᝆ value) { return value.token; }
 		public static implicit operator ᝆ(string token) { ᝆ value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct ᝌ
 	{
@@ -18,9 +18,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ᝌ value) { return value.token; }
 		public static implicit operator ᝌ(string token) { ᝌ value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ() { return null; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 	}
 	internal struct bd
 	{
@@ -29,9 +29,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(bd value) { return value.token; }
 		public static implicit operator bd(string token) { bd value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜇ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal struct ᜯ
 	{
@@ -40,9 +40,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ᜯ value) { return value.token; }
 		public static implicit operator ᜯ(string token) { ᜯ value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜁ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal struct BlipType
 	{
@@ -70,9 +70,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public static implicit operator string(GroupFill value) { return value.token; }
 		public static implicit operator GroupFill(string token) { GroupFill value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜂ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal partial class ᝍ : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
@@ -117,9 +117,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ង value) { return value.token; }
 		public static implicit operator ង(string token) { ង value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜂ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal struct ᝦ
 	{
@@ -128,7 +128,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ᝦ value) { return value.token; }
 		public static implicit operator ᝦ(string token) { ᝦ value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct ᝧ
 	{
@@ -137,7 +137,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ᝧ value) { return value.token; }
 		public static implicit operator ᝧ(string token) { ᝧ value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct GuidConverter
 	{
@@ -169,7 +169,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.shar
 		public static implicit operator string(SharedTypeParser value) { return value.token; }
 		public static implicit operator SharedTypeParser(string token) { SharedTypeParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ParseConformanceClass(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
@@ -189,7 +189,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public static implicit operator string(ICustomGeometry value) { return value.token; }
 		public static implicit operator ICustomGeometry(string token) { ICustomGeometry value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
@@ -201,7 +201,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		public static implicit operator string(ᜅ value) { return value.token; }
 		public static implicit operator ᜅ(string token) { ᜅ value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
@@ -213,6 +213,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(EnumParser value) { return value.token; }
 		public static implicit operator EnumParser(string token) { EnumParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 }

@@ -45,8 +45,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(AlignmentConverter value) { return value.token; }
 		public static implicit operator AlignmentConverter(string token) { AlignmentConverter value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string Default() { return null; }
-		public static bool Differ(string a, string b) { return a != b; }
 		public static string GetDefault() { return null; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
@@ -61,9 +59,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static string GetDefault() { return null; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜁ() { return null; }
 	}
 	internal struct AnchorParser
 	{
@@ -99,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(AttributeParser value) { return value.token; }
 		public static implicit operator AttributeParser(string token) { AttributeParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ParseChartSubelementType(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct BlackWhiteModeParser
 	{
@@ -117,7 +112,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(BldValue value) { return value.token; }
 		public static implicit operator BldValue(string token) { BldValue value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string Default() { return null; }
+		public static string GetDefault() { return null; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
 	}
@@ -148,9 +143,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(BuildTypeConverter value) { return value.token; }
 		public static implicit operator BuildTypeConverter(string token) { BuildTypeConverter value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ() { return null; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 	}
 	internal struct BuildTypeValue
 	{
@@ -159,7 +154,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(BuildTypeValue value) { return value.token; }
 		public static implicit operator BuildTypeValue(string token) { BuildTypeValue value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string Default() { return null; }
+		public static string GetDefault() { return null; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
 	}
@@ -170,7 +165,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(BulletType value) { return value.token; }
 		public static implicit operator BulletType(string token) { BulletType value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct BwModeParser
 	{
@@ -180,7 +175,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator BwModeParser(string token) { BwModeParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
 		public static string Parse(string text) { return text; }
-		public static string ᜀ(string text) { return text; }
 	}
 	internal struct CalcModeParser
 	{
@@ -279,7 +273,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(DiagramBuildValue value) { return value.token; }
 		public static implicit operator DiagramBuildValue(string token) { DiagramBuildValue value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string Default() { return null; }
+		public static string GetDefault() { return null; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
 	}
@@ -290,8 +284,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(DirectionConverter value) { return value.token; }
 		public static implicit operator DirectionConverter(string token) { DirectionConverter value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string Default() { return null; }
-		public static bool Differs(string a, string b) { return a != b; }
 		public static string GetDefault() { return null; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
@@ -303,10 +295,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(DirectionType value) { return value.token; }
 		public static implicit operator DirectionType(string token) { DirectionType value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static bool Differs(string a, string b) { return a != b; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string GetDefault() { return null; }
 		public static string Parse(string text) { return text; }
-		public static string ᜀ(string text) { return text; }
 	}
 	internal struct FillBehavior
 	{
@@ -344,9 +335,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(FillParser value) { return value.token; }
 		public static implicit operator FillParser(string token) { FillParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜄ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal struct FlipModeParser
 	{
@@ -356,7 +347,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator FlipModeParser(string token) { FlipModeParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
 		public static string Parse(string text) { return text; }
-		public static string ᜀ(string text) { return text; }
 	}
 	internal struct FontCollectionIndexConverter
 	{
@@ -374,7 +364,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(FrameConverter value) { return value.token; }
 		public static implicit operator FrameConverter(string token) { FrameConverter value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string Default() { return null; }
+		public static string GetDefault() { return null; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
 	}
@@ -385,9 +375,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(FrameValues value) { return value.token; }
 		public static implicit operator FrameValues(string token) { FrameValues value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜆ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal struct GraphicBuildConverter
 	{
@@ -396,9 +386,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(GraphicBuildConverter value) { return value.token; }
 		public static implicit operator GraphicBuildConverter(string token) { GraphicBuildConverter value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜐ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal struct GuidValue
 	{
@@ -407,9 +397,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(GuidValue value) { return value.token; }
 		public static implicit operator GuidValue(string token) { GuidValue value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string Convert(string text) { return text; }
-		public static string Default() { return null; }
-		public static bool Differs(string a, string b) { return a != b; }
+		public static string Parse(string text) { return text; }
+		public static string GetDefault() { return null; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 	}
 	internal struct HorzOverflowParser
 	{
@@ -427,7 +417,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(HueRotation value) { return value.token; }
 		public static implicit operator HueRotation(string token) { HueRotation value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string StringToEnum(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct InverseEffect
 	{
@@ -436,7 +426,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(InverseEffect value) { return value.token; }
 		public static implicit operator InverseEffect(string token) { InverseEffect value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct IterateTypeParser
 	{
@@ -445,8 +435,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(IterateTypeParser value) { return value.token; }
 		public static implicit operator IterateTypeParser(string token) { IterateTypeParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string Default() { return null; }
-		public static bool Differs(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
 	}
 	internal struct LayoutConverter
@@ -456,7 +446,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(LayoutConverter value) { return value.token; }
 		public static implicit operator LayoutConverter(string token) { LayoutConverter value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string Default() { return null; }
+		public static string GetDefault() { return null; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
 	}
@@ -467,9 +457,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(LayoutValues value) { return value.token; }
 		public static implicit operator LayoutValues(string token) { LayoutValues value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜆ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal struct LengthValue
 	{
@@ -533,7 +523,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator MaterialType(string token) { MaterialType value; value.token = token; return value; }
 		public override string ToString() { return token; }
 		public static string GetDefault() { return null; }
-		public static bool NotEquals(string a, string b) { return a != b; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
 	}
 	internal struct ModulationEffect
@@ -543,7 +533,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ModulationEffect value) { return value.token; }
 		public static implicit operator ModulationEffect(string token) { ModulationEffect value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct NextAcValue
 	{
@@ -561,9 +551,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(OleBuildConverter value) { return value.token; }
 		public static implicit operator OleBuildConverter(string token) { OleBuildConverter value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜄ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal struct OleChartTypeParser
 	{
@@ -626,7 +616,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(PathTypeParser value) { return value.token; }
 		public static implicit operator PathTypeParser(string token) { PathTypeParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ConvertToPathShadeType(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct PenAlignmentConverter
 	{
@@ -647,9 +637,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static string GetDefault() { return null; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜁ() { return null; }
 	}
 	internal struct PlaceholderSize
 	{
@@ -658,9 +645,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(PlaceholderSize value) { return value.token; }
 		public static implicit operator PlaceholderSize(string token) { PlaceholderSize value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜂ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal struct PlaceholderType
 	{
@@ -669,9 +656,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(PlaceholderType value) { return value.token; }
 		public static implicit operator PlaceholderType(string token) { PlaceholderType value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜇ() { return null; }
+		public static string Parse(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 	internal struct PresetClass
 	{
@@ -707,7 +694,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(PresetMaterialHelper value) { return value.token; }
 		public static implicit operator PresetMaterialHelper(string token) { PresetMaterialHelper value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static bool Differs(string a, string b) { return a != b; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string GetDefault() { return null; }
 		public static string Parse(string text) { return text; }
 	}
@@ -718,7 +705,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(PresetParser value) { return value.token; }
 		public static implicit operator PresetParser(string token) { PresetParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct PresetShapeType
 	{
@@ -728,7 +715,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator PresetShapeType(string token) { PresetShapeType value; value.token = token; return value; }
 		public override string ToString() { return token; }
 		public static string GetDefault() { return null; }
-		public static bool NotEquals(string a, string b) { return a != b; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string Parse(string text) { return text; }
 	}
 	internal struct PrevAcValue
@@ -765,7 +752,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(RigType value) { return value.token; }
 		public static implicit operator RigType(string token) { RigType value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct SchemeColorValueParser
 	{
@@ -783,7 +770,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ShapePreset value) { return value.token; }
 		public static implicit operator ShapePreset(string token) { ShapePreset value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static bool AreDifferent(string a, string b) { return a != b; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string GetDefault() { return null; }
 		public static string Parse(string text) { return text; }
 	}
@@ -794,12 +781,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(SizeTypes value) { return value.token; }
 		public static implicit operator SizeTypes(string token) { SizeTypes value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static bool FromStringToEnum(string a, string b) { return a != b; }
-		public static string GetDefault() { return null; }
-		public static bool IsDifferent(string a, string b) { return a != b; }
 		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 		public static string Parse(string text) { return text; }
-		public static string FromStringToEnum(string text) { return text; }
 	}
 	internal struct StepParser
 	{
@@ -808,7 +792,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(StepParser value) { return value.token; }
 		public static implicit operator StepParser(string token) { StepParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string Convert(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct StrikeValueParser
 	{
@@ -844,7 +828,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(TextDirectionKind value) { return value.token; }
 		public static implicit operator TextDirectionKind(string token) { TextDirectionKind value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static bool Differs(string a, string b) { return a != b; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string GetDefault() { return null; }
 		public static string Parse(string text) { return text; }
 	}
@@ -855,7 +839,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(TextTypeParser value) { return value.token; }
 		public static implicit operator TextTypeParser(string token) { TextTypeParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string FromString(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct TimeNodeTypeParser
 	{
@@ -891,7 +875,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(TypeAttributeHelper value) { return value.token; }
 		public static implicit operator TypeAttributeHelper(string token) { TypeAttributeHelper value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static bool Differs(string a, string b) { return a != b; }
+		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string GetDefault() { return null; }
 		public static string Parse(string text) { return text; }
 	}
@@ -920,7 +904,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ValueConverter value) { return value.token; }
 		public static implicit operator ValueConverter(string token) { ValueConverter value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct ValueHelper
 	{
@@ -929,9 +913,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ValueHelper value) { return value.token; }
 		public static implicit operator ValueHelper(string token) { ValueHelper value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static bool Differs(string a, string b) { return a != b; }
-		public static string GetDefaultDirection() { return null; }
-		public static string ParseDirection(string text) { return text; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct ValueParser
 	{
@@ -940,7 +924,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ValueParser value) { return value.token; }
 		public static implicit operator ValueParser(string token) { ValueParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ParseColorSchemeIndex(string text) { return text; }
+		public static string Parse(string text) { return text; }
 		public static int ParseInt(string text) { return System.Xml.XmlConvert.ToInt32(text); }
 	}
 	internal struct ValueParser2
@@ -950,7 +934,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator string(ValueParser2 value) { return value.token; }
 		public static implicit operator ValueParser2(string token) { ValueParser2 value; value.token = token; return value; }
 		public override string ToString() { return token; }
-		public static string ᜀ(string text) { return text; }
+		public static string Parse(string text) { return text; }
 	}
 	internal struct ValueTypeParser
 	{
@@ -1017,9 +1001,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public static implicit operator BlackWhiteMode(string token) { BlackWhiteMode value; value.token = token; return value; }
 		public override string ToString() { return token; }
 		public static string Parse(string text) { return text; }
-		public static string ᜀ(string text) { return text; }
-		public static bool ᜀ(string a, string b) { return a != b; }
-		public static string ᜁ() { return null; }
+		public static bool NotEqual(string a, string b) { return a != b; }
+		public static string GetDefault() { return null; }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main

@@ -31,7 +31,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			string attr = reader.GetAttribute("type", "");
 			if (attr != null && attr.Length > 0)
 			{
-				bulletType = BulletType.ᜀ(attr);
+				bulletType = BulletType.Parse(attr);
 				hasBulletType = true;
 			}
 			attr = reader.GetAttribute("startAt", "");

@@ -23,7 +23,7 @@ internal partial class BlendFillChoice : ElementBase, ICopyable, IElementWriter
 		// A missing or empty blend attribute leaves blend unset, so blendSet stays false.
 		if (value != null && value.Length > 0)
 		{
-			blend = ᝆ.ᜀ(value);
+			blend = ᝆ.Parse(value);
 			blendSet = true;
 		}
 		bool handled = false;

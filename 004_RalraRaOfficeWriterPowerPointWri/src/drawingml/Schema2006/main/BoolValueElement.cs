@@ -32,7 +32,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				// have an attribute here
 				if (_NoChangeAspect_AttrVal.Length > 0) {
-					parsedValue = ValueParser2.ᜀ(_NoChangeAspect_AttrVal);
+					parsedValue = ValueParser2.Parse(_NoChangeAspect_AttrVal);
 					hasValue = true;
 				}
 			}

@@ -19,7 +19,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       var attribute = xmlReader.GetAttribute("prst", "");
       if (attribute != null && attribute.Length > 0)
       {
-        preset = PresetParser.ᜀ(attribute);
+        preset = PresetParser.Parse(attribute);
         hasPreset = true;
       }
       attribute = xmlReader.GetAttribute("zoom", "");

@@ -17,7 +17,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             {
                 if (graph.Length > 0)
                 {
-                    this.buk = EnumParser.ᜀ(graph);
+                    this.buk = EnumParser.Parse(graph);
                     this.hasValue = true;
                 }
             }

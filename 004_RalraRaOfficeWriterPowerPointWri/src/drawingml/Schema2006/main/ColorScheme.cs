@@ -22,84 +22,84 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // called with an empty string.
             if (value != null && value.Length > 0)
             {
-                Background1 = ValueParser.ParseColorSchemeIndex(value);
+                Background1 = ValueParser.Parse(value);
                 Background1Specified = true;
             }
 
             value = reader.GetAttribute("tx1", "");
             if (value != null && value.Length > 0)
             {
-                Text1 = ValueParser.ParseColorSchemeIndex(value);
+                Text1 = ValueParser.Parse(value);
                 Text1Specified = true;
             }
 
             value = reader.GetAttribute("bg2", "");
             if (value != null && value.Length > 0)
             {
-                Background2 = ValueParser.ParseColorSchemeIndex(value);
+                Background2 = ValueParser.Parse(value);
                 Background2Specified = true;
             }
 
             value = reader.GetAttribute("tx2", "");
             if (value != null && value.Length > 0)
             {
-                Text2 = ValueParser.ParseColorSchemeIndex(value);
+                Text2 = ValueParser.Parse(value);
                 Text2Specified = true;
             }
 
             value = reader.GetAttribute("accent1", "");
             if (value != null && value.Length > 0)
             {
-                Accent1 = ValueParser.ParseColorSchemeIndex(value);
+                Accent1 = ValueParser.Parse(value);
                 Accent1Specified = true;
             }
 
             value = reader.GetAttribute("accent2", "");
             if (value != null && value.Length > 0)
             {
-                Accent2 = ValueParser.ParseColorSchemeIndex(value);
+                Accent2 = ValueParser.Parse(value);
                 Accent2Specified = true;
             }
 
             value = reader.GetAttribute("accent3", "");
             if (value != null && value.Length > 0)
             {
-                Accent3 = ValueParser.ParseColorSchemeIndex(value);
+                Accent3 = ValueParser.Parse(value);
                 Accent3Specified = true;
             }
 
             value = reader.GetAttribute("accent4", "");
             if (value != null && value.Length > 0)
             {
-                Accent4 = ValueParser.ParseColorSchemeIndex(value);
+                Accent4 = ValueParser.Parse(value);
                 Accent4Specified = true;
             }
 
             value = reader.GetAttribute("accent5", "");
             if (value != null && value.Length > 0)
             {
-                Accent5 = ValueParser.ParseColorSchemeIndex(value);
+                Accent5 = ValueParser.Parse(value);
                 Accent5Specified = true;
             }
 
             value = reader.GetAttribute("accent6", "");
             if (value != null && value.Length > 0)
             {
-                Accent6 = ValueParser.ParseColorSchemeIndex(value);
+                Accent6 = ValueParser.Parse(value);
                 Accent6Specified = true;
             }
 
             value = reader.GetAttribute("hlink", "");
             if (value != null && value.Length > 0)
             {
-                Hyperlink = ValueParser.ParseColorSchemeIndex(value);
+                Hyperlink = ValueParser.Parse(value);
                 HyperlinkSpecified = true;
             }
 
             value = reader.GetAttribute("folHlink", "");
             if (value != null && value.Length > 0)
             {
-                FollowedHyperlink = ValueParser.ParseColorSchemeIndex(value);
+                FollowedHyperlink = ValueParser.Parse(value);
                 FollowedHyperlinkSpecified = true;
             }
 

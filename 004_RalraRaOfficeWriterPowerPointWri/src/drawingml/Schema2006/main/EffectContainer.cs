@@ -363,7 +363,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // The type is written whenever it differs from the default or was present in the
             // input. A type that was read with the default value is therefore written again, not
             // dropped. A type that was never set and equals the default is left out.
-            if (TypeAttributeHelper.Differs(containerType, TypeAttributeHelper.GetDefault()) || containerTypeSpecified)
+            if (TypeAttributeHelper.NotEqual(containerType, TypeAttributeHelper.GetDefault()) || containerTypeSpecified)
             {
                 outWriter.Write(" type=\"");
                 ElementBase.WriteValue(outWriter, containerType);

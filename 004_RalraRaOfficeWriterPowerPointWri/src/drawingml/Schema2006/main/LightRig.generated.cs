@@ -15,14 +15,14 @@ internal partial class LightRig : ElementBase {
             string tmpStr = reader.GetAttribute("rig", "");
             if (tmpStr != null) {
                 if (tmpStr.Length > 0) {
-                    this.Rig = RigType.ᜀ(tmpStr);
+                    this.Rig = RigType.Parse(tmpStr);
                     this.HasRig = true;
                 }
             }
             tmpStr = reader.GetAttribute("dir", "");
             if (tmpStr != null) {
                 if (tmpStr.Length > 0) {
-                    this.Direction = DirectionType.ᜀ(tmpStr);
+                    this.Direction = DirectionType.Parse(tmpStr);
                     this.HasDirection = true;
                 }
             }

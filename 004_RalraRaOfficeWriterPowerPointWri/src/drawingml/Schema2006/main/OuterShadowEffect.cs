@@ -73,7 +73,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 if (((attrValue != null) 
                             && (attrValue.Length > 0)))
                 {
-                    this.csz = AlignmentParser.ᜀ(attrValue);
+                    this.csz = AlignmentParser.Parse(attrValue);
                     this.cta = true;
                 }
                 attrValue = r.GetAttribute("rotWithShape", "");
@@ -172,7 +172,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.csu = global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture);
             this.csw = global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture);
             this.csx = global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture);
-            this.csz = AlignmentParser.ᜁ();
+            this.csz = AlignmentParser.GetDefault();
             // rotWithShape defaults to true. For that reason only a false value, or one read from
             // the source, is written.
             this.ctb = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
@@ -258,7 +258,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
             // The alignment is written when this check passes or when the algn flag was set during
             // reading.
-            if ((AlignmentParser.ᜀ(this.csz, AlignmentParser.ᜁ()) 
+            if ((AlignmentParser.NotEqual(this.csz, AlignmentParser.GetDefault()) 
                         || this.cta))
             {
                 w.Write(" algn=\"");

@@ -257,7 +257,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 			// Alignment and on/off values go through their converters for both the default and the
 			// comparison, so their defaults live only in those converters and in ResetDefaults.
-			if (AlignmentConverter.Differ(talgnval, AlignmentConverter.GetDefault()) || talgnpresent)
+			if (AlignmentConverter.NotEqual(talgnval, AlignmentConverter.GetDefault()) || talgnpresent)
 			{
 				w.Write(" algn=\"");
 				ElementBase.WriteValue(w, talgnval);

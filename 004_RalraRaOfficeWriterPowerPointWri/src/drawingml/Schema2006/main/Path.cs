@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				if (value.Length > 0)
 				{
-					fill = FillParser.ᜀ(value);
+					fill = FillParser.Parse(value);
 					fillSpecified = true;
 				}
 			}
@@ -195,7 +195,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// WriteAttributes checks against these same values.
 			width = Convert.ToInt64("0", (IFormatProvider) System.Globalization.CultureInfo.InvariantCulture);
 			height = Convert.ToInt64("0", (IFormatProvider) System.Globalization.CultureInfo.InvariantCulture);
-			fill = FillParser.ᜄ();
+			fill = FillParser.GetDefault();
 			stroke = BooleanConverter.Parse("true");
 			extrusionOk = BooleanConverter.Parse("true");
 		}
@@ -252,7 +252,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\"");
 			}
 
-			if (FillParser.ᜀ(fill, FillParser.ᜄ()) || fillSpecified)
+			if (FillParser.NotEqual(fill, FillParser.GetDefault()) || fillSpecified)
 			{
 				writer.Write(" fill=\"");
 				ElementBase.WriteValue(writer, (object) fill);

@@ -30,7 +30,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 {
                     // The conversion is done by PathTypeParser; whatever it does with unknown text
                     // surfaces here during construction.
-                    this.path = PowerPointWriter.Parser.PathTypeParser.ConvertToPathShadeType(strAttr);
+                    this.path = PowerPointWriter.Parser.PathTypeParser.Parse(strAttr);
                     this.pathSpecified = true;
                 } // if
             } // if

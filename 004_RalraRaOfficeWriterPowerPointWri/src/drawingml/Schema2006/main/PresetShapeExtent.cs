@@ -117,7 +117,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
             // The preset follows the same rule, comparing against ShapePreset.GetDefault() instead
             // of a constant.
-            if (ShapePreset.AreDifferent(this.preset, ShapePreset.GetDefault()) || this.presetSet)
+            if (ShapePreset.NotEqual(this.preset, ShapePreset.GetDefault()) || this.presetSet)
             {
                 writer.Write(" prst=\"");
                 WriteValue(writer, (object)this.preset);

@@ -219,7 +219,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				ElementBase.WriteValue(writer, this.contourWidth);
 				writer.Write("\"");
 			}
-			if (MaterialType.NotEquals(this.presetMaterial, MaterialType.GetDefault()) || this.hasPresetMaterial)
+			if (MaterialType.NotEqual(this.presetMaterial, MaterialType.GetDefault()) || this.hasPresetMaterial)
 			{
 				writer.Write(" prstMaterial=\"");
 				ElementBase.WriteValue(writer, this.presetMaterial);

@@ -144,7 +144,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
         // Material uses the helper's own comparison and default, with the same rule as the numeric
         // attributes: write it if it differs or was explicitly set.
-        if (PresetMaterialHelper.Differs(presetMaterial, PresetMaterialHelper.GetDefault()) || presetMaterialSet) {
+        if (PresetMaterialHelper.NotEqual(presetMaterial, PresetMaterialHelper.GetDefault()) || presetMaterialSet) {
             i.Write(" prstMaterial=\"");
             ElementBase.WriteValue(i, presetMaterial);
             i.Write("\"");

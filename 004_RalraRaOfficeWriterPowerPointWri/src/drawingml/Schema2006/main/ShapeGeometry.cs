@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				WriteValue (writer, height);
 				writer.Write ("\"");
 			}
-			if (PresetShapeType.NotEquals (presetShape, PresetShapeType.GetDefault ()) || hasPresetShape)
+			if (PresetShapeType.NotEqual (presetShape, PresetShapeType.GetDefault ()) || hasPresetShape)
 			{
 				writer.Write (" prst=\"");
 				WriteValue (writer, presetShape);

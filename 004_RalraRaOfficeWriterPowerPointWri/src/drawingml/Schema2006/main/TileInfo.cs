@@ -48,13 +48,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       attribute = reader.GetAttribute("flip", "");
       if (attribute != null && attribute.Length > 0)
       {
-        flip = FlipModeParser.ᜀ(attribute);
+        flip = FlipModeParser.Parse(attribute);
         hasFlip = true;
       }
       attribute = reader.GetAttribute("algn", "");
       if (attribute != null && attribute.Length > 0)
       {
-        alignment = AlignmentParser.ᜀ(attribute);
+        alignment = AlignmentParser.Parse(attribute);
         hasAlignment = true;
       }
 

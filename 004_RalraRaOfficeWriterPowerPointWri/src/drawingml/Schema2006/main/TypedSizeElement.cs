@@ -23,7 +23,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// out.
 			if (null != (str = source.GetAttribute("type", "")) && 0 < str.Length)
 			{
-				type = TextTypeParser.FromString(str);
+				type = TextTypeParser.Parse(str);
 				has_type = true;
 			}
 			if (null != (str = source.GetAttribute("w", "")) && 0 < str.Length)

@@ -20,7 +20,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			string val = reader.GetAttribute("val", "");
 			if (val != null && val.Length > 0)
 			{
-				this.deh = ValueConverter.ᜀ(val);
+				this.deh = ValueConverter.Parse(val);
 				// Marks val as present so it is written back out even when its value is the
 				// default.
 				this.dei = true;

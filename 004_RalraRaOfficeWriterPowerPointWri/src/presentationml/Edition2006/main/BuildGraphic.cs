@@ -82,7 +82,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void ResetState()
         {
             mUIExpand = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
-            mBld = BldValue.Default();
+            mBld = BldValue.GetDefault();
         }
 
         protected override void InitializeState()
@@ -123,7 +123,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 wr.Write("\"");
             }
 
-            if (BldValue.NotEqual(mBld, BldValue.Default()) || mBldSpecified)
+            if (BldValue.NotEqual(mBld, BldValue.GetDefault()) || mBldSpecified)
             {
                 wr.Write(" bld=\"");
                 WriteValue(wr, mBld);

@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void ResetState()
         {
             mUIExpand = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
-            mBld = DiagramBuildValue.Default();
+            mBld = DiagramBuildValue.GetDefault();
             mAnimBg = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
         }
 
@@ -134,7 +134,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 wr.Write("\"");
             }
 
-            if (DiagramBuildValue.NotEqual(mBld, DiagramBuildValue.Default()) || mBldSpecified)
+            if (DiagramBuildValue.NotEqual(mBld, DiagramBuildValue.GetDefault()) || mBldSpecified)
             {
                 wr.Write(" bld=\"");
                 WriteValue(wr, mBld);

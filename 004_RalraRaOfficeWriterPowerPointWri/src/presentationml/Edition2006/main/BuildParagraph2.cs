@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void ResetState()
         {
             mUIExpand = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
-            mBuild = BuildTypeValue.Default();
+            mBuild = BuildTypeValue.GetDefault();
             mBldLvl = System.Convert.ToUInt32("1", System.Globalization.CultureInfo.InvariantCulture);
             mAnimBg = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
             mAutoUpdateAnimBg = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
@@ -204,7 +204,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 wr.Write("\"");
             }
 
-            if (BuildTypeValue.NotEqual(mBuild, BuildTypeValue.Default()) || mBuildSpecified)
+            if (BuildTypeValue.NotEqual(mBuild, BuildTypeValue.GetDefault()) || mBuildSpecified)
             {
                 wr.Write(" build=\"");
                 WriteValue(wr, mBuild);

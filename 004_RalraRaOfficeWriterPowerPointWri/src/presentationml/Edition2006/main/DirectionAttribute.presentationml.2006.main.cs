@@ -67,7 +67,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             // Writes dir when it differs from the default or was read from input, so an explicit
             // default value round-trips while an unset default is omitted.
-            if ( DirectionType.Differs(this.dirField, DirectionType.GetDefault()) || this.dirFieldSpecified ) {
+            if ( DirectionType.NotEqual(this.dirField, DirectionType.GetDefault()) || this.dirFieldSpecified ) {
                 writer.Write(" dir=\"");
                 WriteValue(writer, this.dirField);
                 writer.Write("\"");

@@ -23,7 +23,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			string value = reader.GetAttribute("dir", "");
 			// An absent or empty attribute leaves the field and its flag untouched.
 			if (value != null && value.Length > 0) {
-				direction = PlaceholderOrientation.ᜀ(value);
+				direction = PlaceholderOrientation.Parse(value);
 				this.directionSet = true;
 			}
 			XmlReader childReader = reader;
@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void InitializeState() {
 		}
 		protected override void ResetState() {
-			this.direction = PlaceholderOrientation.ᜁ();
+			this.direction = PlaceholderOrientation.GetDefault();
 		}
 		protected override void ClearState() {
 		}
@@ -63,7 +63,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public override void WriteAttributes(TextWriter writer) {
 			// The attribute is written when the comparison with the default holds, or whenever it
 			// came from the source, so input attributes survive a round trip.
-			if (PlaceholderOrientation.ᜀ(direction, PlaceholderOrientation.ᜁ()) || this.directionSet) {
+			if (PlaceholderOrientation.NotEqual(direction, PlaceholderOrientation.GetDefault()) || this.directionSet) {
 				writer.Write(" dir=\"");
 				ElementBase.WriteValue(writer, ((object)(direction)));
 				writer.Write("\"");

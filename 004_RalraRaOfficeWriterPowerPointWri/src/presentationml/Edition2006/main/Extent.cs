@@ -27,7 +27,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
       this.cySpecified = true;
       }
       if(baseReader.GetAttribute("type", "") != null && baseReader.GetAttribute("type", "").Length > 0) {
-      this.type = SizeTypes.FromStringToEnum(baseReader.GetAttribute("type", ""));
+      this.type = SizeTypes.Parse(baseReader.GetAttribute("type", ""));
       this.typeSpecified = true;
       }
       // The size has no child elements of its own; this loop only advances the reader past its

@@ -29,7 +29,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				// Empty strings are ignored, leaving the default and a false Specified flag.
 				if ( text.Length > 0 )
 				{
-					this.placeholderType = PlaceholderType.ᜀ( text );
+					this.placeholderType = PlaceholderType.Parse( text );
 					 this.placeholderTypeSpecified = true;
 				}
 			}
@@ -39,7 +39,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			{
 				if ( text.Length > 0 )
 				{
-					this.orientation = PlaceholderOrientation.ᜀ( text );
+					this.orientation = PlaceholderOrientation.Parse( text );
 					 this.orientationSpecified = true;
 				}
 			}
@@ -49,7 +49,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			{
 				if ( text.Length > 0 )
 				{
-					this.size = PlaceholderSize.ᜀ( text );
+					this.size = PlaceholderSize.Parse( text );
 					 this.sizeSpecified = true;
 				}
 			}
@@ -134,9 +134,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// Sets default attribute values.
 		protected override void ResetState()
 		{
-            this.placeholderType = PlaceholderType.ᜇ();
-            this.orientation = PlaceholderOrientation.ᜁ();
-            this.size = PlaceholderSize.ᜂ();
+            this.placeholderType = PlaceholderType.GetDefault();
+            this.orientation = PlaceholderOrientation.GetDefault();
+            this.size = PlaceholderSize.GetDefault();
             // The default index is 0.
             this.index = Convert.ToUInt32( "0", CultureInfo.InvariantCulture );
             this.hasCustomPrompt = BooleanConverter.Parse( "false" );
@@ -170,21 +170,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// Each attribute is emitted when it differs from its default or was explicitly given;
 			// for example idx="0" read from the source is written again, while an unset index of 0
 			// is left out.
-			if (PlaceholderType.ᜀ(placeholderType, PlaceholderType.ᜇ()) || placeholderTypeSpecified)
+			if (PlaceholderType.NotEqual(placeholderType, PlaceholderType.GetDefault()) || placeholderTypeSpecified)
 			{
 				writer.Write(" type=\"");
 				ElementBase.WriteValue(writer, placeholderType);
 				writer.Write("\"");
 			}
 
-			if (PlaceholderOrientation.ᜀ(orientation, PlaceholderOrientation.ᜁ()) || orientationSpecified)
+			if (PlaceholderOrientation.NotEqual(orientation, PlaceholderOrientation.GetDefault()) || orientationSpecified)
 			{
 				writer.Write(" orient=\"");
 				ElementBase.WriteValue(writer, orientation);
 				writer.Write("\"");
 			}
 
-			if (PlaceholderSize.ᜀ(size, PlaceholderSize.ᜂ()) || sizeSpecified)
+			if (PlaceholderSize.NotEqual(size, PlaceholderSize.GetDefault()) || sizeSpecified)
 			{
 				writer.Write(" sz=\"");
 				ElementBase.WriteValue(writer, size);

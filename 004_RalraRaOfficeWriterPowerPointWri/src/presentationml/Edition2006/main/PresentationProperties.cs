@@ -127,7 +127,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             {
                 if (unparsedValue.Length > 0)
                 {
-                    this.conformance = RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.sharedTypes.SharedTypeParser.ParseConformanceClass(unparsedValue);
+                    this.conformance = RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.sharedTypes.SharedTypeParser.Parse(unparsedValue);
                     this.conformanceSet = true;
                 }
             }

@@ -20,7 +20,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				// An empty attribute is treated like an absent one, so its flag stays false and it
 				// is not written back.
 				if (v.Length > 0) {
-					aid = ICustomGeometry.ᜀ(v);
+					aid = ICustomGeometry.Parse(v);
 					aie = true;
 				}
 			}

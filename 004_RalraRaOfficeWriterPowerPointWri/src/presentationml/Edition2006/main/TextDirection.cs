@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     /// </summary>
     public override void WriteAttributes(TextWriter writer) {
         // Write attribute for dir
-        if (DirectionConverter.Differs(Direction, DirectionConverter.GetDefault()) || HasDirection) {
+        if (DirectionConverter.NotEqual(Direction, DirectionConverter.GetDefault()) || HasDirection) {
             writer.Write(" dir=\"");
             ElementBase.WriteValue(writer, this.Direction);
             writer.Write("\"");

@@ -29,7 +29,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             {
                 if (attr.Length > 0)
                 {
-                    this.arz = BwModeParser.ᜀ(attr);
+                    this.arz = BwModeParser.Parse(attr);
                     this.asa = true;
                 }
             }

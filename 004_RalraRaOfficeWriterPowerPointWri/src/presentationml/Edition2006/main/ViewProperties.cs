@@ -44,12 +44,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 			value = reader.GetAttribute("layout", "");
 			if (value != null && value.Length > 0) {
-				layout = LayoutValues.ᜀ(value);
+				layout = LayoutValues.Parse(value);
 				this.layoutSet = true;
 			}
 			value = reader.GetAttribute("frame", "");
 			if (value != null && value.Length > 0) {
-				frame = FrameValues.ᜀ(value);
+				frame = FrameValues.Parse(value);
 				this.frameSet = true;
 			}
 			XmlReader childReader = reader;
@@ -83,8 +83,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void ResetState() {
 			this.blackWhite = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false") ;
 			this.showCaptions = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false") ;
-			this.layout = LayoutValues.ᜆ() ;
-			this.frame = FrameValues.ᜆ() ;
+			this.layout = LayoutValues.GetDefault() ;
+			this.frame = FrameValues.GetDefault() ;
 		}
 		protected override void ClearState() {
 		}
@@ -110,12 +110,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				ElementBase.WriteValue(writer, ((object)(this.showCaptions)));
 				writer.Write("\"");
 			}
-			if (LayoutValues.ᜀ(this.layout, LayoutValues.ᜆ()) || this.layoutSet) {
+			if (LayoutValues.NotEqual(this.layout, LayoutValues.GetDefault()) || this.layoutSet) {
 				writer.Write(" layout=\"");
 				ElementBase.WriteValue(writer, ((object)(this.layout)));
 				writer.Write("\"");
 			}
-			if (FrameValues.ᜀ(this.frame, FrameValues.ᜆ()) || this.frameSet) {
+			if (FrameValues.NotEqual(this.frame, FrameValues.GetDefault()) || this.frameSet) {
 				writer.Write(" frame=\"");
 				ElementBase.WriteValue(writer, ((object)(this.frame)));
 				writer.Write("\"");

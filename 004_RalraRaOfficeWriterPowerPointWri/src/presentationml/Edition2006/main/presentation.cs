@@ -199,7 +199,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // at whatever ResetState or the field default gave it.
             string value = reader.GetAttribute("dir", "");
             if (value != null && value.Length > 0) {
-                direction = ValueHelper.ParseDirection(value);
+                direction = ValueHelper.Parse(value);
                 directionSpecified = true;
             }
             System.Xml.XmlReader current = reader; bool skipped = false;
@@ -216,7 +216,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         protected override void ResetState() {
 
-            direction = ValueHelper.GetDefaultDirection();}
+            direction = ValueHelper.GetDefault();}
         protected override void InitializeState() {}
         protected override void ClearState() {}
 
@@ -232,7 +232,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // dir is written when it differs from the default or was present in the input. An
             // explicitly given default therefore survives a round trip, while an unset default is
             // omitted.
-            if (ValueHelper.Differs(direction, ValueHelper.GetDefaultDirection()) || directionSpecified) {
+            if (ValueHelper.NotEqual(direction, ValueHelper.GetDefault()) || directionSpecified) {
                 writer.Write(" dir=\"");
                 ElementBase.WriteValue(writer, (object)direction);
                 writer.Write("\"");

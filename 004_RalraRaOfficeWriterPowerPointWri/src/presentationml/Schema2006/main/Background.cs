@@ -25,7 +25,7 @@ internal   partial class Background : ElementBase {
 			// An absent or empty bwMode leaves the default in place and hasBwMode false, so it is
 			// not echoed back on write.
 			if (mode != null && mode.Length > 0) {
-				this.bwMode = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.ᜀ(mode);
+				this.bwMode = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.Parse(mode);
 				this.hasBwMode = true;
 			}
 			bool advanced = false;
@@ -68,7 +68,7 @@ internal   partial class Background : ElementBase {
 		///</summary>
 		protected override void ResetState() {
 			// Only bwMode is reset; hasBwMode keeps its value.
-			this.bwMode = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.ᜁ();
+			this.bwMode = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.GetDefault();
 		}
 
 
@@ -134,7 +134,7 @@ internal   partial class Background : ElementBase {
 		public override void WriteAttributes(System.IO.TextWriter writer) {
 			// bwMode is written when it differs from the default according to the comparison
 			// helper, or when it was present in the input even if it equalled the default.
-			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.ᜀ(this.bwMode, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.ᜁ()) || this.hasBwMode) {
+			if (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.NotEqual(this.bwMode, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode.GetDefault()) || this.hasBwMode) {
 				writer.Write(" bwMode=\"");
 				ElementBase.WriteValue(writer, (object) this.bwMode);
 				writer.Write("\"");

@@ -72,7 +72,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 string value = source.GetAttribute("bld", "");
                 if (value is null|| (value.Length <= 0)) {}
                 else {
-                    this.bld = GraphicBuildConverter.ᜀ(value);
+                    this.bld = GraphicBuildConverter.Parse(value);
                     this.bldSpecified = true;
                 }
             }
@@ -106,7 +106,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         protected override void ResetState()
         {
             this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-            this.bld = GraphicBuildConverter.ᜐ();
+            this.bld = GraphicBuildConverter.GetDefault();
         }
 
         protected override void InitializeState()
@@ -165,7 +165,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
 
             // Written when different from the ᜐ default or when given in the source.
-            if (GraphicBuildConverter.ᜀ(this.bld, GraphicBuildConverter.ᜐ()) || this.bldSpecified) {
+            if (GraphicBuildConverter.NotEqual(this.bld, GraphicBuildConverter.GetDefault()) || this.bldSpecified) {
                 writer.Write(" bld=\"");
                 ElementBase.WriteValue(writer, this.bld);
                 writer.Write("\"");

@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 string value = source.GetAttribute("bld", "");
                 if (value is null|| (value.Length <= 0)) {}
                 else {
-                    this.bld = OleBuildConverter.ᜀ(value);
+                    this.bld = OleBuildConverter.Parse(value);
                     this.bldSpecified = true;
                 }
             }
@@ -115,7 +115,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
             // The bld default from OleBuildConverter.ᜄ is also the comparison value in
             // WriteAttributes.
-            this.bld = OleBuildConverter.ᜄ();
+            this.bld = OleBuildConverter.GetDefault();
             this.animBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("true");
         }
 
@@ -173,7 +173,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
 
             // Written when different from the ᜄ default or when given in the source.
-            if (OleBuildConverter.ᜀ(this.bld, OleBuildConverter.ᜄ()) || this.bldSpecified) {
+            if (OleBuildConverter.NotEqual(this.bld, OleBuildConverter.GetDefault()) || this.bldSpecified) {
                 writer.Write(" bld=\"");
                 ElementBase.WriteValue(writer, this.bld);
                 writer.Write("\"");

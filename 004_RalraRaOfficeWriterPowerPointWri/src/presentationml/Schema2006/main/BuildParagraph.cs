@@ -123,7 +123,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 string value = source.GetAttribute("build", "");
                 if (value is null|| (value.Length <= 0)) {}
                 else {
-                    this.build = BuildTypeConverter.ᜀ(value);
+                    this.build = BuildTypeConverter.Parse(value);
                     this.buildSpecified = true;
                 }
             }
@@ -215,7 +215,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         protected override void ResetState()
         {
             this.uiExpand = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-            this.build = BuildTypeConverter.ᜀ();
+            this.build = BuildTypeConverter.GetDefault();
             // Default bldLvl is 1, parsed from text and the same constant used in WriteAttributes.
             this.bldLvl = global::System.Convert.ToUInt32("1", global::System.Globalization.CultureInfo.InvariantCulture);
             this.animBg = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
@@ -281,7 +281,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 writer.Write("\"");
             }
 
-            if (BuildTypeConverter.ᜀ(this.build, BuildTypeConverter.ᜀ()) || this.buildSpecified) {
+            if (BuildTypeConverter.NotEqual(this.build, BuildTypeConverter.GetDefault()) || this.buildSpecified) {
                 writer.Write(" build=\"");
                 ElementBase.WriteValue(writer, this.build);
                 writer.Write("\"");

@@ -30,7 +30,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 if (strAttributeValue.Length > 0 ){
                     // An empty type attribute is treated as absent, so hasTypeName stays false and
                     // typeName keeps its default.
-                    this.typeName = AttributeParser.ParseChartSubelementType( strAttributeValue );
+                    this.typeName = AttributeParser.Parse( strAttributeValue );
                     this.hasTypeName = true;
 
                 }

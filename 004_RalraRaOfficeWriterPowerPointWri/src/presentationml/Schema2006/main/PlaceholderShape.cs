@@ -17,7 +17,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.ud = bd.ᜀ(value);
+                    this.ud = bd.Parse(value);
                     this.ue = true;
                 }
             }
@@ -26,7 +26,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.uf = ᜯ.ᜀ(value);
+                    this.uf = ᜯ.Parse(value);
                     this.ug = true;
                 }
             }
@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.uh = GroupFill.ᜀ(value);
+                    this.uh = GroupFill.Parse(value);
                     this.ui = true;
                 }
             }
@@ -97,9 +97,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         protected override void ResetState()
         {
-            this.ud = bd.ᜇ();
-            this.uf = ᜯ.ᜁ();
-            this.uh = GroupFill.ᜂ();
+            this.ud = bd.GetDefault();
+            this.uf = ᜯ.GetDefault();
+            this.uh = GroupFill.GetDefault();
             this.uj = System.Convert.ToUInt32("0", System.Globalization.CultureInfo.InvariantCulture);
             this.uk = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
         }
@@ -128,19 +128,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter writer)
         {
-            if (bd.ᜀ(this.ud, bd.ᜇ()) || this.ue)
+            if (bd.NotEqual(this.ud, bd.GetDefault()) || this.ue)
             {
                 writer.Write(" type=\"");
                 ElementBase.WriteValue(writer, (object)this.ud);
                 writer.Write("\"");
             }
-            if (ᜯ.ᜀ(this.uf, ᜯ.ᜁ()) || this.ug)
+            if (ᜯ.NotEqual(this.uf, ᜯ.GetDefault()) || this.ug)
             {
                 writer.Write(" orient=\"");
                 ElementBase.WriteValue(writer, (object)this.uf);
                 writer.Write("\"");
             }
-            if (GroupFill.ᜀ(this.uh, GroupFill.ᜂ()) || this.ui)
+            if (GroupFill.NotEqual(this.uh, GroupFill.GetDefault()) || this.ui)
             {
                 writer.Write(" sz=\"");
                 ElementBase.WriteValue(writer, (object)this.uh);

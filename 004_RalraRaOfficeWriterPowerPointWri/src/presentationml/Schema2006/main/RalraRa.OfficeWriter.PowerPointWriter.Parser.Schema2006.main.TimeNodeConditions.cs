@@ -33,13 +33,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			// written back; an empty value is dropped rather than preserved.
 			if ((child = reader.GetAttribute("prevAc", "")) != null) {
 				if (child.Length > 0) {
-					this.ahg = InverseEffect.ᜀ(child);
+					this.ahg = InverseEffect.Parse(child);
 					this.ahh = true;
 				}
 			}
 			if ((child = reader.GetAttribute("nextAc", "")) != null) {
 				if (child.Length > 0) {
-					this.ahi = ModulationEffect.ᜀ(child);
+					this.ahi = ModulationEffect.Parse(child);
 					this.ahj = true;
 				}
 			}

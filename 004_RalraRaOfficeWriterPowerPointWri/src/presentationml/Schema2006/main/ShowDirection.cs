@@ -44,7 +44,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
 		protected override void ResetState()
 		{
-			this.direction = DirectionConverter.Default();
+			this.direction = DirectionConverter.GetDefault();
 		}
 
 		protected override void InitializeState()
@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		{
 			// Writes the attribute when it differs from the default or was present in the source,
 			// so an explicit default value survives a round trip.
-			if (DirectionConverter.NotEqual(this.direction, DirectionConverter.Default()) || this.directionSpecified)
+			if (DirectionConverter.NotEqual(this.direction, DirectionConverter.GetDefault()) || this.directionSpecified)
 			{
 				writer.Write(" dir=\"");
 				ElementBase.WriteValue(writer, this.direction);

@@ -74,8 +74,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			// parsed "false", so the two places must stay in step.
 			this.blackAndWhite = OnOffConverter.Parse("false");
 			this.showCaptions = OnOffConverter.Parse("false");
-			this.layout = LayoutConverter.Default();
-			this.frame = FrameConverter.Default();
+			this.layout = LayoutConverter.GetDefault();
+			this.frame = FrameConverter.GetDefault();
 		}
 
 		protected override void InitializeState()
@@ -112,13 +112,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				ElementBase.WriteValue(writer, this.showCaptions);
 				writer.Write("\"");
 			}
-			if (LayoutConverter.NotEqual(this.layout, LayoutConverter.Default()) || this.layoutSpecified)
+			if (LayoutConverter.NotEqual(this.layout, LayoutConverter.GetDefault()) || this.layoutSpecified)
 			{
 				writer.Write(" layout=\"");
 				ElementBase.WriteValue(writer, this.layout);
 				writer.Write("\"");
 			}
-			if (FrameConverter.NotEqual(this.frame, FrameConverter.Default()) || this.frameSpecified)
+			if (FrameConverter.NotEqual(this.frame, FrameConverter.GetDefault()) || this.frameSpecified)
 			{
 				writer.Write(" frame=\"");
 				ElementBase.WriteValue(writer, this.frame);

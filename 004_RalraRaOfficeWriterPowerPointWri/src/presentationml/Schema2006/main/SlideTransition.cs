@@ -25,7 +25,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if (value.Length > 0)
                 {
-                    speed = ᝌ.ᜀ(value);
+                    speed = ᝌ.Parse(value);
                     speedSpecified = true;
                 }
             }
@@ -243,7 +243,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         protected override void ResetState()
         {
-            speed = ᝌ.ᜀ();
+            speed = ᝌ.GetDefault();
             // This is the same "true" value that WriteAttributes compares against when deciding
             // whether to write advClick.
             advanceOnClick = OnOffConverter.Parse(@"true");
@@ -278,7 +278,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // spd is written when this comparison with the default holds, or whenever the source
             // markup supplied it. Because of the second condition, a value copied from the input
             // survives a round trip even if it equals the default.
-            if (ᝌ.ᜀ(speed, ᝌ.ᜀ()) || speedSpecified)
+            if (ᝌ.NotEqual(speed, ᝌ.GetDefault()) || speedSpecified)
             {
                 w.Write(@" spd=""");
                 ElementBase.WriteValue(w, speed);

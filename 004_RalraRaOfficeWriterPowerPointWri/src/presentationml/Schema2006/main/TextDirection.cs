@@ -58,7 +58,7 @@ internal partial class TextDirection
 	{
 		// dir is written when it differs from the default, or when it was read explicitly, so an
 		// explicit default value survives a round trip.
-		if(TextDirectionKind.Differs(this.Direction, TextDirectionKind.GetDefault()) || this.IsDirectionSet) {
+		if(TextDirectionKind.NotEqual(this.Direction, TextDirectionKind.GetDefault()) || this.IsDirectionSet) {
 			writer.Write(" dir=\"");
 			ElementBase.WriteValue(writer, this.Direction);
 			writer.Write("\"");

@@ -18,7 +18,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             if (sVal != null && sVal.Length > 0)
             {
                 // The restart value is converted to an enum through HueRotation.StringToEnum.
-                this.m_val = HueRotation.StringToEnum(sVal);
+                this.m_val = HueRotation.Parse(sVal);
                 this.m_valSpecified = true;
             }
 

@@ -72,7 +72,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
 		protected override void ResetState()
 		{
-			iterateType = IterateTypeParser.Default();
+			iterateType = IterateTypeParser.GetDefault();
 			backwards = OnOffConverter.Parse("false");
 		}
 
@@ -98,7 +98,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		{
 			// Writes the attribute when it differs from the default or was present in the source.
 			// A default value that was given explicitly therefore survives a round trip.
-			if (IterateTypeParser.Differs(iterateType, IterateTypeParser.Default()) || iterateTypeSpecified)
+			if (IterateTypeParser.NotEqual(iterateType, IterateTypeParser.GetDefault()) || iterateTypeSpecified)
 			{
 				writer.Write(" type=\"");
 				ElementBase.WriteValue(writer, iterateType);

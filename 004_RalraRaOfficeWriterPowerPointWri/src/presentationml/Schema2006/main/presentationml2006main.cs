@@ -245,7 +245,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             writer.Write("\"");
             // Type is written when it differs from the default or was present in the input, so an
             // explicit default value read from a file is written back as well.
-            if ((SizeTypes.IsDifferent(sizeType, SizeTypes.GetDefault()) || hasSizeType)) {
+            if ((SizeTypes.NotEqual(sizeType, SizeTypes.GetDefault()) || hasSizeType)) {
                 writer.Write(" type=\"");
                 ElementBase.WriteValue(writer, sizeType);
                 writer.Write("\"");
