@@ -22,16 +22,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	internal interface IDeepCopyable2 : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IDeepCopyable2 CloneElement(); }
 	internal interface IDuplicable : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IDuplicable Duplicate(); }
 	internal interface IEffectListCopyable : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IEffectListCopyable CopyEffect(); }
-	internal interface IElementCopy : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IElementCopy ᜀ(); }
+	internal interface IElementCopy : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IElementCopy Clone(); }
 	internal interface IEmbeddedReference : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement {}
-	internal interface IEmptyFactory : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IEmptyFactory ᜀ(); }
+	internal interface IEmptyFactory : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IEmptyFactory Clone(); }
 	internal interface IExtensionChoice : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IExtensionChoice Clone(); }
 	internal interface IFillElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IFillElement CloneFill(); }
 	internal interface IFillProperties : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IFillProperties Duplicate(); }
 	internal interface IFontReference : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IFontReference Clone(); }
 	internal interface ILeafElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement {}
 	internal interface IListElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IListElement Clone(); }
-	internal interface IPlaceholderFactory : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IPlaceholderFactory ᜀ(); }
+	internal interface IPlaceholderFactory : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IPlaceholderFactory Clone(); }
 	internal interface IColorChoice2 : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IColorChoice2 Clone2(); }
 	internal interface IColorChoiceBase : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IColorChoiceBase Clone2(); }
 	internal interface IPlainElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.IElement { IPlainElement Clone(); }

@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       return copy;
     }
 
-    IElementCopy IElementCopy.ᜀ()
+    IElementCopy IElementCopy.Clone()
     {
       return CloneFillToRect();
     }

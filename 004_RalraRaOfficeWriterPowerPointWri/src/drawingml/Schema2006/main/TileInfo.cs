@@ -198,7 +198,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       return tile;
     }
 
-    IElementCopy IElementCopy.ᜀ()
+    IElementCopy IElementCopy.Clone()
     {
       return CloneTile();
     }

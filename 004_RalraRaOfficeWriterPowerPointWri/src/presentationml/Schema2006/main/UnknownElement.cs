@@ -86,11 +86,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// <summary>
         /// Both factory interfaces hand out a new copy instead of this instance.
         /// </summary>
-        IPlaceholderFactory IPlaceholderFactory.ᜀ() {
+        IPlaceholderFactory IPlaceholderFactory.Clone() {
             return this.CopyElement();
         }
         
-        IEmptyFactory IEmptyFactory.ᜀ() {
+        IEmptyFactory IEmptyFactory.Clone() {
             return this.CopyElement();
         }
         
