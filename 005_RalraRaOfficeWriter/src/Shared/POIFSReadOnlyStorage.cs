@@ -18,7 +18,7 @@ namespace RalraRa.OfficeWriter.Shared
             Entry docEntry = mDirectoryEntry.getEntry(aStreamName);
             if (!docEntry.DocumentEntry)
                 throw new IOException(aStreamName + " is not a stream");
-            return new POIFSReadOnlyStream(mParent, (DocumentEntry) docEntry);
+            return new POIFSReadOnlyStream(this, (DocumentEntry) docEntry);
         }
 
         public override bool HasStream(string streamName)

@@ -32,6 +32,16 @@ namespace RalraRa.OfficeWriter.Shared
             return new POIFSTranslatingIterator(this, entries);
         }
 
+        public override ReadOnlyStream openStream(string aStreamName)
+        {
+            if (mDirectoryEntry == null)
+                throw new IOException(msgInvalidStorage());
+            Entry docEntry = mDirectoryEntry.getEntry(aStreamName);
+            if (!docEntry.DocumentEntry)
+                throw new IOException(aStreamName + " is not a stream");
+            return new POIFSReadOnlyStream(this, (DocumentEntry) docEntry);
+        }
+
         public override bool HasStream(string streamName)
         {
             if (mDirectoryEntry == null)

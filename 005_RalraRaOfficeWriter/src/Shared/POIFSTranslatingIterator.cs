@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+
+namespace RalraRa.OfficeWriter.Shared
+{
+    /// <summary>
+    /// Turns the entries of a POIFS directory into writable storage and read-only stream nodes.
+    /// </summary>
+    internal sealed class POIFSTranslatingIterator : TranslatingIterator
+    {
+        private readonly POIFSStorage mStorage;
+        private readonly IEnumerator<Entry> mEntries;
+        private bool mHasNext;
+
+        public POIFSTranslatingIterator(POIFSStorage aStorage, IEnumerator<Entry> aEntries)
+        {
+            mStorage = aStorage;
+            mEntries = aEntries;
+            mHasNext = mEntries.MoveNext();
+        }
+
+        public bool hasNext()
+        {
+            return mHasNext;
+        }
+
+        public Node next()
+        {
+            Entry entry = mEntries.Current;
+            mHasNext = mEntries.MoveNext();
+            if (entry.DirectoryEntry)
+                return new POIFSStorage(mStorage, (DirectoryEntry)entry);
+            return new POIFSReadOnlyStream(mStorage, (DocumentEntry)entry);
+        }
+    }
+}

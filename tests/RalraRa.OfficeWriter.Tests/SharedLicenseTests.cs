@@ -1,0 +1,36 @@
+using RalraRa.OfficeWriter.Shared;
+using Xunit;
+
+namespace RalraRa.OfficeWriter.Tests
+{
+    public class SharedLicenseTests
+    {
+        [Theory]
+        [InlineData("ABCDEF-GHJK-LMNP-QRSTUV-W", "format is out of range")]
+        [InlineData("ABCDEFG-HJK-LMNP-QRSTUV", "Invalid license key format")]
+        [InlineData("abcdef-ghjk-lmnp-qrstuv", "data is improperly formatted")]
+        public void MalformedKeysAreRejected(string key, string reason)
+        {
+            LicenseKeyException e = Assert.Throws<LicenseKeyException>(
+                () => LicenseKeyValidator.Validate(key, LicenseKey.Product.WordWriterWindows, 8));
+            Assert.Contains(reason, e.Message);
+            Assert.StartsWith(LicenseKeyException.InvalidKeyPrefix, e.Message);
+        }
+
+        [Fact]
+        public void WellFormedKeyWithoutValidCheckBitsIsRejected()
+        {
+            // Layout 3 (third character) with check bits that do not match its data.
+            Assert.Throws<LicenseKeyException>(
+                () => LicenseKeyValidator.Validate("AAJAAA-AAAA-AAAA-AAAAAA", LicenseKey.Product.WordWriterWindows, 8));
+        }
+
+        [Fact]
+        public void MissingInstalledKeyIsTheGeneralCase()
+        {
+            RegistryLicenseReader reader = new RegistryLicenseReader("NoSuchProduct_WIN", 8);
+            LicenseKeyException e = Assert.Throws<LicenseKeyException>(() => reader.KeyString);
+            Assert.Contains("General license key exception", e.Message);
+        }
+    }
+}
