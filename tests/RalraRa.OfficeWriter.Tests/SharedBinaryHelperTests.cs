@@ -32,6 +32,16 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Equal(1, new BitField(unchecked((int)0x80000000)).getValue(-1)); // no sign spread
         }
 
+        [Theory]
+        [InlineData("", "31d6cfe0d16ae931b73c59d7e0c089c0")]
+        [InlineData("abc", "a448017aaf21d8525fc10ae87aa6729d")]
+        [InlineData("12345678901234567890123456789012345678901234567890123456789012345678901234567890", "e33b4ddc9c38f2199c3e7b164fcc0536")]
+        public void MD4DigestMatchesTheReferenceVectors(string text, string hex)
+        {
+            sbyte[] hash = new MD4Digest((sbyte[])(System.Array)System.Text.Encoding.ASCII.GetBytes(text)).Hash;
+            Assert.Equal(hex, System.BitConverter.ToString((byte[])(System.Array)hash).Replace("-", "").ToLowerInvariant());
+        }
+
         [Fact]
         public void SprmIteratorStepsOverFixedAndVariableOperands()
         {

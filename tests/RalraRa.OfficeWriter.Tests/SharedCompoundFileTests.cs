@@ -78,6 +78,28 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void SummaryInformationSurvivesWriteAndRead()
+        {
+            SummaryInfo info = new SummaryInfo(null);
+            info.SummaryInformationSection.getProperty(SummaryInfo.TITLE).Value = "Quarterly report";
+            info.SummaryInformationSection.getProperty(SummaryInfo.AUTHOR).Value = "Zo\u00eb \u4e2d";   // needs UTF-16
+            info.DocumentSummaryInfoSection.getProperty(SummaryInfo.COMPANY).Value = "Acme";
+            info.UserPropertiesSection.getProperty("Project").Value = "Apollo";
+
+            MemoryStream file = new MemoryStream();
+            CompoundFile output = StorageFactory.getCompoundFile(file, false, RootProperty.WORD_CLASSID);
+            info.write(output.Storage);
+            output.close();
+
+            ReadOnlyStorage root = StorageFactory.getCompoundFile(new MemoryStream(file.ToArray()), true, null).ReadOnlyStorage;
+            SummaryInfo read = new SummaryInfo(root);
+            Assert.Equal("Quarterly report", read.SummaryInformationSection.getProperty(SummaryInfo.TITLE).Value);
+            Assert.Equal("Zo\u00eb \u4e2d", read.SummaryInformationSection.getProperty(SummaryInfo.AUTHOR).Value);
+            Assert.Equal("Acme", read.DocumentSummaryInfoSection.getProperty(SummaryInfo.COMPANY).Value);
+            Assert.Equal("Apollo", read.UserPropertiesSection.getProperty("Project").Value);
+        }
+
+        [Fact]
         public void NonCompoundDataIsRejected()
         {
             Assert.Throws<IOException>(() => new POIFSFileSystem(new MemoryStream(Bytes(1024, 0)), null));

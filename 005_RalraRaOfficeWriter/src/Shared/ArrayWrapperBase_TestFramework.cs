@@ -99,6 +99,15 @@ namespace RalraRa.OfficeWriter.Shared
             return false;
         }
 
+        /// <summary>
+        /// The value of a column of the current row. This base holds no rows, so it has none;
+        /// subclasses with data override it.
+        /// </summary>
+        public virtual object getObject(int aColumnIndex)
+        {
+            return null;
+        }
+
         public virtual object getObject(string aColumnName)
         {
             int position = GetOrdinal(aColumnName);

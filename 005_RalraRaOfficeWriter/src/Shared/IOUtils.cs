@@ -15,7 +15,7 @@ namespace RalraRa.OfficeWriter.Shared
 			int got = 0;
 			do 
 			{
-				int count = StreamSupportClass.ReadSpecial_BDUN(in_Renamed, b, (int) (off + got), (int) (len - got));
+				int count = SupportClass.ReadInput(in_Renamed, b, (int) (off + got), (int) (len - got));
 				if (count < 0)
 				{
 					if (got != 0)

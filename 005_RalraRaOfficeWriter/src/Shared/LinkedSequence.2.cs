@@ -4,229 +4,107 @@ using System.Collections.Generic;
 
 namespace RalraRa.OfficeWriter.Shared
 {
-	internal class LinkedSequence<T0> : ISequence<T0>
+	/// <summary>
+	/// The second half of LinkedSequence: the same list operations under the names the table
+	/// handlers use (AddFront is AddFirst, AddBack is AddLast, AppendList is Concat).
+	/// </summary>
+	internal partial class LinkedSequence<T0>
 	{
-		private LinkedNode head;
-		private LinkedNode tail;
-		private int count;
-
 		public T0 PeekFirst()
 		{
-			if (tail == null)
+			if (myTail == null)
 			{
 				throw new IndexOutOfRangeException();
 			}
-			return tail.Value();
-		}
-
-		public int Count()
-		{
-			return count;
-		}
-
-		public IEnumerator<T0> GetEnumerator()
-		{
-			return new NodeEnumerator(head);
-		}
-
-		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-		{
-			return GetEnumerator();
+			return myTail.Data();
 		}
 
 		public void AddFront(T0 value)
 		{
-			if (tail != null)
+			if (myTail != null)
 			{
-				tail.SetNext(new LinkedNode(tail, value));
-				tail = tail.NextNode();
+				myTail.SetNext(new ListNode(myTail, value));
+				myTail = myTail.Next();
 			}
 			else
 			{
-				head = (tail = new LinkedNode(null, value));
+				myHead = (myTail = new ListNode(null, value));
 			}
-			count++;
+			size++;
 		}
 
 		public void AddBack(T0 value)
 		{
-			if (head != null)
+			if (myHead != null)
 			{
-				head.SetPrevious(new LinkedNode(null, value));
-				head.PrevNode().SetNext(head);
-				head = head.PrevNode();
+				myHead.SetPrevious(new ListNode(null, value));
+				myHead.Previous().SetNext(myHead);
+				myHead = myHead.Previous();
 			}
 			else
 			{
-				head = (tail = new LinkedNode(null, value));
+				myHead = (myTail = new ListNode(null, value));
 			}
-			count++;
+			size++;
 		}
 
 		public void InsertNode(T0 value)
 		{
-			LinkedNode node;
-			if (tail == null || tail.PrevNode() == null)
+			ListNode node;
+			if (myTail == null || myTail.Previous() == null)
 			{
 				AddBack(value);
 				return;
 			}
-			node = new LinkedNode(tail.PrevNode(), value);
-			node.SetNext(tail);
-            tail.SetPrevious(node);
-            node.PrevNode().SetNext(node);
-			count++;
+			node = new ListNode(myTail.Previous(), value);
+			node.SetNext(myTail);
+            myTail.SetPrevious(node);
+            node.Previous().SetNext(node);
+			size++;
 		}
 
 		public void AppendList(LinkedSequence<T0> other)
 		{
-			if (Count() == 0)
+			if (Count == 0)
 			{
-				head = other.head;
-				tail = other.tail;
-				count = other.Count();
+				myHead = other.myHead;
+				myTail = other.myTail;
+				size = other.Count;
 			}
 			else
 			{
-				if (other.Count() == 0)
+				if (other.Count == 0)
 				{
 					return;
 				}
-				tail.SetNext(other.head);
-				other.head.SetPrevious(tail);
-				tail = other.tail;
-				count += other.count;
+				myTail.SetNext(other.myHead);
+				other.myHead.SetPrevious(myTail);
+				myTail = other.myTail;
+				size += other.size;
 			}
 		}
 
-		public List<T0> ToList()
+		/// <summary>
+		/// Get the data of the first node in the list (the one AddBack added last).
+		/// </summary>
+		public T0 PeekLast()
 		{
-			return new List<T0>(this);
+			if (myHead == null)
+			{
+				throw new IndexOutOfRangeException();
+			}
+			return myHead.Data();
 		}
+	}
 
-		public T0[] ToArray()
+	/// <summary>
+	/// Count() for the callers that write it as a method; the list keeps it as a property.
+	/// </summary>
+	internal static class LinkedSequenceExtensions
+	{
+		public static int Count<T0>(this LinkedSequence<T0> sequence)
 		{
-			T0[] ret = new T0[Count()];
-			int i = 0;
-			foreach (T0 current in this)
-			{
-				ret[i++] = current;
-			}
-			
-			return ret;
-		}
-
-		public override string ToString()
-		{
-			
-			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append("<");
-			if (Count() > 0)
-			{
-				foreach (T0 current in this)
-				{
-					stringBuilder.Append(current);
-					stringBuilder.Append(">");
-				}
-				stringBuilder.Remove(stringBuilder.Length - 1, 1);
-			}
-			stringBuilder.Append(">");
-			return stringBuilder.ToString();
-		}
-
-		private class NodeEnumerator : IEnumerator<T0>
-		{
-			private LinkedNode start;
-			private LinkedNode current;
-			private bool started;
-
-			internal NodeEnumerator(LinkedNode node)
-			{
-				start = node;
-			}
-
-			public void Dispose()
-			{
-			}
-
-			public bool MoveNext()
-			{
-				if (!started)
-				{
-					started = true;
-					this.current = start;
-					return this.current != null;
-				}
-				if (this.current == null)
-				{
-					return false;
-				}
-				this.current = this.current.NextNode();
-				return this.current != null;
-			}
-
-			public void Reset()
-			{
-				this.current = start;
-				started = false;
-			}
-
-			T0 System.Collections.Generic.IEnumerator<T0>.Current
-			{
-				get
-				{
-					return this.current.Value();
-				}
-			}
-
-			object System.Collections.IEnumerator.Current
-			{
-				get
-				{
-					return ((IEnumerator<T0>)this).Current;
-				}
-			}
-		}
-
-		protected class LinkedNode
-		{
-			private T0 value;
-			private LinkedNode next;
-			private LinkedNode previous;
-
-            public override string ToString()
-			{
-				return "->" + value;
-			}
-
-            internal LinkedNode(LinkedNode previousNode, T0 item)
-			{
-				this.SetPrevious(previousNode);
-				value = item;
-				next = null;
-			}
-
-			internal LinkedNode NextNode()
-			{
-				return next;
-			}
-
-			internal void SetNext(LinkedNode node)
-			{
-				next = node;
-			}
-
-            public T0 Value() { return value; }
-
-			internal LinkedNode PrevNode()
-			{
-				return previous;
-			}
-
-			internal void SetPrevious(LinkedNode node)
-			{
-				previous = node;
-			}
+			return sequence.Count;
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace RalraRa.OfficeWriter.Shared
     /// Class for creating a linked list.
     /// </summary>
     /// <typeparam name="T0">Type to hold as data in the list.</typeparam>
-    internal class LinkedSequence<T0> : ISequence<T0>
+    internal partial class LinkedSequence<T0> : ISequence<T0>
     {
         private class NodeEnumerator : IEnumerator<T0>
         {

@@ -54,7 +54,7 @@ namespace RalraRa.OfficeWriter.Shared {
 						if (!helper.ApplyModifiers(marker, binding, out cellData))
 							cellData = CreateCellFromBinding(marker, binding);
 						partialData[idx] = cellData;
-						if (cellData.Type != MarkerData.Types.Null)
+						if (cellData.Type != MarkerData.Types.None)
 							lastNonNull = idx;
 					}
 					// Trims trailing null cells. Example: with 5 markers and the last non-null at

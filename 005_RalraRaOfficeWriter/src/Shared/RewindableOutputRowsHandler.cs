@@ -53,6 +53,23 @@ namespace RalraRa.OfficeWriter.Shared
 
         }
 
+        /// <summary>
+        /// Counts the rows without keeping them; the caller rewinds the bindings before
+        /// OutputRows reads the rows again.
+        /// </summary>
+        public override void CountRows()
+        {
+            foreach (MarkerData[] tuple in this.CreateOutputRows(markers))
+            {
+                if (!this.helper.RowCountHandler(tuple, true))
+                {
+                    break;
+                }
+                rowCount++;
+            }
+            this.helper.RowCountHandler(null, true);
+        }
+
         public override void RewindBindings()
         {
 

@@ -9,5 +9,15 @@ namespace RalraRa.OfficeWriter.Shared
             : this( aData, null )
         {
         }
+
+        /// <summary>
+        /// One row with one column holding aData; the column is named aColumnName, or unnamed
+        /// when it is null.
+        /// </summary>
+        public ScalarWrapper( object aData, string aColumnName )
+            : base( new JaggedArray2D( new object[][] { new object[] { aData } }, false ),
+                    aColumnName == null ? null : new string[] { aColumnName } )
+        {
+        }
     }
 }

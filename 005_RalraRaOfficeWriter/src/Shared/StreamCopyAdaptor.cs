@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.Shared
 
                 int readSize;
 				// The bytes land in m_Buffer, but nothing here writes them to aOutput.
-				readSize = StreamSupportClass.ReadSpecial_BDUN(aInput, m_Buffer, 0, bufferAvailSize);
+				readSize = SupportClass.ReadInput(aInput, m_Buffer, 0, bufferAvailSize);
 
                 if (readSize < bufferAvailSize) // mark to stop flag if we read fewer bytes than we expect
 				{

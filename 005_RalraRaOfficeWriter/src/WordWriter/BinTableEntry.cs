@@ -123,7 +123,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             // The stored field is a page number, and shifting left by 9 turns it into a byte
             // offset of 512-byte pages: 3 becomes 1536. Only the offset is read here, and FC keeps
             // its current value.
-            m_FKPOffset = UnsignedInt32.getValue(aBuffer, aOffset) << 9;
+            m_FKPOffset = UnsignedInt32i.getValue(aBuffer, aOffset) << 9;
 
             return SIZE;
         }
@@ -159,7 +159,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             // This undoes the shift in read, so 1536 is written as 3. Any low 9 bits of the offset
             // are dropped, so only multiples of 512 survive a write and read round trip.
-            UnsignedInt32.putValue(aBuffer, aOffset, m_FKPOffset >> 9);
+            UnsignedInt32i.putValue(aBuffer, aOffset, m_FKPOffset >> 9);
         }
 
 

@@ -320,7 +320,7 @@ namespace RalraRa.OfficeWriter.WordWriter
                         }
                     }
                     int Cp = getCP(getIndex);
-                    RalraRa.OfficeWriter.Shared.UnsignedInt32.putValue(aBuffer, beginCPOffset, Cp);
+                    RalraRa.OfficeWriter.Shared.UnsignedInt32i.putValue(aBuffer, beginCPOffset, Cp);
                     var data = getData(getIndex);
                     if (data == null)
                     {
@@ -341,7 +341,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             }
 
             // The closing CP of the stored table is written last, after every run.
-            RalraRa.OfficeWriter.Shared.UnsignedInt32.putValue(aBuffer, beginCPOffset, getCP(m_NumRuns));
+            RalraRa.OfficeWriter.Shared.UnsignedInt32i.putValue(aBuffer, beginCPOffset, getCP(m_NumRuns));
             bytesWritten += 4;
             return (bytesWritten);
         }

@@ -499,7 +499,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 
           if (chunk != null && (chunk.m_Offset + chunk.m_Size) > aOffset)
           {
-              UnsignedInt32.putValue(chunk.m_Buffer,
+              UnsignedInt32i.putValue(chunk.m_Buffer,
                                      (aOffset - chunk.m_Offset), aValue);
               return;
           }
