@@ -68,11 +68,7 @@ namespace RalraRa.OfficeWriter.Tests
             output.close();
 
             ReadOnlyStorage copy = StorageFactory.getCompoundFile(new MemoryStream(file.ToArray()), true, null).ReadOnlyStorage;
-            List<string> names = new List<string>();
-            TranslatingIterator it = copy.enumNodes();
-            while (it.hasNext())
-                names.Add(it.next().Name);
-            Assert.Equal(new[] { "1Table", "Empty", "ObjectPool" }, names.OrderBy(n => n, System.StringComparer.Ordinal));
+            Assert.Equal(new[] { "1Table", "Empty", "ObjectPool" }, Names(copy).OrderBy(n => n, System.StringComparer.Ordinal));
             Assert.Equal(Bytes(100, 3), ReadAll(copy.openStorage("ObjectPool"), "Contents"));
             Assert.Equal(RootProperty.HLINK_CLASSID, copy.openStorage("ObjectPool").getStorageClsid());
         }
@@ -97,6 +93,29 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Equal("Zo\u00eb \u4e2d", read.SummaryInformationSection.getProperty(SummaryInfo.AUTHOR).Value);
             Assert.Equal("Acme", read.DocumentSummaryInfoSection.getProperty(SummaryInfo.COMPANY).Value);
             Assert.Equal("Apollo", read.UserPropertiesSection.getProperty("Project").Value);
+        }
+
+        [Fact]
+        public void LibreOfficeDocumentIsRead()
+        {
+            string path = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "SharedLibreOffice.doc");
+            ReadOnlyStorage root = StorageFactory.getCompoundFile(File.OpenRead(path), true, null).ReadOnlyStorage;
+            byte[] main = ReadAll(root, "WordDocument");
+            Assert.Equal(0xA5EC, main[0] | (main[1] << 8));               // the FIB's magic number
+            bool oneTable = (main[0x0B] & 0x02) != 0;                    // fWhichTblStm
+            Assert.True(root.HasStream(oneTable ? "1Table" : "0Table"));
+            string text = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(main) + System.Text.Encoding.Unicode.GetString(main);
+            Assert.Contains("Hello from the foundation test.", text);
+            Assert.Contains("\u0005SummaryInformation", Names(root));
+        }
+
+        private static List<string> Names(ReadOnlyStorage storage)
+        {
+            List<string> names = new List<string>();
+            TranslatingIterator it = storage.enumNodes();
+            while (it.hasNext())
+                names.Add(it.next().Name);
+            return names;
         }
 
         [Fact]
