@@ -36,6 +36,10 @@ namespace RalraRa.DesignerShared
                 // type for bad packages.
                 throw new XmlException("Couldn't load zip file", e);
             }
+            catch (ZipException e)
+            {
+                throw new XmlException("Couldn't load zip file", e);
+            }
             var contTypes = ExtractXmlDocument(zipArchive, zipArchive.GetEntry(ContentTypesFile));
             // Plain substring search of the content-types XML for the given content type.
             return contTypes.InnerXml.Contains(macroEnabledContType);

@@ -503,7 +503,7 @@ namespace RalraRa.DesignerShared
                 Field field = dataSource.Fields[idx];
 
                 Rows[HEADER_ROW].TablixCells.Add(CreateHeaderTablixCell(index, field, idx));
-                Rows[VALUE_ROW].TablixCells.Add(CreateValueTablixCell(index, field));
+                Rows[VALUE_ROW].TablixCells.Add(CreateValueTablixCell(index, field, dataSource.Name));
                 
                 Columns.Add(new TablixColumn { Width = "0in" });
 
@@ -512,21 +512,21 @@ namespace RalraRa.DesignerShared
             }
         }
 
-        private static TablixCell CreateValueTablixCell(int index, Field field)
+        private static TablixCell CreateValueTablixCell(int index, Field field, string dataSetName)
         {
             if (field.IsBinary)
-                return CreateImageValueTablixCell(index, field);
+                return CreateImageValueTablixCell(index, field, dataSetName);
             
-            return CreateTextBoxValueTablixCell(index, field);
+            return CreateTextBoxValueTablixCell(index, field, dataSetName);
         }
 
-        private static TablixCell CreateTextBoxValueTablixCell(int index, Field field)
+        private static TablixCell CreateTextBoxValueTablixCell(int index, Field field, string dataSetName)
         {
             return new TablixCell
             {
                 Contents = new CellContents
                 {
-                    Textbox = new TablixTextbox(GetTablixCellValue(field))
+                    Textbox = new TablixTextbox(GetTablixCellValue(field, dataSetName))
                     {
                         Name = GetValueTablixCellName(index, field)
                     }
@@ -534,15 +534,15 @@ namespace RalraRa.DesignerShared
             };
         }
 
-        private static string GetTablixCellValue(Field field)
+        private static string GetTablixCellValue(Field field, string dataSetName)
         {
             if(field.Name == "Row_Number")
-                return "=RowNumber(\"data_placeholder_DataSet1\")";
+                return string.Format("=RowNumber(\"data_placeholder_{0}\")", dataSetName);
 
             return string.Format("=Fields!{0}.Value", field.Name);
         }
 
-        private static TablixCell CreateImageValueTablixCell(int index, Field field)
+        private static TablixCell CreateImageValueTablixCell(int index, Field field, string dataSetName)
         {
             return new TablixCell
             {
@@ -551,7 +551,7 @@ namespace RalraRa.DesignerShared
                     Image = new TablixImage
                     {
                         Source = "Database",
-                        Value = GetTablixCellValue(field),
+                        Value = GetTablixCellValue(field, dataSetName),
                         Name = GetValueTablixCellName(index, field),
                         MIMEType = "image/jpeg",
                         Sizing = "Fit",

@@ -284,8 +284,8 @@ namespace RalraRa.DesignerShared.Rdl
 
       // <Fields>
       XmlElement fieldsEle = RdlXmlDocument.CreateElement(XmlTags.Tags.Fields, Namespace);
-      // Field elements get only a DataField equal to the field name; the field type is not written
-      // back.
+      // Field elements get a DataField equal to the field name and, when known, the field type
+      // as rd:TypeName, which GetFieldTypeName reads back.
       datasetElement.AppendChild(fieldsEle);
 
       foreach (Field f in ds.Fields)
@@ -298,6 +298,13 @@ namespace RalraRa.DesignerShared.Rdl
 
         fieldsEle.AppendChild(fldElement);
         fldElement.AppendChild(dataFieldElement);
+
+        if (!String.IsNullOrEmpty(f.TypeName))
+        {
+          XmlElement typeNameElement = RdlXmlDocument.CreateElement(XmlTags.Namespaces.ReportDesignerPrefix, XmlTags.Tags.TypeName, XmlTags.Namespaces.ReportDesigner);
+          typeNameElement.AppendChild(RdlXmlDocument.CreateTextNode(f.TypeName));
+          fldElement.AppendChild(typeNameElement);
+        }
       }
     }
 
@@ -641,6 +648,17 @@ namespace RalraRa.DesignerShared.Rdl
               {
                 case "Repeat_Block":
                   newDataSource.IsRepeatBlock = true;
+                  break;
+              }
+
+              // The repeat block's range, written by Tablix as BeginCP and EndCP.
+              switch ((string)customProperty.Element(_schema + XmlTags.Tags.Name))
+              {
+                case "BeginCP":
+                  newDataSource.BeginCP = int.Parse(cpValue);
+                  break;
+                case "EndCP":
+                  newDataSource.EndCP = int.Parse(cpValue);
                   break;
               }
             }

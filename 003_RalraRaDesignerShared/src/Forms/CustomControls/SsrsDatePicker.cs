@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Controls;
+using RalraRa.DesignerShared.Forms.Interfaces;
+using RalraRa.DesignerShared.ssrsService;
+
+namespace RalraRa.DesignerShared.Forms.CustomControls
+{
+    /// <summary>
+    /// A date parameter; the value goes to the server as yyyy-MM-dd.
+    /// </summary>
+    public class SsrsDatePicker : DatePicker, ISsrsControl
+    {
+        private readonly SsrsControlValues _values = new SsrsControlValues();
+
+        public SsrsDatePicker(ReportParameter reportParameter)
+        {
+            ReportParameter = reportParameter;
+        }
+
+        public ReportParameter ReportParameter { get; set; }
+
+        public bool HasDependentControls
+        {
+            get { return _values.DependentControls.Any(); }
+        }
+
+        public IEnumerable<ISsrsControl> DependentControls
+        {
+            get { return _values.DependentControls; }
+        }
+
+        public void AddDependentControl(ISsrsControl control)
+        {
+            _values.Add(control);
+        }
+
+        public IEnumerable<executionService.ParameterValue> GetExecutionParameterValues()
+        {
+            return SsrsControlValues.ForExecution(ReportParameter, Chosen());
+        }
+
+        public IEnumerable<ParameterValue> GetSsrsParameterValues()
+        {
+            return SsrsControlValues.ForSsrs(ReportParameter, Chosen());
+        }
+
+        private IEnumerable<ValidValue> Chosen()
+        {
+            if (!SelectedDate.HasValue)
+                return new ValidValue[0];
+            string value = SelectedDate.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+            return new[] { new ValidValue { Label = Text, Value = value } };
+        }
+    }
+}
