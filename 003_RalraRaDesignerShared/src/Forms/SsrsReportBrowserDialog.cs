@@ -80,7 +80,7 @@ namespace RalraRa.DesignerShared.Forms
 
             if (!string.IsNullOrEmpty(reportFileName))
             {
-                if (reportFileName.StartsWith("/"))
+                if (reportFileName.StartsWith("/") && !File.Exists(reportFileName))
                 {
                     _folder = ParentOf(reportFileName);
                     _nameBox.Text = reportFileName.Substring(reportFileName.LastIndexOf('/') + 1);
