@@ -45,7 +45,7 @@ namespace RalraRa.DesignerShared.Forms
 
             var serverLabel = new Label { Text = "Server: " + ssrsService.Url, Location = new Point(12, 12), Size = new Size(456, 20) };
             var folderLabel = new Label { Text = "Folder:", Location = new Point(12, 40), Size = new Size(50, 20) };
-            _folderBox = new TextBox { ReadOnly = true, Location = new Point(65, 37), Size = new Size(322, 20) };
+            _folderBox = new TextBox { ReadOnly = true, TabStop = false, Location = new Point(65, 37), Size = new Size(322, 20) };
             var up = new Button { Text = "Up", Location = new Point(393, 36), Size = new Size(75, 23) };
             _items = new ListView { View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false, Location = new Point(12, 65), Size = new Size(456, 220) };
             _items.Columns.Add("Name", 300);
