@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using ICSharpCode.SharpZipLib.Zip;
+
+namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
+{
+    /// <summary>
+    /// The presentation package: every zip part held in memory in its original order. Parts
+    /// nobody changes are written back byte for byte.
+    /// </summary>
+    internal sealed class PresentationPackage
+    {
+        internal const string RelationshipsNamespace = "http://schemas.openxmlformats.org/package/2006/relationships";
+        internal const string OfficeDocumentType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
+
+        private readonly List<string> partNames = new List<string>();
+        private readonly Dictionary<string, byte[]> parts = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+        private readonly string mainPartName;
+
+        internal PresentationPackage(Stream stream)
+        {
+            using (ZipFile zip = new ZipFile(stream, true))
+            {
+                foreach (ZipEntry entry in zip)
+                {
+                    if (!entry.IsFile)
+                        continue;
+                    using (Stream input = zip.GetInputStream(entry))
+                    using (MemoryStream copy = new MemoryStream())
+                    {
+                        input.CopyTo(copy);
+                        partNames.Add(entry.Name);
+                        parts[entry.Name] = copy.ToArray();
+                    }
+                }
+            }
+
+            mainPartName = GetRelationshipTarget("", OfficeDocumentType, true) ?? "ppt/presentation.xml";
+            if (!parts.ContainsKey(mainPartName))
+                throw new InvalidDataException("The package holds no presentation part");
+        }
+
+        internal string MainPartName
+        {
+            get { return mainPartName; }
+        }
+
+        internal byte[] GetPart(string name)
+        {
+            byte[] data;
+            return parts.TryGetValue(name, out data) ? data : null;
+        }
+
+        internal void SetPart(string name, byte[] data)
+        {
+            if (!parts.ContainsKey(name))
+                partNames.Add(name);
+            parts[name] = data;
+        }
+
+        internal XmlDocument LoadXml(string name)
+        {
+            byte[] data = GetPart(name);
+            if (data == null)
+                return null;
+            XmlDocument document = new XmlDocument();
+            document.PreserveWhitespace = true;
+            using (MemoryStream input = new MemoryStream(data))
+                document.Load(input);
+            return document;
+        }
+
+        /// <summary>
+        /// Finds the part a relationship of the given part points to, by relationship id or, when
+        /// byType is set, by relationship type. Returns null when there is none.
+        /// </summary>
+        internal string GetRelationshipTarget(string sourcePart, string idOrType, bool byType)
+        {
+            int slash = sourcePart.LastIndexOf('/');
+            string folder = slash < 0 ? "" : sourcePart.Substring(0, slash + 1);
+            string file = slash < 0 ? sourcePart : sourcePart.Substring(slash + 1);
+            XmlDocument rels = LoadXml(folder + "_rels/" + file + ".rels");
+            if (rels == null)
+                return null;
+
+            foreach (XmlElement relationship in rels.GetElementsByTagName("Relationship", RelationshipsNamespace))
+            {
+                if (relationship.GetAttribute(byType ? "Type" : "Id") != idOrType || relationship.GetAttribute("TargetMode") == "External")
+                    continue;
+                string target = relationship.GetAttribute("Target");
+                return target.StartsWith("/") ? target.Substring(1) : ResolvePath(folder, target);
+            }
+            return null;
+        }
+
+        private static string ResolvePath(string folder, string target)
+        {
+            List<string> segments = new List<string>(folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries));
+            foreach (string segment in target.Split('/'))
+            {
+                if (segment == "..")
+                {
+                    if (segments.Count > 0)
+                        segments.RemoveAt(segments.Count - 1);
+                }
+                else if (segment != "." && segment.Length > 0)
+                    segments.Add(segment);
+            }
+            return string.Join("/", segments.ToArray());
+        }
+
+        /// <summary>
+        /// Writes the package back as a zip, parts in their original order.
+        /// </summary>
+        internal void Save(Stream stream)
+        {
+            ZipOutputStream output = new ZipOutputStream(stream);
+            output.IsStreamOwner = false;
+            output.UseZip64 = UseZip64.Off;
+            foreach (string name in partNames)
+            {
+                byte[] data = parts[name];
+                ZipEntry entry = new ZipEntry(name);
+                entry.Size = data.Length;
+                output.PutNextEntry(entry);
+                output.Write(data, 0, data.Length);
+                output.CloseEntry();
+            }
+            output.Finish();
+            output.Close();
+        }
+    }
+
+    /// <summary>
+    /// What the package says of itself: its file extension follows the main part's content type.
+    /// </summary>
+    internal sealed class PresentationOptions
+    {
+        private readonly string extension;
+
+        internal PresentationOptions(PresentationPackage parser)
+        {
+            extension = ".pptx";
+            XmlDocument types = parser.LoadXml("[Content_Types].xml");
+            if (types == null)
+                return;
+            foreach (XmlElement type in types.GetElementsByTagName("Override", "http://schemas.openxmlformats.org/package/2006/content-types"))
+            {
+                if (type.GetAttribute("PartName").TrimStart('/') == parser.MainPartName
+                    && type.GetAttribute("ContentType").IndexOf("macroEnabled", StringComparison.OrdinalIgnoreCase) >= 0)
+                    extension = ".pptm";
+            }
+        }
+
+        public string Extension
+        {
+            get { return extension; }
+        }
+    }
+}
