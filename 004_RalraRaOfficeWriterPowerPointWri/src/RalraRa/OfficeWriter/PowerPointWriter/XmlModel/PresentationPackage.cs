@@ -13,6 +13,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
     internal sealed class PresentationPackage
     {
         internal const string RelationshipsNamespace = "http://schemas.openxmlformats.org/package/2006/relationships";
+        internal const string ContentTypesNamespace = "http://schemas.openxmlformats.org/package/2006/content-types";
         internal const string OfficeDocumentType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
 
         private readonly List<string> partNames = new List<string>();
@@ -95,6 +96,70 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
             return null;
         }
 
+        private static string RelationshipsPartName(string part)
+        {
+            int slash = part.LastIndexOf('/');
+            return part.Substring(0, slash + 1) + "_rels/" + part.Substring(slash + 1) + ".rels";
+        }
+
+        private void StoreXml(string name, XmlDocument document)
+        {
+            using (MemoryStream output = new MemoryStream())
+            {
+                document.Save(output);
+                SetPart(name, output.ToArray());
+            }
+        }
+
+        /// <summary>
+        /// Copies a part related from sourcePart by relationship id, with its own relationships
+        /// and content type, under the first free name of the same form (slide3.xml, slide4.xml,
+        /// ...), and relates the copy from sourcePart. Returns the new relationship id.
+        /// </summary>
+        internal string CopyRelatedPart(string sourcePart, string relationshipId)
+        {
+            string part = GetRelationshipTarget(sourcePart, relationshipId, false);
+            string stem = part.Substring(0, part.Length - 4).TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+            string copy;
+            int number = 1;
+            while (parts.ContainsKey(copy = stem + number + ".xml"))
+                number++;
+            SetPart(copy, (byte[])parts[part].Clone());
+            byte[] rels = GetPart(RelationshipsPartName(part));
+            if (rels != null)
+                SetPart(RelationshipsPartName(copy), (byte[])rels.Clone());
+
+            XmlDocument types = LoadXml("[Content_Types].xml");
+            foreach (XmlElement type in types.GetElementsByTagName("Override", ContentTypesNamespace))
+            {
+                if (type.GetAttribute("PartName") != "/" + part)
+                    continue;
+                XmlElement added = (XmlElement)type.CloneNode(true);
+                added.SetAttribute("PartName", "/" + copy);
+                type.ParentNode.AppendChild(added);
+                break;
+            }
+            StoreXml("[Content_Types].xml", types);
+
+            XmlDocument sourceRels = LoadXml(RelationshipsPartName(sourcePart));
+            int id = 1;
+            while (sourceRels.SelectSingleNode("//*[@Id='rId" + id + "']") != null)
+                id++;
+            foreach (XmlElement relationship in sourceRels.GetElementsByTagName("Relationship", RelationshipsNamespace))
+            {
+                if (relationship.GetAttribute("Id") != relationshipId)
+                    continue;
+                XmlElement added = (XmlElement)relationship.CloneNode(true);
+                added.SetAttribute("Id", "rId" + id);
+                string target = relationship.GetAttribute("Target");
+                added.SetAttribute("Target", target.Substring(0, target.LastIndexOf('/') + 1) + copy.Substring(copy.LastIndexOf('/') + 1));
+                relationship.ParentNode.AppendChild(added);
+                break;
+            }
+            StoreXml(RelationshipsPartName(sourcePart), sourceRels);
+            return "rId" + id;
+        }
+
         private static string ResolvePath(string folder, string target)
         {
             List<string> segments = new List<string>(folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries));
@@ -146,7 +211,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
             XmlDocument types = parser.LoadXml("[Content_Types].xml");
             if (types == null)
                 return;
-            foreach (XmlElement type in types.GetElementsByTagName("Override", "http://schemas.openxmlformats.org/package/2006/content-types"))
+            foreach (XmlElement type in types.GetElementsByTagName("Override", PresentationPackage.ContentTypesNamespace))
             {
                 if (type.GetAttribute("PartName").TrimStart('/') == parser.MainPartName
                     && type.GetAttribute("ContentType").IndexOf("macroEnabled", StringComparison.OrdinalIgnoreCase) >= 0)

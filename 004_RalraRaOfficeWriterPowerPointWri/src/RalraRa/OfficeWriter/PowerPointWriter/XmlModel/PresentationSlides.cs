@@ -117,7 +117,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
             {
                 // Only ids of the expected element type become slides; other entries are skipped
                 // silently.
-                var slide = slideId as P.CanvasProperties;
+                var slide = slideId as P.SlideId;
                 if (slide != null)
                     slidesList.Add(new SlideWrapper(this, slide));
             }
