@@ -40,6 +40,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
         }
 
         [Fact]
+        public void MarkersOfTwoSourcesOnTwoSlidesAreMerged()
+        {
+            TemplateProcessor processor = new TemplateProcessor();
+            using (FileStream template = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../TemplateTwoSlides.pptx")))
+                processor.Open(template);
+            processor.BindData(new object[] { "first" }, new[] { "DataValue" }, "DataSource1");
+            processor.BindData(new object[] { 2.5 }, new[] { "Second Value" }, "Data Source 2");
+            processor.Process();
+            MemoryStream output = new MemoryStream();
+            processor.Save(output);
+
+            Assert.Contains("first", SlideText(output.ToArray(), "ppt/slides/slide1.xml"));
+            Assert.Contains(2.5.ToString(), SlideText(output.ToArray(), "ppt/slides/slide2.xml"));
+        }
+
+        [Fact]
         public void MarkerSplitOverRunsGoesIntoItsFirstRun()
         {
             string[] runs = { "Hi %%=Data", "Source1.Da", "taValue!" };
