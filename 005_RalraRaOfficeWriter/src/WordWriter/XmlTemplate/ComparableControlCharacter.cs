@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using RalraRa.OfficeWriter.ExcelWriter;
-using RalraRa.OfficeWriter.ExcelWriter.ExcelTemplate;
 using System;
 
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate

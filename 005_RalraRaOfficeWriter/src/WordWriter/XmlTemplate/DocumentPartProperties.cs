@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using RalraRa.OfficeWriter.Shared;
 
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 {

@@ -1,5 +1,4 @@
 using System.Xml;
-using RalraRa.OfficeWriter.Const;
 
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 {

@@ -1,6 +1,4 @@
 using System.Text;
-using RalraRa.OfficeWriter.Const;
-using RalraRa.OfficeWriter.WordWriter.Utils.Writer;
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 {
     /// <summary>

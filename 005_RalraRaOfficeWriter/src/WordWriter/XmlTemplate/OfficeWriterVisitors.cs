@@ -14,6 +14,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
         Lower,
         FirstCap,
         TitleCase,
+        NotSpecified,
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Xml;
-using RalraRa.OfficeWriter.WordWriter.Elements;
 
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 {

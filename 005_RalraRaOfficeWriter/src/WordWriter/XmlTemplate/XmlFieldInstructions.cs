@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
-using RalraRa.OfficeWriter.Const;
 using System.Globalization;
 using System;
 using System.Collections;
@@ -134,7 +133,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
                 }
             }
 
-            return FieldCaseType.None;
+            return FieldCaseType.NotSpecified;
         }
 
         public void Write(XmlWriter writer, IStoreBinaryDataForOpenXml binaryDataStorage)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data;
 using System.Xml;
+using RalraRa.OfficeWriter.Shared;
 
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 {

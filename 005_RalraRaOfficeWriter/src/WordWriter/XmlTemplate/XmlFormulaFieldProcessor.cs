@@ -1,8 +1,9 @@
 using System;
 using System.Xml;
-using RalraRa.OfficeWriter.Shared.MarkerData;
+using static RalraRa.OfficeWriter.Shared.MarkerData;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data;
 using System.Diagnostics;
+using RalraRa.OfficeWriter.Shared;
 
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 {

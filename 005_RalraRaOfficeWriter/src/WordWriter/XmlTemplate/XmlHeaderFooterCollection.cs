@@ -5,15 +5,10 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 {
     using System.Collections.Generic;
     using System.Text.RegularExpressions;
-    using RalraRa.OfficeWriter.Data;
-    using RalraRa.OfficeWriter.Merge;
-    using RalraRa.OfficeWriter.RepeatingRegions;
     using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data;
     using System.Xml;
-    using RalraRa.OfficeWriter.ExcelWriter;
     using System.Text;
     using System.Data;
-    using RalraRa.OfficeWriter.VariableRegions.Template;
 
     /// <summary>
     /// Static state shared by every header and footer part of one document; ResetHeaders must run
@@ -172,11 +167,10 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 
                 zipOutput.PutNextEntry(headerEntry);
 
-                // Text is encoded as ASCII, and the length passed is the character count, which
-                // matches the byte count only because ASCII maps one character to one byte.
-                System.Text.ASCIIEncoding asc = new ASCIIEncoding();
+                // UTF-8 without a byte order mark, as the copied XML declaration says.
+                byte[] headerBytes = new UTF8Encoding(false).GetBytes(h.HeaderText);
 
-                zipOutput.Write(asc.GetBytes(h.HeaderText), 0, h.HeaderText.Length);
+                zipOutput.Write(headerBytes, 0, headerBytes.Length);
                 zipOutput.Flush();
 
                 // Each part gets its own relationships entry named after its new file name, for

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using RalraRa.OfficeWriter.ExcelWriter;
 using System.Xml;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data;
 using System.Diagnostics;
+using RalraRa.OfficeWriter.Shared;
 
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 {

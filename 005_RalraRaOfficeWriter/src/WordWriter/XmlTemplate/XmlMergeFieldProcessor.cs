@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using RalraRa.OfficeWriter.Shared.MarkerData;
+using static RalraRa.OfficeWriter.Shared.MarkerData;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
-using RalraRa.OfficeWriter.ExcelWriter;
-using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Writing;
+using RalraRa.OfficeWriter.Shared;
 
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data;
+using RalraRa.OfficeWriter.Shared;
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 {
     internal class XmlNextFieldProcessor : XmlFieldProcessor

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
 using RalraRa.OfficeWriter.Shared;
-using RalraRa.OfficeWriter.Shared.Data;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate.BookmarkTags;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data.BindingAdvancers;

@@ -100,11 +100,23 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
                 MaxId externDocMaxId = MaxId.ExternDocMaxId(zipFile);
 
                 outputStream = new MemoryStream();
-                var outputZip = new ZipOutputStream(outputStream);
+                // Entries of unknown size would get Zip64 headers, which word processors reject.
+                var outputZip = new ZipOutputStream(outputStream) { UseZip64 = UseZip64.Off };
 
                 DocumentPart documentPartToBeSerializedLast = null;
                 XmlBinaryDataStorage binaryDataStorage_temp = null;
                 ZipEntry inputEntry_temp = null;
+
+                // The main document's storage is made before the loop, so headers and footers
+                // receive it wherever they come in the zip, and the document can be written
+                // after the loop.
+                foreach (var part in documentParts)
+                {
+                    if (part.Value.IsDocument)
+                    {
+                        binaryDataStorage_temp = CreateBinaryDataStorage(zipFile, part.Key, drawingMaxId, externDocMaxId);
+                    }
+                }
 
                 // Header/footer state is static, so it is cleared here before each run; otherwise
                 // a previous run's headers would be written again.
@@ -135,39 +147,15 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
                         DocumentPart part;
                         if (documentParts.TryGetValue(inputEntry.Name, out part))
                         {
-                            // Maps "word/document.xml" to "word/_rels/document.xml.rels".
-                            string relationshipFile = documentPartToRelationship.Replace(inputEntry.Name, "$1/_rels/$2.rels");
-                            ZipEntry relationshipEntry = zipFile.GetEntry(relationshipFile);
-
-                            XmlBinaryDataStorage binaryDataStorage;
-                            if (relationshipEntry != null)
-                            {
-                                Stream relationshipInputStream = zipFile.GetInputStream(relationshipEntry);
-                                binaryDataStorage = new XmlBinaryDataStorage(relationshipInputStream,
-                                    relationshipEntry.Name,
-                                    drawingMaxId,
-                                    externDocMaxId);
-                            }
-                            else
-                            {
-                                // A part without a relationship file still gets storage under the
-                                // expected name, so relationships added while processing can be
-                                // written.
-                                binaryDataStorage = new XmlBinaryDataStorage(relationshipFile, drawingMaxId, externDocMaxId);
-                            }
-
                             if (part.IsDocument)
                             {
                                 // need to process the document last, to make sure any loops or hidden sections are correctly preserved
                                 documentPartToBeSerializedLast = part;
-                                // Kept so headers and footers met later in the loop receive the
-                                // main document's storage, and so the document can be written
-                                // after the loop.
-                                binaryDataStorage_temp = binaryDataStorage;
                                 inputEntry_temp = inputEntry;
                             }
                             else
                             {
+                                XmlBinaryDataStorage binaryDataStorage = CreateBinaryDataStorage(zipFile, inputEntry.Name, drawingMaxId, externDocMaxId);
                                 Stream inputFile = zipFile.GetInputStream(inputEntry);
                                 var reader = new XmlProcessingReader(inputFile, part.Filters);
                                 // Footers are routed through the header/footer collection only
@@ -412,6 +400,26 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 
         static readonly Regex documentPartToRelationship = new Regex(@"^(.*)/([^/]+\.xml)$");
         static readonly Regex relationshipFileRegex = new Regex(@"^word/_rels/([^.]+\.xml)\.rels$");
+
+        static XmlBinaryDataStorage CreateBinaryDataStorage(ZipFile zipFile, string partName, MaxId drawingMaxId, MaxId externDocMaxId)
+        {
+            // Maps "word/document.xml" to "word/_rels/document.xml.rels".
+            string relationshipFile = documentPartToRelationship.Replace(partName, "$1/_rels/$2.rels");
+            ZipEntry relationshipEntry = zipFile.GetEntry(relationshipFile);
+
+            if (relationshipEntry != null)
+            {
+                Stream relationshipInputStream = zipFile.GetInputStream(relationshipEntry);
+                return new XmlBinaryDataStorage(relationshipInputStream,
+                    relationshipEntry.Name,
+                    drawingMaxId,
+                    externDocMaxId);
+            }
+            // A part without a relationship file still gets storage under the
+            // expected name, so relationships added while processing can be
+            // written.
+            return new XmlBinaryDataStorage(relationshipFile, drawingMaxId, externDocMaxId);
+        }
 
         static void CopyZipEntry(ZipEntry inputEntry, ZipFile zipFile, ZipOutputStream zipOutput)
         {

@@ -48,6 +48,11 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.BookmarkTags
             this.rowIndex = rowIndex;
         }
 
+        public override void WriteTo(System.Xml.XmlWriter writer)
+        {
+            info.WriteStartTag(writer);
+        }
+
         public override string ToString()
         {
             return "BookmarkStart:" + info;

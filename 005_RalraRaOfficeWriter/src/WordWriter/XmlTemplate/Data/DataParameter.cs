@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using RalraRa.OfficeWriter.Shared;
-using RalraRa.OfficeWriter.Shared.Data;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data.BindingAdvancers;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data.Formulas;
 

@@ -1,4 +1,4 @@
-using RalraRa.OfficeWriter.Shared.MarkerData;
+using static RalraRa.OfficeWriter.Shared.MarkerData;
 using System;
 
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data.Formulas

@@ -1,5 +1,3 @@
-using RalraRa.OfficeWriter.WordWriter.XmlTemplate.BindingLibrary;
-using RalraRa.OfficeWriter.WordWriter.XmlTemplate.Exceptions;
 
 namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data.Formulas
 {
