@@ -1,0 +1,18 @@
+namespace RalraRa.OfficeWriter.Shared
+{
+    /// <summary>
+    /// A drawing colour property: red in the low byte, then green and blue.
+    /// </summary>
+    internal class EscherRGBProperty : EscherSimpleProperty
+    {
+        public EscherRGBProperty(short id, int rgbColor) : base(id, rgbColor) { }
+
+        public EscherRGBProperty(int id, int rgbColor) : base(id, rgbColor) { }
+
+        public int Red { get { return PropertyValue & 0xFF; } }
+
+        public int Green { get { return (PropertyValue >> 8) & 0xFF; } }
+
+        public int Blue { get { return (PropertyValue >> 16) & 0xFF; } }
+    }
+}
