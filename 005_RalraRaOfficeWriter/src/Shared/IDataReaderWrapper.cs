@@ -83,6 +83,9 @@ namespace RalraRa.OfficeWriter.Shared {
         return o;
 	  } catch (System.IndexOutOfRangeException) {
         return -1;
+	  } catch (System.ArgumentException) {
+        // DataTableReader reports an unknown name this way.
+        return -1;
 			} 
 		}
 		
