@@ -17,12 +17,14 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.StartsWith(LicenseKeyException.InvalidKeyPrefix, e.Message);
         }
 
-        [Fact]
-        public void WellFormedKeyWithoutValidCheckBitsIsRejected()
+        [Theory]
+        [InlineData("AJAAAA-AAAA-AAAA-AAAAAA", "Invalid license key: CRC does not match")]             // layout 3, wrong check bits
+        [InlineData("AAAAAA-AAAA-AAAA-AAAAAA", "General license key exception: No valid license key")] // decodes, but for no product
+        public void WellFormedKeysThatAreNotValidAreRejected(string key, string reason)
         {
-            // Layout 3 (third character) with check bits that do not match its data.
-            Assert.Throws<LicenseKeyException>(
-                () => LicenseKeyValidator.Validate("AAJAAA-AAAA-AAAA-AAAAAA", LicenseKey.Product.WordWriterWindows, 8));
+            LicenseKeyException e = Assert.Throws<LicenseKeyException>(
+                () => LicenseKeyValidator.Validate(key, LicenseKey.Product.WordWriterWindows, 8));
+            Assert.StartsWith(reason, e.Message);
         }
 
         [Fact]
