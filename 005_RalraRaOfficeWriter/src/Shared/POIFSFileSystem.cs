@@ -408,25 +408,32 @@ namespace RalraRa.OfficeWriter.Shared
 
         /// <summary>
         /// Links the children of a storage into a balanced binary tree in the directory's name
-        /// order, every node black.
+        /// order. It is a valid red-black tree: the nodes of the deepest level are red, all
+        /// others black, so every path holds the same number of black nodes.
         /// </summary>
         private static void linkChildren(DirectoryProperty directory)
         {
             List<Property> children = new List<Property>(directory.ChildList);
             children.Sort((a, b) => Property.CompareNames(a.Name, b.Name));
-            Property top = link(children, 0, children.Count);
+            Dictionary<Property, int> depths = new Dictionary<Property, int>();
+            Property top = link(children, 0, children.Count, 0, depths);
+            int deepest = 0;
+            foreach (int depth in depths.Values)
+                deepest = Math.Max(deepest, depth);
+            foreach (KeyValuePair<Property, int> node in depths)
+                node.Key.NodeColor = (sbyte)(node.Value == deepest && deepest > 0 ? 0 : 1);
             directory.ChildIndex = top == null ? Property.NO_INDEX : top.Index;
         }
 
-        private static Property link(List<Property> sorted, int from, int to)
+        private static Property link(List<Property> sorted, int from, int to, int depth, Dictionary<Property, int> depths)
         {
             if (from >= to)
                 return null;
             int middle = (from + to) / 2;
             Property node = sorted[middle];
-            node.NodeColor = 1;
-            node.setPreviousChild(link(sorted, from, middle));
-            node.setNextChild(link(sorted, middle + 1, to));
+            depths[node] = depth;
+            node.setPreviousChild(link(sorted, from, middle, depth + 1, depths));
+            node.setNextChild(link(sorted, middle + 1, to, depth + 1, depths));
             return node;
         }
 
