@@ -14,6 +14,14 @@ namespace WordDesigner.Net
 		public event EventHandler<DocumentClosedEventArgs> DocumentClosed;
 		#endregion
 
+		public DocumentClosedMonitor(Application application)
+		{
+			Application = application;
+			Application.DocumentBeforeClose += Application_DocumentBeforeClose;
+			Application.WindowActivate += Application_DocumentActivate;
+			Application.WindowDeactivate += Application_DocumentDeactivate;
+		}
+
 		#region PROPERTIES
 
 		public Application Application { get; private set; }

@@ -51,6 +51,7 @@ namespace WordDesigner.Net
 				dialog.ShowDialog();
 				if (dialog.AreFormulasChanged) {
 					((WordDesignerMain)DesignerMain).Document.Saved = false;
+					Update();
 				}
 			}
 		}
@@ -86,7 +87,7 @@ namespace WordDesigner.Net
 		#endregion
 
 		#region ACTIONS
-		public void InsertmergeField(IRibbonControl control)
+		public void InsertMergeField(IRibbonControl control)
 		{
 			//control.Id == "Field-DataSourceId-FieldId"
 			string[] filedIds = control.Id.Split(new[] { '-' });
@@ -192,6 +193,7 @@ namespace WordDesigner.Net
 			// Unsaved report definitions must be written to disk before a preview can run.
 			if (wordDesignerMain.RdlFile != null && !wordDesignerMain.RdlFile.RdlSaved) {
 				if (!SaveToDisk()) {
+					wordDesignerMain.IsPreviewing = false;
 					return;
 				}
 
@@ -217,7 +219,7 @@ namespace WordDesigner.Net
 
 			// A changed document or one opened from disk is first uploaded through the
 			// save-to-server dialog; otherwise the existing server report is previewed directly.
-			if ((wordDesignerMain.Document != null) && (!wordDesignerMain.Document.Saved || wordDesignerMain.RdlFile.OpenedFromDisk)) {
+			if ((wordDesignerMain.Document != null) && (!wordDesignerMain.Document.Saved || (wordDesignerMain.RdlFile != null && wordDesignerMain.RdlFile.OpenedFromDisk))) {
 				SaveToServerDialog(reportPath, wordDesignerMain.IsPreviewing);
 			}
 			else 
@@ -232,6 +234,7 @@ namespace WordDesigner.Net
 				}
 				catch (System.Runtime.InteropServices.COMException) {}
 			}
+			DesignerMain.IsPreviewing = false;
 
 			Update();
 		}
@@ -252,6 +255,39 @@ namespace WordDesigner.Net
 			// Refreshes the ribbon so the buttons whose state depends on IsRepeatSet are
 			// re-evaluated.
 			Update();
+		}
+
+		public void ShowRepeatRegion(IRibbonControl control)
+		{
+			//control.Id == "QueryRange-0" where 0 is Data Source/Query index
+			DataSource dataSource = DesignerMain.RdlFile.DataSources[int.Parse(control.Id.Split('-')[1])];
+			Document document = ((WordDesignerMain)DesignerMain).Document;
+			// The bookmark named after the data set marks the region; without it the stored positions are used.
+			if (document.Bookmarks.Exists(dataSource.Name)) {
+				document.Bookmarks[dataSource.Name].Select();
+			}
+			else {
+				document.Range(dataSource.BeginCP, dataSource.EndCP).Select();
+			}
+		}
+
+		public void ClearRepeatRegion(IRibbonControl control)
+		{
+			//control.Id == "ClearQueryRegion-0" where 0 is Data Source/Query index
+			DataSource dataSource = DesignerMain.RdlFile.DataSources[int.Parse(control.Id.Split('-')[1])];
+			Document document = ((WordDesignerMain)DesignerMain).Document;
+			if (document.Bookmarks.Exists(dataSource.Name)) {
+				document.Bookmarks[dataSource.Name].Delete();
+			}
+			dataSource.IsRepeatBlock = false;
+			dataSource.BeginCP = 0;
+			dataSource.EndCP = 0;
+			Update();
+		}
+
+		public void InsertFormula(IRibbonControl control)
+		{
+			Globals.WordDesignerMain.Application.Selection.TypeText(GetFormulaMarker(control, DesignerMain.RdlFile));
 		}
 
 		public bool IsRepeatSet(IRibbonControl control)

@@ -72,8 +72,8 @@ namespace ExcelDesigner.Net.Ribbon
 
             OpenFileDialog openFileDialog = new OpenFileDialog
             {
-                Filter = Resources.FileOpenFilter,
-                Title = Resources.FileOpenTitle
+                Filter = RalraRa.DesignerShared.Properties.Resources.FileOpenFilter,
+                Title = RalraRa.DesignerShared.Properties.Resources.FileOpenTitle
             };
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
@@ -452,8 +452,7 @@ namespace ExcelDesigner.Net.Ribbon
             else
             {
                 // Declining reopens the save dialog so the user can pick another format.
-                SaveToDisk();
-                return false;
+                return SaveToDisk();
             }
         }
 
@@ -543,6 +542,11 @@ namespace ExcelDesigner.Net.Ribbon
             return RibbonBase.GetFormulas(ExcelMain.RdlFile);
         }
 
+        public void InsertFormula(IRibbonControl control)
+        {
+            ExcelMain.Application.ActiveCell.Value2 = RibbonBase.GetFormulaMarker(control, ExcelMain.RdlFile);
+        }
+
         public bool HasDataSource(IRibbonControl control)
         {
             // The presence check uses ExcelMain while the count goes through
@@ -561,7 +565,7 @@ namespace ExcelDesigner.Net.Ribbon
             {
                 ExcelMain.Workbook.Saved = false;
             }
-            if (ExcelMain.RdlFile.DataSources.Count == 0)
+            if (ExcelMain.RdlFile != null && ExcelMain.RdlFile.DataSources.Count == 0)
             {
                 MessageBox.Show("Report must have at least one data set before it can be viewed.");
                 return;
@@ -576,9 +580,10 @@ namespace ExcelDesigner.Net.Ribbon
             if (ExcelMain.RdlFile != null && !ExcelMain.RdlFile.RdlSaved)
             {
                 // An unsaved report is written to disk first. Cancelling that dialog aborts the
-                // preview, but IsPreviewing stays set.
+                // preview and leaves preview mode.
                 if (!this.SaveToDisk())
                 {
+                    ExcelMain.IsPreviewing = false;
                     return;
                 }
                 ExcelMain.RdlFile.OpenedFromDisk = true;
@@ -605,7 +610,7 @@ namespace ExcelDesigner.Net.Ribbon
             }
 
             // prompt user to save if changes were made since opening
-            if (ExcelMain.Workbook != null && !(ExcelMain.Workbook.Saved && !ExcelMain.RdlFile.OpenedFromDisk))
+            if (ExcelMain.Workbook != null && !(ExcelMain.Workbook.Saved && !(ExcelMain.RdlFile != null && ExcelMain.RdlFile.OpenedFromDisk)))
             {
                 this.SaveToServerDialog(reportPath, ExcelMain.IsPreviewing);
                 return;

@@ -1,0 +1,96 @@
+// Plays Excel for the Excel designer add-in: creates Excel's Application with a workbook, starts the add-in as
+// Excel does (Startup, then the ribbon from GetCustomUI, then its onLoad), shows the ribbon in a window and walks
+// through the jobs by clicking its controls. With "-i" the window stays open for the user.
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ExcelDesigner.Net;
+using HostExamples;
+using Excel = Microsoft.Office.Interop.Excel;
+
+static class Program
+{
+    [STAThread]
+    static void Main(string[] args)
+    {
+        var excel = new Excel.Application();
+        excel.Workbooks.Add();
+        var addIn = new ExcelDesignerMain(excel);
+        addIn.Startup();
+        var window = new RibbonWindow("Excel - ExcelDesigner.Net", addIn.CreateRibbonExtensibilityObject(), "Microsoft.Excel.Workbook");
+        window.Invalidated += (s, e) => window.Document.Text = Show(excel).Replace("\n", Environment.NewLine);
+        if (!args.Contains("-i"))
+            window.Shown += (s, e) => WalkThrough(window, excel, addIn);
+        Application.Run(window);
+    }
+
+    static void WalkThrough(RibbonWindow window, Excel.Application excel, ExcelDesignerMain addIn)
+    {
+        string rdl = Path.Combine(Path.GetTempPath(), "ExcelHostReport.rdl");
+        Step(window, excel, "New report", "btnNewRdl");
+        User.Answer("Query Name", "OK", "Sales");
+        User.Answer("Select Connection", "OK");
+        User.Answer("Connection Name", "OK", "Shop");
+        User.Answer("Microsoft Query", "Return", "Driver={SQLite3};Database=shop.db", "SELECT Region, Amount AS Total FROM Sales");
+        Step(window, excel, "Add a data set", "btnAddQuery");
+        Console.WriteLine("  menu: " + Menu(window, "mnuDataMarkers"));
+        addIn.Application.Cells[1, 1].Select();
+        Step(window, excel, "Insert one data marker into A1", "mnuDataMarkers", "Sales", "Field-0-0");
+        addIn.Application.Cells[2, 1].Select();
+        Step(window, excel, "Insert all data markers from A2", "mnuDataMarkers", "Sales", "InsertAll-0");
+        Console.WriteLine("  menu: " + Menu(window, "mnuFormulas"));
+        File.Delete(rdl);
+        User.Answer("Save Excel Template File", "Save", rdl);
+        Step(window, excel, "Save to disk", "btnSaveToDisk");
+        Console.WriteLine("  {0}: {1} bytes", rdl, new FileInfo(rdl).Length);
+        User.Answer("Save Report to Server", "Save", "ExcelHostReport");
+        Step(window, excel, "Save to the report server", "btnSaveToServer");
+        Wait(() => addIn.RdlFile.FilePath.StartsWith("/"));
+        Console.WriteLine("  report now at server path " + addIn.RdlFile.FilePath);
+        Step(window, excel, "Preview", "btnShowPreview");
+        Console.WriteLine("  preview workbook: " + (addIn.PreviewWorkbook == null ? "none" : addIn.PreviewWorkbook.Name));
+        Step(window, excel, "Close preview", "btnClosePreview");
+        excel.ActiveWorkbook.Close(false);
+        Console.WriteLine("Closed the report's workbook: report open = " + (addIn.RdlFile != null));
+        User.Answer("Open Report Definition File", "Open", rdl);
+        Step(window, excel, "Open the saved report from disk", "btnOpenRdl");
+        excel.ActiveWorkbook.Close(false);
+        User.Answer("Open Report from Server", "Open", "ExcelHostReport");
+        Step(window, excel, "Open from the report server", "btnOpenFromServer");
+        Wait(() => addIn.RdlFile != null);
+        Console.WriteLine(Show(excel));
+        window.Close();
+    }
+
+    static void Step(RibbonWindow window, Excel.Application excel, string title, params string[] clicks)
+    {
+        Console.WriteLine("== " + title);
+        window.Click(clicks);
+        Console.WriteLine(Show(excel));
+    }
+
+    static string Menu(RibbonWindow window, string id)
+    {
+        window.Click(id);
+        return window.MenuText(id);
+    }
+
+    static void Wait(Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
+        }
+    }
+
+    /// <summary>The active workbook's name and the active sheet's filled cells.</summary>
+    static string Show(Excel.Application excel)
+    {
+        if (excel.ActiveWorkbook == null)
+            return "  (no workbook)";
+        var cells = excel.ActiveSheet.UsedRange.Cast<Excel.Range>().Where(c => c.Value2 != null).Select(c => c.Address + "=" + c.Value2);
+        return "  [" + excel.ActiveWorkbook.Name + "] " + string.Join("  ", cells);
+    }
+}

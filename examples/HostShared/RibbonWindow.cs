@@ -1,0 +1,198 @@
+// The Office host's ribbon, as the two host examples play it: reads the add-in's customUI XML, shows the buttons
+// and menus of its tab in a window and calls the named callbacks (onLoad, onAction, getEnabled, getContent,
+// getImage) on the add-in's ribbon object as Office does, by exact name.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Microsoft.Office.Core;
+
+namespace HostExamples
+{
+    public class RibbonWindow : Form, IRibbonUI
+    {
+        private readonly IRibbonExtensibility ribbon;
+        private readonly ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+        private readonly Dictionary<string, ToolStripItem> items = new Dictionary<string, ToolStripItem>();
+        public readonly TextBox Document = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, Font = new Font(FontFamily.GenericMonospace, 9) };
+
+        public RibbonWindow(string title, IRibbonExtensibility ribbon, string ribbonId)
+        {
+            this.ribbon = ribbon;
+            Text = title;
+            Size = new Size(1000, 500);
+            XElement ui = XElement.Parse(ribbon.GetCustomUI(ribbonId));
+            foreach (XElement group in ui.Descendants(ui.Name.Namespace + "group"))
+            {
+                strip.Items.Add(new ToolStripLabel("[" + (string)group.Attribute("label") + "]"));
+                foreach (XElement control in group.Elements())
+                    strip.Items.Add(Build(control));
+            }
+            Controls.Add(Document);
+            Controls.Add(strip);
+            Call((string)ui.Attribute("onLoad"), this);
+            Invalidate();
+        }
+
+        public string ActiveTab { get; private set; }
+        public event EventHandler Invalidated;
+
+        private ToolStripItem Build(XElement control)
+        {
+            string id = (string)control.Attribute("id"), label = (string)control.Attribute("label") ?? id;
+            ToolStripItem item;
+            switch (control.Name.LocalName)
+            {
+                case "menuSeparator":
+                    return new ToolStripSeparator();
+                case "menu":
+                    ToolStripDropDownItem menu = control.Parent.Name.LocalName == "group" ? (ToolStripDropDownItem)new ToolStripDropDownButton(label) : new ToolStripMenuItem(label);
+                    foreach (XElement child in control.Elements())
+                        menu.DropDownItems.Add(Build(child));
+                    item = menu;
+                    break;
+                case "dynamicMenu":
+                    var dynamicMenu = new ToolStripDropDownButton(label);
+                    dynamicMenu.DropDownItems.Add(new ToolStripSeparator());
+                    dynamicMenu.DropDownOpening += (s, e) => Fill(dynamicMenu, control);
+                    item = dynamicMenu;
+                    break;
+                default:
+                    item = control.Parent.Name.LocalName == "group" ? (ToolStripItem)new ToolStripButton(label) : new ToolStripMenuItem(label);
+                    item.Click += (s, e) => Call((string)control.Attribute("onAction"), id);
+                    break;
+            }
+            if (control.Attribute("getImage") != null)
+                item.Image = (Image)Call((string)control.Attribute("getImage"), id);
+            if (control.Attribute("getEnabled") != null)
+                item.Enabled = (bool)Call((string)control.Attribute("getEnabled"), id);
+            item.Tag = control;
+            if (id != null)
+                items[id] = item;
+            return item;
+        }
+
+        /// <summary>Asks the add-in for the menu's content (getContent), as Office does each time it opens.</summary>
+        private void Fill(ToolStripDropDownButton menu, XElement control)
+        {
+            menu.DropDownItems.Clear();
+            XElement content = XElement.Parse((string)Call((string)control.Attribute("getContent"), (string)control.Attribute("id")));
+            foreach (XElement child in content.Elements())
+                menu.DropDownItems.Add(Build(child));
+        }
+
+        private object Call(string callback, object argument)
+        {
+            // Office finds the callback by name on the object GetCustomUI came from.
+            MethodInfo method = ribbon.GetType().GetMethods().Single(m => m.Name == callback && m.GetParameters().Length == 1 &&
+                m.GetParameters()[0].ParameterType == (argument is string ? typeof(IRibbonControl) : typeof(IRibbonUI)));
+            return method.Invoke(ribbon, new[] { argument is string ? new RibbonControl((string)argument) : argument });
+        }
+
+        /// <summary>IRibbonUI.Invalidate: every getEnabled is asked again.</summary>
+        public new void Invalidate()
+        {
+            foreach (ToolStripItem item in strip.Items)
+            {
+                var control = item.Tag as XElement;
+                if (control != null && control.Attribute("getEnabled") != null)
+                    item.Enabled = (bool)Call((string)control.Attribute("getEnabled"), (string)control.Attribute("id"));
+            }
+            if (Invalidated != null)
+                Invalidated(this, EventArgs.Empty);
+        }
+
+        public void ActivateTab(string ControlID)
+        {
+            ActiveTab = ControlID;
+        }
+
+        /// <summary>What the user does: open a menu (and its submenus) or click a control, by id.</summary>
+        public void Click(params string[] path)
+        {
+            foreach (string id in path)
+            {
+                ToolStripItem item = items[id];
+                Console.WriteLine("  click {0} \"{1}\"{2}", id, item.Text, item.Enabled ? "" : " (disabled)");
+                if (((XElement)item.Tag).Name.LocalName.EndsWith("enu"))
+                    ((ToolStripDropDownItem)item).ShowDropDown();
+                else
+                    item.PerformClick();
+            }
+            foreach (ToolStripDropDownItem menu in items.Values.OfType<ToolStripDropDownItem>())
+                menu.HideDropDown();
+        }
+
+        /// <summary>The labels of a menu's items, as shown.</summary>
+        public string MenuText(string id)
+        {
+            return string.Join(", ", ((ToolStripDropDownItem)items[id]).DropDownItems.Cast<ToolStripItem>().Where(i => !(i is ToolStripSeparator))
+                .Select(i => ((XElement)i.Tag).Name.LocalName == "menu" ? i.Text + " (" + MenuText(((XElement)i.Tag).Attribute("id").Value) + ")" : i.Text));
+        }
+
+        private sealed class RibbonControl : IRibbonControl
+        {
+            public RibbonControl(string id) { Id = id; }
+            public string Id { get; private set; }
+        }
+    }
+
+    /// <summary>
+    /// The user at the modal dialogs in the example's walk-through: each answer names the dialog's title, fills its
+    /// text boxes and presses a button. A dialog that was not expected is shown and closed with its default button.
+    /// </summary>
+    public static class User
+    {
+        private static readonly Queue<string[]> answers = new Queue<string[]>();
+        private static readonly Timer timer = new Timer { Interval = 200 };
+
+        static User()
+        {
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog == null)
+                    return;
+                var buttons = All(dialog).OfType<Button>().ToList();
+                if (answers.Count == 0 || !(dialog.Text == answers.Peek()[0] || answers.Peek()[0].Length > 0 && dialog.Text.StartsWith(answers.Peek()[0])))
+                {
+                    // A message box draws its text itself (Mono keeps it in msgbox_text).
+                    FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Console.WriteLine("  dialog \"{0}\" {1}: pressing {2}", dialog.Text,
+                        message != null ? message.GetValue(dialog) : string.Join(" ", All(dialog).OfType<Label>().Select(l => l.Text)),
+                        dialog.AcceptButton == null ? "Cancel" : ((Button)dialog.AcceptButton).Text);
+                    if (dialog.AcceptButton != null)
+                        dialog.AcceptButton.PerformClick();
+                    else
+                        dialog.Close();
+                    return;
+                }
+                string[] answer = answers.Dequeue();
+                var boxes = All(dialog).Where(c => c.Visible && c.Enabled && (c is TextBox && !((TextBox)c).ReadOnly || c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)).ToList();
+                for (int i = 2; i < answer.Length && i - 2 < boxes.Count; i++)
+                    boxes[i - 2].Text = answer[i];
+                Console.WriteLine("  dialog \"{0}\": {1} [{2}]", dialog.Text, string.Join(" | ", answer.Skip(2)), answer[1]);
+                buttons.First(b => b.Text.Replace("&", "") == answer[1]).PerformClick();
+            };
+            timer.Start();
+        }
+
+        public static void Answer(string title, string button, params string[] texts)
+        {
+            answers.Enqueue(new[] { title, button }.Concat(texts).ToArray());
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child))
+                    yield return grandChild;
+            }
+        }
+    }
+}
