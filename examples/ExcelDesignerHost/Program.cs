@@ -39,14 +39,23 @@ static class Program
         Step(window, excel, "Insert one data marker into A1", "mnuDataMarkers", "Sales", "Field-0-0");
         addIn.Application.Cells[2, 1].Select();
         Step(window, excel, "Insert all data markers from A2", "mnuDataMarkers", "Sales", "InsertAll-0");
+        User.Answer("Manage Formulas", "Add...");
+        User.Answer("Add Formula", "OK", "Today", "=Today()");
+        User.Answer("Manage Formulas", "Close");
+        Step(window, excel, "Manage formulas: add one", "mnuFormulas", "ManageFormulas");
         Console.WriteLine("  menu: " + Menu(window, "mnuFormulas"));
+        addIn.Application.Cells[3, 1].Select();
+        Step(window, excel, "Insert the formula into A3", "mnuFormulas", "RS_Formula-0");
+        User.Answer("Report Properties", "OK", "Ann", "Sales by region");
+        Step(window, excel, "Report properties", "btnReportProperties");
+        Console.WriteLine("  author: {0}, description: {1}", addIn.RdlFile.Author, addIn.RdlFile.Description);
         File.Delete(rdl);
         User.Answer("Save Excel Template File", "Save", rdl);
         Step(window, excel, "Save to disk", "btnSaveToDisk");
         Console.WriteLine("  {0}: {1} bytes", rdl, new FileInfo(rdl).Length);
         User.Answer("Save Report to Server", "Save", "ExcelHostReport");
         Step(window, excel, "Save to the report server", "btnSaveToServer");
-        Wait(() => addIn.RdlFile.FilePath.StartsWith("/"));
+        Wait(() => !addIn.RdlFile.OpenedFromDisk);
         Console.WriteLine("  report now at server path " + addIn.RdlFile.FilePath);
         Step(window, excel, "Preview", "btnShowPreview");
         Console.WriteLine("  preview workbook: " + (addIn.PreviewWorkbook == null ? "none" : addIn.PreviewWorkbook.Name));
@@ -60,6 +69,9 @@ static class Program
         Step(window, excel, "Open from the report server", "btnOpenFromServer");
         Wait(() => addIn.RdlFile != null);
         Console.WriteLine(Show(excel));
+        User.Answer("About", "OK");
+        Step(window, excel, "About", "HelpMenu", "btnAbout");
+        Step(window, excel, "Help", "HelpMenu", "btnHelp");
         window.Close();
     }
 

@@ -62,7 +62,11 @@ namespace HostExamples
                     break;
                 default:
                     item = control.Parent.Name.LocalName == "group" ? (ToolStripItem)new ToolStripButton(label) : new ToolStripMenuItem(label);
-                    item.Click += (s, e) => Call((string)control.Attribute("onAction"), id);
+                    item.Click += (s, e) =>
+                    {
+                        try { Call((string)control.Attribute("onAction"), id); }
+                        catch (TargetInvocationException error) { Console.WriteLine("  the add-in's {0} failed: {1}", (string)control.Attribute("onAction"), error.InnerException.Message); }
+                    };
                     break;
             }
             if (control.Attribute("getImage") != null)
@@ -165,9 +169,9 @@ namespace HostExamples
                         message != null ? message.GetValue(dialog) : string.Join(" ", All(dialog).OfType<Label>().Select(l => l.Text)),
                         dialog.AcceptButton == null ? "Cancel" : ((Button)dialog.AcceptButton).Text);
                     if (dialog.AcceptButton != null)
-                        dialog.AcceptButton.PerformClick();
+                        dialog.BeginInvoke((Action)dialog.AcceptButton.PerformClick);
                     else
-                        dialog.Close();
+                        dialog.BeginInvoke((Action)dialog.Close);
                     return;
                 }
                 string[] answer = answers.Dequeue();
@@ -175,7 +179,9 @@ namespace HostExamples
                 for (int i = 2; i < answer.Length && i - 2 < boxes.Count; i++)
                     boxes[i - 2].Text = answer[i];
                 Console.WriteLine("  dialog \"{0}\": {1} [{2}]", dialog.Text, string.Join(" | ", answer.Skip(2)), answer[1]);
-                buttons.First(b => b.Text.Replace("&", "") == answer[1]).PerformClick();
+                // Pressed after this tick, so a dialog the button opens gets its own answer.
+                Button pressed = buttons.First(b => b.Text.Replace("&", "") == answer[1]);
+                dialog.BeginInvoke((Action)pressed.PerformClick);
             };
             timer.Start();
         }
