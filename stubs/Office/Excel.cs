@@ -1,13 +1,12 @@
 // Stand-in for Microsoft.Office.Interop.Excel: the Excel host program, which cannot be had here.
 // A plain in-memory Excel: workbooks of worksheets whose cells hold values. SaveAs/SaveCopyAs write a small
-// SpreadsheetML package (inline strings and numbers; macro-enabled content type for .xlsm) that Workbooks.Open
-// reads back with the same cells. Only the members the add-in and its host example call.
+// SpreadsheetML package (inline strings and numbers; macro-enabled content type for .xlsm; flat, not zipped, for
+// .xls) that Workbooks.Open reads back with the same cells. Only the members the add-in and its host example call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -176,37 +175,33 @@ namespace Microsoft.Office.Interop.Excel
 
         private byte[] ToBytes()
         {
-            var stream = new MemoryStream();
-            using (var zip = new ZipArchive(stream, ZipArchiveMode.Create))
+            XNamespace ct = "http://schemas.openxmlformats.org/package/2006/content-types";
+            XNamespace pr = "http://schemas.openxmlformats.org/package/2006/relationships";
+            var parts = new Dictionary<string, XElement>();
+            var types = new XElement(ct + "Types",
+                new XElement(ct + "Default", new XAttribute("Extension", "rels"), new XAttribute("ContentType", "application/vnd.openxmlformats-package.relationships+xml")),
+                new XElement(ct + "Default", new XAttribute("Extension", "xml"), new XAttribute("ContentType", "application/xml")),
+                new XElement(ct + "Override", new XAttribute("PartName", "/xl/workbook.xml"), new XAttribute("ContentType", HasVBProject || FileFormat == XlFileFormat.xlOpenXMLWorkbookMacroEnabled ? MacroType : MainType)));
+            var sheets = new XElement(S + "sheets");
+            var wbRels = new XElement(pr + "Relationships");
+            for (int i = 1; i <= Worksheets.Count; i++)
             {
-                XNamespace ct = "http://schemas.openxmlformats.org/package/2006/content-types";
-                XNamespace pr = "http://schemas.openxmlformats.org/package/2006/relationships";
-                var types = new XElement(ct + "Types",
-                    new XElement(ct + "Default", new XAttribute("Extension", "rels"), new XAttribute("ContentType", "application/vnd.openxmlformats-package.relationships+xml")),
-                    new XElement(ct + "Default", new XAttribute("Extension", "xml"), new XAttribute("ContentType", "application/xml")),
-                    new XElement(ct + "Override", new XAttribute("PartName", "/xl/workbook.xml"), new XAttribute("ContentType", HasVBProject || FileFormat == XlFileFormat.xlOpenXMLWorkbookMacroEnabled ? MacroType : MainType)));
-                var rels = new XElement(pr + "Relationships", new XElement(pr + "Relationship", new XAttribute("Id", "rId1"),
-                    new XAttribute("Type", R.NamespaceName + "/officeDocument"), new XAttribute("Target", "xl/workbook.xml")));
-                var sheets = new XElement(S + "sheets");
-                var wbRels = new XElement(pr + "Relationships");
-                for (int i = 1; i <= Worksheets.Count; i++)
-                {
-                    Worksheet sheet = Worksheets[i];
-                    types.Add(new XElement(ct + "Override", new XAttribute("PartName", "/xl/worksheets/sheet" + i + ".xml"),
-                        new XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml")));
-                    sheets.Add(new XElement(S + "sheet", new XAttribute("name", sheet.Name), new XAttribute("sheetId", i), new XAttribute(R + "id", "rId" + i)));
-                    wbRels.Add(new XElement(pr + "Relationship", new XAttribute("Id", "rId" + i),
-                        new XAttribute("Type", R.NamespaceName + "/worksheet"), new XAttribute("Target", "worksheets/sheet" + i + ".xml")));
-                    Write(zip, "xl/worksheets/sheet" + i + ".xml", new XElement(S + "worksheet", new XElement(S + "sheetData",
-                        sheet.CellValues.GroupBy(c => c.Key.Item1).OrderBy(g => g.Key).Select(g => new XElement(S + "row", new XAttribute("r", g.Key),
-                            g.OrderBy(c => c.Key.Item2).Select(c => CellXml(c.Key.Item1, c.Key.Item2, c.Value)))))));
-                }
-                Write(zip, "[Content_Types].xml", types);
-                Write(zip, "_rels/.rels", rels);
-                Write(zip, "xl/workbook.xml", new XElement(S + "workbook", new XAttribute(XNamespace.Xmlns + "r", R.NamespaceName), sheets));
-                Write(zip, "xl/_rels/workbook.xml.rels", wbRels);
+                Worksheet sheet = Worksheets[i];
+                types.Add(new XElement(ct + "Override", new XAttribute("PartName", "/xl/worksheets/sheet" + i + ".xml"),
+                    new XAttribute("ContentType", "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml")));
+                sheets.Add(new XElement(S + "sheet", new XAttribute("name", sheet.Name), new XAttribute("sheetId", i), new XAttribute(R + "id", "rId" + i)));
+                wbRels.Add(new XElement(pr + "Relationship", new XAttribute("Id", "rId" + i),
+                    new XAttribute("Type", R.NamespaceName + "/worksheet"), new XAttribute("Target", "worksheets/sheet" + i + ".xml")));
+                parts["xl/worksheets/sheet" + i + ".xml"] = new XElement(S + "worksheet", new XElement(S + "sheetData",
+                    sheet.CellValues.GroupBy(c => c.Key.Item1).OrderBy(g => g.Key).Select(g => new XElement(S + "row", new XAttribute("r", g.Key),
+                        g.OrderBy(c => c.Key.Item2).Select(c => CellXml(c.Key.Item1, c.Key.Item2, c.Value))))));
             }
-            return stream.ToArray();
+            parts["[Content_Types].xml"] = types;
+            parts["_rels/.rels"] = new XElement(pr + "Relationships", new XElement(pr + "Relationship", new XAttribute("Id", "rId1"),
+                new XAttribute("Type", R.NamespaceName + "/officeDocument"), new XAttribute("Target", "xl/workbook.xml")));
+            parts["xl/workbook.xml"] = new XElement(S + "workbook", new XAttribute(XNamespace.Xmlns + "r", R.NamespaceName), sheets);
+            parts["xl/_rels/workbook.xml.rels"] = wbRels;
+            return Package.Write(parts, FileFormat == XlFileFormat.xlExcel8);
         }
 
         private static XElement CellXml(int row, int col, object value)
@@ -219,39 +214,26 @@ namespace Microsoft.Office.Interop.Excel
             return cell;
         }
 
-        private static void Write(ZipArchive zip, string name, XElement xml)
-        {
-            using (var writer = new StreamWriter(zip.CreateEntry(name).Open()))
-                new XDocument(xml).Save(writer);
-        }
-
         internal void Load(byte[] bytes, bool xls)
         {
-            using (var zip = new ZipArchive(new MemoryStream(bytes), ZipArchiveMode.Read))
+            Dictionary<string, XElement> parts = Package.Read(bytes);
+            HasVBProject = parts["[Content_Types].xml"].ToString().Contains(MacroType);
+            FileFormat = xls ? XlFileFormat.xlExcel8 : HasVBProject ? XlFileFormat.xlOpenXMLWorkbookMacroEnabled : XlFileFormat.xlOpenXMLWorkbook;
+            int i = 0;
+            foreach (XElement sheetEntry in parts["xl/workbook.xml"].Descendants(S + "sheet"))
             {
-                HasVBProject = Read(zip, "[Content_Types].xml").ToString().Contains(MacroType);
-                FileFormat = xls ? XlFileFormat.xlExcel8 : HasVBProject ? XlFileFormat.xlOpenXMLWorkbookMacroEnabled : XlFileFormat.xlOpenXMLWorkbook;
-                int i = 0;
-                foreach (XElement sheetEntry in Read(zip, "xl/workbook.xml").Descendants(S + "sheet"))
+                Worksheet sheet = Worksheets.Add();
+                sheet.Name = (string)sheetEntry.Attribute("name");
+                foreach (XElement c in parts["xl/worksheets/sheet" + (++i) + ".xml"].Descendants(S + "c"))
                 {
-                    Worksheet sheet = Worksheets.Add();
-                    sheet.Name = (string)sheetEntry.Attribute("name");
-                    foreach (XElement c in Read(zip, "xl/worksheets/sheet" + (++i) + ".xml").Descendants(S + "c"))
-                    {
-                        string r = (string)c.Attribute("r");
-                        int split = r.IndexOfAny("0123456789".ToCharArray());
-                        object value = (string)c.Attribute("t") == "inlineStr" ? (object)string.Concat(c.Descendants(S + "t").Select(t => t.Value))
-                            : double.Parse(c.Element(S + "v").Value, CultureInfo.InvariantCulture);
-                        sheet.CellValues[Tuple.Create(int.Parse(r.Substring(split)), Range.ColumnNumber(r.Substring(0, split)))] = value;
-                    }
+                    string r = (string)c.Attribute("r");
+                    int split = r.IndexOfAny("0123456789".ToCharArray());
+                    object value = (string)c.Attribute("t") == "inlineStr" ? (object)string.Concat(c.Descendants(S + "t").Select(t => t.Value))
+                        : double.Parse(c.Element(S + "v").Value, CultureInfo.InvariantCulture);
+                    sheet.CellValues[Tuple.Create(int.Parse(r.Substring(split)), Range.ColumnNumber(r.Substring(0, split)))] = value;
                 }
             }
             ActiveSheet = Worksheets[1];
-        }
-
-        private static XElement Read(ZipArchive zip, string name)
-        {
-            using (Stream s = zip.GetEntry(name).Open()) return XElement.Load(s);
         }
     }
 

@@ -1,14 +1,13 @@
 // Stand-in for Microsoft.Office.Interop.Word: the Word host program, which cannot be had here.
 // A plain in-memory Word: a document is its text ('\r' ends a paragraph) with merge fields and bookmarks placed
 // by character position. SaveAs2 writes a small WordprocessingML package (paragraphs, fldSimple merge fields,
-// bookmarks; macro-enabled content type for .docm) that Documents.Open reads back with the same text, fields and
+// bookmarks; macro-enabled content type for .docm; flat, not zipped, for .doc) that Documents.Open reads back with the same text, fields and
 // bookmarks. Closing a document raises DocumentBeforeClose, WindowDeactivate and WindowActivate as Word does.
 // Only the members the add-in and its host example call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
@@ -219,21 +218,18 @@ namespace Microsoft.Office.Interop.Word
             flush();
             body.Add(p);
 
-            var stream = new MemoryStream();
-            using (var zip = new ZipArchive(stream, ZipArchiveMode.Create))
-            {
-                XNamespace ct = "http://schemas.openxmlformats.org/package/2006/content-types";
-                XNamespace pr = "http://schemas.openxmlformats.org/package/2006/relationships";
-                Write(zip, "[Content_Types].xml", new XElement(ct + "Types",
-                    new XElement(ct + "Default", new XAttribute("Extension", "rels"), new XAttribute("ContentType", "application/vnd.openxmlformats-package.relationships+xml")),
-                    new XElement(ct + "Default", new XAttribute("Extension", "xml"), new XAttribute("ContentType", "application/xml")),
-                    new XElement(ct + "Override", new XAttribute("PartName", "/word/document.xml"),
-                        new XAttribute("ContentType", HasVBProject || SaveFormat == (int)WdSaveFormat.wdFormatXMLDocumentMacroEnabled ? MacroType : MainType))));
-                Write(zip, "_rels/.rels", new XElement(pr + "Relationships", new XElement(pr + "Relationship", new XAttribute("Id", "rId1"),
-                    new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument"), new XAttribute("Target", "word/document.xml"))));
-                Write(zip, "word/document.xml", new XElement(W + "document", new XAttribute(XNamespace.Xmlns + "w", W.NamespaceName), body));
-            }
-            return stream.ToArray();
+            XNamespace ct = "http://schemas.openxmlformats.org/package/2006/content-types";
+            XNamespace pr = "http://schemas.openxmlformats.org/package/2006/relationships";
+            var parts = new Dictionary<string, XElement>();
+            parts["[Content_Types].xml"] = new XElement(ct + "Types",
+                new XElement(ct + "Default", new XAttribute("Extension", "rels"), new XAttribute("ContentType", "application/vnd.openxmlformats-package.relationships+xml")),
+                new XElement(ct + "Default", new XAttribute("Extension", "xml"), new XAttribute("ContentType", "application/xml")),
+                new XElement(ct + "Override", new XAttribute("PartName", "/word/document.xml"),
+                    new XAttribute("ContentType", HasVBProject || SaveFormat == (int)WdSaveFormat.wdFormatXMLDocumentMacroEnabled ? MacroType : MainType)));
+            parts["_rels/.rels"] = new XElement(pr + "Relationships", new XElement(pr + "Relationship", new XAttribute("Id", "rId1"),
+                new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument"), new XAttribute("Target", "word/document.xml")));
+            parts["word/document.xml"] = new XElement(W + "document", new XAttribute(XNamespace.Xmlns + "w", W.NamespaceName), body);
+            return Package.Write(parts, SaveFormat == (int)WdSaveFormat.wdFormatDocument);
         }
 
         private static XElement Run(string text)
@@ -241,20 +237,11 @@ namespace Microsoft.Office.Interop.Word
             return new XElement(W + "r", new XElement(W + "t", new XAttribute(XNamespace.Xml + "space", "preserve"), text));
         }
 
-        private static void Write(ZipArchive zip, string name, XElement xml)
-        {
-            using (var writer = new StreamWriter(zip.CreateEntry(name).Open()))
-                new XDocument(xml).Save(writer);
-        }
-
         internal void Load(byte[] bytes, bool doc)
         {
-            XElement body;
-            using (var zip = new ZipArchive(new MemoryStream(bytes), ZipArchiveMode.Read))
-            {
-                using (var s = zip.GetEntry("[Content_Types].xml").Open()) HasVBProject = XElement.Load(s).ToString().Contains(MacroType);
-                using (var s = zip.GetEntry("word/document.xml").Open()) body = XElement.Load(s).Element(W + "body");
-            }
+            Dictionary<string, XElement> parts = Package.Read(bytes);
+            HasVBProject = parts["[Content_Types].xml"].ToString().Contains(MacroType);
+            XElement body = parts["word/document.xml"].Element(W + "body");
             SaveFormat = (int)(doc ? WdSaveFormat.wdFormatDocument : HasVBProject ? WdSaveFormat.wdFormatXMLDocumentMacroEnabled : WdSaveFormat.wdFormatXMLDocument);
             var open = new Dictionary<string, Bookmark>();
             foreach (XElement p in body.Elements(W + "p"))
