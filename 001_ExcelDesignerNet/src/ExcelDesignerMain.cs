@@ -1,7 +1,6 @@
 using System;
 using System.Configuration;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml;
 using ExcelDesigner.Net.Properties;
@@ -9,7 +8,6 @@ using ExcelDesigner.Net.Ribbon;
 using log4net.Core;
 using Microsoft.Office.Core;
 using RalraRa.DesignerShared;
-using RalraRa.DesignerShared.Forms;
 using RalraRa.DesignerShared.Rdl;
 using RalraRa.DesignerShared.executionService;
 using RalraRa.DesignerShared.ssrsService;

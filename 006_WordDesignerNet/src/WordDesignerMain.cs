@@ -1,13 +1,11 @@
 using System;
 using System.Configuration;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Xml;
 using log4net.Core;
 using Microsoft.Office.Core;
 using RalraRa.DesignerShared;
-using RalraRa.DesignerShared.Forms;
 using RalraRa.DesignerShared.Rdl;
 using RalraRa.DesignerShared.executionService;
 using RalraRa.DesignerShared.ssrsService;
