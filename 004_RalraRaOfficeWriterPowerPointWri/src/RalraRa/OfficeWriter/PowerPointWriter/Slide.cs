@@ -26,16 +26,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter
         internal void MergeMarkers(Func<string, string, string> lookup)
         {
             bool changed = false;
-            foreach (D.Paragraph paragraph in Paragraphs(element.CommonSlideData == null ? null : element.CommonSlideData.ShapeTree))
+            foreach (D.Paragraph paragraph in Paragraphs(element.commonSlideData == null ? null : element.commonSlideData.shapeTree))
             {
                 List<D.TextRun> runs = new List<D.TextRun>();
-                if (paragraph.TextRuns != null)
-                    runs.AddRange(paragraph.TextRuns);
-                string[] texts = runs.ConvertAll(run => run.Text).ToArray();
+                if (paragraph.regularRuns != null)
+                    runs.AddRange(paragraph.regularRuns);
+                string[] texts = runs.ConvertAll(run => run.text).ToArray();
                 if (!MarkerMerge.Merge(texts, lookup))
                     continue;
                 for (int i = 0; i < texts.Length; i++)
-                    runs[i].Text = texts[i];
+                    runs[i].text = texts[i];
                 changed = true;
             }
             if (changed)
@@ -46,13 +46,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter
         {
             if (group == null)
                 yield break;
-            if (group.Shapes != null)
-                foreach (P.PresentationShape shape in group.Shapes)
-                    if (shape.TextBody != null && shape.TextBody.Paragraphs != null)
-                        foreach (D.Paragraph paragraph in shape.TextBody.Paragraphs)
+            if (group.shapes != null)
+                foreach (P.PresentationShape shape in group.shapes)
+                    if (shape.textBody != null && shape.textBody.Paragraphs != null)
+                        foreach (D.Paragraph paragraph in shape.textBody.Paragraphs)
                             yield return paragraph;
-            if (group.GroupShapes != null)
-                foreach (P.GroupShape inner in group.GroupShapes)
+            if (group.groupShapes != null)
+                foreach (P.GroupShape inner in group.groupShapes)
                     foreach (D.Paragraph paragraph in Paragraphs(inner))
                         yield return paragraph;
         }
