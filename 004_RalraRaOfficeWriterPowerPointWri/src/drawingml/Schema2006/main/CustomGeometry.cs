@@ -34,7 +34,7 @@ internal partial class CustomGeometry : ElementBase
       if(r.NodeType != XmlNodeType.Element)
          continue;
 
-      bProcessed = base.TryReadNode(r);     
+      bProcessed = base.ProcessElement(r);     
    
       if(bProcessed) 
       {
@@ -133,7 +133,7 @@ public GuideList AdjustValues
 	override void
 	WriteElement(TextWriter sw, string elementName, WriteContext writer, bool bIsEmbedded)
 {
-   this.WriteQualified(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
 
 }
 
@@ -143,7 +143,7 @@ public GuideList AdjustValues
 	/// </summary>
 	void IElementWriter.WriteElement(TextWriter sw, string elementName, WriteContext writer, bool bIsEmbedded)
 {
-   base.WriteElement(sw, elementName, writer, bIsEmbedded);
+   this.WriteElement(sw, elementName, writer, bIsEmbedded);
 } 
 
 
@@ -153,13 +153,13 @@ public GuideList AdjustValues
 	override void
 	WriteElement(TextWriter sw, string elementName, WriteContext writer)
 {
-   this.WriteQualified(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
 
 }
 
 	void IElementWriter.WriteElement(TextWriter sw, string elementName, WriteContext writer)
 {
-   base.WriteElement(sw, elementName, writer);
+   this.WriteElement(sw, elementName, writer);
 } 
 
 
@@ -172,7 +172,7 @@ public GuideList AdjustValues
 
 	void IElementWriter.WriteAttributes(TextWriter sw)
 {
-   base.WriteAttributes(sw);
+   this.WriteAttributes(sw);
 } 
 
 
@@ -194,7 +194,7 @@ public GuideList AdjustValues
 
    void IElementWriter.WriteChildren(TextWriter sw, WriteContext writer)
 {
-   base.WriteChildren(sw, writer);
+   this.WriteChildren(sw, writer);
 } 
 
 
@@ -206,7 +206,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(adjustValues != null)
       {
-      adjustValues.WriteTo(sw, "avLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      adjustValues.Write(sw, "avLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -219,7 +219,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(guideList != null)
       {
-      guideList.WriteTo(sw, "gdLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      guideList.Write(sw, "gdLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -232,7 +232,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(adjustHandles != null)
       {
-      adjustHandles.WriteTo(sw, "ahLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      adjustHandles.Write(sw, "ahLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -245,7 +245,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(connections != null)
       {
-      connections.WriteTo(sw, "cxnLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      connections.Write(sw, "cxnLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -258,7 +258,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(textRect != null)
       {
-      textRect.WriteTo(sw, "rect" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      textRect.Write(sw, "rect" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -271,7 +271,7 @@ public GuideList AdjustValues
       sw.Write("\n");
       if(paths != null)
       {
-      paths.WriteTo(sw, "pathLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+      paths.Write(sw, "pathLst" , "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
          
       }
       
@@ -309,7 +309,7 @@ CopyGeometry()
 
 
 public override ElementBase
-Clone()
+CloneElement()
 {
    return CopyGeometry();
 }

@@ -6,7 +6,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Represents the Open XML graphic frame locking element
 	/// </summary>
-	internal class GraphicFrameLocks : DrawingElement
+	internal partial class GraphicFrameLocks : ElementBase
 	{
 		// Attributes
 
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				if (r.NodeType != XmlNodeType.Element) continue;
 
 				// Known elements are skipped whole, and the loop resumes at the node after them.
-				handled = isKnownElement(r);
+				handled = ProcessElement(r);
 				if (handled) r.Skip();
 				else if (r.LocalName=="extLst")
 				{
@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 
-		protected override void SetDefaultValues()
+		protected override void ResetState()
 		{
 			// These defaults match the "false" that WriteAttributes compares against, so an
 			// unspecified lock adds no attribute.
@@ -116,22 +116,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			noResize = OnOffConverter.Parse("false");
 		}
 
-		protected override void ClearState()
+		protected override void InitializeState()
 		{
 		}
 
-		protected override void PrepareState()
+		protected override void ClearState()
 		{
 		}
 
 		public override void WriteElement(TextWriter w, string name, WriteContext context, bool writeChildElements)
 		{
-			WriteElement(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeChildElements);
+			WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeChildElements);
 		}
 
 		public override void WriteElement(TextWriter w, string name, WriteContext context)
 		{
-			WriteElement(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		public override void WriteAttributes(TextWriter w)
@@ -141,42 +141,42 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noGrp, OnOffConverter.Parse("false"))) || noGrpSpecified )
 			{
 				w.Write(" noGrp=\"");
-				Write(w, this.noGrp);
+				WriteValue(w, this.noGrp);
 				w.Write("\"");
 			}
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noDrilldown, OnOffConverter.Parse("false"))) || noDrilldownSpecified )
 			{
 				w.Write(" noDrilldown=\"");
-				Write(w, this.noDrilldown);
+				WriteValue(w, this.noDrilldown);
 				w.Write("\"");
 			}
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noSelect, OnOffConverter.Parse("false"))) || noSelectSpecified )
 			{
 				w.Write(" noSelect=\"");
-				Write(w, this.noSelect);
+				WriteValue(w, this.noSelect);
 				w.Write("\"");
 			}
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noChangeAspect, OnOffConverter.Parse("false"))) || noChangeAspectSpecified )
 			{
 				w.Write(" noChangeAspect=\"");
-				Write(w, this.noChangeAspect);
+				WriteValue(w, this.noChangeAspect);
 				w.Write("\"");
 			}
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noMove, OnOffConverter.Parse("false"))) || noMoveSpecified )
 			{
 				w.Write(" noMove=\"");
-				Write(w, this.noMove);
+				WriteValue(w, this.noMove);
 				w.Write("\"");
 			}
 			if( OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noResize, OnOffConverter.Parse("false"))) || noResizeSpecified )
 			{
 				w.Write(" noResize=\"");
-				Write(w, this.noResize);
+				WriteValue(w, this.noResize);
 				w.Write("\"");
 			}
 		}
 
-		public override void WriteContent(TextWriter w, WriteContext context)
+		public override void WriteChildren(TextWriter w, WriteContext context)
 		{
 			WriteExtensions(w, context);
 		}
@@ -188,7 +188,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			w.Write("\n");
 
 			if( extLst != null ) {
-				extLst.WriteElement(w, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context );
+				extLst.Write(w, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context );
 			}
 		}
 
@@ -223,7 +223,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			return clone;
 		}
 
-		public override DrawingElement Clone()
+		public override ElementBase CloneElement()
 		{
 			// Clone returns the same copy as CloneLocks, typed as DrawingElement.
 			return CloneLocks();

@@ -1,0 +1,10 @@
+// Field half of AmountAttribute, written from the uses in AmountAttribute.cs.
+namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
+{
+	partial class AmountAttribute
+	{
+		internal string AmountValue;
+		internal bool AmountSet;
+		ICopyable ICopyable.Copy() { return (ICopyable)CloneElement(); }
+	}
+}
