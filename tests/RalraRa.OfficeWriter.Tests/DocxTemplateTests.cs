@@ -93,21 +93,25 @@ namespace RalraRa.OfficeWriter.Tests
         {
             WordTemplateData data = XmlUnitTestUtilities.BuildRepeatBlock(
                 new object[,] { { "Pen", "Ink", "Pad" }, { 2.0, 3.0, 5.0 } }, new[] { "Product", "Qty" }, "Orders", -1);
-            data.setDataSource("Customer", new RowWrapper(new object[] { "Ada Übel" }, new[] { "Name" }));
+            data.setDataSource("Customer", new RowWrapper(new object[] { "Ada Übel", new System.DateTime(2024, 3, 5) }, new[] { "Name", "Since" }));
             return data;
+        }
+
+        static byte[] Save(byte[] template, WordTemplateData data)
+        {
+            var xmlTemplate = new XmlTemplate(new WordWriterPropertyBag());
+            xmlTemplate.Open(new MemoryStream(template), true);
+            xmlTemplate.Process(false, data);
+            var saved = new MemoryStream();
+            xmlTemplate.Save(saved);
+            return saved.ToArray();
         }
 
         /// <summary>Processes the package and returns the saved package's parts as text.</summary>
         static Dictionary<string, string> Process(byte[] template, WordTemplateData data)
         {
-            var template2 = new XmlTemplate(new WordWriterPropertyBag());
-            template2.Open(new MemoryStream(template), true);
-            template2.Process(false, data);
-            var saved = new MemoryStream();
-            template2.Save(saved);
-
             var parts = new Dictionary<string, string>();
-            using (var zip = new ZipFile(new MemoryStream(saved.ToArray())))
+            using (var zip = new ZipFile(new MemoryStream(Save(template, data))))
             {
                 foreach (ZipEntry entry in zip)
                 {
@@ -121,17 +125,46 @@ namespace RalraRa.OfficeWriter.Tests
         [Fact]
         public void Docx_FieldsAndRepeatBlockAreMerged()
         {
-            string body = "<w:p>" + Run("Customer: ") + SimpleField("MERGEFIELD Customer.Name \\* Upper") + "</w:p>\r\n"
+            string body = "<w:p>" + Run("Customer: ") + SimpleField("MERGEFIELD Customer.Name \\* Upper") + Run(" since ")
+                + SimpleField("MERGEFIELD Customer.Since \\@ &quot;dd.MM.yyyy&quot;") + "</w:p>\r\n"
                 + "<w:p><w:bookmarkStart w:id=\"0\" w:name=\"Orders\"/>" + Run("Item ") + ComplexField("MERGEFIELD Product") + "</w:p>\r\n"
                 + "<w:p><w:bookmarkEnd w:id=\"0\"/>" + Run("Total ") + ComplexField("MERGEFIELD =sum(Orders.Qty)") + "</w:p>";
 
             string document = Process(Package(Document(body, false), null, false), Orders())["word/document.xml"];
 
             Assert.Contains("ADA ÜBEL", document);
+            Assert.Contains("05.03.2024", document);
             Assert.Matches("Item .*Pen.*</w:p>.*Item .*Ink.*</w:p>.*Item .*Pad.*</w:p>.*Total .*>10<", document.Replace("\r\n", ""));
             Assert.DoesNotContain("MERGEFIELD", document);
             Assert.DoesNotContain("fldChar", document);
             Assert.Contains("<w:sectPr>", document);
+        }
+
+        [Fact]
+        public void Docx_PreservedFieldsKeepTheirCodeAndShowTheValue()
+        {
+            byte[] template = Package(Document("<w:p>" + ComplexField("MERGEFIELD Customer.Name") + "</w:p>", false), null, false);
+            var xmlTemplate = new XmlTemplate(new WordWriterPropertyBag { PreserveFields = true });
+            xmlTemplate.Open(new MemoryStream(template), true);
+            xmlTemplate.Process(false, Orders());
+            var saved = new MemoryStream();
+            xmlTemplate.Save(saved);
+
+            using (var zip = new ZipFile(new MemoryStream(saved.ToArray())))
+            {
+                string document = new StreamReader(zip.GetInputStream(zip.GetEntry("word/document.xml"))).ReadToEnd();
+                Assert.Matches("MERGEFIELD.*Customer.Name.*separate.*Ada Übel.*fldCharType=\"end\"", document);
+            }
+        }
+
+        [Fact]
+        public void Docx_OverlappingBookmarksAreRejected()
+        {
+            string body = "<w:p><w:bookmarkStart w:id=\"0\" w:name=\"A\"/>" + Run("a") + "</w:p><w:p><w:bookmarkStart w:id=\"1\" w:name=\"B\"/>" + Run("b") + "</w:p>"
+                + "<w:p><w:bookmarkEnd w:id=\"0\"/>" + Run("c") + "</w:p><w:p><w:bookmarkEnd w:id=\"1\"/>" + Run("d") + "</w:p>";
+            var xmlTemplate = new XmlTemplate(new WordWriterPropertyBag());
+
+            Assert.Throws<DocxException>(() => xmlTemplate.Open(new MemoryStream(Package(Document(body, false), null, false)), true));
         }
 
         [Fact]
@@ -147,6 +180,36 @@ namespace RalraRa.OfficeWriter.Tests
 
             Assert.Equal(4, document.Split(new[] { "<w:tr>" }, System.StringSplitOptions.None).Length - 1);
             Assert.Matches("Pen.*2.*</w:tr>.*Ink.*3.*</w:tr>.*Pad.*5.*</w:tr>", document);
+        }
+
+        /// <summary>S8: the saved package has no Zip64 headers, which word processors reject.</summary>
+        [Fact]
+        public void Docx_SavedPackageHasNoZip64Headers()
+        {
+            byte[] saved = Save(Package(Document("<w:p>" + Run("Body") + "</w:p>", false), null, false), Orders());
+
+            using (var zip = new ZipFile(new MemoryStream(saved)))
+            {
+                foreach (ZipEntry entry in zip)
+                    Assert.True(entry.Version < ZipConstants.VersionZip64, entry.Name);
+            }
+        }
+
+        /// <summary>S14: a comment whose reference sat in a block repeated zero times keeps its
+        /// reference, written at the end of the last paragraph.</summary>
+        [Fact]
+        public void Docx_CommentReferenceOfDroppedBlockIsKept()
+        {
+            string body = "<w:p><w:commentRangeStart w:id=\"0\"/>" + Run("Note") + "<w:commentRangeEnd w:id=\"0\"/></w:p>\r\n"
+                + "<w:p><w:bookmarkStart w:id=\"1\" w:name=\"Empty\"/>" + Run("Row ") + "<w:r><w:commentReference w:id=\"0\"/></w:r></w:p>\r\n"
+                + "<w:p><w:bookmarkEnd w:id=\"1\"/>" + Run("End") + "</w:p>";
+            WordTemplateData data = Orders();
+            data.addRepetitionBlock("Empty", -1, new ArrayWrapper(new RectArray2D(new object[1, 0], false), new[] { "A" }));
+
+            string document = Process(Package(Document(body, false), null, false), data)["word/document.xml"];
+
+            Assert.DoesNotContain("Row ", document);
+            Assert.Matches("End</w:t></w:r><w:r><w:commentReference w:id=\"0\" ?/></w:r></w:p>", document);
         }
 
         /// <summary>S7: a header stored before document.xml in the zip is merged too.</summary>
