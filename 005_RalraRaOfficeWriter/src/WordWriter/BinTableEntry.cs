@@ -159,7 +159,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             // This undoes the shift in read, so 1536 is written as 3. Any low 9 bits of the offset
             // are dropped, so only multiples of 512 survive a write and read round trip.
-            UnsignedInt32i.putValue(aBuffer, aOffset, m_FKPOffset >> 9);
+            UnsignedInt32i.putValue(aBuffer, aOffset, (int) (m_FKPOffset >> 9));
         }
 
 

@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         /// to the table stream, then adjusts CcpText. Call it once per edit, because the end CP is
         /// taken from the current length.
         /// </summary>
-        internal void update(PieceTableLookup aLookUp)
+        internal override void update(PieceTableLookup aLookUp)
         {
             if (this.m_FixableRecords == null)
             {

@@ -11,7 +11,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     internal sealed class FieldMarkerTokenizer
     {
         #region Constants & Readonly & Static
-        private const string m_MaskString = " \t\n\r\f";
+        private const string m_MaskString = " \t\n\r\f\u0013";
         private const string m_MaskStringNoSpace = "\t\n\r\f";
         private const string m_EndOfField = "\u0014\u0015";
         private const string m_Quotes = "\"\u201C\u201D\u0093\u0094";

@@ -5,10 +5,6 @@ using RalraRa.OfficeWriter.Shared.CollectionsSupport;
 namespace RalraRa.OfficeWriter.WordWriter
 {
 using ArrayList = RalraRa.OfficeWriter.Shared.CollectionsSupport.ArrayList;
-using BinTableEntry = RalraRa.OfficeWriter.Shared.BinTableEntry;
-using BuildableBinTable = RalraRa.OfficeWriter.Shared.BuildableBinTable;
-using StreamNavigator = RalraRa.OfficeWriter.Shared.StreamNavigator;
-using StringTableEventListener = RalraRa.OfficeWriter.Shared.StringTableEventListener;
 using SupportClass = RalraRa.OfficeWriter.Shared.SupportClass;
 using WordWriterPropertyBag = RalraRa.OfficeWriter.Shared.WordWriterPropertyBag;
 

@@ -5,13 +5,13 @@ using System.IO;
 
 namespace RalraRa.OfficeWriter.WordWriter
 {
-using BuildableBinTable = RalraRa.OfficeWriter.Shared.BuildableBinTable;
-using Char = RalraRa.OfficeWriter.Shared.SupportClass.Char;
 using DataSource = RalraRa.OfficeWriter.Shared.DataSource;
 using DocumentInputStream = RalraRa.OfficeWriter.Shared.DocumentInputStream;
 using LittleEndian = RalraRa.OfficeWriter.Shared.LittleEndian;
 using StorageFactory = RalraRa.OfficeWriter.Shared.StorageFactory;
 using SupportClass = RalraRa.OfficeWriter.Shared.SupportClass;
+using SprmIterator = RalraRa.OfficeWriter.Shared.SprmIterator;
+using SprmOperation = RalraRa.OfficeWriter.Shared.SprmOperation;
 using UnsyncByteArrayInputStream = RalraRa.OfficeWriter.Shared.UnsyncByteArrayInputStream;
 
 	/// <summary>

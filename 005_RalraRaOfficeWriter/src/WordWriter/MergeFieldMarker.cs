@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data.OleDb;
 using System.Text;
 using SA = RalraRa.OfficeWriter.Shared;
+using WordWriterPropertyBag = RalraRa.OfficeWriter.Shared.WordWriterPropertyBag;
 
 namespace RalraRa.OfficeWriter.WordWriter
 {

@@ -1,4 +1,5 @@
 using System.Collections;
+using WordWriterPropertyBag = RalraRa.OfficeWriter.Shared.WordWriterPropertyBag;
 
 namespace RalraRa.OfficeWriter.WordWriter
 {

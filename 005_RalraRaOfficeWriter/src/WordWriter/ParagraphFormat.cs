@@ -2,10 +2,7 @@ using System.Collections;
 
 namespace RalraRa.OfficeWriter.WordWriter
 {
-using BinTableEntry = RalraRa.OfficeWriter.Shared.BinTableEntry;
-using BuildableBinTable = RalraRa.OfficeWriter.Shared.BuildableBinTable;
 using LittleEndian = RalraRa.OfficeWriter.Shared.LittleEndian;
-using StreamNavigator = RalraRa.OfficeWriter.Shared.StreamNavigator;
 using SupportClass = RalraRa.OfficeWriter.Shared.SupportClass;
 using WordWriterPropertyBag = RalraRa.OfficeWriter.Shared.WordWriterPropertyBag;
 

@@ -6,7 +6,6 @@ namespace RalraRa.OfficeWriter.WordWriter
 {
 using DocumentInputStream = RalraRa.OfficeWriter.Shared.DocumentInputStream;
 using StorageFactory = RalraRa.OfficeWriter.Shared.StorageFactory;
-using StreamNavigator = RalraRa.OfficeWriter.Shared.StreamNavigator;
 using SupportClass = RalraRa.OfficeWriter.Shared.SupportClass;
 using UnsyncByteArrayInputStream = RalraRa.OfficeWriter.Shared.UnsyncByteArrayInputStream;
 using WordWriterPropertyBag = RalraRa.OfficeWriter.Shared.WordWriterPropertyBag;

@@ -14,7 +14,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         private const string CULTURE_IS_NEUTRAL_CULTURE = "Culture \"";
         private const string CULTURE_IS_NEUTRAL_ERROR = "\" is a neutral culture. It can not be used in formatting and parsing";
         private const string DATA_LENGTH_DOESNT_MATCH_NAMES_LENGTH = "Invalid arguments: the length of the data array must be the same as the length of the array of names";
-        private const string encryptedWordFileNotSupported = "Wqrd Writer does not support encrypted files";
+        private const string encryptedWordFileNotSupported = "WordWriter does not support encrypted files";
         private const string GENERIC_EXCEPTION_DESCRIB = "WordWriter Error: ";
         private const string GENERIC_INVALID_ARGUMENT = "Invalid argument";
         private const string IF_FIELD_NAME = "IfField";

@@ -11,6 +11,15 @@ namespace RalraRa.OfficeWriter.WordWriter
 	/// </summary>
 	internal abstract class SubDocument
 	{
+		/// <summary>
+		/// Slots of TemplateDocument.m_SubDocs: the main text and its field (MOM) part.
+		/// </summary>
+		internal enum Type
+		{
+			E_DOC_MAIN = TemplateDocument.SUBDOC_MAIN,
+			E_DOC_MACRO = TemplateDocument.SUBDOC_MOM
+		}
+
 		protected internal SubDocument(StreamNavigator aMainStreamNav, StreamNavigator aTableStreamNav, WordRecordFIB aFIB)
 		{
 			m_MainStreamNav = aMainStreamNav;

@@ -80,7 +80,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 
                     vs += " " + productEditionName;
                     // Only evaluation keys add the word "Evaluation" after the edition name.
-                    if (key.KeyType == Shared.LicenseKey.Type.Eval)
+                    if (key.KeyType == Shared.LicenseKey.Evaluation.Eval)
                     {
                         vs += " Evaluation";
                     }

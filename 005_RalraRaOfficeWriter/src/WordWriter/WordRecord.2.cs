@@ -500,7 +500,7 @@ namespace RalraRa.OfficeWriter.WordWriter
           if (chunk != null && (chunk.m_Offset + chunk.m_Size) > aOffset)
           {
               UnsignedInt32i.putValue(chunk.m_Buffer,
-                                     (aOffset - chunk.m_Offset), aValue);
+                                     (aOffset - chunk.m_Offset), (int) aValue);
               return;
           }
 

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using RalraRa.OfficeWriter.Shared;
+using RalraRa.OfficeWriter.WordWriter;
+using Xunit;
+
+namespace RalraRa.OfficeWriter.Tests
+{
+    /// <summary>
+    /// The .doc template engine beneath WordTemplate's licence check. TestData/TemplateMerge.doc
+    /// (made by TemplateMerge.py with LibreOffice Writer) reads: "Dear «Name», total «Amount \# 0.00»."
+    /// then a paragraph bookmarked Orders, "Item «Orders.Item» and «NEXT»«Orders.Item»", then
+    /// "From «Shop.Name»".
+    /// </summary>
+    public class TemplateBinaryTests
+    {
+        static WordBinaryTemplate Open()
+        {
+            var bag = new WordWriterPropertyBag();
+            bag.EnableNextFields = true;
+            var template = new WordBinaryTemplate(bag, null);
+            template.Open(File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData", "TemplateMerge.doc")), true);
+            return template;
+        }
+
+        static WordTemplateData Data(bool withShop)
+        {
+            var data = new WordTemplateData();
+            data.setDataSource("Customer", new RowWrapper(new object[] { "Alice", 12.5 }, new[] { "Name", "Amount" }));
+            if (withShop)
+                data.setDataSource("Shop", new RowWrapper(new object[] { "Corner Shop" }, new[] { "Name" }));
+            var items = new object[,] { { "Apple", "Pear", "Plum", "Fig" } };
+            data.addRepetitionBlock("Orders", -1, new ArrayWrapper(new RectArray2D(items, false), new[] { "Item" }));
+            return data;
+        }
+
+        /// <summary>
+        /// The main text of a .doc, read through the engine's own piece table.
+        /// </summary>
+        static string MainText(byte[] doc)
+        {
+            ReadOnlyStorage storage = StorageFactory.getCompoundFile(new MemoryStream(doc), true, RootProperty.NULL_CLASSID).ReadOnlyStorage;
+            var main = new MemoryStream();
+            SupportClass.CopyStream(storage.openStream("WordDocument").Stream, main);
+            var fib = new WordRecordFIB();
+            main.Position = 0;
+            fib.read(main);
+            var table = new MemoryStream();
+            SupportClass.CopyStream(storage.openStream(fib.TableStreamName).Stream, table);
+            var lookup = new PieceTableLookup(new BuildableRecordCLX((int)fib.ClxSize, table, fib.ClxOffset), main);
+            var whole = new RepeatBlock("", -1, null) { mStartCP = 0, mEndCP = (int)fib.CcpText };
+            return lookup.getBlockMarker(whole).m_UnparsedMarker;
+        }
+
+        [Fact]
+        public void FillsFieldsFromTwoSourcesAndRepeatsTheBlock()
+        {
+            var template = Open();
+            template.Process(false, Data(true));
+            var output = new MemoryStream();
+            template.Save(output);
+            Assert.Equal("Dear Alice, total 12.50.\rItem Apple and Pear\rItem Plum and Fig\rFrom Corner Shop\r",
+                MainText(output.ToArray()));
+        }
+
+        [Fact]
+        public void FieldWithoutItsDataSourceIsReported()
+        {
+            var template = Open();
+            var e = Assert.Throws<SAException>(() => template.Process(false, Data(false)));
+            Assert.StartsWith(StringResource.NoDatasourceForMergeFieldException, e.Message);
+        }
+    }
+}
