@@ -16,5 +16,10 @@ namespace RalraRa.OfficeWriter.Shared
         {
             return (int)Math.Round(aValue, MidpointRounding.AwayFromZero);
         }
+
+        public static long DoubleToLong(double aValue)
+        {
+            return (long)Math.Round(aValue, MidpointRounding.AwayFromZero);
+        }
     }
 }
