@@ -27,6 +27,11 @@ namespace WordWriterExample
                 template.Process();
                 template.Save("Output.doc");
                 Console.WriteLine("Saved Output.doc");
+
+                var app = new WordApplication();
+                Document doc = app.Open("Output.doc");
+                app.Save(doc, "Copy.doc");
+                Console.WriteLine("Saved Copy.doc");
                 return 0;
             }
             catch (Exception e)

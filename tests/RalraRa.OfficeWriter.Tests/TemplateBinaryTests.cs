@@ -14,12 +14,19 @@ namespace RalraRa.OfficeWriter.Tests
     /// </summary>
     public class TemplateBinaryTests
     {
+        /// <summary>
+        /// Opens the template the way WordTemplate does past its licence check.
+        /// </summary>
         static WordBinaryTemplate Open()
         {
             var bag = new WordWriterPropertyBag();
             bag.EnableNextFields = true;
-            var template = new WordBinaryTemplate(bag, null);
-            template.Open(File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData", "TemplateMerge.doc")), true);
+            Stream stream = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData", "TemplateMerge.doc"));
+            bool close = true;
+            ReadOnlyStorage fileSystem;
+            Assert.False(WordWriter.XmlTemplate.XmlTemplate.IsDocx(ref stream, ref close, out fileSystem));
+            var template = new WordBinaryTemplate(bag, fileSystem);
+            template.Open(stream, close);
             return template;
         }
 
@@ -56,6 +63,9 @@ namespace RalraRa.OfficeWriter.Tests
         public void FillsFieldsFromTwoSourcesAndRepeatsTheBlock()
         {
             var template = Open();
+            Assert.Equal(new[] { "Orders" }, template.Bookmarks);
+            Assert.Equal(new[] { "Name", "Amount", "Shop.Name" }, template.GetFieldMarkers());
+            Assert.Equal(new[] { "Orders.Item", "Orders.Item" }, template.GetFieldMarkers("Orders"));
             template.Process(false, Data(true));
             var output = new MemoryStream();
             template.Save(output);
