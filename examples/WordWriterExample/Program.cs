@@ -20,6 +20,7 @@ namespace WordWriterExample
                     orders.Rows.Add(item);
 
                 var template = new WordTemplate();
+                template.EnableNEXTFields = true;
                 template.Open("Template.doc");
                 template.SetDataSource(new object[] { "Alice", 12.5 }, new[] { "Name", "Amount" }, "Customer");
                 template.SetDataSource(new object[] { "Corner Shop" }, new[] { "Name" }, "Shop");

@@ -35,6 +35,51 @@ namespace RalraRa.OfficeWriter.WordWriter
 		}
 
 		/// <summary>
+		/// NEXT fields move the data source to its next row.
+		/// </summary>
+		public bool EnableNEXTFields
+		{
+			get { return mPropertyBag.EnableNextFields; }
+			set { mPropertyBag.EnableNextFields = value; }
+		}
+
+		/// <summary>
+		/// Merge fields stay fields, with the value as their result.
+		/// </summary>
+		public bool PreserveMergeFields
+		{
+			get { return mPropertyBag.PreserveFields; }
+			set { mPropertyBag.PreserveFields = value; }
+		}
+
+		/// <summary>
+		/// IF fields are evaluated with the merged values.
+		/// </summary>
+		public bool UpdateIfFields
+		{
+			get { return mPropertyBag.UpdateIfFields; }
+			set { mPropertyBag.UpdateIfFields = value; }
+		}
+
+		/// <summary>
+		/// Evaluated IF fields are replaced by their result text.
+		/// </summary>
+		public bool UnlinkIfFields
+		{
+			get { return mPropertyBag.UnlinkIfFields; }
+			set { mPropertyBag.UnlinkIfFields = value; }
+		}
+
+		/// <summary>
+		/// The culture of number and date formats.
+		/// </summary>
+		public System.Globalization.CultureInfo Locale
+		{
+			get { return mPropertyBag.CultureInfo; }
+			set { mPropertyBag.CultureInfo = value; }
+		}
+
+		/// <summary>
 		/// The MIME type Save(HttpResponse, ...) sends.
 		/// </summary>
 		public string ContentType
