@@ -7,7 +7,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 	/// <summary>
 	/// Base for a border in the 4-byte older and the 8-byte newer binary layout.
 	/// </summary>
-	public abstract class BorderCode: ICloneable, IToDebugString
+	internal abstract class BorderCode: ICloneable, IToDebugString
 	{
 		protected bool _suppressPadding;
 

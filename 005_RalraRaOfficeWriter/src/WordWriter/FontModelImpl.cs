@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 	/// <summary>
 	/// Character formatting properties (CHP) of a run of text.
 	/// </summary>
-	public sealed class FontModelImpl : CHPAbstractType, FontModel, System.ICloneable, IToDebugString
+	internal sealed class FontModelImpl : CHPAbstractType, FontModel, System.ICloneable, IToDebugString
 	{
 		private readonly WordStringTable _authors;
 		private readonly FontTable _fontTable;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Console = RalraRa.OfficeWriter.Shared.SupportClass;
 
-using Range = RalraRa.OfficeWriter.Shared.Range;
 using LittleEndian = RalraRa.OfficeWriter.Shared.LittleEndian;
 using System.Collections.Generic;
 

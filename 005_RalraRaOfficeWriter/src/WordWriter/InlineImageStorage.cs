@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using SupportClass = RalraRa.OfficeWriter.Shared.SupportClass;
+using MD4Digest = RalraRa.OfficeWriter.Shared.MD4Digest;
 
 namespace RalraRa.OfficeWriter.WordWriter
 {

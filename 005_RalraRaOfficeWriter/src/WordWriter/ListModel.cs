@@ -1,4 +1,3 @@
-using RalraRa.OfficeWriter.Shared.SupportClass;
 using System;
 using System.Collections;
 

@@ -54,8 +54,9 @@ namespace RalraRa.OfficeWriter.WordWriter
 				return Element.Type.MergeField;
 			}
 		}
-		public override string Code
+		public new string Code
 		{
+			get { return base.Code; }
 			set
 			{
 				// Length is read before deleting, so the old code's whole span is removed and

@@ -3,7 +3,7 @@ using StringBuilder = System.Text.StringBuilder;
 
 namespace RalraRa.OfficeWriter.WordWriter {
 
-    public sealed class NamedStyleModel : IToDebugString {
+    internal sealed class NamedStyleModel : IToDebugString {
 
         private readonly StyleDescription _style;
         

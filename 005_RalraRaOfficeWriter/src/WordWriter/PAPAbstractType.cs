@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
     /*
      * PAP
      */
-    public abstract class PAPAbstractType {
+    internal abstract class PAPAbstractType {
         /// <summary>
         /// Plain storage for the paragraph properties. The members here only hold values and have
         /// no parsing or writing logic. Every field starts at zero or null, so reference members

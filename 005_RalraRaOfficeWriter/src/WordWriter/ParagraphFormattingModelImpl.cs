@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// several setters clamp their input. Clone gives a copy whose border, shading, drop-cap,
     /// line-spacing and byte-array members are separate objects from the source.
     /// </summary>
-    public sealed class ParagraphFormattingModelImpl : PAPAbstractType, ParagraphFormattingModel, AbsolutePositioningModel, ICloneable, IToDebugString
+    internal sealed class ParagraphFormattingModelImpl : PAPAbstractType, ParagraphFormattingModel, AbsolutePositioningModel, ICloneable, IToDebugString
     {
         /// <summary>
         /// Starts at -1, while TableOffset starts at 0. Both are copied as plain values by Clone.

@@ -1,6 +1,5 @@
 using System;
 using RalraRa.OfficeWriter.Shared;
-using RalraRa.OfficeWriter.WordWriter.Metafile;
 
 
 namespace RalraRa.OfficeWriter.WordWriter

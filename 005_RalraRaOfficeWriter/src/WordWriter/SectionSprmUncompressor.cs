@@ -3,6 +3,8 @@ namespace RalraRa.OfficeWriter.WordWriter
     using System;
 
     using LittleEndian	= RalraRa.OfficeWriter.Shared.LittleEndian;
+    using SprmOperation = RalraRa.OfficeWriter.Shared.SprmOperation;
+    using SprmIterator = RalraRa.OfficeWriter.Shared.SprmIterator;
     using SupportClass	= RalraRa.OfficeWriter.Shared.SupportClass;
 
 	/// <summary>  Extracts the formatting properties for a range or section in a document.</summary>

@@ -15,7 +15,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 	* of entries in the rgdxaCenter array is one greater than the count of columns/cells
 	* in the table
 	*/
-	public abstract class TAPAbstractType
+	internal abstract class TAPAbstractType
 	{
 		/// <summary>
 		/// The size is fixed at 240, whatever the cell count or the lengths of the arrays.

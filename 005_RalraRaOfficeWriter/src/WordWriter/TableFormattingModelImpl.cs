@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 	/// relies on every array being non-null and every array slot filled.
 	/// </summary>
 	[Serializable()]
-	public sealed class TableFormattingModelImpl : TAPAbstractType, TableFormattingModel, ICloneable, IToDebugString
+	internal sealed class TableFormattingModelImpl : TAPAbstractType, TableFormattingModel, ICloneable, IToDebugString
 	{
 		/// <summary>
 		/// Initial value for every Fts* unit field in both constructors. applyTableFormating and

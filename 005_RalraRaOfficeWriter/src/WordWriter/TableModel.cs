@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Collections;
 using RowWrapper = RalraRa.OfficeWriter.Shared.RowWrapper;
 using DataSource = RalraRa.OfficeWriter.Shared.DataSource;
-using FileFormatWriter = RalraRa.OfficeWriter.Shared.FileFormatWriter;
-using SavingUtility = RalraRa.OfficeWriter.Shared.SavingUtility;
 using SupportClass = RalraRa.OfficeWriter.Shared.SupportClass;
 using ICollectionSupport = RalraRa.OfficeWriter.Shared.SupportClass.ICollectionSupport;
 using NumberConverter = RalraRa.OfficeWriter.Shared.NumberConverter;
 using SARuntimeException = RalraRa.OfficeWriter.Shared.SARuntimeException;
+using SprmIterator = RalraRa.OfficeWriter.Shared.SprmIterator;
+using SprmOperation = RalraRa.OfficeWriter.Shared.SprmOperation;
 using FastMergeLinkedList = RalraRa.OfficeWriter.Shared.FastMergeLinkedList<int>;
 
 using RalraRa.OfficeWriter.WordWriter.UnitsUtilities;
@@ -126,7 +126,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			get {
 				// A negative Istd means no style is applied.
 				if (_props.Istd >= 0) {
-					Style theStyle= _doc.StyleSheet.getStyleDescription(_props.Istd);
+					StyleDescription theStyle= _doc.StyleSheet.getStyleDescription(_props.Istd);
 					return new NamedStyleModel(theStyle, _props.Istd);
 				} else {
 					return null;
@@ -139,7 +139,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 				     // make note of if this is a predefined style 
 				     bool setFormatting = isBlackListedBuiltInTableStyle(value.Name);
 				short styleId = (short)value.TrueIndex;
-				Style newStyle = _doc.StyleSheet.getStyleDescription((short)styleId);
+				StyleDescription newStyle = _doc.StyleSheet.getStyleDescription((short)styleId);
 				if (newStyle.StyleType != 3) {
 					throw new SAException("Attempted to apply a non-table style to the table.");
 				}

@@ -98,18 +98,18 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			} else {
 				listTables = new ListTables();
 			}
-			mainDocumentShapes = new Shapes(_tableStream, fileInformationBlock.FcPlcspaMom, fileInformationBlock.LcbPlcspaMom, 26, (int) SubDocType.MAIN);
-			headerFooterShapes = new Shapes(_tableStream, fileInformationBlock.FcPlcspaHeader, fileInformationBlock.LcbPlcspaHeader, 26, (int) SubDocType.HEADER_FOOTER);
+			mainDocumentShapes = new Shapes(_tableStream, fileInformationBlock.FcPlcspaMom, fileInformationBlock.LcbPlcspaMom, 26, (int) SubDocumentTable.MAIN);
+			headerFooterShapes = new Shapes(_tableStream, fileInformationBlock.FcPlcspaHeader, fileInformationBlock.LcbPlcspaHeader, 26, (int) SubDocumentTable.HEADERFOOTER);
 			_mainTextboxes = new Textboxes(_tableStream, fileInformationBlock.FcPlcfTxbxTxt, fileInformationBlock.LcbPlcfTxbxTxt, 22, (int) Tbkd.TextType.MAIN_TEXTBOX);
-			_mainTbkds = new Tbkds(_tableStream, fileInformationBlock.FcPlcfTxbxBkd, fileInformationBlock.LcbPlcfTxbxBkd, 6, (int) SubDocType.MAIN);
+			_mainTbkds = new Tbkds(_tableStream, fileInformationBlock.FcPlcfTxbxBkd, fileInformationBlock.LcbPlcfTxbxBkd, 6, (int) SubDocumentTable.MAIN);
 			// _dggInfo stays null for files without a drawing group. The Watermark property and
 			// drawing copies create it on demand.
 			if (fileInformationBlock.LcbDggInfo > 0) {
 				_dggInfo = new DggInfo(_tableStream, fileInformationBlock.FcDggInfo, fileInformationBlock.LcbDggInfo, headerFooterShapes, _mainStream);
 			}
 			_bookmarks = initBookmarks();
-			_fieldsMain = new Fields(_tableStream, fileInformationBlock.FcPlcffldMom, fileInformationBlock.LcbPlcffldMom, (int) SubDocType.MAIN);
-			_fieldsHeaderFooter = new Fields(_tableStream, fileInformationBlock.FcPlcffldHeader, fileInformationBlock.LcbPlcffldHeader, (int) SubDocType.HEADER_FOOTER);
+			_fieldsMain = new Fields(_tableStream, fileInformationBlock.FcPlcffldMom, fileInformationBlock.LcbPlcffldMom, (int) SubDocumentTable.MAIN);
+			_fieldsHeaderFooter = new Fields(_tableStream, fileInformationBlock.FcPlcffldHeader, fileInformationBlock.LcbPlcffldHeader, (int) SubDocumentTable.HEADERFOOTER);
 			hyperlinkStorage = new HyperlinkStorage(_dataStreamStorage, _dataStream.Length);
 
 			// Listening starts only after every table is built, because the listener callbacks
@@ -120,7 +120,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			_sections = sectionTable.Sections;
 			_paragraphs = paragraphFormattingBinTable.Paragraphs;
 			_characters = characterFormattingBinTable.TextRuns;
-			_subDocType = (int) SubDocType.MAIN;
+			_subDocType = (int) SubDocumentTable.MAIN;
 			addChangeListener(this);
 		}
 
@@ -200,8 +200,8 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			get { return inlineImageStorage; }
 		}
 
-		public Document.Autoformat AutoformatType {
-			get { return Document.Autoformat.findByValue(documentProperties.Adt); }
+		public WordWriter.Document.Autoformat AutoformatType {
+			get { return WordWriter.Document.Autoformat.findByValue(documentProperties.Adt); }
 			set { documentProperties.Adt = (short) value.Value; }
 		}
 
@@ -243,8 +243,8 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			get { return new DocumentProtection(documentProperties); }
 		}
 
-		public Document.Gutter GutterPosition {
-			get { return Document.Gutter.findByValue(documentProperties.IGutterPos); }
+		public WordWriter.Document.Gutter GutterPosition {
+			get { return WordWriter.Document.Gutter.findByValue(documentProperties.IGutterPos); }
 			set { documentProperties.IGutterPos = (sbyte) value.Value; }
 		}
 
@@ -346,7 +346,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 				if (_watermark == null) {
 					_watermark = new WatermarkModel(this);
 				}
-				return new Watermark(_watermark);
+				return new ModelWatermark(_watermark);
 			}
 		}
 
@@ -421,7 +421,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			}
 			enumer.cleanup();
 			anythingInserted(cpStart, cpLen, source);
-			if (source.SubDocType == (int) SubDocType.HEADER_FOOTER) {
+			if (source.SubDocType == (int) SubDocumentTable.HEADERFOOTER) {
 				headerFooterTable.textInserted(cpStart, cpLen, newRun, source);
 			}
 		}
@@ -442,7 +442,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			headerFooterShapes.updateForDelete(cpStart, cpLen, source);
 			mainDocumentShapes.updateForDelete(cpStart, cpLen, source);
 			anythingDeleted(cpStart, cpLen, source);
-			if (source.SubDocType == (int) SubDocType.HEADER_FOOTER) {
+			if (source.SubDocType == (int) SubDocumentTable.HEADERFOOTER) {
 				headerFooterTable.textDeleted(cpStart, cpLen, source);
 			}
 		}
@@ -460,7 +460,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			}
 			enumer.cleanup();
 			anythingInserted(cpStart, cpLen, source);
-			if (source.SubDocType == (int) SubDocType.HEADER_FOOTER) {
+			if (source.SubDocType == (int) SubDocumentTable.HEADERFOOTER) {
 				headerFooterTable.paragraphInserted(cpStart, cpLen, source);
 			}
 		}
@@ -481,7 +481,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			// ideally this should be done in headerfootertable, but this class doesn't know
 			// anything about the main text.
 			headerFooterTable.sectionInserted(index);
-			if (source.SubDocType == (int) SubDocType.HEADER_FOOTER) {
+			if (source.SubDocType == (int) SubDocumentTable.HEADERFOOTER) {
 				headerFooterTable.sectionInserted(cpStart, cpLen, index, source);
 			}
 		}
@@ -537,7 +537,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			// Watermark changes insert or delete header characters and shapes, so they must happen
 			// before any text or plex is serialized.
 			if (_watermark != null) {
-				if (_watermark.WatermarkType.Value != 0) {
+				if (_watermark.WatermarkType.Value() != 0) {
 					updateWatermarkInfo();
 				} else {
 					clearWatermarkInfo();
@@ -643,7 +643,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			tablePos = outTable.Offset;
 
 			// write the DggInfo only if the user has asked for a normal watermark;
-			if ((_dggInfo != null) && ((!_dggInfo.ForWatermark) || (_watermark.WatermarkType.Value != 0))) {
+			if ((_dggInfo != null) && ((!_dggInfo.ForWatermark) || (_watermark.WatermarkType.Value() != 0))) {
 				// DggInfo and the four shape and textbox plexes are written only when there are
 				// drawings other than a watermark, or when a watermark type is set.
 				_dggInfo.updateBlipStorage(outMain);
@@ -765,8 +765,8 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			fileInformationBlock.LcbPlcfHdd = outTable.Offset - tablePos;
 			tablePos = outTable.Offset;
 			fileInformationBlock.FcDop = tablePos;
-			sbyte[] docInfoBytes = new sbyte[documentProperties.Size];
-			fileInformationBlock.LcbDop = documentProperties.Size;
+			sbyte[] docInfoBytes = new sbyte[documentProperties.RecordSize];
+			fileInformationBlock.LcbDop = documentProperties.RecordSize;
 			documentProperties.serialize(docInfoBytes, 0);
 			outTable.Write(SupportClass.ToByteArray(docInfoBytes), 0, docInfoBytes.Length);
 
@@ -855,9 +855,9 @@ namespace RalraRa.OfficeWriter.WordWriter {
 		/// </summary>
 		public Fields getFields(int subDocType) {
 			int t = subDocType;
-			if (t == (int) SubDocType.MAIN) {
+			if (t == (int) SubDocumentTable.MAIN) {
 				return _fieldsMain;
-			} else if (t == (int) SubDocType.HEADER_FOOTER) {
+			} else if (t == (int) SubDocumentTable.HEADERFOOTER) {
 				return _fieldsHeaderFooter;
 			} else {
 				return null;
@@ -1387,7 +1387,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			foreach (FTXBXSNode textboxNode in textboxNodes) {
 				FileTextboxStory textboxProperty = (FileTextboxStory) textboxNode.FileTextboxStory;
 				if (textboxProperty.ShapeId == oldShapeId) {
-					int subDocStart = document.SubDocTable.getSubDocStart((int) SubDocType.TEXTBOX);
+					int subDocStart = document.SubDocTable.getSubDocStart((int) SubDocumentTable.TEXTBOX);
 					// Textbox node CPs are relative to the textbox sub-document and become
 					// absolute by adding its start.
 					int textboxStart = subDocStart + textboxNode.Start;
@@ -1437,7 +1437,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 		/// </summary>
 		private FTXBXSNode insertTextboxTextAtEnd(string text, IList<CharacterRunModel> characterRuns, IList<ParagraphModel> paragraphRuns, int textboxStart, int textboxEnd, DocumentCopyResources res) {
 			IList<CharacterRunModel> insertedCharacterRuns = insertTextboxTextAfter(text, characterRuns, paragraphRuns, textboxStart, textboxEnd, res);
-			int subDocStart = subDocumentTable.getSubDocStart((int) SubDocType.TEXTBOX);
+			int subDocStart = subDocumentTable.getSubDocStart((int) SubDocumentTable.TEXTBOX);
 			int firstRunStart = insertedCharacterRuns[0].StartInternal - subDocStart;
 			int lastRunEnd = insertedCharacterRuns[insertedCharacterRuns.Count - 1].EndInternal - subDocStart + 1;
 			if (firstRunStart < 0) {

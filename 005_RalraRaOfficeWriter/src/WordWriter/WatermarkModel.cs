@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using RalraRa.OfficeWriter.Shared;
 
-using PictureDescriptor = RalraRa.OfficeWriter.WordWriter.MetaFile.PictureDescriptor;
 
 namespace RalraRa.OfficeWriter.WordWriter
 {

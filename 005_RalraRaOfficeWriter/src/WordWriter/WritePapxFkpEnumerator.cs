@@ -12,8 +12,8 @@ namespace RalraRa.OfficeWriter.WordWriter
         }
 
         /// <summary>
-        /// Same page layout as the character version, sized by FKP.BLOCK_SIZE. Here a 3-byte block
-        /// per entry sits between the fc array and the offset bytes.
+        /// Same page layout as the character version, sized by FKP.BLOCK_SIZE. Here each entry's
+        /// offset byte is the first byte of a 13-byte BX (the other 12 are the zeroed PHE).
         /// </summary>
         public override bool MoveNext()
         {
@@ -70,10 +70,10 @@ namespace RalraRa.OfficeWriter.WordWriter
 
                 int startFc = cpToFcConverter.CpToFc(nextPapx.Start);
 
-                // Reserves fcSize + 9 bytes for each entry, counting the new one. Example: with
-                // two entries written, fcOffset is 8 and 8 + 13 * 3 = 47 must not exceed
-                // grpprlOffset.
-                if (fcOffset + (fcSize + 9) * (offsets.Count + 1) > grpprlOffset)
+                // Reserves an fc and a 13-byte BX for each entry, counting the new one, plus the
+                // closing fc. Example: with two entries written, fcOffset is 8 and
+                // 8 + 4 + 13 * 3 + 4 = 55 must not exceed grpprlOffset.
+                if (fcOffset + fcSize + 13 * (offsets.Count + 1) + fcSize > grpprlOffset)
                 {
                     unwrittenGrpprl = grpprl;
                     unwrittenFc = startFc;
@@ -118,13 +118,13 @@ namespace RalraRa.OfficeWriter.WordWriter
             }
 
             currentFkp[currentFkp.Length - 1] = (byte)numEntries;
-            // Example: two entries with fcOffset 12 put the offset bytes at 18 and 19.
-            offset = fcOffset + ((12 / 4) * numEntries);
+            // Example: two entries with fcOffset 12 put the offset bytes at 12 and 25.
+            offset = fcOffset;
 
             foreach (byte b in offsets)
             {
                 currentFkp[offset] = b;
-                ++offset;
+                offset += 13;
             }
 
             return true;

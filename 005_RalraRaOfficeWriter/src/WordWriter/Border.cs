@@ -1,0 +1,74 @@
+namespace RalraRa.OfficeWriter.WordWriter
+{
+    /// <summary>A border line.</summary>
+    public class Border
+    {
+        /// <summary>Values of Location.</summary>
+        public sealed class Location
+        {
+            public static readonly Location Top = new Location("Top", 0);
+            public static readonly Location Bottom = new Location("Bottom", 1);
+            public static readonly Location Left = new Location("Left", 2);
+            public static readonly Location Right = new Location("Right", 3);
+            public static readonly Location Horizontal = new Location("Horizontal", 4);
+            public static readonly Location Vertical = new Location("Vertical", 5);
+            public static readonly Location Between = new Location("Between", 6);
+            public static readonly Location Bar = new Location("Bar", 7);
+            private static readonly Location[] sValues = { Top, Bottom, Left, Right, Horizontal, Vertical, Between, Bar };
+            private readonly string mName;
+            private readonly int mValue;
+            private Location(string aName, int aValue) { mName = aName; mValue = aValue; }
+            /// <summary>The value stored in the file.</summary>
+            public int Value { get { return mValue; } }
+            public override string ToString() { return mName; }
+            /// <summary>The instance for a stored value, or null when none has it.</summary>
+            public static Location findByValue(int aValue)
+            {
+                foreach (Location item in sValues)
+                    if (item.mValue == aValue) return item;
+                return null;
+            }
+        }
+
+        /// <summary>Values of LineStyle.</summary>
+        public sealed class LineStyle
+        {
+            public static readonly LineStyle None = new LineStyle("None", 0);
+            public static readonly LineStyle Single = new LineStyle("Single", 1);
+            public static readonly LineStyle Thick = new LineStyle("Thick", 2);
+            public static readonly LineStyle Double = new LineStyle("Double", 3);
+            public static readonly LineStyle Hairline = new LineStyle("Hairline", 5);
+            public static readonly LineStyle Dotted = new LineStyle("Dotted", 6);
+            public static readonly LineStyle Dashed = new LineStyle("Dashed", 7);
+            public static readonly LineStyle DotDash = new LineStyle("DotDash", 8);
+            public static readonly LineStyle DotDotDash = new LineStyle("DotDotDash", 9);
+            public static readonly LineStyle Triple = new LineStyle("Triple", 10);
+            public static readonly LineStyle Wave = new LineStyle("Wave", 20);
+            public static readonly LineStyle DoubleWave = new LineStyle("DoubleWave", 21);
+            private static readonly LineStyle[] sValues = { None, Single, Thick, Double, Hairline, Dotted, Dashed, DotDash, DotDotDash, Triple, Wave, DoubleWave };
+            private readonly string mName;
+            private readonly int mValue;
+            private LineStyle(string aName, int aValue) { mName = aName; mValue = aValue; }
+            /// <summary>The value stored in the file.</summary>
+            public int Value { get { return mValue; } }
+            public override string ToString() { return mName; }
+            /// <summary>The instance for a stored value, or null when none has it.</summary>
+            public static LineStyle findByValue(int aValue)
+            {
+                foreach (LineStyle item in sValues)
+                    if (item.mValue == aValue) return item;
+                return null;
+            }
+        }
+
+        private readonly BorderCode mModel;
+        internal Border(BorderCode aModel)
+        {
+            mModel = aModel;
+        }
+        internal BorderCode Model
+        {
+            get { return mModel; }
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using RalraRa.OfficeWriter.Shared;
+
+namespace RalraRa.OfficeWriter.WordWriter
+{
+    /// <summary>
+    /// The paragraphs of the document (PAPX), read from the paragraph FKPs the bin table points
+    /// to, and written as new FKPs and a new bin table.
+    /// </summary>
+    internal sealed class PAPBinTable : PropertyNodeTable<PAPX>
+    {
+        private readonly sbyte[] _dataStream;
+
+        public PAPBinTable(FcToCpConverter converter, sbyte[] mainStream, sbyte[] tableStream, sbyte[] dataStream, int offset, int size, bool complex)
+        {
+            _dataStream = dataStream;
+            int count = (size - 4) / 8;
+            int end = 0;
+            foreach (TextRange range in converter.Ranges) end = Math.Max(end, range.endCp);
+            for (int i = 0; i < count; i++)
+            {
+                int pn = LittleEndian.getInt(tableStream, offset + (count + 1) * 4 + i * 4) & 0x3FFFFF;
+                int page = pn * 512;
+                int crun = mainStream[page + 511] & 0xff;
+                for (int j = 0; j < crun; j++)
+                {
+                    int fcStart = LittleEndian.getInt(mainStream, page + j * 4);
+                    int fcEnd = LittleEndian.getInt(mainStream, page + (j + 1) * 4);
+                    int wordOffset = mainStream[page + (crun + 1) * 4 + j * 13] & 0xff;
+                    sbyte[] grpprl = new sbyte[2];
+                    if (wordOffset != 0)
+                    {
+                        int pos = page + wordOffset * 2;
+                        int cb = mainStream[pos] & 0xff;
+                        int length;
+                        if (cb == 0)
+                        {
+                            length = 2 * (mainStream[pos + 1] & 0xff);
+                            pos += 2;
+                        }
+                        else
+                        {
+                            length = 2 * cb - 1;
+                            pos += 1;
+                        }
+                        grpprl = new sbyte[Math.Max(2, length)];
+                        Array.Copy(mainStream, pos, grpprl, 0, Math.Min(length, mainStream.Length - pos));
+                    }
+                    foreach (TextRange range in converter.Ranges)
+                    {
+                        int s = Math.Max(fcStart, range.startFc);
+                        int e = Math.Min(fcEnd, range.endFc);
+                        if (e <= s) continue;
+                        _nodes.Add(new PAPX(range.FcToCp(s), range.FcToCp(e), new SprmBuffer((sbyte[]) grpprl.Clone(), true), dataStream));
+                    }
+                }
+            }
+            fillGaps(end, (s, e) => new PAPX(s, e, new SprmBuffer(new sbyte[2], true), dataStream));
+        }
+
+        public IList<PAPX> Paragraphs
+        {
+            get { return _nodes; }
+        }
+
+        protected override PAPX copy(PAPX node, int start, int end)
+        {
+            return new PAPX(start, end, (SprmBuffer) node.SprmBuf.Clone(), _dataStream);
+        }
+
+        /// <summary>Adds an empty paragraph with the given style and sprms at cpStart; returns its index.</summary>
+        public int insert(int listIndex, int cpStart, SprmBuffer buf)
+        {
+            return insertNode(listIndex, cpStart, new PAPX(cpStart, cpStart, buf, _dataStream));
+        }
+
+        /// <summary>Joins the paragraph at index to the one before it.</summary>
+        public void mergeBack(int index)
+        {
+            if (index <= 0 || index >= _nodes.Count) return;
+            PAPX previous = _nodes[index - 1];
+            previous.End = Math.Max(previous.End, _nodes[index].End);
+            _nodes.RemoveAt(index);
+        }
+
+        /// <summary>
+        /// Writes the paragraphs as 512-byte FKPs at page boundaries of the main stream and their
+        /// bin table to the table stream. Returns the number of FKPs.
+        /// </summary>
+        public int writeTo(WWFileSystem fs, int mainPos, CpToFcConverter converter, bool minimizeFileSize)
+        {
+            WWOutputStream main = fs.getStream("WordDocument");
+            WWOutputStream table = fs.getStream(fs.TableStreamName);
+            FormattedDiskPages.padToPage(main);
+            WritePapxFkpEnumerator pages = new WritePapxFkpEnumerator(converter, writableNodes(), minimizeFileSize);
+            return FormattedDiskPages.write(pages, main, table);
+        }
+    }
+}

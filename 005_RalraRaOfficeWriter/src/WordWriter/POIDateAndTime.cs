@@ -1,0 +1,71 @@
+using System;
+using RalraRa.OfficeWriter.Shared;
+
+namespace RalraRa.OfficeWriter.WordWriter
+{
+    /// <summary>A date and time in the 32-bit DTTM form: minute, hour, day, month, year - 1900, weekday.</summary>
+    internal sealed class POIDateAndTime : ICloneable
+    {
+        public const int SIZE = 4;
+        private int _dttm;
+
+        public POIDateAndTime()
+        {
+        }
+
+        public POIDateAndTime(sbyte[] buf, int offset)
+        {
+            _dttm = LittleEndian.getInt(buf, offset);
+        }
+
+        public POIDateAndTime(DateTime date)
+        {
+            _dttm = date.Minute | (date.Hour << 6) | (date.Day << 11) | (date.Month << 16) | ((date.Year - 1900) << 20) | ((int) date.DayOfWeek << 29);
+        }
+
+        public void serialize(sbyte[] buf, int offset)
+        {
+            LittleEndian.putInt(buf, offset, _dttm);
+        }
+
+        /// <summary>The date, or DateTime.MinValue when none is set.</summary>
+        public DateTime toDate()
+        {
+            int minute = _dttm & 0x3f;
+            int hour = (_dttm >> 6) & 0x1f;
+            int day = (_dttm >> 11) & 0x1f;
+            int month = (_dttm >> 16) & 0xf;
+            int year = ((_dttm >> 20) & 0x1ff) + 1900;
+            if (_dttm == 0 || month < 1 || month > 12 || day < 1 || day > DateTime.DaysInMonth(year, month) || hour > 23 || minute > 59)
+            {
+                return DateTime.MinValue;
+            }
+            return new DateTime(year, month, day, hour, minute, 0);
+        }
+
+        public bool Equals(POIDateAndTime other)
+        {
+            return other != null && other._dttm == _dttm;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as POIDateAndTime);
+        }
+
+        public override int GetHashCode()
+        {
+            return _dttm;
+        }
+
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
+
+        public override string ToString()
+        {
+            return toDate().ToString("s");
+        }
+    }
+}

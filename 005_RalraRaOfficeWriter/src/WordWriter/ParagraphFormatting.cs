@@ -1,0 +1,107 @@
+namespace RalraRa.OfficeWriter.WordWriter
+{
+    /// <summary>Paragraph formatting.</summary>
+    public class ParagraphFormatting
+    {
+        /// <summary>Values of Justification.</summary>
+        public sealed class Justification
+        {
+            public static readonly Justification Left = new Justification("Left", 0);
+            public static readonly Justification Center = new Justification("Center", 1);
+            public static readonly Justification Right = new Justification("Right", 2);
+            public static readonly Justification Justify = new Justification("Justify", 3);
+            private static readonly Justification[] sValues = { Left, Center, Right, Justify };
+            private readonly string mName;
+            private readonly int mValue;
+            private Justification(string aName, int aValue) { mName = aName; mValue = aValue; }
+            /// <summary>The value stored in the file.</summary>
+            public int Value { get { return mValue; } }
+            public override string ToString() { return mName; }
+            /// <summary>The instance for a stored value, or null when none has it.</summary>
+            public static Justification findByValue(int aValue)
+            {
+                foreach (Justification item in sValues)
+                    if (item.mValue == aValue) return item;
+                return null;
+            }
+        }
+
+        /// <summary>Values of FontAlignment.</summary>
+        public sealed class FontAlignment
+        {
+            public static readonly FontAlignment Top = new FontAlignment("Top", 0);
+            public static readonly FontAlignment Center = new FontAlignment("Center", 1);
+            public static readonly FontAlignment Baseline = new FontAlignment("Baseline", 2);
+            public static readonly FontAlignment Bottom = new FontAlignment("Bottom", 3);
+            public static readonly FontAlignment Auto = new FontAlignment("Auto", 4);
+            private static readonly FontAlignment[] sValues = { Top, Center, Baseline, Bottom, Auto };
+            private readonly string mName;
+            private readonly int mValue;
+            private FontAlignment(string aName, int aValue) { mName = aName; mValue = aValue; }
+            /// <summary>The value stored in the file.</summary>
+            public int Value { get { return mValue; } }
+            public override string ToString() { return mName; }
+            /// <summary>The instance for a stored value, or null when none has it.</summary>
+            public static FontAlignment findByValue(int aValue)
+            {
+                foreach (FontAlignment item in sValues)
+                    if (item.mValue == aValue) return item;
+                return null;
+            }
+        }
+
+        /// <summary>Values of SpacingRule.</summary>
+        public sealed class SpacingRule
+        {
+            public static readonly SpacingRule Exactly = new SpacingRule("Exactly", 0);
+            public static readonly SpacingRule AtLeast = new SpacingRule("AtLeast", 1);
+            public static readonly SpacingRule Multiple = new SpacingRule("Multiple", 2);
+            private static readonly SpacingRule[] sValues = { Exactly, AtLeast, Multiple };
+            private readonly string mName;
+            private readonly int mValue;
+            private SpacingRule(string aName, int aValue) { mName = aName; mValue = aValue; }
+            /// <summary>The value stored in the file.</summary>
+            public int Value { get { return mValue; } }
+            public override string ToString() { return mName; }
+            /// <summary>The instance for a stored value, or null when none has it.</summary>
+            public static SpacingRule findByValue(int aValue)
+            {
+                foreach (SpacingRule item in sValues)
+                    if (item.mValue == aValue) return item;
+                return null;
+            }
+        }
+
+        /// <summary>Values of IndentLocation.</summary>
+        public sealed class IndentLocation
+        {
+            public static readonly IndentLocation FirstLine = new IndentLocation("FirstLine", 0);
+            public static readonly IndentLocation Left = new IndentLocation("Left", 1);
+            public static readonly IndentLocation Right = new IndentLocation("Right", 2);
+            private static readonly IndentLocation[] sValues = { FirstLine, Left, Right };
+            private readonly string mName;
+            private readonly int mValue;
+            private IndentLocation(string aName, int aValue) { mName = aName; mValue = aValue; }
+            /// <summary>The value stored in the file.</summary>
+            public int Value { get { return mValue; } }
+            public override string ToString() { return mName; }
+            /// <summary>The instance for a stored value, or null when none has it.</summary>
+            public static IndentLocation findByValue(int aValue)
+            {
+                foreach (IndentLocation item in sValues)
+                    if (item.mValue == aValue) return item;
+                return null;
+            }
+        }
+
+        private readonly ParagraphFormattingModel mModel;
+        internal ParagraphFormatting(ParagraphFormattingModel aModel)
+        {
+            mModel = aModel;
+        }
+        internal ParagraphFormattingModel Model
+        {
+            get { return mModel; }
+        }
+    }
+}

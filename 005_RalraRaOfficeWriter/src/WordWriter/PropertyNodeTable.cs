@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace RalraRa.OfficeWriter.WordWriter
+{
+    /// <summary>
+    /// The list operations shared by the character, paragraph and section tables. The list object
+    /// never changes, because element models keep a reference to it.
+    /// </summary>
+    internal abstract class PropertyNodeTable<T> where T : PropertyNode
+    {
+        protected readonly List<T> _nodes = new List<T>();
+
+        /// <summary>A copy of node covering [start, end) that shares nothing mutable with it.</summary>
+        protected abstract T copy(T node, int start, int end);
+
+        /// <summary>
+        /// Puts node (given as an empty range at cpStart) at listIndex. A node at listIndex that
+        /// starts before cpStart is split there, the new node going between the halves.
+        /// Returns the index of the new node.
+        /// </summary>
+        protected int insertNode(int listIndex, int cpStart, T node)
+        {
+            node.Start = cpStart;
+            node.End = cpStart;
+            if (listIndex >= _nodes.Count)
+            {
+                _nodes.Add(node);
+                return _nodes.Count - 1;
+            }
+            T current = _nodes[listIndex];
+            if (current.Start < cpStart)
+            {
+                T rest = copy(current, cpStart, current.End);
+                current.End = cpStart;
+                _nodes.Insert(listIndex + 1, node);
+                _nodes.Insert(listIndex + 2, rest);
+                return listIndex + 1;
+            }
+            _nodes.Insert(listIndex, node);
+            return listIndex;
+        }
+
+        /// <summary>Inserts copies of nodes at listIndex, splitting the node there at offset.</summary>
+        public int insert(int listIndex, int offset, IList<T> nodes)
+        {
+            if (listIndex < _nodes.Count && listIndex >= 0)
+            {
+                T current = _nodes[listIndex];
+                if (current.Start < offset && current.End > offset)
+                {
+                    T rest = copy(current, offset, current.End);
+                    current.End = offset;
+                    _nodes.Insert(listIndex + 1, rest);
+                    listIndex++;
+                }
+                else if (current.Start < offset)
+                {
+                    listIndex++;
+                }
+            }
+            listIndex = Math.Max(0, Math.Min(listIndex, _nodes.Count));
+            _nodes.InsertRange(listIndex, nodes);
+            return listIndex;
+        }
+
+        /// <summary>Appends copied nodes at the end of the list; returns the index of the first.</summary>
+        public int append(IList<T> nodes)
+        {
+            int index = _nodes.Count;
+            _nodes.AddRange(nodes);
+            return index;
+        }
+
+        /// <summary>The node at listIndex grows by length; the nodes after it move.</summary>
+        public void adjustForInsert(int listIndex, int length)
+        {
+            if (listIndex < 0 || listIndex >= _nodes.Count) return;
+            T node = _nodes[listIndex];
+            node.End = node.End + length;
+            for (int x = listIndex + 1; x < _nodes.Count; x++)
+            {
+                node = _nodes[x];
+                node.Start = node.Start + length;
+                node.End = node.End + length;
+            }
+        }
+
+        /// <summary>
+        /// For a table inserted at start: the count nodes from listIndex grow by length, every
+        /// later node moves, including those that began at start.
+        /// </summary>
+        public void adjustForMassInsert(int listIndex, int start, int count, int length)
+        {
+            for (int x = Math.Max(0, listIndex); x < _nodes.Count; x++)
+            {
+                T node = _nodes[x];
+                if (x < listIndex + count)
+                {
+                    node.End = node.End + length;
+                }
+                else
+                {
+                    if (node.Start >= start) node.Start = node.Start + length;
+                    if (node.End >= start) node.End = node.End + length;
+                }
+            }
+        }
+
+        /// <summary>The nodes after the count copied ones starting at listIndex move by length.</summary>
+        public void adjustForCopyInsert(int listIndex, int count, int length)
+        {
+            for (int x = listIndex + count; x < _nodes.Count; x++)
+            {
+                T node = _nodes[x];
+                node.Start = node.Start + length;
+                node.End = node.End + length;
+            }
+        }
+
+        /// <summary>
+        /// Removes the text [offset, offset + length) from the nodes from listIndex on. Nodes
+        /// wholly inside it become empty; later nodes move back.
+        /// </summary>
+        public void adjustForDelete(int listIndex, int offset, int length)
+        {
+            int endMark = offset + length;
+            for (int x = Math.Max(0, listIndex); x < _nodes.Count; x++)
+            {
+                T node = _nodes[x];
+                node.adjustForDelete(offset, length);
+            }
+        }
+
+        /// <summary>
+        /// Copies of the nodes startIndex..endIndex - 1 clipped to [start, end) and moved so that
+        /// start becomes newStart.
+        /// </summary>
+        public IList<T> subList(int start, int end, int startIndex, int endIndex, int newStart)
+        {
+            List<T> result = new List<T>();
+            for (int x = Math.Max(0, startIndex); x < endIndex && x < _nodes.Count; x++)
+            {
+                T node = _nodes[x];
+                int s = Math.Max(node.Start, start);
+                int e = Math.Min(node.End, end);
+                if (e < s) continue;
+                result.Add(copy(node, s - start + newStart, e - start + newStart));
+            }
+            return result;
+        }
+
+        /// <summary>The index of the node that holds cp (the last one when none does).</summary>
+        protected int indexOf(int cp)
+        {
+            for (int x = 0; x < _nodes.Count; x++)
+            {
+                if (_nodes[x].Start <= cp && cp < _nodes[x].End) return x;
+            }
+            return _nodes.Count - 1;
+        }
+
+        /// <summary>The non-empty nodes in order, as they are written.</summary>
+        protected List<T> writableNodes()
+        {
+            List<T> result = new List<T>();
+            foreach (T node in _nodes)
+            {
+                if (node.End > node.Start) result.Add(node);
+            }
+            result.Sort((a, b) => a.Start.CompareTo(b.Start));
+            return result;
+        }
+
+        /// <summary>Debug text: one line per node.</summary>
+        public string ToDebugString(WWDocument doc)
+        {
+            StringBuilder sb = new StringBuilder(GetType().Name + ":\n");
+            foreach (T node in _nodes)
+            {
+                sb.Append("  ").Append(node.ToDebugString()).Append('\n');
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>Fills the holes between the nodes so that they cover [0, end).</summary>
+        protected void fillGaps(int end, Func<int, int, T> empty)
+        {
+            _nodes.Sort((a, b) => a.Start.CompareTo(b.Start));
+            int pos = 0;
+            for (int x = 0; x < _nodes.Count; x++)
+            {
+                if (_nodes[x].Start > pos)
+                {
+                    _nodes.Insert(x, empty(pos, _nodes[x].Start));
+                    x++;
+                }
+                pos = Math.Max(pos, _nodes[x].End);
+            }
+            if (pos < end)
+            {
+                _nodes.Add(empty(pos, end));
+            }
+        }
+    }
+}

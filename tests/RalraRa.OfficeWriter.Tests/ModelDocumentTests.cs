@@ -1,0 +1,55 @@
+using System.IO;
+using System.Linq;
+using RalraRa.OfficeWriter.WordWriter;
+using Xunit;
+
+namespace RalraRa.OfficeWriter.Tests
+{
+    /// <summary>The .doc object model (WWDocument and the element models), used beneath the licence check.</summary>
+    public class ModelDocumentTests
+    {
+        private static string DataFile(string name)
+        {
+            return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", name);
+        }
+
+        private static WWDocument Open(string name)
+        {
+            using (FileStream stream = File.OpenRead(DataFile(name)))
+                return new WWDocument(stream);
+        }
+
+        private static WWDocument Reopen(WWDocument doc)
+        {
+            MemoryStream saved = new MemoryStream();
+            doc.write(saved, true, true, true);
+            string keep = System.Environment.GetEnvironmentVariable("MODEL_TEST_OUTPUT");
+            if (keep != null) File.WriteAllBytes(keep, saved.ToArray());
+            return new WWDocument(new MemoryStream(saved.ToArray()));
+        }
+
+        [Fact]
+        public void ReadsTextTableAndBookmarkOfALibreOfficeDocument()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+
+            Assert.StartsWith("First paragraph\r\nSecond marked text\r\n", doc.Text);
+            Assert.Single(doc.getElements(Element.Type.Table));
+            ElementModel[] bookmarks = doc.getElements(Element.Type.Bookmark);
+            Assert.Equal("marked", Assert.Single(bookmarks).Text);
+        }
+
+        [Fact]
+        public void EditedParagraphSurvivesWriteAndRead()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+            ElementModel first = doc.getElements(Element.Type.Paragraph)[0];
+            first.insertTextBefore("Edited ", false);
+
+            WWDocument again = Reopen(doc);
+
+            Assert.StartsWith("Edited First paragraph\r\nSecond marked text\r\n", again.Text);
+            Assert.Single(again.getElements(Element.Type.Table));
+        }
+    }
+}
