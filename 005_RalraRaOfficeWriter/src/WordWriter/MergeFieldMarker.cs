@@ -3,6 +3,7 @@ using System.Collections;
 using System.Data.OleDb;
 using System.Text;
 using SA = RalraRa.OfficeWriter.Shared;
+using WordWriterPropertyBag = RalraRa.OfficeWriter.Shared.WordWriterPropertyBag;
 
 namespace RalraRa.OfficeWriter.WordWriter
 {
@@ -350,7 +351,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 			string text = null;
 			try
 			{
-				text = aValue.ToString(dateFormat);
+				text = aValue.ToString(dateFormat, aPropertyBag.CultureInfo);
 				if (this.fieldMarkerTokenizer.IsOrdinal)
 				{
 					// Ordinal conversion runs on the formatted text, so it depends on the output
