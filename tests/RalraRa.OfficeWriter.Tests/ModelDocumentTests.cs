@@ -40,6 +40,20 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void BlankResourceTakesAParagraphOfText()
+        {
+            // The resource create() opens, through the same lookup.
+            Stream blank = RalraRa.OfficeWriter.Shared.StorageFactory.getResourceFromPackage("", "blank.doc", typeof(WWDocument).Assembly);
+            WWDocument doc = new WWDocument(blank);
+            doc.getElements(Element.Type.Paragraph)[0].insertParagraphAfter(null).insertTextAfter("Hello from the model", false);
+
+            WWDocument again = Reopen(doc);
+
+            Assert.Contains("Hello from the model", again.Text);
+            Assert.Equal(2, again.getElements(Element.Type.Paragraph).Length);
+        }
+
+        [Fact]
         public void EditedParagraphSurvivesWriteAndRead()
         {
             WWDocument doc = Open("ModelSample.doc");
