@@ -127,14 +127,14 @@ namespace RalraRa.OfficeWriter.Tests
         {
             string body = "<w:p>" + Run("Customer: ") + SimpleField("MERGEFIELD Customer.Name \\* Upper") + Run(" since ")
                 + SimpleField("MERGEFIELD Customer.Since \\@ &quot;dd.MM.yyyy&quot;") + "</w:p>\r\n"
-                + "<w:p><w:bookmarkStart w:id=\"0\" w:name=\"Orders\"/>" + Run("Item ") + ComplexField("MERGEFIELD Product") + "</w:p>\r\n"
+                + "<w:p><w:bookmarkStart w:id=\"0\" w:name=\"Orders\"/>" + Run("Item ") + ComplexField("MERGEFIELD Product(lowercase)") + "</w:p>\r\n"
                 + "<w:p><w:bookmarkEnd w:id=\"0\"/>" + Run("Total ") + ComplexField("MERGEFIELD =sum(Orders.Qty)") + "</w:p>";
 
             string document = Process(Package(Document(body, false), null, false), Orders())["word/document.xml"];
 
             Assert.Contains("ADA ÜBEL", document);
             Assert.Contains("05.03.2024", document);
-            Assert.Matches("Item .*Pen.*</w:p>.*Item .*Ink.*</w:p>.*Item .*Pad.*</w:p>.*Total .*>10<", document.Replace("\r\n", ""));
+            Assert.Matches("Item .*pen.*</w:p>.*Item .*ink.*</w:p>.*Item .*pad.*</w:p>.*Total .*>10<", document.Replace("\r\n", ""));
             Assert.DoesNotContain("MERGEFIELD", document);
             Assert.DoesNotContain("fldChar", document);
             Assert.Contains("<w:sectPr>", document);
