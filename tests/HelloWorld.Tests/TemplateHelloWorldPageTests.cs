@@ -7,7 +7,8 @@ using Xunit;
 
 namespace HelloWorld.Tests
 {
-    public class TemplateHelloWorldPageTests : IClassFixture<WebSite>
+    [Collection("site")]
+    public class TemplateHelloWorldPageTests
     {
         private const string Page = "PowerPointWriter/PowerPointTemplate_HelloWorld.aspx";
         private readonly WebSite site;

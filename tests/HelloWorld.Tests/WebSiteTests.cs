@@ -52,7 +52,12 @@ namespace HelloWorld.Tests
         }
     }
 
-    public class WebSiteTests : IClassFixture<WebSite>
+    /// <summary>One site for all page tests (two sites started at once would pick the same port).</summary>
+    [CollectionDefinition("site")]
+    public class SiteCollection : ICollectionFixture<WebSite> { }
+
+    [Collection("site")]
+    public class WebSiteTests
     {
         private readonly WebSite site;
         public WebSiteTests(WebSite site) { this.site = site; }
