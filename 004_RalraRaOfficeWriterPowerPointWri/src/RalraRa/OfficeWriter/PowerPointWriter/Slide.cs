@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using RalraRa.OfficeWriter.PowerPointWriter.XmlModel;
 using D = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main;
-using P = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main;
+using P = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter
 {
@@ -21,7 +21,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter
         }
 
         /// <summary>
-        /// Merges the data markers in the text of the slide's shapes, grouped shapes included.
+        /// Merges the data markers in the text of the slide's shapes, grouped shapes included (ShapeTree.Shapes walks the groups).
         /// </summary>
         internal void MergeMarkers(Func<string, string, string> lookup)
         {
@@ -42,18 +42,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter
                 parser.StoreSlide(partName, element);
         }
 
-        private static IEnumerable<D.Paragraph> Paragraphs(P.GroupShape group)
+        private static IEnumerable<D.Paragraph> Paragraphs(P.ShapeTree tree)
         {
-            if (group == null)
+            if (tree == null)
                 yield break;
-            if (group.shapes != null)
-                foreach (P.PresentationShape shape in group.shapes)
-                    if (shape.textBody != null && shape.textBody.Paragraphs != null)
-                        foreach (D.Paragraph paragraph in shape.textBody.Paragraphs)
-                            yield return paragraph;
-            if (group.groupShapes != null)
-                foreach (P.GroupShape inner in group.groupShapes)
-                    foreach (D.Paragraph paragraph in Paragraphs(inner))
+            foreach (P.ShapeElement shape in tree.Shapes)
+                if (shape.txBody != null && shape.txBody.Paragraphs != null)
+                    foreach (D.Paragraph paragraph in shape.txBody.Paragraphs)
                         yield return paragraph;
         }
     }

@@ -9,12 +9,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Model
         void Save(Stream stream);
     }
 
-    /// <summary>What PresentationMetadata_SaveHelper sends to an HttpResponse.</summary>
-    internal interface IPresentationSource
-    {
-        void Save(Stream stream);
-    }
-
     /// <summary>One slide of a presentation's slide list.</summary>
     internal interface ISlide
     {

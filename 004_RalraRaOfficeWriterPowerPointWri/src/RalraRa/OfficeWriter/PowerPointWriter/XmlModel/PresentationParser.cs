@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
-using P = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main;
+using P = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
 {
@@ -17,15 +17,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
         private const string PresentationNs = "http://schemas.openxmlformats.org/presentationml/2006/main";
         private readonly PresentationPackage package;
         private readonly PresentationFile owner;
-        private readonly P.PresentationProperties presentation;
+        private readonly P.Presentation2 presentation;
         private bool slideListChanged;
 
         internal PresentationParser(Stream stream, PresentationFile owner)
         {
             this.owner = owner;
             package = new PresentationPackage(stream);
-            presentation = new P.PresentationProperties(OpenPart(package.MainPartName));
-            foreach (P.SlideId id in GetSlideIds())
+            presentation = new P.Presentation2(OpenPart(package.MainPartName));
+            foreach (P.SlideIdEntry id in GetSlideIds())
                 owner.EnsureRevision(id.Id);
         }
 
@@ -41,22 +41,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
         {
             if (SlideIdList == null || SlideIdList.SlideIds == null)
                 yield break;
-            foreach (P.SlideId id in SlideIdList.SlideIds)
+            foreach (P.SlideIdEntry id in SlideIdList.SlideIds)
                 yield return id;
         }
 
         internal P.SlideIdList SlideIdList
         {
-            get { return presentation.SlideIds; }
+            get { return presentation.SlideIdList; }
         }
 
-        internal string GetSlidePartName(P.SlideId id)
+        internal string GetSlidePartName(P.SlideIdEntry id)
         {
             return package.GetRelationshipTarget(package.MainPartName, id.RelationshipId, false);
         }
 
         /// <summary>Copies the slide part the id names; returns the copy's relationship id.</summary>
-        internal string CopySlidePart(P.SlideId id)
+        internal string CopySlidePart(P.SlideIdEntry id)
         {
             return package.CopyRelatedPart(package.MainPartName, id.RelationshipId);
         }

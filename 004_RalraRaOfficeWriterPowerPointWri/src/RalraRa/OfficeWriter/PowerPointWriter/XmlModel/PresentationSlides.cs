@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RalraRa.OfficeWriter.PowerPointWriter.Model;
-using P = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main;
+using P = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
 {
@@ -117,7 +117,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
             {
                 // Only ids of the expected element type become slides; other entries are skipped
                 // silently.
-                var slide = slideId as P.SlideId;
+                var slide = slideId as P.SlideIdEntry;
                 if (slide != null)
                     slidesList.Add(new SlideWrapper(this, slide));
             }

@@ -1,5 +1,5 @@
 using RalraRa.OfficeWriter.PowerPointWriter.Model;
-using P = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main;
+using P = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
 {
@@ -7,16 +7,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
     internal sealed class SlideWrapper : ISlide
     {
         private readonly PresentationSlides owner;
-        private readonly P.SlideId slideId;
+        private readonly P.SlideIdEntry slideId;
         private Slide slide;
 
-        internal SlideWrapper(PresentationSlides owner, P.SlideId slideId)
+        internal SlideWrapper(PresentationSlides owner, P.SlideIdEntry slideId)
         {
             this.owner = owner;
             this.slideId = slideId;
         }
 
-        internal P.SlideId SlideId
+        internal P.SlideIdEntry SlideId
         {
             get { return slideId; }
         }
@@ -46,7 +46,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
         /// </summary>
         internal SlideWrapper CloneInto(PresentationParser parser, PresentationFile file)
         {
-            P.SlideId copy = new P.SlideId();
+            P.SlideIdEntry copy = new P.SlideIdEntry();
             copy.Id = file.NextRevision();
             copy.RelationshipId = parser.CopySlidePart(slideId);
             parser.SlideIdList.SlideIds.Add(copy);

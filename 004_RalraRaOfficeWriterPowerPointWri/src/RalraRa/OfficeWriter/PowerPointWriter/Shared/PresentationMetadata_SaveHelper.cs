@@ -1,15 +1,12 @@
+using System.IO;
 using System.Web;
-using RalraRa.OfficeWriter.PowerPointWriter.Model;
 
-namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
+namespace RalraRa.OfficeWriter.PowerPointWriter.Shared
 {
-    internal static class Utility
+    /// <summary>What PresentationMetadata_SaveHelper sends to an HttpResponse.</summary>
+    internal interface IPresentationSource
     {
-        /// <summary>Clamps value into min..max.</summary>
-        internal static int Between(int value, int min, int max)
-        {
-            return value < min ? min : (value > max ? max : value);
-        }
+        void Save(Stream stream);
     }
 
     internal static class PresentationMetadata_SaveHelper
