@@ -10,6 +10,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter
     /// </summary>
     public sealed class PowerPointTemplate
     {
+        // the product's major version, as in WordWriter's VersionInfo
         internal const int MajorVersion = 8;
         private readonly TemplateProcessor processor = new TemplateProcessor();
 
