@@ -41,19 +41,24 @@ namespace RalraRa.OfficeWriter.Tests
             return data;
         }
 
+        static MemoryStream ReadStream(byte[] doc, string name)
+        {
+            ReadOnlyStorage storage = StorageFactory.getCompoundFile(new MemoryStream(doc), true, RootProperty.NULL_CLASSID).ReadOnlyStorage;
+            var stream = new MemoryStream();
+            SupportClass.CopyStream(storage.openStream(name).Stream, stream);
+            stream.Position = 0;
+            return stream;
+        }
+
         /// <summary>
         /// The main text of a .doc, read through the engine's own piece table.
         /// </summary>
         static string MainText(byte[] doc)
         {
-            ReadOnlyStorage storage = StorageFactory.getCompoundFile(new MemoryStream(doc), true, RootProperty.NULL_CLASSID).ReadOnlyStorage;
-            var main = new MemoryStream();
-            SupportClass.CopyStream(storage.openStream("WordDocument").Stream, main);
+            var main = ReadStream(doc, "WordDocument");
             var fib = new WordRecordFIB();
-            main.Position = 0;
             fib.read(main);
-            var table = new MemoryStream();
-            SupportClass.CopyStream(storage.openStream(fib.TableStreamName).Stream, table);
+            var table = ReadStream(doc, fib.TableStreamName);
             var lookup = new PieceTableLookup(new BuildableRecordCLX((int)fib.ClxSize, table, fib.ClxOffset), main);
             var whole = new RepeatBlock("", -1, null) { mStartCP = 0, mEndCP = (int)fib.CcpText };
             return lookup.getBlockMarker(whole).m_UnparsedMarker;
@@ -79,6 +84,23 @@ namespace RalraRa.OfficeWriter.Tests
             var template = Open();
             var e = Assert.Throws<SAException>(() => template.Process(false, Data(false)));
             Assert.StartsWith(StringResource.NoDatasourceForMergeFieldException, e.Message);
+        }
+
+        [Fact]
+        public void ImageFieldPutsThePictureInTheDataStream()
+        {
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData");
+            var template = new WordBinaryTemplate(new WordWriterPropertyBag(), null);
+            template.Open(File.OpenRead(Path.Combine(dir, "TemplateImage.doc")), true);
+            byte[] png = File.ReadAllBytes(Path.Combine(dir, "Logo.png"));
+            var data = new WordTemplateData();
+            data.setDataSource("Logo", new RowWrapper(new object[] { png }, new[] { "Logo" }));
+            template.Process(false, data);
+            var output = new MemoryStream();
+            template.Save(output);
+            Assert.Equal("Pic: \u0001 end\r", MainText(output.ToArray()));
+            string dataStream = BitConverter.ToString(ReadStream(output.ToArray(), "Data").ToArray());
+            Assert.Contains(BitConverter.ToString(png), dataStream);
         }
     }
 }

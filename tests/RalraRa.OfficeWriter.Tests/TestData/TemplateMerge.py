@@ -1,4 +1,4 @@
-# Makes TemplateMerge.doc: a .docx written here is converted to .doc by LibreOffice Writer
+# Makes TemplateMerge.doc and TemplateImage.doc: a .docx written here is converted to .doc by LibreOffice Writer
 # (soffice --headless --convert-to doc), then two fields LibreOffice cannot write are put in
 # place of same-length stand-ins: the number switch of Amount and the NEXT field.
 import re, subprocess, sys, zipfile, os
@@ -40,3 +40,11 @@ assert d[pos - 1:pos + 1] == b'\x13\x3b'
 d = d[:pos] + b'\x29' + d[pos + 1:]
 open(out, 'wb').write(d)
 os.remove('tm.docx'); os.remove('tm.doc')
+
+# TemplateImage.doc: "Pic: «Logo(image)» end"; the field's image modifier asks for a picture.
+body = p(t('Pic: '), fld('MERGEFIELD Logo(image)', '&#171;Logo&#187;'), t(' end'))
+doc = '<?xml version="1.0" encoding="UTF-8" standalone="yes"?><w:document xmlns:w="%s"><w:body>%s</w:body></w:document>' % (W, body)
+with zipfile.ZipFile('ti.docx', 'w') as z:
+    z.writestr('[Content_Types].xml', ct); z.writestr('_rels/.rels', rels); z.writestr('word/document.xml', doc)
+subprocess.run(['soffice', '--headless', '--convert-to', 'doc', 'ti.docx'], check=True, capture_output=True)
+os.replace('ti.doc', os.path.join(os.path.dirname(out) or '.', 'TemplateImage.doc')); os.remove('ti.docx')
