@@ -33,7 +33,8 @@ namespace RalraRa.OfficeWriter.WordWriter
                     Array.Copy(mainStream, fc + 2, grpprl, 0, Math.Min(cb, mainStream.Length - fc - 2));
                     props = SectionSprmUncompressor.uncompressSEP(grpprl, 0);
                 }
-                _nodes.Add(new SEPX(sed, start, end, props));
+                // Sections cover the main text only; a file may give the last one a later end.
+                _nodes.Add(new SEPX(sed, Math.Min(start, ccpText), Math.Min(end, ccpText), props));
             }
         }
 
