@@ -40,6 +40,18 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void MainTextStopsBeforeFootnotesAndHeaders()
+        {
+            // LibreOffice gives the last section the end of all stories; the sections hold the main text only.
+            WWDocument doc = Open("ModelStories.doc");
+
+            Assert.Equal(8, doc.getElements(Element.Type.CharacterRun).Length);
+            Assert.Single(doc.getElements(Element.Type.Hyperlink));
+            Assert.DoesNotContain("A footnote", doc.Text);
+            Assert.Equal("Header text", doc.Sections[0].getHeaderInternal(Section.HeaderFooterType.All).Text.TrimEnd());
+        }
+
+        [Fact]
         public void BlankResourceTakesAParagraphOfText()
         {
             // The resource create() opens, through the same lookup.
