@@ -499,8 +499,8 @@ namespace RalraRa.OfficeWriter.WordWriter
 
           if (chunk != null && (chunk.m_Offset + chunk.m_Size) > aOffset)
           {
-              UnsignedInt32.putValue(chunk.m_Buffer,
-                                     (aOffset - chunk.m_Offset), aValue);
+              UnsignedInt32i.putValue(chunk.m_Buffer,
+                                     (aOffset - chunk.m_Offset), (int) aValue);
               return;
           }
 

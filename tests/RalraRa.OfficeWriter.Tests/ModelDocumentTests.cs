@@ -1,0 +1,81 @@
+using System.IO;
+using System.Linq;
+using RalraRa.OfficeWriter.WordWriter;
+using Xunit;
+
+namespace RalraRa.OfficeWriter.Tests
+{
+    /// <summary>The .doc object model (WWDocument and the element models), used beneath the licence check.</summary>
+    public class ModelDocumentTests
+    {
+        private static string DataFile(string name)
+        {
+            return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", name);
+        }
+
+        private static WWDocument Open(string name)
+        {
+            using (FileStream stream = File.OpenRead(DataFile(name)))
+                return new WWDocument(stream);
+        }
+
+        private static WWDocument Reopen(WWDocument doc)
+        {
+            MemoryStream saved = new MemoryStream();
+            doc.write(saved, true, true, true);
+            string keep = System.Environment.GetEnvironmentVariable("MODEL_TEST_OUTPUT");
+            if (keep != null) File.WriteAllBytes(keep, saved.ToArray());
+            return new WWDocument(new MemoryStream(saved.ToArray()));
+        }
+
+        [Fact]
+        public void ReadsTextTableAndBookmarkOfALibreOfficeDocument()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+
+            Assert.StartsWith("First paragraph\r\nSecond marked text\r\n", doc.Text);
+            Assert.Single(doc.getElements(Element.Type.Table));
+            ElementModel[] bookmarks = doc.getElements(Element.Type.Bookmark);
+            Assert.Equal("marked", Assert.Single(bookmarks).Text);
+        }
+
+        [Fact]
+        public void MainTextStopsBeforeFootnotesAndHeaders()
+        {
+            // LibreOffice gives the last section the end of all stories; the sections hold the main text only.
+            WWDocument doc = Open("ModelStories.doc");
+
+            Assert.Equal(8, doc.getElements(Element.Type.CharacterRun).Length);
+            Assert.Single(doc.getElements(Element.Type.Hyperlink));
+            Assert.DoesNotContain("A footnote", doc.Text);
+            Assert.Equal("Header text", doc.Sections[0].getHeaderInternal(Section.HeaderFooterType.All).Text.TrimEnd());
+        }
+
+        [Fact]
+        public void BlankResourceTakesAParagraphOfText()
+        {
+            // The resource create() opens, through the same lookup.
+            Stream blank = RalraRa.OfficeWriter.Shared.StorageFactory.getResourceFromPackage("", "blank.doc", typeof(WWDocument).Assembly);
+            WWDocument doc = new WWDocument(blank);
+            doc.getElements(Element.Type.Paragraph)[0].insertParagraphAfter(null).insertTextAfter("Hello from the model", false);
+
+            WWDocument again = Reopen(doc);
+
+            Assert.Contains("Hello from the model", again.Text);
+            Assert.Equal(2, again.getElements(Element.Type.Paragraph).Length);
+        }
+
+        [Fact]
+        public void EditedParagraphSurvivesWriteAndRead()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+            ElementModel first = doc.getElements(Element.Type.Paragraph)[0];
+            first.insertTextBefore("Edited ", false);
+
+            WWDocument again = Reopen(doc);
+
+            Assert.StartsWith("Edited First paragraph\r\nSecond marked text\r\n", again.Text);
+            Assert.Single(again.getElements(Element.Type.Table));
+        }
+    }
+}
