@@ -26,7 +26,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		internal System.Collections.Generic.List<string> exs;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VariantValue, VTypeElement> exc;
 		internal System.Collections.Generic.List<VTypeElement> exb;
-		internal object ewz;
+		internal string ewz;
 
 		internal object ext;
 	}
