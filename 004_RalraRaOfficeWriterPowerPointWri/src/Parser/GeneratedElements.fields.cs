@@ -151,13 +151,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	partial class ColorSpaceParser
-	{
-		internal ColorSpaceParser ᜆ() { return (ColorSpaceParser)CloneElement(); }
-	}
-}
-namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
-{
 	partial class Connection
 	{
 		internal Connection DeepCopy() { return (Connection)CloneElement(); }

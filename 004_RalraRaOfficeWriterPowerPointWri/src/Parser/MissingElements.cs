@@ -76,11 +76,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public ColorScalar() : base() { }
 		public ColorScalar(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal partial class ColorSpaceParser : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
-	{
-		public ColorSpaceParser() : base() { }
-		public ColorSpaceParser(System.Xml.XmlReader reader) : base(reader) { }
-	}
 	internal partial class Connection : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
 		public Connection() : base() { }

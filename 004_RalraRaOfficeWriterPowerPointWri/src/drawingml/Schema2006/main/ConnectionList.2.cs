@@ -12,7 +12,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// </summary>
     internal partial class ConnectionList : ElementBase
     {
-        private List<ColorSpaceParser> connections;
+        private List<RotatedPosition> connections;
         
         public ConnectionList()
         {
@@ -53,14 +53,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // null and nothing is written.
                     if (this.connections == null)
                     {
-                        this.connections = new List<ColorSpaceParser>();
+                        this.connections = new List<RotatedPosition>();
                     }
                     
                     // Each entry is parsed from its own subtree reader, positioned on its start
                     // element, so it cannot read past its closing tag.
                     XmlReader subtree = reader.ReadSubtree();
                     subtree.Read();
-                    ColorSpaceParser connection = new ColorSpaceParser(subtree);
+                    RotatedPosition connection = new RotatedPosition(subtree);
                     this.connections.Add(connection);
                 }
             }
@@ -78,7 +78,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // A reset leaves an empty list rather than null, so later adds and copies can use it
             // directly.
-            this.connections = new List<ColorSpaceParser>();
+            this.connections = new List<RotatedPosition>();
         }
         
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
@@ -108,7 +108,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 return;
             }
             
-            foreach (ColorSpaceParser connection in this.connections)
+            foreach (RotatedPosition connection in this.connections)
             {
                 // A line break is written for every entry, including null ones, which are
                 // otherwise skipped.
@@ -125,11 +125,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // The copy's list comes only from the parameterless constructor, and this loop adds to
             // it and reads this list without a null check.
             ConnectionList copy = new ConnectionList();
-            foreach (ColorSpaceParser connection in this.connections)
+            foreach (RotatedPosition connection in this.connections)
             {
                 // Each entry is copied through its own copy method rather than shared, so edits to
                 // the copy do not reach the source.
-                copy.connections.Add((ColorSpaceParser)connection.ᜆ());
+                copy.connections.Add((RotatedPosition)connection.CloneElement());
             }
             
             return copy;

@@ -6,8 +6,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 {
 	/// <summary>
 	/// The shape tree of a slide (p:spTree) and a group shape (p:grpSp): the group's non-visual and
-	/// shape properties, then its shapes in document order. Shapes (p:sp), groups and connectors are
-	/// parsed; the other children are kept as read.
+	/// shape properties, then its shapes in document order. Shapes (p:sp), groups, connectors,
+	/// graphic frames and pictures are parsed; the other children are kept as read.
 	/// </summary>
 	internal partial class ShapeTree : ElementBase
 	{
@@ -45,6 +45,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					child = new ShapeTree(subtree);
 				else if (name == "cxnSp")
 					child = new ConnectorShape(subtree);
+				else if (name == "graphicFrame")
+					child = new GraphicFrame(subtree);
+				else if (name == "pic")
+					child = new PictureShape(subtree);
 				else
 					child = new AnyElement(subtree);
 				children.Add(new KeyValuePair<string, ElementBase>(name, child));
