@@ -82,16 +82,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		{
 			if (context == null)
 				context = new WriteContext();
-			string qname = context.Qualify(name, ns);
+			string declaration;
+			string qname = context.Qualify(name, ns, null, out declaration);
 			writer.Write("<");
 			writer.Write(qname);
 			WriteAttributes(writer);
 			if (declareNamespaces)
 				context.WriteDeclarations(writer);
+			if (declaration != null)
+				writer.Write(declaration);
 			StringWriter children = new StringWriter(CultureInfo.InvariantCulture);
 			WriteChildren(children, context);
 			string content = children.ToString();
-			if (content.Trim().Length == 0)
+			// Only the line breaks the child writers put between children: the element is empty.
+			if (content.Trim('\r', '\n').Length == 0)
 			{
 				writer.Write("/>");
 				return;
@@ -104,7 +108,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		}
 
 		/// <summary>Writes this element as a child named name in namespace ns.</summary>
-		public void Write(TextWriter writer, string name, string ns, WriteContext context)
+		public virtual void Write(TextWriter writer, string name, string ns, WriteContext context)
 		{
 			WriteElementCore(writer, name, ns, context, false);
 		}
@@ -194,9 +198,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		{
 			if (context == null)
 				context = new WriteContext();
-			string qname = context.Qualify(name, ns);
+			string declaration;
+			string qname = context.Qualify(name, ns, null, out declaration);
 			writer.Write("<");
 			writer.Write(qname);
+			if (declaration != null)
+				writer.Write(declaration);
 			writer.Write(">");
 			WriteValue(writer, FormatValue(value));
 			writer.Write("</");

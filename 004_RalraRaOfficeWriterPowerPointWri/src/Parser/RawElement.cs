@@ -1,13 +1,15 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using System.Xml;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 {
 	/// <summary>
 	/// An element kept as read: its attributes and its child nodes are written back unchanged,
-	/// qualified with the prefixes of the write context. Base of the element classes whose content
-	/// the library does not model.
+	/// qualified with the prefixes of the write context; a namespace the context does not declare
+	/// (an extension's, say) is declared where it is first used. Base of the element classes whose
+	/// content the library does not model.
 	/// </summary>
 	internal abstract class RawElement : ElementBase
 	{
@@ -44,18 +46,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 
 		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, ns, context, declareNamespaces);
+			WriteRaw(writer, name, ns, context, declareNamespaces);
 		}
 
 		public override void WriteElement(TextWriter writer, string name, WriteContext context)
 		{
-			WriteElementCore(writer, name, ns, context);
+			WriteRaw(writer, name, ns, context, false);
+		}
+
+		public override void Write(TextWriter writer, string name, string ns, WriteContext context)
+		{
+			WriteRaw(writer, name, ns, context, false);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
 		{
 			if (element != null)
-				WriteNodeAttributes(writer, element, null);
+				WriteNodeAttributes(writer, element, new WriteContext(), new Dictionary<string, string>(), new StringBuilder());
 		}
 
 		public override void WriteChildren(TextWriter writer, WriteContext context)
@@ -63,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			if (element == null)
 				return;
 			foreach (XmlNode child in element.ChildNodes)
-				WriteNode(writer, child, context);
+				WriteNode(writer, child, context, new Dictionary<string, string>());
 		}
 
 		public override ElementBase CloneElement()
@@ -73,28 +80,76 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			return copy;
 		}
 
-		private static void WriteNodeAttributes(TextWriter writer, XmlElement node, WriteContext context)
+		private void WriteRaw(TextWriter writer, string name, string ns, WriteContext context, bool declareNamespaces)
+		{
+			if (context == null)
+				context = new WriteContext();
+			Dictionary<string, string> local = new Dictionary<string, string>();
+			StringBuilder declarations = new StringBuilder();
+			string qname = Qualify(name, ns, element == null ? null : element.Prefix, context, local, declarations);
+			writer.Write("<" + qname);
+			if (element != null)
+				WriteNodeAttributes(writer, element, context, local, declarations);
+			if (declareNamespaces)
+				context.WriteDeclarations(writer);
+			writer.Write(declarations.ToString());
+			if (element == null || !element.HasChildNodes)
+			{
+				writer.Write("/>");
+				return;
+			}
+			writer.Write(">");
+			foreach (XmlNode child in element.ChildNodes)
+				WriteNode(writer, child, context, local);
+			writer.Write("</" + qname + ">");
+		}
+
+		// The context's prefix, or one declared in this raw subtree (added to local and declarations).
+		private static string Qualify(string name, string ns, string suggestedPrefix, WriteContext context, Dictionary<string, string> local, StringBuilder declarations)
+		{
+			string prefix = context.GetPrefix(ns);
+			if (prefix != null)
+				return prefix.Length == 0 ? name : prefix + ":" + name;
+			if (!local.TryGetValue(ns, out prefix))
+			{
+				prefix = suggestedPrefix;
+				for (int n = 0; string.IsNullOrEmpty(prefix) || context.GetNamespaces().ContainsKey(prefix) || local.ContainsValue(prefix); n++)
+					prefix = "ns" + n;
+				local[ns] = prefix;
+				declarations.Append(" xmlns:" + prefix + "=\"");
+				declarations.Append(ns.Replace("&", "&amp;").Replace("\"", "&quot;"));
+				declarations.Append("\"");
+			}
+			return prefix + ":" + name;
+		}
+
+		private static void WriteNodeAttributes(TextWriter writer, XmlElement node, WriteContext context, Dictionary<string, string> local, StringBuilder declarations)
 		{
 			foreach (XmlAttribute attribute in node.Attributes)
 			{
 				if (attribute.Prefix == "xmlns" || attribute.Name == "xmlns")
 					continue;
 				writer.Write(" ");
-				writer.Write(context == null || attribute.NamespaceURI.Length == 0 ? attribute.Name : context.Qualify(attribute.LocalName, attribute.NamespaceURI));
+				writer.Write(attribute.NamespaceURI.Length == 0 ? attribute.Name : Qualify(attribute.LocalName, attribute.NamespaceURI, attribute.Prefix, context, local, declarations));
 				writer.Write("=\"");
 				WriteValue(writer, attribute.Value);
 				writer.Write("\"");
 			}
 		}
 
-		private static void WriteNode(TextWriter writer, XmlNode node, WriteContext context)
+		private static void WriteNode(TextWriter writer, XmlNode node, WriteContext context, Dictionary<string, string> inherited)
 		{
 			switch (node.NodeType)
 			{
 				case XmlNodeType.Element:
-					string name = context.Qualify(node.LocalName, node.NamespaceURI);
+					Dictionary<string, string> local = new Dictionary<string, string>(inherited);
+					StringBuilder declarations = new StringBuilder();
+					string name = Qualify(node.LocalName, node.NamespaceURI, node.Prefix, context, local, declarations);
 					writer.Write("<" + name);
-					WriteNodeAttributes(writer, (XmlElement)node, context);
+					StringWriter attributes = new StringWriter();
+					WriteNodeAttributes(attributes, (XmlElement)node, context, local, declarations);
+					writer.Write(attributes.ToString());
+					writer.Write(declarations.ToString());
 					if (!node.HasChildNodes)
 					{
 						writer.Write("/>");
@@ -102,14 +157,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 					}
 					writer.Write(">");
 					foreach (XmlNode child in node.ChildNodes)
-						WriteNode(writer, child, context);
+						WriteNode(writer, child, context, local);
 					writer.Write("</" + name + ">");
 					break;
 				case XmlNodeType.Text:
 				case XmlNodeType.Whitespace:
 				case XmlNodeType.SignificantWhitespace:
-					WriteValue(writer, node.Value);
-					break;
 				case XmlNodeType.CDATA:
 					WriteValue(writer, node.Value);
 					break;

@@ -39,24 +39,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			return namespaces;
 		}
 
-		/// <summary>The prefix of a namespace; an unknown namespace gets a new one.</summary>
+		/// <summary>The prefix of a namespace, or null when the context does not declare it.</summary>
 		public string GetPrefix(string ns)
 		{
 			if (string.IsNullOrEmpty(ns))
 				return "";
 			string prefix;
-			if (!prefixes.TryGetValue(ns, out prefix))
+			return prefixes.TryGetValue(ns, out prefix) ? prefix : null;
+		}
+
+		/// <summary>
+		/// The qualified name of an element or attribute. A namespace the context does not declare
+		/// gets the suggested prefix (or a new one) and its declaration, to be written on the
+		/// element itself.
+		/// </summary>
+		internal string Qualify(string name, string ns, string suggestedPrefix, out string declaration)
+		{
+			declaration = null;
+			string prefix = GetPrefix(ns);
+			if (prefix == null)
 			{
-				prefix = "ns" + namespaces.Count;
-				AddNamespace(prefix, ns);
+				prefix = string.IsNullOrEmpty(suggestedPrefix) || namespaces.ContainsKey(suggestedPrefix) ? "ns" + namespaces.Count : suggestedPrefix;
+				declaration = " xmlns:" + prefix + "=\"" + ns.Replace("&", "&amp;").Replace("\"", "&quot;") + "\"";
 			}
-			return prefix;
+			return prefix.Length == 0 ? name : prefix + ":" + name;
 		}
 
 		internal string Qualify(string name, string ns)
 		{
-			string prefix = GetPrefix(ns);
-			return prefix.Length == 0 ? name : prefix + ":" + name;
+			string declaration;
+			return Qualify(name, ns, null, out declaration);
 		}
 
 		internal void WriteDeclarations(TextWriter writer)
