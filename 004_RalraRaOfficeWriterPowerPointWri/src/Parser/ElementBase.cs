@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Text;
 using System.Xml;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
@@ -15,6 +16,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		internal const string MarkupCompatibilityNamespace = "http://schemas.openxmlformats.org/markup-compatibility/2006";
 
 		private readonly Dictionary<string, string> choiceNames = new Dictionary<string, string>();
+		private int childDepth = -1;
+		private int childCount;
+		private List<KeyValuePair<int, XmlElement>> alternateContent;
 
 		/// <summary>A new element: attribute defaults, required children, empty collections.</summary>
 		protected ElementBase()
@@ -59,11 +63,63 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 
 		/// <summary>
 		/// True when the child element the reader sits on is not content of this element
-		/// (markup-compatibility wrappers); the caller skips it.
+		/// (markup-compatibility wrappers); the caller skips it. An mc:AlternateContent child is
+		/// kept as read, with its place among the children, and written back there.
 		/// </summary>
 		public virtual bool ProcessElement(XmlReader reader)
 		{
-			return reader.NodeType == XmlNodeType.Element && reader.NamespaceURI == MarkupCompatibilityNamespace;
+			if (reader.NodeType != XmlNodeType.Element)
+				return false;
+			if (childDepth < 0)
+				childDepth = reader.Depth;
+			bool child = reader.Depth == childDepth;
+			if (reader.NamespaceURI != MarkupCompatibilityNamespace)
+			{
+				if (child)
+					childCount++;
+				return false;
+			}
+			if (child && reader.LocalName == "AlternateContent")
+			{
+				// Reading the subtree leaves the reader on the wrapper's end tag, from where the
+				// caller's Skip moves on to the next sibling as from the start tag.
+				XmlReader subtree = reader.ReadSubtree();
+				subtree.Read();
+				if (alternateContent == null)
+					alternateContent = new List<KeyValuePair<int, XmlElement>>();
+				alternateContent.Add(new KeyValuePair<int, XmlElement>(childCount, (XmlElement)new XmlDocument().ReadNode(subtree)));
+				subtree.Close();
+			}
+			return true;
+		}
+
+		// Puts the kept mc:AlternateContent children back before the child element they preceded.
+		private string InsertAlternateContent(string content, WriteContext context)
+		{
+			List<int> ends = new List<int>();
+			int depth = 0;
+			for (int i = content.IndexOf('<'); i >= 0; i = content.IndexOf('<', i + 1))
+			{
+				int close = content.IndexOf('>', i);
+				if (content[i + 1] == '/')
+					depth--;
+				else if (content[close - 1] != '/')
+					depth++;
+				if (depth == 0)
+					ends.Add(close + 1);
+				i = close;
+			}
+			StringBuilder result = new StringBuilder(content);
+			for (int k = alternateContent.Count - 1; k >= 0; k--)
+			{
+				int index = alternateContent[k].Key;
+				int at = index == 0 ? 0 : index <= ends.Count ? ends[index - 1] : content.Length;
+				StringWriter block = new StringWriter(CultureInfo.InvariantCulture);
+				block.Write("\n");
+				RawElement.WriteNode(block, alternateContent[k].Value, context, new Dictionary<string, string>());
+				result.Insert(at, block.ToString());
+			}
+			return result.ToString();
 		}
 
 		/// <summary>Reads the element the reader sits on, whole, as XML kept for writing back.</summary>
@@ -94,6 +150,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			StringWriter children = new StringWriter(CultureInfo.InvariantCulture);
 			WriteChildren(children, context);
 			string content = children.ToString();
+			if (alternateContent != null)
+				content = InsertAlternateContent(content, context);
 			// Only the line breaks the child writers put between children: the element is empty.
 			if (content.Trim('\r', '\n').Length == 0)
 			{

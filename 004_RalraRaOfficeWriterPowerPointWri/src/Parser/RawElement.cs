@@ -137,7 +137,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			}
 		}
 
-		private static void WriteNode(TextWriter writer, XmlNode node, WriteContext context, Dictionary<string, string> inherited)
+		internal static void WriteNode(TextWriter writer, XmlNode node, WriteContext context, Dictionary<string, string> inherited)
 		{
 			switch (node.NodeType)
 			{
@@ -145,6 +145,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 					Dictionary<string, string> local = new Dictionary<string, string>(inherited);
 					StringBuilder declarations = new StringBuilder();
 					string name = Qualify(node.LocalName, node.NamespaceURI, node.Prefix, context, local, declarations);
+					// mc:Choice names the namespaces it requires by prefix: those prefixes must be in scope.
+					if (node.LocalName == "Choice" && node.NamespaceURI == MarkupCompatibilityNamespace)
+						foreach (string required in ((XmlElement)node).GetAttribute("Requires").Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries))
+						{
+							string requiredNs = node.GetNamespaceOfPrefix(required);
+							string declared;
+							if (requiredNs.Length == 0 || (context.GetNamespaces().TryGetValue(required, out declared) && declared == requiredNs) || (local.TryGetValue(requiredNs, out declared) && declared == required))
+								continue;
+							local[requiredNs] = required;
+							declarations.Append(" xmlns:" + required + "=\"" + requiredNs.Replace("&", "&amp;").Replace("\"", "&quot;") + "\"");
+						}
 					writer.Write("<" + name);
 					StringWriter attributes = new StringWriter();
 					WriteNodeAttributes(attributes, (XmlElement)node, context, local, declarations);
