@@ -66,6 +66,24 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void InsertedParagraphAndTableKeepTheirShapeThroughWrite()
+        {
+            WWDocument doc = new WWDocument(RalraRa.OfficeWriter.Shared.StorageFactory.getResourceFromPackage("", "blank.doc", typeof(WWDocument).Assembly));
+            doc.getElements(Element.Type.Paragraph)[0].insertTextAfter("Title", false);
+            doc.insertParagraphAfter(null).insertTextAfter("Second", false);
+            TableModel table = doc.insertTableAfter(2, 3);
+            table.getCell(1, 2).insertTextAfter("c12", false);
+
+            WWDocument again = Reopen(doc);
+
+            Assert.StartsWith("Title\r\nSecond\r\n", again.Text);
+            TableModel read = (TableModel) Assert.Single(again.getElements(Element.Type.Table));
+            Assert.Equal("c12", read.getCell(1, 2).Text.TrimEnd('\u0007', '\r', '\n'));
+            short[] edges = read.getRow(0).RowProperties.RgdxaCenter;
+            Assert.True(edges[3] > edges[0], "the column widths set when the table was made are written");
+        }
+
+        [Fact]
         public void EditedParagraphSurvivesWriteAndRead()
         {
             WWDocument doc = Open("ModelSample.doc");

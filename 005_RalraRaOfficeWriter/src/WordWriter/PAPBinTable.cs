@@ -66,12 +66,27 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         protected override PAPX copy(PAPX node, int start, int end)
         {
+            node.storeTableProperties();
             return new PAPX(start, end, (SprmBuffer) node.SprmBuf.Clone(), _dataStream);
         }
 
-        /// <summary>Adds an empty paragraph with the given style and sprms at cpStart; returns its index.</summary>
+        /// <summary>
+        /// Adds an empty paragraph with the given style and sprms at cpStart; returns its index.
+        /// At the mark of the paragraph at listIndex (where an element inserts a paragraph after
+        /// its last one, the new mark going before the old), the new paragraph follows that
+        /// paragraph: the old one ends with the new mark, the new one takes the old mark.
+        /// </summary>
         public int insert(int listIndex, int cpStart, SprmBuffer buf)
         {
+            if (listIndex >= 0 && listIndex < _nodes.Count)
+            {
+                PAPX current = _nodes[listIndex];
+                if (current.Start < cpStart && cpStart == current.End - 1)
+                {
+                    _nodes.Insert(listIndex + 1, new PAPX(current.End, current.End, buf, _dataStream));
+                    return listIndex + 1;
+                }
+            }
             return insertNode(listIndex, cpStart, new PAPX(cpStart, cpStart, buf, _dataStream));
         }
 
@@ -93,6 +108,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             WWOutputStream main = fs.getStream("WordDocument");
             WWOutputStream table = fs.getStream(fs.TableStreamName);
             FormattedDiskPages.padToPage(main);
+            foreach (PAPX papx in _nodes) papx.storeTableProperties();
             WritePapxFkpEnumerator pages = new WritePapxFkpEnumerator(converter, writableNodes(), minimizeFileSize);
             return FormattedDiskPages.write(pages, main, table);
         }

@@ -14,6 +14,39 @@ namespace RalraRa.OfficeWriter.WordWriter
             _dataStream = dataStream;
         }
 
+        /// <summary>
+        /// For a table row end: the row's table properties as the model holds them; written back
+        /// into the paragraph's table sprms when the document is saved.
+        /// </summary>
+        internal TableFormattingModelImpl TableProperties { get; set; }
+
+        /// <summary>Replaces the table sprms of the buffer with those of TableProperties.</summary>
+        internal void storeTableProperties()
+        {
+            if (TableProperties == null) return;
+            sbyte[] old = SprmBuf.toByteArray();
+            SprmBuffer kept = new SprmBuffer(new sbyte[] { old[0], old[1] }, true);
+            SprmIterator it = new SprmIterator(old, 2);
+            while (it.hasNext())
+            {
+                SprmOperation op = it.next();
+                if (op.Type == SprmOperation.TAP_TYPE) continue;
+                kept.append(Slice(old, op));
+            }
+            kept.append(TableSprmCompressor.compressTableProperty(TableProperties, new TableFormattingModelImpl()));
+            SprmBuf.reset(kept.toByteArray());
+        }
+
+        /// <summary>The bytes of one sprm (code, length and operand) in grpprl.</summary>
+        private static sbyte[] Slice(sbyte[] grpprl, SprmOperation op)
+        {
+            int end = op.GrpprlOffset + op.VarOperand.Length;
+            int start = end - op.size();
+            sbyte[] bytes = new sbyte[op.size()];
+            System.Array.Copy(grpprl, start, bytes, 0, bytes.Length);
+            return bytes;
+        }
+
         public SprmBuffer SprmBuf
         {
             get { return (SprmBuffer) _buf; }

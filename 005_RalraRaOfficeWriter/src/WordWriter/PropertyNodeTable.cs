@@ -88,23 +88,25 @@ namespace RalraRa.OfficeWriter.WordWriter
         }
 
         /// <summary>
-        /// For a table inserted at start: the count nodes from listIndex grow by length, every
-        /// later node moves, including those that began at start.
+        /// For a table inserted at start: the empty nodes put there, from listIndex on, take
+        /// length / unit characters in turn, unit each (one cell or row mark each); every later
+        /// node moves by length.
         /// </summary>
-        public void adjustForMassInsert(int listIndex, int start, int count, int length)
+        public void adjustForMassInsert(int listIndex, int start, int unit, int length)
         {
-            for (int x = Math.Max(0, listIndex); x < _nodes.Count; x++)
+            int x = Math.Max(0, listIndex);
+            while (x < _nodes.Count && _nodes[x].Start < start) x++;
+            int pos = start;
+            for (int k = 0; k < length / unit && x < _nodes.Count; k++, x++)
             {
-                T node = _nodes[x];
-                if (x < listIndex + count)
-                {
-                    node.End = node.End + length;
-                }
-                else
-                {
-                    if (node.Start >= start) node.Start = node.Start + length;
-                    if (node.End >= start) node.End = node.End + length;
-                }
+                _nodes[x].Start = pos;
+                pos += unit;
+                _nodes[x].End = pos;
+            }
+            for (; x < _nodes.Count; x++)
+            {
+                _nodes[x].Start = _nodes[x].Start + length;
+                _nodes[x].End = _nodes[x].End + length;
             }
         }
 

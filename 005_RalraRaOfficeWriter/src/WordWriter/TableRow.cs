@@ -20,8 +20,13 @@ namespace RalraRa.OfficeWriter.WordWriter
             _parent = parent;
             _levelNum = levelNum;
             _tableLevel = levelNum;
+            // Every model of this row shares the properties kept with its row-end paragraph.
             PAPX rowEnd = _paragraphs[_parEnd - 1];
-            _tprops = TableSprmUncompressor.uncompressTAP(new TableFormattingModelImpl(), rowEnd.SprmBuf.toByteArray(), 2);
+            if (rowEnd.TableProperties == null)
+            {
+                rowEnd.TableProperties = TableSprmUncompressor.uncompressTAP(new TableFormattingModelImpl(), rowEnd.SprmBuf.toByteArray(), 2);
+            }
+            _tprops = rowEnd.TableProperties;
         }
 
         public TableModel Parent
@@ -35,6 +40,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             set
             {
                 _tprops = value;
+                _paragraphs[_parEnd - 1].TableProperties = value;
                 _cells = null;
             }
         }
@@ -154,7 +160,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             ParagraphModel rowEnd = getParagraph(numParagraphs() - 1);
             rowEnd.setTableRowEnd(props, embedded);
-            _tprops = props;
+            RowProperties = props;
             _cells = null;
         }
 

@@ -27,7 +27,31 @@ namespace RalraRa.OfficeWriter.WordWriter
                 size += SprmUtils.addSprm(unchecked((short) 0xF614), 0, Fts(newTAP.FtsWidth, newTAP.WWidth), sprmList);
             if (newTAP.FtsWidthIndent != oldTAP.FtsWidthIndent || newTAP.WWidthIndent != oldTAP.WWidthIndent)
                 size += SprmUtils.addSprm(unchecked((short) 0xF661), 0, Fts(newTAP.FtsWidthIndent, newTAP.WWidthIndent), sprmList);
+            BorderCode[] borders = { newTAP.getBrcTop(), newTAP.getBrcLeft(), newTAP.getBrcBottom(), newTAP.getBrcRight(), newTAP.getBrcHorizontal(), newTAP.getBrcVertical() };
+            bool anyBorder = false;
+            foreach (BorderCode brc in borders) anyBorder |= brc != null && !brc.Empty;
+            if (anyBorder)
+            {
+                // sprmTTableBorders80 and sprmTTableBorders: top, left, bottom, right, inside
+                // horizontal, inside vertical.
+                sbyte[] brc80 = new sbyte[24];
+                sbyte[] brc = new sbyte[48];
+                for (int i = 0; i < 6; i++)
+                {
+                    if (borders[i] == null) continue;
+                    borders[i].serialize97(brc80, i * 4);
+                    borders[i].serialize2K3(brc, i * 8);
+                }
+                size += SprmUtils.addSprm(unchecked((short) 0xD605), 0, brc80, sprmList);
+                size += SprmUtils.addSprm(unchecked((short) 0xD613), 0, brc, sprmList);
+            }
             int itcMac = newTAP.ItcMac;
+            // sprmTCellPaddingDefault for each side that has a default padding (top 1, left 2,
+            // bottom 4, right 8).
+            size += Padding(0x01, newTAP.FtsCellPaddingDefaultTop, newTAP.WCellPaddingDefaultTop, sprmList);
+            size += Padding(0x02, newTAP.FtsCellPaddingDefaultLeft, newTAP.WCellPaddingDefaultLeft, sprmList);
+            size += Padding(0x04, newTAP.FtsCellPaddingDefaultBottom, newTAP.WCellPaddingDefaultBottom, sprmList);
+            size += Padding(0x08, newTAP.FtsCellPaddingDefaultRight, newTAP.WCellPaddingDefaultRight, sprmList);
             if (itcMac > 0 && newTAP.RgdxaCenter != null && newTAP.Rgtc != null)
             {
                 // sprmTDefTable: the cell count, the cell edges, then a TC for each cell.
@@ -51,6 +75,17 @@ namespace RalraRa.OfficeWriter.WordWriter
                 size += sprm.Length;
             }
             return SprmUtils.getGrpprl(sprmList, size);
+        }
+
+        private static int Padding(int side, sbyte fts, short width, IList sprmList)
+        {
+            if (width == 0) return 0;
+            sbyte[] buf = new sbyte[6];
+            buf[1] = 63;
+            buf[2] = (sbyte) side;
+            buf[3] = fts == 0 ? (sbyte) 3 : fts;
+            LittleEndian.putShort(buf, 4, width);
+            return SprmUtils.addSprm(unchecked((short) 0xD634), 0, buf, sprmList);
         }
 
         private static sbyte[] Fts(sbyte fts, short width)
