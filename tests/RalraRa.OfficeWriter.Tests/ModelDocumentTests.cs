@@ -84,6 +84,15 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void DocumentWhoseWatermarkWasOnlyReadIsWritten()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+            Assert.Null(doc.Watermark.WatermarkType);
+
+            Assert.Single(Reopen(doc).getElements(Element.Type.Table));
+        }
+
+        [Fact]
         public void EditedParagraphSurvivesWriteAndRead()
         {
             WWDocument doc = Open("ModelSample.doc");

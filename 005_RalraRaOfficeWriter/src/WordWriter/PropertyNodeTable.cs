@@ -17,8 +17,8 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         /// <summary>
         /// Puts node (given as an empty range at cpStart) at listIndex. A node at listIndex that
-        /// starts before cpStart is split there, the new node going between the halves.
-        /// Returns the index of the new node.
+        /// holds cpStart is split there, the new node going between the halves; one that ends at
+        /// cpStart is followed by the new node. Returns the index of the new node.
         /// </summary>
         protected int insertNode(int listIndex, int cpStart, T node)
         {
@@ -30,6 +30,11 @@ namespace RalraRa.OfficeWriter.WordWriter
                 return _nodes.Count - 1;
             }
             T current = _nodes[listIndex];
+            if (current.Start < cpStart && cpStart >= current.End)
+            {
+                _nodes.Insert(listIndex + 1, node);
+                return listIndex + 1;
+            }
             if (current.Start < cpStart)
             {
                 T rest = copy(current, cpStart, current.End);

@@ -62,11 +62,14 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             WWOutputStream main = fs.getStream("WordDocument");
             WWOutputStream table = fs.getStream(fs.TableStreamName);
-            int count = _nodes.Count;
+            // Empty sections (left by edits) are not written.
+            List<SEPX> sections = _nodes.FindAll(s => s.End > s.Start);
+            if (sections.Count == 0) sections = _nodes;
+            int count = sections.Count;
             sbyte[] plex = new sbyte[(count + 1) * 4 + count * SED_SIZE];
             for (int i = 0; i < count; i++)
             {
-                SEPX sepx = _nodes[i];
+                SEPX sepx = sections[i];
                 sbyte[] grpprl = sepx.Grpprl;
                 sbyte[] cb = new sbyte[2];
                 LittleEndian.putShort(cb, 0, (short) grpprl.Length);
@@ -77,7 +80,7 @@ namespace RalraRa.OfficeWriter.WordWriter
                 sbyte[] sed = sepx.SectionDescriptor.toByteArray();
                 Array.Copy(sed, 0, plex, (count + 1) * 4 + i * SED_SIZE, SED_SIZE);
             }
-            LittleEndian.putInt(plex, count * 4, count > 0 ? _nodes[count - 1].End : 0);
+            LittleEndian.putInt(plex, count * 4, count > 0 ? sections[count - 1].End : 0);
             table.Write(SupportClass.ToByteArray(plex), 0, plex.Length);
         }
     }

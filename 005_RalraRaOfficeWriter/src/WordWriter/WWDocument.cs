@@ -537,7 +537,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			// Watermark changes insert or delete header characters and shapes, so they must happen
 			// before any text or plex is serialized.
 			if (_watermark != null) {
-				if (_watermark.WatermarkType.Value() != 0) {
+				if (_watermark.WatermarkType != null) {
 					updateWatermarkInfo();
 				} else {
 					clearWatermarkInfo();
@@ -643,7 +643,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 			tablePos = outTable.Offset;
 
 			// write the DggInfo only if the user has asked for a normal watermark;
-			if ((_dggInfo != null) && ((!_dggInfo.ForWatermark) || (_watermark.WatermarkType.Value() != 0))) {
+			if ((_dggInfo != null) && ((!_dggInfo.ForWatermark) || (_watermark.WatermarkType != null))) {
 				// DggInfo and the four shape and textbox plexes are written only when there are
 				// drawings other than a watermark, or when a watermark type is set.
 				_dggInfo.updateBlipStorage(outMain);
