@@ -84,6 +84,22 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void RunFormattingSurvivesWrite()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+            CharacterRunModel run = doc.getElements(Element.Type.Paragraph)[0].insertTextAfter("Bold words", true);
+            run.Bold = true;
+            run.FontName = "Arial";
+            run.FontSize = 14;
+
+            CharacterRunModel read = Reopen(doc).getElements(Element.Type.CharacterRun).Cast<CharacterRunModel>().First(r => r.Text == "Bold words");
+
+            Assert.True(read.Bold);
+            Assert.Equal("Arial", read.FontName);
+            Assert.Equal(14.0, read.FontSize);
+        }
+
+        [Fact]
         public void DocumentWhoseWatermarkWasOnlyReadIsWritten()
         {
             WWDocument doc = Open("ModelSample.doc");
