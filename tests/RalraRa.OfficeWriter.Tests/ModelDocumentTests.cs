@@ -66,6 +66,49 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void InsertedParagraphAndTableKeepTheirShapeThroughWrite()
+        {
+            WWDocument doc = new WWDocument(RalraRa.OfficeWriter.Shared.StorageFactory.getResourceFromPackage("", "blank.doc", typeof(WWDocument).Assembly));
+            doc.getElements(Element.Type.Paragraph)[0].insertTextAfter("Title", false);
+            doc.insertParagraphAfter(null).insertTextAfter("Second", false);
+            TableModel table = doc.insertTableAfter(2, 3);
+            table.getCell(1, 2).insertTextAfter("c12", false);
+
+            WWDocument again = Reopen(doc);
+
+            Assert.StartsWith("Title\r\nSecond\r\n", again.Text);
+            TableModel read = (TableModel) Assert.Single(again.getElements(Element.Type.Table));
+            Assert.Equal("c12", read.getCell(1, 2).Text.TrimEnd('\u0007', '\r', '\n'));
+            short[] edges = read.getRow(0).RowProperties.RgdxaCenter;
+            Assert.True(edges[3] > edges[0], "the column widths set when the table was made are written");
+        }
+
+        [Fact]
+        public void RunFormattingSurvivesWrite()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+            CharacterRunModel run = doc.getElements(Element.Type.Paragraph)[0].insertTextAfter("Bold words", true);
+            run.Bold = true;
+            run.FontName = "Arial";
+            run.FontSize = 14;
+
+            CharacterRunModel read = Reopen(doc).getElements(Element.Type.CharacterRun).Cast<CharacterRunModel>().First(r => r.Text == "Bold words");
+
+            Assert.True(read.Bold);
+            Assert.Equal("Arial", read.FontName);
+            Assert.Equal(14.0, read.FontSize);
+        }
+
+        [Fact]
+        public void DocumentWhoseWatermarkWasOnlyReadIsWritten()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+            Assert.Null(doc.Watermark.WatermarkType);
+
+            Assert.Single(Reopen(doc).getElements(Element.Type.Table));
+        }
+
+        [Fact]
         public void EditedParagraphSurvivesWriteAndRead()
         {
             WWDocument doc = Open("ModelSample.doc");

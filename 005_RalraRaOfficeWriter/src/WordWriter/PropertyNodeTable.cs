@@ -17,8 +17,8 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         /// <summary>
         /// Puts node (given as an empty range at cpStart) at listIndex. A node at listIndex that
-        /// starts before cpStart is split there, the new node going between the halves.
-        /// Returns the index of the new node.
+        /// holds cpStart is split there, the new node going between the halves; one that ends at
+        /// cpStart is followed by the new node. Returns the index of the new node.
         /// </summary>
         protected int insertNode(int listIndex, int cpStart, T node)
         {
@@ -30,6 +30,11 @@ namespace RalraRa.OfficeWriter.WordWriter
                 return _nodes.Count - 1;
             }
             T current = _nodes[listIndex];
+            if (current.Start < cpStart && cpStart >= current.End)
+            {
+                _nodes.Insert(listIndex + 1, node);
+                return listIndex + 1;
+            }
             if (current.Start < cpStart)
             {
                 T rest = copy(current, cpStart, current.End);
@@ -88,23 +93,25 @@ namespace RalraRa.OfficeWriter.WordWriter
         }
 
         /// <summary>
-        /// For a table inserted at start: the count nodes from listIndex grow by length, every
-        /// later node moves, including those that began at start.
+        /// For a table inserted at start: the empty nodes put there, from listIndex on, take
+        /// length / unit characters in turn, unit each (one cell or row mark each); every later
+        /// node moves by length.
         /// </summary>
-        public void adjustForMassInsert(int listIndex, int start, int count, int length)
+        public void adjustForMassInsert(int listIndex, int start, int unit, int length)
         {
-            for (int x = Math.Max(0, listIndex); x < _nodes.Count; x++)
+            int x = Math.Max(0, listIndex);
+            while (x < _nodes.Count && _nodes[x].Start < start) x++;
+            int pos = start;
+            for (int k = 0; k < length / unit && x < _nodes.Count; k++, x++)
             {
-                T node = _nodes[x];
-                if (x < listIndex + count)
-                {
-                    node.End = node.End + length;
-                }
-                else
-                {
-                    if (node.Start >= start) node.Start = node.Start + length;
-                    if (node.End >= start) node.End = node.End + length;
-                }
+                _nodes[x].Start = pos;
+                pos += unit;
+                _nodes[x].End = pos;
+            }
+            for (; x < _nodes.Count; x++)
+            {
+                _nodes[x].Start = _nodes[x].Start + length;
+                _nodes[x].End = _nodes[x].End + length;
             }
         }
 
