@@ -235,7 +235,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			if (value is OnOffConverter o)
 				return o.Value ? "1" : "0";
 			if (value is BooleanConverter bc)
-				return bc.Value ? "true" : "false";
+				return bc.Value ? "1" : "0";
 			if (value is DateTime d)
 				return XmlConvert.ToString(d, XmlDateTimeSerializationMode.RoundtripKind);
 			if (value is double db)
