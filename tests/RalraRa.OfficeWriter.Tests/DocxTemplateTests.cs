@@ -212,30 +212,19 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Matches("End</w:t></w:r><w:r><w:commentReference w:id=\"0\" ?/></w:r></w:p>", document);
         }
 
-        /// <summary>S7: a header stored before document.xml in the zip is merged too.</summary>
+        /// <summary>S7, S6: a header stored before document.xml in the zip is merged too, and its
+        /// text outside ASCII is written as UTF-8.</summary>
         [Fact]
         public void Docx_HeaderBeforeDocumentInZip()
         {
             byte[] template = Package(Document("<w:p>" + Run("Body") + "</w:p>", true),
-                "<w:p>" + Run("For ") + SimpleField("MERGEFIELD Customer.Name") + "</w:p>", true);
+                "<w:p>" + Run("Größe – ") + SimpleField("MERGEFIELD Customer.Name") + "</w:p>", true);
 
             Dictionary<string, string> parts = Process(template, Orders());
 
-            Assert.Contains("Ada", parts["word/header1.xml"]);
+            Assert.Contains("Größe – ", parts["word/header1.xml"]);
+            Assert.Contains("Ada Übel", parts["word/header1.xml"]);
             Assert.Contains("header1.xml", parts["word/_rels/document.xml.rels"]);
-        }
-
-        /// <summary>S6: header text outside ASCII is written as UTF-8.</summary>
-        [Fact]
-        public void Docx_HeaderKeepsNonAsciiText()
-        {
-            byte[] template = Package(Document("<w:p>" + Run("Body") + "</w:p>", true),
-                "<w:p>" + Run("Größe – ") + SimpleField("MERGEFIELD Customer.Name") + "</w:p>", false);
-
-            string header = Process(template, Orders())["word/header1.xml"];
-
-            Assert.Contains("Größe – ", header);
-            Assert.Contains("Ada Übel", header);
         }
     }
 }

@@ -26,13 +26,5 @@ namespace RalraRa.OfficeWriter.Tests
                 () => LicenseKeyValidator.Validate(key, LicenseKey.Product.WordWriterWindows, 8));
             Assert.StartsWith(reason, e.Message);
         }
-
-        [Fact]
-        public void MissingInstalledKeyIsTheGeneralCase()
-        {
-            RegistryLicenseReader reader = new RegistryLicenseReader("NoSuchProduct_WIN", 8);
-            LicenseKeyException e = Assert.Throws<LicenseKeyException>(() => reader.KeyString);
-            Assert.Contains("General license key exception", e.Message);
-        }
     }
 }

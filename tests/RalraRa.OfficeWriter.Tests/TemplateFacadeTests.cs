@@ -12,6 +12,7 @@ namespace RalraRa.OfficeWriter.Tests
         {
             var e = Assert.ThrowsAny<Exception>(() => new WordTemplate().Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData", "TemplateMerge.doc")));
             Assert.StartsWith(StringResource.LicenseException, e.Message);
+            Assert.Contains("General license key exception", e.Message);
         }
     }
 }

@@ -26,76 +26,12 @@ namespace RalraRa.OfficeWriter.WordWriter
 		}
 
 		/// <summary>
-		/// The licence key; without one the installed key is used.
-		/// </summary>
-		public string LicenseKey
-		{
-			get { return mLicenseKeyStr; }
-			set { mLicenseKeyStr = value; }
-		}
-
-		/// <summary>
 		/// NEXT fields move the data source to its next row.
 		/// </summary>
 		public bool EnableNEXTFields
 		{
 			get { return mPropertyBag.EnableNextFields; }
 			set { mPropertyBag.EnableNextFields = value; }
-		}
-
-		/// <summary>
-		/// Merge fields stay fields, with the value as their result.
-		/// </summary>
-		public bool PreserveMergeFields
-		{
-			get { return mPropertyBag.PreserveFields; }
-			set { mPropertyBag.PreserveFields = value; }
-		}
-
-		/// <summary>
-		/// IF fields are evaluated with the merged values.
-		/// </summary>
-		public bool UpdateIfFields
-		{
-			get { return mPropertyBag.UpdateIfFields; }
-			set { mPropertyBag.UpdateIfFields = value; }
-		}
-
-		/// <summary>
-		/// Evaluated IF fields are replaced by their result text.
-		/// </summary>
-		public bool UnlinkIfFields
-		{
-			get { return mPropertyBag.UnlinkIfFields; }
-			set { mPropertyBag.UnlinkIfFields = value; }
-		}
-
-		/// <summary>
-		/// The culture of number and date formats.
-		/// </summary>
-		public System.Globalization.CultureInfo Locale
-		{
-			get { return mPropertyBag.CultureInfo; }
-			set { mPropertyBag.CultureInfo = value; }
-		}
-
-		/// <summary>
-		/// The MIME type Save(HttpResponse, ...) sends.
-		/// </summary>
-		public string ContentType
-		{
-			get
-			{
-				if (mTemplate == null)
-					throw new SAException(StringResource.MustCallOpenBeforeSettingContentType);
-				return mTemplate.ContentType;
-			}
-			set
-			{
-				if (mTemplate == null)
-					throw new SAException(StringResource.MustCallOpenBeforeSettingContentType);
-				mTemplate.ContentType = value;
-			}
 		}
 
 		public void Open(string fileName)
@@ -133,39 +69,15 @@ namespace RalraRa.OfficeWriter.WordWriter
 			setDataSource(dataSourceName, new RowWrapper(values, columnNames));
 		}
 
-		public void SetDataSource(DataTable table, string dataSourceName)
-		{
-			setDataSource(dataSourceName, new DataSourceWrapper(table));
-		}
-
-		public void SetDataSource(IDataReader reader, string dataSourceName)
-		{
-			setDataSource(dataSourceName, new IDataReaderWrapper(reader));
-		}
-
 		private void setDataSource(string dataSourceName, DataSource source)
 		{
 			mData.setDataSource(dataSourceName, source);
 			mDataSet = true;
 		}
 
-		/// <summary>
-		/// Repeats the bookmarked block once per row (at most maxRepeat times; -1 for all rows);
-		/// values[column, row] as in the product's other array sources.
-		/// </summary>
-		public void SetRepeatBlock(object[,] values, string[] columnNames, string bookmark, int maxRepeat)
-		{
-			setRepeatBlock(bookmark, maxRepeat, new ArrayWrapper(new RectArray2D(values, false), columnNames));
-		}
-
 		public void SetRepeatBlock(DataTable table, string bookmark, int maxRepeat)
 		{
 			setRepeatBlock(bookmark, maxRepeat, new DataSourceWrapper(table));
-		}
-
-		public void SetRepeatBlock(IDataReader reader, string bookmark, int maxRepeat)
-		{
-			setRepeatBlock(bookmark, maxRepeat, new IDataReaderWrapper(reader));
 		}
 
 		private void setRepeatBlock(string bookmark, int maxRepeat, DataSource source)
@@ -219,8 +131,8 @@ namespace RalraRa.OfficeWriter.WordWriter
 		}
 
 		/// <summary>
-		/// The key the caller set, or else the installed one, must be valid for this product; the
-		/// property bag keeps it for the engines.
+		/// The installed key must be valid for this product; the property bag keeps it for the
+		/// engines.
 		/// </summary>
 		private void checkLicenseKey()
 		{

@@ -307,7 +307,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 						// a message listing the available sources.
 						if (datasource == null && !fieldNameParser.Optional)
 						{
-							throw new SAException(StringResource.NoDatasourceForMergeFieldException + fieldNameParser.OriginalText + "'; Parsed to have Data Source " + (fieldNameParser.OrdinalDataSource ? "Number:" + fieldNameParser.DataSourceNumber : "Name:" + fieldNameParser.DataSourceName) +"; From Data Sources: [" + data.DataSources() + "] and Repeat Blocks: [" + data.RepeatBlocks() + "]" + (data.DefaultDataSource == null ? "There is no default data source" : "The default dota source is " + data.DefaultDataSourceName));
+							throw new SAException(StringResource.NoDatasourceForMergeFieldException + fieldNameParser.OriginalText + "'; Parsed to have Data Source " + (fieldNameParser.OrdinalDataSource ? "Number:" + fieldNameParser.DataSourceNumber : "Name:" + fieldNameParser.DataSourceName) +"; From Data Sources: [" + data.DataSources() + "] and Repeat Blocks: [" + data.RepeatBlocks() + "]" + (data.DefaultDataSource == null ? "There is no default data source" : "The default data source is " + data.DefaultDataSourceName));
 						}
 
 						var marker = new XmlMergeFieldMarker((MergeFieldNameParser)fieldNameParser);
