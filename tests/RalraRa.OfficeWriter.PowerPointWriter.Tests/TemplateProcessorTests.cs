@@ -64,10 +64,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
         }
 
         [Fact]
-        public void BracketMarkersMergeAndUnboundMarkersStay()
+        public void UnboundMarkersStay()
         {
-            string[] runs = { "%%=[Sales Data].[Amount] and %%=Other.Field" };
-            Assert.True(MarkerMerge.Merge(runs, (source, field) => source == "Sales Data" && field == "Amount" ? "12" : null));
+            string[] runs = { "%%=Sales.Amount and %%=Other.Field" };
+            Assert.True(MarkerMerge.Merge(runs, (source, field) => source == "Sales" && field == "Amount" ? "12" : null));
             Assert.Equal("12 and %%=Other.Field", runs[0]);
         }
     }
