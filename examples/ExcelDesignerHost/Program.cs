@@ -35,6 +35,9 @@ static class Program
         User.Answer("Microsoft Query", "Return", "Driver={SQLite3};Database=shop.db", "SELECT Region, Amount AS Total FROM Sales");
         Step(window, excel, "Add a data set", "btnAddQuery");
         Console.WriteLine("  menu: " + Menu(window, "mnuDataMarkers"));
+        User.Answer("Microsoft Query", "Return", "SELECT Region, Amount AS Total, Year FROM Sales");
+        Step(window, excel, "Edit the data set", "mnuDataMarkers", "Sales", "Edit-0");
+        Console.WriteLine("  menu: " + Menu(window, "mnuDataMarkers"));
         addIn.Application.Cells[1, 1].Select();
         Step(window, excel, "Insert one data marker into A1", "mnuDataMarkers", "Sales", "Field-0-0");
         addIn.Application.Cells[2, 1].Select();
@@ -69,6 +72,16 @@ static class Program
         Step(window, excel, "Open from the report server", "btnOpenFromServer");
         Wait(() => addIn.RdlFile != null);
         Console.WriteLine(Show(excel));
+        User.Answer("Delete data set Sales?", "Yes");
+        Step(window, excel, "Delete the data set", "mnuDataMarkers", "Sales", "Delete-0");
+        Console.WriteLine("  data sets: " + addIn.RdlFile.DataSources.Count);
+        string import = Path.Combine(Path.GetTempPath(), "ExcelHostImport.xlsx");
+        Excel.Workbook other = excel.Workbooks.Add();
+        other.Worksheets[1].Cells[1, 1].Value2 = "Imported";
+        other.SaveAs(import);
+        other.Close(false);
+        User.Answer("Select the existing template to import", "Open", import);
+        Step(window, excel, "Import a workbook as the report's template", "btnImportRDL");
         User.Answer("About", "OK");
         Step(window, excel, "About", "HelpMenu", "btnAbout");
         Step(window, excel, "Help", "HelpMenu", "btnHelp");

@@ -87,8 +87,16 @@ static class Program
         Step(window, word, "Open from the report server", "btnOpenFromServer");
         Wait(() => addIn.RdlFile != null);
         Console.WriteLine(Show(word));
+        string import = Path.Combine(Path.GetTempPath(), "WordHostImport.docx");
+        Word.Document other = word.Documents.Add();
+        other.Range().Text = "Imported letter";
+        other.SaveAs2(import);
+        other.Close();
+        User.Answer("Select the existing template to import", "Open", import);
+        Step(window, word, "Import a document as the report's template", "btnImportRDL");
         User.Answer("About", "OK");
         Step(window, word, "About", "HelpMenu", "btnAbout");
+        Step(window, word, "Help", "HelpMenu", "btnHelp");
         window.Close();
     }
 

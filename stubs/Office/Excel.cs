@@ -80,7 +80,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Workbooks : IEnumerable
+    public class Workbooks
     {
         private readonly Application application;
         private readonly List<Workbook> list = new List<Workbook>();
@@ -118,8 +118,6 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         internal void Remove(Workbook wb) { list.Remove(wb); }
-
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public class Workbook
@@ -160,8 +158,6 @@ namespace Microsoft.Office.Interop.Excel
                 Application.Activate(Application.Workbooks[Application.Workbooks.Count]);
         }
 
-        public void Save() { SaveAs(FullName); }
-
         public void SaveAs(object Filename, object FileFormat = null)
         {
             if (FileFormat != null) this.FileFormat = (XlFileFormat)FileFormat;
@@ -170,8 +166,6 @@ namespace Microsoft.Office.Interop.Excel
             Name = Path.GetFileName(FullName);
             Saved = true;
         }
-
-        public void SaveCopyAs(object Filename) { File.WriteAllBytes((string)Filename, ToBytes()); }
 
         private byte[] ToBytes()
         {
@@ -237,7 +231,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Sheets : IEnumerable
+    public class Sheets
     {
         private readonly Workbook workbook;
         private readonly List<Worksheet> list = new List<Worksheet>();
@@ -258,8 +252,6 @@ namespace Microsoft.Office.Interop.Excel
             if (workbook.ActiveSheet == null) workbook.ActiveSheet = sheet;
             return sheet;
         }
-
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public class Worksheet

@@ -34,7 +34,6 @@ namespace Microsoft.Office.Interop.Word
         public Document ActiveDocument { get; internal set; }
         public Selection Selection { get { return ActiveDocument == null ? null : ActiveDocument.Selection; } }
         public WdAlertLevel DisplayAlerts { get; set; }
-        public string StatusBar { get; set; }
 
         public event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
         public event ApplicationEvents4_WindowActivateEventHandler WindowActivate;
@@ -64,11 +63,10 @@ namespace Microsoft.Office.Interop.Word
 
     public class Window
     {
-        internal Window(Document document) { Document = document; }
-        public Document Document { get; private set; }
+        internal Window() { }
     }
 
-    public class Documents : IEnumerable
+    public class Documents
     {
         private readonly Application application;
         private readonly List<Document> list = new List<Document>();
@@ -105,8 +103,6 @@ namespace Microsoft.Office.Interop.Word
         }
 
         internal void Remove(Document doc) { list.Remove(doc); }
-
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public interface _Document
@@ -129,7 +125,7 @@ namespace Microsoft.Office.Interop.Word
             Application = application;
             Name = name;
             FullName = fullName ?? name;
-            Window = new Window(this);
+            Window = new Window();
             Selection = new Selection(this);
             SaveFormat = (int)WdSaveFormat.wdFormatXMLDocument;
         }
@@ -330,10 +326,6 @@ namespace Microsoft.Office.Interop.Word
             get { return range.Document.FieldList.Where(f => f.Start >= range.Start && f.End <= range.End).OrderBy(f => f.Start); }
         }
 
-        public int Count { get { return Inside.Count(); } }
-
-        public Field this[int Index] { get { return Inside.ElementAt(Index - 1); } }
-
         /// <summary>Puts a merge field (shown as «Text») in place of the range; the selection moves after it.</summary>
         public Field Add(Range Range, object Type = null, object Text = null, object PreserveFormatting = null)
         {
@@ -379,8 +371,6 @@ namespace Microsoft.Office.Interop.Word
         {
             get { return range.Document.BookmarkList.Where(b => b.Start >= range.Start && b.End <= range.End); }
         }
-
-        public int Count { get { return Inside.Count(); } }
 
         public Bookmark this[object Index]
         {

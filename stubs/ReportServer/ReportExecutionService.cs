@@ -17,20 +17,11 @@ namespace RalraRa.DesignerShared.executionService
 
     public class Warning
     {
-        public string Code { get; set; }
-        public string Message { get; set; }
     }
 
     public class ExecutionInfo
     {
-        public string ExecutionID { get; set; }
         public string ReportPath { get; set; }
-        public ParameterValue[] Parameters { get; set; }
-    }
-
-    public class ExecutionHeader
-    {
-        public string ExecutionID { get; set; }
     }
 
     public class ReportExecutionService
@@ -44,20 +35,16 @@ namespace RalraRa.DesignerShared.executionService
 
         public string Url { get; set; }
 
-        public ExecutionHeader ExecutionHeaderValue { get; set; }
-
         public ExecutionInfo LoadReport(string Report, string HistoryID)
         {
             ReportFolder.FileOf(Report);
-            _execution = new ExecutionInfo { ExecutionID = Guid.NewGuid().ToString("N"), ReportPath = Report, Parameters = new ParameterValue[0] };
-            ExecutionHeaderValue = new ExecutionHeader { ExecutionID = _execution.ExecutionID };
+            _execution = new ExecutionInfo { ReportPath = Report };
             return _execution;
         }
 
         public ExecutionInfo SetExecutionParameters(ParameterValue[] Parameters, string ParameterLanguage)
         {
-            Loaded().Parameters = Parameters ?? new ParameterValue[0];
-            return _execution;
+            return Loaded();
         }
 
         public byte[] Render(string Format, string DeviceInfo, out string Extension, out string MimeType, out string Encoding, out Warning[] Warnings, out string[] StreamIds)

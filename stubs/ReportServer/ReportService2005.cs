@@ -24,13 +24,10 @@ namespace RalraRa.DesignerShared.ssrsService
 
     public class Property
     {
-        public string Name { get; set; }
-        public string Value { get; set; }
     }
 
     public class Warning
     {
-        public string Code { get; set; }
         public string Message { get; set; }
     }
 
@@ -49,9 +46,6 @@ namespace RalraRa.DesignerShared.ssrsService
 
     public class DataSourceCredentials
     {
-        public string DataSourceName { get; set; }
-        public string UserName { get; set; }
-        public string Password { get; set; }
     }
 
     public class ReportParameter

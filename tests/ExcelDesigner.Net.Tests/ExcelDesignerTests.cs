@@ -65,6 +65,34 @@ namespace ExcelDesigner.Net.Tests
         }
 
         [Fact]
+        public void Import_TakesTheWorkbookAsANewReportsTemplate()
+        {
+            string book = Path.Combine(folder, "Template.xlsx");
+            Excel.Workbook other = excel.Workbooks.Add();
+            other.Worksheets[1].Cells[1, 1].Value2 = "Imported";
+            other.SaveAs(book);
+            other.Close(false);
+            user.Answer("Select the existing template to import", "Open", book);
+            ribbon.Click("btnImportRDL");
+            Assert.NotNull(main.RdlFile);
+            Assert.Equal("Imported", main.Workbook.Worksheets[1].Cells[1, 1].Value2);
+            Assert.True(ribbon.Enabled("btnAddQuery"));
+        }
+
+        [Fact]
+        public void ReportProperties_WritesAuthorAndDescription_AboutShowsItsDialog()
+        {
+            ribbon.Click("btnNewRdl");
+            user.Answer("Report Properties", "OK", "Ann", "Sales by region");
+            ribbon.Click("btnReportProperties");
+            Assert.Equal(new[] { "Ann", "Sales by region" }, new[] { main.RdlFile.Author, main.RdlFile.Description });
+            Assert.False(main.Workbook.Saved);
+
+            user.Answer("About", "OK");
+            ribbon.Click("btnAbout");
+        }
+
+        [Fact]
         public void DataMarkers_OneIntoTheActiveCell_AllAcrossTheRowUpToTheLastColumn()
         {
             NewReportWithDataSet();
@@ -99,7 +127,7 @@ namespace ExcelDesigner.Net.Tests
             DataSource orders = main.RdlFile.DataSources.Single();
             Assert.Equal("Orders", orders.Name);
             Assert.Equal(new[] { "Customer", "Sum" }, orders.Fields.Select(f => f.Name));
-            Assert.Equal("Shop", main.RdlFile.Connections.Single().Name);
+            Assert.Equal(new[] { "Shop", "Driver={SQLite3};Database=shop.db" }, new[] { main.RdlFile.Connections.Single().Name, main.RdlFile.Connections.Single().ConnectString });
             Assert.False(main.Workbook.Saved);
 
             ribbon.Menu("mnuDataMarkers");

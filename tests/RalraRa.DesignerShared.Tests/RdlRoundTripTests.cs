@@ -136,6 +136,7 @@ namespace RalraRa.DesignerShared.Tests
 
             var e = Assert.Throws<XmlException>(() => RdlBaseFile.LoadRdlFile("odd.rdl", bytes));
             Assert.Equal("This file is not a properly formed RDL file.", e.Message);
+            Assert.Throws<XmlException>(() => RdlBaseFile.LoadRdlFile("plain.rdl", Encoding.UTF8.GetBytes("<Report><Body /></Report>")));
         }
 
         [Fact]

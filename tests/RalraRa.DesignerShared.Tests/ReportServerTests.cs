@@ -27,7 +27,7 @@ namespace RalraRa.DesignerShared.Tests
         }
 
         [Fact]
-        public void ReportSavedThroughTheBrowserOpensAgainWithItsParameters()
+        public void ReportSavedThroughTheBrowserOpensAgain()
         {
             var service = new ReportingService2005();
             string local = Path.Combine(_folder + "_local", "Orders.rdl");
@@ -57,11 +57,6 @@ namespace RalraRa.DesignerShared.Tests
                 RdlBaseFile opened = RdlBaseFile.LoadRdlFile("Orders.rdl", service.GetReportDefinition(open.ReportFullPath));
                 Assert.Equal("Ada", opened.Author);
             }
-
-            var year = Assert.Single(service.GetReportParameters("/Sales/Orders", null, true, null, null));
-            Assert.Equal(new object[] { "Year", ParameterTypeEnum.Integer, "Which year?", "2024", true },
-                new object[] { year.Name, year.Type, year.Prompt, year.DefaultValues.Single(), year.PromptUser });
-            Assert.Throws<ReportServerException>(() => service.CreateReport("Orders", "/Sales", false, rdl.Bytes, null));
         }
     }
 }

@@ -70,6 +70,34 @@ namespace WordDesigner.Net.Tests
         }
 
         [Fact]
+        public void Import_TakesTheDocumentAsANewReportsTemplate()
+        {
+            string letter = Path.Combine(folder, "Letter.docx");
+            Word.Document other = word.Documents.Add();
+            other.Range().Text = "Imported letter";
+            other.SaveAs2(letter);
+            other.Close();
+            user.Answer("Select the existing template to import", "Open", letter);
+            ribbon.Click("btnImportRDL");
+            Assert.NotNull(main.RdlFile);
+            Assert.Equal("Imported letter", main.Document.Content.Text);
+            Assert.True(ribbon.Enabled("btnSaveToDisk"));
+        }
+
+        [Fact]
+        public void ReportProperties_WritesAuthorAndDescription_AboutShowsItsDialog()
+        {
+            OpenOrdersReport();
+            user.Answer("Report Properties", "OK", "Ann", "Orders letter");
+            ribbon.Click("btnReportProperties");
+            Assert.Equal(new[] { "Ann", "Orders letter" }, new[] { main.RdlFile.Author, main.RdlFile.Description });
+            Assert.False(main.Document.Saved);
+
+            user.Answer("About", "OK");
+            ribbon.Click("btnAbout");
+        }
+
+        [Fact]
         public void InsertMergeField_PutsTheDataSetFieldAtTheSelection()
         {
             OpenOrdersReport();

@@ -860,7 +860,7 @@ namespace RalraRa.DesignerShared.Rdl
       {
          var reportNodes = doc.GetElementsByTagName(XmlTags.Tags.Report);
 
-         if (reportNodes.Count < 1 || reportNodes[0].Attributes == null)
+         if (reportNodes.Count < 1 || reportNodes[0].Attributes == null || reportNodes[0].Attributes[XmlTags.Attributes.XmlNamespace] == null)
            throw new XmlException("This file is not a properly formed RDL file.");
 
          // The namespace string picks the schema class; any other namespace, or a missing xmlns,
