@@ -102,11 +102,6 @@ namespace RalraRa.DesignerShared.Forms
         /// <summary>Save mode: the folder to save the report in.</summary>
         public string ReportPath { get; private set; }
 
-        internal string Folder
-        {
-            get { return _folder; }
-        }
-
         internal ListView.ListViewItemCollection Items
         {
             get { return _items.Items; }
