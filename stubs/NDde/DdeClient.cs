@@ -71,9 +71,6 @@ namespace NDde.Client
                         _sql = "";
                     }
                     break;
-                case "Exit":
-                    Disconnect();
-                    break;
                 default:
                     throw new DdeException("The command \"" + command + "\" is not known.");
             }
@@ -114,8 +111,6 @@ namespace NDde.Client
                     return _sql;
                 case "ColumnTitles":
                     return string.Join("\t", ColumnTitles(_sql));
-                case "ParameterNames2":
-                    return "";
                 default:
                     throw new DdeException("The item \"" + item + "\" is not known.");
             }

@@ -1,8 +1,7 @@
 // Stands in for the report server's catalog store: the server keeps each report as an .rdl file
-// under one folder. The folder is named by the appSetting "ReportServerFolder", else by the
-// environment variable REPORT_SERVER_FOLDER, else it is "ReportServer" under the temp folder.
+// under one folder. The folder is named by the environment variable REPORT_SERVER_FOLDER, else it
+// is "ReportServer" under the temp folder.
 using System;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -17,9 +16,7 @@ namespace RalraRa.DesignerShared
         {
             get
             {
-                string root = ConfigurationManager.AppSettings["ReportServerFolder"];
-                if (string.IsNullOrEmpty(root))
-                    root = Environment.GetEnvironmentVariable("REPORT_SERVER_FOLDER");
+                string root = Environment.GetEnvironmentVariable("REPORT_SERVER_FOLDER");
                 if (string.IsNullOrEmpty(root))
                     root = Path.Combine(Path.GetTempPath(), "ReportServer");
                 Directory.CreateDirectory(root);
