@@ -201,7 +201,7 @@ namespace RalraRa.DesignerShared
                 // reset the current unsaved changes.
                 DesignerMain.RdlFile.SavedWithDesignerDialog = false;
 
-                DesignerMain.IsPreviewing = isPreview;
+                DesignerMain.IsPreviewing = isPreview && dlg.DialogResult == DialogResult.OK;
             }
         }
 

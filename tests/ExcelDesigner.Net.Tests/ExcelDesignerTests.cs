@@ -211,10 +211,16 @@ namespace ExcelDesigner.Net.Tests
         }
 
         [Fact]
-        public void Preview_WhenTheSaveToDiskIsCancelled_LeavesPreviewMode()
+        public void Preview_WhenTheSaveToDiskOrToServerIsCancelled_LeavesPreviewMode()
         {
             NewReportWithDataSet();
             user.Answer("Save Excel Template File", "Cancel");
+            ribbon.Click("btnShowPreview");
+            Assert.False(main.IsPreviewing);
+            Assert.True(ribbon.Enabled("btnSaveToDisk"));
+
+            user.Answer("Save Excel Template File", "Save", Path.Combine(folder, "Sales.rdl"));
+            user.Answer("Save Report to Server", "Cancel");
             ribbon.Click("btnShowPreview");
             Assert.False(main.IsPreviewing);
             Assert.True(ribbon.Enabled("btnSaveToDisk"));

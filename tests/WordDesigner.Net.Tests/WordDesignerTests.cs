@@ -196,6 +196,10 @@ namespace WordDesigner.Net.Tests
         {
             OpenOrdersReport();
             word.Selection.TypeText("Hello");
+            user.Answer("Save Report to Server", "Cancel");
+            ribbon.Click("btnShowPreview");
+            Assert.False(main.IsPreviewing);
+
             user.Answer("Save Report to Server", "Save", "Letter");
             ribbon.Click("btnShowPreview");
             user.Wait(() => main.PreviewDocument != null);

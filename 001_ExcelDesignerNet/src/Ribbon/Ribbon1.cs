@@ -632,8 +632,8 @@ namespace ExcelDesigner.Net.Ribbon
                 }
                 ExcelMain.RdlFile.SavedWithDesignerDialog = false;
                 // This restores the caller's preview state. A plain server save passes false,
-                // which clears preview mode.
-                ExcelMain.IsPreviewing = isPreview;
+                // which clears preview mode, as does a cancelled dialog.
+                ExcelMain.IsPreviewing = isPreview && serverBrowser.DialogResult == DialogResult.OK;
             }
         }
 
