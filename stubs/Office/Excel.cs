@@ -90,7 +90,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public int Count { get { return list.Count; } }
 
-        public Workbook this[object Index]
+        internal Workbook this[object Index]
         {
             get { return Index is string ? list.First(w => w.Name == (string)Index) : list[Convert.ToInt32(Index) - 1]; }
         }
@@ -136,16 +136,16 @@ namespace Microsoft.Office.Interop.Excel
             FileFormat = XlFileFormat.xlOpenXMLWorkbook;
         }
 
-        public Application Application { get; private set; }
+        internal Application Application { get; private set; }
         public string Name { get; private set; }
-        public string FullName { get; private set; }
+        internal string FullName { get; private set; }
         public bool Saved { get; set; }
         public bool HasVBProject { get; private set; }
         public XlFileFormat FileFormat { get; private set; }
         public Sheets Worksheets { get; private set; }
         public Worksheet ActiveSheet { get; internal set; }
 
-        public void Activate() { Application.Activate(this); }
+        internal void Activate() { Application.Activate(this); }
 
         public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
         {
@@ -266,8 +266,8 @@ namespace Microsoft.Office.Interop.Excel
             ActiveCell = new Range(this, 1, 1, 1, 1);
         }
 
-        public Workbook Parent { get; private set; }
-        public string Name { get; set; }
+        internal Workbook Parent { get; private set; }
+        internal string Name { get; set; }
         public Range ActiveCell { get; internal set; }
         public Range Cells { get { return new Range(this, 1, 1, MaxRows, MaxColumns); } }
         public Range Columns { get { return new Range(this, 1, 1, MaxRows, MaxColumns, true); } }

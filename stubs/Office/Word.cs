@@ -130,13 +130,13 @@ namespace Microsoft.Office.Interop.Word
             SaveFormat = (int)WdSaveFormat.wdFormatXMLDocument;
         }
 
-        public Application Application { get; private set; }
+        internal Application Application { get; private set; }
         public string Name { get; private set; }
-        public string FullName { get; private set; }
+        internal string FullName { get; private set; }
         public bool Saved { get; set; }
         public bool HasVBProject { get; private set; }
         public int SaveFormat { get; private set; }
-        public Window Window { get; private set; }
+        internal Window Window { get; private set; }
         internal Selection Selection { get; private set; }
         public Range Content { get { return new Range(this, 0, Chars.Length); } }
         public Fields Fields { get { return Content.Fields; } }
@@ -295,7 +295,7 @@ namespace Microsoft.Office.Interop.Word
             this.fixedText = fixedText;
         }
 
-        public Document Document { get; private set; }
+        internal Document Document { get; private set; }
         public int Start { get; private set; }
         public int End { get; private set; }
 
@@ -409,7 +409,7 @@ namespace Microsoft.Office.Interop.Word
         public string Name { get; private set; }
         public int Start { get; internal set; }
         public int End { get; internal set; }
-        public Range Range { get { return new Range(document, Start, End); } }
+        internal Range Range { get { return new Range(document, Start, End); } }
 
         public void Select() { Range.Select(); }
 
