@@ -80,7 +80,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Workbooks : IEnumerable
+    public class Workbooks
     {
         private readonly Application application;
         private readonly List<Workbook> list = new List<Workbook>();
@@ -90,7 +90,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public int Count { get { return list.Count; } }
 
-        public Workbook this[object Index]
+        internal Workbook this[object Index]
         {
             get { return Index is string ? list.First(w => w.Name == (string)Index) : list[Convert.ToInt32(Index) - 1]; }
         }
@@ -118,8 +118,6 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         internal void Remove(Workbook wb) { list.Remove(wb); }
-
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public class Workbook
@@ -138,16 +136,16 @@ namespace Microsoft.Office.Interop.Excel
             FileFormat = XlFileFormat.xlOpenXMLWorkbook;
         }
 
-        public Application Application { get; private set; }
+        internal Application Application { get; private set; }
         public string Name { get; private set; }
-        public string FullName { get; private set; }
+        internal string FullName { get; private set; }
         public bool Saved { get; set; }
         public bool HasVBProject { get; private set; }
         public XlFileFormat FileFormat { get; private set; }
         public Sheets Worksheets { get; private set; }
         public Worksheet ActiveSheet { get; internal set; }
 
-        public void Activate() { Application.Activate(this); }
+        internal void Activate() { Application.Activate(this); }
 
         public void Close(object SaveChanges = null, object Filename = null, object RouteWorkbook = null)
         {
@@ -160,8 +158,6 @@ namespace Microsoft.Office.Interop.Excel
                 Application.Activate(Application.Workbooks[Application.Workbooks.Count]);
         }
 
-        public void Save() { SaveAs(FullName); }
-
         public void SaveAs(object Filename, object FileFormat = null)
         {
             if (FileFormat != null) this.FileFormat = (XlFileFormat)FileFormat;
@@ -170,8 +166,6 @@ namespace Microsoft.Office.Interop.Excel
             Name = Path.GetFileName(FullName);
             Saved = true;
         }
-
-        public void SaveCopyAs(object Filename) { File.WriteAllBytes((string)Filename, ToBytes()); }
 
         private byte[] ToBytes()
         {
@@ -237,7 +231,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Sheets : IEnumerable
+    public class Sheets
     {
         private readonly Workbook workbook;
         private readonly List<Worksheet> list = new List<Worksheet>();
@@ -258,8 +252,6 @@ namespace Microsoft.Office.Interop.Excel
             if (workbook.ActiveSheet == null) workbook.ActiveSheet = sheet;
             return sheet;
         }
-
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public class Worksheet
@@ -274,8 +266,8 @@ namespace Microsoft.Office.Interop.Excel
             ActiveCell = new Range(this, 1, 1, 1, 1);
         }
 
-        public Workbook Parent { get; private set; }
-        public string Name { get; set; }
+        internal Workbook Parent { get; private set; }
+        internal string Name { get; set; }
         public Range ActiveCell { get; internal set; }
         public Range Cells { get { return new Range(this, 1, 1, MaxRows, MaxColumns); } }
         public Range Columns { get { return new Range(this, 1, 1, MaxRows, MaxColumns, true); } }

@@ -34,7 +34,6 @@ namespace Microsoft.Office.Interop.Word
         public Document ActiveDocument { get; internal set; }
         public Selection Selection { get { return ActiveDocument == null ? null : ActiveDocument.Selection; } }
         public WdAlertLevel DisplayAlerts { get; set; }
-        public string StatusBar { get; set; }
 
         public event ApplicationEvents4_DocumentBeforeCloseEventHandler DocumentBeforeClose;
         public event ApplicationEvents4_WindowActivateEventHandler WindowActivate;
@@ -64,11 +63,10 @@ namespace Microsoft.Office.Interop.Word
 
     public class Window
     {
-        internal Window(Document document) { Document = document; }
-        public Document Document { get; private set; }
+        internal Window() { }
     }
 
-    public class Documents : IEnumerable
+    public class Documents
     {
         private readonly Application application;
         private readonly List<Document> list = new List<Document>();
@@ -105,8 +103,6 @@ namespace Microsoft.Office.Interop.Word
         }
 
         internal void Remove(Document doc) { list.Remove(doc); }
-
-        public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public interface _Document
@@ -129,18 +125,18 @@ namespace Microsoft.Office.Interop.Word
             Application = application;
             Name = name;
             FullName = fullName ?? name;
-            Window = new Window(this);
+            Window = new Window();
             Selection = new Selection(this);
             SaveFormat = (int)WdSaveFormat.wdFormatXMLDocument;
         }
 
-        public Application Application { get; private set; }
+        internal Application Application { get; private set; }
         public string Name { get; private set; }
-        public string FullName { get; private set; }
+        internal string FullName { get; private set; }
         public bool Saved { get; set; }
         public bool HasVBProject { get; private set; }
         public int SaveFormat { get; private set; }
-        public Window Window { get; private set; }
+        internal Window Window { get; private set; }
         internal Selection Selection { get; private set; }
         public Range Content { get { return new Range(this, 0, Chars.Length); } }
         public Fields Fields { get { return Content.Fields; } }
@@ -299,7 +295,7 @@ namespace Microsoft.Office.Interop.Word
             this.fixedText = fixedText;
         }
 
-        public Document Document { get; private set; }
+        internal Document Document { get; private set; }
         public int Start { get; private set; }
         public int End { get; private set; }
 
@@ -329,10 +325,6 @@ namespace Microsoft.Office.Interop.Word
         {
             get { return range.Document.FieldList.Where(f => f.Start >= range.Start && f.End <= range.End).OrderBy(f => f.Start); }
         }
-
-        public int Count { get { return Inside.Count(); } }
-
-        public Field this[int Index] { get { return Inside.ElementAt(Index - 1); } }
 
         /// <summary>Puts a merge field (shown as «Text») in place of the range; the selection moves after it.</summary>
         public Field Add(Range Range, object Type = null, object Text = null, object PreserveFormatting = null)
@@ -380,8 +372,6 @@ namespace Microsoft.Office.Interop.Word
             get { return range.Document.BookmarkList.Where(b => b.Start >= range.Start && b.End <= range.End); }
         }
 
-        public int Count { get { return Inside.Count(); } }
-
         public Bookmark this[object Index]
         {
             get { return Index is string ? Inside.First(b => b.Name == (string)Index) : Inside.ElementAt(Convert.ToInt32(Index) - 1); }
@@ -419,7 +409,7 @@ namespace Microsoft.Office.Interop.Word
         public string Name { get; private set; }
         public int Start { get; internal set; }
         public int End { get; internal set; }
-        public Range Range { get { return new Range(document, Start, End); } }
+        internal Range Range { get { return new Range(document, Start, End); } }
 
         public void Select() { Range.Select(); }
 
