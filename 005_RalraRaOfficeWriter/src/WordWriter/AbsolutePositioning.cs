@@ -52,9 +52,5 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             mModel = aModel;
         }
-        internal AbsolutePositioningModel Model
-        {
-            get { return mModel; }
-        }
     }
 }

@@ -15,20 +15,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly Edge BottomLeft = new Edge("BottomLeft", 6);
             public static readonly Edge Bottom = new Edge("Bottom", 7);
             public static readonly Edge BottomRight = new Edge("BottomRight", 8);
-            private static readonly Edge[] sValues = { TopLeft, Top, TopRight, Left, None, Right, BottomLeft, Bottom, BottomRight };
             private readonly string mName;
             private readonly int mValue;
             private Edge(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static Edge findByValue(int aValue)
-            {
-                foreach (Edge item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
         }
         /// <summary>Called once for each cell.</summary>
         public abstract void FormatCell(TableCell aCell, int aRow, int aColumn, Edge aEdge);

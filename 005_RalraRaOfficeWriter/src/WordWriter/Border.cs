@@ -14,20 +14,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly Location Vertical = new Location("Vertical", 5);
             public static readonly Location Between = new Location("Between", 6);
             public static readonly Location Bar = new Location("Bar", 7);
-            private static readonly Location[] sValues = { Top, Bottom, Left, Right, Horizontal, Vertical, Between, Bar };
             private readonly string mName;
             private readonly int mValue;
             private Location(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static Location findByValue(int aValue)
-            {
-                foreach (Location item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
         }
 
         /// <summary>Values of LineStyle.</summary>
@@ -65,10 +55,6 @@ namespace RalraRa.OfficeWriter.WordWriter
         internal Border(BorderCode aModel)
         {
             mModel = aModel;
-        }
-        internal BorderCode Model
-        {
-            get { return mModel; }
         }
     }
 }

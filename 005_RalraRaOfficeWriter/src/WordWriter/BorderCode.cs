@@ -7,7 +7,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 	/// <summary>
 	/// Base for a border in the 4-byte older and the 8-byte newer binary layout.
 	/// </summary>
-	internal abstract class BorderCode: ICloneable, IToDebugString
+	public abstract class BorderCode: ICloneable, IToDebugString
 	{
 		protected bool _suppressPadding;
 

@@ -21,7 +21,6 @@ namespace RalraRa.OfficeWriter.WordWriter
         public bool FStrike { get; set; }
         public bool FObj { get; set; }
         public bool FShadow { get; set; }
-        public bool FLowerCase { get; set; }
         public bool FData { get; set; }
         public bool FOle2 { get; set; }
         public bool FEmboss { get; set; }
@@ -29,14 +28,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         public bool FDStrike { get; set; }
         public bool FUsePgsuSettings { get; set; }
         public bool FHighlight { get; set; }
-        public bool FNavHighlight { get; set; }
-        public bool FChsDiff { get; set; }
-        public bool FMacChs { get; set; }
-        public bool FFtcAsciSym { get; set; }
-        public bool FPropRMark { get; set; }
-        public bool FDispFldRMark { get; set; }
         public bool FNoProof { get; set; }
-        public bool FSpecSymbol { get; set; }
         public bool FBoldBi { get; set; }
         public bool FItalicBi { get; set; }
         public bool FBiDi { get; set; }
@@ -60,24 +52,17 @@ namespace RalraRa.OfficeWriter.WordWriter
         public int IdctHint { get; set; }
         public int WCharScale { get; set; }
         public int FcPic { get; set; }
-        public int FcObj { get; set; }
-        public int LTagObj { get; set; }
         public int IbstRMark { get; set; }
         public int IbstRMarkDel { get; set; }
         public int Istd { get; set; }
         public int FtcSym { get; set; }
         public int XchSym { get; set; }
-        public int IdslRMReason { get; set; }
-        public int IdslReasonDel { get; set; }
         public int Ysr { get; set; }
-        public int ChYsr { get; set; }
-        public int Cpg { get; set; }
         public int HpsKern { get; set; }
         public int IcoHighlight { get; set; }
         public int Kcd { get; set; }
         public int IbstPropRMark { get; set; }
         public int SfxtText { get; set; }
-        public int IbstDispFldRMark { get; set; }
         public int CvUl { get; set; }
         public int PctCharWidth { get; set; }
         public short Hresi { get; set; }

@@ -5,7 +5,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// into a Word paragraph, and how they will be formatted.
     /// See WordDocument.ImportData for more details.
 	/// </summary>
-	internal sealed class DataImportPropertiesModel
+	public sealed class DataImportPropertiesModel
 	{
 		private bool _useColumnNames = true;
 

@@ -20,30 +20,18 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly BuiltInProperty Category = new BuiltInProperty("Category", -2147483646);
             public static readonly BuiltInProperty Manager = new BuiltInProperty("Manager", -2147483634);
             public static readonly BuiltInProperty Company = new BuiltInProperty("Company", -2147483633);
-            private static readonly BuiltInProperty[] sValues = { Title, Subject, Author, Keywords, Comments, Template, LastSavedBy, RevisionNumber, DateLastPrinted, DateCreated, DateLastSaved, Category, Manager, Company };
             private readonly string mName;
             private readonly int mValue;
             private BuiltInProperty(string aName, int aValue) { mName = aName; mValue = aValue; }
             /// <summary>The value stored in the file.</summary>
             public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static BuiltInProperty findByValue(int aValue)
-            {
-                foreach (BuiltInProperty item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
         }
 
         private readonly DocumentPropertiesModel mModel;
         internal DocumentProperties(DocumentPropertiesModel aModel)
         {
             mModel = aModel;
-        }
-        internal DocumentPropertiesModel Model
-        {
-            get { return mModel; }
         }
     }
 }

@@ -21,20 +21,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly Type InlineImage = new Type("InlineImage", 12);
             public static readonly Type Bookmark = new Type("Bookmark", 13);
             public static readonly Type HeaderFooter = new Type("HeaderFooter", 14);
-            private static readonly Type[] sValues = { Unspecified, Document, Section, Paragraph, CharacterRun, Table, TableCell, List, ListEntry, Field, MergeField, Hyperlink, InlineImage, Bookmark, HeaderFooter };
             private readonly string mName;
             private readonly int mValue;
             private Type(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static Type findByValue(int aValue)
-            {
-                foreach (Type item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
         }
 
         /// <summary>Kinds of break.</summary>
@@ -43,20 +33,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly BreakType Page = new BreakType("Page", 0);
             public static readonly BreakType Column = new BreakType("Column", 1);
             public static readonly BreakType TextWrap = new BreakType("TextWrap", 2);
-            private static readonly BreakType[] sValues = { Page, Column, TextWrap };
             private readonly string mName;
             private readonly int mValue;
             private BreakType(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static BreakType findByValue(int aValue)
-            {
-                foreach (BreakType item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
         }
 
         private readonly ElementModel mModel;
@@ -67,56 +47,6 @@ namespace RalraRa.OfficeWriter.WordWriter
         internal ElementModel Model
         {
             get { return mModel; }
-        }
-        /// <summary>The kind of this element.</summary>
-        public Type ElementType
-        {
-            get { return mModel.ElementType; }
-        }
-
-        /// <summary>The text of this element.</summary>
-        public string Text
-        {
-            get { return mModel.Text; }
-        }
-
-        /// <summary>The child elements of this element.</summary>
-        public Element[] Children
-        {
-            get { return Wrap(mModel.Children); }
-        }
-
-        /// <summary>The elements of one kind inside this element.</summary>
-        public Element[] GetElements(Type aType)
-        {
-            return Wrap(mModel.getElements(aType));
-        }
-
-        /// <summary>Inserts text at the end of this element.</summary>
-        public CharacterRun InsertTextAfter(string aText, bool aNewRun)
-        {
-            return new CharacterRun(mModel.insertTextAfter(aText, aNewRun));
-        }
-
-        /// <summary>Inserts text at the start of this element.</summary>
-        public CharacterRun InsertTextBefore(string aText, bool aNewRun)
-        {
-            return new CharacterRun(mModel.insertTextBefore(aText, aNewRun));
-        }
-
-        /// <summary>Deletes this element from its document.</summary>
-        public void DeleteElement()
-        {
-            mModel.deleteElement();
-        }
-
-        private static Element[] Wrap(ElementModel[] aModels)
-        {
-            if (aModels == null) return new Element[0];
-            Element[] result = new Element[aModels.Length];
-            for (int i = 0; i < aModels.Length; i++)
-                result[i] = aModels[i].Interface;
-            return result;
         }
     }
 }

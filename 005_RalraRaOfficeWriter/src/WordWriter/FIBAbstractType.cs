@@ -8,7 +8,6 @@ namespace RalraRa.OfficeWriter.WordWriter
     internal abstract class FIBAbstractType
     {
         private static readonly BitField fComplex = new BitField(0x0004);
-        private static readonly BitField fEncrypted = new BitField(0x0100);
         private static readonly BitField fWhichTblStm = new BitField(0x0200);
 
         private short field_1_wIdent;
@@ -83,11 +82,6 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             get { return fComplex.isSet(field_6_options); }
             set { field_6_options = (short) fComplex.setBoolean(field_6_options, value); }
-        }
-
-        public bool FEncrypted
-        {
-            get { return fEncrypted.isSet(field_6_options); }
         }
 
         public bool FWhichTblStm

@@ -16,18 +16,5 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             get { return ranges; }
         }
-
-        /// <summary>The character position of fc, or -1 when no piece holds it.</summary>
-        public int FcToCp(int fc)
-        {
-            foreach (TextRange range in ranges)
-            {
-                if (range.ContainsFc(fc))
-                {
-                    return range.FcToCp(fc);
-                }
-            }
-            return -1;
-        }
     }
 }

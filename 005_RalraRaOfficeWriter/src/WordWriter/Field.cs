@@ -20,8 +20,6 @@ namespace RalraRa.OfficeWriter.WordWriter
             private readonly string mName;
             private readonly int mValue;
             private FieldType(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
             /// <summary>The instance for a stored value, or null when none has it.</summary>
             public static FieldType findByValue(int aValue)

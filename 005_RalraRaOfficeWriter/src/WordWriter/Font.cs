@@ -110,9 +110,5 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             mModel = aModel;
         }
-        internal FontModel Model
-        {
-            get { return mModel; }
-        }
     }
 }

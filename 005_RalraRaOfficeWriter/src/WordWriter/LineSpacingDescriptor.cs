@@ -6,7 +6,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// <summary>
     /// Two 16-bit values taking 4 bytes. Equals and GetHashCode both use both values.
     /// </summary>
-    internal sealed class LineSpacingDescriptor : ICloneable
+    public sealed class LineSpacingDescriptor : ICloneable
     {
         public LineSpacingDescriptor()
         {

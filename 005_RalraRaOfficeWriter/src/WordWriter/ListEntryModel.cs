@@ -21,12 +21,6 @@ namespace RalraRa.OfficeWriter.WordWriter
             set { _list = value; }
         }
 
-        /// <summary>The list level (0 to 8) of this entry.</summary>
-        public int Level
-        {
-            get { return _props.Ilvl; }
-        }
-
         public override Element.Type ElementType
         {
             get { return Element.Type.ListEntry; }

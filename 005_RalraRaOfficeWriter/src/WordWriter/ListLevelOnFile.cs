@@ -53,24 +53,6 @@ namespace RalraRa.OfficeWriter.WordWriter
             get { return LVLF_SIZE + _grpprlPapx.Length + _grpprlChpx.Length + 2 + _numberText.Length * 2; }
         }
 
-        public int StartAt
-        {
-            get { return LittleEndian.getInt(_lvlf, 0); }
-            set { LittleEndian.putInt(_lvlf, 0, value); }
-        }
-
-        /// <summary>The number format (nfc): 0 decimal, 23 bullet, ...</summary>
-        public int NumberFormat
-        {
-            get { return _lvlf[4] & 0xff; }
-            set { _lvlf[4] = (sbyte) value; }
-        }
-
-        public string NumberText
-        {
-            get { return _numberText; }
-        }
-
         public sbyte[] toByteArray()
         {
             sbyte[] buf = new sbyte[Size];

@@ -13,11 +13,6 @@ namespace RalraRa.OfficeWriter.WordWriter
             mModel = aModel;
         }
 
-        internal WatermarkModel Model
-        {
-            get { return mModel; }
-        }
-
         public override Color Color { get { return mModel.Color; } }
         public override string FontName { get { return mModel.FontName; } }
         public override Stream Image { get { return mModel.Image; } }

@@ -14,8 +14,6 @@ namespace RalraRa.OfficeWriter.WordWriter
             private readonly string mName;
             private readonly int mValue;
             private Type(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
             /// <summary>The instance for a stored value, or null when none has it.</summary>
             public static Type findByValue(int aValue)
@@ -46,8 +44,6 @@ namespace RalraRa.OfficeWriter.WordWriter
             private readonly string mName;
             private readonly int mValue;
             private BuiltIn(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
             /// <summary>The instance for a stored value, or null when none has it.</summary>
             public static BuiltIn findByValue(int aValue)
@@ -62,10 +58,6 @@ namespace RalraRa.OfficeWriter.WordWriter
         internal NamedStyle(NamedStyleModel aModel)
         {
             mModel = aModel;
-        }
-        internal NamedStyleModel Model
-        {
-            get { return mModel; }
         }
     }
 }

@@ -6,7 +6,6 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// <summary>A date and time in the 32-bit DTTM form: minute, hour, day, month, year - 1900, weekday.</summary>
     internal sealed class POIDateAndTime : ICloneable
     {
-        public const int SIZE = 4;
         private int _dttm;
 
         public POIDateAndTime()
@@ -16,11 +15,6 @@ namespace RalraRa.OfficeWriter.WordWriter
         public POIDateAndTime(sbyte[] buf, int offset)
         {
             _dttm = LittleEndian.getInt(buf, offset);
-        }
-
-        public POIDateAndTime(DateTime date)
-        {
-            _dttm = date.Minute | (date.Hour << 6) | (date.Day << 11) | (date.Month << 16) | ((date.Year - 1900) << 20) | ((int) date.DayOfWeek << 29);
         }
 
         public void serialize(sbyte[] buf, int offset)

@@ -56,20 +56,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly SpacingRule Exactly = new SpacingRule("Exactly", 0);
             public static readonly SpacingRule AtLeast = new SpacingRule("AtLeast", 1);
             public static readonly SpacingRule Multiple = new SpacingRule("Multiple", 2);
-            private static readonly SpacingRule[] sValues = { Exactly, AtLeast, Multiple };
             private readonly string mName;
             private readonly int mValue;
             private SpacingRule(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static SpacingRule findByValue(int aValue)
-            {
-                foreach (SpacingRule item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
         }
 
         /// <summary>Values of IndentLocation.</summary>
@@ -78,20 +68,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly IndentLocation FirstLine = new IndentLocation("FirstLine", 0);
             public static readonly IndentLocation Left = new IndentLocation("Left", 1);
             public static readonly IndentLocation Right = new IndentLocation("Right", 2);
-            private static readonly IndentLocation[] sValues = { FirstLine, Left, Right };
             private readonly string mName;
             private readonly int mValue;
             private IndentLocation(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static IndentLocation findByValue(int aValue)
-            {
-                foreach (IndentLocation item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
         }
 
         private readonly ParagraphFormattingModel mModel;

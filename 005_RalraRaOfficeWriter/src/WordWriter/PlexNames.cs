@@ -13,7 +13,6 @@ namespace RalraRa.OfficeWriter.WordWriter
         public static readonly PlexNames PLCFANDTXT = new PlexNames(5);
         public static readonly PlexNames PLCFSED = new PlexNames(6);
         public static readonly PlexNames STTBGLSY = new PlexNames(9);
-        public static readonly PlexNames PLCFGLSY = new PlexNames(10);
         public static readonly PlexNames PLCFHDD = new PlexNames(11);
         public static readonly PlexNames PLCFBTECHPX = new PlexNames(12);
         public static readonly PlexNames PLCFBTEPAPX = new PlexNames(13);

@@ -54,11 +54,6 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         private int mCount;
 
-        public int SubDocType
-        {
-            get { return _subDocType; }
-        }
-
         /// <summary>Number of nodes.</summary>
         public int Length
         {

@@ -5,7 +5,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// <summary>
     /// A range of character positions [Start, End) with the property data that applies to it.
     /// </summary>
-    internal abstract class PropertyNode : IComparable
+    internal abstract class PropertyNode
     {
         protected object _buf;
         private int _cpStart;
@@ -30,13 +30,6 @@ namespace RalraRa.OfficeWriter.WordWriter
             set { _cpEnd = value; }
         }
 
-        /// <summary>Moves the node by length after text was inserted at or before it.</summary>
-        public void adjustForInsert(int start, int length)
-        {
-            if (_cpStart >= start) _cpStart += length;
-            if (_cpEnd > start) _cpEnd += length;
-        }
-
         /// <summary>Shrinks or moves the node after the text [start, start + length) was deleted.</summary>
         public void adjustForDelete(int start, int length)
         {
@@ -49,11 +42,6 @@ namespace RalraRa.OfficeWriter.WordWriter
             {
                 _cpStart = _cpStart <= end ? start : _cpStart - length;
             }
-        }
-
-        public int CompareTo(object o)
-        {
-            return _cpStart.CompareTo(((PropertyNode) o)._cpStart);
         }
 
         public virtual string ToDebugString()

@@ -10,20 +10,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly HeaderFooterType Odd = new HeaderFooterType("Odd", 1);
             public static readonly HeaderFooterType Even = new HeaderFooterType("Even", 2);
             public static readonly HeaderFooterType FirstPage = new HeaderFooterType("FirstPage", 3);
-            private static readonly HeaderFooterType[] sValues = { All, Odd, Even, FirstPage };
             private readonly string mName;
             private readonly int mValue;
             private HeaderFooterType(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static HeaderFooterType findByValue(int aValue)
-            {
-                foreach (HeaderFooterType item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
         }
 
         /// <summary>Values of BreakType.</summary>

@@ -11,11 +11,6 @@ namespace RalraRa.OfficeWriter.WordWriter
         /// <summary>The shading pattern (ipat); 0 is clear.</summary>
         public abstract int Ipat { get; set; }
 
-        public bool IsEmpty
-        {
-            get { return Ipat == 0 && (CvBack == 0 || CvBack == unchecked((int) 0xFF000000)); }
-        }
-
         /// <summary>The 2-byte Word 97 form (SHD80).</summary>
         public sbyte[] toByteArray97()
         {

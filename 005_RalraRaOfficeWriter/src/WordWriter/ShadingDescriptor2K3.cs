@@ -5,7 +5,6 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// <summary>Shading in the Word 2003 form (SHD): two COLORREFs and the pattern.</summary>
     internal sealed class ShadingDescriptor2K3 : ShadingDescriptor
     {
-        public const int SIZE = 10;
         private int _cvFore = unchecked((int) 0xFF000000);
         private int _cvBack = unchecked((int) 0xFF000000);
         private int _ipat;

@@ -5,14 +5,9 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// <summary>Shading in the Word 97 form (SHD80): palette colours and the pattern in 16 bits.</summary>
     internal sealed class ShadingDescriptor97 : ShadingDescriptor
     {
-        public const int SIZE = 2;
         private int _cvFore;
         private int _cvBack;
         private int _ipat;
-
-        public ShadingDescriptor97()
-        {
-        }
 
         public ShadingDescriptor97(sbyte[] buf, int offset)
         {

@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 	/// Ties the four sides of one border set so a shadow is set or cleared on all of them at once.
 	/// All four must be non-null.
 	/// </summary>
-	internal sealed class ShadowManager
+	public sealed class ShadowManager
 	{
 		private readonly BorderCode _bottom;
 

@@ -11,19 +11,5 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             _styleSheet = styleSheet;
         }
-
-        public NamedStyleModel[] Styles
-        {
-            get
-            {
-                List<NamedStyleModel> styles = new List<NamedStyleModel>();
-                StyleDescription[] descriptions = _styleSheet.StyleDescriptions;
-                for (int i = 0; i < descriptions.Length; i++)
-                {
-                    if (descriptions[i] != null) styles.Add(new NamedStyleModel(descriptions[i], i));
-                }
-                return styles.ToArray();
-            }
-        }
     }
 }

@@ -10,20 +10,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly Location Bottom = new Location("Bottom", 1);
             public static readonly Location Left = new Location("Left", 2);
             public static readonly Location Right = new Location("Right", 3);
-            private static readonly Location[] sValues = { Top, Bottom, Left, Right };
             private readonly string mName;
             private readonly int mValue;
             private Location(string aName, int aValue) { mName = aName; mValue = aValue; }
-            /// <summary>The value stored in the file.</summary>
-            public int Value { get { return mValue; } }
             public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static Location findByValue(int aValue)
-            {
-                foreach (Location item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
         }
 
         /// <summary>Values of WidthUnits.</summary>

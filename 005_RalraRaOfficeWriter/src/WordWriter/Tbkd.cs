@@ -9,7 +9,6 @@ namespace RalraRa.OfficeWriter.WordWriter
         public enum TextType
         {
             MAIN_TEXTBOX = SubDocumentTable.TEXTBOX,
-            HEADER_TEXTBOX = SubDocumentTable.HEADERTEXTBOX
         }
 
         public const int SIZE = 6;

@@ -79,29 +79,12 @@ namespace RalraRa.OfficeWriter.WordWriter
             return index >= 0 && index < _strings.Count ? _strings[index] : null;
         }
 
-        public int indexOf(string s)
-        {
-            return _strings.IndexOf(s);
-        }
-
         /// <summary>Adds a string with its extra data (which fixes the extra data size if unset).</summary>
         public void addString(string s, sbyte[] extraData)
         {
             if (_strings.Count == 0 && extraData != null) _cbExtra = extraData.Length;
             _strings.Add(s);
             _extraData.Add(extraData ?? new sbyte[_cbExtra]);
-        }
-
-        public void insertString(int index, string s, sbyte[] extraData)
-        {
-            _strings.Insert(index, s);
-            _extraData.Insert(index, extraData ?? new sbyte[_cbExtra]);
-        }
-
-        public void removeString(int index)
-        {
-            _strings.RemoveAt(index);
-            _extraData.RemoveAt(index);
         }
 
         public virtual sbyte[] toByteArray()

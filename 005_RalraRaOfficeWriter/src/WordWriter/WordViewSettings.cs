@@ -56,9 +56,5 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             mModel = aModel;
         }
-        internal WordDocumentProperties Model
-        {
-            get { return mModel; }
-        }
     }
 }
