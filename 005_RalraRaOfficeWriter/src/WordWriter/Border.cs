@@ -6,17 +6,16 @@ namespace RalraRa.OfficeWriter.WordWriter
         /// <summary>Values of Location.</summary>
         public sealed class Location
         {
-            public static readonly Location Top = new Location("Top", 0);
-            public static readonly Location Bottom = new Location("Bottom", 1);
-            public static readonly Location Left = new Location("Left", 2);
-            public static readonly Location Right = new Location("Right", 3);
-            public static readonly Location Horizontal = new Location("Horizontal", 4);
-            public static readonly Location Vertical = new Location("Vertical", 5);
-            public static readonly Location Between = new Location("Between", 6);
-            public static readonly Location Bar = new Location("Bar", 7);
+            public static readonly Location Top = new Location("Top");
+            public static readonly Location Bottom = new Location("Bottom");
+            public static readonly Location Left = new Location("Left");
+            public static readonly Location Right = new Location("Right");
+            public static readonly Location Horizontal = new Location("Horizontal");
+            public static readonly Location Vertical = new Location("Vertical");
+            public static readonly Location Between = new Location("Between");
+            public static readonly Location Bar = new Location("Bar");
             private readonly string mName;
-            private readonly int mValue;
-            private Location(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private Location(string aName) { mName = aName; }
             public override string ToString() { return mName; }
         }
 

@@ -53,24 +53,22 @@ namespace RalraRa.OfficeWriter.WordWriter
         /// <summary>Values of SpacingRule.</summary>
         public sealed class SpacingRule
         {
-            public static readonly SpacingRule Exactly = new SpacingRule("Exactly", 0);
-            public static readonly SpacingRule AtLeast = new SpacingRule("AtLeast", 1);
-            public static readonly SpacingRule Multiple = new SpacingRule("Multiple", 2);
+            public static readonly SpacingRule Exactly = new SpacingRule("Exactly");
+            public static readonly SpacingRule AtLeast = new SpacingRule("AtLeast");
+            public static readonly SpacingRule Multiple = new SpacingRule("Multiple");
             private readonly string mName;
-            private readonly int mValue;
-            private SpacingRule(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private SpacingRule(string aName) { mName = aName; }
             public override string ToString() { return mName; }
         }
 
         /// <summary>Values of IndentLocation.</summary>
         public sealed class IndentLocation
         {
-            public static readonly IndentLocation FirstLine = new IndentLocation("FirstLine", 0);
-            public static readonly IndentLocation Left = new IndentLocation("Left", 1);
-            public static readonly IndentLocation Right = new IndentLocation("Right", 2);
+            public static readonly IndentLocation FirstLine = new IndentLocation("FirstLine");
+            public static readonly IndentLocation Left = new IndentLocation("Left");
+            public static readonly IndentLocation Right = new IndentLocation("Right");
             private readonly string mName;
-            private readonly int mValue;
-            private IndentLocation(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private IndentLocation(string aName) { mName = aName; }
             public override string ToString() { return mName; }
         }
 

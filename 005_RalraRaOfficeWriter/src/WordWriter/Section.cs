@@ -6,13 +6,12 @@ namespace RalraRa.OfficeWriter.WordWriter
         /// <summary>Values of HeaderFooterType.</summary>
         public sealed class HeaderFooterType
         {
-            public static readonly HeaderFooterType All = new HeaderFooterType("All", 0);
-            public static readonly HeaderFooterType Odd = new HeaderFooterType("Odd", 1);
-            public static readonly HeaderFooterType Even = new HeaderFooterType("Even", 2);
-            public static readonly HeaderFooterType FirstPage = new HeaderFooterType("FirstPage", 3);
+            public static readonly HeaderFooterType All = new HeaderFooterType("All");
+            public static readonly HeaderFooterType Odd = new HeaderFooterType("Odd");
+            public static readonly HeaderFooterType Even = new HeaderFooterType("Even");
+            public static readonly HeaderFooterType FirstPage = new HeaderFooterType("FirstPage");
             private readonly string mName;
-            private readonly int mValue;
-            private HeaderFooterType(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private HeaderFooterType(string aName) { mName = aName; }
             public override string ToString() { return mName; }
         }
 

@@ -6,13 +6,12 @@ namespace RalraRa.OfficeWriter.WordWriter
         /// <summary>Values of Location.</summary>
         public sealed class Location
         {
-            public static readonly Location Top = new Location("Top", 0);
-            public static readonly Location Bottom = new Location("Bottom", 1);
-            public static readonly Location Left = new Location("Left", 2);
-            public static readonly Location Right = new Location("Right", 3);
+            public static readonly Location Top = new Location("Top");
+            public static readonly Location Bottom = new Location("Bottom");
+            public static readonly Location Left = new Location("Left");
+            public static readonly Location Right = new Location("Right");
             private readonly string mName;
-            private readonly int mValue;
-            private Location(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private Location(string aName) { mName = aName; }
             public override string ToString() { return mName; }
         }
 
