@@ -1,5 +1,3 @@
-using System;
-
 namespace RalraRa.OfficeWriter.WordWriter
 {
     /// <summary>

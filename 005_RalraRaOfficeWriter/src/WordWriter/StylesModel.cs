@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace RalraRa.OfficeWriter.WordWriter
 {
     /// <summary>The named styles of a document's style sheet.</summary>
