@@ -4,7 +4,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using ExcelDesigner.Net;
 using HostExamples;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -18,62 +17,58 @@ static class Program
         excel.Workbooks.Add();
         var addIn = new ExcelDesignerMain(excel);
         addIn.Startup();
-        var window = new RibbonWindow("Excel - ExcelDesigner.Net", addIn.CreateRibbonExtensibilityObject(), "Microsoft.Excel.Workbook");
-        window.Invalidated += (s, e) => window.Document.Text = Show(excel).Replace("\n", Environment.NewLine);
-        if (!args.Contains("-i"))
-            window.Shown += (s, e) => WalkThrough(window, excel, addIn);
-        Application.Run(window);
+        RibbonWindow.Run("Excel - ExcelDesigner.Net", addIn.CreateRibbonExtensibilityObject(), "Microsoft.Excel.Workbook", () => Show(excel), args, window => WalkThrough(window, excel, addIn));
     }
 
     static void WalkThrough(RibbonWindow window, Excel.Application excel, ExcelDesignerMain addIn)
     {
         string rdl = Path.Combine(Path.GetTempPath(), "ExcelHostReport.rdl");
-        Step(window, excel, "New report", "btnNewRdl");
+        window.Step("New report", "btnNewRdl");
         User.Answer("Query Name", "OK", "Sales");
         User.Answer("Select Connection", "OK");
         User.Answer("Connection Name", "OK", "Shop");
         User.Answer("Microsoft Query", "Return", "Driver={SQLite3};Database=shop.db", "SELECT Region, Amount AS Total FROM Sales");
-        Step(window, excel, "Add a data set", "btnAddQuery");
-        Console.WriteLine("  menu: " + Menu(window, "mnuDataMarkers"));
+        window.Step("Add a data set", "btnAddQuery");
+        Console.WriteLine("  menu: " + window.Menu("mnuDataMarkers"));
         User.Answer("Microsoft Query", "Return", "SELECT Region, Amount AS Total, Year FROM Sales");
-        Step(window, excel, "Edit the data set", "mnuDataMarkers", "Sales", "Edit-0");
-        Console.WriteLine("  menu: " + Menu(window, "mnuDataMarkers"));
+        window.Step("Edit the data set", "mnuDataMarkers", "Sales", "Edit-0");
+        Console.WriteLine("  menu: " + window.Menu("mnuDataMarkers"));
         addIn.Application.Cells[1, 1].Select();
-        Step(window, excel, "Insert one data marker into A1", "mnuDataMarkers", "Sales", "Field-0-0");
+        window.Step("Insert one data marker into A1", "mnuDataMarkers", "Sales", "Field-0-0");
         addIn.Application.Cells[2, 1].Select();
-        Step(window, excel, "Insert all data markers from A2", "mnuDataMarkers", "Sales", "InsertAll-0");
+        window.Step("Insert all data markers from A2", "mnuDataMarkers", "Sales", "InsertAll-0");
         User.Answer("Manage Formulas", "Add...");
         User.Answer("Add Formula", "OK", "Today", "=Today()");
         User.Answer("Manage Formulas", "Close");
-        Step(window, excel, "Manage formulas: add one", "mnuFormulas", "ManageFormulas");
-        Console.WriteLine("  menu: " + Menu(window, "mnuFormulas"));
+        window.Step("Manage formulas: add one", "mnuFormulas", "ManageFormulas");
+        Console.WriteLine("  menu: " + window.Menu("mnuFormulas"));
         addIn.Application.Cells[3, 1].Select();
-        Step(window, excel, "Insert the formula into A3", "mnuFormulas", "RS_Formula-0");
+        window.Step("Insert the formula into A3", "mnuFormulas", "RS_Formula-0");
         User.Answer("Report Properties", "OK", "Ann", "Sales by region");
-        Step(window, excel, "Report properties", "btnReportProperties");
+        window.Step("Report properties", "btnReportProperties");
         Console.WriteLine("  author: {0}, description: {1}", addIn.RdlFile.Author, addIn.RdlFile.Description);
         File.Delete(rdl);
         User.Answer("Save Excel Template File", "Save", rdl);
-        Step(window, excel, "Save to disk", "btnSaveToDisk");
+        window.Step("Save to disk", "btnSaveToDisk");
         Console.WriteLine("  {0}: {1} bytes", rdl, new FileInfo(rdl).Length);
         User.Answer("Save Report to Server", "Save", "ExcelHostReport");
-        Step(window, excel, "Save to the report server", "btnSaveToServer");
-        Wait(() => !addIn.RdlFile.OpenedFromDisk);
+        window.Step("Save to the report server", "btnSaveToServer");
+        RibbonWindow.Wait(() => !addIn.RdlFile.OpenedFromDisk);
         Console.WriteLine("  report now at server path " + addIn.RdlFile.FilePath);
-        Step(window, excel, "Preview", "btnShowPreview");
+        window.Step("Preview", "btnShowPreview");
         Console.WriteLine("  preview workbook: " + (addIn.PreviewWorkbook == null ? "none" : addIn.PreviewWorkbook.Name));
-        Step(window, excel, "Close preview", "btnClosePreview");
+        window.Step("Close preview", "btnClosePreview");
         excel.ActiveWorkbook.Close(false);
         Console.WriteLine("Closed the report's workbook: report open = " + (addIn.RdlFile != null));
         User.Answer("Open Report Definition File", "Open", rdl);
-        Step(window, excel, "Open the saved report from disk", "btnOpenRdl");
+        window.Step("Open the saved report from disk", "btnOpenRdl");
         excel.ActiveWorkbook.Close(false);
         User.Answer("Open Report from Server", "Open", "ExcelHostReport");
-        Step(window, excel, "Open from the report server", "btnOpenFromServer");
-        Wait(() => addIn.RdlFile != null);
+        window.Step("Open from the report server", "btnOpenFromServer");
+        RibbonWindow.Wait(() => addIn.RdlFile != null);
         Console.WriteLine(Show(excel));
         User.Answer("Delete data set Sales?", "Yes");
-        Step(window, excel, "Delete the data set", "mnuDataMarkers", "Sales", "Delete-0");
+        window.Step("Delete the data set", "mnuDataMarkers", "Sales", "Delete-0");
         Console.WriteLine("  data sets: " + addIn.RdlFile.DataSources.Count);
         string import = Path.Combine(Path.GetTempPath(), "ExcelHostImport.xlsx");
         Excel.Workbook other = excel.Workbooks.Add();
@@ -81,33 +76,11 @@ static class Program
         other.SaveAs(import);
         other.Close(false);
         User.Answer("Select the existing template to import", "Open", import);
-        Step(window, excel, "Import a workbook as the report's template", "btnImportRDL");
+        window.Step("Import a workbook as the report's template", "btnImportRDL");
         User.Answer("About", "OK");
-        Step(window, excel, "About", "HelpMenu", "btnAbout");
-        Step(window, excel, "Help", "HelpMenu", "btnHelp");
+        window.Step("About", "HelpMenu", "btnAbout");
+        window.Step("Help", "HelpMenu", "btnHelp");
         window.Close();
-    }
-
-    static void Step(RibbonWindow window, Excel.Application excel, string title, params string[] clicks)
-    {
-        Console.WriteLine("== " + title);
-        window.Click(clicks);
-        Console.WriteLine(Show(excel));
-    }
-
-    static string Menu(RibbonWindow window, string id)
-    {
-        window.Click(id);
-        return window.MenuText(id);
-    }
-
-    static void Wait(Func<bool> done)
-    {
-        for (int i = 0; i < 500 && !done(); i++)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(10);
-        }
     }
 
     /// <summary>The active workbook's name and the active sheet's filled cells.</summary>

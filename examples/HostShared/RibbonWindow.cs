@@ -17,6 +17,7 @@ namespace HostExamples
         private readonly IRibbonExtensibility ribbon;
         private readonly ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
         private readonly Dictionary<string, ToolStripItem> items = new Dictionary<string, ToolStripItem>();
+        private Func<string> show;
         public readonly TextBox Document = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, Font = new Font(FontFamily.GenericMonospace, 9) };
 
         public RibbonWindow(string title, IRibbonExtensibility ribbon, string ribbonId)
@@ -35,6 +36,17 @@ namespace HostExamples
             Controls.Add(strip);
             Call((string)ui.Attribute("onLoad"), this);
             Invalidate();
+        }
+
+        /// <summary>Runs the window as the host's, showing what show returns after each ribbon refresh; unless "-i" is
+        /// given, the walk-through starts once the window is shown.</summary>
+        public static void Run(string title, IRibbonExtensibility ribbon, string ribbonId, Func<string> show, string[] args, Action<RibbonWindow> walkThrough)
+        {
+            var window = new RibbonWindow(title, ribbon, ribbonId) { show = show };
+            window.Invalidated += (s, e) => window.Document.Text = show().Replace("\n", Environment.NewLine);
+            if (!args.Contains("-i"))
+                window.Shown += (s, e) => walkThrough(window);
+            Application.Run(window);
         }
 
         public string ActiveTab { get; private set; }
@@ -128,6 +140,31 @@ namespace HostExamples
             }
             foreach (ToolStripDropDownItem menu in items.Values.OfType<ToolStripDropDownItem>())
                 menu.HideDropDown();
+        }
+
+        /// <summary>A step of the walk-through: its title, the clicks, then what the host shows.</summary>
+        public void Step(string title, params string[] clicks)
+        {
+            Console.WriteLine("== " + title);
+            Click(clicks);
+            Console.WriteLine(show());
+        }
+
+        /// <summary>Opens the menu and gives its labels.</summary>
+        public string Menu(string id)
+        {
+            Click(id);
+            return MenuText(id);
+        }
+
+        /// <summary>Lets the window work (up to 5 seconds) until done.</summary>
+        public static void Wait(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         /// <summary>The labels of a menu's items, as shown.</summary>

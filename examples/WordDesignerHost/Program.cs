@@ -4,7 +4,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using HostExamples;
 using RalraRa.DesignerShared;
 using RalraRa.DesignerShared.Rdl;
@@ -20,11 +19,7 @@ static class Program
         word.Documents.Add();
         var addIn = new WordDesignerMain(word);
         addIn.Startup();
-        var window = new RibbonWindow("Word - WordDesigner.Net", addIn.CreateRibbonExtensibilityObject(), "Microsoft.Word.Document");
-        window.Invalidated += (s, e) => window.Document.Text = Show(word).Replace("\n", Environment.NewLine);
-        if (!args.Contains("-i"))
-            window.Shown += (s, e) => WalkThrough(window, word, addIn);
-        Application.Run(window);
+        RibbonWindow.Run("Word - WordDesigner.Net", addIn.CreateRibbonExtensibilityObject(), "Microsoft.Word.Document", () => Show(word), args, window => WalkThrough(window, word, addIn));
     }
 
     static void WalkThrough(RibbonWindow window, Word.Application word, WordDesignerMain addIn)
@@ -42,50 +37,50 @@ static class Program
         Console.WriteLine("A report with data set Orders (Customer, Total): " + sample);
 
         User.Answer("Open Report Definition File", "Open", sample);
-        Step(window, word, "Open the report", "btnOpenRdl");
-        Console.WriteLine("  menu: " + Menu(window, "mnuDataMembers"));
+        window.Step("Open the report", "btnOpenRdl");
+        Console.WriteLine("  menu: " + window.Menu("mnuDataMembers"));
         word.Selection.TypeText("Dear ");
-        Step(window, word, "Insert merge field Orders.Customer", "mnuDataMembers", "Orders", "Field-0-0");
+        window.Step("Insert merge field Orders.Customer", "mnuDataMembers", "Orders", "Field-0-0");
         word.Selection.TypeText(", you owe ");
-        Step(window, word, "Insert merge field Orders.Total", "mnuDataMembers", "Orders", "Field-0-1");
+        window.Step("Insert merge field Orders.Total", "mnuDataMembers", "Orders", "Field-0-1");
         word.Selection.TypeText(".\rBye");
         addIn.Document.Range(0, 26).Select();
-        Step(window, word, "Set the selection (0-26) as repeat region", "mnuDataMembers", "Orders", "HighlightQuery-0");
+        window.Step("Set the selection (0-26) as repeat region", "mnuDataMembers", "Orders", "HighlightQuery-0");
         word.Selection.SetRange(30, 30);
-        Step(window, word, "Show the repeat region", "mnuDataMembers", "Orders", "QueryRange-0");
+        window.Step("Show the repeat region", "mnuDataMembers", "Orders", "QueryRange-0");
         Console.WriteLine("  selection: {0}-{1} \"{2}\"", word.Selection.Start, word.Selection.End, word.Selection.Text);
         User.Answer("Manage Formulas", "Add...");
         User.Answer("Add Formula", "OK", "Today", "=Today()");
         User.Answer("Manage Formulas", "Close");
-        Step(window, word, "Manage formulas: add one", "mnuFormulas", "ManageFormulas");
+        window.Step("Manage formulas: add one", "mnuFormulas", "ManageFormulas");
         word.Selection.SetRange(addIn.Document.Content.End, addIn.Document.Content.End);
-        Step(window, word, "Insert the formula at the end", "mnuFormulas", "RS_Formula-0");
+        window.Step("Insert the formula at the end", "mnuFormulas", "RS_Formula-0");
         User.Answer("Report Properties", "OK", "Ann", "Orders letter");
-        Step(window, word, "Report properties", "btnReportProperties");
+        window.Step("Report properties", "btnReportProperties");
 
         string rdl = Path.Combine(Path.GetTempPath(), "WordHostReport.rdl");
         File.Delete(rdl);
         User.Answer("Save Report Definition File", "Save", rdl);
-        Step(window, word, "Save to disk", "btnSaveToDisk");
+        window.Step("Save to disk", "btnSaveToDisk");
         User.Answer("Save Report to Server", "Save", "WordHostReport");
-        Step(window, word, "Save to the report server", "btnSaveToServer");
-        Wait(() => !addIn.RdlFile.OpenedFromDisk);
+        window.Step("Save to the report server", "btnSaveToServer");
+        RibbonWindow.Wait(() => !addIn.RdlFile.OpenedFromDisk);
         Console.WriteLine("  report now at server path " + addIn.RdlFile.FilePath);
-        Step(window, word, "Preview", "btnShowPreview");
+        window.Step("Preview", "btnShowPreview");
         Console.WriteLine("  preview document: " + (addIn.PreviewDocument == null ? "none" : addIn.PreviewDocument.Name));
-        Step(window, word, "Close preview", "btnClosePreview");
+        window.Step("Close preview", "btnClosePreview");
         Console.WriteLine("  previewing: " + addIn.IsPreviewing);
-        Step(window, word, "Clear the repeat region", "mnuDataMembers", "Orders", "ClearQueryRegion-0");
+        window.Step("Clear the repeat region", "mnuDataMembers", "Orders", "ClearQueryRegion-0");
 
         addIn.Document.Close();
         Console.WriteLine("Closed the report's document: report open = " + (addIn.RdlFile != null));
         User.Answer("Open Report Definition File", "Open", rdl);
-        Step(window, word, "Open the saved report from disk", "btnOpenRdl");
+        window.Step("Open the saved report from disk", "btnOpenRdl");
         Console.WriteLine("  repeat region of Orders: " + addIn.RdlFile.DataSources[0].IsRepeatBlock);
         addIn.Document.Close();
         User.Answer("Open Report from Server", "Open", "WordHostReport");
-        Step(window, word, "Open from the report server", "btnOpenFromServer");
-        Wait(() => addIn.RdlFile != null);
+        window.Step("Open from the report server", "btnOpenFromServer");
+        RibbonWindow.Wait(() => addIn.RdlFile != null);
         Console.WriteLine(Show(word));
         string import = Path.Combine(Path.GetTempPath(), "WordHostImport.docx");
         Word.Document other = word.Documents.Add();
@@ -93,33 +88,11 @@ static class Program
         other.SaveAs2(import);
         other.Close();
         User.Answer("Select the existing template to import", "Open", import);
-        Step(window, word, "Import a document as the report's template", "btnImportRDL");
+        window.Step("Import a document as the report's template", "btnImportRDL");
         User.Answer("About", "OK");
-        Step(window, word, "About", "HelpMenu", "btnAbout");
-        Step(window, word, "Help", "HelpMenu", "btnHelp");
+        window.Step("About", "HelpMenu", "btnAbout");
+        window.Step("Help", "HelpMenu", "btnHelp");
         window.Close();
-    }
-
-    static void Step(RibbonWindow window, Word.Application word, string title, params string[] clicks)
-    {
-        Console.WriteLine("== " + title);
-        window.Click(clicks);
-        Console.WriteLine(Show(word));
-    }
-
-    static string Menu(RibbonWindow window, string id)
-    {
-        window.Click(id);
-        return window.MenuText(id);
-    }
-
-    static void Wait(Func<bool> done)
-    {
-        for (int i = 0; i < 500 && !done(); i++)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(10);
-        }
     }
 
     /// <summary>The active document's name, text ('¶' ends a paragraph), merge fields and bookmarks.</summary>
