@@ -11,7 +11,7 @@ namespace RalraRa.DesignerShared.Forms.CustomControls
     /// </summary>
     public class SsrsComboBox : ComboBox, ISsrsControl
     {
-        private readonly SsrsControlValues _values = new SsrsControlValues();
+        private readonly List<ISsrsControl> _dependentControls = new List<ISsrsControl>();
         private ReportParameter _reportParameter;
 
         public SsrsComboBox(ReportParameter reportParameter)
@@ -32,37 +32,34 @@ namespace RalraRa.DesignerShared.Forms.CustomControls
 
         public bool HasDependentControls
         {
-            get { return _values.DependentControls.Any(); }
+            get { return _dependentControls.Any(); }
         }
 
         public IEnumerable<ISsrsControl> DependentControls
         {
-            get { return _values.DependentControls; }
+            get { return _dependentControls; }
         }
 
         public void AddDependentControl(ISsrsControl control)
         {
-            _values.Add(control);
+            _dependentControls.Add(control);
         }
 
-        public IEnumerable<executionService.ParameterValue> GetExecutionParameterValues()
-        {
-            return SsrsControlValues.ForExecution(_reportParameter, Chosen());
-        }
-
-        public IEnumerable<ParameterValue> GetSsrsParameterValues()
-        {
-            return SsrsControlValues.ForSsrs(_reportParameter, Chosen());
-        }
-
-        private IEnumerable<ValidValue> Chosen()
+        public IEnumerable<ValidValue> ChosenValues()
         {
             var selected = SelectedItem as ValidValue;
             if (selected != null)
                 return new[] { selected };
             if (IsEditable && !string.IsNullOrEmpty(Text))
-                return new[] { SsrsControlValues.FromText(_reportParameter, Text) };
+                return new[] { FromText(_reportParameter, Text) };
             return new ValidValue[0];
+        }
+
+        /// <summary>A typed text is one of the valid values when its label or value matches.</summary>
+        private static ValidValue FromText(ReportParameter parameter, string text)
+        {
+            ValidValue known = parameter.ValidValues == null ? null : parameter.ValidValues.FirstOrDefault(v => v.Label == text || v.Value == text);
+            return known ?? new ValidValue { Label = text, Value = text };
         }
     }
 }

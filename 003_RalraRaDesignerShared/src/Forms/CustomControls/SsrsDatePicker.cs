@@ -12,7 +12,7 @@ namespace RalraRa.DesignerShared.Forms.CustomControls
     /// </summary>
     public class SsrsDatePicker : DatePicker, ISsrsControl
     {
-        private readonly SsrsControlValues _values = new SsrsControlValues();
+        private readonly List<ISsrsControl> _dependentControls = new List<ISsrsControl>();
 
         public SsrsDatePicker(ReportParameter reportParameter)
         {
@@ -23,30 +23,20 @@ namespace RalraRa.DesignerShared.Forms.CustomControls
 
         public bool HasDependentControls
         {
-            get { return _values.DependentControls.Any(); }
+            get { return _dependentControls.Any(); }
         }
 
         public IEnumerable<ISsrsControl> DependentControls
         {
-            get { return _values.DependentControls; }
+            get { return _dependentControls; }
         }
 
         public void AddDependentControl(ISsrsControl control)
         {
-            _values.Add(control);
+            _dependentControls.Add(control);
         }
 
-        public IEnumerable<executionService.ParameterValue> GetExecutionParameterValues()
-        {
-            return SsrsControlValues.ForExecution(ReportParameter, Chosen());
-        }
-
-        public IEnumerable<ParameterValue> GetSsrsParameterValues()
-        {
-            return SsrsControlValues.ForSsrs(ReportParameter, Chosen());
-        }
-
-        private IEnumerable<ValidValue> Chosen()
+        public IEnumerable<ValidValue> ChosenValues()
         {
             if (!SelectedDate.HasValue)
                 return new ValidValue[0];

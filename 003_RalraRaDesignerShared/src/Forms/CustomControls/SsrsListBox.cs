@@ -11,7 +11,7 @@ namespace RalraRa.DesignerShared.Forms.CustomControls
     /// </summary>
     public class SsrsListBox : ListBox, ISsrsControl
     {
-        private readonly SsrsControlValues _values = new SsrsControlValues();
+        private readonly List<ISsrsControl> _dependentControls = new List<ISsrsControl>();
         private ReportParameter _reportParameter;
 
         public SsrsListBox(ReportParameter reportParameter)
@@ -32,27 +32,22 @@ namespace RalraRa.DesignerShared.Forms.CustomControls
 
         public bool HasDependentControls
         {
-            get { return _values.DependentControls.Any(); }
+            get { return _dependentControls.Any(); }
         }
 
         public IEnumerable<ISsrsControl> DependentControls
         {
-            get { return _values.DependentControls; }
+            get { return _dependentControls; }
         }
 
         public void AddDependentControl(ISsrsControl control)
         {
-            _values.Add(control);
+            _dependentControls.Add(control);
         }
 
-        public IEnumerable<executionService.ParameterValue> GetExecutionParameterValues()
+        public IEnumerable<ValidValue> ChosenValues()
         {
-            return SsrsControlValues.ForExecution(_reportParameter, SelectedItems.OfType<ValidValue>());
-        }
-
-        public IEnumerable<ParameterValue> GetSsrsParameterValues()
-        {
-            return SsrsControlValues.ForSsrs(_reportParameter, SelectedItems.OfType<ValidValue>());
+            return SelectedItems.OfType<ValidValue>();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using RalraRa.DesignerShared.ssrsService;
 
 namespace RalraRa.DesignerShared.Forms.Interfaces
@@ -18,8 +19,21 @@ namespace RalraRa.DesignerShared.Forms.Interfaces
 
         void AddDependentControl(ISsrsControl control);
 
-        IEnumerable<executionService.ParameterValue> GetExecutionParameterValues();
+        /// <summary>The chosen values; SsrsControlExtensions gives them as the services' parameter values.</summary>
+        IEnumerable<ValidValue> ChosenValues();
+    }
 
-        IEnumerable<ParameterValue> GetSsrsParameterValues();
+    /// <summary>The mapping of a parameter control's chosen values to the two services' parameter values.</summary>
+    internal static class SsrsControlExtensions
+    {
+        internal static IEnumerable<executionService.ParameterValue> GetExecutionParameterValues(this ISsrsControl control)
+        {
+            return control.ChosenValues().Select(v => new executionService.ParameterValue { Name = control.ReportParameter.Name, Value = v.Value, Label = v.Label }).ToList();
+        }
+
+        internal static IEnumerable<ParameterValue> GetSsrsParameterValues(this ISsrsControl control)
+        {
+            return control.ChosenValues().Select(v => new ParameterValue { Name = control.ReportParameter.Name, Value = v.Value, Label = v.Label }).ToList();
+        }
     }
 }
