@@ -1,6 +1,6 @@
 // The Office host's ribbon, as the two host examples play it: reads the add-in's customUI XML, shows the buttons
 // and menus of its tab in a window and calls the named callbacks (onLoad, onAction, getEnabled, getContent,
-// getImage) on the add-in's ribbon object as Office does, by exact name.
+// getImage) on the add-in's ribbon object as Office does, by exact name. Run, Step, Menu and Wait serve both walk-throughs.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
