@@ -117,5 +117,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 			ColorChoice fill = new ColorChoice(Reader(xml));
 			AssertSameXml(xml, Write(fill, "solidFill"));
 		}
+
+		// Preset and scRGB colours and preset shadows, each read by its own element class.
+		[Theory]
+		[InlineData("<a:solidFill><a:prstClr val=\"black\"><a:alpha val=\"40000\"/></a:prstClr></a:solidFill><a:effectLst><a:innerShdw blurRad=\"1\" dist=\"2\" dir=\"3\"><a:scrgbClr r=\"10\" g=\"20\" b=\"30\"/></a:innerShdw></a:effectLst>")]
+		[InlineData("<a:effectDag><a:cont/><a:prstShdw prst=\"shdw2\" dist=\"5\" dir=\"6\"><a:srgbClr val=\"FF0000\"/></a:prstShdw></a:effectDag>")]
+		public void ShapeColorsRoundTrip(string content)
+		{
+			string xml = "<a:spPr " + Ns + ">" + content + "</a:spPr>";
+			ShapeProperties properties = new ShapeProperties(Reader(xml));
+			AssertSameXml(xml, Write(properties, "spPr"));
+		}
 	}
 }

@@ -925,7 +925,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public static implicit operator ValueParser(string token) { ValueParser value; value.token = token; return value; }
 		public override string ToString() { return token; }
 		public static string Parse(string text) { return text; }
-		public static int ParseInt(string text) { return System.Xml.XmlConvert.ToInt32(text); }
 	}
 	internal struct ValueParser2
 	{

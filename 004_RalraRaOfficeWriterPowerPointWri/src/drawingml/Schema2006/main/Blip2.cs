@@ -44,7 +44,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		private OuterShadow2 innerShdw;
 		private LuminanceEffect lum;
 		private OuterShadowEffect outerShdw;
-		private ColorChoice3 prstShdw;
+		private PresetShadowEffect prstShdw;
 		private OuterShadow reflection;
 		private RelativeOffsetEffect relOff;
 		private BlurEffect softEdge;
@@ -181,7 +181,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 						outerShdw = new OuterShadowEffect(OpenSubtree(current));
 						break;
 					case "prstShdw":
-						prstShdw = new ColorChoice3(OpenSubtree(current));
+						prstShdw = new PresetShadowEffect(OpenSubtree(current));
 						break;
 					case "reflection":
 						reflection = new OuterShadow(OpenSubtree(current));
@@ -288,12 +288,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			outerShdw = value;
 		}
 
-		public ColorChoice3 GetPresetShadow()
+		public PresetShadowEffect GetPresetShadow()
 		{
 			return prstShdw;
 		}
 
-		public void SetPresetShadow(ColorChoice3 value)
+		public void SetPresetShadow(PresetShadowEffect value)
 		{
 			prstShdw = value;
 		}

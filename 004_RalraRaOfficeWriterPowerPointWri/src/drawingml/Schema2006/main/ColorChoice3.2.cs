@@ -30,7 +30,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// onto the element's start tag before the constructor sees it.
 					XML.XmlReader child = reader.ReadSubtree();
 					child.Read();
-					scRgbColor = new SchemeColor(child);
+					scRgbColor = new SrgbColor2(child);
 					kind = ColorKind.ScRgbColor;
 					}
 				else if (reader.LocalName == "srgbClr") {

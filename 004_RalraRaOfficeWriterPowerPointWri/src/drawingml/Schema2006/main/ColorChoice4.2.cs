@@ -60,7 +60,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                         // the child's start tag, which the child constructor expects.
                         System.Xml.XmlReader sr = r.ReadSubtree();
                         sr.Read();
-                        scRgbColor = new SchemeColor(sr);
+                        scRgbColor = new SrgbColor2(sr);
                         // The kind recorded here decides which single field is written back; the
                         // other fields are kept but ignored on output.
                         colorKind = ColorChoice4.ColorKind.ScRgb;

@@ -7,7 +7,7 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	/// <summary>
-	/// Holds one colour-adjustment element. It carries an integer val attribute plus an optional
+	/// Holds one colour-adjustment element. It carries a val attribute (the preset colour name) plus an optional
 	/// child for each tint, shade, alpha, hue, saturation, luminance, red, green, blue and gamma
 	/// adjustment, and it can be read from XML, written back out and deep-copied.
 	/// </summary>
@@ -23,12 +23,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public ColorTransformsElement(System.Xml.XmlReader reader) : 
                 base(reader) {
             // The attribute is only taken when it is present and non-empty. Otherwise val keeps
-            // its Int32.MinValue default and valSpecified stays false, so the two fields tell a
+            // its null default and valSpecified stays false, so the two fields tell a
             // missing value apart from a parsed one.
             System.String attr = reader.GetAttribute("val", "");
             if (attr != null) {
                 if (attr.Length > 0) {
-                    this.val = ValueParser.ParseInt(attr);
+                    this.val = ValueParser.Parse(attr);
                     this.valSpecified = true;
                 }
             }
@@ -195,10 +195,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		private System.Collections.Generic.List<ColorTransformChoice> colorTransforms;
 
 		/// <summary>
-		/// Int32.MinValue marks "not read from the file"; valSpecified records whether a real value
+		/// null marks "not read from the file"; valSpecified records whether a real value
 		/// was parsed or copied in.
 		/// </summary>
-		public System.Int32 val = System.Int32.MinValue;
+		public System.String val;
 
 		public System.Boolean valSpecified = false;
 

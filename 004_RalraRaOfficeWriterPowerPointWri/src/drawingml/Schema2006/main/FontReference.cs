@@ -53,7 +53,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// child's start tag. The outer loop's next Read then moves past the child.
 					System.Xml.XmlReader subtree = reader.ReadSubtree();
 					subtree.Read();
-					scrgbClr = new SchemeColor(subtree);
+					scrgbClr = new SrgbColor2(subtree);
 					// Only one colour is kept as the choice: if several colour children appear,
 					// the last one read wins, though earlier parsed objects stay in their fields.
 					itemChoice = FontReference.ChoiceType.ScRgb;

@@ -57,7 +57,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// constructor cannot read past the end of its element.
 					subtreeReader = reader.ReadSubtree();
 					subtreeReader.Read();
-					this.ScrgbValue = new SchemeColor(subtreeReader);
+					this.ScrgbValue = new SrgbColor2(subtreeReader);
 					// Kind records the last color element seen, so if several appear, the last one
 					// decides which color is written.
 					this.Kind = ColorKind.Scrgb;
@@ -101,7 +101,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					subtreeReader.Read();
 					// This is the last branch, so no continue is needed; the loop goes back to
 					// Read either way.
-					this.PresetValue = new ColorChoice2(subtreeReader);
+					this.PresetValue = new PresetColor(subtreeReader);
 					this.Kind = ColorKind.Preset;
 				}
 			}

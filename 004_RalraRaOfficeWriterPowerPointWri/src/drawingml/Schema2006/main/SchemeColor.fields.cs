@@ -33,7 +33,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorModifierSet gamma;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.InverseGammaTransform inverseGamma;
 		internal System.Collections.Generic.List<ColorTransformChoice> transforms;
-		internal SchemeColor CloneDeep() { return (SchemeColor)CloneElement(); }
 		internal string colorValue;
 		internal SchemeColor DeepCopy() { return (SchemeColor)CloneElement(); }
 	}

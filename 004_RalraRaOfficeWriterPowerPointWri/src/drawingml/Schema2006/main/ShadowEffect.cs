@@ -100,7 +100,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// begin.
 					childReader = reader.ReadSubtree();
 					childReader.Read();
-					scrgbColor = new SchemeColor(childReader);
+					scrgbColor = new SrgbColor2(childReader);
 					// If several color elements are present, the last one read sets colorKind.
 					// Earlier ones stay in their fields but are never written.
 					colorKind = ColorKind.ScRgb;
