@@ -11,17 +11,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		public override string ToString() { return token; }
 		public static string Parse(string text) { return text; }
 	}
-	internal struct ᝌ
-	{
-		private string token;
-
-		public static implicit operator string(ᝌ value) { return value.token; }
-		public static implicit operator ᝌ(string token) { ᝌ value; value.token = token; return value; }
-		public override string ToString() { return token; }
-		public static string GetDefault() { return null; }
-		public static string Parse(string text) { return text; }
-		public static bool NotEqual(string a, string b) { return a != b; }
-	}
+	internal class ᝌ : TokenParser { }
 	internal struct bd
 	{
 		private string token;
@@ -110,67 +100,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 {
-	internal struct ង
-	{
-		private string token;
-
-		public static implicit operator string(ង value) { return value.token; }
-		public static implicit operator ង(string token) { ង value; value.token = token; return value; }
-		public override string ToString() { return token; }
-		public static string Parse(string text) { return text; }
-		public static bool NotEqual(string a, string b) { return a != b; }
-		public static string GetDefault() { return null; }
-	}
-	internal struct ᝦ
-	{
-		private string token;
-
-		public static implicit operator string(ᝦ value) { return value.token; }
-		public static implicit operator ᝦ(string token) { ᝦ value; value.token = token; return value; }
-		public override string ToString() { return token; }
-		public static string Parse(string text) { return text; }
-	}
-	internal struct ᝧ
-	{
-		private string token;
-
-		public static implicit operator string(ᝧ value) { return value.token; }
-		public static implicit operator ᝧ(string token) { ᝧ value; value.token = token; return value; }
-		public override string ToString() { return token; }
-		public static string Parse(string text) { return text; }
-	}
-	internal struct GuidConverter
-	{
-		private string token;
-
-		public static implicit operator string(GuidConverter value) { return value.token; }
-		public static implicit operator GuidConverter(string token) { GuidConverter value; value.token = token; return value; }
-		public override string ToString() { return token; }
-		public static string GetDefault() { return null; }
-		public static bool NotEqual(string a, string b) { return a != b; }
-		public static string Parse(string text) { return text; }
-	}
-	internal struct BuildStepConverter
-	{
-		private string token;
-
-		public static implicit operator string(BuildStepConverter value) { return value.token; }
-		public static implicit operator BuildStepConverter(string token) { BuildStepConverter value; value.token = token; return value; }
-		public override string ToString() { return token; }
-		public static string Parse(string text) { return text; }
-	}
+	internal class ង : TokenParser { }
+	internal class ᝦ : TokenParser { }
+	internal class ᝧ : TokenParser { }
+	internal class GuidConverter : TokenParser { }
+	internal class BuildStepConverter : TokenParser { }
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.sharedTypes
 {
-	internal struct SharedTypeParser
-	{
-		private string token;
-
-		public static implicit operator string(SharedTypeParser value) { return value.token; }
-		public static implicit operator SharedTypeParser(string token) { SharedTypeParser value; value.token = token; return value; }
-		public override string ToString() { return token; }
-		public static string Parse(string text) { return text; }
-	}
+	internal class SharedTypeParser : TokenParser { }
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
@@ -182,37 +120,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
-	internal struct ICustomGeometry
-	{
-		private string token;
-
-		public static implicit operator string(ICustomGeometry value) { return value.token; }
-		public static implicit operator ICustomGeometry(string token) { ICustomGeometry value; value.token = token; return value; }
-		public override string ToString() { return token; }
-		public static string Parse(string text) { return text; }
-	}
+	internal class ICustomGeometry : TokenParser { }
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
-	internal struct ᜅ
-	{
-		private string token;
-
-		public static implicit operator string(ᜅ value) { return value.token; }
-		public static implicit operator ᜅ(string token) { ᜅ value; value.token = token; return value; }
-		public override string ToString() { return token; }
-		public static string Parse(string text) { return text; }
-	}
+	internal class ᜅ : TokenParser { }
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 {
-	internal struct EnumParser
-	{
-		private string token;
-
-		public static implicit operator string(EnumParser value) { return value.token; }
-		public static implicit operator EnumParser(string token) { EnumParser value; value.token = token; return value; }
-		public override string ToString() { return token; }
-		public static string Parse(string text) { return text; }
-	}
+	internal class EnumParser : TokenParser { }
 }

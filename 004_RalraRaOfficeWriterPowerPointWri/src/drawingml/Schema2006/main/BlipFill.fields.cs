@@ -4,6 +4,5 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	partial class BlipFill
 	{
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Blip blip;
-		internal BlipFill Clone() { return (BlipFill)CloneElement(); }
 	}
 }

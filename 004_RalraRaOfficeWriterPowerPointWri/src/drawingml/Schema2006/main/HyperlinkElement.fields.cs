@@ -21,6 +21,5 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal bool relationshipIdSpecified;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbeddedReference sound;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ExtensionList2 extensionList;
-		internal HyperlinkElement CopyHyperlink() { return (HyperlinkElement)CloneElement(); }
 	}
 }

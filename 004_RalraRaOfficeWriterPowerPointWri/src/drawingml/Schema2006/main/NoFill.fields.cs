@@ -6,6 +6,5 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal NoFill fvg() { return (NoFill)CloneElement(); }
 		internal NoFill DeepCopy() { return (NoFill)CloneElement(); }
 		internal NoFill CloneNoFill() { return (NoFill)CloneElement(); }
-		internal NoFill Copy() { return (NoFill)CloneElement(); }
 	}
 }

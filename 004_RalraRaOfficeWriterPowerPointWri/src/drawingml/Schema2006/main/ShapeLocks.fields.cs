@@ -26,6 +26,5 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter noTextEdit;
 		internal bool noTextEditSet;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ExtensionList2 extensionList;
-		internal ShapeLocks CreateCopy() { return (ShapeLocks)CloneElement(); }
 	}
 }
