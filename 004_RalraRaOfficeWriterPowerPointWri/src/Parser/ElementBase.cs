@@ -171,7 +171,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			WriteElementCore(writer, name, ns, context, false);
 		}
 
-		/// <summary>Writes an attribute or text value, escaped.</summary>
+		/// <summary>Writes an attribute or text value, escaped (line breaks and tabs too, so attribute values keep them).</summary>
 		public static void WriteValue(TextWriter writer, string value)
 		{
 			if (value == null)
@@ -185,6 +185,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 					case '>': writer.Write("&gt;"); break;
 					case '"': writer.Write("&quot;"); break;
 					case '\r': writer.Write("&#13;"); break;
+					case '\n': writer.Write("&#10;"); break;
+					case '\t': writer.Write("&#9;"); break;
 					default: writer.Write(c); break;
 				}
 			}
