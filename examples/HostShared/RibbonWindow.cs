@@ -15,7 +15,7 @@ namespace HostExamples
     public class RibbonWindow : Form, IRibbonUI
     {
         private readonly IRibbonExtensibility ribbon;
-        private readonly ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+        private readonly ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
         private readonly Dictionary<string, ToolStripItem> items = new Dictionary<string, ToolStripItem>();
         private Func<string> show;
         public readonly TextBox Document = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, Font = new Font(FontFamily.GenericMonospace, 9) };
