@@ -126,7 +126,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         #endregion //Fields
 
         /// <summary>
-        /// Constructs a fieldmarkertokenizer that breaks up the aUnparsedMarker string on default delimiters (" tn\r\f").
+        /// Constructs a fieldmarkertokenizer that breaks up the aUnparsedMarker string on default delimiters (" tn\r\f" and the field-begin mark).
         /// </summary>
         /// <param name="aUnparsedMarker">FieldMarker string to tokenize.</param>
         /// <param name="aSeparator">Separator between data source and column.</param>
