@@ -5,31 +5,15 @@ namespace RalraRa.OfficeWriter.Shared
     /// <summary>
     /// Turns the entries of a POIFS directory into read-only storage and stream nodes.
     /// </summary>
-    internal sealed class POIFSReadOnlyTranslatingIterator : TranslatingIterator
+    internal sealed class POIFSReadOnlyTranslatingIterator : POIFSTranslatingIterator
     {
-        private readonly POIFSReadOnlyStorage mStorage;
-        private readonly IEnumerator<Entry> mEntries;
-        private bool mHasNext;
-
-        public POIFSReadOnlyTranslatingIterator(POIFSReadOnlyStorage aStorage, IEnumerator<Entry> aEntries)
+        public POIFSReadOnlyTranslatingIterator(POIFSReadOnlyStorage aStorage, IEnumerator<Entry> aEntries) : base((Node)aStorage, aEntries)
         {
-            mStorage = aStorage;
-            mEntries = aEntries;
-            mHasNext = mEntries.MoveNext();
         }
 
-        public bool hasNext()
+        protected override Node storageNode(DirectoryEntry aEntry)
         {
-            return mHasNext;
-        }
-
-        public Node next()
-        {
-            Entry entry = mEntries.Current;
-            mHasNext = mEntries.MoveNext();
-            if (entry.DirectoryEntry)
-                return new POIFSReadOnlyStorage(mStorage, (DirectoryEntry)entry);
-            return new POIFSReadOnlyStream(mStorage, (DocumentEntry)entry);
+            return new POIFSReadOnlyStorage(mStorage, aEntry);
         }
     }
 }

@@ -5,13 +5,17 @@ namespace RalraRa.OfficeWriter.Shared
     /// <summary>
     /// Turns the entries of a POIFS directory into writable storage and read-only stream nodes.
     /// </summary>
-    internal sealed class POIFSTranslatingIterator : TranslatingIterator
+    internal class POIFSTranslatingIterator : TranslatingIterator
     {
-        private readonly POIFSStorage mStorage;
+        protected readonly Node mStorage;
         private readonly IEnumerator<Entry> mEntries;
         private bool mHasNext;
 
-        public POIFSTranslatingIterator(POIFSStorage aStorage, IEnumerator<Entry> aEntries)
+        public POIFSTranslatingIterator(POIFSStorage aStorage, IEnumerator<Entry> aEntries) : this((Node)aStorage, aEntries)
+        {
+        }
+
+        protected POIFSTranslatingIterator(Node aStorage, IEnumerator<Entry> aEntries)
         {
             mStorage = aStorage;
             mEntries = aEntries;
@@ -28,8 +32,13 @@ namespace RalraRa.OfficeWriter.Shared
             Entry entry = mEntries.Current;
             mHasNext = mEntries.MoveNext();
             if (entry.DirectoryEntry)
-                return new POIFSStorage(mStorage, (DirectoryEntry)entry);
+                return storageNode((DirectoryEntry)entry);
             return new POIFSReadOnlyStream(mStorage, (DocumentEntry)entry);
+        }
+
+        protected virtual Node storageNode(DirectoryEntry aEntry)
+        {
+            return new POIFSStorage(mStorage, aEntry);
         }
     }
 }

@@ -4,18 +4,11 @@ namespace RalraRa.OfficeWriter.Shared
 {
     /// <summary>
     /// A storage of a compound file opened for reading: its streams and sub-storages by name.
-    /// Nodes are named by path: the root storage's full name is \\Root Entry, a stream in it is
-    /// \\Root Entry\Name.
     /// </summary>
-    internal abstract class ReadOnlyStorage : Node
+    internal abstract class ReadOnlyStorage : NamedNode
     {
-        protected readonly Node mParent;
-        private readonly string mName;
-
-        protected ReadOnlyStorage(Node aParent, string aName)
+        protected ReadOnlyStorage(Node aParent, string aName) : base(aParent, aName, false)
         {
-            mParent = aParent;
-            mName = aName;
         }
 
         protected ReadOnlyStorage(string aName) : this(null, aName)
@@ -32,31 +25,6 @@ namespace RalraRa.OfficeWriter.Shared
         public abstract TranslatingIterator enumNodes();
 
         public abstract ClassID getStorageClsid();
-
-        public string Name
-        {
-            get { return mName; }
-        }
-
-        public string Path
-        {
-            get { return mParent == null ? "\\" : mParent.FullName; }
-        }
-
-        public string FullName
-        {
-            get { return Path + "\\" + mName; }
-        }
-
-        public bool StreamNode
-        {
-            get { return false; }
-        }
-
-        public bool StorageNode
-        {
-            get { return true; }
-        }
 
         /// <summary>
         /// Copies every stream and storage below this one into aDest, except the nodes whose full

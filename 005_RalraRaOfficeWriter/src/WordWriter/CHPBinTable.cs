@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RalraRa.OfficeWriter.Shared;
 
 namespace RalraRa.OfficeWriter.WordWriter
 {
@@ -12,36 +11,13 @@ namespace RalraRa.OfficeWriter.WordWriter
     {
         public CHPBinTable(FcToCpConverter converter, sbyte[] mainStream, sbyte[] tableStream, int offset, int size, bool complex)
         {
-            int count = (size - 4) / 8;
-            int end = 0;
-            foreach (TextRange range in converter.Ranges) end = Math.Max(end, range.endCp);
-            for (int i = 0; i < count; i++)
+            readFkps(converter, mainStream, tableStream, offset, size, 1, pos =>
             {
-                int pn = LittleEndian.getInt(tableStream, offset + (count + 1) * 4 + i * 4) & 0x3FFFFF;
-                int page = pn * 512;
-                int crun = mainStream[page + 511] & 0xff;
-                for (int j = 0; j < crun; j++)
-                {
-                    int fcStart = LittleEndian.getInt(mainStream, page + j * 4);
-                    int fcEnd = LittleEndian.getInt(mainStream, page + (j + 1) * 4);
-                    int wordOffset = mainStream[page + (crun + 1) * 4 + j] & 0xff;
-                    sbyte[] grpprl = new sbyte[0];
-                    if (wordOffset != 0)
-                    {
-                        int cb = mainStream[page + wordOffset * 2] & 0xff;
-                        grpprl = new sbyte[cb];
-                        Array.Copy(mainStream, page + wordOffset * 2 + 1, grpprl, 0, cb);
-                    }
-                    foreach (TextRange range in converter.Ranges)
-                    {
-                        int s = Math.Max(fcStart, range.startFc);
-                        int e = Math.Min(fcEnd, range.endFc);
-                        if (e <= s) continue;
-                        _nodes.Add(new CHPX(range.FcToCp(s), range.FcToCp(e), new SprmBuffer((sbyte[]) grpprl.Clone())));
-                    }
-                }
-            }
-            fillGaps(end, (s, e) => new CHPX(s, e, new SprmBuffer()));
+                if (pos == 0) return new sbyte[0];
+                sbyte[] grpprl = new sbyte[mainStream[pos] & 0xff];
+                Array.Copy(mainStream, pos + 1, grpprl, 0, grpprl.Length);
+                return grpprl;
+            }, (s, e, grpprl) => new CHPX(s, e, new SprmBuffer(grpprl)), (s, e) => new CHPX(s, e, new SprmBuffer()));
         }
 
         public IList<CHPX> TextRuns

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using RalraRa.OfficeWriter.Shared;
 
 namespace RalraRa.OfficeWriter.WordWriter
 {
@@ -15,48 +14,26 @@ namespace RalraRa.OfficeWriter.WordWriter
         public PAPBinTable(FcToCpConverter converter, sbyte[] mainStream, sbyte[] tableStream, sbyte[] dataStream, int offset, int size, bool complex)
         {
             _dataStream = dataStream;
-            int count = (size - 4) / 8;
-            int end = 0;
-            foreach (TextRange range in converter.Ranges) end = Math.Max(end, range.endCp);
-            for (int i = 0; i < count; i++)
+            readFkps(converter, mainStream, tableStream, offset, size, 13, pos =>
             {
-                int pn = LittleEndian.getInt(tableStream, offset + (count + 1) * 4 + i * 4) & 0x3FFFFF;
-                int page = pn * 512;
-                int crun = mainStream[page + 511] & 0xff;
-                for (int j = 0; j < crun; j++)
+                if (pos == 0) return new sbyte[2];
+                int cb = mainStream[pos] & 0xff;
+                int length;
+                if (cb == 0)
                 {
-                    int fcStart = LittleEndian.getInt(mainStream, page + j * 4);
-                    int fcEnd = LittleEndian.getInt(mainStream, page + (j + 1) * 4);
-                    int wordOffset = mainStream[page + (crun + 1) * 4 + j * 13] & 0xff;
-                    sbyte[] grpprl = new sbyte[2];
-                    if (wordOffset != 0)
-                    {
-                        int pos = page + wordOffset * 2;
-                        int cb = mainStream[pos] & 0xff;
-                        int length;
-                        if (cb == 0)
-                        {
-                            length = 2 * (mainStream[pos + 1] & 0xff);
-                            pos += 2;
-                        }
-                        else
-                        {
-                            length = 2 * cb - 1;
-                            pos += 1;
-                        }
-                        grpprl = new sbyte[Math.Max(2, length)];
-                        Array.Copy(mainStream, pos, grpprl, 0, Math.Min(length, mainStream.Length - pos));
-                    }
-                    foreach (TextRange range in converter.Ranges)
-                    {
-                        int s = Math.Max(fcStart, range.startFc);
-                        int e = Math.Min(fcEnd, range.endFc);
-                        if (e <= s) continue;
-                        _nodes.Add(new PAPX(range.FcToCp(s), range.FcToCp(e), new SprmBuffer((sbyte[]) grpprl.Clone(), true), dataStream));
-                    }
+                    length = 2 * (mainStream[pos + 1] & 0xff);
+                    pos += 2;
                 }
-            }
-            fillGaps(end, (s, e) => new PAPX(s, e, new SprmBuffer(new sbyte[2], true), dataStream));
+                else
+                {
+                    length = 2 * cb - 1;
+                    pos += 1;
+                }
+                sbyte[] grpprl = new sbyte[Math.Max(2, length)];
+                Array.Copy(mainStream, pos, grpprl, 0, Math.Min(length, mainStream.Length - pos));
+                return grpprl;
+            }, (s, e, grpprl) => new PAPX(s, e, new SprmBuffer(grpprl, true), dataStream),
+                (s, e) => new PAPX(s, e, new SprmBuffer(new sbyte[2], true), dataStream));
         }
 
         public IList<PAPX> Paragraphs

@@ -191,6 +191,41 @@ namespace RalraRa.OfficeWriter.WordWriter
             return sb.ToString();
         }
 
+        /// <summary>
+        /// Reads the FKPs that the bin table at offset in the table stream points to (bxSize bytes
+        /// a run after the run's word offset): each run's fc range, clipped to each text range and
+        /// turned into cps, becomes create(start, end, a copy of the grpprl grpprlAt reads at the
+        /// run's place in the main stream, 0 for a run with none); then the gaps are filled.
+        /// </summary>
+        protected void readFkps(FcToCpConverter converter, sbyte[] mainStream, sbyte[] tableStream, int offset, int size, int bxSize,
+            Func<int, sbyte[]> grpprlAt, Func<int, int, sbyte[], T> create, Func<int, int, T> empty)
+        {
+            int count = (size - 4) / 8;
+            int end = 0;
+            foreach (TextRange range in converter.Ranges) end = Math.Max(end, range.endCp);
+            for (int i = 0; i < count; i++)
+            {
+                int pn = RalraRa.OfficeWriter.Shared.LittleEndian.getInt(tableStream, offset + (count + 1) * 4 + i * 4) & 0x3FFFFF;
+                int page = pn * 512;
+                int crun = mainStream[page + 511] & 0xff;
+                for (int j = 0; j < crun; j++)
+                {
+                    int fcStart = RalraRa.OfficeWriter.Shared.LittleEndian.getInt(mainStream, page + j * 4);
+                    int fcEnd = RalraRa.OfficeWriter.Shared.LittleEndian.getInt(mainStream, page + (j + 1) * 4);
+                    int wordOffset = mainStream[page + (crun + 1) * 4 + j * bxSize] & 0xff;
+                    sbyte[] grpprl = grpprlAt(wordOffset == 0 ? 0 : page + wordOffset * 2);
+                    foreach (TextRange range in converter.Ranges)
+                    {
+                        int s = Math.Max(fcStart, range.startFc);
+                        int e = Math.Min(fcEnd, range.endFc);
+                        if (e <= s) continue;
+                        _nodes.Add(create(range.FcToCp(s), range.FcToCp(e), (sbyte[]) grpprl.Clone()));
+                    }
+                }
+            }
+            fillGaps(end, empty);
+        }
+
         /// <summary>Fills the holes between the nodes so that they cover [0, end).</summary>
         protected void fillGaps(int end, Func<int, int, T> empty)
         {

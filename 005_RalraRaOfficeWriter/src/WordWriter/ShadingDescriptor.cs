@@ -6,10 +6,10 @@ namespace RalraRa.OfficeWriter.WordWriter
     internal abstract class ShadingDescriptor : ICloneable
     {
         /// <summary>Foreground colour as 0xRRGGBB (or the automatic colour 0xFF000000).</summary>
-        public abstract int CvFore { get; set; }
-        public abstract int CvBack { get; set; }
+        public virtual int CvFore { get; set; }
+        public virtual int CvBack { get; set; }
         /// <summary>The shading pattern (ipat); 0 is clear.</summary>
-        public abstract int Ipat { get; set; }
+        public virtual int Ipat { get; set; }
 
         /// <summary>The 2-byte Word 97 form (SHD80).</summary>
         public sbyte[] toByteArray97()
