@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     public abstract class AutoFormatter
     {
         /// <summary>Where a cell lies in the table.</summary>
-        public sealed class Edge
+        public sealed class Edge : NamedConstant
         {
             public static readonly Edge TopLeft = new Edge("TopLeft");
             public static readonly Edge Top = new Edge("Top");
@@ -15,9 +15,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly Edge BottomLeft = new Edge("BottomLeft");
             public static readonly Edge Bottom = new Edge("Bottom");
             public static readonly Edge BottomRight = new Edge("BottomRight");
-            private readonly string mName;
-            private Edge(string aName) { mName = aName; }
-            public override string ToString() { return mName; }
+            private Edge(string aName) : base(aName, 0) { }
         }
         /// <summary>Called once for each cell.</summary>
         public abstract void FormatCell(TableCell aCell, int aRow, int aColumn, Edge aEdge);

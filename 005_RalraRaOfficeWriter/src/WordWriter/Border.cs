@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     public class Border
     {
         /// <summary>Values of Location.</summary>
-        public sealed class Location
+        public sealed class Location : NamedConstant
         {
             public static readonly Location Top = new Location("Top");
             public static readonly Location Bottom = new Location("Bottom");
@@ -14,13 +14,11 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly Location Vertical = new Location("Vertical");
             public static readonly Location Between = new Location("Between");
             public static readonly Location Bar = new Location("Bar");
-            private readonly string mName;
-            private Location(string aName) { mName = aName; }
-            public override string ToString() { return mName; }
+            private Location(string aName) : base(aName, 0) { }
         }
 
         /// <summary>Values of LineStyle.</summary>
-        public sealed class LineStyle
+        public sealed class LineStyle : NamedConstant
         {
             public static readonly LineStyle None = new LineStyle("None", 0);
             public static readonly LineStyle Single = new LineStyle("Single", 1);
@@ -35,19 +33,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly LineStyle Wave = new LineStyle("Wave", 20);
             public static readonly LineStyle DoubleWave = new LineStyle("DoubleWave", 21);
             private static readonly LineStyle[] sValues = { None, Single, Thick, Double, Hairline, Dotted, Dashed, DotDash, DotDotDash, Triple, Wave, DoubleWave };
-            private readonly string mName;
-            private readonly int mValue;
-            private LineStyle(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private LineStyle(string aName, int aValue) : base(aName, aValue) { }
             /// <summary>The value stored in the file.</summary>
             public int Value { get { return mValue; } }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static LineStyle findByValue(int aValue)
-            {
-                foreach (LineStyle item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            public static LineStyle findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         private readonly BorderCode mModel;

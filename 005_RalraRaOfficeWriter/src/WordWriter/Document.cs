@@ -4,46 +4,28 @@ namespace RalraRa.OfficeWriter.WordWriter
     public class Document : Element
     {
         /// <summary>Values of Autoformat.</summary>
-        public sealed class Autoformat
+        public sealed class Autoformat : NamedConstant
         {
             public static readonly Autoformat Document = new Autoformat("Document", 0);
             public static readonly Autoformat Letter = new Autoformat("Letter", 1);
             public static readonly Autoformat Email = new Autoformat("Email", 2);
             private static readonly Autoformat[] sValues = { Document, Letter, Email };
-            private readonly string mName;
-            private readonly int mValue;
-            private Autoformat(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private Autoformat(string aName, int aValue) : base(aName, aValue) { }
             /// <summary>The value stored in the file.</summary>
             public int Value { get { return mValue; } }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static Autoformat findByValue(int aValue)
-            {
-                foreach (Autoformat item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            public static Autoformat findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         /// <summary>Values of Gutter.</summary>
-        public sealed class Gutter
+        public sealed class Gutter : NamedConstant
         {
             public static readonly Gutter Left = new Gutter("Left", 0);
             public static readonly Gutter Top = new Gutter("Top", 1);
             private static readonly Gutter[] sValues = { Left, Top };
-            private readonly string mName;
-            private readonly int mValue;
-            private Gutter(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private Gutter(string aName, int aValue) : base(aName, aValue) { }
             /// <summary>The value stored in the file.</summary>
             public int Value { get { return mValue; } }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static Gutter findByValue(int aValue)
-            {
-                foreach (Gutter item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            public static Gutter findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         internal Document(WWDocument aModel) : base(aModel)

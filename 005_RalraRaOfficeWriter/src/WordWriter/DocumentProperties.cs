@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     public class DocumentProperties
     {
         /// <summary>Values of BuiltInProperty.</summary>
-        public sealed class BuiltInProperty
+        public sealed class BuiltInProperty : NamedConstant
         {
             public static readonly BuiltInProperty Title = new BuiltInProperty("Title", 2);
             public static readonly BuiltInProperty Subject = new BuiltInProperty("Subject", 3);
@@ -20,12 +20,9 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly BuiltInProperty Category = new BuiltInProperty("Category", -2147483646);
             public static readonly BuiltInProperty Manager = new BuiltInProperty("Manager", -2147483634);
             public static readonly BuiltInProperty Company = new BuiltInProperty("Company", -2147483633);
-            private readonly string mName;
-            private readonly int mValue;
-            private BuiltInProperty(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private BuiltInProperty(string aName, int aValue) : base(aName, aValue) { }
             /// <summary>The value stored in the file.</summary>
             public int Value { get { return mValue; } }
-            public override string ToString() { return mName; }
         }
 
         private readonly DocumentPropertiesModel mModel;

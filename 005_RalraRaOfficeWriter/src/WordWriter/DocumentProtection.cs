@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     public class DocumentProtection
     {
         /// <summary>Values of ProtectionLevel.</summary>
-        public sealed class ProtectionLevel
+        public sealed class ProtectionLevel : NamedConstant
         {
             public static readonly ProtectionLevel None = new ProtectionLevel("None", -1);
             public static readonly ProtectionLevel TrackedChanges = new ProtectionLevel("TrackedChanges", 0);
@@ -12,19 +12,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly ProtectionLevel Forms = new ProtectionLevel("Forms", 2);
             public static readonly ProtectionLevel ReadOnly = new ProtectionLevel("ReadOnly", 3);
             private static readonly ProtectionLevel[] sValues = { None, TrackedChanges, Comments, Forms, ReadOnly };
-            private readonly string mName;
-            private readonly int mValue;
-            private ProtectionLevel(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private ProtectionLevel(string aName, int aValue) : base(aName, aValue) { }
             /// <summary>The value stored in the file.</summary>
             public int Value { get { return mValue; } }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static ProtectionLevel findByValue(int aValue)
-            {
-                foreach (ProtectionLevel item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            public static ProtectionLevel findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         private readonly WordDocumentProperties mModel;

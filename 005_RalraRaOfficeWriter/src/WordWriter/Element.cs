@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     public class Element
     {
         /// <summary>Kinds of element.</summary>
-        public sealed class Type
+        public sealed class Type : NamedConstant
         {
             public static readonly Type Unspecified = new Type("Unspecified");
             public static readonly Type Document = new Type("Document");
@@ -21,20 +21,16 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly Type InlineImage = new Type("InlineImage");
             public static readonly Type Bookmark = new Type("Bookmark");
             public static readonly Type HeaderFooter = new Type("HeaderFooter");
-            private readonly string mName;
-            private Type(string aName) { mName = aName; }
-            public override string ToString() { return mName; }
+            private Type(string aName) : base(aName, 0) { }
         }
 
         /// <summary>Kinds of break.</summary>
-        public sealed class BreakType
+        public sealed class BreakType : NamedConstant
         {
             public static readonly BreakType Page = new BreakType("Page");
             public static readonly BreakType Column = new BreakType("Column");
             public static readonly BreakType TextWrap = new BreakType("TextWrap");
-            private readonly string mName;
-            private BreakType(string aName) { mName = aName; }
-            public override string ToString() { return mName; }
+            private BreakType(string aName) : base(aName, 0) { }
         }
 
         private readonly ElementModel mModel;

@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     public class Field : Element
     {
         /// <summary>Values of FieldType.</summary>
-        public sealed class FieldType
+        public sealed class FieldType : NamedConstant
         {
             public static readonly FieldType Ref = new FieldType("Ref", 3);
             public static readonly FieldType If = new FieldType("If", 7);
@@ -17,17 +17,8 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly FieldType DocumentVar = new FieldType("DocumentVar", 64);
             public static readonly FieldType Hyperlink = new FieldType("Hyperlink", 88);
             private static readonly FieldType[] sValues = { Ref, If, Seq, Date, Time, Page, Symbol, MergeField, DocumentVar, Hyperlink };
-            private readonly string mName;
-            private readonly int mValue;
-            private FieldType(string aName, int aValue) { mName = aName; mValue = aValue; }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static FieldType findByValue(int aValue)
-            {
-                foreach (FieldType item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            private FieldType(string aName, int aValue) : base(aName, aValue) { }
+            public static FieldType findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         internal Field(FieldModel aModel) : base(aModel)

@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.WordWriter
     public class Font
     {
         /// <summary>Values of UnderlineType.</summary>
-        public sealed class UnderlineType
+        public sealed class UnderlineType : NamedConstant
         {
             public static readonly UnderlineType None = new UnderlineType("None", 0);
             public static readonly UnderlineType Single = new UnderlineType("Single", 1);
@@ -17,45 +17,27 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly UnderlineType DotDotDash = new UnderlineType("DotDotDash", 10);
             public static readonly UnderlineType Wave = new UnderlineType("Wave", 11);
             private static readonly UnderlineType[] sValues = { None, Single, WordsOnly, Double, Dotted, Thick, Dash, DotDash, DotDotDash, Wave };
-            private readonly string mName;
-            private readonly int mValue;
-            private UnderlineType(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private UnderlineType(string aName, int aValue) : base(aName, aValue) { }
             /// <summary>The value stored in the file.</summary>
             public int Value { get { return mValue; } }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static UnderlineType findByValue(int aValue)
-            {
-                foreach (UnderlineType item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            public static UnderlineType findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         /// <summary>Values of ScriptType.</summary>
-        public sealed class ScriptType
+        public sealed class ScriptType : NamedConstant
         {
             public static readonly ScriptType Normal = new ScriptType("Normal", 0);
             public static readonly ScriptType Superscript = new ScriptType("Superscript", 1);
             public static readonly ScriptType Subscript = new ScriptType("Subscript", 2);
             private static readonly ScriptType[] sValues = { Normal, Superscript, Subscript };
-            private readonly string mName;
-            private readonly int mValue;
-            private ScriptType(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private ScriptType(string aName, int aValue) : base(aName, aValue) { }
             /// <summary>The value stored in the file.</summary>
             public int Value { get { return mValue; } }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static ScriptType findByValue(int aValue)
-            {
-                foreach (ScriptType item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            public static ScriptType findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         /// <summary>Values of Hyphenation.</summary>
-        public sealed class Hyphenation
+        public sealed class Hyphenation : NamedConstant
         {
             public static readonly Hyphenation Normal = new Hyphenation("Normal", 0);
             public static readonly Hyphenation AddLetterBefore = new Hyphenation("AddLetterBefore", 1);
@@ -64,23 +46,14 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly Hyphenation ChangeLetterAfter = new Hyphenation("ChangeLetterAfter", 4);
             public static readonly Hyphenation DeleteAndChangeLetterBefore = new Hyphenation("DeleteAndChangeLetterBefore", 5);
             private static readonly Hyphenation[] sValues = { Normal, AddLetterBefore, ChangeLetterBefore, DeleteLetterBefore, ChangeLetterAfter, DeleteAndChangeLetterBefore };
-            private readonly string mName;
-            private readonly int mValue;
-            private Hyphenation(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private Hyphenation(string aName, int aValue) : base(aName, aValue) { }
             /// <summary>The value stored in the file.</summary>
             public int Value { get { return mValue; } }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static Hyphenation findByValue(int aValue)
-            {
-                foreach (Hyphenation item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            public static Hyphenation findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         /// <summary>Values of TextAnimation.</summary>
-        public sealed class TextAnimation
+        public sealed class TextAnimation : NamedConstant
         {
             public static readonly TextAnimation None = new TextAnimation("None", 0);
             public static readonly TextAnimation LasVegasLights = new TextAnimation("LasVegasLights", 1);
@@ -90,19 +63,10 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly TextAnimation MarchingRedAnts = new TextAnimation("MarchingRedAnts", 5);
             public static readonly TextAnimation Shimmer = new TextAnimation("Shimmer", 6);
             private static readonly TextAnimation[] sValues = { None, LasVegasLights, BlinkingBackground, SparkleText, MarchingBlackAnts, MarchingRedAnts, Shimmer };
-            private readonly string mName;
-            private readonly int mValue;
-            private TextAnimation(string aName, int aValue) { mName = aName; mValue = aValue; }
+            private TextAnimation(string aName, int aValue) : base(aName, aValue) { }
             /// <summary>The value stored in the file.</summary>
             public int Value { get { return mValue; } }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static TextAnimation findByValue(int aValue)
-            {
-                foreach (TextAnimation item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            public static TextAnimation findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         private readonly FontModel mModel;

@@ -4,28 +4,19 @@ namespace RalraRa.OfficeWriter.WordWriter
     public class NamedStyle
     {
         /// <summary>Values of Type.</summary>
-        public sealed class Type
+        public sealed class Type : NamedConstant
         {
             public static readonly Type Paragraph = new Type("Paragraph", 1);
             public static readonly Type Character = new Type("Character", 2);
             public static readonly Type Table = new Type("Table", 3);
             public static readonly Type List = new Type("List", 4);
             private static readonly Type[] sValues = { Paragraph, Character, Table, List };
-            private readonly string mName;
-            private readonly int mValue;
-            private Type(string aName, int aValue) { mName = aName; mValue = aValue; }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static Type findByValue(int aValue)
-            {
-                foreach (Type item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            private Type(string aName, int aValue) : base(aName, aValue) { }
+            public static Type findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         /// <summary>Values of BuiltIn.</summary>
-        public sealed class BuiltIn
+        public sealed class BuiltIn : NamedConstant
         {
             public static readonly BuiltIn Normal = new BuiltIn("Normal", 0);
             public static readonly BuiltIn Heading1 = new BuiltIn("Heading1", 1);
@@ -41,17 +32,8 @@ namespace RalraRa.OfficeWriter.WordWriter
             public static readonly BuiltIn TableNormal = new BuiltIn("TableNormal", 105);
             public static readonly BuiltIn NoList = new BuiltIn("NoList", 107);
             private static readonly BuiltIn[] sValues = { Normal, Heading1, Heading2, Heading3, Heading4, Heading5, Heading6, Heading7, Heading8, Heading9, DefaultParagraphFont, TableNormal, NoList };
-            private readonly string mName;
-            private readonly int mValue;
-            private BuiltIn(string aName, int aValue) { mName = aName; mValue = aValue; }
-            public override string ToString() { return mName; }
-            /// <summary>The instance for a stored value, or null when none has it.</summary>
-            public static BuiltIn findByValue(int aValue)
-            {
-                foreach (BuiltIn item in sValues)
-                    if (item.mValue == aValue) return item;
-                return null;
-            }
+            private BuiltIn(string aName, int aValue) : base(aName, aValue) { }
+            public static BuiltIn findByValue(int aValue) { return find(sValues, aValue); }
         }
 
         private readonly NamedStyleModel mModel;
