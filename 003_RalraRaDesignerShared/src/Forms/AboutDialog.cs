@@ -6,18 +6,11 @@ namespace RalraRa.DesignerShared.Forms
     /// <summary>
     /// Shows the product, version, copyright and company of the designer assembly.
     /// </summary>
-    public class AboutDialog : Form
+    public class AboutDialog : DialogForm
     {
         public AboutDialog()
+            : base("About " + AssemblyInformation.Title, 360, 170)
         {
-            Text = "About " + AssemblyInformation.Title;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(360, 170);
-
             var info = new Label
             {
                 Location = new Point(12, 12),

@@ -9,22 +9,15 @@ namespace RalraRa.DesignerShared.Forms
     /// Lets the user pick the connection of a new data set: one of the report's connections that
     /// MSQuery can log on with, or a new one.
     /// </summary>
-    public class ConnectionListDialog : Form
+    public class ConnectionListDialog : DialogForm
     {
         internal const string NewConnectionItem = "<New connection...>";
 
         private readonly ListBox _list;
 
         public ConnectionListDialog(RdlBaseFile rdl)
+            : base("Select Connection", 320, 240)
         {
-            Text = "Select Connection";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(320, 240);
-
             var label = new Label { Text = "Which connection should the data set use?", Location = new Point(12, 12), Size = new Size(296, 20) };
             _list = new ListBox { Location = new Point(12, 35), Size = new Size(296, 160), DisplayMember = "Name" };
             _list.Items.Add(NewConnectionItem);

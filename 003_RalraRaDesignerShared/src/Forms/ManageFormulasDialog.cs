@@ -11,21 +11,15 @@ namespace RalraRa.DesignerShared.Forms
     /// Adds, edits and deletes the report's formulas; each change goes straight into the report's
     /// formula list.
     /// </summary>
-    public class ManageFormulasDialog : Form
+    public class ManageFormulasDialog : DialogForm
     {
         private readonly RdlBaseFile _rdl;
         private readonly ListView _list;
 
         public ManageFormulasDialog(RdlBaseFile rdl)
+            : base("Manage Formulas", 460, 260)
         {
             _rdl = rdl;
-            Text = "Manage Formulas";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(460, 260);
 
             _list = new ListView
             {
@@ -150,17 +144,12 @@ namespace RalraRa.DesignerShared.Forms
             return null;
         }
 
-        internal class FormulaEditor : Form
+        internal class FormulaEditor : DialogForm
         {
             internal FormulaEditor(string title, string name, string value, Func<string, string, string> apply)
+                : base(title, 380, 150)
             {
-                Text = title;
-                FormBorderStyle = FormBorderStyle.FixedDialog;
                 StartPosition = FormStartPosition.CenterParent;
-                MaximizeBox = false;
-                MinimizeBox = false;
-                ShowInTaskbar = false;
-                ClientSize = new Size(380, 150);
 
                 var nameLabel = new Label { Text = "Name:", Location = new Point(12, 15), Size = new Size(60, 20) };
                 var nameBox = new TextBox { Text = name, Location = new Point(80, 12), Size = new Size(288, 20) };

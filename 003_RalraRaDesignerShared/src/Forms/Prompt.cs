@@ -21,22 +21,16 @@ namespace RalraRa.DesignerShared.Forms
             }
         }
 
-        internal class PromptForm : Form
+        internal class PromptForm : DialogForm
         {
             private readonly Func<string, string> _validate;
             private readonly TextBox _text;
             private readonly Label _error;
 
             internal PromptForm(string title, string message, string defaultValue, Func<string, string> validate)
+                : base(title, 360, 140)
             {
                 _validate = validate;
-                Text = title;
-                FormBorderStyle = FormBorderStyle.FixedDialog;
-                StartPosition = FormStartPosition.CenterScreen;
-                MaximizeBox = false;
-                MinimizeBox = false;
-                ShowInTaskbar = false;
-                ClientSize = new Size(360, 140);
 
                 var label = new Label { Text = message, Location = new Point(12, 12), Size = new Size(336, 20) };
                 _text = new TextBox { Text = defaultValue ?? "", Location = new Point(12, 35), Size = new Size(336, 20) };

@@ -7,22 +7,16 @@ namespace RalraRa.DesignerShared.Forms
     /// <summary>
     /// Edits the report's author and description.
     /// </summary>
-    public class ReportProperties : Form
+    public class ReportProperties : DialogForm
     {
         private readonly RdlBaseFile _rdl;
         private readonly TextBox _author;
         private readonly TextBox _description;
 
         public ReportProperties(string reportName, RdlBaseFile rdl)
+            : base("Report Properties - " + reportName, 380, 230)
         {
             _rdl = rdl;
-            Text = "Report Properties - " + reportName;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(380, 230);
 
             var nameLabel = new Label { Text = "Report: " + reportName, Location = new Point(12, 12), Size = new Size(356, 20) };
             var authorLabel = new Label { Text = "Author:", Location = new Point(12, 42), Size = new Size(80, 20) };

@@ -11,7 +11,7 @@ namespace RalraRa.DesignerShared.Forms
     /// Browses the report server's folders and reports: in Open mode the user picks a report, in
     /// Save mode a folder and a report name.
     /// </summary>
-    public class SsrsReportBrowserDialog : Form
+    public class SsrsReportBrowserDialog : DialogForm
     {
         public enum SsrsDialogType { Open, Save }
 
@@ -32,16 +32,10 @@ namespace RalraRa.DesignerShared.Forms
         /// server path also gives the folder to start in.
         /// </summary>
         public SsrsReportBrowserDialog(ReportingService2005 ssrsService, SsrsDialogType dialogType, string reportFileName)
+            : base(dialogType == SsrsDialogType.Open ? "Open Report from Server" : "Save Report to Server", 480, 360)
         {
             _ssrsService = ssrsService;
             _dialogType = dialogType;
-            Text = dialogType == SsrsDialogType.Open ? "Open Report from Server" : "Save Report to Server";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterScreen;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(480, 360);
 
             var serverLabel = new Label { Text = "Server: " + ssrsService.Url, Location = new Point(12, 12), Size = new Size(456, 20) };
             var folderLabel = new Label { Text = "Folder:", Location = new Point(12, 40), Size = new Size(50, 20) };
