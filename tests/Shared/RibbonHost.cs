@@ -13,8 +13,6 @@ using System.Xml.Linq;
 using Microsoft.Office.Core;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace DesignerTests
 {
     internal sealed class RibbonHost : IRibbonUI
