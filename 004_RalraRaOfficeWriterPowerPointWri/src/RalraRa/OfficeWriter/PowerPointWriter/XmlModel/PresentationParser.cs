@@ -14,7 +14,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
     /// </summary>
     internal sealed class PresentationParser
     {
-        private const string PresentationNs = "http://schemas.openxmlformats.org/presentationml/2006/main";
         private readonly PresentationPackage package;
         private readonly PresentationFile owner;
         private readonly P.Presentation2 presentation;
