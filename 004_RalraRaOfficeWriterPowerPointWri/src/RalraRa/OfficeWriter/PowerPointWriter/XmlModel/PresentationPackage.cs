@@ -79,10 +79,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.XmlModel
         /// </summary>
         internal string GetRelationshipTarget(string sourcePart, string idOrType, bool byType)
         {
-            int slash = sourcePart.LastIndexOf('/');
-            string folder = slash < 0 ? "" : sourcePart.Substring(0, slash + 1);
-            string file = slash < 0 ? sourcePart : sourcePart.Substring(slash + 1);
-            XmlDocument rels = LoadXml(folder + "_rels/" + file + ".rels");
+            string folder = sourcePart.Substring(0, sourcePart.LastIndexOf('/') + 1);
+            XmlDocument rels = LoadXml(RelationshipsPartName(sourcePart));
             if (rels == null)
                 return null;
 
