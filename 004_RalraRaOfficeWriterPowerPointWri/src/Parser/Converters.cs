@@ -229,14 +229,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 	/// <summary>Enum members and their schema tokens: the member name with a lower-case first letter.</summary>
 	internal static class EnumValue
 	{
-		public static T Parse<T>(string text) where T : struct
-		{
-			foreach (T value in Enum.GetValues(typeof(T)))
-				if (Format((Enum)(object)value) == text)
-					return value;
-			return (T)Enum.Parse(typeof(T), text, true);
-		}
-
 		public static string Format(Enum value)
 		{
 			string name = value.ToString();

@@ -26,12 +26,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			element = (XmlElement)new XmlDocument().ReadNode(reader);
 		}
 
-		/// <summary>The value of an attribute as read, or null.</summary>
-		internal string GetAttributeValue(string name)
-		{
-			return element == null || !element.HasAttribute(name) ? null : element.GetAttribute(name);
-		}
-
 		protected override void ResetState()
 		{
 		}

@@ -65,12 +65,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			return prefix.Length == 0 ? name : prefix + ":" + name;
 		}
 
-		internal string Qualify(string name, string ns)
-		{
-			string declaration;
-			return Qualify(name, ns, null, out declaration);
-		}
-
 		internal void WriteDeclarations(TextWriter writer)
 		{
 			foreach (KeyValuePair<string, string> entry in namespaces)
