@@ -151,9 +151,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 							declarations.Append(" xmlns:" + required + "=\"" + requiredNs.Replace("&", "&amp;").Replace("\"", "&quot;") + "\"");
 						}
 					writer.Write("<" + name);
-					StringWriter attributes = new StringWriter();
-					WriteNodeAttributes(attributes, (XmlElement)node, context, local, declarations);
-					writer.Write(attributes.ToString());
+					WriteNodeAttributes(writer, (XmlElement)node, context, local, declarations);
 					writer.Write(declarations.ToString());
 					if (!node.HasChildNodes)
 					{
