@@ -110,9 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 				for (int n = 0; string.IsNullOrEmpty(prefix) || context.GetNamespaces().ContainsKey(prefix) || local.ContainsValue(prefix); n++)
 					prefix = "ns" + n;
 				local[ns] = prefix;
-				declarations.Append(" xmlns:" + prefix + "=\"");
-				declarations.Append(ns.Replace("&", "&amp;").Replace("\"", "&quot;"));
-				declarations.Append("\"");
+				declarations.Append(WriteContext.Declaration(prefix, ns));
 			}
 			return prefix + ":" + name;
 		}
@@ -148,7 +146,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 							if (requiredNs.Length == 0 || (context.GetNamespaces().TryGetValue(required, out declared) && declared == requiredNs) || (local.TryGetValue(requiredNs, out declared) && declared == required))
 								continue;
 							local[requiredNs] = required;
-							declarations.Append(" xmlns:" + required + "=\"" + requiredNs.Replace("&", "&amp;").Replace("\"", "&quot;") + "\"");
+							declarations.Append(WriteContext.Declaration(required, requiredNs));
 						}
 					writer.Write("<" + name);
 					WriteNodeAttributes(writer, (XmlElement)node, context, local, declarations);

@@ -60,9 +60,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			if (prefix == null)
 			{
 				prefix = string.IsNullOrEmpty(suggestedPrefix) || namespaces.ContainsKey(suggestedPrefix) ? "ns" + namespaces.Count : suggestedPrefix;
-				declaration = " xmlns:" + prefix + "=\"" + ns.Replace("&", "&amp;").Replace("\"", "&quot;") + "\"";
+				declaration = Declaration(prefix, ns);
 			}
 			return prefix.Length == 0 ? name : prefix + ":" + name;
+		}
+
+		/// <summary>The attribute ' xmlns:prefix="ns"' that declares a prefix on an element.</summary>
+		internal static string Declaration(string prefix, string ns)
+		{
+			return " xmlns:" + prefix + "=\"" + ns.Replace("&", "&amp;").Replace("\"", "&quot;") + "\"";
 		}
 
 		internal void WriteDeclarations(TextWriter writer)
