@@ -87,7 +87,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 				subtree.Read();
 				if (alternateContent == null)
 					alternateContent = new List<KeyValuePair<int, XmlElement>>();
-				alternateContent.Add(new KeyValuePair<int, XmlElement>(childCount, (XmlElement)new XmlDocument().ReadNode(subtree)));
+				alternateContent.Add(new KeyValuePair<int, XmlElement>(childCount, ReadAnyElement(subtree)));
 				subtree.Close();
 			}
 			return true;

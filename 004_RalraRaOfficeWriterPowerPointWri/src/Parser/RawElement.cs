@@ -23,7 +23,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		protected RawElement(XmlReader reader) : base(reader)
 		{
 			ns = reader.NamespaceURI;
-			element = (XmlElement)new XmlDocument().ReadNode(reader);
+			element = ReadAnyElement(reader);
 		}
 
 		protected override void ResetState()
