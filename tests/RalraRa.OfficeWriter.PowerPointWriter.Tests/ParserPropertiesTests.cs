@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
@@ -14,24 +13,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 	public class ParserPropertiesTests
 	{
 		private const string Vt = "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes";
-
-		private static XmlReader Reader(string xml)
-		{
-			XmlReader reader = XmlReader.Create(new StringReader(xml));
-			reader.MoveToContent();
-			return reader;
-		}
-
-		private static string Canonical(XElement element)
-		{
-			StringBuilder text = new StringBuilder("<" + element.Name);
-			foreach (XAttribute attribute in element.Attributes().Where(a => !a.IsNamespaceDeclaration).OrderBy(a => a.Name.ToString()))
-				text.Append(" " + attribute.Name + "=" + attribute.Value);
-			text.Append(">");
-			foreach (XNode node in element.Nodes())
-				text.Append(node is XElement ? Canonical((XElement)node) : ((XText)node).Value);
-			return text.Append("</>").ToString();
-		}
 
 		private static WriteContext Context(string defaultNamespace)
 		{
@@ -49,7 +30,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 			core.WriteElement(writer, "coreProperties", context, true);
 			core.WriteChildren(writer, context);
 			core.WriteElement(writer, "coreProperties", context);
-			Assert.Equal(Canonical(XElement.Parse(xml)), Canonical(XElement.Parse(writer.ToString())));
+			Assert.Equal(ParserRoundTripTests.Canonical(XElement.Parse(xml)), ParserRoundTripTests.Canonical(XElement.Parse(writer.ToString())));
 		}
 
 		[Fact]
@@ -57,7 +38,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 		{
 			string ns = "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties";
 			string xml = "<Properties xmlns=\"" + ns + "\" xmlns:vt=\"" + Vt + "\"><Company>RalraRa</Company><Slides>1</Slides><Application>Microsoft Office PowerPoint</Application></Properties>";
-			ExtendedPropertiesPart part = new ExtendedPropertiesPart(Reader(xml));
+			ExtendedPropertiesPart part = new ExtendedPropertiesPart(ParserRoundTripTests.Reader(xml));
 			StringWriter writer = new StringWriter();
 			part.WriteElement(writer, "Properties", Context(ns), true);
 			// The integer counts have no unset state and are always written.
@@ -76,10 +57,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 			string xml = "<Properties xmlns=\"" + ns + "\" xmlns:vt=\"" + Vt + "\">" +
 				"<property fmtid=\"{D5CDD505-2E9C-101B-9397-08002B2CF9AE}\" pid=\"2\" name=\"Source\"><vt:lpwstr>DataSource1</vt:lpwstr></property>" +
 				"<property fmtid=\"{D5CDD505-2E9C-101B-9397-08002B2CF9AE}\" pid=\"3\" name=\"Rows\"><vt:i4>12</vt:i4></property></Properties>";
-			CustomPropertyList list = new CustomPropertyList(Reader(xml));
+			CustomPropertyList list = new CustomPropertyList(ParserRoundTripTests.Reader(xml));
 			StringWriter writer = new StringWriter();
 			list.WriteElement(writer, "Properties", Context(ns), true);
-			Assert.Equal(Canonical(XElement.Parse(xml)), Canonical(XElement.Parse(writer.ToString())));
+			Assert.Equal(ParserRoundTripTests.Canonical(XElement.Parse(xml)), ParserRoundTripTests.Canonical(XElement.Parse(writer.ToString())));
 		}
 	}
 }

@@ -29,7 +29,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 			"<mc:AlternateContent xmlns:mc=\"http://schemas.openxmlformats.org/markup-compatibility/2006\"><mc:Choice xmlns:p14=\"http://schemas.microsoft.com/office/powerpoint/2010/main\" Requires=\"p14\">" +
 			"<p:transition spd=\"slow\" p14:dur=\"2000\"/></mc:Choice><mc:Fallback><p:transition spd=\"slow\"/></mc:Fallback></mc:AlternateContent></p:sld>";
 
-		private static XmlReader Reader(string xml)
+		internal static XmlReader Reader(string xml)
 		{
 			XmlReader reader = XmlReader.Create(new StringReader(xml));
 			reader.MoveToContent();
@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 
 		// Element names, attributes in name order and text: attribute order and namespace
 		// declarations are not part of the content.
-		private static string Canonical(XElement element)
+		internal static string Canonical(XElement element)
 		{
 			StringBuilder text = new StringBuilder("<" + element.Name);
 			foreach (XAttribute attribute in element.Attributes().Where(a => !a.IsNamespaceDeclaration).OrderBy(a => a.Name.ToString()))
