@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Xml;
 using ICSharpCode.SharpZipLib.Zip;
-using RalraRa.OfficeWriter.PowerPointWriter;
 using Xunit;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Tests

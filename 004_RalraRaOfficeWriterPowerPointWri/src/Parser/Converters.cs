@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Xml;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
