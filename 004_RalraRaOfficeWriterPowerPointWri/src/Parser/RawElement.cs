@@ -23,13 +23,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 		protected RawElement(XmlReader reader) : base(reader)
 		{
 			ns = reader.NamespaceURI;
-			element = (XmlElement)new XmlDocument().ReadNode(reader);
-		}
-
-		/// <summary>The value of an attribute as read, or null.</summary>
-		internal string GetAttributeValue(string name)
-		{
-			return element == null || !element.HasAttribute(name) ? null : element.GetAttribute(name);
+			element = ReadAnyElement(reader);
 		}
 
 		protected override void ResetState()
@@ -116,9 +110,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 				for (int n = 0; string.IsNullOrEmpty(prefix) || context.GetNamespaces().ContainsKey(prefix) || local.ContainsValue(prefix); n++)
 					prefix = "ns" + n;
 				local[ns] = prefix;
-				declarations.Append(" xmlns:" + prefix + "=\"");
-				declarations.Append(ns.Replace("&", "&amp;").Replace("\"", "&quot;"));
-				declarations.Append("\"");
+				declarations.Append(WriteContext.Declaration(prefix, ns));
 			}
 			return prefix + ":" + name;
 		}
@@ -154,12 +146,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 							if (requiredNs.Length == 0 || (context.GetNamespaces().TryGetValue(required, out declared) && declared == requiredNs) || (local.TryGetValue(requiredNs, out declared) && declared == required))
 								continue;
 							local[requiredNs] = required;
-							declarations.Append(" xmlns:" + required + "=\"" + requiredNs.Replace("&", "&amp;").Replace("\"", "&quot;") + "\"");
+							declarations.Append(WriteContext.Declaration(required, requiredNs));
 						}
 					writer.Write("<" + name);
-					StringWriter attributes = new StringWriter();
-					WriteNodeAttributes(attributes, (XmlElement)node, context, local, declarations);
-					writer.Write(attributes.ToString());
+					WriteNodeAttributes(writer, (XmlElement)node, context, local, declarations);
 					writer.Write(declarations.ToString());
 					if (!node.HasChildNodes)
 					{

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -60,15 +59,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			if (prefix == null)
 			{
 				prefix = string.IsNullOrEmpty(suggestedPrefix) || namespaces.ContainsKey(suggestedPrefix) ? "ns" + namespaces.Count : suggestedPrefix;
-				declaration = " xmlns:" + prefix + "=\"" + ns.Replace("&", "&amp;").Replace("\"", "&quot;") + "\"";
+				declaration = Declaration(prefix, ns);
 			}
 			return prefix.Length == 0 ? name : prefix + ":" + name;
 		}
 
-		internal string Qualify(string name, string ns)
+		/// <summary>The attribute ' xmlns:prefix="ns"' that declares a prefix on an element.</summary>
+		internal static string Declaration(string prefix, string ns)
 		{
-			string declaration;
-			return Qualify(name, ns, null, out declaration);
+			return " xmlns:" + prefix + "=\"" + ns.Replace("&", "&amp;").Replace("\"", "&quot;") + "\"";
 		}
 
 		internal void WriteDeclarations(TextWriter writer)
