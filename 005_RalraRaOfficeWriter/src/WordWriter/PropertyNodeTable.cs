@@ -84,12 +84,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             if (listIndex < 0 || listIndex >= _nodes.Count) return;
             T node = _nodes[listIndex];
             node.End = node.End + length;
-            for (int x = listIndex + 1; x < _nodes.Count; x++)
-            {
-                node = _nodes[x];
-                node.Start = node.Start + length;
-                node.End = node.End + length;
-            }
+            moveFrom(listIndex + 1, length);
         }
 
         /// <summary>
@@ -108,17 +103,19 @@ namespace RalraRa.OfficeWriter.WordWriter
                 pos += unit;
                 _nodes[x].End = pos;
             }
-            for (; x < _nodes.Count; x++)
-            {
-                _nodes[x].Start = _nodes[x].Start + length;
-                _nodes[x].End = _nodes[x].End + length;
-            }
+            moveFrom(x, length);
         }
 
         /// <summary>The nodes after the count copied ones starting at listIndex move by length.</summary>
         public void adjustForCopyInsert(int listIndex, int count, int length)
         {
-            for (int x = listIndex + count; x < _nodes.Count; x++)
+            moveFrom(listIndex + count, length);
+        }
+
+        /// <summary>The nodes from listIndex on move by length.</summary>
+        private void moveFrom(int listIndex, int length)
+        {
+            for (int x = listIndex; x < _nodes.Count; x++)
             {
                 T node = _nodes[x];
                 node.Start = node.Start + length;
@@ -132,7 +129,6 @@ namespace RalraRa.OfficeWriter.WordWriter
         /// </summary>
         public void adjustForDelete(int listIndex, int offset, int length)
         {
-            int endMark = offset + length;
             for (int x = Math.Max(0, listIndex); x < _nodes.Count; x++)
             {
                 T node = _nodes[x];
