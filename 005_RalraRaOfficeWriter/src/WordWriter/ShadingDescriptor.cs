@@ -24,23 +24,20 @@ namespace RalraRa.OfficeWriter.WordWriter
         public sbyte[] toByteArray2K3()
         {
             sbyte[] buf = new sbyte[10];
-            RalraRa.OfficeWriter.Shared.LittleEndian.putInt(buf, 0, ToCv(CvFore));
-            RalraRa.OfficeWriter.Shared.LittleEndian.putInt(buf, 4, ToCv(CvBack));
+            RalraRa.OfficeWriter.Shared.LittleEndian.putInt(buf, 0, SwapRedBlue(CvFore));
+            RalraRa.OfficeWriter.Shared.LittleEndian.putInt(buf, 4, SwapRedBlue(CvBack));
             RalraRa.OfficeWriter.Shared.LittleEndian.putShort(buf, 8, (short) Ipat);
             return buf;
         }
 
-        /// <summary>0xRRGGBB (or automatic) as the COLORREF bytes red, green, blue, flag.</summary>
-        private static int ToCv(int rgb)
+        /// <summary>
+        /// 0xRRGGBB as the COLORREF bytes red, green, blue, flag, and a COLORREF back: the swap of
+        /// red and blue is its own inverse. Automatic stays as it is.
+        /// </summary>
+        protected static int SwapRedBlue(int rgb)
         {
             if (rgb == unchecked((int) 0xFF000000)) return rgb;
             return ((rgb >> 16) & 0xff) | (rgb & 0xff00) | ((rgb & 0xff) << 16);
-        }
-
-        protected static int FromCv(int cv)
-        {
-            if (cv == unchecked((int) 0xFF000000)) return cv;
-            return ((cv >> 16) & 0xff) | (cv & 0xff00) | ((cv & 0xff) << 16);
         }
 
         public virtual object Clone()

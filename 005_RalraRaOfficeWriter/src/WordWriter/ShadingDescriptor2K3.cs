@@ -13,8 +13,8 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         public ShadingDescriptor2K3(sbyte[] buf, int offset)
         {
-            CvFore = FromCv(LittleEndian.getInt(buf, offset));
-            CvBack = FromCv(LittleEndian.getInt(buf, offset + 4));
+            CvFore = SwapRedBlue(LittleEndian.getInt(buf, offset));
+            CvBack = SwapRedBlue(LittleEndian.getInt(buf, offset + 4));
             Ipat = LittleEndian.getShort(buf, offset + 8);
         }
     }
