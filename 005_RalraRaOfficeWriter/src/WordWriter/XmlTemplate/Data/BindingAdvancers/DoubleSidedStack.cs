@@ -10,11 +10,6 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data.BindingAdvancers
     {
         private readonly LinkedList<T> items = new LinkedList<T>();
 
-        public int Count
-        {
-            get { return items.Count; }
-        }
-
         public void Add(T item)
         {
             items.AddLast(item);
