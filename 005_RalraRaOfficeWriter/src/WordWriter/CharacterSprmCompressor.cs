@@ -6,16 +6,17 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// <summary>The character sprms that turn one set of character properties into another.</summary>
     internal static class CharacterSprmCompressor
     {
-        public static sbyte[] compressCharacterProperty(FontModelImpl newCHP, FontModelImpl oldCHP)
-        {
-            return compressCharacterProperty(newCHP, oldCHP, false);
-        }
-
         /// <summary>
-        /// The sprms for every property in which newCHP differs from oldCHP. For a style
-        /// (forStyle) toggles are written as plain values rather than relative to the base.
+        /// A style's sprms (forStyle) are the ones the two-argument form gives: it always writes
+        /// toggles as plain values (0 or 1) rather than relative to the base.
         /// </summary>
         public static sbyte[] compressCharacterProperty(FontModelImpl newCHP, FontModelImpl oldCHP, bool forStyle)
+        {
+            return compressCharacterProperty(newCHP, oldCHP);
+        }
+
+        /// <summary>The sprms for every property in which newCHP differs from oldCHP.</summary>
+        public static sbyte[] compressCharacterProperty(FontModelImpl newCHP, FontModelImpl oldCHP)
         {
             ArrayList sprmList = new ArrayList();
             int size = 0;
