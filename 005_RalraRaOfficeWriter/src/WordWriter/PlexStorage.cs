@@ -11,21 +11,22 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// </summary>
     internal sealed class PlexStorage
     {
-        private static readonly int[][] KeptPlexes =
+        /// <summary>The kept plexes, each with the size of the data it holds for a CP.</summary>
+        private static readonly (PlexNames Name, int StructSize)[] KeptPlexes =
         {
-            new int[] { PlexNames.PLCFFNDREF.toInt(), 2 },
-            new int[] { PlexNames.PLCFFNDTXT.toInt(), 0 },
-            new int[] { PlexNames.PLCFANDREF.toInt(), 30 },
-            new int[] { PlexNames.PLCFANDTXT.toInt(), 0 },
-            new int[] { PlexNames.PLCFENDREF.toInt(), 2 },
-            new int[] { PlexNames.PLCFENDTXT.toInt(), 0 },
-            new int[] { PlexNames.PLCFFLDFTN.toInt(), 2 },
-            new int[] { PlexNames.PLCFFLDATN.toInt(), 2 },
-            new int[] { PlexNames.PLCFFLDEDN.toInt(), 2 },
-            new int[] { PlexNames.PLCFFLDTXBX.toInt(), 2 },
-            new int[] { PlexNames.PLCFFLDHDRTXBX.toInt(), 2 },
-            new int[] { PlexNames.PLCFHDRTXBXTXT.toInt(), 22 },
-            new int[] { PlexNames.PLCFTXBXHDRBKD.toInt(), 6 },
+            (PlexNames.PLCFFNDREF, 2),
+            (PlexNames.PLCFFNDTXT, 0),
+            (PlexNames.PLCFANDREF, 30),
+            (PlexNames.PLCFANDTXT, 0),
+            (PlexNames.PLCFENDREF, 2),
+            (PlexNames.PLCFENDTXT, 0),
+            (PlexNames.PLCFFLDFTN, 2),
+            (PlexNames.PLCFFLDATN, 2),
+            (PlexNames.PLCFFLDEDN, 2),
+            (PlexNames.PLCFFLDTXBX, 2),
+            (PlexNames.PLCFFLDHDRTXBX, 2),
+            (PlexNames.PLCFHDRTXBXTXT, 22),
+            (PlexNames.PLCFTXBXHDRBKD, 6),
         };
 
         private static readonly int[] MainReferences = { PlexNames.PLCFFNDREF.toInt(), PlexNames.PLCFANDREF.toInt(), PlexNames.PLCFENDREF.toInt() };
@@ -34,25 +35,14 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         public PlexStorage(FIBFieldHandler fields, sbyte[] tableStream)
         {
-            foreach (int[] kept in KeptPlexes)
+            foreach ((PlexNames name, int structSize) in KeptPlexes)
             {
-                PlexNames name = Find(kept[0]);
                 int size = fields.getFieldSize(name);
                 if (size > 0)
                 {
-                    _plexMap[kept[0]] = new PlexOfCps(tableStream, fields.getFieldOffset(name), size, kept[1]);
+                    _plexMap[name.toInt()] = new PlexOfCps(tableStream, fields.getFieldOffset(name), size, structSize);
                 }
             }
-        }
-
-        private static PlexNames Find(int index)
-        {
-            foreach (System.Reflection.FieldInfo field in typeof(PlexNames).GetFields())
-            {
-                PlexNames name = field.GetValue(null) as PlexNames;
-                if (name != null && name.toInt() == index) return name;
-            }
-            return null;
         }
 
         /// <summary>The plexes to write, by fc/lcb index; callers may put current plexes in.</summary>
