@@ -15,13 +15,11 @@ namespace RalraRa.OfficeWriter.WordWriter
         private const int HEADER_SIZE = 0x44;
         private static readonly byte[] STD_LINK_CLSID = new Guid("79EAC9D0-BAF9-11CE-8C82-00AA004BA90B").ToByteArray();
         private static readonly byte[] URL_MONIKER_CLSID = new Guid("79EAC9E0-BAF9-11CE-8C82-00AA004BA90B").ToByteArray();
-        private readonly WWOutputStream _dataStorage;
         private readonly int _base;
         private readonly List<byte> _records = new List<byte>();
 
         public HyperlinkStorage(WWOutputStream dataStorage, int baseOffset)
         {
-            _dataStorage = dataStorage;
             _base = baseOffset;
         }
 

@@ -3,15 +3,11 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// <summary>A paragraph that is an entry of a list.</summary>
     internal sealed class ListEntryModel : ParagraphModel
     {
-        private readonly ListTables _tables;
-        private readonly Element.Type _parentType;
         private ListModel _list;
 
         public ListEntryModel(PAPX papx, ParagraphFormattingModelImpl props, ElementModel parent, ListTables tables, Element.Type parentType)
             : base(papx, props, parent)
         {
-            _tables = tables;
-            _parentType = parentType;
         }
 
         /// <summary>The list this entry belongs to.</summary>

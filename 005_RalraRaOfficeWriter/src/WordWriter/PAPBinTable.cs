@@ -9,11 +9,8 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// </summary>
     internal sealed class PAPBinTable : PropertyNodeTable<PAPX>
     {
-        private readonly sbyte[] _dataStream;
-
         public PAPBinTable(FcToCpConverter converter, sbyte[] mainStream, sbyte[] tableStream, sbyte[] dataStream, int offset, int size, bool complex)
         {
-            _dataStream = dataStream;
             readFkps(converter, mainStream, tableStream, offset, size, 13, pos =>
             {
                 if (pos == 0) return new sbyte[2];
@@ -32,8 +29,8 @@ namespace RalraRa.OfficeWriter.WordWriter
                 sbyte[] grpprl = new sbyte[Math.Max(2, length)];
                 Array.Copy(mainStream, pos, grpprl, 0, Math.Min(length, mainStream.Length - pos));
                 return grpprl;
-            }, (s, e, grpprl) => new PAPX(s, e, new SprmBuffer(grpprl, true), dataStream),
-                (s, e) => new PAPX(s, e, new SprmBuffer(new sbyte[2], true), dataStream));
+            }, (s, e, grpprl) => new PAPX(s, e, new SprmBuffer(grpprl, true)),
+                (s, e) => new PAPX(s, e, new SprmBuffer(new sbyte[2], true)));
         }
 
         public IList<PAPX> Paragraphs
@@ -44,7 +41,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         protected override PAPX copy(PAPX node, int start, int end)
         {
             node.storeTableProperties();
-            return new PAPX(start, end, (SprmBuffer) node.SprmBuf.Clone(), _dataStream);
+            return new PAPX(start, end, (SprmBuffer) node.SprmBuf.Clone());
         }
 
         /// <summary>
@@ -60,11 +57,11 @@ namespace RalraRa.OfficeWriter.WordWriter
                 PAPX current = _nodes[listIndex];
                 if (current.Start < cpStart && cpStart == current.End - 1)
                 {
-                    _nodes.Insert(listIndex + 1, new PAPX(current.End, current.End, buf, _dataStream));
+                    _nodes.Insert(listIndex + 1, new PAPX(current.End, current.End, buf));
                     return listIndex + 1;
                 }
             }
-            return insertNode(listIndex, cpStart, new PAPX(cpStart, cpStart, buf, _dataStream));
+            return insertNode(listIndex, cpStart, new PAPX(cpStart, cpStart, buf));
         }
 
         /// <summary>Joins the paragraph at index to the one before it.</summary>

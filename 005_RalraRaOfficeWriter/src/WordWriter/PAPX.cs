@@ -7,11 +7,13 @@ namespace RalraRa.OfficeWriter.WordWriter
     /// </summary>
     internal sealed class PAPX : PropertyNode
     {
-        private readonly sbyte[] _dataStream;
-
-        public PAPX(int start, int end, SprmBuffer buf, sbyte[] dataStream) : base(start, end, buf)
+        public PAPX(int start, int end, SprmBuffer buf) : base(start, end, buf)
         {
-            _dataStream = dataStream;
+        }
+
+        /// <summary>The data stream is not kept: nothing of the paragraph reads it.</summary>
+        public PAPX(int start, int end, SprmBuffer buf, sbyte[] dataStream) : this(start, end, buf)
+        {
         }
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         public StylesModel Styles
         {
-            get { return new StylesModel(this); }
+            get { return new StylesModel(); }
         }
 
         public StyleDescription getStyleDescription(int istd)
