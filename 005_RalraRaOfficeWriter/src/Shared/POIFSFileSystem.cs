@@ -14,7 +14,6 @@ namespace RalraRa.OfficeWriter.Shared
     {
         private const int HEADER_SIZE = 512;
         private const int MINI_STREAM_CUTOFF = 4096;
-        private const int FREE_SECT = -1;
         private const int FAT_SECT = -3;
         private const int DIFAT_SECT = -4;
 
@@ -276,7 +275,7 @@ namespace RalraRa.OfficeWriter.Shared
             }
 
             const int sectorSize = POIFSConstants.BIG_BLOCK_SIZE;
-            byte[] miniFatBytes = intsToBytes(miniFat, FREE_SECT, sectorSize);
+            byte[] miniFatBytes = intsToBytes(miniFat, sectorSize);
             byte[] directoryBytes = new byte[((properties.Count + 3) / 4) * 4 * POIFSConstants.PROPERTY_SIZE];
 
             // Sector layout: big streams, mini stream, mini FAT, directory, FAT, DIFAT.
@@ -312,7 +311,7 @@ namespace RalraRa.OfficeWriter.Shared
 
             int[] fat = new int[fatSectors * perFat];
             for (int i = 0; i < fat.Length; i++)
-                fat[i] = FREE_SECT;
+                fat[i] = POIFSConstants.UNUSED_BLOCK;
             for (int c = 0; c < chainStarts.Count; c++)
             {
                 for (int i = 0; i < chainLengths[c]; i++)
@@ -362,7 +361,7 @@ namespace RalraRa.OfficeWriter.Shared
             LittleEndian.putInt(header, HeaderBlockConstants_Fields._xbat_start_offset, difatSectors == 0 ? POIFSConstants.END_OF_CHAIN : difatStart);
             LittleEndian.putInt(header, HeaderBlockConstants_Fields._xbat_count_offset, difatSectors);
             for (int i = 0; i < HeaderBlockConstants_Fields._max_bats_in_header; i++)
-                LittleEndian.putInt(header, HeaderBlockConstants_Fields._bat_array_offset + i * 4, i < fatSectors ? fatStart + i : FREE_SECT);
+                LittleEndian.putInt(header, HeaderBlockConstants_Fields._bat_array_offset + i * 4, i < fatSectors ? fatStart + i : POIFSConstants.UNUSED_BLOCK);
 
             output.Write((byte[])(Array)header, 0, HEADER_SIZE);
             foreach (byte[] data in bigData)
@@ -371,7 +370,7 @@ namespace RalraRa.OfficeWriter.Shared
             writePadded(output, miniFatBytes, sectorSize);
             writePadded(output, directoryBytes, sectorSize);
             List<int> fatList = new List<int>(fat);
-            output.Write(intsToBytes(fatList, FREE_SECT, sectorSize), 0, fatSectors * sectorSize);
+            output.Write(intsToBytes(fatList, sectorSize), 0, fatSectors * sectorSize);
             // DIFAT sectors: the FAT sectors past the header's 109, then the next DIFAT sector.
             for (int d = 0; d < difatSectors; d++)
             {
@@ -379,10 +378,10 @@ namespace RalraRa.OfficeWriter.Shared
                 for (int i = 0; i < perDifat; i++)
                 {
                     int fatIndex = HeaderBlockConstants_Fields._max_bats_in_header + d * perDifat + i;
-                    entries.Add(fatIndex < fatSectors ? fatStart + fatIndex : FREE_SECT);
+                    entries.Add(fatIndex < fatSectors ? fatStart + fatIndex : POIFSConstants.UNUSED_BLOCK);
                 }
                 entries.Add(d == difatSectors - 1 ? POIFSConstants.END_OF_CHAIN : difatStart + d + 1);
-                output.Write(intsToBytes(entries, FREE_SECT, sectorSize), 0, sectorSize);
+                output.Write(intsToBytes(entries, sectorSize), 0, sectorSize);
             }
             output.Flush();
         }
@@ -452,11 +451,12 @@ namespace RalraRa.OfficeWriter.Shared
             return next + count;
         }
 
-        private static byte[] intsToBytes(List<int> values, int fill, int sectorSize)
+        /// <summary>The values in whole sectors; the rest of the last sector is marked unused.</summary>
+        private static byte[] intsToBytes(List<int> values, int sectorSize)
         {
             byte[] bytes = new byte[sectors(values.Count * 4, sectorSize) * sectorSize];
             for (int i = 0; i < bytes.Length / 4; i++)
-                LittleEndian.putInt(bytes, i * 4, i < values.Count ? values[i] : fill);
+                LittleEndian.putInt(bytes, i * 4, i < values.Count ? values[i] : POIFSConstants.UNUSED_BLOCK);
             return bytes;
         }
 
