@@ -12,13 +12,7 @@ namespace RalraRa.OfficeWriter.Shared
         public BitField(int mask)
         {
             _mask = mask;
-            int shift = 0;
-            if (mask != 0)
-            {
-                while (((mask >> shift) & 1) == 0)
-                    shift++;
-            }
-            _shift = shift;
+            _shift = BitFieldInt16.shift(mask);
         }
 
         public int getValue(int holder)
