@@ -8,13 +8,12 @@ namespace RalraRa.OfficeWriter.Shared
         /// <summary>The two bytes at aOffset as 0-65535.</summary>
         public static int getValue(sbyte[] aBuffer, int aOffset)
         {
-            return (aBuffer[aOffset] & 0xFF) | ((aBuffer[aOffset + 1] & 0xFF) << 8);
+            return LittleEndian.getUShort(aBuffer, aOffset);
         }
 
         public static void putValue(sbyte[] aBuffer, int aOffset, int aValue)
         {
-            aBuffer[aOffset] = unchecked((sbyte)aValue);
-            aBuffer[aOffset + 1] = unchecked((sbyte)(aValue >> 8));
+            LittleEndian.putShort(aBuffer, aOffset, unchecked((short)aValue));
         }
     }
 }
