@@ -35,11 +35,6 @@ namespace RalraRa.OfficeWriter.Shared
             return isSet(holder & 0xFFFF);
         }
 
-        public bool isAllSet(int holder)
-        {
-            return (holder & _mask) == _mask;
-        }
-
         public int setValue(int holder, int value)
         {
             return (holder & ~_mask) | ((value << _shift) & _mask);
@@ -58,16 +53,6 @@ namespace RalraRa.OfficeWriter.Shared
         public short setBoolean(short holder, bool flag)
         {
             return unchecked((short)setBoolean(holder & 0xFFFF, flag));
-        }
-
-        public int set(int holder)
-        {
-            return holder | _mask;
-        }
-
-        public int clear(int holder)
-        {
-            return holder & ~_mask;
         }
     }
 }

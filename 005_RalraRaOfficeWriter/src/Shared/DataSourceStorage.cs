@@ -48,11 +48,6 @@ namespace RalraRa.OfficeWriter.WordWriter
             get { return mNames.ToArray(); }
         }
 
-        public int Count
-        {
-            get { return mSources.Count; }
-        }
-
         private int indexOf(string aName)
         {
             if (aName == null)

@@ -9,10 +9,5 @@ namespace RalraRa.OfficeWriter.Shared
         public EscherBoolProperty(short id, int propertyValue) : base(id, propertyValue) { }
 
         public EscherBoolProperty(int id, int propertyValue) : base(id, propertyValue) { }
-
-        public bool IsTrue
-        {
-            get { return PropertyValue != 0; }
-        }
     }
 }

@@ -84,11 +84,6 @@ namespace RalraRa.OfficeWriter.Shared
             return null;
         }
 
-        public EscherRecord getChildById(short recordId)
-        {
-            return getChildById((int)recordId);
-        }
-
         public EscherSpRecord SpRecord
         {
             get { return getChildById(EscherSpRecord.RECORD_ID) as EscherSpRecord; }

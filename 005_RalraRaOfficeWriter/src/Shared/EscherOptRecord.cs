@@ -62,11 +62,6 @@ namespace RalraRa.OfficeWriter.Shared
             return null;
         }
 
-        public EscherProperty getEscherPropertyByID(short id)
-        {
-            return getEscherPropertyByID((int)id);
-        }
-
         /// <summary>Orders the properties by property number, as the format wants them.</summary>
         public void sortProperties()
         {

@@ -25,16 +25,6 @@ namespace RalraRa.OfficeWriter.Shared
             get { return (short)(mId & 0x3FFF); }
         }
 
-        public bool IsComplex
-        {
-            get { return (mId & unchecked((short)0x8000)) != 0; }
-        }
-
-        public bool IsBlipId
-        {
-            get { return (mId & 0x4000) != 0; }
-        }
-
         /// <summary>Bytes in the record: 6 in the table plus any complex data.</summary>
         public virtual int PropertySize
         {

@@ -8,11 +8,5 @@ namespace RalraRa.OfficeWriter.Shared
         public EscherRGBProperty(short id, int rgbColor) : base(id, rgbColor) { }
 
         public EscherRGBProperty(int id, int rgbColor) : base(id, rgbColor) { }
-
-        public int Red { get { return PropertyValue & 0xFF; } }
-
-        public int Green { get { return (PropertyValue >> 8) & 0xFF; } }
-
-        public int Blue { get { return (PropertyValue >> 16) & 0xFF; } }
     }
 }

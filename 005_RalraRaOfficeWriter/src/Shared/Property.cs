@@ -87,15 +87,6 @@ namespace RalraRa.OfficeWriter.Shared
             mSize = size;
         }
 
-        public bool IsDirectory
-        {
-            get
-            {
-                return PropertyType == PropertyConstants_Fields.DIRECTORY_TYPE
-                    || PropertyType == PropertyConstants_Fields.ROOT_TYPE;
-            }
-        }
-
         public Child getNextChild() { return mNextChild; }
 
         public Child getPreviousChild() { return mPreviousChild; }

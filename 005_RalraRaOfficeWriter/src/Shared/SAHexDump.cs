@@ -21,11 +21,6 @@ namespace RalraRa.OfficeWriter.Shared
             return new string(text);
         }
 
-        public static string toHex(int value)
-        {
-            return toHex(value, 8);
-        }
-
         public static string toHex(short value)
         {
             return toHex(value, 4);
