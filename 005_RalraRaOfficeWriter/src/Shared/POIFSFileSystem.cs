@@ -35,7 +35,7 @@ namespace RalraRa.OfficeWriter.Shared
         {
             MemoryStream copy = new MemoryStream();
             SupportClass.CopyStream(input, copy);
-            sbyte[] file = SupportClass.ToSByteArray(copy.ToArray());
+            sbyte[] file = (sbyte[])(Array)copy.ToArray();
             mRoot = new Reader(file).read();
             if (rootClsid != null && mRoot.StorageClsid.Equals(new ClassID()))
                 mRoot.StorageClsid = rootClsid;
@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.Shared
                 byte[] bytes = data.ToArray();
                 if (size >= 0 && bytes.Length > size)
                     Array.Resize(ref bytes, size);
-                return SupportClass.ToSByteArray(bytes);
+                return (sbyte[])(Array)bytes;
             }
 
             private static int[] toInts(sbyte[] data)
@@ -369,8 +369,7 @@ namespace RalraRa.OfficeWriter.Shared
             writePadded(output, miniStream.ToArray(), sectorSize);
             writePadded(output, miniFatBytes, sectorSize);
             writePadded(output, directoryBytes, sectorSize);
-            List<int> fatList = new List<int>(fat);
-            output.Write(intsToBytes(fatList, sectorSize), 0, fatSectors * sectorSize);
+            output.Write(intsToBytes(fat, sectorSize), 0, fatSectors * sectorSize);
             // DIFAT sectors: the FAT sectors past the header's 109, then the next DIFAT sector.
             for (int d = 0; d < difatSectors; d++)
             {
@@ -452,7 +451,7 @@ namespace RalraRa.OfficeWriter.Shared
         }
 
         /// <summary>The values in whole sectors; the rest of the last sector is marked unused.</summary>
-        private static byte[] intsToBytes(List<int> values, int sectorSize)
+        private static byte[] intsToBytes(IList<int> values, int sectorSize)
         {
             byte[] bytes = new byte[sectors(values.Count * 4, sectorSize) * sectorSize];
             for (int i = 0; i < bytes.Length / 4; i++)
