@@ -129,7 +129,7 @@ namespace RalraRa.OfficeWriter.Shared
         {
             if (!mEntries.Remove(entry))
                 return false;
-            mProperty.removeChild(entry is DocumentNode ? (Property)((DocumentNode)entry).DocProperty : ((DirectoryNode)entry).DirProperty);
+            mProperty.removeChild(propertyOf(entry));
             return true;
         }
 
@@ -138,10 +138,7 @@ namespace RalraRa.OfficeWriter.Shared
             Entry entry = find(oldName);
             if (entry == null || (find(newName) != null && !string.Equals(oldName, newName, StringComparison.OrdinalIgnoreCase)))
                 return false;
-            if (entry is DocumentNode)
-                ((DocumentNode)entry).DocProperty.Name = newName;
-            else
-                ((DirectoryNode)entry).DirProperty.Name = newName;
+            propertyOf(entry).Name = newName;
             return true;
         }
 
@@ -149,8 +146,12 @@ namespace RalraRa.OfficeWriter.Shared
         {
             if (HasEntry(property.Name))
                 throw new IOException("Duplicate name \"" + property.Name + "\"");
-            mEntries.Add(entry);
-            mProperty.addChild(property);
+            addRead(entry, property);
+        }
+
+        private static Property propertyOf(Entry entry)
+        {
+            return entry is DocumentNode ? (Property)((DocumentNode)entry).DocProperty : ((DirectoryNode)entry).DirProperty;
         }
 
         private Entry find(string name)
