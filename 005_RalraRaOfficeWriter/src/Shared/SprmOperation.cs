@@ -63,6 +63,7 @@ namespace RalraRa.OfficeWriter.Shared
 
         private readonly sbyte[] _grpprl;
         private readonly short _value;
+        private readonly int _offset;
         private int _gOffset;
         private readonly int _operation;
         private readonly int _type;
@@ -73,6 +74,7 @@ namespace RalraRa.OfficeWriter.Shared
         {
             _grpprl = grpprl;
             _value = LittleEndian.getShort(grpprl, offset);
+            _offset = offset;
             _gOffset = offset + 2;
             _operation = OP_BITFIELD.getValue(_value);
             _type = TYPE_BITFIELD.getValue(_value);
@@ -141,7 +143,7 @@ namespace RalraRa.OfficeWriter.Shared
         {
             get
             {
-                int length = _size - (_gOffset - OperationOffset);
+                int length = _size - (_gOffset - _offset);
                 if (length < 0)
                     length = 0;
                 if (_gOffset + length > _grpprl.Length)
@@ -152,10 +154,6 @@ namespace RalraRa.OfficeWriter.Shared
             }
         }
 
-        private int _opOffset;
-
-        private int OperationOffset { get { return _opOffset; } }
-
         /// <summary>Size of the whole sprm in bytes: code, length prefix and operand.</summary>
         public int size()
         {
@@ -164,7 +162,6 @@ namespace RalraRa.OfficeWriter.Shared
 
         private int initSize(short sprm)
         {
-            _opOffset = _gOffset - 2;
             switch (_sizeCode)
             {
                 case 0:
