@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace RalraRa.OfficeWriter.Shared
 {
@@ -65,13 +66,8 @@ namespace RalraRa.OfficeWriter.Shared
         /// <summary>Orders the properties by property number, as the format wants them.</summary>
         public void sortProperties()
         {
-            List<EscherProperty> sorted = new List<EscherProperty>(mProperties);
-            // A stable sort: properties with the same number keep their order.
-            sorted.Sort((a, b) =>
-            {
-                int byNumber = a.PropertyNumber.CompareTo(b.PropertyNumber);
-                return byNumber != 0 ? byNumber : mProperties.IndexOf(a).CompareTo(mProperties.IndexOf(b));
-            });
+            // OrderBy is stable: properties with the same number keep their order.
+            List<EscherProperty> sorted = mProperties.OrderBy(p => p.PropertyNumber).ToList();
             mProperties.Clear();
             mProperties.AddRange(sorted);
         }
