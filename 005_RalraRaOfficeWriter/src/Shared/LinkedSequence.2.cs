@@ -1,6 +1,4 @@
 using System;
-using System.Text;
-using System.Collections.Generic;
 
 namespace RalraRa.OfficeWriter.Shared
 {
@@ -12,76 +10,27 @@ namespace RalraRa.OfficeWriter.Shared
 	{
 		public T0 PeekFirst()
 		{
-			if (myTail == null)
-			{
-				throw new IndexOutOfRangeException();
-			}
-			return myTail.Data();
+			return First;
 		}
 
 		public void AddFront(T0 value)
 		{
-			if (myTail != null)
-			{
-				myTail.SetNext(new ListNode(myTail, value));
-				myTail = myTail.Next();
-			}
-			else
-			{
-				myHead = (myTail = new ListNode(null, value));
-			}
-			size++;
+			AddFirst(value);
 		}
 
 		public void AddBack(T0 value)
 		{
-			if (myHead != null)
-			{
-				myHead.SetPrevious(new ListNode(null, value));
-				myHead.Previous().SetNext(myHead);
-				myHead = myHead.Previous();
-			}
-			else
-			{
-				myHead = (myTail = new ListNode(null, value));
-			}
-			size++;
+			AddLast(value);
 		}
 
 		public void InsertNode(T0 value)
 		{
-			ListNode node;
-			if (myTail == null || myTail.Previous() == null)
-			{
-				AddBack(value);
-				return;
-			}
-			node = new ListNode(myTail.Previous(), value);
-			node.SetNext(myTail);
-            myTail.SetPrevious(node);
-            node.Previous().SetNext(node);
-			size++;
+			Insert(value);
 		}
 
 		public void AppendList(LinkedSequence<T0> other)
 		{
-			if (Count == 0)
-			{
-				myHead = other.myHead;
-				myTail = other.myTail;
-				size = other.Count;
-			}
-			else
-			{
-				if (other.Count == 0)
-				{
-					return;
-				}
-				myTail.SetNext(other.myHead);
-				other.myHead.SetPrevious(myTail);
-				myTail = other.myTail;
-				size += other.size;
-			}
+			Concat(other);
 		}
 
 		/// <summary>
