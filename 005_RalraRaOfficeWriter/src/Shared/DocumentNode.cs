@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 
 namespace RalraRa.OfficeWriter.Shared
@@ -71,9 +70,9 @@ namespace RalraRa.OfficeWriter.Shared
                 DocumentOutputStream output = new DocumentOutputStream(buffer, Size);
                 if (mWriter != null)
                     mWriter.processPOIFSWriterEvent(new POIFSWriterEvent(output, Name, Size));
-                byte[] data = new byte[Size];
-                Array.Copy(buffer.ToArray(), data, Math.Min(data.Length, (int)buffer.Length));
-                return data;
+                // The output stream refuses writes past Size, so this only pads with zeros.
+                buffer.SetLength(Size);
+                return buffer.ToArray();
             }
             return mData;
         }
