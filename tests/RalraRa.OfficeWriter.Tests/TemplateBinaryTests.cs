@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using RalraRa.OfficeWriter.Shared;
 using RalraRa.OfficeWriter.WordWriter;
 using Xunit;
@@ -76,6 +77,22 @@ namespace RalraRa.OfficeWriter.Tests
             template.Save(output);
             Assert.Equal("Dear Alice, total 12.50.\rItem Apple and Pear\rItem Plum and Fig\rFrom Corner Shop\r",
                 MainText(output.ToArray()));
+        }
+
+        [Fact]
+        public void ObjectModelReadsTheMergedParagraphsOfThePieceTable()
+        {
+            // The merged values are new text pieces that no paragraph run covers; each belongs to
+            // the paragraph whose mark follows it.
+            var template = Open();
+            template.Process(false, Data(true));
+            var output = new MemoryStream();
+            template.Save(output);
+
+            var doc = new WWDocument(new MemoryStream(output.ToArray()));
+
+            Assert.Equal(MainText(output.ToArray()).TrimEnd('\r').Split('\r'),
+                doc.getElements(Element.Type.Paragraph).Select(p => p.Text.TrimEnd('\r', '\n')));
         }
 
         [Fact]

@@ -191,12 +191,15 @@ namespace RalraRa.OfficeWriter.WordWriter
         /// Reads the FKPs that the bin table at offset in the table stream points to (bxSize bytes
         /// a run after the run's word offset): each run's fc range, clipped to each text range and
         /// turned into cps, becomes create(start, end, a copy of the grpprl grpprlAt reads at the
-        /// run's place in the main stream, 0 for a run with none); then the gaps are filled.
+        /// run's place in the main stream, 0 for a run with none); then the gaps are filled. A
+        /// paragraph run (13-byte BX) makes one node, in the text range that holds its mark (its
+        /// last character), and the text before it that no run covers joins it.
         /// </summary>
         protected void readFkps(FcToCpConverter converter, sbyte[] mainStream, sbyte[] tableStream, int offset, int size, int bxSize,
             Func<int, sbyte[]> grpprlAt, Func<int, int, sbyte[], T> create, Func<int, int, T> empty)
         {
             int count = (size - 4) / 8;
+            bool paragraphs = bxSize == 13;
             int end = 0;
             foreach (TextRange range in converter.Ranges) end = Math.Max(end, range.endCp);
             for (int i = 0; i < count; i++)
@@ -214,21 +217,25 @@ namespace RalraRa.OfficeWriter.WordWriter
                     {
                         int s = Math.Max(fcStart, range.startFc);
                         int e = Math.Min(fcEnd, range.endFc);
-                        if (e <= s) continue;
+                        if (e <= s || paragraphs && e != fcEnd) continue;
                         _nodes.Add(create(range.FcToCp(s), range.FcToCp(e), (sbyte[]) grpprl.Clone()));
                     }
                 }
             }
-            fillGaps(end, empty);
+            fillGaps(end, empty, paragraphs);
         }
 
-        /// <summary>Fills the holes between the nodes so that they cover [0, end).</summary>
-        protected void fillGaps(int end, Func<int, int, T> empty)
+        /// <summary>
+        /// Fills the holes between the nodes so that they cover [0, end): with empty nodes, or
+        /// (toNext) by starting the node after a hole at the hole's start.
+        /// </summary>
+        protected void fillGaps(int end, Func<int, int, T> empty, bool toNext)
         {
             _nodes.Sort((a, b) => a.Start.CompareTo(b.Start));
             int pos = 0;
             for (int x = 0; x < _nodes.Count; x++)
             {
+                if (toNext && _nodes[x].Start > pos) _nodes[x].Start = pos;
                 if (_nodes[x].Start > pos)
                 {
                     _nodes.Insert(x, empty(pos, _nodes[x].Start));
