@@ -32,28 +32,5 @@ namespace RalraRa.OfficeWriter.Shared
 		{
 			Concat(other);
 		}
-
-		/// <summary>
-		/// Get the data of the first node in the list (the one AddBack added last).
-		/// </summary>
-		public T0 PeekLast()
-		{
-			if (myHead == null)
-			{
-				throw new IndexOutOfRangeException();
-			}
-			return myHead.Data();
-		}
-	}
-
-	/// <summary>
-	/// Count() for the callers that write it as a method; the list keeps it as a property.
-	/// </summary>
-	internal static class LinkedSequenceExtensions
-	{
-		public static int Count<T0>(this LinkedSequence<T0> sequence)
-		{
-			return sequence.Count;
-		}
 	}
 }
