@@ -2,6 +2,92 @@ using RalraRa.OfficeWriter.Shared;
 using RalraRa.OfficeWriter.WordWriter;
 using System.Collections.Generic;
 
+namespace RalraRa.OfficeWriter.Shared
+{
+    /// <summary>
+    /// Lets a node of the compound file tree be shown in a viewer, either as a flat array or
+    /// through an iterator, depending on preferArray.
+    /// </summary>
+    interface POIFSViewable
+    {
+        object[] ViewableArray { get; }
+        IEnumerator<object> ViewableIterator { get; }
+        string ShortDescription { get; }
+        /// <summary>
+        /// True when a viewer should list ViewableArray instead of walking ViewableIterator.
+        /// </summary>
+        bool preferArray();
+    }
+
+    /// <summary>
+    /// Receives a callback when the compound file writer is ready for a document's bytes, so a
+    /// document can be written lazily.
+    /// </summary>
+    interface POIFSWriterListener
+    {
+        void processPOIFSWriterEvent(POIFSWriterEvent event_Renamed);
+    }
+
+    /// <summary>
+    /// A directory-like property in the compound file tree that owns child properties and also sits
+    /// among its siblings as a Child.
+    /// </summary>
+    interface Parent : Child
+    {
+        IEnumerator<Property> Children { get; }
+        void addChild(Property property);
+        /// <summary>
+        /// The previous and next links place this entry among its siblings, so they must be set
+        /// consistently with the sibling entries.
+        /// </summary>
+        void setPreviousChild(Child child);
+        void setNextChild(Child child);
+    }
+
+    /// <summary>
+    /// Property type codes and the byte offset of the type field inside a compound file property
+    /// entry.
+    /// </summary>
+    internal struct PropertyConstants_Fields
+    {
+        /// <summary>
+        /// Byte offset of the type byte inside a property entry; reading or writing the type at any
+        /// other offset would misidentify the entry.
+        /// </summary>
+        public const int PROPERTY_TYPE_OFFSET = 66;
+        /// <summary>
+        /// The type codes are sbyte because they are compared against signed bytes read from the
+        /// property buffer.
+        /// </summary>
+        public const sbyte DIRECTORY_TYPE = 1;
+        public const sbyte DOCUMENT_TYPE = 2;
+        public const sbyte ROOT_TYPE = 5;
+    }
+
+    /// <summary>
+    /// Java-style iterator: callers must check hasNext before calling next.
+    /// </summary>
+    interface TranslatingIterator
+    {
+        bool hasNext();
+        Node next();
+    }
+
+    /// <summary>
+    /// Notified as records are written; StreamSize reports the size of the stream being produced.
+    /// </summary>
+    interface WriteEventListener
+    {
+        int StreamSize { get; }
+        /// <summary>
+        /// Returns an int for each event; the meaning of that value is set by the implementer and
+        /// by the caller that uses it.
+        /// </summary>
+        int writeEvent(object event_Renamed);
+    }
+}
+
+
 namespace RalraRa.OfficeWriter.WordWriter
 {
     /// <summary>
@@ -76,6 +162,11 @@ namespace RalraRa.OfficeWriter.WordWriter
         Font FontInterface { get; }
     }
 
+    interface IToDebugString
+    {
+        string ToDebugString();
+    }
+
     /// <summary>
     /// Writes a diagnostic XML dump; count bounds or labels the entries dumped, depending on the
     /// implementer.
@@ -83,6 +174,36 @@ namespace RalraRa.OfficeWriter.WordWriter
     interface IWordDump
     {
         void WordDump(DumpToXml dumper, uint count);
+    }
+
+    /// <summary>
+    /// Common contract for binary and XML Word templates: Open, then Process with data, then Save.
+    /// </summary>
+    interface IWordTemplate
+    {
+        WordWriterPropertyBag PropertyBag { get; }
+        string SaveExtension { get; }
+        string ContentType { get; set; }
+        string[] Bookmarks { get; }
+        /// <summary>
+        /// False for formats where one bookmark may not sit inside another, so callers must not
+        /// rely on nesting there.
+        /// </summary>
+        bool SupportsNestedBookmarks { get; }
+        /// <summary>
+        /// When useGlobalBookmark is true, the whole document is treated as one bookmark.
+        /// </summary>
+        void Process(bool useGlobalBookmark, WordTemplateData wordTemplateData);
+        void Save(System.IO.Stream stream);
+        string[] GetFieldMarkers();
+        /// <summary>
+        /// Lists the merge fields inside a single bookmark only, instead of the whole document.
+        /// </summary>
+        string[] GetFieldMarkers(string bookmark);
+        /// <summary>
+        /// When closeOnFinish is true, the template closes the stream after reading it.
+        /// </summary>
+        void Open(System.IO.Stream stream, bool closeOnFinish);
     }
 
     interface IWordWriterXmlBase
@@ -478,6 +599,15 @@ namespace RalraRa.OfficeWriter.WordWriter
     }
 
     /// <summary>
+    /// Told when a marker's string changes, including whether the string switched between Unicode
+    /// and 8-bit storage, which changes its byte length.
+    /// </summary>
+    interface StringTableEventListener
+    {
+        void stringTableUpdate(MarkerBase aMarker, bool aUnicode, bool aWasUnicode);
+    }
+
+    /// <summary>
     /// Default table formatting; the per-cell values are applied when a cell does not set its own.
     /// </summary>
     interface TableFormattingModel
@@ -497,5 +627,21 @@ namespace RalraRa.OfficeWriter.WordWriter
         /// </summary>
         int getDefaultPadding(TableCell.Location location);
         void setDefaultPadding(TableCell.Location location, int value_Renamed);
+    }
+
+    /// <summary>
+    /// A binary record that is sized, then told its absolute offset before it is written, so any
+    /// offsets it holds can be patched in onFix.
+    /// </summary>
+    interface WordRecordInterface
+    {
+        int getRecSize();
+        void onBeforeWrite(long aRecordAbsoluteOffset);
+        void onFix(long aRecordAbsoluteOffset);
+        /// <summary>
+        /// Writes up to aSize bytes into aBuffer starting at off, and may read source data from
+        /// aInput.
+        /// </summary>
+        int write(sbyte[] aBuffer, int off, int aSize, System.IO.Stream aInput);
     }
 }
