@@ -22,18 +22,16 @@ namespace RalraRa.OfficeWriter.Shared
         /// <summary>Let NEXT fields advance the data source to its next row.</summary>
         public bool EnableNextFields { get; set; }
 
-        /// <summary>Culture of number and date formats; the current culture unless set.</summary>
+        /// <summary>Culture of number and date formats: the current culture.</summary>
         public CultureInfo CultureInfo
         {
             get { return mCultureInfo; }
-            set { mCultureInfo = value ?? CultureInfo.CurrentCulture; }
         }
 
-        /// <summary>Separator between data source and field name in a marker ('.' unless set).</summary>
+        /// <summary>Separator between data source and field name in a marker: '.'.</summary>
         public char DataSourceSeparator
         {
             get { return mDataSourceSeparator; }
-            set { mDataSourceSeparator = value; }
         }
 
         /// <summary>The validated licence key of the template that owns this bag.</summary>

@@ -351,7 +351,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 			string text = null;
 			try
 			{
-				text = aValue.ToString(dateFormat, aPropertyBag.CultureInfo);
+				text = aValue.ToString(dateFormat);
 				if (this.fieldMarkerTokenizer.IsOrdinal)
 				{
 					// Ordinal conversion runs on the formatted text, so it depends on the output
