@@ -14,11 +14,8 @@ namespace RalraRa.OfficeWriter.Shared
             Options = 0x0001;
         }
 
-        public int RuleId { get { return mValues[0]; } set { mValues[0] = value; } }
         public int SpidA { get { return mValues[1]; } set { mValues[1] = value; } }
         public int SpidB { get { return mValues[2]; } set { mValues[2] = value; } }
         public int SpidC { get { return mValues[3]; } set { mValues[3] = value; } }
-        public int SiteA { get { return mValues[4]; } set { mValues[4] = value; } }
-        public int SiteB { get { return mValues[5]; } set { mValues[5] = value; } }
     }
 }

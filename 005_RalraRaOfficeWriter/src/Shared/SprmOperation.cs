@@ -91,8 +91,6 @@ namespace RalraRa.OfficeWriter.Shared
         /// <summary>The whole 16-bit sprm code.</summary>
         public short Value { get { return _value; } }
 
-        public int SizeCode { get { return _sizeCode; } }
-
         public sbyte[] Grpprl { get { return _grpprl; } }
 
         /// <summary>Offset of the operand in Grpprl (past the length prefix of variable operands).</summary>
