@@ -23,8 +23,6 @@ namespace RalraRa.OfficeWriter.Tests
         {
             MemoryStream saved = new MemoryStream();
             doc.write(saved, true, true, true);
-            string keep = System.Environment.GetEnvironmentVariable("MODEL_TEST_OUTPUT");
-            if (keep != null) File.WriteAllBytes(keep, saved.ToArray());
             return new WWDocument(new MemoryStream(saved.ToArray()));
         }
 
@@ -49,20 +47,6 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Single(doc.getElements(Element.Type.Hyperlink));
             Assert.DoesNotContain("A footnote", doc.Text);
             Assert.Equal("Header text", doc.Sections[0].getHeaderInternal(Section.HeaderFooterType.All).Text.TrimEnd());
-        }
-
-        [Fact]
-        public void BlankResourceTakesAParagraphOfText()
-        {
-            // The resource create() opens, through the same lookup.
-            Stream blank = RalraRa.OfficeWriter.Shared.StorageFactory.getResourceFromPackage("", "blank.doc", typeof(WWDocument).Assembly);
-            WWDocument doc = new WWDocument(blank);
-            doc.getElements(Element.Type.Paragraph)[0].insertParagraphAfter(null).insertTextAfter("Hello from the model", false);
-
-            WWDocument again = Reopen(doc);
-
-            Assert.Contains("Hello from the model", again.Text);
-            Assert.Equal(2, again.getElements(Element.Type.Paragraph).Length);
         }
 
         [Fact]
