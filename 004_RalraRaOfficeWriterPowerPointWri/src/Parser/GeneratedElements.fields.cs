@@ -158,13 +158,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
-	partial class CustomShow
-	{
-		internal CustomShow Clone() { return (CustomShow)CloneElement(); }
-	}
-}
-namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
-{
 	partial class CustomerData
 	{
 		internal CustomerData ᜆ() { return (CustomerData)CloneElement(); }
@@ -175,13 +168,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 	partial class CutTransition
 	{
 		internal CutTransition foy() { return (CutTransition)CloneElement(); }
-	}
-}
-namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docPropsVTypes
-{
-	partial class EmptyElement
-	{
-		internal EmptyElement CreateCopy() { return (EmptyElement)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
@@ -229,20 +215,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal GroupFill fvk() { return (GroupFill)CloneElement(); }
 		internal GroupFill DeepCopy() { return (GroupFill)CloneElement(); }
 		internal GroupFill CloneGroupFill() { return (GroupFill)CloneElement(); }
-	}
-}
-namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
-{
-	partial class HandoutMasterIdList
-	{
-		internal HandoutMasterIdList fop() { return (HandoutMasterIdList)CloneElement(); }
-	}
-}
-namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
-{
-	partial class HslColor
-	{
-		internal HslColor CloneHsl() { return (HslColor)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
@@ -305,13 +277,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	partial class NonVisualShapeLocks
 	{
 		internal NonVisualShapeLocks CopyShapeLocks() { return (NonVisualShapeLocks)CloneElement(); }
-	}
-}
-namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
-{
-	partial class NotesMasterIdList
-	{
-		internal NotesMasterIdList fow() { return (NotesMasterIdList)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main

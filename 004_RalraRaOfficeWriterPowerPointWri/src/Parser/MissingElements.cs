@@ -184,25 +184,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public CustomerData() : base() { }
 		public CustomerData(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal partial class CustomShow : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
-	{
-		public CustomShow() : base() { }
-		public CustomShow(System.Xml.XmlReader reader) : base(reader) { }
-	}
 	internal partial class CutTransition : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
 		public CutTransition() : base() { }
 		public CutTransition(System.Xml.XmlReader reader) : base(reader) { }
-	}
-	internal partial class HandoutMasterIdList : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
-	{
-		public HandoutMasterIdList() : base() { }
-		public HandoutMasterIdList(System.Xml.XmlReader reader) : base(reader) { }
-	}
-	internal partial class HslColor : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
-	{
-		public HslColor() : base() { }
-		public HslColor(System.Xml.XmlReader reader) : base(reader) { }
 	}
 	internal partial class Kinsoku : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
@@ -213,11 +198,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 	{
 		public ModifyVerifier() : base() { }
 		public ModifyVerifier(System.Xml.XmlReader reader) : base(reader) { }
-	}
-	internal partial class NotesMasterIdList : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
-	{
-		public NotesMasterIdList() : base() { }
-		public NotesMasterIdList(System.Xml.XmlReader reader) : base(reader) { }
 	}
 	internal partial class NotesSize : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
@@ -289,11 +269,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 	{
 		public CfElement() : base() { }
 		public CfElement(System.Xml.XmlReader reader) : base(reader) { }
-	}
-	internal partial class EmptyElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
-	{
-		public EmptyElement() : base() { }
-		public EmptyElement(System.Xml.XmlReader reader) : base(reader) { }
 	}
 	internal partial class NullElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{

@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 				{ // <empty>: AnyElementAbstractOverLayed-optional
 					XmlReader xmlSubReader = xmlReader.ReadSubtree();
 					xmlSubReader.Read();  // position on start tag
-					EmptyValue = new EmptyElement( xmlSubReader );
+					EmptyValue = new RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VariantArrayElement( xmlSubReader );
 
 				Kind = VariantKind.Empty;
 				}
@@ -853,7 +853,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 			res.NestedVariant = NestedVariant == null ? null : NestedVariant.DeepCopy();
 			res.VectorValue = VectorValue == null ? null : VectorValue.CreateCopy();
 			res.ArrayValue = ArrayValue == null ? null : ArrayValue.CreateCopy();
-			res.EmptyValue = EmptyValue == null ? null : EmptyValue.CreateCopy();
+			res.EmptyValue = EmptyValue == null ? null : EmptyValue.CreateNew();
 			res.NullValue = NullValue == null ? null : NullValue.CreateCopy();
 			res.VstreamValue = VstreamValue == null ? null : VstreamValue.CreateCopy();
 			res.CfValue = CfValue == null ? null : CfValue.CreateCopy();

@@ -51,7 +51,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     {
                         XmlReader r2 = r0.ReadSubtree();
                         r2.Read();
-                        this.hslColor = new HslColor(r2);
+                        this.hslColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.HslColorElement(r2);
                         this.colorModel = ColorModelKind.Hsl;
                     }
                 }

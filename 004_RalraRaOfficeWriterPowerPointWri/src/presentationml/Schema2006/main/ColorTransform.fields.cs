@@ -6,6 +6,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal enum ColorModelKind { Hsl, Rgb }
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ColorTransform.ColorModelKind colorModel;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.RgbColor rgbColor;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.HslColor hslColor;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.HslColorElement hslColor;
 	}
 }

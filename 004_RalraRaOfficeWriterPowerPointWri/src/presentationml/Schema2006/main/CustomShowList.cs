@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
+using CustomShow = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CustomShow;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main {
     internal partial class CustomShowList : ElementBase {

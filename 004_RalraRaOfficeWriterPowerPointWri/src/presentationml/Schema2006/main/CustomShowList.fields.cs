@@ -3,6 +3,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 {
 	partial class CustomShowList
 	{
-		internal System.Collections.Generic.List<CustomShow> custShow;
+		internal System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CustomShow> custShow;
 	}
 }

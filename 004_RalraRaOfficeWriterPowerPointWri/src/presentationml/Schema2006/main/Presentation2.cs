@@ -178,14 +178,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					{
 						rdr = reader.ReadSubtree();
 						rdr.Read();
-						this.notesMasterIdList = new NotesMasterIdList(rdr);
+						this.notesMasterIdList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.NotesMasterIdList(rdr);
 						continue;
 					}
 					case "handoutMasterIdLst":
 					{
 						rdr = reader.ReadSubtree();
 						rdr.Read();
-						this.handoutMasterIdList = new HandoutMasterIdList(rdr);
+						this.handoutMasterIdList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.HandoutMasterIdList(rdr);
 						continue;
 					}
 					case "sldIdLst":
@@ -557,8 +557,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				obj.conformance = this.conformance;
 			}
 			obj.slideMasterIdList = (this.slideMasterIdList != null ? this.slideMasterIdList.CreateCopy() : null);
-			obj.notesMasterIdList = (this.notesMasterIdList != null ? this.notesMasterIdList.fow() : null);
-			obj.handoutMasterIdList = (this.handoutMasterIdList != null ? this.handoutMasterIdList.fop() : null);
+			obj.notesMasterIdList = (this.notesMasterIdList != null ? this.notesMasterIdList.CloneSettings() : null);
+			obj.handoutMasterIdList = (this.handoutMasterIdList != null ? this.handoutMasterIdList.CreateCopy() : null);
 			obj.slideIdList = (this.slideIdList != null ? this.slideIdList.CreateCopy() : null);
 			obj.slideSize = (this.slideSize != null ? this.slideSize.CloneSize() : null);
 			obj.notesSize = (this.notesSize != null ? this.notesSize.ftg() : null);
