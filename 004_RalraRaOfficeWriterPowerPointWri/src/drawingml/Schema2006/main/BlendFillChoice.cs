@@ -1,6 +1,7 @@
 using System.Xml;
 using System.IO;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using GroupFill = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NoFill;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
@@ -225,7 +226,7 @@ internal partial class BlendFillChoice : ElementBase, ICopyable, IElementWriter
 		copy.gradFill = gradFill == null ? null : gradFill.CloneProperties();
 		copy.blipFill = blipFill == null ? null : blipFill.Duplicate();
 		copy.pattFill = pattFill == null ? null : pattFill.fvj();
-		copy.grpFill = grpFill == null ? null : grpFill.fvk();
+		copy.grpFill = grpFill == null ? null : grpFill.Create();
 		copy.fillKind = fillKind;
 		return copy;
 	}

@@ -11,7 +11,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlipFillProperties blipFill;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.PatternFill pattFill;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlendFillChoice.FillKind fillKind;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GroupFill grpFill;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NoFill grpFill;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ᝆ blend;
 	}
 }

@@ -4,6 +4,10 @@ using System.Globalization;
 using System.IO;
 using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using BlendedFill = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlendFillChoice;
+using UnknownFill = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmptyFillChoice;
+using LuminanceEffect = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BrightnessContrastEffect;
+using TintEffect = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HueEffect;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
@@ -739,18 +743,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			result.clrRepl = clrRepl == null ? null : clrRepl.DeepCopy();
 			result.duotone = duotone == null ? null : duotone.DeepCopy();
 			result.fill = fill == null ? null : fill.CloneFill();
-			result.fillOverlay = fillOverlay == null ? null : fillOverlay.Clone();
+			result.fillOverlay = fillOverlay == null ? null : fillOverlay.Duplicate();
 			result.glow = glow == null ? null : glow.CloneGlow();
-			result.grayscl = grayscl == null ? null : grayscl.Clone();
+			result.grayscl = grayscl == null ? null : grayscl.Duplicate();
 			result.hsl = hsl == null ? null : hsl.Clone();
 			result.innerShdw = innerShdw == null ? null : innerShdw.Copy();
-			result.lum = lum == null ? null : lum.CloneLuminance();
+			result.lum = lum == null ? null : lum.Copy();
 			result.outerShdw = outerShdw == null ? null : outerShdw.CloneEffect();
 			result.prstShdw = prstShdw == null ? null : prstShdw.CloneCore();
 			result.reflection = reflection == null ? null : reflection.Clone();
 			result.relOff = relOff == null ? null : relOff.CloneTile();
 			result.softEdge = softEdge == null ? null : softEdge.Clone();
-			result.tint = tint == null ? null : tint.CloneTint();
+			result.tint = tint == null ? null : tint.Copy();
 			result.xfrm = xfrm == null ? null : xfrm.CloneMatrix();
 			// List items are copied one by one through ICopyable.Copy and added in the same order.
 			// Output order from WriteEffectList therefore matches the source.

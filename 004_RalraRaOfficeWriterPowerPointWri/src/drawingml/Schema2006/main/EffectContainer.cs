@@ -4,6 +4,14 @@ using System.Globalization;
 using System.IO;
 using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using AlphaModulationFixedEffect = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AmountAttribute;
+using AlphaOutsetEffect = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.RadiusAttribute;
+using AlphaReplaceEffect = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AlphaAttribute;
+using ColorReplaceEffect = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6;
+using ChildListNode = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoiceSequence;
+using GlowEffect2 = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice7;
+using LuminanceEffect = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BrightnessContrastEffect;
+using TintEffect = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HueEffect;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
@@ -679,28 +687,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             clonedObject.alphaFloor = alphaFloor == null ? null : alphaFloor.Clone();
             clonedObject.alphaInverse = alphaInverse == null ? null : alphaInverse.CloneColor();
             clonedObject.alphaModulation = alphaModulation == null ? null : alphaModulation.CloneContainer();
-            clonedObject.alphaModulationFixed = alphaModulationFixed == null ? null : alphaModulationFixed.Clone();
-            clonedObject.alphaOutset = alphaOutset == null ? null : alphaOutset.Clone();
-            clonedObject.alphaReplace = alphaReplace == null ? null : alphaReplace.Clone();
+            clonedObject.alphaModulationFixed = alphaModulationFixed == null ? null : alphaModulationFixed.Duplicate();
+            clonedObject.alphaOutset = alphaOutset == null ? null : alphaOutset.Duplicate();
+            clonedObject.alphaReplace = alphaReplace == null ? null : alphaReplace.Duplicate();
             clonedObject.biLevel = biLevel == null ? null : biLevel.Clone();
             clonedObject.blend = blend == null ? null : blend.Clone();
             clonedObject.blur = blur == null ? null : blur.Clone();
             clonedObject.colorChange = colorChange == null ? null : colorChange.Clone();
-            clonedObject.colorReplace = colorReplace == null ? null : colorReplace.Clone();
-            clonedObject.duotone = duotone == null ? null : duotone.Clone();
+            clonedObject.colorReplace = colorReplace == null ? null : colorReplace.DeepCopy();
+            clonedObject.duotone = duotone == null ? null : duotone.DeepCopy();
             clonedObject.fill = fill == null ? null : fill.DeepCopy();
             clonedObject.fillOverlay = fillOverlay == null ? null : fillOverlay.Duplicate();
-            clonedObject.glow = glow == null ? null : glow.Clone();
+            clonedObject.glow = glow == null ? null : glow.DeepCopy();
             clonedObject.grayscale = grayscale == null ? null : grayscale.Duplicate();
             clonedObject.hsl = hsl == null ? null : hsl.Duplicate();
             clonedObject.innerShadow = innerShadow == null ? null : innerShadow.DeepCopy();
-            clonedObject.luminance = luminance == null ? null : luminance.Clone();
+            clonedObject.luminance = luminance == null ? null : luminance.Copy();
             clonedObject.outerShadow = outerShadow == null ? null : outerShadow.Copy();
             clonedObject.presetShadow = presetShadow == null ? null : presetShadow.Clone();
             clonedObject.reflection = reflection == null ? null : reflection.Clone();
             clonedObject.relativeOffset = relativeOffset == null ? null : relativeOffset.DeepCopy();
             clonedObject.softEdge = softEdge == null ? null : softEdge.Clone();
-            clonedObject.tint = tint == null ? null : tint.Clone();
+            clonedObject.tint = tint == null ? null : tint.Copy();
             clonedObject.transform = transform == null ? null : transform.CreateCopy();
             // List entries are copied one by one through ICopyable.Copy, and each result is cast
             // back to ICopyable. Order is kept, and null entries are not tested for.

@@ -2,6 +2,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
     using System.IO;
     using System.Xml;
+    using GlowEffect2 = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice7;
 
     internal partial class EffectList : ElementBase, IEffectListCopyable, IElementWriter
     {
@@ -292,7 +293,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             EffectList copy = new EffectList();
             copy.blur = this.blur == null ? null : this.blur.Copy();
             copy.fillOverlay = this.fillOverlay == null ? null : this.fillOverlay.Duplicate();
-            copy.glow = this.glow == null ? null : this.glow.Copy();
+            copy.glow = this.glow == null ? null : this.glow.DeepCopy();
             copy.innerShdw = this.innerShdw == null ? null : this.innerShdw.DeepCopy();
             copy.outerShdw = this.outerShdw == null ? null : this.outerShdw.Copy();
             copy.prstShdw = this.prstShdw == null ? null : this.prstShdw.Copy();

@@ -1,6 +1,7 @@
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
 using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using GroupFill = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NoFill;
 /// <summary>
 /// Fill properties holding one of noFill, solidFill, gradFill, blipFill, pattFill or grpFill.
 /// </summary>
@@ -121,7 +122,7 @@ internal partial class FillProperties : ElementBase, IElementWriter, ICopyable {
 		copy.gradientFill  = gradientFill  == null ? null : gradientFill .CloneProperties ();
 		copy.blipFill  = blipFill  == null ? null : blipFill .Duplicate ();
 		copy.patternFill  = patternFill  == null ? null : patternFill .DeepCopy ();
-		copy.groupFill  = groupFill  == null ? null : groupFill .DeepCopy ();
+		copy.groupFill  = groupFill  == null ? null : groupFill .Create ();
 		// Copied as-is so the copy writes the same branch as the source.
 		copy.fillKind  = fillKind ;
 		return copy ;

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using LineEnd = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.LineEndProperties;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {

@@ -3,6 +3,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     using System.IO;
     using System.Xml;
     using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+    using Connection = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IdIndexReference;
 
     internal class NonVisualConnectorProperties : ElementBase
     {
@@ -171,8 +172,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // Only these four fields are carried over. A null source field stays null in the copy.
             var result = new NonVisualConnectorProperties();
             result.shapeLocks = shapeLocks == null ? null : shapeLocks.CreateCopy();
-            result.startConnection = startConnection == null ? null : startConnection.DeepCopy();
-            result.endConnection = endConnection == null ? null : endConnection.DeepCopy();
+            result.startConnection = startConnection == null ? null : startConnection.CloneTyped();
+            result.endConnection = endConnection == null ? null : endConnection.CloneTyped();
             result.extensionList = extensionList == null ? null : extensionList.DeepCopy();
             return result;
         }

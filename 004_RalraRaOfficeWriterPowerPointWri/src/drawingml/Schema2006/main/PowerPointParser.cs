@@ -1,3 +1,4 @@
+using GroupFill = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NoFill;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	internal class PlainElement : ElementBase, IPlainElement, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter
@@ -531,7 +532,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			copy.gradientFill = this.gradientFill == null ? null : this.gradientFill.CloneProperties();
 			copy.blipFill = this.blipFill == null ? null : this.blipFill.Duplicate();
 			copy.patternFill = this.patternFill == null ? null : this.patternFill.ClonePatternFill();
-			copy.groupFill = this.groupFill == null ? null : this.groupFill.CloneGroupFill();
+			copy.groupFill = this.groupFill == null ? null : this.groupFill.Create();
 			// Without this line the copy would keep the default fillKind, and the copied fills
 			// might then not be written.
 			copy.fillKind = this.fillKind;

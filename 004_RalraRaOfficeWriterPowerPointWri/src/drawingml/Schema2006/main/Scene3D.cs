@@ -63,9 +63,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // moves it on.
                     System.Xml.XmlReader cameraReader = reader.ReadSubtree();
                     cameraReader.Read();
-                    // The camera element is parsed as a PresetGeometry, and Clone copies it with
+                    // The camera element is parsed as a CameraInfo, and Clone copies it with
                     // CloneElement accordingly.
-                    this.camera = new PresetGeometry(cameraReader);
+                    this.camera = new CameraInfo(cameraReader);
                     continue;
                 }
                 if (reader.LocalName == "lightRig")
@@ -113,7 +113,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // A fresh scene always has a camera and light rig, while backdrop and extension list
             // stay null until read or set. Write output therefore includes camera and lightRig by
             // default.
-            this.camera = new PresetGeometry();
+            this.camera = new CameraInfo();
             this.lightRig = new LightRig();
         }
 #endregion protected void SetElementDefaults() : returns void
@@ -214,7 +214,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public Scene3D Clone()
         {
             Scene3D clone = new Scene3D();
-            clone.camera = this.camera == null ? null : (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.PresetGeometry)this.camera.CloneElement();
+            clone.camera = this.camera == null ? null : (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.CameraInfo)this.camera.CloneElement();
             clone.lightRig = this.lightRig == null ? null : this.lightRig.Clone();
             clone.backdrop = this.backdrop == null ? null : this.backdrop.Clone();
             clone.extensionList = this.extensionList == null ? null : this.extensionList.Clone();

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using BulletColorElement = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice2;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
@@ -336,8 +337,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			clone.hasPresetMaterial = this.hasPresetMaterial;
 			clone.topBevel = this.topBevel == null ? null : this.topBevel.CopyExtent();
 			clone.bottomBevel = this.bottomBevel == null ? null : this.bottomBevel.CopyExtent();
-			clone.extrusionColor = this.extrusionColor == null ? null : this.extrusionColor.Clone();
-			clone.contourColor = this.contourColor == null ? null : this.contourColor.Clone();
+			clone.extrusionColor = this.extrusionColor == null ? null : this.extrusionColor.Duplicate();
+			clone.contourColor = this.contourColor == null ? null : this.contourColor.Duplicate();
 			clone.extensionList = this.extensionList == null ? null : this.extensionList.Clone();
 			return clone;
 		}

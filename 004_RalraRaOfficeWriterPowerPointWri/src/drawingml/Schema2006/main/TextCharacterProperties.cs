@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 using System.Globalization;
+using HyperlinkProperties = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HyperlinkElement;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {

@@ -4,6 +4,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Globalization;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using StretchProperties = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.FillToRect;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main {
     internal partial class NonVisualGroupDrawingProps : ElementBase {
         
@@ -315,7 +316,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                         : this.tile.CloneState());
             copy.stretch = ((this.stretch == null) 
                         ? null
-                        : (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.StretchProperties)this.stretch.CloneElement());
+                        : (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.FillToRect)this.stretch.CloneElement());
             copy.fillMode = this.fillMode;
             return copy;
         }

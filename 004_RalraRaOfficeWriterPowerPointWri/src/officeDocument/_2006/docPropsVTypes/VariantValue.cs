@@ -8,6 +8,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 	using System.Web;
 	using System.Globalization;
 	using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+	using NullElement = RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VariantVectorElement;
+	using VStreamContainer = RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VersionedTextElement;
+	using CfElement = RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.FormattedStringValue;
 
 	#endregion
 
@@ -854,9 +857,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 			res.VectorValue = VectorValue == null ? null : VectorValue.CreateCopy();
 			res.ArrayValue = ArrayValue == null ? null : ArrayValue.CreateCopy();
 			res.EmptyValue = EmptyValue == null ? null : EmptyValue.CreateNew();
-			res.NullValue = NullValue == null ? null : NullValue.CreateCopy();
-			res.VstreamValue = VstreamValue == null ? null : VstreamValue.CreateCopy();
-			res.CfValue = CfValue == null ? null : CfValue.CreateCopy();
+			res.NullValue = NullValue == null ? null : NullValue.CreateNew();
+			res.VstreamValue = VstreamValue == null ? null : VstreamValue.Clone();
+			res.CfValue = CfValue == null ? null : CfValue.CloneValue();
 			// Strings are immutable, so sharing the same instances between the two objects is
 			// enough for a deep copy.
 			res.BlobValue = BlobValue;

@@ -37,9 +37,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docPropsVTypes.VariantValue.VariantKind Kind;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docPropsVTypes.VectorContainer VectorValue;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VariantArrayElement EmptyValue;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docPropsVTypes.NullElement NullValue;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docPropsVTypes.VStreamContainer VstreamValue;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docPropsVTypes.CfElement CfValue;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VariantVectorElement NullValue;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VersionedTextElement VstreamValue;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.FormattedStringValue CfValue;
 
 	}
 }

@@ -2,6 +2,7 @@ using System.IO;
 using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main;
+using PresentationTags = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.CustomerDataList;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
@@ -148,7 +149,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             result.audioFile = this.audioFile == null ? null : this.audioFile.CreateCopy();
             result.videoFile = this.videoFile == null ? null : this.videoFile.CopyHyperlink();
             result.quickTimeFile = this.quickTimeFile == null ? null : this.quickTimeFile.fyz();
-            result.customDataList = this.customDataList == null ? null : this.customDataList.fnq();
+            result.customDataList = this.customDataList == null ? null : this.customDataList.CloneCustomerDataList();
             result.extensionList = this.extensionList == null ? null : this.extensionList.fnr();
             result.isPhoto = this.isPhoto;
             result.isPhotoSpecified = this.isPhotoSpecified;

@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 if (reader.LocalName == "graphic") {
                     XmlReader subtree = reader.ReadSubtree();
                     subtree.Read();
-                    Graphic = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicObject(subtree);
+                    Graphic = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicElement2(subtree);
                     continue;
                 }
 
@@ -89,7 +89,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void InitializeState() {
             NonVisualProperties = new NonVisualGraphicFrameProperties();
             Transform = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Transform2D();
-            Graphic = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicObject();
+            Graphic = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicElement2();
         }
         
         protected override void ClearState() {
@@ -152,7 +152,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             GraphicFrame copy = new GraphicFrame();
             copy.NonVisualProperties = (NonVisualProperties == null ? null : NonVisualProperties.CloneProperties());
             copy.Transform = (Transform == null ? null : Transform.CloneTransform());
-            copy.Graphic = (Graphic == null ? null : Graphic.CloneGraphicObject());
+            copy.Graphic = (Graphic == null ? null : Graphic.DeepCopy());
             copy.ExtensionList = (ExtensionList == null ? null : ExtensionList.CloneWithExtensions());
             return copy;
         }

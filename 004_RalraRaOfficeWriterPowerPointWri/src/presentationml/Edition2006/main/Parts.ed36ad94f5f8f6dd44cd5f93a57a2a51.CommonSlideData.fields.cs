@@ -7,8 +7,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		internal bool nameSpecified;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.GroupShape shapeTree;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ControlList controls;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SlideBackground background;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PresentationTags customerDataList;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.Background background;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.CustomerDataList customerDataList;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ExtensionList extensionList;
 	}
 }

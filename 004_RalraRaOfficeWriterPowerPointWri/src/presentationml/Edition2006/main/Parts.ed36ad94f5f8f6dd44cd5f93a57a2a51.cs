@@ -2,6 +2,8 @@
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
+    using PresentationTags = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.CustomerDataList;
+    using SlideBackground = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.Background;
     
     
     internal partial class Slide2: ElementBase
@@ -508,7 +510,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             copy.nameSpecified = this.nameSpecified;
             copy.background = ((this.background == null) ? null : this.background.CloneBackground());
             copy.shapeTree = ((this.shapeTree == null) ? null : this.shapeTree.Copy());
-            copy.customerDataList = ((this.customerDataList == null) ? null : this.customerDataList.CloneTags());
+            copy.customerDataList = ((this.customerDataList == null) ? null : this.customerDataList.CloneCustomerDataList());
             copy.controls = ((this.controls == null) ? null : this.controls.CloneWithControls());
             copy.extensionList = ((this.extensionList == null) ? null : this.extensionList.CloneList());
             return copy;

@@ -1,6 +1,7 @@
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
     using System.Xml;
+    using PresentationTags = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.CustomerDataList;
 
     internal partial class PresentationProperties
     {

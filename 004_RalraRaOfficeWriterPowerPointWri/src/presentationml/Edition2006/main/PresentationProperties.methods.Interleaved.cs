@@ -51,7 +51,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             variableName.embeddedFontList = embeddedFontList == null ? null : embeddedFontList.CopyEmbeddedFonts();
             variableName.customShowList = customShowList == null ? null : customShowList.CopyCustomShows();
             variableName.photoAlbum = photoAlbum == null ? null : photoAlbum.CreateCopy();
-            variableName.customDataList = customDataList == null ? null : customDataList.CreateCopy();
+            variableName.customDataList = customDataList == null ? null : customDataList.CloneCustomerDataList();
             variableName.kinsoku = kinsoku == null ? null : kinsoku.CloneSettings();
             variableName.defaultTextStyle = defaultTextStyle == null ? null : defaultTextStyle.DeepCopy();
             variableName.modifyVerifier = modifyVerifier == null ? null : modifyVerifier.CloneSettings();

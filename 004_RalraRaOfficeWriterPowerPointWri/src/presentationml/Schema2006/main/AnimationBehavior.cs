@@ -5,6 +5,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     using System.Web;
     using System.Xml;
     using System.Xml.Serialization;
+    using AttributeNameList = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AttributeNameListElement;
     
     
     /// <remarks/>
@@ -312,7 +313,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // original.
             o.commonTimeNode = this.commonTimeNode == null ? null : this.commonTimeNode.Clone();
             o.targetElement = this.targetElement == null ? null : this.targetElement.DeepCopy();
-            o.attributeNameList = this.attributeNameList == null ? null : this.attributeNameList.CloneNameList();
+            o.attributeNameList = this.attributeNameList == null ? null : this.attributeNameList.CloneValues();
             return o;
         }
         override public ElementBase CloneElement()

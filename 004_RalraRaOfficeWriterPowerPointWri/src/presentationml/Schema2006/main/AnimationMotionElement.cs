@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using ValueNode = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	internal partial class AnimationMotionElement : ElementBase
@@ -269,10 +270,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				it.ptsTypes = this.ptsTypes;
 			}
 			it.cBhvr = ((this.cBhvr == null) ? null : this.cBhvr.CloneBehavior());
-			it.by = ((this.by == null) ? null : this.by.CloneValue());
-			it.from = ((this.from == null) ? null : this.from.CloneValue());
-			it.to = ((this.to == null) ? null : this.to.CloneValue());
-			it.rCtr = ((this.rCtr == null) ? null : this.rCtr.CloneValue());
+			it.by = ((this.by == null) ? null : this.by.CopyPoint());
+			it.from = ((this.from == null) ? null : this.from.CopyPoint());
+			it.to = ((this.to == null) ? null : this.to.CopyPoint());
+			it.rCtr = ((this.rCtr == null) ? null : this.rCtr.CopyPoint());
 			return it;
 		}
 		

@@ -14,9 +14,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal string ptsTypes;
 		internal bool ptsTypesSpecified;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.AnimationBehavior cBhvr;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ValueNode by;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ValueNode from;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ValueNode to;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ValueNode rCtr;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point by;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point from;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point to;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point rCtr;
 	}
 }

@@ -49,9 +49,8 @@ internal   partial class Background : ElementBase {
 				if (reader.LocalName == "bgPr") {
 					System.Xml.XmlReader subtree = reader.ReadSubtree();
 					subtree.Read();
-					// The bgPr subtree is parsed into an ExtensionList from the parent Parser
-					// namespace, not the list in this namespace.
-					this.backgroundProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList(subtree);
+					// The bgPr subtree is parsed into the Edition2006 BackgroundProperties.
+					this.backgroundProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.BackgroundProperties(subtree);
 					this.kind = BackgroundKind.Properties;
 				} else if (reader.LocalName == "bgRef") {
 					System.Xml.XmlReader subtree = reader.ReadSubtree();
@@ -212,7 +211,7 @@ internal   partial class Background : ElementBase {
 			// the default would drop the attribute on write.
 			copy.bwMode = this.bwMode;
 			copy.hasBwMode = this.hasBwMode;
-			copy.backgroundProperties = (this.backgroundProperties == null) ? null : this.backgroundProperties.fnn();
+			copy.backgroundProperties = (this.backgroundProperties == null) ? null : this.backgroundProperties.DeepCopy();
 			copy.styleReference = (this.styleReference == null) ? null : this.styleReference.fyw();
 			// kind is copied separately, because copying both child objects alone would not say
 			// which of them gets written.

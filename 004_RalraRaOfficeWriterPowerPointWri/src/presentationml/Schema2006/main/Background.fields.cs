@@ -6,7 +6,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal bool hasBwMode;
 		internal enum BackgroundKind { Properties, StyleReference }
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.Background.BackgroundKind kind;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ExtensionList backgroundProperties;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.BackgroundProperties backgroundProperties;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.StyleReferenceElement styleReference;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlackWhiteMode bwMode;
 	}

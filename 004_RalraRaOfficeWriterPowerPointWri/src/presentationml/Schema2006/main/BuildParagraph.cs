@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using TemplateList = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TemplateListElement;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
@@ -348,7 +349,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
         /// <summary>
         /// Copies every value and flag so the copy writes the same attributes as the original;
-        /// tmplLst is copied through its own fql call, and not shared.
+        /// tmplLst is copied through its own CloneTemplates call, and not shared.
         /// </summary>
         public global::RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.BuildParagraph CloneTyped()
         {
@@ -371,7 +372,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             retVal.revSpecified = this.revSpecified;
             retVal.advAuto = this.advAuto;
             retVal.advAutoSpecified = this.advAutoSpecified;
-            retVal.tmplLst = tmplLst == null ? (TemplateList)null : tmplLst.fql();
+            retVal.tmplLst = tmplLst == null ? (TemplateList)null : tmplLst.CloneTemplates();
             return retVal;
         }
 

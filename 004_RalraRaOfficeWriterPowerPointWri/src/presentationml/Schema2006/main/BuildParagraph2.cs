@@ -8,6 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     using System.Xml.Serialization.Advanced;
     using RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main;
     using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+    using BuildSub = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BuildList;
 
     internal partial class BuildParagraph2 : ElementBase {
         public BuildParagraph2() {
@@ -163,7 +164,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                         : this.BldAsOne.CopyElement());
             o.BldSub = ((this.BldSub == null) 
                         ? null
-                        : this.BldSub.Duplicate());
+                        : this.BldSub.CreateCopy());
             o.BuildType = this.BuildType;
             return o;
         }

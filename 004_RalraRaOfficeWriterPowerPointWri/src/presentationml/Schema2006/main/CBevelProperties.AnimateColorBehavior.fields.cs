@@ -9,7 +9,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal bool hasDir;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.AnimationBehavior commonBehavior;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ColorTransform byValue;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BulletColorElement fromEffect;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BulletColorElement toEffect;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice2 fromEffect;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice2 toEffect;
 	}
 }

@@ -310,13 +310,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				{
 					tempReader = reader.ReadSubtree();
 					tempReader.Read();
-					fromEffect = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BulletColorElement(tempReader);
+					fromEffect = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice2(tempReader);
 				}
 				else if (reader.LocalName == "to")
 				{
 					tempReader = reader.ReadSubtree();
 					tempReader.Read();
-					toEffect = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BulletColorElement(tempReader);
+					toEffect = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice2(tempReader);
 				}
 			}
 		}
@@ -433,8 +433,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 			result.commonBehavior = ((commonBehavior != null) ? commonBehavior.CloneBehavior() : null);
 			result.byValue = ((byValue != null) ? byValue.CloneColor() : null);
-			result.fromEffect = ((fromEffect != null) ? (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BulletColorElement)fromEffect.CloneElement() : null);
-			result.toEffect = ((toEffect != null) ? (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BulletColorElement)toEffect.CloneElement() : null);
+			result.fromEffect = ((fromEffect != null) ? (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice2)fromEffect.CloneElement() : null);
+			result.toEffect = ((toEffect != null) ? (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice2)toEffect.CloneElement() : null);
 			return result;
 		}
 

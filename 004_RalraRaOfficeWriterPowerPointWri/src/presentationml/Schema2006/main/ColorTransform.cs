@@ -4,6 +4,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     using System.Web;
     using System.Xml;
     using System.Xml.Serialization;
+    using RgbColor = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RgbColorElement;
     
     
     /// <remarks/>
@@ -117,7 +118,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public ColorTransform CloneColor()
         {
             ColorTransform o = new ColorTransform();
-            o.rgbColor = this.rgbColor == null ? null : this.rgbColor.CloneRgb();
+            o.rgbColor = this.rgbColor == null ? null : this.rgbColor.CloneColor();
             o.hslColor = this.hslColor == null ? null : this.hslColor.CloneHsl();
             o.colorModel = this.colorModel;
             return o;

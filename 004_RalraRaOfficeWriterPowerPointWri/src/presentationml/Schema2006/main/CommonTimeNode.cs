@@ -4,6 +4,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Globalization;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using ChildListNode = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AnimationChildList;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
     internal partial class CommonTimeNode : ElementBase
@@ -669,13 +670,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 clone.nodePh = nodePh;
             }
             // Condition lists use DeepCopy, endSync and iterate use CloneElement, and the node
-            // lists use Clone. Each child type provides its own copy method.
+            // lists use CloneChildren. Each child type provides its own copy method.
             clone.stCondLst = stCondLst == null ? null : stCondLst.DeepCopy();
             clone.endCondLst = endCondLst == null ? null : endCondLst.DeepCopy();
             clone.endSync = endSync == null ? null : endSync.CloneTyped();
             clone.iterate = iterate == null ? null : iterate.CloneTyped();
-            clone.childTnLst = childTnLst == null ? null : childTnLst.Clone();
-            clone.subTnLst = subTnLst == null ? null : subTnLst.Clone();
+            clone.childTnLst = childTnLst == null ? null : childTnLst.CloneChildren();
+            clone.subTnLst = subTnLst == null ? null : subTnLst.CloneChildren();
             return clone;
         }
     }

@@ -53,7 +53,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ConditionList endCondLst;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.TimeCondition endSync;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.TimeValueSpec iterate;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChildListNode childTnLst;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChildListNode subTnLst;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AnimationChildList childTnLst;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AnimationChildList subTnLst;
 	}
 }

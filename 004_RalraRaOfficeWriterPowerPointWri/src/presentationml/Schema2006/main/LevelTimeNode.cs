@@ -6,6 +6,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     using System.Xml;
 
     using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+    using ChildListNode = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AnimationChildList;
 
     internal partial class LevelTimeNode : ElementBase
     {
@@ -120,7 +121,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             ChildListNode childListNode;
             if (this.m_tnLst != null)
             {
-                childListNode = this.m_tnLst.DeepCopy();
+                childListNode = this.m_tnLst.CloneChildren();
             }
             else
             {

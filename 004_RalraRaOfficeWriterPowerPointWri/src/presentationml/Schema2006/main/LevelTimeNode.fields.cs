@@ -5,6 +5,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 	{
 		internal uint m_lvl;
 		internal bool m_lvlSpecified;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChildListNode m_tnLst;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AnimationChildList m_tnLst;
 	}
 }

@@ -39,7 +39,7 @@ internal partial class NonVisualShapeProperties
 			else if (currentReader.LocalName == "cNvSpPr") {
 				XmlReader subtree = currentReader.ReadSubtree();
 				subtree.Read();
-				this.ShapeLocks = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualShapeLocks(subtree);
+				this.ShapeLocks = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualShapeProps(subtree);
 			}
 			else if (currentReader.LocalName == "nvPr") {
 				// The nvPr element is parsed as a MediaReference and stored in
@@ -59,7 +59,7 @@ internal partial class NonVisualShapeProperties
 		// Default construction gives all three children empty instances, unlike parsing, which
 		// leaves a child null when its element is absent.
 		this.DrawingProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualDrawingProperties();
-		this.ShapeLocks = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualShapeLocks();
+		this.ShapeLocks = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NonVisualShapeProps();
 		this.PresentationProperties = new MediaReference();
 	}
 
@@ -115,7 +115,7 @@ internal partial class NonVisualShapeProperties
 		// Each child is copied through its own copy method so the copy shares no child objects;
 		// null children stay null.
 		copy.DrawingProperties = ((this.DrawingProperties == null) ? null : this.DrawingProperties.CopyDrawingProperties());
-		copy.ShapeLocks = ((this.ShapeLocks == null) ? null : this.ShapeLocks.CopyShapeLocks());
+		copy.ShapeLocks = ((this.ShapeLocks == null) ? null : this.ShapeLocks.Clone());
 		copy.PresentationProperties = ((this.PresentationProperties == null) ? null : this.PresentationProperties.CloneMedia());
 		return copy;
 	}

@@ -8,6 +8,8 @@ using Microsoft.CSharp;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.sharedTypes;
+using NotesSize = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Extents;
+using Kinsoku = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TextLanguageSettings;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
@@ -561,13 +563,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			obj.handoutMasterIdList = (this.handoutMasterIdList != null ? this.handoutMasterIdList.CreateCopy() : null);
 			obj.slideIdList = (this.slideIdList != null ? this.slideIdList.CreateCopy() : null);
 			obj.slideSize = (this.slideSize != null ? this.slideSize.CloneSize() : null);
-			obj.notesSize = (this.notesSize != null ? this.notesSize.ftg() : null);
+			obj.notesSize = (this.notesSize != null ? this.notesSize.Copy() : null);
 			obj.smartTags = (this.smartTags != null ? this.smartTags.CopyReference() : null);
 			obj.embeddedFontList = (this.embeddedFontList != null ? this.embeddedFontList.CopyEmbeddedFonts() : null);
 			obj.customShowList = (this.customShowList != null ? this.customShowList.CloneCustomShows() : null);
 			obj.photoAlbum = (this.photoAlbum != null ? this.photoAlbum.CreateCopy() : null);
 			obj.customerDataList = (this.customerDataList != null ? this.customerDataList.CloneCustomerDataList() : null);
-			obj.kinsoku = (this.kinsoku != null ? this.kinsoku.fou() : null);
+			obj.kinsoku = (this.kinsoku != null ? this.kinsoku.CloneSettings() : null);
 			obj.defaultTextStyle = (this.defaultTextStyle != null ? this.defaultTextStyle.CloneList() : null);
 			obj.modifyVerifier = (this.modifyVerifier != null ? this.modifyVerifier.fov() : null);
 			obj.extensionList = (this.extensionList != null ? this.extensionList.CloneExtensionList() : null);

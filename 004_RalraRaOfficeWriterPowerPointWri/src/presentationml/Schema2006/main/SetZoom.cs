@@ -2,6 +2,7 @@ using System.Xml;
 using System.Xml.Schema;
 using System.IO;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using ValueNode = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
@@ -180,9 +181,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
       rs.behavior = (null == behavior) ? null : behavior.CloneBehavior();
       // Each ValueNode is cloned separately so the copy shares no child objects with the source; a
       // null child stays null.
-      rs.byElement = (null == byElement) ? null : byElement.CloneValue();
-      rs.fromElement = (null == fromElement) ? null : fromElement.CloneValue();
-      rs.toElement = (null == toElement) ? null : toElement.CloneValue();
+      rs.byElement = (null == byElement) ? null : byElement.CopyPoint();
+      rs.fromElement = (null == fromElement) ? null : fromElement.CopyPoint();
+      rs.toElement = (null == toElement) ? null : toElement.CopyPoint();
       return rs;
     }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Xml;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using ChildListNode = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AnimationChildList;
+using ScRgbColor = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.BuildList;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
@@ -116,8 +118,8 @@ extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/present
             presentationml.Schema2006.main.SlideTiming copy = new presentationml.Schema2006.main.SlideTiming();
             // A null child stays null in the copy. Otherwise the copy holds whatever that child's
             // own clone method returns.
-            copy.timeNodeList = (null == timeNodeList) ? null : timeNodeList.CloneChildListNode();
-            copy.buildList = (null == buildList) ? null : buildList.CloneScRgbColor();
+            copy.timeNodeList = (null == timeNodeList) ? null : timeNodeList.CloneChildren();
+            copy.buildList = (null == buildList) ? null : buildList.CloneList();
             copy.extensionList = (null == extensionList) ? null : extensionList.Duplicate();
             return copy;
         }

@@ -4,8 +4,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 	partial class SlideTiming
 	{
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.BuildOptions extensionList;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ChildListNode timeNodeList;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ScRgbColor buildList;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AnimationChildList timeNodeList;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.BuildList buildList;
 		internal SlideTiming CloneTiming() { return (SlideTiming)CloneElement(); }
 	}
 }

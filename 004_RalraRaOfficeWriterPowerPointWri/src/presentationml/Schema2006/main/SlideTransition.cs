@@ -6,6 +6,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     using System.Xml.Schema;
     using System.Xml.Serialization;
     using System.Globalization;
+    using CutTransition = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ThroughBlankSetting;
+    using StripsTransition = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PresentationDirection;
+    using ZoomTransition = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TextDirection;
 
     // <xsd:complexType> presentationml/2006/main/CT_SlideTransition
     internal partial class SlideTransition : ElementBase
@@ -633,9 +636,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             copy.dissolve = this.dissolve == null? null: this.dissolve.CopyElement();
             copy.comb = this.comb == null? null: this.comb.CreateCopy();
             copy.cover = this.cover == null? null: this.cover.CopyDirection();
-            copy.cut = this.cut == null? null: this.cut.foy();
+            copy.cut = this.cut == null? null: this.cut.CloneSettings();
             copy.diamond = this.diamond == null? null: this.diamond.CopyElement();
-            copy.fade = this.fade == null? null: this.fade.foy();
+            copy.fade = this.fade == null? null: this.fade.CloneSettings();
             copy.newsflash = this.newsflash == null? null: this.newsflash.CopyElement();
             copy.plus = this.plus == null? null: this.plus.CopyElement();
             copy.pull = this.pull == null? null: this.pull.CopyDirection();
@@ -643,11 +646,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             copy.random = this.random == null? null: this.random.CopyElement();
             copy.randomBar = this.randomBar == null? null: this.randomBar.CreateCopy();
             copy.split = this.split == null? null: this.split.fpl();
-            copy.strips = this.strips == null? null: this.strips.fny();
+            copy.strips = this.strips == null? null: this.strips.Clone();
             copy.wedge = this.wedge == null? null: this.wedge.CopyElement();
             copy.wheel = this.wheel == null? null: this.wheel.fpm();
             copy.wipe = this.wipe == null? null: this.wipe.CopyDirection();
-            copy.zoom = this.zoom == null? null: this.zoom.fot();
+            copy.zoom = this.zoom == null? null: this.zoom.CreateCopy();
             copy.soundAction = this.soundAction == null? null: this.soundAction.CloneSounds();
             copy.extensionList = this.extensionList == null? null: this.extensionList.Duplicate();
             // transitionKind must be copied as well. Without it, the copy would hold the effect

@@ -2,6 +2,7 @@ using System.Xml;
 using System.IO;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main;
+using TextRange = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SlideIdRange;
 
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
@@ -110,8 +111,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
 			// Both ranges are copied even though only the one selected by rangeKind will be
 			// written.
-			oCopy.characterRange = null == this.characterRange ? null : this.characterRange.Duplicate();
-            oCopy.paragraphRange = null == this.paragraphRange ? null : this.paragraphRange.Duplicate();
+			oCopy.characterRange = null == this.characterRange ? null : this.characterRange.CreateCopy();
+            oCopy.paragraphRange = null == this.paragraphRange ? null : this.paragraphRange.CreateCopy();
             oCopy.rangeKind = this.rangeKind;
 
             return oCopy;

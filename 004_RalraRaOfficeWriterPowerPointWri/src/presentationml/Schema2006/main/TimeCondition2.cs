@@ -6,6 +6,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     using System.Xml;
 
     using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+    using ProgressNode = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ValueChoice;
 
     internal partial class TimeCondition2 : ElementBase
     {
@@ -143,7 +144,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             ProgressNode progressNode;
             if (this.m_val != null)
             {
-                progressNode = this.m_val.DeepCopy();
+                progressNode = this.m_val.CopyValue();
             }
             else
             {

@@ -7,6 +7,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal bool m_tmSpecified;
 		internal string m_fmla;
 		internal bool m_fmlaSpecified;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ProgressNode m_val;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ValueChoice m_val;
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
+using ProgressNode = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ValueChoice;
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	internal partial class TransitionElement : ElementBase
@@ -176,7 +177,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				it.prLst = this.prLst;
 			}
 			it.cBhvr = ((this.cBhvr == null) ? null : this.cBhvr.CloneBehavior());
-			it.progress = ((this.progress == null) ? null : this.progress.CloneProgress());
+			it.progress = ((this.progress == null) ? null : this.progress.CopyValue());
 			return it;
 		}
 		

@@ -10,6 +10,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal string prLst;
 		internal bool prLstSpecified;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.AnimationBehavior cBhvr;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ProgressNode progress;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ValueChoice progress;
 	}
 }
