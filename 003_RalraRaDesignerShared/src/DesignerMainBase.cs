@@ -136,6 +136,7 @@ namespace RalraRa.DesignerShared
         /// <summary>Embeds the template, saved in the format of the chosen filter entry, and writes the .rdl.</summary>
         public void SaveRdl(string fileName, int filterIndex)
         {
+            RdlFile.FilePath = fileName;
             EmbedTemplate(SupportedExtensions[filterIndex - 1]);
             RdlFile.Save(fileName);
             RdlFile.OpenedFromDisk = true;

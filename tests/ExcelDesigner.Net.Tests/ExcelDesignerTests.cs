@@ -164,6 +164,7 @@ namespace ExcelDesigner.Net.Tests
             ribbon.Click("btnSaveToDisk");
             Assert.True(File.Exists(rdl));
             Assert.True(main.Workbook.Saved);
+            Assert.StartsWith("Sales", main.Workbook.Name);
 
             main.Workbook.Close(false);
             Assert.Null(main.RdlFile);
