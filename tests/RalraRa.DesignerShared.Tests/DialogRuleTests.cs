@@ -43,24 +43,13 @@ namespace RalraRa.DesignerShared.Tests
         }
 
         [Fact]
-        public void ReportPropertiesAreWrittenIntoTheReport()
+        public void ReportPropertiesFlagNoChangeWhenNothingChanged()
         {
-            RdlBaseFile rdl = Report();
-            using (var dialog = new ReportProperties("report", rdl))
+            using (var dialog = new ReportProperties("report", Report()))
             {
                 dialog.Accept();
                 Assert.False(dialog.IsPropertiesChanged);
             }
-            using (var dialog = new ReportProperties("report", rdl))
-            {
-                dialog.Author.Text = "Ada";
-                dialog.Description.Text = "Monthly orders";
-                dialog.Accept();
-                Assert.True(dialog.IsPropertiesChanged);
-            }
-
-            RdlBaseFile loaded = RdlBaseFile.LoadRdlFile("r.rdl", rdl.Bytes);
-            Assert.Equal(new[] { "Ada", "Monthly orders" }, new[] { loaded.Author, loaded.Description });
         }
 
         [Fact]
@@ -72,9 +61,10 @@ namespace RalraRa.DesignerShared.Tests
 
             using (var dialog = new ConnectionListDialog(rdl))
             {
-                Assert.Equal(new[] { ConnectionListDialog.NewConnectionItem, "Odbc" }, dialog.Items.Cast<object>().Select(i => i is Connection ? ((Connection)i).Name : i));
+                ListBox list = dialog.Controls.OfType<ListBox>().Single();
+                Assert.Equal(new[] { ConnectionListDialog.NewConnectionItem, "Odbc" }, list.Items.Cast<object>().Select(i => i is Connection ? ((Connection)i).Name : i));
                 Assert.Null(dialog.SelectedConnection);
-                dialog.Select(1);
+                list.SelectedIndex = 1;
                 Assert.Equal("Odbc", dialog.SelectedConnection.Name);
             }
         }

@@ -43,15 +43,5 @@ namespace RalraRa.DesignerShared.Forms
         {
             get { return _list.SelectedItem as Connection; }
         }
-
-        internal ListBox.ObjectCollection Items
-        {
-            get { return _list.Items; }
-        }
-
-        internal void Select(int index)
-        {
-            _list.SelectedIndex = index;
-        }
     }
 }

@@ -38,16 +38,6 @@ namespace RalraRa.DesignerShared.Forms
         /// </summary>
         public bool IsPropertiesChanged { get; private set; }
 
-        internal TextBox Author
-        {
-            get { return _author; }
-        }
-
-        internal TextBox Description
-        {
-            get { return _description; }
-        }
-
         /// <summary>Writes the changed values into the report and closes with OK.</summary>
         internal void Accept()
         {

@@ -96,16 +96,6 @@ namespace RalraRa.DesignerShared.Forms
         /// <summary>Save mode: the folder to save the report in.</summary>
         public string ReportPath { get; private set; }
 
-        internal ListView.ListViewItemCollection Items
-        {
-            get { return _items.Items; }
-        }
-
-        internal TextBox NameBox
-        {
-            get { return _nameBox; }
-        }
-
         private CatalogItem SelectedItem
         {
             get { return _items.SelectedItems.Count == 0 ? null : (CatalogItem)_items.SelectedItems[0].Tag; }
