@@ -10,6 +10,8 @@ using Excel = Microsoft.Office.Interop.Excel;
 
 static class Program
 {
+    static readonly User User = new User();
+
     [STAThread]
     static void Main(string[] args)
     {
@@ -53,7 +55,7 @@ static class Program
         Console.WriteLine("  {0}: {1} bytes", rdl, new FileInfo(rdl).Length);
         User.Answer("Save Report to Server", "Save", "ExcelHostReport");
         window.Step("Save to the report server", "btnSaveToServer");
-        RibbonWindow.Wait(() => !addIn.RdlFile.OpenedFromDisk);
+        User.Wait(() => !addIn.RdlFile.OpenedFromDisk);
         Console.WriteLine("  report now at server path " + addIn.RdlFile.FilePath);
         window.Step("Preview", "btnShowPreview");
         Console.WriteLine("  preview workbook: " + (addIn.PreviewWorkbook == null ? "none" : addIn.PreviewWorkbook.Name));
@@ -65,7 +67,7 @@ static class Program
         excel.ActiveWorkbook.Close(false);
         User.Answer("Open Report from Server", "Open", "ExcelHostReport");
         window.Step("Open from the report server", "btnOpenFromServer");
-        RibbonWindow.Wait(() => addIn.RdlFile != null);
+        User.Wait(() => addIn.RdlFile != null);
         Console.WriteLine(Show(excel));
         User.Answer("Delete data set Sales?", "Yes");
         window.Step("Delete the data set", "mnuDataMarkers", "Sales", "Delete-0");

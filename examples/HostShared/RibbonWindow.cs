@@ -1,6 +1,7 @@
 // The Office host's ribbon, as the two host examples play it: reads the add-in's customUI XML, shows the buttons
 // and menus of its tab in a window and calls the named callbacks (onLoad, onAction, getEnabled, getContent,
-// getImage) on the add-in's ribbon object as Office does, by exact name. Run, Step, Menu and Wait serve both walk-throughs.
+// getImage) on the add-in's ribbon object as Office does, by exact name. Run, Step and Menu serve both walk-throughs.
+// The designer tests link this file for Callback, Call and User.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -102,9 +103,20 @@ namespace HostExamples
 
         private object Call(string callback, object argument)
         {
-            // Office finds the callback by name on the object GetCustomUI came from.
-            MethodInfo method = ribbon.GetType().GetMethods().Single(m => m.Name == callback && m.GetParameters().Length == 1 &&
-                m.GetParameters()[0].ParameterType == (argument is string ? typeof(IRibbonControl) : typeof(IRibbonUI)));
+            return Call(ribbon, callback, argument);
+        }
+
+        /// <summary>The callback Office would find: a public method of that name taking the control (or, for onLoad, the ribbon).</summary>
+        public static MethodInfo Callback(Type type, string name, bool onLoad = false)
+        {
+            return type.GetMethods().SingleOrDefault(m => m.Name == name && m.GetParameters().Length == 1 &&
+                m.GetParameters()[0].ParameterType == (onLoad ? typeof(IRibbonUI) : typeof(IRibbonControl)));
+        }
+
+        /// <summary>Calls the callback as Office does: found by name on the object GetCustomUI came from.</summary>
+        public static object Call(object ribbon, string callback, object argument)
+        {
+            MethodInfo method = Callback(ribbon.GetType(), callback, argument is IRibbonUI);
             return method.Invoke(ribbon, new[] { argument is string ? new RibbonControl((string)argument) : argument });
         }
 
@@ -157,16 +169,6 @@ namespace HostExamples
             return MenuText(id);
         }
 
-        /// <summary>Lets the window work (up to 5 seconds) until done.</summary>
-        public static void Wait(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
-
         /// <summary>The labels of a menu's items, as shown.</summary>
         public string MenuText(string id)
         {
@@ -182,16 +184,24 @@ namespace HostExamples
     }
 
     /// <summary>
-    /// The user at the modal dialogs in the example's walk-through: each answer names the dialog's title, fills its
-    /// text boxes and presses a button. A dialog that was not expected is shown and closed with its default button.
+    /// The user at the modal dialogs of the walk-throughs and the designer tests: each answer names the dialog's title,
+    /// fills its text boxes and presses a button. A dialog that was not expected is shown and closed with its default
+    /// button; Dispose fails when one was shown or an answer was left.
     /// </summary>
-    public static class User
+    public sealed class User : IDisposable
     {
-        private static readonly Queue<string[]> answers = new Queue<string[]>();
-        private static readonly Timer timer = new Timer { Interval = 200 };
+        private readonly Queue<string[]> answers = new Queue<string[]>();
+        private readonly List<string> unexpected = new List<string>();
+        private Timer timer;
 
-        static User()
+        /// <summary>Texts fill the dialog's text boxes in order; "#n" picks item n of its list box (e.g. a file type).</summary>
+        public void Answer(string title, string button, params string[] texts)
         {
+            answers.Enqueue(new[] { title, button }.Concat(texts).ToArray());
+            if (timer != null)
+                return;
+            // Made by the first answer, so it ticks on the thread that shows the dialogs.
+            timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
@@ -205,6 +215,7 @@ namespace HostExamples
                     Console.WriteLine("  dialog \"{0}\" {1}: pressing {2}", dialog.Text,
                         message != null ? message.GetValue(dialog) : string.Join(" ", All(dialog).OfType<Label>().Select(l => l.Text)),
                         dialog.AcceptButton == null ? "Cancel" : ((Button)dialog.AcceptButton).Text);
+                    unexpected.Add(dialog.Text);
                     if (dialog.AcceptButton != null)
                         dialog.BeginInvoke((Action)dialog.AcceptButton.PerformClick);
                     else
@@ -213,8 +224,15 @@ namespace HostExamples
                 }
                 string[] answer = answers.Dequeue();
                 var boxes = All(dialog).Where(c => c.Visible && c.Enabled && (c is TextBox && !((TextBox)c).ReadOnly || c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)).ToList();
-                for (int i = 2; i < answer.Length && i - 2 < boxes.Count; i++)
-                    boxes[i - 2].Text = answer[i];
+                var lists = All(dialog).Where(c => c.Visible && c.Enabled && c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDownList).Cast<ComboBox>().ToList();
+                int box = 0;
+                foreach (string text in answer.Skip(2))
+                {
+                    if (text.StartsWith("#"))
+                        lists[0].SelectedIndex = int.Parse(text.Substring(1));
+                    else
+                        boxes[box++].Text = text;
+                }
                 Console.WriteLine("  dialog \"{0}\": {1} [{2}]", dialog.Text, string.Join(" | ", answer.Skip(2)), answer[1]);
                 // Pressed after this tick, so a dialog the button opens gets its own answer.
                 Button pressed = buttons.First(b => b.Text.Replace("&", "") == answer[1]);
@@ -223,9 +241,24 @@ namespace HostExamples
             timer.Start();
         }
 
-        public static void Answer(string title, string button, params string[] texts)
+        /// <summary>Runs the UI thread's messages (up to 10 seconds) until done (async server calls complete there).</summary>
+        public void Wait(Func<bool> done)
         {
-            answers.Enqueue(new[] { title, button }.Concat(texts).ToArray());
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            if (!done())
+                throw new TimeoutException();
+        }
+
+        public void Dispose()
+        {
+            if (timer != null)
+                timer.Dispose();
+            if (unexpected.Count > 0 || answers.Count > 0)
+                throw new InvalidOperationException("dialogs not expected: " + string.Join(", ", unexpected) + "; answers left: " + string.Join(", ", answers.Select(a => a[0])));
         }
 
         private static IEnumerable<Control> All(Control parent)

@@ -12,6 +12,8 @@ using Word = Microsoft.Office.Interop.Word;
 
 static class Program
 {
+    static readonly User User = new User();
+
     [STAThread]
     static void Main(string[] args)
     {
@@ -64,7 +66,7 @@ static class Program
         window.Step("Save to disk", "btnSaveToDisk");
         User.Answer("Save Report to Server", "Save", "WordHostReport");
         window.Step("Save to the report server", "btnSaveToServer");
-        RibbonWindow.Wait(() => !addIn.RdlFile.OpenedFromDisk);
+        User.Wait(() => !addIn.RdlFile.OpenedFromDisk);
         Console.WriteLine("  report now at server path " + addIn.RdlFile.FilePath);
         window.Step("Preview", "btnShowPreview");
         Console.WriteLine("  preview document: " + (addIn.PreviewDocument == null ? "none" : addIn.PreviewDocument.Name));
@@ -80,7 +82,7 @@ static class Program
         addIn.Document.Close();
         User.Answer("Open Report from Server", "Open", "WordHostReport");
         window.Step("Open from the report server", "btnOpenFromServer");
-        RibbonWindow.Wait(() => addIn.RdlFile != null);
+        User.Wait(() => addIn.RdlFile != null);
         Console.WriteLine(Show(word));
         string import = Path.Combine(Path.GetTempPath(), "WordHostImport.docx");
         Word.Document other = word.Documents.Add();

@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using DesignerTests;
 using ExcelDesigner.Net;
 using ExcelDesigner.Net.Ribbon;
+using HostExamples;
 using RalraRa.DesignerShared;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -18,7 +19,7 @@ namespace ExcelDesigner.Net.Tests
         private readonly ExcelDesignerMain main;
         private readonly RibbonHost ribbon;
         private readonly User user = new User();
-        private readonly string folder = User.TempFolder();
+        private readonly string folder = RibbonHost.TempFolder();
 
         public ExcelDesignerTests()
         {
@@ -236,7 +237,7 @@ namespace ExcelDesigner.Net.Tests
                 .SelectMany(x => x.DescendantsAndSelf()).SelectMany(e => e.Attributes())
                 .Where(a => RibbonHost.CallbackAttributes.Contains(a.Name.LocalName)).ToList();
             Assert.Contains(names, a => a.Value == "InsertFormula");
-            Assert.Empty(names.Where(a => RibbonHost.Callback(typeof(Ribbon1), a.Value, a.Name.LocalName == "onLoad") == null).Select(a => a.Value));
+            Assert.Empty(names.Where(a => RibbonWindow.Callback(typeof(Ribbon1), a.Value, a.Name.LocalName == "onLoad") == null).Select(a => a.Value));
         }
     }
 }

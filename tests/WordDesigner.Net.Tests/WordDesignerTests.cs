@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using DesignerTests;
+using HostExamples;
 using RalraRa.DesignerShared;
 using RalraRa.DesignerShared.Rdl;
 using Xunit;
@@ -18,7 +19,7 @@ namespace WordDesigner.Net.Tests
         private readonly WordDesignerMain main;
         private readonly RibbonHost ribbon;
         private readonly User user = new User();
-        private readonly string folder = User.TempFolder();
+        private readonly string folder = RibbonHost.TempFolder();
 
         public WordDesignerTests()
         {
@@ -241,7 +242,7 @@ namespace WordDesigner.Net.Tests
                 .SelectMany(x => x.DescendantsAndSelf()).SelectMany(e => e.Attributes())
                 .Where(a => RibbonHost.CallbackAttributes.Contains(a.Name.LocalName)).ToList();
             Assert.Contains(names, a => a.Value == "ShowRepeatRegion");
-            Assert.Empty(names.Where(a => RibbonHost.Callback(typeof(Ribbon1), a.Value, a.Name.LocalName == "onLoad") == null).Select(a => a.Value));
+            Assert.Empty(names.Where(a => RibbonWindow.Callback(typeof(Ribbon1), a.Value, a.Name.LocalName == "onLoad") == null).Select(a => a.Value));
         }
     }
 }
