@@ -193,6 +193,7 @@ namespace HostExamples
         private readonly Queue<string[]> answers = new Queue<string[]>();
         private readonly List<string> unexpected = new List<string>();
         private Timer timer;
+        private readonly HashSet<Form> pressedDefault = new HashSet<Form>();
 
         /// <summary>Texts fill the dialog's text boxes in order; "#n" picks item n of its list box (e.g. a file type).</summary>
         public void Answer(string title, string button, params string[] texts)
@@ -200,6 +201,8 @@ namespace HostExamples
             answers.Enqueue(new[] { title, button }.Concat(texts).ToArray());
             if (timer != null)
                 return;
+            // Mono's file dialogs open on the desktop folder and refuse every file name while that folder is missing.
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             // Made by the first answer, so it ticks on the thread that shows the dialogs.
             timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -214,9 +217,10 @@ namespace HostExamples
                     FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Console.WriteLine("  dialog \"{0}\" {1}: pressing {2}", dialog.Text,
                         message != null ? message.GetValue(dialog) : string.Join(" ", All(dialog).OfType<Label>().Select(l => l.Text)),
-                        dialog.AcceptButton == null ? "Cancel" : ((Button)dialog.AcceptButton).Text);
+                        dialog.AcceptButton == null || pressedDefault.Contains(dialog) ? "Cancel" : ((Button)dialog.AcceptButton).Text);
                     unexpected.Add(dialog.Text);
-                    if (dialog.AcceptButton != null)
+                    // A dialog that stays open after its default button is closed.
+                    if (dialog.AcceptButton != null && pressedDefault.Add(dialog))
                         dialog.BeginInvoke((Action)dialog.AcceptButton.PerformClick);
                     else
                         dialog.BeginInvoke((Action)dialog.Close);
