@@ -137,16 +137,16 @@ namespace RalraRa.DesignerShared
         public void SaveRdl(string fileName, int filterIndex)
         {
             RdlFile.FilePath = fileName;
-            EmbedTemplate(SupportedExtensions[filterIndex - 1]);
+            EmbedTemplate(SupportedExtensions[filterIndex - 1], ReportName);
             RdlFile.Save(fileName);
             RdlFile.OpenedFromDisk = true;
             MarkTemplateSaved();
             UpdateRibbon();
         }
 
-        private void EmbedTemplate(string extension)
+        private void EmbedTemplate(string extension, string name)
         {
-            string path = FileUtilities.GetUniqueTempFilePath(ReportName, extension);
+            string path = FileUtilities.GetUniqueTempFilePath(name, extension);
             SaveTemplateAs(path, extension);
             RdlFile.SetEmbeddedFileBytes(File.ReadAllBytes(path), RenderingName);
         }
@@ -154,7 +154,7 @@ namespace RalraRa.DesignerShared
         public void SaveRdlToServerAsync(string reportName, string reportPath)
         {
             ShowStatus(Status.Publishing);
-            EmbedTemplate(TemplateExtension);
+            EmbedTemplate(TemplateExtension, reportName);
             publishPath = "/" + (reportPath.Trim('/') + "/" + reportName).Trim('/');
             SsrsService.CreateReportAsync(reportName, reportPath, true, RdlFile.Bytes, null);
         }

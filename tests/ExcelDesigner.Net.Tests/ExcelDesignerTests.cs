@@ -184,6 +184,7 @@ namespace ExcelDesigner.Net.Tests
             ribbon.Click("btnSaveToServer");
             user.Wait(() => main.RdlFile.FilePath == "/Sales");
             Assert.True(File.Exists(Path.Combine(folder, "server", "Sales.rdl")));
+            Assert.StartsWith("Sales", main.Workbook.Name);
 
             main.Workbook.Close(false);
             user.Answer("Open Report from Server", "Open", "Sales");
