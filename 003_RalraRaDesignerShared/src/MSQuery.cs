@@ -140,8 +140,7 @@ namespace RalraRa.DesignerShared
             if (Connection != null)
             {
                 // If logon fails, Execute has already called OnComplete, so returning here is
-                // enough. The two dataset commands below ignore failure, yet a failure still
-                // triggers OnComplete and the UI command follows.
+                // enough. The same holds for the two dataset commands below.
                 if (!Execute(String.Format(ODBCLogonCommand, Connection.ConnectString)))
                 {
                     return;
@@ -149,8 +148,11 @@ namespace RalraRa.DesignerShared
             }
             if (ds != null)
             {
-                Execute(String.Format(SetQueryNameCommand, ds.Name));
-                Execute(String.Format(BuildSQLCommand, ds.Query));
+                if (!Execute(String.Format(SetQueryNameCommand, ds.Name)) ||
+                    !Execute(String.Format(BuildSQLCommand, ds.Query.Replace("\"", "\"\""))))
+                {
+                    return;
+                }
             }
 
             ExecuteAsync(String.Format(RunUICommand, Bool(Connection == null)), MsQueryCallback);
