@@ -280,7 +280,7 @@ namespace RalraRa.DesignerShared.Rdl
       private void SerializeDataSetElement(XmlNode datasetElement, DataSource ds)
     {
       // <Query>
-      datasetElement.AppendChild(this.ImportNodeFromString(String.Format(XmlTags.Templates.DatasetQuery, SecurityElement.Escape(ds.Connection.Name), SecurityElement.Escape(ds.Query))));
+      datasetElement.AppendChild(this.ImportNodeFromString(String.Format(XmlTags.Templates.DatasetQuery, SecurityElement.Escape(ds.Connection == null ? String.Empty : ds.Connection.Name), SecurityElement.Escape(ds.Query))));
 
       // <Fields>
       XmlElement fieldsEle = RdlXmlDocument.CreateElement(XmlTags.Tags.Fields, Namespace);
