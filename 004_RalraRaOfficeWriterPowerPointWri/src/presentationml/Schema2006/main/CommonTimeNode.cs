@@ -231,6 +231,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 }
                 if( reader.NodeType != XmlNodeType.Element )
                 {
+                    handled = false;
                     continue;
                 }
                 // The base class gets the first chance at every element. When it claims one, the
