@@ -55,12 +55,12 @@ namespace RalraRa.OfficeWriter.Shared
                 throw new ClosedStreamException();
             }
 
-            // When only the last block is left, clamp the read to what has been written, so a read
+            // Clamp the read to what has been written and not yet read, so a read
             // past the end returns fewer bytes. With nothing left it copies zero bytes and returns
             // 0.
-            if (data.Count == 1 && currentBlockPosition + count > lastBlockSize)
+            if (count > Length)
             {
-                count = lastBlockSize - currentBlockPosition;
+                count = (Int32)Length;
             }
 
             Int32 result = 0;
