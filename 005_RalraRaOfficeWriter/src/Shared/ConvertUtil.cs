@@ -176,7 +176,7 @@ namespace RalraRa.OfficeWriter.Shared
                     // rest become zeros up to the decimal point. For example, with offset 15 and
                     // "1234567890123456.78", the result is "123456789012345" followed by "0".
                     return value.Substring(0, offset) +
-                            new String('0', decimalIndex - offset);
+                            new String('0', Math.Max(0, decimalIndex - offset));
                 }
                 else if (decimalIndex == -1)
                 {
@@ -239,7 +239,7 @@ namespace RalraRa.OfficeWriter.Shared
                 if (decimalIndex >= SYSTEM_TYPECODE_Decimal)
                 {
                     return value.Substring(0, (offset + 1)) +
-                            new String('0', decimalIndex - offset - 1);
+                            new String('0', Math.Max(0, decimalIndex - offset - 1));
                 }
                 else if (decimalIndex == -1)
                 {
@@ -444,13 +444,11 @@ namespace RalraRa.OfficeWriter.Shared
             }
             else
             {
-                // A string is parsed in the current culture and then shifted: its ticks are scaled
-                // by TicksPerMillisecond and the tick count at 1970-01-01 is added.
+                // A string is parsed in the current culture and returned as that date.
                 System.DateTime d = System.DateTime.Parse(aObject.ToString());
                 long ticks = d.Ticks;
 
-                return new System.DateTime(ticks * TimeSpan.TicksPerMillisecond +
-                                      621355968000000000L);
+                return new System.DateTime(ticks);
             }
         }
 
