@@ -29,9 +29,9 @@ namespace RalraRa.OfficeWriter.Shared
            {
               for (int c = 0; c < numColumns; c++)
               {
-                 // Column types are taken from accessor row 0, using a zero-based column index c.
+                 // Column types are taken from accessor row 0, using the 1-based column index c + 1.
                  // The row loop below reads with c + 1.
-                 object stufftoBeAdded = dynAccessor.getObject(0,c);
+                 object stufftoBeAdded = dynAccessor.getObject(0,c + 1);
                  // With no rows or a null sample, the column gets the default type, since the null
                  // has no runtime type to use.
                  if (numRows > 0 && stufftoBeAdded != null)
