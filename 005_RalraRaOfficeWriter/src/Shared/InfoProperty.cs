@@ -333,8 +333,8 @@ internal sealed class InfoProperty
 
 		if (mId == 0) // special case for Custom properties
 		{
-			// The scratch buffer is fixed at 256 bytes, so a name plus the 4-byte length prefix
-			// must fit within it.
+			// The scratch buffer starts at 256 bytes and is grown whenever a name plus the 4-byte
+			// length prefix does not fit within it.
 			sbyte[] buf = new sbyte[256];
 
 			Hashtable t = (Hashtable)mValue;
@@ -364,6 +364,11 @@ internal sealed class InfoProperty
 
 					sbyte[] sBytesLE =
 						SAStringUtil.decodeTo2SByteLE(name);
+					int needLE = Math.Max(sBytesLE.Length, (int)len * 2) + 4;
+					if (buf.Length < needLE)
+					{
+						buf = new sbyte[needLE];
+					}
 					Buffer.BlockCopy(sBytesLE, 0, buf, 4,
 						sBytesLE.Length);
 					// Pad with 0s to align on 2-byte boundary
@@ -379,6 +384,11 @@ internal sealed class InfoProperty
 				{
 					sbyte[] sBytes =
 						SAStringUtil.decodeTo1SByte(name);
+					int need = Math.Max(sBytes.Length, (int)len) + 4;
+					if (buf.Length < need)
+					{
+						buf = new sbyte[need];
+					}
 					Buffer.BlockCopy(sBytes, 0, buf, 4,
 						sBytes.Length);
 					// Pad with 0s up to the name length
