@@ -21,13 +21,13 @@ namespace RalraRa.OfficeWriter.Shared
         }
 
         /// <summary>
-        /// End of stream is not reported as -1 here. The byte is left at 0 when nothing was read,
-        /// so end of stream gives 0.
+        /// End of stream is reported as -1, as Stream.ReadByte does.
         /// </summary>
         public override int ReadByte()
         {
             byte[] b = new byte[1];
-            Read(b, 0, 1);
+            if (Read(b, 0, 1) <= 0)
+                return -1;
            
             return (int)b[0];
         }
