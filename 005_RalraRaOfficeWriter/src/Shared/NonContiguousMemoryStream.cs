@@ -73,7 +73,7 @@ namespace RalraRa.OfficeWriter.Shared
 				if (isClosed)
 					throw new ClosedStreamException();
 				// Example: three blocks with lastBlockSize 10 give 2 * 4194304 + 10 = 8388618.
-				return ((data.Count - 1) * blockSize) + lastBlockSize;
+				return ((long)(data.Count - 1) * blockSize) + lastBlockSize;
 			}
 		}
 
@@ -83,9 +83,9 @@ namespace RalraRa.OfficeWriter.Shared
 			{
 				if (isClosed)
 					throw new ClosedStreamException();
-				// The block index is int, so the product is computed in int before widening to
-				// long.
-				return positionInBlock + currentBlockIndex * blockSize;
+				// The block index is int, so it is widened to long before the product is
+				// computed.
+				return positionInBlock + (long)currentBlockIndex * blockSize;
 			}
 			set
 			{
