@@ -289,6 +289,7 @@ namespace RalraRa.OfficeWriter.Shared
 			// 0, so entries is never empty here.
 			PropEntry last = entries[entries.Count - 1];
 			last.property.Length = (int) (mLength - last.offset);
+			last.property.CodePage = mCodePage;
 		}
 		public bool IsDocumentSummary
 		{
