@@ -771,9 +771,9 @@ namespace RalraRa.OfficeWriter.Shared
                 else if (c > 127 ||
                          char.GetUnicodeCategory(c) == UnicodeCategory.Control)
                 {
-                    // The numeric reference is written without a closing ';', so 'é' becomes
-                    // "&#233".
-                    sb.Append("&#" + (int) c);
+                    // The numeric reference is written with a closing ';', so 'é' becomes
+                    // "&#233;".
+                    sb.Append("&#" + (int) c + ";");
                 }
                 else
                 {
