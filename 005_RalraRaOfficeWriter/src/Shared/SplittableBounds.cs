@@ -71,6 +71,10 @@ namespace RalraRa.OfficeWriter.Shared
                 {
                     bound.first = end + 1;
                 }
+                else if (begin < bound.first && end > bound.last)
+                {
+                    toBeRemoved.Add(bound);
+                }
 
                 // An interval emptied by the cut (first > last) is dropped.
                 if (bound.first > bound.last)
