@@ -136,9 +136,8 @@ namespace RalraRa.OfficeWriter.Shared
 
 			public object Clone()
 			{
-				// Shallow copy: the clone shares both collections with the original, so a change
-				// to one shows in the other.
-				return this.MemberwiseClone();
+				// The clone gets its own collections holding the same items in the same order.
+				return new HashSetSupport<T>(this);
 			}
 
 			public void AddAll(ICollection<T> c)
