@@ -36,7 +36,7 @@ using RalraRa.OfficeWriter.WordWriter;
 
 
 		/// <summary>
-		/// Stays -1 until a read succeeds, so an unread instance writes four zero bytes.
+		/// Stays -1 until a read succeeds.
 		/// </summary>
 		private int m_Value = - 1;
 		private static string toHexString(int aValue)
@@ -105,9 +105,8 @@ using RalraRa.OfficeWriter.WordWriter;
 		/// </param>
 		public static void  putValue(sbyte[] aBuffer, int aOffset, int aValue)
 		{
-			// Zero and negative values are both written as four zero bytes, so a negative value
-			// does not round-trip.
-			if (aValue > 0)
+			// A zero value is written as four zero bytes.
+			if (aValue != 0)
 			{
 				aBuffer[aOffset] = UnsignedInt8.valueOf(aValue & 0xFF);
 				aBuffer[aOffset + 1] = UnsignedInt8.valueOf((aValue & 0xFF00) >> 8);
@@ -191,9 +190,9 @@ using RalraRa.OfficeWriter.WordWriter;
 		/// </param>
 		public void  write(sbyte[] aBuffer, int aOffset)
 		{
-			// Uses the same encoding as putValue, so a value that is not positive is written as
+			// Uses the same encoding as putValue, so a zero value is written as
 			// zeros.
-			if (m_Value > 0)
+			if (m_Value != 0)
 			{
 				aBuffer[aOffset] = UnsignedInt8.valueOf(m_Value & 0xFF);
 				aBuffer[aOffset + 1] = UnsignedInt8.valueOf((m_Value & 0xFF00) >> 8);
@@ -219,7 +218,7 @@ using RalraRa.OfficeWriter.WordWriter;
 		/// </exception>
 		public void  write(Stream aStream)
 		{
-			if (m_Value > 0)
+			if (m_Value != 0)
 			{
 				// The int is widened to long before each byte is cast; the casts drop any sign
 				// bits left by the shift.
