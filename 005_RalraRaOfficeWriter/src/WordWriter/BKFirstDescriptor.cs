@@ -46,7 +46,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             // for 0-127.
             _info = (short) _itcFirst.setValue(_info, start);
             _info = (short) _itcLim.setValue(_info, end);
-            _info = (short) _fCol.setValue(_info, end);
+            _info = (short) _fCol.setValue(_info, 1);
         }
 
         public sbyte[] toByteArray()
