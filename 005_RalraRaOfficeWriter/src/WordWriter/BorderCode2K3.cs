@@ -192,7 +192,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 		public static BorderCode2K3 from97Bytes(sbyte[] buf, int offset)
 		{
 			BorderCode2K3 newObj = new BorderCode2K3();
-			newObj._info = LittleEndian.getShort(buf, offset);
+			newObj._info = LittleEndian.getShort(buf, offset) & 0xffff;
 			int ico24 = unchecked((int)0xff000000);
 			int ico97 = buf[offset + 2];
 			if (ico97 != 0 && ico97 != -1)
