@@ -200,7 +200,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 			buf[offset] = (sbyte)lineWidth;
 			buf[offset + 1] = (sbyte)brcType;
 
-			short info2 = (sbyte)ico97;
+			short info2 = (short)(ico97 & 0xff);
 			info2 = (short)_dptSpace.setValue(info2, padding);
 			info2 = (short)_fShadow.setValue(info2, shadow);
 
