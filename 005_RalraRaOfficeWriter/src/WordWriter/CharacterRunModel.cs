@@ -869,7 +869,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             set
             {
                 characterProperties.FVanish = value;
-                characterSprms.addSprm(SPRM_FVANISH, value ? 1 : 0);
+                characterSprms.addSprm(SPRM_FVANISH, value ? (sbyte)1 : (sbyte)0);
             }
         }
         /// <summary>
