@@ -87,7 +87,7 @@ namespace RalraRa.OfficeWriter.WordWriter
                 aOffset += bytesRead;
                 // When a record ends exactly at the end of the range, no trailing byte follows it.
                 // It gets null, and writeTo then writes nothing after it.
-                if (aOffset < end)
+                if (aOffset <= end)
                 {
                     suffix = aStream[aOffset - 1];
                     _undocSuffixes[record] = suffix;
@@ -259,9 +259,9 @@ namespace RalraRa.OfficeWriter.WordWriter
             builder.Append("\t_undocSuffixes in DggInfo: ");
             foreach (EscherRecord record in _records)
             {
-                // This indexer throws if a record has no entry, because every record is expected
-                // to have one, even when its value is null.
-                sbyte? suffix = _undocSuffixes[record];
+                // A record with no entry is shown as null, like a record whose value is null.
+                sbyte? suffix;
+                _undocSuffixes.TryGetValue(record, out suffix);
                 if (suffix.HasValue)
                 {
                     builder.Append(SAHexDump.toHex(suffix.Value) + " ");
@@ -1259,6 +1259,7 @@ namespace RalraRa.OfficeWriter.WordWriter
                 // and a new drawing group is built.
                 _dgg = null;
                 _records.Clear();
+                _blipStorage = null;
                 _watermarkShapes = null;
                 init();
             }
