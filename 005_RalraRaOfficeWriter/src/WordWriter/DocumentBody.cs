@@ -79,6 +79,7 @@ namespace RalraRa.OfficeWriter.WordWriter
                 else
                 {
                     // Other tables are written back at the offset they were read from.
+                    record.update(aLookUp, this.m_FldRecord.m_BaseCP, baseCorrection);
                     this.m_TableStreamNav.add(record.RecordOffset, record);
                 }
             }
