@@ -25,7 +25,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             this.m_FldRecord = new BuildableWordRecordFLD(0, this.m_FIB.LcbPlcffldHeaderTxbx, this.m_TableStream, this.m_FIB.FcPlcffldHeaderTxbx, textLength, 7);
             this.m_FixableRecords[0] = this.m_FldRecord;
             this.readPlexOfCPs(1, this.m_FIB.LcbPlcfhdrtxbxTxt, 0x16, this.m_FIB.FcPlcfhdrtxbxTxt);
-            this.readPlexOfCPs(2, this.m_FIB.LcbPlcfBkdHeaderTxbx, 0x16, this.m_FIB.FcPlcfBkdHeaderTxbx);
+            this.readPlexOfCPs(2, this.m_FIB.LcbPlcfBkdHeaderTxbx, 6, this.m_FIB.FcPlcfBkdHeaderTxbx);
         }
 
         internal override void setOffsetForPLex(int aPLexIndex, long aNewOffset)
