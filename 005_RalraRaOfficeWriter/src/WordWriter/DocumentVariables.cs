@@ -116,12 +116,12 @@ internal sealed class DocumentVariables : WordStringTable
 	{
 		// First collect our total string length
 		int addedLen = 0;
-		foreach (object value in _variableMap.Values)
+		foreach (string name in _strings)
 		{
-			string s = (string)value;
+			string s = (string)_variableMap[name] ?? "";
 			// Each value costs its characters plus one length unit. In Unicode the total is
 			// doubled, which matches the 2-byte prefix plus 2 bytes per character.
-			addedLen += s.Length + 1; // 1 for the length prefix
+			addedLen += (_unicode ? s.Length : Math.Min(s.Length, 255)) + 1; // 1 for the length prefix
 		}
 
 		if (_unicode)
@@ -137,11 +137,15 @@ internal sealed class DocumentVariables : WordStringTable
 
 		try
 		{
-			// Values are written in name-table order, and a name with no value would throw here.
+			// Values are written in name-table order, and a name with no value is written as empty.
 			for (int i = 0; i < _strings.Count; i++)
 			{
 				string name = _strings[i];
-				string value = (string)_variableMap[name];
+				string value = (string)_variableMap[name] ?? "";
+				if (!_unicode && value.Length > 255)
+				{
+					value = value.Substring(0, 255);
+				}
 
 				if (_unicode)
 				{
@@ -150,7 +154,7 @@ internal sealed class DocumentVariables : WordStringTable
 				}
 				else
 				{
-					// The single-byte prefix holds only the low 8 bits of the length.
+					// The single-byte prefix holds the length, cut to 255 above.
 					result[offset++] = (sbyte)value.Length;
 				}
 
