@@ -2360,8 +2360,8 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			CharacterRunModel model = insertBefore(text);
 			// The new text is inserted first. The old content is then taken in view indexes from
-			// text.Length to _end and deleted.
-			ElementModel delete = subRange(text.Length, _end);
+			// the converted text's length to _end and deleted.
+			ElementModel delete = subRange(softenNewLines(text).Length, _end);
 			delete.deleteElement();
 			return model;
 		}
@@ -3172,6 +3172,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 							// picture data begins in the combined data stream.
 							j = dataOut.Offset + _doc.DataStream.Length;
 							int nbytes = 0;
+							byte[] picData = null;
 							// The 4-byte length at fc is read from the source data stream when fc
 							// lies inside it. Otherwise it is read from dataOut, at fc minus the
 							// stream length. dataOut's position is restored afterwards so the next
@@ -3188,11 +3189,21 @@ namespace RalraRa.OfficeWriter.WordWriter
 								dataOut.Position = fc - dataStream.Length;
 								dataOut.Read(intArray, 0, 4);
 								nbytes = LittleEndian.getInt(SupportClass.ToSByteArray(intArray));
+								picData = new byte[nbytes];
+								dataOut.Position = fc - dataStream.Length;
+								dataOut.Read(picData, 0, nbytes);
 								dataOut.Position = pos;
 							}
 							
 							model.FcPic = j;
-							dataOut.Write(SupportClass.ToByteArray(dataStream), fc, nbytes);
+							if (picData != null)
+							{
+								dataOut.Write(picData, 0, nbytes);
+							}
+							else
+							{
+								dataOut.Write(SupportClass.ToByteArray(dataStream), fc, nbytes);
+							}
 						}
 					}
 				}
