@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             get
             {
-                int middle = _group.MiddleCp;
+                int middle = AbsoluteMiddleCp;
                 // Starts one past the start marker, so the marker character is never part of the
                 // code text.
                 return _doc.text(_start + 1, middle);
@@ -58,7 +58,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             get
             {
                 // get content of the field result
-                int middle = _group.MiddleCp;
+                int middle = AbsoluteMiddleCp;
                 // Both the separator and the end marker (at _end - 1) are excluded from the result
                 // text.
                 return _doc.text(middle + 1, _end - 1);
@@ -126,7 +126,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             get
             {
                 // Counts only the characters strictly between the separator and the end marker.
-                return _end - 1 - (_group.MiddleCp + 1);
+                return _end - 1 - (AbsoluteMiddleCp + 1);
             }
         }
 
