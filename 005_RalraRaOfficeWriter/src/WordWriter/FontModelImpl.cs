@@ -476,6 +476,10 @@ namespace RalraRa.OfficeWriter.WordWriter
 			set
 			{
                 Ico24 = WordColor.getIco24(value);
+                if (base.Ico24 == 0)
+                {
+                    Ico = 0;
+                }
 			}
 		}
 
