@@ -96,7 +96,7 @@ using WordWriterPropertyBag = RalraRa.OfficeWriter.Shared.WordWriterPropertyBag;
 		{
 			WordRecordFKP lastFKP = getFKP(m_FKPs.Length - 1);
 			int lastRunsEnd = lastFKP.NumRuns;
-			lastFKP.setFC(lastRunsEnd + 1, aFinalFC);
+			lastFKP.setFC(lastRunsEnd, aFinalFC);
 		}
 
 		/// <summary>
