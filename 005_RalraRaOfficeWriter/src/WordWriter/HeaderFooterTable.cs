@@ -218,7 +218,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             // text change. mods change offset at this cp (so active paragraph changes are ok)
             int cp = cpStart - _subDocTable.HeaderFooterStart;
             int hddCpOffsetIndex = 0;
-            while (mOffsetList[hddCpOffsetIndex] <= cp) ++hddCpOffsetIndex;
+            while (hddCpOffsetIndex < mOffsetList.Length && mOffsetList[hddCpOffsetIndex] <= cp) ++hddCpOffsetIndex;
             for (int index = hddCpOffsetIndex; index < mOffsetList.Length; index++)
             {
                 mOffsetList[index] += adjustment;
