@@ -373,8 +373,11 @@ namespace RalraRa.OfficeWriter.WordWriter
                         // subtract 11.
                         i = field.Skip(ref charEntryIndex, ref lastMarkerLocation);
                     }
-                    // Unlike the marker branch, this advances exactly one record.
-                    field = fieldEnumerator.MoveNext() ? fieldEnumerator.Current : null;
+                    // Like the marker branch, this advances past every record up to the scan position.
+                    while (field != null && field.CP <= i)
+                    {
+                        field = fieldEnumerator.MoveNext() ? fieldEnumerator.Current : null;
+                    }
                 }
             }
 
@@ -569,8 +572,8 @@ namespace RalraRa.OfficeWriter.WordWriter
             {
                 set
                 {
-                    // Only takes effect while jumpCP is still 0.
-                    if (jumpCP == 0)
+                    // Only takes effect while jumpCP is still the begin position.
+                    if (jumpCP == CP)
                         jumpCP = value.mCP;
                 }
             }
