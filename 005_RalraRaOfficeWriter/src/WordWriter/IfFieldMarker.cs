@@ -187,8 +187,8 @@ namespace RalraRa.OfficeWriter.WordWriter
 			if (!mIfField.mExpr1ContainedInQuotes && !mIfField.mExpr2ContainedInQuotes)
 			{
 				// The pattern accepts digits with at most one dot, so "10.000" and "10" both parse
-				// and compare equal as numbers. An empty string also matches the pattern.
-				var regex = new Regex(@"^\d*\.?\d*$");
+				// and compare equal as numbers. At least one digit is required.
+				var regex = new Regex(@"^(?=.*\d)\d*\.?\d*$");
 				Match match1 = regex.Match(textExpr1);
                 Match match2 = regex.Match(textExpr2);
 				if (match1.Success && match2.Success) //they must both succeed to not run into an null reference
@@ -369,6 +369,8 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			int expr2Dm1 = expr2.IndexOf('*');
 			expr2Dm1 = expr2Dm1 < 0 ? expr2.Length : expr2Dm1;
+			if (expr2Dm1 == expr2.Length && expr1.Length != expr2.Length)
+				return false;
 			int i;
 			for (i = 0; i < expr2Dm1; i++)
 			{
