@@ -90,6 +90,8 @@ namespace RalraRa.OfficeWriter.WordWriter
                     dataOut.Read(dataBytes, 0, size);
                     dataOut.Position = oldPos;
                     picDesc = new PictureDescriptor(new MemoryStream(dataBytes, 0, size));
+                    _cachedDescriptors[fcPic] = picDesc;
+                    this._chpxMap[picDesc] = run.Chpx;
                 }
 			}
 
