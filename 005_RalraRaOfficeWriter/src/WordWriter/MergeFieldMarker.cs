@@ -149,16 +149,16 @@ namespace RalraRa.OfficeWriter.WordWriter
 
 				if (i == aChFormatArray.Length)
 				{
-					// With one entry or none there is no second entry to fall back on, so the
+					// With no entries there is nothing to fall back on, so the
 					// marker is left with no character format.
-					if (aChFormatArray.Length <= 1)
+					if (aChFormatArray.Length < 1)
 						return ;
 
-					// When no format entry starts at or after the field contents, the second entry
-					// is reused rather than the first, so at least two entries are needed; its FC
+					// When no format entry starts at or after the field contents, the last entry
+					// is reused, since it is the run in effect at the contents; its FC
 					// is reset to 0 because the marker holds one run starting at its own
 					// beginning.
-					FormatEntry singleEntry = aChFormatArray[1];
+					FormatEntry singleEntry = aChFormatArray[aChFormatArray.Length - 1];
 					singleEntry.FC = 0;
 					this.m_FormatList.Add(singleEntry);
 				}
