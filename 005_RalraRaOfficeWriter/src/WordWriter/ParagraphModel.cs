@@ -556,7 +556,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			get
 			{
-				return _props.FMinHeight;
+				return !_props.FMinHeight;
 			}
 
 			set
@@ -673,9 +673,9 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			 ParagraphModel clone = (ParagraphModel) this.MemberwiseClone();
 			clone._props = (ParagraphFormattingModelImpl) _props.Clone();
-			// The clone gets its own empty sprm buffer and a separate copy of _props, so edits to
+			// The clone gets its own copy of the sprm buffer and a separate copy of _props, so edits to
 			// it never reach this paragraph's buffer.
-			clone._papx = new SprmBuffer();
+			clone._papx = (SprmBuffer) _papx.Clone();
 			return clone;
 		}
 
@@ -753,12 +753,12 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			get
 			{
-				return !(_props.FNoLnn == 0);
+				return _props.FNoLnn == 0;
 			}
 
 			set
 			{
-				 sbyte b = (sbyte)(value?1:0);
+				 sbyte b = (sbyte)(value?0:1);
 				_props.FNoLnn = b;
 				_papx.updateSprm(SPRM_FNOLINENUMB, b);
 			}
