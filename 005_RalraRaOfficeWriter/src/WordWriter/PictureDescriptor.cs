@@ -685,11 +685,11 @@ internal sealed class PictureDescriptor : IToDebugString
 					int densityOption = getBigEndian(aImgData, cursor + JPG_DENSITY_OPTION_OFF, 1);
 					mXDensity =
 						NumberConverter.FloatToInt(
-						getBigEndian(aImgData, cursor + JPG_XDENSITY_OFF, 2)*
+						getBigEndian(aImgData, cursor + JPG_XDENSITY_OFF, 2)/
 						(densityOption == JPG_CENT_DENSITY ? CENT_IN_INCHES : 1));
 					mYDensity =
 						NumberConverter.FloatToInt(
-						getBigEndian(aImgData, cursor + JPG_YDENSITY_OFF, 2)*
+						getBigEndian(aImgData, cursor + JPG_YDENSITY_OFF, 2)/
 						(densityOption == JPG_CENT_DENSITY ? CENT_IN_INCHES : 1));
 
 					if (densityOption == JPG_ASPECT_DENSITY)
@@ -742,6 +742,10 @@ internal sealed class PictureDescriptor : IToDebugString
 						aImgData = SupportClass.ToSByteArray(newBmp.ToArray());
 						type = 0x05;
 					} 
+				}
+				if (type == 1)
+				{
+					throw new SAException("Unsupported image type. WordWriter supports GIF, PNG, JPG, and BMP");
 				}
 				break;
 
