@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			get
 			{
-				return Section.Orientation.findByValue(_props.DmOrientFirst + 1);
+				return Section.Orientation.findByValue(_props.DmOrientFirst);
 			}
 			set
 			{
