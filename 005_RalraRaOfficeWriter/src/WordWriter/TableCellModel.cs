@@ -229,12 +229,11 @@ namespace RalraRa.OfficeWriter.WordWriter
             {
                 return PreferredWidthInternal;
             }
-            // Stores the raw value with no change for percentage units, while
-            // PreferredWidthInternal doubles percentages on read, so reading back what was written
-            // does not give the same number.
+            // For percentage units the value is halved before it is stored, because
+            // PreferredWidthInternal doubles percentages on read.
             set
             {
-                _tcd.WWidth = (short)value;
+                _tcd.WWidth = (short)(WidthUnitsInternal == TableCell.WidthUnits.Percentage ? value / 2 : value);
             }
         }
 
