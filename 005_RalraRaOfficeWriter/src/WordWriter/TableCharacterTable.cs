@@ -20,13 +20,14 @@ namespace RalraRa.OfficeWriter.WordWriter
 
             // first figure out where to put the new table information based on the offset
             int newOffset = 0;
-            for (; newOffset < _props.Count; newOffset++)
+            for (; newOffset <= _props.Count; newOffset++)
             {
-                GenericPropertyNode node = (GenericPropertyNode)_props[newOffset];
-                if (node.End > offset)
+                bool atEnd = newOffset == _props.Count;
+                GenericPropertyNode node = atEnd ? null : (GenericPropertyNode)_props[newOffset];
+                if (atEnd || node.End > offset)
                 {
                     // if we're in the middle of a node.. split it up
-                    if (node.Start != offset)
+                    if (!atEnd && node.Start != offset)
                     {
                         GenericPropertyNode newnode = new GenericPropertyNode(offset, node.End, (sbyte[])node.Buffer);
                         node.End = offset;
