@@ -863,6 +863,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 
 				//fake out the center of the next column past our table.
 				tempCenter[columnToUse+numColumns]=(short)(newCenter[columnToUse]);
+				int step = width;
 
 				//we need to add spots at columnIndex to index+numColumns
 				for (int i = 0; i<numColumns; i++) {
@@ -874,7 +875,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 						newSHD[columnIndex+i]=shd;
 					
 						tempCenter[columnIndex+i]=  (short) (newCenter[index]+width);
-						width+=width;
+						width+=step;
 						
 					} catch (Exception) {
 					}
@@ -933,6 +934,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 
 			ElementModel deleteMe = new ElementModel(startRow.StartInternal, endRow.EndInternal, _doc);
 			deleteMe.delete();
+			_rows.RemoveRange(startIndex, numRows);
 		}
 
 		public void createBookmarkOnRow(int row, String name) {
