@@ -287,9 +287,9 @@ namespace RalraRa.OfficeWriter.WordWriter
         case SprmOperation.TINSERT:
         {
           int iVal = sprm.Operand;
-          int itcFirst = (iVal & unchecked((int)0xFF000000)) >> 24;
-          int ctc = (iVal & 0xFF0000) >> 16;
-          int dxaCol = (iVal & 0xFFFF);
+          int itcFirst = iVal & 0xFF;
+          int ctc = (iVal & 0xFF00) >> 8;
+          int dxaCol = (iVal >> 16) & 0xFFFF;
 
           short itcMac = newTAP.ItcMac;
 
@@ -306,7 +306,7 @@ namespace RalraRa.OfficeWriter.WordWriter
           else
           {
             Array.Copy(newTAP.RgdxaCenter, 0, newCenterArray, 0, itcFirst + 1);
-            Array.Copy(newTAP.RgdxaCenter, itcFirst + 1, newCenterArray, itcFirst + ctc, itcMac - itcFirst);
+            Array.Copy(newTAP.RgdxaCenter, itcFirst + 1, newCenterArray, itcFirst + ctc + 1, itcMac - itcFirst);
 
             Array.Copy(newTAP.Rgtc, 0, newTCArray, 0, itcFirst);
             Array.Copy(newTAP.Rgtc, itcFirst, newTCArray, itcFirst + ctc, itcMac - itcFirst);
@@ -317,10 +317,14 @@ namespace RalraRa.OfficeWriter.WordWriter
           {
             newTCArray[i] = new TableCellDescriptor();
 
-            newCenterArray[i] = (short) (newCenterArray[i - 1] + dxaCol);
+            newCenterArray[i + 1] = (short) (newCenterArray[i] + dxaCol);
           }
-          // Adjust right boundaries to fit the column width
-          newCenterArray[itcFirst + ctc] = (short) (newCenterArray[itcFirst + ctc - 1] + dxaCol);
+          // The cells after the new ones move right by the width inserted
+          for (int i = itcFirst + ctc + 1; i <= itcMac + ctc; i++)
+            newCenterArray[i] = (short) (newCenterArray[i] + ctc * dxaCol);
+          newTAP.ItcMac = (short) (itcMac + ctc);
+          newTAP.RgdxaCenter = newCenterArray;
+          newTAP.Rgtc = newTCArray;
           break;
         }
 
@@ -330,7 +334,7 @@ namespace RalraRa.OfficeWriter.WordWriter
           int iVal = sprm.Operand;
           int itcFirst = iVal & 0xFF;
           int itcLim = (iVal & 0xFF00) >> 8;
-          int deltaWidth = (iVal & 0xFF0000) >> 16;
+          int deltaWidth = (iVal >> 16) & 0xFFFF;
           // Adjust widths
           short[] array = newTAP.RgdxaCenter;
           // adjustWidth = delta * n
