@@ -1334,7 +1334,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 							int currentNewShapeID = oldAndNewShapeIDs[1];
 							EscherContainerRecord currentGroupToCopy = (EscherContainerRecord) oldAndNewShapeIDAndOldAndNewShapeGroupInTuple[1];
 							if (oldShapeGroup.SpRecord != null) {
-								DggInfo.updateShapeIdProperties(sourceSpgrShapeGroup, currentOldShapeID, currentNewShapeID);
+								DggInfo.updateShapeIdProperties(currentGroupToCopy, currentOldShapeID, currentNewShapeID);
 							}
 							// textboxes need to be dealt with.
 							addTextboxAndUpdateID(document, sourceCharacterRunStart, currentOldShapeID, currentNewShapeID, currentGroupToCopy, res);
