@@ -178,8 +178,8 @@ namespace RalraRa.OfficeWriter.WordWriter
             }
             set
             {
-                // Declared outside the try, so even if reading or hashing fails, the descriptor is
-                // still installed and the type becomes image.
+                // Declared outside the try. If reading or hashing fails, the error propagates and
+                // nothing is installed.
                 PictureDescriptor pctDesc = new PictureDescriptor(1, 1);
                 try
                 {
@@ -221,6 +221,7 @@ namespace RalraRa.OfficeWriter.WordWriter
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
 
                 // Setting an image creates the image info when it is missing. Any text info is
