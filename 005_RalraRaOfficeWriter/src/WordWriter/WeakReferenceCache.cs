@@ -122,6 +122,19 @@ namespace RalraRa.OfficeWriter.WordWriter
         private int _currentHash;
 
         /// <summary>
+        /// A WeakReference that also carries the number returned by add for it.
+        /// </summary>
+        private sealed class HashedWeakReference : System.WeakReference
+        {
+            internal readonly int Hash;
+
+            internal HashedWeakReference(object target, int hash) : base(target)
+            {
+                Hash = hash;
+            }
+        }
+
+        /// <summary>
         /// The underlying structure for storing the WeakReference-wrapped model objects. They are stored in the sorted order of locations on the document. The order will match the ElementModel's compareTo method.
         /// </summary>
         private readonly ArrayList _references = new ArrayList();
@@ -142,7 +155,7 @@ namespace RalraRa.OfficeWriter.WordWriter
                 // findIndex always returns Count, so entries are appended in the order they are
                 // added.
                 int index = findIndex((ElementModel)ref_Renamed);
-                _references.Insert(index, new System.WeakReference(ref_Renamed));
+                _references.Insert(index, new HashedWeakReference(ref_Renamed, _currentHash));
                 return _currentHash;
             }
         }
@@ -160,7 +173,15 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             lock (this)
             {
-                _references.Remove(hash);
+                for (int i = 0; i < _references.Count; i++)
+                {
+                    HashedWeakReference hwr = _references[i] as HashedWeakReference;
+                    if (hwr != null && hwr.Hash == hash)
+                    {
+                        _references.RemoveAt(i);
+                        break;
+                    }
+                }
             }
         }
 
