@@ -147,10 +147,8 @@ namespace RalraRa.OfficeWriter.WordWriter
                         (currChunkSize - m_InChunkOffset), toWrite);
                   // Measures how many of the chunk's original bytes in the input are still ahead
                   // of the cursor, so that they are skipped and not copied.
-                  int   sizeToSkip = Math.Min(
-                        (this.m_CurrentChunk.m_Offset +
-                         this.m_CurrentChunk.m_OriginalSize - this.m_CurrentOffset),
-                        toWrite);
+                  int   sizeToSkip = this.m_CurrentChunk.m_Offset +
+                         this.m_CurrentChunk.m_OriginalSize - this.m_CurrentOffset;
 
                   if (sizeToWrite > 0 && this.m_CurrentChunk.m_Buffer != null)
                   {
