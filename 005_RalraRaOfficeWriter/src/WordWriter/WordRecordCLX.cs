@@ -137,7 +137,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 				int tOffset = 0;
 
 				int tSize;
-				if (getUnsignedInt8(tOffset) == CLXT_GRPPRL)
+				while (tOffset < m_Size && getUnsignedInt8(tOffset) == CLXT_GRPPRL)
 				{
 					tSB.Append("\nGRPPL size: ");
 					tSize = 0;
