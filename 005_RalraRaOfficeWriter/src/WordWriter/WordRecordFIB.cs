@@ -348,6 +348,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 			{
 				//Sets the flag
 				m_Options = BitFieldInt16.putValue(m_Options, MASK_fWhichTblStm, value);
+				putUnsignedInt16(OFFSET_Options, m_Options);
 			}
 		}
 
@@ -366,10 +367,10 @@ namespace RalraRa.OfficeWriter.WordWriter
 
 			set
 			{
-				// The bit is written into the record buffer from the m_Options read at load time.
-				// m_Options itself is not updated, so a later write from another option setter
-				// rebuilds the value from m_Options and drops this change.
-				putUnsignedInt16(OFFSET_Options, BitFieldInt16.putValue(m_Options, MASK_fComplex, (value ? 1 : 0)));
+				// The bit is updated in m_Options and the whole word is written into the record
+				// buffer, so later option setters keep this change.
+				m_Options = BitFieldInt16.putValue(m_Options, MASK_fComplex, (value ? 1 : 0));
+				putUnsignedInt16(OFFSET_Options, m_Options);
 			}
 		}
 
@@ -381,9 +382,9 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			set
 			{
-				// Built from the m_Options captured at read time, so combining this with another
-				// option setter keeps only the bit from the last call.
-				putUnsignedInt16(OFFSET_Options, BitFieldInt16.putValue(m_Options, MASK_fReadOnlyRecommended, (value ? 1 : 0)));
+				// Updates m_Options so that bits set by other option setters are kept.
+				m_Options = BitFieldInt16.putValue(m_Options, MASK_fReadOnlyRecommended, (value ? 1 : 0));
+				putUnsignedInt16(OFFSET_Options, m_Options);
 			}
 		}
 
@@ -391,9 +392,9 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			set
 			{
-				// Built from the m_Options captured at read time, so combining this with another
-				// option setter keeps only the bit from the last call.
-				putUnsignedInt16(OFFSET_Options, BitFieldInt16.putValue(m_Options, MASK_fWriteReservation, (value ? 1 : 0)));
+				// Updates m_Options so that bits set by other option setters are kept.
+				m_Options = BitFieldInt16.putValue(m_Options, MASK_fWriteReservation, (value ? 1 : 0));
+				putUnsignedInt16(OFFSET_Options, m_Options);
 			}
 		}
 		#endregion
@@ -1041,17 +1042,16 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			get
 			{
-				// This reads the same slot as FcPlcfhdrtxbxTxt, index 58, not the txbx bkd slot at
-				// index 76.
-				return (getFC(FCLCB_fcPlcfhdrtxbxTxt));
+				// This reads the header txbx bkd slot at index 76.
+				return (getFC(FCLCB_fcPlcftxbxHeaderBkd));
 			}
 		}
 		internal long LcbPlcfBkdHeaderTxbx
 		{
 			get
 			{
-				// Shares index 58 with LcbPlcfhdrtxbxTxt.
-				return (getLCB(FCLCB_fcPlcfhdrtxbxTxt));
+				// Reads index 76.
+				return (getLCB(FCLCB_fcPlcftxbxHeaderBkd));
 			}
 		}
 
@@ -1288,15 +1288,15 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			set
 			{
-				// Index 137, the same slot that FcPlcflvcNew writes.
-				setFC(FCLCB_Unknown2003_01, value);
+				// Index 113.
+				setFC(FCLCB_fcPlcfpmiOldXP, value);
 			}
 		}
 		internal long LcbfpmiOldXP_Plrsid_113
 		{
 			set
 			{
-				setLCB(FCLCB_Unknown2003_01, value);
+				setLCB(FCLCB_fcPlcfpmiOldXP, value);
 			}
 		}
 
