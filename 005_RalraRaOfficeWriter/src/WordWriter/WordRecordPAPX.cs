@@ -63,6 +63,8 @@ namespace RalraRa.OfficeWriter.WordWriter
           // Each group is 13 bytes, with the word offset in the first byte.
           int currIndexInto_2_byte_PAPXs = offset_TO_FIRST_SPRM +  (aIndex*13);
           int currSPRMLoc_in_2_Bytes = getUnsignedInt8(currIndexInto_2_byte_PAPXs);
+          if (currSPRMLoc_in_2_Bytes == 0)
+             return(new sbyte[0]);
 
           int currSPRMSizeIn2Bytes = getUnsignedInt8(currSPRMLoc_in_2_Bytes * 2);
           int SPRMSize = currSPRMSizeIn2Bytes * 2;
