@@ -282,8 +282,8 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 					}
 					else
 					{
-						// Index is incremented here although the scan runs backwards.
-						return text[index++] == '?';
+						// Index is decremented here, following the backward scan.
+						return text[index--] == '?';
 					}
 				}
 			}
