@@ -257,8 +257,8 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data.BindingAdvancers
                 this.newValue = this.ReadValue(this.parent.DataSource);
                 this.hasNewValue = true;
                 // Uses object.Equals on the boxed values, so an Int64 and a Double holding the
-                // same number compare unequal, and a null currentValue throws here.
-                if (this.currentValue.Equals(this.newValue))
+                // same number compare unequal, and two null values compare equal.
+                if (object.Equals(this.currentValue, this.newValue))
                 {
                     return true;
                 }
