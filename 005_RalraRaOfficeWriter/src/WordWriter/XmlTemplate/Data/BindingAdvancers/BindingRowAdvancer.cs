@@ -28,13 +28,13 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data.BindingAdvancers
 		}
 
 		/// <summary>
-		/// Once the cap is reached this reports true without moving the join group.
+		/// Once the cap is reached this reports false without moving the join group.
 		/// </summary>
 		public bool CanAdvance()
 		{
 			if ( m_MoveNext < m_MaxCount )
 				return m_JoinGroup.MoveNext();
-			return true;
+			return false;
 		}
 
 		bool IBindingCursor.MoveNextNoSideEffects()
