@@ -26,9 +26,9 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
         private const string formulaNames =
             @"(?i)(?<FormulaName>sum|min|max|product|count|average|counta|stdev|stdevp|var|varp)(?-i)";
         private const string modifiers =
-            @"(?:,(?<case>(?i:uppercase)|(?i:lowercase))|(?<optional>(?i)optional))*";
+            @"(?:,(?:(?<case>(?i:uppercase)|(?i:lowercase))|(?<optional>(?i)optional)))*";
         private const string afterDataReference =
-            @"(?:,(?<case>(?i:uppercase)|(?i:lowercase))|(?<optional>(?i)optional))*\)$";
+            @"(?:,(?:(?<case>(?i:uppercase)|(?i:lowercase))|(?<optional>(?i)optional)))*\)$";
         private const string beforeDataReference =
             @"^=(?i)(?<FormulaName>sum|min|max|product|count|average|counta|stdev|stdevp|var|varp)(?-i)\(";
         public FormulaFieldNameParser(string unparsedName, char dataSourceSeparator) : base(unparsedName)
