@@ -115,6 +115,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
             splitOff.tail = tail;
             lastBeforeTail = location.LastBeforeTail;
             tail = location.Tail;
+            tail.Next = null;
             return splitOff;
         }
 
@@ -158,8 +159,8 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
                 if (head != null)
                 {
                     tail.Next = other.head;
+                    lastBeforeTail = other.head == other.tail ? tail : other.lastBeforeTail;
                     tail = other.tail;
-                    lastBeforeTail = other.lastBeforeTail;
                 }
                 else
                 {
@@ -177,9 +178,16 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 
         public void InsertBeforeLast(T item)
         {
-            // Requires a non-empty list. Neither the tail field nor the lastBeforeTail field is
-            // updated.
-            lastBeforeTail.Next = new Node(item, tail);
+            // Requires a non-empty list. The tail field is not updated; the lastBeforeTail field
+            // moves to the new node.
+            if (head == tail)
+            {
+                lastBeforeTail = head = new Node(item, tail);
+            }
+            else
+            {
+                lastBeforeTail = lastBeforeTail.Next = new Node(item, tail);
+            }
         }
 
         public override string ToString()
