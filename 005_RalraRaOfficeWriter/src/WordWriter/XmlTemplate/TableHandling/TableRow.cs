@@ -277,7 +277,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.TableHandling {
         /// </summary>
         public void FinishRow() {
             inRow = false;
-            previousCell.Output = this.TakeContent();
+            previousCell.Output = currentRow.TakeContent();
             previousRow = currentRow;
             currentRow = null;
             rowCount++;
@@ -291,9 +291,9 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.TableHandling {
 
         public uint LastRow {
             get {
-                // LastRow equals the number of finished rows, one past the last row index, which
-                // the whole-table check in InsertBookmark compares against.
-                return rowCount;
+                // LastRow is the index of the last finished row, which the whole-table check in
+                // InsertBookmark compares against.
+                return rowCount - 1;
             }
         }
 
@@ -310,8 +310,8 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.TableHandling {
         }
 
         public void InsertBookmark(uint firstRow, uint lastRow, Bookmark bookmark) {
-            // A bookmark covering rows 0 through rowCount is kept at table level and wraps the
-            // whole built output.
+            // A bookmark covering rows 0 through the last row index is kept at table level and
+            // wraps the whole built output.
             if (firstRow == this.FirstRow && lastRow == this.LastRow) {
                 // Add throws on a duplicate key, so the same bookmark must not be inserted twice
                 // for the whole table.
