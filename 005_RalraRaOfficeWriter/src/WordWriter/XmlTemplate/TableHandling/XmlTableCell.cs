@@ -86,7 +86,10 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.TableHandling
 
 			// The cell's first paragraph wins; PreProcessElement only fills paragraphXml while it
 			// is still null.
-			paragraphXml = cellElementProperty.FirstParagraph.StartXml;
+			if (paragraphXml == null)
+			{
+				paragraphXml = cellElementProperty.FirstParagraph.StartXml;
+			}
 
 			EndedByEndCellTag = false;
 			containingTable.EndCell();
