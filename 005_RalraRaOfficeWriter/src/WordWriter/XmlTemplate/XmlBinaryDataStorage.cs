@@ -15,7 +15,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
         private readonly IDictionary<string, byte[]> blobs;
         private readonly MaxId maxImageId;
         private readonly MaxId maxExternDocId;
-        private readonly MaxId maxReferenceId;
+        private MaxId maxReferenceId;
         private string name;
         private XmlDocument relationships;
         private XmlNode relationshipsNode;
@@ -148,12 +148,14 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 
         public IStoreBinaryDataForOpenXml CopyMinusBlobs()
         {
-            // The counters are shared with the clone, not copied, so ids given out by either
+            // The image and altChunk counters are shared with the clone, not copied, so ids given out by either
             // continue one sequence; the clone starts with no blobs.
+            var relationshipsCopy = (XmlDocument)relationships.Clone();
             var clone = new XmlBinaryDataStorage(name, maxImageId, maxExternDocId)
                             {
-                                relationshipsNode = relationshipsNode.Clone(),
-                                relationships = (XmlDocument)relationships.Clone()
+                                relationships = relationshipsCopy,
+                                relationshipsNode = relationshipsCopy.GetElementsByTagName("Relationships")[0],
+                                maxReferenceId = MaxId.RelationshipMaxId(relationshipsCopy)
                             };
             return clone;
         }
