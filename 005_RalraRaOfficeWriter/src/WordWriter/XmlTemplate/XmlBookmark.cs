@@ -333,7 +333,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 					XmlBookmark nextBookmark = new XmlBookmark(endTag, this._startTags,
 						this.children, endPath ,tags, documentPartProperties);
 
-					if (!nextBookmark.EndTags.Paragraph.Ended)
+					if (nextBookmark.EndTags.Paragraph != null && !nextBookmark.EndTags.Paragraph.Ended)
 						reader.ParagraphEnded += nextBookmark.EndParagraphEnded;
 
 					// A new list is needed because the nested bookmark kept the old one.
