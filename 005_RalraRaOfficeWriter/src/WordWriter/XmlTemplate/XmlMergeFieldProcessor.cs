@@ -399,7 +399,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
             FieldCaseType caseType = startingCaseType;
             RewriteBeforeText(writer, ref caseType);
 
-            if (fieldNameParser.IsImage)
+            if (fieldNameParser.IsImage && instructions.Image == null)
             {
                 // Each replayed image needs its own drawing id, so the counter advances on every
                 // rewrite as well.
