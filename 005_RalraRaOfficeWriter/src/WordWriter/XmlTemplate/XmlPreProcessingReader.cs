@@ -290,6 +290,8 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 					// we need to count it so that we can track paragraphs in the cell correctly
 					StartParagraph();
 					context.TableCell.StartParagraph(context.Paragraph);
+					ContentRead -= context.Paragraph.ContentRead;
+					OnParagraphEnd();
 					context.EndParagraph();
 				}
 			}
