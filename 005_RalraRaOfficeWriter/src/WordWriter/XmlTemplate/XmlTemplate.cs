@@ -351,6 +351,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
                             contentType = "application/vnd.openxmlformats-officedocument.wordprocessingml.template";
                             break;
                         case XmlTemplate.PartTypes.Document:
+                            SaveExtension = "docx";
                             isWordTemplate = true;
                             contentType = "application/vnd.openxmlformats-officedocument.wordprocessingml.document";
                             break;
