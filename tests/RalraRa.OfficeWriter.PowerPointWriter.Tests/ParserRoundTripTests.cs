@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Linq;
 using RalraRa.OfficeWriter.PowerPointWriter.Parser;
@@ -127,6 +128,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 			string xml = "<a:spPr " + Ns + ">" + content + "</a:spPr>";
 			ShapeProperties properties = new ShapeProperties(Reader(xml));
 			AssertSameXml(xml, Write(properties, "spPr"));
+		}
+
+		[Fact]
+		public void TimeNodeWithAlternateContentChildIsRead()
+		{
+			string xml = "<p:cTn " + Ns + " id=\"1\"><mc:AlternateContent xmlns:mc=\"http://schemas.openxmlformats.org/markup-compatibility/2006\"><mc:Fallback/></mc:AlternateContent></p:cTn>";
+			Task<string> read = Task.Run(() => Write(new P.CommonTimeNode(Reader(xml)), "cTn"));
+			Assert.True(read.Wait(10000), "reading the time node did not end");
+			Assert.Contains("<mc:AlternateContent", read.Result);
 		}
 	}
 }
