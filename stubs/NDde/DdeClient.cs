@@ -122,12 +122,12 @@ namespace NDde.Client
                 throw new DdeException("The client is not connected.");
         }
 
-        /// <summary>The text inside [Name("...")].</summary>
+        /// <summary>The text inside [Name("...")], a doubled quote read as one.</summary>
         private static string Argument(string command)
         {
             int start = command.IndexOf('"');
             int end = command.LastIndexOf('"');
-            return start >= 0 && end > start ? command.Substring(start + 1, end - start - 1) : "";
+            return start >= 0 && end > start ? command.Substring(start + 1, end - start - 1).Replace("\"\"", "\"") : "";
         }
 
         /// <summary>
