@@ -139,7 +139,7 @@ namespace RalraRa.OfficeWriter.Shared
             {
                 // Unread bytes, not bytes ever written. Example: three blocks queued,
                 // lastBlockSize 10, currentBlockPosition 100 gives 2*4194304 + 10 - 100 = 8388518.
-                return (data.Count - 1) * blockSize + lastBlockSize - currentBlockPosition;
+                return (Int64)(data.Count - 1) * blockSize + lastBlockSize - currentBlockPosition;
             }
         }
 
