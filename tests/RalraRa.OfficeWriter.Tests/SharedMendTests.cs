@@ -1,0 +1,23 @@
+using System.Collections;
+using System.IO;
+using RalraRa.OfficeWriter.Shared;
+using Xunit;
+
+namespace RalraRa.OfficeWriter.Tests
+{
+    public class SharedMendTests
+    {
+        [Fact]
+        public void CustomPropertyWithLongUnicodeNameIsWritten()
+        {
+            InfoProperty names = new InfoProperty(0, null, 0);
+            names.CodePage = 1200;
+            Hashtable map = new Hashtable();
+            map[new string('a', 150)] = 2L;
+            names.Value = map;
+            MemoryStream output = new MemoryStream();
+            names.write(output);
+            Assert.Equal(names.Length, output.Length);
+        }
+    }
+}
