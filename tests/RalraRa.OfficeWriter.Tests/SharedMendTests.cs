@@ -19,5 +19,12 @@ namespace RalraRa.OfficeWriter.Tests
             names.write(output);
             Assert.Equal(names.Length, output.Length);
         }
+
+        [Fact]
+        public void DecimalWithFourteenIntegerDigitsConvertsToDouble()
+        {
+            Assert.Equal(12345678901234d, ConvertUtil.toDouble(12345678901234.5m));
+            Assert.Equal(-12345678901234d, ConvertUtil.toDouble(-12345678901234.5m));
+        }
     }
 }
