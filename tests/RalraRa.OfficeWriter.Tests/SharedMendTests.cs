@@ -26,5 +26,13 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Equal(12345678901234d, ConvertUtil.toDouble(12345678901234.5m));
             Assert.Equal(-12345678901234d, ConvertUtil.toDouble(-12345678901234.5m));
         }
+
+        [Fact]
+        public void UnsignedInt32WithHighBitSetRoundTrips()
+        {
+            sbyte[] buffer = new sbyte[4];
+            UnsignedInt32i.putValue(buffer, 0, unchecked((int)0xFFFFFFFE));
+            Assert.Equal(unchecked((int)0xFFFFFFFE), UnsignedInt32i.getValue(buffer, 0));
+        }
     }
 }
