@@ -34,5 +34,15 @@ namespace RalraRa.OfficeWriter.Tests
             UnsignedInt32i.putValue(buffer, 0, unchecked((int)0xFFFFFFFE));
             Assert.Equal(unchecked((int)0xFFFFFFFE), UnsignedInt32i.getValue(buffer, 0));
         }
+
+        [Fact]
+        public void ConsumingStreamReadStopsAtWrittenEnd()
+        {
+            ConsumingNonContiguousMemoryStream stream = new ConsumingNonContiguousMemoryStream();
+            byte[] block = new byte[4194304];
+            stream.Write(block, 0, block.Length);
+            Assert.Equal(block.Length, stream.Read(new byte[block.Length + 10], 0, block.Length + 10));
+            Assert.Equal(0, stream.Length);
+        }
     }
 }
