@@ -190,7 +190,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         protected override int realIndexFromViewIndex(int index)
         {
             // View index 0 maps to the first character after the separator.
-            return _group.MiddleCp + 1 + index;
+            return AbsoluteMiddleCp + 1 + index;
         }
 
         //force update the field to fully specify the contents
