@@ -689,7 +689,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             set
             {
                 characterProperties.DxaSpace = value;
-                characterSprms.addSprm(SPRM_DXASPACE, value);
+                characterSprms.addSprm(SPRM_DXASPACE, (short)value);
             }
         }
         /// <summary>
