@@ -1,0 +1,34 @@
+using System.IO;
+using RalraRa.OfficeWriter.WordWriter;
+using Xunit;
+
+namespace RalraRa.OfficeWriter.Tests
+{
+    /// <summary>Edits of the .doc object model that the mends of the binary Word writer make work.</summary>
+    public class WordBinaryMendTestsA
+    {
+        private static WWDocument Open(string name)
+        {
+            using (FileStream stream = File.OpenRead(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", name)))
+                return new WWDocument(stream);
+        }
+
+        private static WWDocument Reopen(WWDocument doc)
+        {
+            MemoryStream saved = new MemoryStream();
+            doc.write(saved, true, true, true);
+            return new WWDocument(new MemoryStream(saved.ToArray()));
+        }
+
+        [Fact]
+        public void ReplaceTextWithALineBreakRemovesAllOldText()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+            ElementModel marked = doc.getElements(Element.Type.Bookmark)[0];
+
+            marked.ReplaceText("a\r\nb");
+
+            Assert.StartsWith("First paragraph\r\nSecond a\nb text\r\n", doc.Text);
+        }
+    }
+}
