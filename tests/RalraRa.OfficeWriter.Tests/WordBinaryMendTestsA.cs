@@ -30,5 +30,15 @@ namespace RalraRa.OfficeWriter.Tests
 
             Assert.StartsWith("First paragraph\r\nSecond a\nb text\r\n", doc.Text);
         }
+
+        [Fact]
+        public void VariableWithNoValueDoesNotStopSaving()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+            doc.setVariable("Empty", null);
+            doc.setVariable("Name", "Alice");
+
+            Assert.Equal("Alice", Reopen(doc).getVariable("Name"));
+        }
     }
 }
