@@ -40,5 +40,15 @@ namespace RalraRa.OfficeWriter.Tests
 
             Assert.Equal("Alice", Reopen(doc).getVariable("Name"));
         }
+
+        [Fact]
+        public void QuotedIfTextWithoutWildcardMustMatchWholly()
+        {
+            var equal = typeof(IfFieldMarker).GetMethod("equalExpressions", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
+            Assert.False((bool) equal.Invoke(null, new object[] { "abc", "ab" }));
+            Assert.True((bool) equal.Invoke(null, new object[] { "abc", "a?c" }));
+            Assert.True((bool) equal.Invoke(null, new object[] { "abc", "a*" }));
+        }
     }
 }
