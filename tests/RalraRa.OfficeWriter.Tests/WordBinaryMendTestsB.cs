@@ -1,0 +1,24 @@
+using RalraRa.OfficeWriter.WordWriter;
+using Xunit;
+
+namespace RalraRa.OfficeWriter.Tests
+{
+    /// <summary>Word binary reader/writer cases: paragraph, table and FKP records.</summary>
+    public class WordBinaryMendTestsB
+    {
+        [Fact]
+        public void TableInsertSprmAddsTheCellsItNames()
+        {
+            TableFormattingModelImpl tap = new TableFormattingModelImpl(2);
+            tap.RgdxaCenter = new short[] { 0, 1000, 2000 };
+            // sprmTInsert (0x7621): one cell of 500 twips at index 1
+            sbyte[] grpprl = { 0x21, 0x76, 1, 1, unchecked((sbyte) 0xF4), 1 };
+
+            TableFormattingModelImpl result = TableSprmUncompressor.uncompressTAP(tap, grpprl, 0);
+
+            Assert.Equal(3, result.ItcMac);
+            Assert.Equal(new short[] { 0, 1000, 1500, 2500 }, result.RgdxaCenter);
+            Assert.Equal(3, result.Rgtc.Length);
+        }
+    }
+}
