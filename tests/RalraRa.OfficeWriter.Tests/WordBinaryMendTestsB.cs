@@ -20,5 +20,15 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Equal(new short[] { 0, 1000, 1500, 2500 }, result.RgdxaCenter);
             Assert.Equal(3, result.Rgtc.Length);
         }
+
+        [Fact]
+        public void ParagraphPageEntryWithoutSprmsReadsBackEmpty()
+        {
+            // The page writer stores offset 0 for a paragraph with no sprms.
+            WordRecordPAPX page = new WordRecordPAPX();
+            page.addFormatEntry(new ParagraphFormatEntry(new sbyte[0], 0, new sbyte[ParagraphFormatEntry.BXSize]));
+
+            Assert.Empty(page.getSPRM(0));
+        }
     }
 }
