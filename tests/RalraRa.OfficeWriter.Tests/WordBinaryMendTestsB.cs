@@ -30,5 +30,16 @@ namespace RalraRa.OfficeWriter.Tests
 
             Assert.Empty(page.getSPRM(0));
         }
+
+        [Fact]
+        public void ParagraphHeightExactReadsBackWhatWasSet()
+        {
+            WWDocument doc = new WWDocument(RalraRa.OfficeWriter.Shared.StorageFactory.getResourceFromPackage("", "blank.doc", typeof(WWDocument).Assembly));
+            ParagraphModel paragraph = (ParagraphModel) doc.getElements(Element.Type.Paragraph)[0];
+
+            paragraph.HeightExact = true;
+
+            Assert.True(paragraph.HeightExact);
+        }
     }
 }
