@@ -1,0 +1,25 @@
+using System.IO;
+using System.Text;
+using RalraRa.OfficeWriter.WordWriter.XmlTemplate;
+using Xunit;
+
+namespace RalraRa.OfficeWriter.Tests
+{
+    /// <summary>Small cases for the .docx template engine's helpers.</summary>
+    public class XmlTemplateMendTests
+    {
+        [Fact]
+        public void CopyOfStorageAddsRelationshipsAfterExistingIds()
+        {
+            string rels = "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
+                + "<Relationship Id=\"rId1\" Type=\"t\" Target=\"header1.xml\"/></Relationships>";
+            var storage = new XmlBinaryDataStorage(new MemoryStream(Encoding.UTF8.GetBytes(rels)), "word/_rels/header1.xml.rels",
+                MaxId.DefaultMaxId(), MaxId.DefaultMaxId());
+
+            IStoreBinaryDataForOpenXml copy = storage.CopyMinusBlobs();
+
+            Assert.Equal("rId2", copy.AddImage(new byte[] { 1 }, ".png"));
+            Assert.Equal("media/image1.png", copy.GetNameFromId("rId2"));
+        }
+    }
+}
