@@ -21,5 +21,18 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Equal("rId2", copy.AddImage(new byte[] { 1 }, ".png"));
             Assert.Equal("media/image1.png", copy.GetNameFromId("rId2"));
         }
+
+        [Fact]
+        public void SecondInsertBeforeLastKeepsTheFirst()
+        {
+            var list = new SplittingList<int>();
+            list.Add(1);
+            list.Add(4);
+
+            list.InsertBeforeLast(2);
+            list.InsertBeforeLast(3);
+
+            Assert.Equal(new[] { 1, 2, 3, 4 }, list.ToList());
+        }
     }
 }
