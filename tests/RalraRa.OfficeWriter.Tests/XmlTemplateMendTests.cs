@@ -34,5 +34,13 @@ namespace RalraRa.OfficeWriter.Tests
 
             Assert.Equal(new[] { 1, 2, 3, 4 }, list.ToList());
         }
+
+        [Fact]
+        public void FormulaTakesOptionalAfterComma()
+        {
+            var parser = new FormulaFieldNameParser("=sum(Orders.Qty,optional)", '.');
+
+            Assert.True(parser.Optional);
+        }
     }
 }
