@@ -331,12 +331,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteElementCore(writer, wrapper, MainNamespace, elem);
         }
         /// <summary>
-        /// The value is written as a single val attribute, quoted.
+        /// When specified, the value is written as a single val attribute, quoted.
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter writer) {
-            writer.Write(" val=\"");
-            ElementBase.WriteValue(writer, this.val);
-            writer.Write("\"");
+            if (this.valSpecified) {
+                writer.Write(" val=\"");
+                ElementBase.WriteValue(writer, this.val);
+                writer.Write("\"");
+            }
         }
 
 		public override void WriteChildren
