@@ -6,7 +6,7 @@ using Xunit;
 namespace RalraRa.OfficeWriter.Tests
 {
     /// <summary>Small cases for the .docx template engine's helpers.</summary>
-    public class XmlTemplateMendTests
+    public class XmlTemplateHelperTests
     {
         [Fact]
         public void CopyOfStorageAddsRelationshipsAfterExistingIds()

@@ -4,8 +4,8 @@ using Xunit;
 
 namespace RalraRa.OfficeWriter.Tests
 {
-    /// <summary>Edits of the .doc object model that the mends of the binary Word writer make work.</summary>
-    public class WordBinaryMendTestsA
+    /// <summary>Edits of the .doc object model in the binary Word writer.</summary>
+    public class ModelEditTests
     {
         private static WWDocument Open(string name)
         {

@@ -4,7 +4,7 @@ using Xunit;
 namespace RalraRa.OfficeWriter.Tests
 {
     /// <summary>Word binary reader/writer cases: paragraph, table and FKP records.</summary>
-    public class WordBinaryMendTestsB
+    public class WordRecordTests
     {
         [Fact]
         public void TableInsertSprmAddsTheCellsItNames()

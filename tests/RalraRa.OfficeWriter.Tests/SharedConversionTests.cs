@@ -5,7 +5,7 @@ using Xunit;
 
 namespace RalraRa.OfficeWriter.Tests
 {
-    public class SharedMendTests
+    public class SharedConversionTests
     {
         [Fact]
         public void CustomPropertyWithLongUnicodeNameIsWritten()
