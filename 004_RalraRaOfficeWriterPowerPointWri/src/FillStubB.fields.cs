@@ -1,4 +1,4 @@
-// Field half of FillStubB, written from the uses in main.cs.
+// Fields of FillStubB.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class FillStubB

@@ -1,4 +1,4 @@
-// Field half of FillStubC, written from the uses in main.cs.
+// Fields of FillStubC.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class FillStubC

@@ -1,4 +1,4 @@
-// Field half of HslColorTransform, written from the uses in HslColorTransform.cs.
+// Fields of HslColorTransform.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class HslColorTransform

@@ -1,4 +1,4 @@
-// Field half of AdjustHandleList, written from the uses in AdjustHandleList.cs.
+// Fields of AdjustHandleList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AdjustHandleList

@@ -1,4 +1,4 @@
-// Field half of AdjustHandleXY, written from the uses in AdjustHandleXY.cs.
+// Fields of AdjustHandleXY.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AdjustHandleXY

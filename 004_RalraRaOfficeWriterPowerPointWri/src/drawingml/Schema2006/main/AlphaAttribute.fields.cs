@@ -1,4 +1,4 @@
-// Field half of AlphaAttribute, written from the uses in AlphaAttribute.cs.
+// Fields of AlphaAttribute.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AlphaAttribute

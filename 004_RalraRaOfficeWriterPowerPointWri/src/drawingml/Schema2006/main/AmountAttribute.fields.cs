@@ -1,4 +1,4 @@
-// Field half of AmountAttribute, written from the uses in AmountAttribute.cs.
+// Fields of AmountAttribute.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AmountAttribute

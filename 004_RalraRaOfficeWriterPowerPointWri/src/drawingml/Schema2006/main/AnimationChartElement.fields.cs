@@ -1,4 +1,4 @@
-// Field half of AnimationChartElement, written from the uses in AnimationChartElement.cs.
+// Fields of AnimationChartElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AnimationChartElement

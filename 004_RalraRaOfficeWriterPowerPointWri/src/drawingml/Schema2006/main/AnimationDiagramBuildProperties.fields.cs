@@ -1,4 +1,4 @@
-// Field half of AnimationDiagramBuildProperties, written from the uses in AnimationDiagramBuildProperties.cs.
+// Fields of AnimationDiagramBuildProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AnimationDiagramBuildProperties

@@ -1,4 +1,4 @@
-// Field half of AnimationDiagramElement, written from the uses in AnimationDiagramElement.cs.
+// Fields of AnimationDiagramElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AnimationDiagramElement

@@ -1,4 +1,4 @@
-// Field half of ArcToElement, written from the uses in ArcToElement.cs.
+// Fields of ArcToElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ArcToElement

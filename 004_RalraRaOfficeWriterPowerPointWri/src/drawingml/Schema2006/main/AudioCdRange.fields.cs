@@ -1,4 +1,4 @@
-// Field half of AudioCdRange, written from the uses in AudioCdRange.cs.
+// Fields of AudioCdRange.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AudioCdRange

@@ -1,4 +1,4 @@
-// Field half of AudioCdTime, written from the uses in AudioCdTime.cs.
+// Fields of AudioCdTime.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AudioCdTime

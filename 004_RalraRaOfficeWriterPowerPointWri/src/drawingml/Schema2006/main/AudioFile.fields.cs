@@ -1,4 +1,4 @@
-// Field half of AudioFile, written from the uses in AudioFile.cs.
+// Fields of AudioFile.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AudioFile

@@ -1,4 +1,4 @@
-// Field half of AutoNumberBullet, written from the uses in AutoNumberBullet.cs.
+// Fields of AutoNumberBullet.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AutoNumberBullet

@@ -1,4 +1,4 @@
-// Field half of Backdrop, written from the uses in Backdrop.cs.
+// Fields of Backdrop.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Backdrop

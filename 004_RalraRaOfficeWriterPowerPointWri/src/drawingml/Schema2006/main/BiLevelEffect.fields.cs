@@ -1,4 +1,4 @@
-// Field half of BiLevelEffect, written from the uses in BiLevelEffect.cs.
+// Fields of BiLevelEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BiLevelEffect

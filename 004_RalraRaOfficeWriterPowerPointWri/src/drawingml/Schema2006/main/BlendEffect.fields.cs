@@ -1,4 +1,4 @@
-// Field half of BlendEffect, written from the uses in Effects.cs.
+// Fields of BlendEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BlendEffect

@@ -1,4 +1,4 @@
-// Field half of BlendFillChoice, written from the uses in BlendFillChoice.cs.
+// Fields of BlendFillChoice.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BlendFillChoice

@@ -1,4 +1,4 @@
-// Field half of BlipFill, written from the uses in BlipFill.cs.
+// Fields of BlipFill.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BlipFill

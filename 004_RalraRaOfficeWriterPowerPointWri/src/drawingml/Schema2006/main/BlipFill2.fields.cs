@@ -1,4 +1,4 @@
-// Field half of BlipFill2, written from the uses in BlipFill2.cs.
+// Fields of BlipFill2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BlipFill2

@@ -1,4 +1,4 @@
-// Field half of BlipFillProperties, written from the uses in _.cs.
+// Fields of BlipFillProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BlipFillProperties

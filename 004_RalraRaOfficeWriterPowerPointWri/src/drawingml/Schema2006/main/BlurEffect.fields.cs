@@ -1,4 +1,4 @@
-// Field half of BlurEffect, written from the uses in BlurEffect.cs.
+// Fields of BlurEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BlurEffect

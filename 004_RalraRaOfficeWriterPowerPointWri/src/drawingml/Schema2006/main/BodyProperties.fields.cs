@@ -1,4 +1,4 @@
-// Field half of BodyProperties, written from the uses in BodyProperties.cs.
+// Fields of BodyProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BodyProperties

@@ -1,4 +1,4 @@
-// Field half of BoolValueElement, written from the uses in BoolValueElement.cs.
+// Fields of BoolValueElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BoolValueElement

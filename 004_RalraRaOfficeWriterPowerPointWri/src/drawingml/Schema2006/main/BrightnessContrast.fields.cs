@@ -1,4 +1,4 @@
-// Field half of BrightnessContrast, written from the uses in BrightnessContrast.cs.
+// Fields of BrightnessContrast.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BrightnessContrast

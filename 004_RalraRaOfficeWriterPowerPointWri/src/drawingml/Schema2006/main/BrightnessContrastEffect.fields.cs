@@ -1,4 +1,4 @@
-// Field half of BrightnessContrastEffect, written from the uses in BrightnessContrastEffect.cs.
+// Fields of BrightnessContrastEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BrightnessContrastEffect

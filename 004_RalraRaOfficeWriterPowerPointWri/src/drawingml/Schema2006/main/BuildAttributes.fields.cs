@@ -1,4 +1,4 @@
-// Field half of BuildAttributes, written from the uses in BuildAttributes.cs.
+// Fields of BuildAttributes.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BuildAttributes

@@ -1,4 +1,4 @@
-// Field half of BuildGraphic, written from the uses in Parser.drawingml.Schema2006.main.cs.
+// Fields of BuildGraphic.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BuildGraphic

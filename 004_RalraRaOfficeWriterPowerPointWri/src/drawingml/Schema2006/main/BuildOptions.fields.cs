@@ -1,4 +1,4 @@
-// Field half of BuildOptions, written from the uses in Parser.drawingml.Schema2006.main.cs.
+// Fields of BuildOptions.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BuildOptions

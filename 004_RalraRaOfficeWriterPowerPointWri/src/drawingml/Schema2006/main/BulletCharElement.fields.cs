@@ -1,4 +1,4 @@
-// Field half of BulletCharElement, written from the uses in BulletCharElement.cs.
+// Fields of BulletCharElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class BulletCharElement

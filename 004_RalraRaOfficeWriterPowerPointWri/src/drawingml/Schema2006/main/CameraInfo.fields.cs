@@ -1,4 +1,4 @@
-// Field half of CameraInfo, written from the uses in CameraInfo.cs.
+// Fields of CameraInfo.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class CameraInfo

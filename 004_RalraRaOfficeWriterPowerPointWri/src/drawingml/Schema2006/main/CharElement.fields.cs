@@ -1,4 +1,4 @@
-// Field half of CharElement, written from the uses in CharElement.cs.
+// Fields of CharElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class CharElement

@@ -1,4 +1,4 @@
-// Field half of ChoiceElement, written from the uses in PowerPointParser.cs.
+// Fields of ChoiceElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ChoiceElement

@@ -1,4 +1,4 @@
-// Field half of ColorChangeEffect, written from the uses in Effects.cs.
+// Fields of ColorChangeEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorChangeEffect

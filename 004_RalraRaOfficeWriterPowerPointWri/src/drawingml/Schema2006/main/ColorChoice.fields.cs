@@ -1,4 +1,4 @@
-// Field half of ColorChoice, written from the uses in ColorChoice.cs.
+// Fields of ColorChoice.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorChoice

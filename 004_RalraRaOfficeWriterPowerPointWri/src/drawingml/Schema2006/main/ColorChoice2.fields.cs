@@ -1,4 +1,4 @@
-// Field half of ColorChoice2, written from the uses in ColorChoice2.generated.cs.
+// Fields of ColorChoice2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorChoice2

@@ -1,4 +1,4 @@
-// Field half of ColorChoice3, written from the uses in ColorChoice3.2.cs.
+// Fields of ColorChoice3.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorChoice3

@@ -1,4 +1,4 @@
-// Field half of ColorChoice4, written from the uses in ColorChoice4.2.cs.
+// Fields of ColorChoice4.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorChoice4

@@ -1,4 +1,4 @@
-// Field half of ColorChoice5, written from the uses in ColorChoice5.cs.
+// Fields of ColorChoice5.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorChoice5

@@ -1,4 +1,4 @@
-// Field half of ColorChoice6, written from the uses in ColorChoice6.cs.
+// Fields of ColorChoice6.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorChoice6

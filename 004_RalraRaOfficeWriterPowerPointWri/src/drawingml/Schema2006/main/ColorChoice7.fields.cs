@@ -1,4 +1,4 @@
-// Field half of ColorChoice7, written from the uses in ColorChoice7.cs.
+// Fields of ColorChoice7.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorChoice7

@@ -1,4 +1,4 @@
-// Field half of ColorChoice8, written from the uses in _2.cs.
+// Fields of ColorChoice8.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorChoice8

@@ -1,4 +1,4 @@
-// Field half of ColorChoiceSequence, written from the uses in ColorChoiceSequence.cs.
+// Fields of ColorChoiceSequence.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorChoiceSequence

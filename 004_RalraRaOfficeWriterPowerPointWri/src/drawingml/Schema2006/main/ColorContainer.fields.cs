@@ -1,4 +1,4 @@
-// Field half of ColorContainer, written from the uses in ColorContainer.cs.
+// Fields of ColorContainer.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorContainer

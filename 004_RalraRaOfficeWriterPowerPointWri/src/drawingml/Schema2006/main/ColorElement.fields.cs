@@ -1,4 +1,4 @@
-// Field half of ColorElement, written from the uses in File_3.cs.
+// Fields of ColorElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorElement

@@ -1,4 +1,4 @@
-// Field half of ColorMapOverride, written from the uses in ColorMapOverride.cs.
+// Fields of ColorMapOverride.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorMapOverride

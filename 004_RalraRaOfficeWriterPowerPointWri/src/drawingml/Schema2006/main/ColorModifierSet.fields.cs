@@ -1,4 +1,4 @@
-// Field half of ColorModifierSet, written from the uses in File_3.cs.
+// Fields of ColorModifierSet.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorModifierSet

@@ -1,4 +1,4 @@
-// Field half of ColorScheme, written from the uses in ColorScheme.cs.
+// Fields of ColorScheme.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorScheme

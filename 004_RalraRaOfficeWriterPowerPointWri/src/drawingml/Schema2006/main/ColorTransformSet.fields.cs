@@ -1,4 +1,4 @@
-// Field half of ColorTransformSet, written from the uses in ColorTransformSet.cs.
+// Fields of ColorTransformSet.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorTransformSet

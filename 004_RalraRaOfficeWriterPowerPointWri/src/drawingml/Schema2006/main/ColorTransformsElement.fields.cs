@@ -1,4 +1,4 @@
-// Field half of ColorTransformsElement, written from the uses in ColorTransformsElement.cs.
+// Fields of ColorTransformsElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorTransformsElement

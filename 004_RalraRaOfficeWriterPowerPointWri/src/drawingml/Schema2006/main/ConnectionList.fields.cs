@@ -1,4 +1,4 @@
-// Field half of ConnectionList, written from the uses in ConnectionList.2.cs.
+// Fields of ConnectionList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ConnectionList

@@ -1,4 +1,4 @@
-// Field half of ConnectionProperties, written from the uses in ConnectionProperties.cs.
+// Fields of ConnectionProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ConnectionProperties

@@ -1,4 +1,4 @@
-// Field half of ConnectionShapeLocks, written from the uses in ConnectionShapeLocks.cs.
+// Fields of ConnectionShapeLocks.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ConnectionShapeLocks

@@ -1,4 +1,4 @@
-// Field half of ContainerGroup, written from the uses in ContainerGroup.cs.
+// Fields of ContainerGroup.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ContainerGroup

@@ -1,4 +1,4 @@
-// Field half of CubicBezierToElement, written from the uses in CubicBezierToElement.cs.
+// Fields of CubicBezierToElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class CubicBezierToElement

@@ -1,4 +1,4 @@
-// Field half of CustomGeometry, written from the uses in CustomGeometry.cs.
+// Fields of CustomGeometry.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class CustomGeometry

@@ -1,4 +1,4 @@
-// Field half of DataSet, written from the uses in DataSet.cs.
+// Fields of DataSet.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class DataSet

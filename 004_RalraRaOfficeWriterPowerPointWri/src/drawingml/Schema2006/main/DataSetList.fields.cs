@@ -1,4 +1,4 @@
-// Field half of DataSetList, written from the uses in DataSetList.cs.
+// Fields of DataSetList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class DataSetList

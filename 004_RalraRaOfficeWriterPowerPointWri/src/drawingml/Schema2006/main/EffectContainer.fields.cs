@@ -1,4 +1,4 @@
-// Field half of EffectContainer, written from the uses in EffectContainer.cs.
+// Fields of EffectContainer.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class EffectContainer

@@ -1,4 +1,4 @@
-// Field half of EffectList, written from the uses in EffectList.cs.
+// Fields of EffectList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class EffectList

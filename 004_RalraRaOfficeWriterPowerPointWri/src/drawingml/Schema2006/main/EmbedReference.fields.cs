@@ -1,4 +1,4 @@
-// Field half of EmbedReference, written from the uses in EmbedReference.cs.
+// Fields of EmbedReference.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class EmbedReference

@@ -1,4 +1,4 @@
-// Field half of EmbeddedReference, written from the uses in EmbeddedReference.cs.
+// Fields of EmbeddedReference.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class EmbeddedReference

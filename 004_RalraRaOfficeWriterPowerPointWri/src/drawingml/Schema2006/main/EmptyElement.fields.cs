@@ -1,4 +1,4 @@
-// Field half of EmptyElement, written from the uses in EmptyElement.cs.
+// Fields of EmptyElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class EmptyElement

@@ -1,4 +1,4 @@
-// Field half of EmptyGraphicFrameLocks, written from the uses in EmptyGraphicFrameLocks.cs.
+// Fields of EmptyGraphicFrameLocks.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class EmptyGraphicFrameLocks

@@ -1,4 +1,4 @@
-// Field half of EmptyTextElement, written from the uses in EmptyTextElement.cs.
+// Fields of EmptyTextElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class EmptyTextElement

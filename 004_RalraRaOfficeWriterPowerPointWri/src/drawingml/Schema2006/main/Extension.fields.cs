@@ -1,4 +1,4 @@
-// Field half of Extension, written from the uses in Extension.cs.
+// Fields of Extension.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Extension

@@ -1,4 +1,4 @@
-// Field half of ExtensionEntry, written from the uses in ExtensionEntry.cs.
+// Fields of ExtensionEntry.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ExtensionEntry

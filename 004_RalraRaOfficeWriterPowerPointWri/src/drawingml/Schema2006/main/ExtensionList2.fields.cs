@@ -1,4 +1,4 @@
-// Field half of ExtensionList2, written from the uses in ExtensionList2.cs.
+// Fields of ExtensionList2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ExtensionList2

@@ -1,4 +1,4 @@
-// Field half of Extents, written from the uses in Extents.cs.
+// Fields of Extents.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Extents

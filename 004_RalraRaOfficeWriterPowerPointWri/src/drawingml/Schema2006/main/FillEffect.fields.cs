@@ -1,4 +1,4 @@
-// Field half of FillEffect, written from the uses in FillEffect.cs.
+// Fields of FillEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class FillEffect

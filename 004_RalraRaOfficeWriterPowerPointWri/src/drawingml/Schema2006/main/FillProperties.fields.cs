@@ -1,4 +1,4 @@
-// Field half of FillProperties, written from the uses in FillProperties.cs.
+// Fields of FillProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class FillProperties

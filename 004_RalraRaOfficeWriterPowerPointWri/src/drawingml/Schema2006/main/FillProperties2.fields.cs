@@ -1,4 +1,4 @@
-// Field half of FillProperties2, written from the uses in PowerPointParser.cs.
+// Fields of FillProperties2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class FillProperties2

@@ -1,4 +1,4 @@
-// Field half of FillToRect, written from the uses in FillToRect.cs.
+// Fields of FillToRect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class FillToRect

@@ -1,4 +1,4 @@
-// Field half of FontReference, written from the uses in FontReference.cs.
+// Fields of FontReference.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class FontReference

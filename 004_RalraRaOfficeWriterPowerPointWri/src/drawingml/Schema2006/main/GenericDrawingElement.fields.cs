@@ -1,4 +1,4 @@
-// Field half of GenericDrawingElement, written from the uses in _src_1.impl.cs.
+// Fields of GenericDrawingElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GenericDrawingElement

@@ -1,4 +1,4 @@
-// Field half of GenericEffect, written from the uses in GenericEffect.cs.
+// Fields of GenericEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GenericEffect

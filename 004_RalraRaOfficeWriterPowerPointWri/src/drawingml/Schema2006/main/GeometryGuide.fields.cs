@@ -1,4 +1,4 @@
-// Field half of GeometryGuide, written from the uses in GeometryGuide.cs.
+// Fields of GeometryGuide.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GeometryGuide

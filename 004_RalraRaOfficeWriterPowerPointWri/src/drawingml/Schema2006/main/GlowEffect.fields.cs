@@ -1,4 +1,4 @@
-// Field half of GlowEffect, written from the uses in GlowEffect.cs.
+// Fields of GlowEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GlowEffect

@@ -1,4 +1,4 @@
-// Field half of GradientFill, written from the uses in GradientFill.cs.
+// Fields of GradientFill.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GradientFill

@@ -1,4 +1,4 @@
-// Field half of GradientFillProperties, written from the uses in GradientFillProperties.cs.
+// Fields of GradientFillProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GradientFillProperties

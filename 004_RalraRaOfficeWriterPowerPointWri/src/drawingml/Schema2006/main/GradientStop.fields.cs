@@ -1,4 +1,4 @@
-// Field half of GradientStop, written from the uses in GradientStop.cs.
+// Fields of GradientStop.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GradientStop

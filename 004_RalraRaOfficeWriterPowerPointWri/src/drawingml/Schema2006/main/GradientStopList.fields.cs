@@ -1,4 +1,4 @@
-// Field half of GradientStopList, written from the uses in GradientStopList.cs.
+// Fields of GradientStopList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GradientStopList

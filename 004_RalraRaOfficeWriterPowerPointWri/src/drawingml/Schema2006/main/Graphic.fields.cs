@@ -1,4 +1,4 @@
-// Field half of Graphic, written from the uses in Graphic.cs.
+// Fields of Graphic.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Graphic

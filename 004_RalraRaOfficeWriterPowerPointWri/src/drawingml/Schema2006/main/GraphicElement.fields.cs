@@ -1,4 +1,4 @@
-// Field half of GraphicElement, written from the uses in GraphicElement.cs.
+// Fields of GraphicElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GraphicElement

@@ -1,4 +1,4 @@
-// Field half of GraphicElement2, written from the uses in GraphicElement2.cs.
+// Fields of GraphicElement2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GraphicElement2

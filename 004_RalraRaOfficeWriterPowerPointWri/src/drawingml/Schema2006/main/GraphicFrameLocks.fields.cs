@@ -1,4 +1,4 @@
-// Field half of GraphicFrameLocks, written from the uses in GraphicFrameLocks.2.cs.
+// Fields of GraphicFrameLocks.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GraphicFrameLocks

@@ -1,4 +1,4 @@
-// Field half of GraphicFrameNonVisual, written from the uses in GraphicFrameNonVisual.cs.
+// Fields of GraphicFrameNonVisual.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GraphicFrameNonVisual

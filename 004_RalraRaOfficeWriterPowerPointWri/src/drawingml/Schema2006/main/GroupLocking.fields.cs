@@ -1,4 +1,4 @@
-// Field half of GroupLocking, written from the uses in GroupLocking.cs.
+// Fields of GroupLocking.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GroupLocking

@@ -1,4 +1,4 @@
-// Field half of GroupShapeLocks, written from the uses in GroupShapeLocks.cs.
+// Fields of GroupShapeLocks.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GroupShapeLocks

@@ -1,4 +1,4 @@
-// Field half of GuideList, written from the uses in GuideList.cs.
+// Fields of GuideList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class GuideList

@@ -1,4 +1,4 @@
-// Field half of HslAdjustment, written from the uses in HslAdjustment.cs.
+// Fields of HslAdjustment.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class HslAdjustment

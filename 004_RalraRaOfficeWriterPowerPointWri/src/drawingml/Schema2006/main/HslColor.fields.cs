@@ -1,4 +1,4 @@
-// Field half of HslColor, written from the uses in HslColor.cs.
+// Fields of HslColor.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class HslColor

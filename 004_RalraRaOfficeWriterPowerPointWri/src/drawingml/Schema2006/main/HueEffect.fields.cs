@@ -1,4 +1,4 @@
-// Field half of HueEffect, written from the uses in HueEffect.cs.
+// Fields of HueEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class HueEffect

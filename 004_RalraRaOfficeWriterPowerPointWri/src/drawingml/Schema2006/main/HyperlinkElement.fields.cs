@@ -1,4 +1,4 @@
-// Field half of HyperlinkElement, written from the uses in HyperlinkElement.cs.
+// Fields of HyperlinkElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class HyperlinkElement

@@ -1,4 +1,4 @@
-// Field half of IdIndexReference, written from the uses in IdIndexReference.cs.
+// Fields of IdIndexReference.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class IdIndexReference

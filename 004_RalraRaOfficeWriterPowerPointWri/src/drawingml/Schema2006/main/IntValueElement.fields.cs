@@ -1,4 +1,4 @@
-// Field half of IntValueElement, written from the uses in main.cs.
+// Fields of IntValueElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class IntValueElement

@@ -1,4 +1,4 @@
-// Field half of IntValueElement2, written from the uses in main.2.cs.
+// Fields of IntValueElement2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class IntValueElement2

@@ -1,4 +1,4 @@
-// Field half of IntValueElement3, written from the uses in Schema_main.cs.
+// Fields of IntValueElement3.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class IntValueElement3

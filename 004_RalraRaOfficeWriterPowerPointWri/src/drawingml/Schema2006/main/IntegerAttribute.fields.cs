@@ -1,4 +1,4 @@
-// Field half of IntegerAttribute, written from the uses in IntegerAttribute.cs.
+// Fields of IntegerAttribute.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class IntegerAttribute

@@ -1,4 +1,4 @@
-// Field half of InverseGammaTransform, written from the uses in InverseGammaTransform.cs.
+// Fields of InverseGammaTransform.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class InverseGammaTransform

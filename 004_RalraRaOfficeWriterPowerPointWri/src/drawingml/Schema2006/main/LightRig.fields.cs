@@ -1,4 +1,4 @@
-// Field half of LightRig, written from the uses in LightRig.generated.cs.
+// Fields of LightRig.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class LightRig

@@ -1,4 +1,4 @@
-// Field half of LimitAttributeParser, written from the uses in LimitAttributeParser.cs.
+// Fields of LimitAttributeParser.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class LimitAttributeParser

@@ -1,4 +1,4 @@
-// Field half of LineEndProperties, written from the uses in LineEndProperties.cs.
+// Fields of LineEndProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class LineEndProperties

@@ -1,4 +1,4 @@
-// Field half of LineProperties, written from the uses in LineProperties.cs.
+// Fields of LineProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class LineProperties

@@ -1,4 +1,4 @@
-// Field half of LinearShade, written from the uses in LinearShade.cs.
+// Fields of LinearShade.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class LinearShade

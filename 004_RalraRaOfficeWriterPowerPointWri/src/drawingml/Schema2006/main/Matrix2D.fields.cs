@@ -1,4 +1,4 @@
-// Field half of Matrix2D, written from the uses in Matrix2D.cs.
+// Fields of Matrix2D.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Matrix2D

@@ -1,4 +1,4 @@
-// Field half of NoFill, written from the uses in NoFill.cs.
+// Fields of NoFill.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class NoFill

@@ -1,4 +1,4 @@
-// Field half of NonVisualGroupDrawingProps, written from the uses in _.cs.
+// Fields of NonVisualGroupDrawingProps.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class NonVisualGroupDrawingProps

@@ -1,4 +1,4 @@
-// Field half of NonVisualPictureProps, written from the uses in _.cs.
+// Fields of NonVisualPictureProps.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class NonVisualPictureProps

@@ -1,4 +1,4 @@
-// Field half of NonVisualShapeProps, written from the uses in NonVisualShapeProps.cs.
+// Fields of NonVisualShapeProps.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class NonVisualShapeProps

@@ -1,4 +1,4 @@
-// Field half of NormalAutofit, written from the uses in NormalAutofit.cs.
+// Fields of NormalAutofit.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class NormalAutofit

@@ -1,4 +1,4 @@
-// Field half of Offset, written from the uses in Offset.cs.
+// Fields of Offset.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Offset

@@ -1,4 +1,4 @@
-// Field half of OptionalIntElement, written from the uses in main.cs.
+// Fields of OptionalIntElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class OptionalIntElement

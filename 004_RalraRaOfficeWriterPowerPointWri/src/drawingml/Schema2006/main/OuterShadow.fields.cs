@@ -1,4 +1,4 @@
-// Field half of OuterShadow, written from the uses in OuterShadow.cs.
+// Fields of OuterShadow.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class OuterShadow

@@ -1,4 +1,4 @@
-// Field half of OuterShadow2, written from the uses in OuterShadow2.cs.
+// Fields of OuterShadow2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class OuterShadow2

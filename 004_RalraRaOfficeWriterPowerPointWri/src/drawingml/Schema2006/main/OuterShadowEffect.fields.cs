@@ -1,4 +1,4 @@
-// Field half of OuterShadowEffect, written from the uses in OuterShadowEffect.cs.
+// Fields of OuterShadowEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class OuterShadowEffect

@@ -1,4 +1,4 @@
-// Field half of OuterShadowEffect2, written from the uses in OuterShadowEffect2.cs.
+// Fields of OuterShadowEffect2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class OuterShadowEffect2

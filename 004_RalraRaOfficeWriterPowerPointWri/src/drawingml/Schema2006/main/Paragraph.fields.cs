@@ -1,4 +1,4 @@
-// Field half of Paragraph, written from the uses in Paragraph.cs.
+// Fields of Paragraph.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Paragraph

@@ -1,4 +1,4 @@
-// Field half of ParagraphProperties, written from the uses in ParagraphProperties.cs.
+// Fields of ParagraphProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ParagraphProperties

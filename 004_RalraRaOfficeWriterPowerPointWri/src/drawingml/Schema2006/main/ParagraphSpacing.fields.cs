@@ -1,4 +1,4 @@
-// Field half of ParagraphSpacing, written from the uses in ParagraphSpacing.cs.
+// Fields of ParagraphSpacing.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ParagraphSpacing

@@ -1,4 +1,4 @@
-// Field half of Path, written from the uses in Path.cs.
+// Fields of Path.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Path

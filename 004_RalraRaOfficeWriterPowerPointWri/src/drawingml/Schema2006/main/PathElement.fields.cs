@@ -1,4 +1,4 @@
-// Field half of PathElement, written from the uses in PathElement.cs.
+// Fields of PathElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class PathElement

@@ -1,4 +1,4 @@
-// Field half of PathShade, written from the uses in PathShade.cs.
+// Fields of PathShade.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class PathShade

@@ -1,4 +1,4 @@
-// Field half of PatternFill, written from the uses in PatternFill.cs.
+// Fields of PatternFill.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class PatternFill

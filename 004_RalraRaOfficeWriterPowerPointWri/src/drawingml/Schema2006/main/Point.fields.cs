@@ -1,4 +1,4 @@
-// Field half of Point, written from the uses in Point.cs.
+// Fields of Point.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Point

@@ -1,4 +1,4 @@
-// Field half of Point3D, written from the uses in Point3D.cs.
+// Fields of Point3D.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Point3D

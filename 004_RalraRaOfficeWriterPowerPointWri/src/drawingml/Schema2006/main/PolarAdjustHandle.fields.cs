@@ -1,4 +1,4 @@
-// Field half of PolarAdjustHandle, written from the uses in PolarAdjustHandle.cs.
+// Fields of PolarAdjustHandle.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class PolarAdjustHandle

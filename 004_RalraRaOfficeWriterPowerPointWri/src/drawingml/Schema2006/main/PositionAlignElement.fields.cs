@@ -1,4 +1,4 @@
-// Field half of PositionAlignElement, written from the uses in main.2.cs.
+// Fields of PositionAlignElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class PositionAlignElement

@@ -1,4 +1,4 @@
-// Field half of PresetColor, written from the uses in ColorChoice2.cs.
+// Fields of PresetColor.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class PresetColor

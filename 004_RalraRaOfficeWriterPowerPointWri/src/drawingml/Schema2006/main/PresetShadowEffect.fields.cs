@@ -1,4 +1,4 @@
-// Field half of PresetShadowEffect, written from the uses in ColorChoice3.cs.
+// Fields of PresetShadowEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class PresetShadowEffect

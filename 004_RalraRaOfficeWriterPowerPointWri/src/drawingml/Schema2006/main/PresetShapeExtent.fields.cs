@@ -1,4 +1,4 @@
-// Field half of PresetShapeExtent, written from the uses in PresetShapeExtent.cs.
+// Fields of PresetShapeExtent.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class PresetShapeExtent

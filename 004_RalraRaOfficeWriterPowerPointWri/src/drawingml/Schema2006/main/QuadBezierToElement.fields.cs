@@ -1,4 +1,4 @@
-// Field half of QuadBezierToElement, written from the uses in QuadBezierToElement.cs.
+// Fields of QuadBezierToElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class QuadBezierToElement

@@ -1,4 +1,4 @@
-// Field half of QuickTimeFileShape, written from the uses in QuickTimeFileShape.cs.
+// Fields of QuickTimeFileShape.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class QuickTimeFileShape

@@ -1,4 +1,4 @@
-// Field half of RadiusAttribute, written from the uses in RadiusAttribute.cs.
+// Fields of RadiusAttribute.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class RadiusAttribute

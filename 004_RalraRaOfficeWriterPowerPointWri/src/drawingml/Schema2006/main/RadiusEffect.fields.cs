@@ -1,4 +1,4 @@
-// Field half of RadiusEffect, written from the uses in Effects.cs.
+// Fields of RadiusEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class RadiusEffect

@@ -1,4 +1,4 @@
-// Field half of RelativeOffsetEffect, written from the uses in RelativeOffsetEffect.cs.
+// Fields of RelativeOffsetEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class RelativeOffsetEffect

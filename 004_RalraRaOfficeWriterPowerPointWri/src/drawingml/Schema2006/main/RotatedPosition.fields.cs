@@ -1,4 +1,4 @@
-// Field half of RotatedPosition, written from the uses in RotatedPosition.cs.
+// Fields of RotatedPosition.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class RotatedPosition

@@ -1,4 +1,4 @@
-// Field half of RunProperties, written from the uses in RunProperties.cs.
+// Fields of RunProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class RunProperties

@@ -1,4 +1,4 @@
-// Field half of Scene3D, written from the uses in Scene3D.cs.
+// Fields of Scene3D.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Scene3D

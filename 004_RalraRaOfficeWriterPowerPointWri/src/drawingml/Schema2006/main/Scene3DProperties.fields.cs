@@ -1,4 +1,4 @@
-// Field half of Scene3DProperties, written from the uses in Scene3DProperties.cs.
+// Fields of Scene3DProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Scene3DProperties

@@ -1,4 +1,4 @@
-// Field half of SchemeColor, written from the uses in SchemeColor.cs.
+// Fields of SchemeColor.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class SchemeColor

@@ -1,4 +1,4 @@
-// Field half of ShadowEffect, written from the uses in ShadowEffect.cs.
+// Fields of ShadowEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShadowEffect

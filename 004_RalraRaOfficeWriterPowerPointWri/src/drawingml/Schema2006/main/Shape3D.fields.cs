@@ -1,4 +1,4 @@
-// Field half of Shape3D, written from the uses in Shape3D.cs.
+// Fields of Shape3D.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Shape3D

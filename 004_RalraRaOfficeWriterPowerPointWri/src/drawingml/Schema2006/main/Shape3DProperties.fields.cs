@@ -1,4 +1,4 @@
-// Field half of Shape3DProperties, written from the uses in Shape3DProperties.cs.
+// Fields of Shape3DProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Shape3DProperties

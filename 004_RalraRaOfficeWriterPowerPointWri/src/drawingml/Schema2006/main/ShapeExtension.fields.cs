@@ -1,4 +1,4 @@
-// Field half of ShapeExtension, written from the uses in ShapeExtension.cs.
+// Fields of ShapeExtension.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeExtension

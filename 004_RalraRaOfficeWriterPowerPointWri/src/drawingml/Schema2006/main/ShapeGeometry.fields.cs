@@ -1,4 +1,4 @@
-// Field half of ShapeGeometry, written from the uses in ShapeGeometry.cs.
+// Fields of ShapeGeometry.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeGeometry

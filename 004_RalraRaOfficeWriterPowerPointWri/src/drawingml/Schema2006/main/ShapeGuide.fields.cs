@@ -1,4 +1,4 @@
-// Field half of ShapeGuide, written from the uses in ShapeGuide.cs.
+// Fields of ShapeGuide.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeGuide

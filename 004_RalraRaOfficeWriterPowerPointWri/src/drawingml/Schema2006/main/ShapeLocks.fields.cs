@@ -1,4 +1,4 @@
-// Field half of ShapeLocks, written from the uses in ShapeLocks.cs.
+// Fields of ShapeLocks.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeLocks

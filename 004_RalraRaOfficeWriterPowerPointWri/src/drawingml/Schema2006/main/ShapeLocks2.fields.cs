@@ -1,4 +1,4 @@
-// Field half of ShapeLocks2, written from the uses in ShapeLocks2.cs.
+// Fields of ShapeLocks2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeLocks2

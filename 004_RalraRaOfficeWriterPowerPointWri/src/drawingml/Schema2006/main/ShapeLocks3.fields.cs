@@ -1,4 +1,4 @@
-// Field half of ShapeLocks3, written from the uses in ShapeLocks3.cs.
+// Fields of ShapeLocks3.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeLocks3

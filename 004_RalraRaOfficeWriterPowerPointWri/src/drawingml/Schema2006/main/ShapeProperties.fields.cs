@@ -1,4 +1,4 @@
-// Field half of ShapeProperties, written from the uses in ShapeProperties.cs.
+// Fields of ShapeProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeProperties

@@ -1,4 +1,4 @@
-// Field half of ShapeProperties2, written from the uses in ShapeProperties2.cs.
+// Fields of ShapeProperties2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeProperties2

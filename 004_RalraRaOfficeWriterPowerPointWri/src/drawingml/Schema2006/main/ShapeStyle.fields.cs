@@ -1,4 +1,4 @@
-// Field half of ShapeStyle, written from the uses in ShapeStyle.cs.
+// Fields of ShapeStyle.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeStyle

@@ -1,4 +1,4 @@
-// Field half of SpacingPercent, written from the uses in SpacingPercent.cs.
+// Fields of SpacingPercent.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class SpacingPercent

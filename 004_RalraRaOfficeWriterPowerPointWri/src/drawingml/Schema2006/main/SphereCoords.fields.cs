@@ -1,4 +1,4 @@
-// Field half of SphereCoords, written from the uses in SphereCoords.generated.cs.
+// Fields of SphereCoords.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class SphereCoords

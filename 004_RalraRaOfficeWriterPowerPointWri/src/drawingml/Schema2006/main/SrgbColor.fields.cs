@@ -1,4 +1,4 @@
-// Field half of SrgbColor, written from the uses in SrgbColor.cs.
+// Fields of SrgbColor.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class SrgbColor

@@ -1,4 +1,4 @@
-// Field half of SrgbColor2, written from the uses in RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2.cs.
+// Fields of SrgbColor2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class SrgbColor2

@@ -1,4 +1,4 @@
-// Field half of StringAttributeElement, written from the uses in Schema_main.cs.
+// Fields of StringAttributeElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class StringAttributeElement

@@ -1,4 +1,4 @@
-// Field half of StringValueElement, written from the uses in Schema_main.cs.
+// Fields of StringValueElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class StringValueElement

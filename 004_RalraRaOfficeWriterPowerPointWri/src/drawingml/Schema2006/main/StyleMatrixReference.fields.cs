@@ -1,4 +1,4 @@
-// Field half of StyleMatrixReference, written from the uses in ColorChoice4.cs.
+// Fields of StyleMatrixReference.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class StyleMatrixReference

@@ -1,4 +1,4 @@
-// Field half of SystemColor, written from the uses in SystemColor.cs.
+// Fields of SystemColor.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class SystemColor

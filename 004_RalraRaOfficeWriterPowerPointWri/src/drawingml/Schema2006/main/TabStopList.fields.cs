@@ -1,4 +1,4 @@
-// Field half of TabStopList, written from the uses in TabStopList.cs.
+// Fields of TabStopList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class TabStopList

@@ -1,4 +1,4 @@
-// Field half of TextBody, written from the uses in TextBody.cs.
+// Fields of TextBody.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class TextBody

@@ -1,4 +1,4 @@
-// Field half of TextCharacterProperties, written from the uses in TextCharacterProperties.cs.
+// Fields of TextCharacterProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class TextCharacterProperties

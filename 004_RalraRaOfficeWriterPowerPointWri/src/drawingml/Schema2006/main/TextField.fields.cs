@@ -1,4 +1,4 @@
-// Field half of TextField, written from the uses in TextField.cs.
+// Fields of TextField.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class TextField

@@ -1,4 +1,4 @@
-// Field half of TextFont, written from the uses in TextFont.cs.
+// Fields of TextFont.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class TextFont

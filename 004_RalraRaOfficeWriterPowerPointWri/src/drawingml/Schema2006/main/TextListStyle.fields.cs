@@ -1,4 +1,4 @@
-// Field half of TextListStyle, written from the uses in TextListStyle.cs.
+// Fields of TextListStyle.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class TextListStyle

@@ -1,4 +1,4 @@
-// Field half of TextRect, written from the uses in TextRect.cs.
+// Fields of TextRect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class TextRect

@@ -1,4 +1,4 @@
-// Field half of TextRun, written from the uses in TextRun.cs.
+// Fields of TextRun.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class TextRun

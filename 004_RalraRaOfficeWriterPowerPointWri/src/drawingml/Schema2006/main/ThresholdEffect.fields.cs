@@ -1,4 +1,4 @@
-// Field half of ThresholdEffect, written from the uses in Effects.cs.
+// Fields of ThresholdEffect.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ThresholdEffect

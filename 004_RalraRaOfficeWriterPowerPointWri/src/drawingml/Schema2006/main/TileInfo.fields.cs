@@ -1,4 +1,4 @@
-// Field half of TileInfo, written from the uses in TileInfo.cs.
+// Fields of TileInfo.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class TileInfo

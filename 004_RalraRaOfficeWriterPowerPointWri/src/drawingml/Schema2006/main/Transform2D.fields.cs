@@ -1,4 +1,4 @@
-// Field half of Transform2D, written from the uses in Transform2D.cs.
+// Fields of Transform2D.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Transform2D

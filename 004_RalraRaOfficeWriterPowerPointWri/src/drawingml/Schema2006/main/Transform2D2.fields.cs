@@ -1,4 +1,4 @@
-// Field half of Transform2D2, written from the uses in Transform2D2.cs.
+// Fields of Transform2D2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Transform2D2

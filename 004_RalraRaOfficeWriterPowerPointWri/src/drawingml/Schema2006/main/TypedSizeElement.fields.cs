@@ -1,4 +1,4 @@
-// Field half of TypedSizeElement, written from the uses in TypedSizeElement.cs.
+// Fields of TypedSizeElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class TypedSizeElement

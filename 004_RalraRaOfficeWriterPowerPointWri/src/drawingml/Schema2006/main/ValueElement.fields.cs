@@ -1,4 +1,4 @@
-// Field half of ValueElement, written from the uses in ValueElement.cs.
+// Fields of ValueElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ValueElement

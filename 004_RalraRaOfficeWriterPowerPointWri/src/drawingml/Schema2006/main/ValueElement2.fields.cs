@@ -1,4 +1,4 @@
-// Field half of ValueElement2, written from the uses in ValueElement2.cs.
+// Fields of ValueElement2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ValueElement2

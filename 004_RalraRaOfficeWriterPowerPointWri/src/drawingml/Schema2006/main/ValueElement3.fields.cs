@@ -1,4 +1,4 @@
-// Field half of ValueElement3, written from the uses in ValueElement3.cs.
+// Fields of ValueElement3.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ValueElement3

@@ -1,4 +1,4 @@
-// Field half of Vector3D, written from the uses in Vector3D.cs.
+// Fields of Vector3D.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Vector3D

@@ -1,4 +1,4 @@
-// Field half of VideoFile, written from the uses in main.2.cs.
+// Fields of VideoFile.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class VideoFile

@@ -1,4 +1,4 @@
-// Field half of ByteValue, written from the uses in ByteValue.cs.
+// Fields of ByteValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class ByteValue

@@ -1,4 +1,4 @@
-// Field half of DoubleValue2, written from the uses in DoubleValue2.cs.
+// Fields of DoubleValue2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class DoubleValue2

@@ -1,4 +1,4 @@
-// Field half of FormattedStringValue, written from the uses in officeDocument.2006.docPropsVTypes.cs.
+// Fields of FormattedStringValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class FormattedStringValue

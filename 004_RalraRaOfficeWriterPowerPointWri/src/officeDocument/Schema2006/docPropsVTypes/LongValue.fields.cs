@@ -1,4 +1,4 @@
-// Field half of LongValue, written from the uses in LongValue.cs.
+// Fields of LongValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class LongValue

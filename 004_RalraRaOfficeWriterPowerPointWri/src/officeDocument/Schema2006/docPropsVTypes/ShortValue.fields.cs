@@ -1,4 +1,4 @@
-// Field half of ShortValue, written from the uses in ShortValue.cs.
+// Fields of ShortValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class ShortValue

@@ -1,4 +1,4 @@
-// Field half of SignedByteValue, written from the uses in officeDocument.2006.docPropsVTypes.cs.
+// Fields of SignedByteValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class SignedByteValue

@@ -1,4 +1,4 @@
-// Field half of StringValue2, written from the uses in StringValue2.cs.
+// Fields of StringValue2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class StringValue2

@@ -1,4 +1,4 @@
-// Field half of TextValue, written from the uses in TextValue.cs.
+// Fields of TextValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class TextValue

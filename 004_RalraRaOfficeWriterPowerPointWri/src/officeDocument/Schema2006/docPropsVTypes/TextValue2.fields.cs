@@ -1,4 +1,4 @@
-// Field half of TextValue2, written from the uses in officeDocument.2006.docPropsVTypes.cs.
+// Fields of TextValue2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class TextValue2

@@ -1,4 +1,4 @@
-// Field half of UnsignedIntValue, written from the uses in UnsignedIntValue.cs.
+// Fields of UnsignedIntValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class UnsignedIntValue

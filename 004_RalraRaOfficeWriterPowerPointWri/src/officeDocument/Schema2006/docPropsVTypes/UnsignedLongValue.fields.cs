@@ -1,4 +1,4 @@
-// Field half of UnsignedLongValue, written from the uses in UnsignedLongValue.cs.
+// Fields of UnsignedLongValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class UnsignedLongValue

@@ -1,4 +1,4 @@
-// Field half of UnsignedShortValue, written from the uses in UnsignedShortValue.cs.
+// Fields of UnsignedShortValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class UnsignedShortValue

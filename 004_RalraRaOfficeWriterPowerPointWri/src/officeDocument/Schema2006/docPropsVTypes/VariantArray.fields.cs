@@ -1,4 +1,4 @@
-// Field half of VariantArray, written from the uses in VariantArray.cs.
+// Fields of VariantArray.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class VariantArray

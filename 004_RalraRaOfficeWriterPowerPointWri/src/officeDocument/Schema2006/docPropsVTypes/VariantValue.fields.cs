@@ -1,4 +1,4 @@
-// Field half of VariantValue, written from the uses in VariantValue.cs.
+// Fields of VariantValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class VariantValue

@@ -1,4 +1,4 @@
-// Field half of VersionedTextElement, written from the uses in docPropsVTypes.cs.
+// Fields of VersionedTextElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
 	partial class VersionedTextElement

@@ -1,4 +1,4 @@
-// Field half of CustomProperty, written from the uses in CustomProperty.cs.
+// Fields of CustomProperty.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.custom_properties
 {
 	partial class CustomProperty

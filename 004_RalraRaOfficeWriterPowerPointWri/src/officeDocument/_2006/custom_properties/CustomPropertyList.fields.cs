@@ -1,4 +1,4 @@
-// Field half of CustomPropertyList, written from the uses in CT_OfficeStyleSheetProperties.g.cs.
+// Fields of CustomPropertyList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.custom_properties
 {
 	partial class CustomPropertyList

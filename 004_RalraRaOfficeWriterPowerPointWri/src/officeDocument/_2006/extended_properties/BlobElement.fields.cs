@@ -1,4 +1,4 @@
-// Field half of BlobElement, written from the uses in CT_Markup.g.cs.
+// Fields of BlobElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.extended_properties
 {
 	partial class BlobElement

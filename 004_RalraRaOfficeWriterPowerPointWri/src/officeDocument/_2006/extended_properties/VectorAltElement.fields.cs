@@ -1,4 +1,4 @@
-// Field half of VectorAltElement, written from the uses in CT_VectorVariant.g.cs.
+// Fields of VectorAltElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.extended_properties
 {
 	partial class VectorAltElement

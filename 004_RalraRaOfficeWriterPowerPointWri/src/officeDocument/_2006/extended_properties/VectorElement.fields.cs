@@ -1,4 +1,4 @@
-// Field half of VectorElement, written from the uses in CT_VectorLpwstr.g.cs.
+// Fields of VectorElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.extended_properties
 {
 	partial class VectorElement

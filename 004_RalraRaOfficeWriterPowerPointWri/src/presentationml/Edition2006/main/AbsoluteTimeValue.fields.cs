@@ -1,4 +1,4 @@
-// Field half of AbsoluteTimeValue, written from the uses in AbsoluteTimeValue.cs.
+// Fields of AbsoluteTimeValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class AbsoluteTimeValue

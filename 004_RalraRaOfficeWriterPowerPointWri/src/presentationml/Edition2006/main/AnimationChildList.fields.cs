@@ -1,4 +1,4 @@
-// Field half of AnimationChildList, written from the uses in AnimationChildList.cs.
+// Fields of AnimationChildList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class AnimationChildList

@@ -1,4 +1,4 @@
-// Field half of AnimationValueList, written from the uses in mainParser.cs.
+// Fields of AnimationValueList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class AnimationValueList

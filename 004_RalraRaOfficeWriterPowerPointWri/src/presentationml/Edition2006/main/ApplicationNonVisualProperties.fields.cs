@@ -1,4 +1,4 @@
-// Field half of ApplicationNonVisualProperties, written from the uses in ApplicationNonVisualProperties.cs.
+// Fields of ApplicationNonVisualProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class ApplicationNonVisualProperties

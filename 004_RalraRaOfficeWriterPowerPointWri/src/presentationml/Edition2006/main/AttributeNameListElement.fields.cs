@@ -1,4 +1,4 @@
-// Field half of AttributeNameListElement, written from the uses in AttributeNameListElement.cs.
+// Fields of AttributeNameListElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class AttributeNameListElement

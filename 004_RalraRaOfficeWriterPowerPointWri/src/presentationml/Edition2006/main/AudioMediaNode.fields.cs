@@ -1,4 +1,4 @@
-// Field half of AudioMediaNode, written from the uses in AudioMediaNode.cs.
+// Fields of AudioMediaNode.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class AudioMediaNode

@@ -1,4 +1,4 @@
-// Field half of AudioNode, written from the uses in AudioNode.cs.
+// Fields of AudioNode.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class AudioNode

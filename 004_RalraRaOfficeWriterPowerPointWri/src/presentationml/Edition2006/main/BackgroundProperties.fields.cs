@@ -1,4 +1,4 @@
-// Field half of BackgroundProperties, written from the uses in BackgroundProperties.cs.
+// Fields of BackgroundProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class BackgroundProperties

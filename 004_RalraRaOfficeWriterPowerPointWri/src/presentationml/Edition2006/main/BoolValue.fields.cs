@@ -1,4 +1,4 @@
-// Field half of BoolValue, written from the uses in BoolValue.cs.
+// Fields of BoolValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class BoolValue

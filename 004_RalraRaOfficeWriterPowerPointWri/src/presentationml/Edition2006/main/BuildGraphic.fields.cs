@@ -1,4 +1,4 @@
-// Field half of BuildGraphic, written from the uses in BuildGraphic.cs.
+// Fields of BuildGraphic.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class BuildGraphic

@@ -1,4 +1,4 @@
-// Field half of BuildList, written from the uses in BuildList.cs.
+// Fields of BuildList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class BuildList

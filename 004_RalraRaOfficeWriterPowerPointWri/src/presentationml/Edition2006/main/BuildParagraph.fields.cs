@@ -1,4 +1,4 @@
-// Field half of BuildParagraph, written from the uses in BuildParagraph.cs.
+// Fields of BuildParagraph.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class BuildParagraph

@@ -1,4 +1,4 @@
-// Field half of BuildParagraph2, written from the uses in BuildParagraph2.cs.
+// Fields of BuildParagraph2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class BuildParagraph2

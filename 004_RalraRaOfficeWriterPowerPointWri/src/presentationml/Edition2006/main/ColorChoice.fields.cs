@@ -1,4 +1,4 @@
-// Field half of ColorChoice, written from the uses in mainParser.cs.
+// Fields of ColorChoice.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class ColorChoice

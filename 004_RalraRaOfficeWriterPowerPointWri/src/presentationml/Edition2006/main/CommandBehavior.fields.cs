@@ -1,4 +1,4 @@
-// Field half of CommandBehavior, written from the uses in MotionCmdBehavior.cs.
+// Fields of CommandBehavior.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class CommandBehavior

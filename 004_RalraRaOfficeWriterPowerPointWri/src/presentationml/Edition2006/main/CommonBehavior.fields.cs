@@ -1,4 +1,4 @@
-// Field half of CommonBehavior, written from the uses in mainParser.cs.
+// Fields of CommonBehavior.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class CommonBehavior

@@ -1,4 +1,4 @@
-// Field half of CommonSlideData, written from the uses in Parts.ed36ad94f5f8f6dd44cd5f93a57a2a51.cs.
+// Fields of CommonSlideData.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class CommonSlideData

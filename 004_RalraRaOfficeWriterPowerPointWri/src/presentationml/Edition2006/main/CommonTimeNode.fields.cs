@@ -1,4 +1,4 @@
-// Field half of CommonTimeNode, written from the uses in CommonTimeNode.cs.
+// Fields of CommonTimeNode.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class CommonTimeNode

@@ -1,4 +1,4 @@
-// Field half of ConnectorShape, written from the uses in main_CS.cs.
+// Fields of ConnectorShape.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class ConnectorShape

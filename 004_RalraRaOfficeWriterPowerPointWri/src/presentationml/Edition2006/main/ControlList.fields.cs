@@ -1,4 +1,4 @@
-// Field half of ControlList, written from the uses in ControlList.cs.
+// Fields of ControlList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class ControlList

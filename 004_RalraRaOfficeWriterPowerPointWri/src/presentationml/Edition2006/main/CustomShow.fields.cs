@@ -1,4 +1,4 @@
-// Field half of CustomShow, written from the uses in presentation.cs.
+// Fields of CustomShow.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class CustomShow

@@ -1,4 +1,4 @@
-// Field half of DirectionAttribute, written from the uses in DirectionAttribute.presentationml.2006.main.cs.
+// Fields of DirectionAttribute.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class DirectionAttribute

@@ -1,4 +1,4 @@
-// Field half of DirectionProperties, written from the uses in DirectionProperties.cs.
+// Fields of DirectionProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class DirectionProperties

@@ -1,4 +1,4 @@
-// Field half of Extension, written from the uses in ExtensionListParser.cs.
+// Fields of Extension.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class Extension

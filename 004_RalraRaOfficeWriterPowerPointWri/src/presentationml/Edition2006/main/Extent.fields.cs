@@ -1,4 +1,4 @@
-// Field half of Extent, written from the uses in Extent.cs.
+// Fields of Extent.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class Extent

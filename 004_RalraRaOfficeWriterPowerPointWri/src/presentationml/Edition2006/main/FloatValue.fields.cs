@@ -1,4 +1,4 @@
-// Field half of FloatValue, written from the uses in FloatValue.cs.
+// Fields of FloatValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class FloatValue

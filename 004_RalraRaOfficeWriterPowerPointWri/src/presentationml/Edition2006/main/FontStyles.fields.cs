@@ -1,4 +1,4 @@
-// Field half of FontStyles, written from the uses in FontStyles.cs.
+// Fields of FontStyles.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class FontStyles

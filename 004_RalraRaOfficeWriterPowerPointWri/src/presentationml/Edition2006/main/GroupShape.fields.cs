@@ -1,4 +1,4 @@
-// Field half of GroupShape, written from the uses in GroupShape.cs.
+// Fields of GroupShape.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class GroupShape

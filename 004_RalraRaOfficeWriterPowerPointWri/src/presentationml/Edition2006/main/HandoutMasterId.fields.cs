@@ -1,4 +1,4 @@
-// Field half of HandoutMasterId, written from the uses in HandoutMasterId.cs.
+// Fields of HandoutMasterId.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class HandoutMasterId

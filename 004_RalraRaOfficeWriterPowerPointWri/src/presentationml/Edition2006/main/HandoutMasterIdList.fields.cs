@@ -1,4 +1,4 @@
-// Field half of HandoutMasterIdList, written from the uses in HandoutMasterIdList.cs.
+// Fields of HandoutMasterIdList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class HandoutMasterIdList

@@ -1,4 +1,4 @@
-// Field half of HandoutMasterRef, written from the uses in presentation.cs.
+// Fields of HandoutMasterRef.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class HandoutMasterRef

@@ -1,4 +1,4 @@
-// Field half of HslColorElement, written from the uses in HslColorElement.cs.
+// Fields of HslColorElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class HslColorElement

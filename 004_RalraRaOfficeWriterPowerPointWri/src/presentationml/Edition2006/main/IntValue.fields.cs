@@ -1,4 +1,4 @@
-// Field half of IntValue, written from the uses in IntValue.cs.
+// Fields of IntValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class IntValue

@@ -1,4 +1,4 @@
-// Field half of MediaCommand, written from the uses in MediaCommand.cs.
+// Fields of MediaCommand.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class MediaCommand

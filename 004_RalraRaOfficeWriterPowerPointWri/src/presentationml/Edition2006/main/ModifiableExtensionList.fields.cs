@@ -1,4 +1,4 @@
-// Field half of ModifiableExtensionList, written from the uses in ModifiableExtensionList.cs.
+// Fields of ModifiableExtensionList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class ModifiableExtensionList

@@ -1,4 +1,4 @@
-// Field half of MotionElement, written from the uses in MotionElement.cs.
+// Fields of MotionElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class MotionElement

@@ -1,4 +1,4 @@
-// Field half of NonVisualGraphicFrameProperties, written from the uses in NonVisualGraphicFrameProperties.cs.
+// Fields of NonVisualGraphicFrameProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class NonVisualGraphicFrameProperties

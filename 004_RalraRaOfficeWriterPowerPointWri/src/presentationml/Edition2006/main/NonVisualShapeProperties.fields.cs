@@ -1,4 +1,4 @@
-// Field half of NonVisualShapeProperties, written from the uses in NonVisualShapeProperties.presentationml.2006.main.cs.
+// Fields of NonVisualShapeProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class NonVisualShapeProperties

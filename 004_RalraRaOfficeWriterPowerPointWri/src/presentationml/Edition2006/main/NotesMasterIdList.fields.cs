@@ -1,4 +1,4 @@
-// Field half of NotesMasterIdList, written from the uses in NotesMasterIdList.cs.
+// Fields of NotesMasterIdList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class NotesMasterIdList

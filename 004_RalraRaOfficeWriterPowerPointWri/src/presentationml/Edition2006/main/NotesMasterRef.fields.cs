@@ -1,4 +1,4 @@
-// Field half of NotesMasterRef, written from the uses in presentation.cs.
+// Fields of NotesMasterRef.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class NotesMasterRef

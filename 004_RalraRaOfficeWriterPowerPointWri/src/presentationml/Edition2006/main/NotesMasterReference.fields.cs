@@ -1,4 +1,4 @@
-// Field half of NotesMasterReference, written from the uses in NotesMasterReference.cs.
+// Fields of NotesMasterReference.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class NotesMasterReference

@@ -1,4 +1,4 @@
-// Field half of OleChartElement, written from the uses in GraphicDataType.cs.
+// Fields of OleChartElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class OleChartElement

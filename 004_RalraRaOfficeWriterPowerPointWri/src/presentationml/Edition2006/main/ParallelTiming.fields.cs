@@ -1,4 +1,4 @@
-// Field half of ParallelTiming, written from the uses in autogen.cs.
+// Fields of ParallelTiming.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class ParallelTiming

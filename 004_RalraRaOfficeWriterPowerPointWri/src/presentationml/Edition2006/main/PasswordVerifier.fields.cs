@@ -1,4 +1,4 @@
-// Field half of PasswordVerifier, written from the uses in PasswordVerifier.cs.
+// Fields of PasswordVerifier.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class PasswordVerifier

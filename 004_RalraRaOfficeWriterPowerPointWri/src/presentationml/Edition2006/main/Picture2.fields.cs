@@ -1,4 +1,4 @@
-// Field half of Picture2, written from the uses in Picture2.cs.
+// Fields of Picture2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class Picture2

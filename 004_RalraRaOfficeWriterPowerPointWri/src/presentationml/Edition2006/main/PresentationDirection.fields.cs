@@ -1,4 +1,4 @@
-// Field half of PresentationDirection, written from the uses in presentation.cs.
+// Fields of PresentationDirection.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class PresentationDirection

@@ -1,4 +1,4 @@
-// Field half of PresentationProperties, written from the uses in PresentationProperties.cs.
+// Fields of PresentationProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class PresentationProperties

@@ -1,4 +1,4 @@
-// Field half of PresentationShape, written from the uses in p_pic.cs.
+// Fields of PresentationShape.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class PresentationShape

@@ -1,4 +1,4 @@
-// Field half of RelationshipReference2, written from the uses in RelationshipReference2.cs.
+// Fields of RelationshipReference2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class RelationshipReference2

@@ -1,4 +1,4 @@
-// Field half of RepeatCount, written from the uses in RepeatCount.cs.
+// Fields of RepeatCount.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class RepeatCount

@@ -1,4 +1,4 @@
-// Field half of RestartSetting, written from the uses in RestartSetting.cs.
+// Fields of RestartSetting.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class RestartSetting

@@ -1,4 +1,4 @@
-// Field half of RgbColorElement, written from the uses in RgbColorElement.cs.
+// Fields of RgbColorElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class RgbColorElement

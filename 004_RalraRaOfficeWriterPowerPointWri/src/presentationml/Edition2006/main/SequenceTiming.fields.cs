@@ -1,4 +1,4 @@
-// Field half of SequenceTiming, written from the uses in autogen.cs.
+// Fields of SequenceTiming.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class SequenceTiming

@@ -1,4 +1,4 @@
-// Field half of SetAnimation, written from the uses in SetAnimation.cs.
+// Fields of SetAnimation.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class SetAnimation

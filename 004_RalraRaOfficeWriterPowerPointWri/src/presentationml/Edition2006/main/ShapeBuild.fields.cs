@@ -1,4 +1,4 @@
-// Field half of ShapeBuild, written from the uses in GraphicDataType.cs.
+// Fields of ShapeBuild.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class ShapeBuild

@@ -1,4 +1,4 @@
-// Field half of Slide2, written from the uses in Parts.ed36ad94f5f8f6dd44cd5f93a57a2a51.cs.
+// Fields of Slide2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class Slide2

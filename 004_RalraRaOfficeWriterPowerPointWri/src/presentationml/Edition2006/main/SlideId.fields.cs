@@ -1,4 +1,4 @@
-// Field half of SlideId, written from the uses in SlideId.cs.
+// Fields of SlideId.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class SlideId

@@ -1,4 +1,4 @@
-// Field half of SlideIdRange, written from the uses in SlideIdRange.cs.
+// Fields of SlideIdRange.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class SlideIdRange

@@ -1,4 +1,4 @@
-// Field half of SlideList, written from the uses in presentation.cs.
+// Fields of SlideList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class SlideList

@@ -1,4 +1,4 @@
-// Field half of SlideMasterReference, written from the uses in SlideMasterReference.cs.
+// Fields of SlideMasterReference.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class SlideMasterReference

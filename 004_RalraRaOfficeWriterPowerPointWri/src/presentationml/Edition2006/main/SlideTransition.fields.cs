@@ -1,4 +1,4 @@
-// Field half of SlideTransition, written from the uses in SlideTransition.cs.
+// Fields of SlideTransition.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class SlideTransition

@@ -1,4 +1,4 @@
-// Field half of SlideTransition2, written from the uses in SlideTransition2.cs.
+// Fields of SlideTransition2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class SlideTransition2

@@ -1,4 +1,4 @@
-// Field half of SoundTiming, written from the uses in autogen.cs.
+// Fields of SoundTiming.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class SoundTiming

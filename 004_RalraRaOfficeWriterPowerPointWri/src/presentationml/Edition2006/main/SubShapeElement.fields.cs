@@ -1,4 +1,4 @@
-// Field half of SubShapeElement, written from the uses in GraphicDataType.cs.
+// Fields of SubShapeElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class SubShapeElement

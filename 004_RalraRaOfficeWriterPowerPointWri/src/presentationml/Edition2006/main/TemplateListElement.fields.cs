@@ -1,4 +1,4 @@
-// Field half of TemplateListElement, written from the uses in TemplateListElement.cs.
+// Fields of TemplateListElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class TemplateListElement

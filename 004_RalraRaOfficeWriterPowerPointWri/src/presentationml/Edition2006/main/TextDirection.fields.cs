@@ -1,4 +1,4 @@
-// Field half of TextDirection, written from the uses in TextDirection.cs.
+// Fields of TextDirection.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class TextDirection

@@ -1,4 +1,4 @@
-// Field half of TextElement, written from the uses in GraphicDataType.cs.
+// Fields of TextElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class TextElement

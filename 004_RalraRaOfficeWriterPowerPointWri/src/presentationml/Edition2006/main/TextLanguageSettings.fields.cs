@@ -1,4 +1,4 @@
-// Field half of TextLanguageSettings, written from the uses in TextLanguageSettings.cs.
+// Fields of TextLanguageSettings.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class TextLanguageSettings

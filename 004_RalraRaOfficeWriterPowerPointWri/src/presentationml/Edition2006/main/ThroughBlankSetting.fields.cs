@@ -1,4 +1,4 @@
-// Field half of ThroughBlankSetting, written from the uses in ThroughBlankSetting.cs.
+// Fields of ThroughBlankSetting.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class ThroughBlankSetting

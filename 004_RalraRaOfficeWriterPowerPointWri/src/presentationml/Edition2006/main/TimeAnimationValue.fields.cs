@@ -1,4 +1,4 @@
-// Field half of TimeAnimationValue, written from the uses in TimeAnimationValue.cs.
+// Fields of TimeAnimationValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class TimeAnimationValue

@@ -1,4 +1,4 @@
-// Field half of TimeCondition2, written from the uses in TimeCondition2.cs.
+// Fields of TimeCondition2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class TimeCondition2

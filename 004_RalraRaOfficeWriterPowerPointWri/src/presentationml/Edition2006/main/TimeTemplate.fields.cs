@@ -1,4 +1,4 @@
-// Field half of TimeTemplate, written from the uses in TimeTemplate.cs.
+// Fields of TimeTemplate.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class TimeTemplate

@@ -1,4 +1,4 @@
-// Field half of TimingNode, written from the uses in autogen.cs.
+// Fields of TimingNode.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class TimingNode

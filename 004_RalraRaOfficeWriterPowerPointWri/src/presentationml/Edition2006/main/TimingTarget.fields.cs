@@ -1,4 +1,4 @@
-// Field half of TimingTarget, written from the uses in TimingTarget.cs.
+// Fields of TimingTarget.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class TimingTarget

@@ -1,4 +1,4 @@
-// Field half of TransitionDirection, written from the uses in TransitionDirection.cs.
+// Fields of TransitionDirection.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class TransitionDirection

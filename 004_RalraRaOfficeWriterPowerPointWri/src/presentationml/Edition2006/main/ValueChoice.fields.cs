@@ -1,4 +1,4 @@
-// Field half of ValueChoice, written from the uses in ValueChoice.cs.
+// Fields of ValueChoice.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class ValueChoice

@@ -1,4 +1,4 @@
-// Field half of VideoMediaNode, written from the uses in VideoMediaNode.cs.
+// Fields of VideoMediaNode.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class VideoMediaNode

@@ -1,4 +1,4 @@
-// Field half of ViewProperties, written from the uses in ViewProperties.cs.
+// Fields of ViewProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class ViewProperties

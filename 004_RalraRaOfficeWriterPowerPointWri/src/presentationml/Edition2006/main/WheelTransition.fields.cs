@@ -1,4 +1,4 @@
-// Field half of WheelTransition, written from the uses in WheelTransition.cs.
+// Fields of WheelTransition.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main
 {
 	partial class WheelTransition

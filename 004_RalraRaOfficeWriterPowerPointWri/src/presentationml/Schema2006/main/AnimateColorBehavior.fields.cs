@@ -1,4 +1,4 @@
-// Field half of AnimateColorBehavior, written from the uses in CBevelProperties.cs.
+// Fields of AnimateColorBehavior.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class AnimateColorBehavior

@@ -1,4 +1,4 @@
-// Field half of AnimationBehavior, written from the uses in AnimationBehavior.cs.
+// Fields of AnimationBehavior.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class AnimationBehavior

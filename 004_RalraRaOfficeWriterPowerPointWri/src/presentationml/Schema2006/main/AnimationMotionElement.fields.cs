@@ -1,4 +1,4 @@
-// Field half of AnimationMotionElement, written from the uses in AnimationMotionElement.cs.
+// Fields of AnimationMotionElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class AnimationMotionElement

@@ -1,4 +1,4 @@
-// Field half of Background, written from the uses in Background.cs.
+// Fields of Background.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class Background

@@ -1,4 +1,4 @@
-// Field half of BuildOleChart, written from the uses in BuildOleChart.cs.
+// Fields of BuildOleChart.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class BuildOleChart

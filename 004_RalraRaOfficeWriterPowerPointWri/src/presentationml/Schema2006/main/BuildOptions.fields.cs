@@ -1,4 +1,4 @@
-// Field half of BuildOptions, written from the uses in BuildOptions.cs.
+// Fields of BuildOptions.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class BuildOptions

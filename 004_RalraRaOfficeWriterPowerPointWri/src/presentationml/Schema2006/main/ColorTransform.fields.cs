@@ -1,4 +1,4 @@
-// Field half of ColorTransform, written from the uses in ColorTransform.cs.
+// Fields of ColorTransform.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class ColorTransform

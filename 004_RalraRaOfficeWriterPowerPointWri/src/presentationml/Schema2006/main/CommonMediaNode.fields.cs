@@ -1,4 +1,4 @@
-// Field half of CommonMediaNode, written from the uses in CommonMediaNode.cs.
+// Fields of CommonMediaNode.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class CommonMediaNode

@@ -1,4 +1,4 @@
-// Field half of CommonSlideData, written from the uses in CommonSlideData.cs.
+// Fields of CommonSlideData.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class CommonSlideData

@@ -1,4 +1,4 @@
-// Field half of ConditionList, written from the uses in ConditionList.cs.
+// Fields of ConditionList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class ConditionList

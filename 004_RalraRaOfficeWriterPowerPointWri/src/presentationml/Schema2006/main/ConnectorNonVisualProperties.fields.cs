@@ -1,4 +1,4 @@
-// Field half of ConnectorNonVisualProperties, written from the uses in ConnectorNonVisualProperties.cs.
+// Fields of ConnectorNonVisualProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class ConnectorNonVisualProperties

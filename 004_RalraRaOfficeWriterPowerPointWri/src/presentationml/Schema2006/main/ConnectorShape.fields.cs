@@ -1,4 +1,4 @@
-// Field half of ConnectorShape, written from the uses in ConnectorShape.cs.
+// Fields of ConnectorShape.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class ConnectorShape

@@ -1,4 +1,4 @@
-// Field half of CustomShowList, written from the uses in CustomShowList.cs.
+// Fields of CustomShowList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class CustomShowList

@@ -1,4 +1,4 @@
-// Field half of CustomerDataList, written from the uses in CustomerDataList.cs.
+// Fields of CustomerDataList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class CustomerDataList

@@ -1,4 +1,4 @@
-// Field half of DirectionAttribute, written from the uses in DirectionAttribute.cs.
+// Fields of DirectionAttribute.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class DirectionAttribute

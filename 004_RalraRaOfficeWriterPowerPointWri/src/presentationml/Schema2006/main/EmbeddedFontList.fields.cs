@@ -1,4 +1,4 @@
-// Field half of EmbeddedFontList, written from the uses in EmbeddedFontList.cs.
+// Fields of EmbeddedFontList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class EmbeddedFontList

@@ -1,4 +1,4 @@
-// Field half of ExtensionList, written from the uses in ExtensionList.cs.
+// Fields of ExtensionList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class ExtensionList

@@ -1,4 +1,4 @@
-// Field half of FontFaces, written from the uses in FontFaces.cs.
+// Fields of FontFaces.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class FontFaces

@@ -1,4 +1,4 @@
-// Field half of GraphicFrame, written from the uses in GraphicFrame.cs.
+// Fields of GraphicFrame.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class GraphicFrame

@@ -1,4 +1,4 @@
-// Field half of IterateCount, written from the uses in IterateCount.cs.
+// Fields of IterateCount.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class IterateCount

@@ -1,4 +1,4 @@
-// Field half of LevelTimeNode, written from the uses in LevelTimeNode.cs.
+// Fields of LevelTimeNode.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class LevelTimeNode

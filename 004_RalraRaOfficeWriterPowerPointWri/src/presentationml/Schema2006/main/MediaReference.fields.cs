@@ -1,4 +1,4 @@
-// Field half of MediaReference, written from the uses in MediaReference.cs.
+// Fields of MediaReference.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class MediaReference

@@ -1,4 +1,4 @@
-// Field half of NonVisualGraphicFrame, written from the uses in NonVisualGraphicFrame.cs.
+// Fields of NonVisualGraphicFrame.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class NonVisualGraphicFrame

@@ -1,4 +1,4 @@
-// Field half of NonVisualGroupShape, written from the uses in NonVisualGroupShape.cs.
+// Fields of NonVisualGroupShape.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class NonVisualGroupShape

@@ -1,4 +1,4 @@
-// Field half of NonVisualProperties, written from the uses in NonVisualProperties.cs.
+// Fields of NonVisualProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class NonVisualProperties

@@ -1,4 +1,4 @@
-// Field half of NonVisualShapeProperties, written from the uses in NonVisualShapeProperties.cs.
+// Fields of NonVisualShapeProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class NonVisualShapeProperties

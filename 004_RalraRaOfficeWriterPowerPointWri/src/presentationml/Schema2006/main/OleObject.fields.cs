@@ -1,4 +1,4 @@
-// Field half of OleObject, written from the uses in OleObject.cs.
+// Fields of OleObject.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class OleObject

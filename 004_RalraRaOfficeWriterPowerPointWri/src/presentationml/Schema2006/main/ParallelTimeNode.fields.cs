@@ -1,4 +1,4 @@
-// Field half of ParallelTimeNode, written from the uses in RalraRa.OfficeWriter.PowerPointWriter.Parser.Schema2006.main.ParallelTimeNode.cs.
+// Fields of ParallelTimeNode.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class ParallelTimeNode

@@ -1,4 +1,4 @@
-// Field half of PercentTimeValue, written from the uses in PercentTimeValue.cs.
+// Fields of PercentTimeValue.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class PercentTimeValue

@@ -1,4 +1,4 @@
-// Field half of PictureShape, written from the uses in presentationml2006main.cs.
+// Fields of PictureShape.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class PictureShape

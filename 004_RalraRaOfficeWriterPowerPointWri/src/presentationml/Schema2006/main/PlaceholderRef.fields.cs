@@ -1,4 +1,4 @@
-// Field half of PlaceholderRef, written from the uses in PlaceholderRef.cs.
+// Fields of PlaceholderRef.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class PlaceholderRef

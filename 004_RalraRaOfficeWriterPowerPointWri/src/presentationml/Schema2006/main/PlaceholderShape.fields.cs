@@ -1,4 +1,4 @@
-// Field half of PlaceholderShape, written from the uses in PlaceholderShape.cs.
+// Fields of PlaceholderShape.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class PlaceholderShape

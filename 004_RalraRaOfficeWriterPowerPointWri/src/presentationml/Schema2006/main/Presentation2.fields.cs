@@ -1,4 +1,4 @@
-// Field half of Presentation2, written from the uses in Presentation2.cs.
+// Fields of Presentation2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class Presentation2

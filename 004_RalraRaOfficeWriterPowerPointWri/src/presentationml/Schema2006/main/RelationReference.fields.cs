@@ -1,4 +1,4 @@
-// Field half of RelationReference, written from the uses in RelationReference.cs.
+// Fields of RelationReference.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class RelationReference

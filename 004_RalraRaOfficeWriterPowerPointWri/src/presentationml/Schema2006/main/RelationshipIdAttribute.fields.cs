@@ -1,4 +1,4 @@
-// Field half of RelationshipIdAttribute, written from the uses in RelationshipIdAttribute.cs.
+// Fields of RelationshipIdAttribute.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class RelationshipIdAttribute

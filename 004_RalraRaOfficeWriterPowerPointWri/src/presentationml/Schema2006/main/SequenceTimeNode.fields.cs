@@ -1,4 +1,4 @@
-// Field half of SequenceTimeNode, written from the uses in RalraRa.OfficeWriter.PowerPointWriter.Parser.Schema2006.main.SequenceTimeNode.cs.
+// Fields of SequenceTimeNode.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SequenceTimeNode

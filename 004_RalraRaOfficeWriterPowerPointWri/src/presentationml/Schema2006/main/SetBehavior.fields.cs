@@ -1,4 +1,4 @@
-// Field half of SetBehavior, written from the uses in CBevelProperties.cs.
+// Fields of SetBehavior.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SetBehavior

@@ -1,4 +1,4 @@
-// Field half of SetCommand, written from the uses in SetCommand.cs.
+// Fields of SetCommand.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SetCommand

@@ -1,4 +1,4 @@
-// Field half of SetTarget, written from the uses in SetTarget.cs.
+// Fields of SetTarget.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SetTarget

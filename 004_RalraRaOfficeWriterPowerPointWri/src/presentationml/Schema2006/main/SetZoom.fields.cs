@@ -1,4 +1,4 @@
-// Field half of SetZoom, written from the uses in SetZoom.cs.
+// Fields of SetZoom.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SetZoom

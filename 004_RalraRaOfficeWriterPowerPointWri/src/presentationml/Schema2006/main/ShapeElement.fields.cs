@@ -1,4 +1,4 @@
-// Field half of ShapeElement, written from the uses in ShapeElement.cs.
+// Fields of ShapeElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class ShapeElement

@@ -1,4 +1,4 @@
-// Field half of ShapeTarget, written from the uses in ShapeTarget.cs.
+// Fields of ShapeTarget.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class ShapeTarget

@@ -1,4 +1,4 @@
-// Field half of ShowDirection, written from the uses in ShowDirection.cs.
+// Fields of ShowDirection.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class ShowDirection

@@ -1,4 +1,4 @@
-// Field half of ShowProperties, written from the uses in ShowProperties.cs.
+// Fields of ShowProperties.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class ShowProperties

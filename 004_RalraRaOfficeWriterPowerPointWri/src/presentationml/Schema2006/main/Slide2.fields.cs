@@ -1,4 +1,4 @@
-// Field half of Slide2, written from the uses in Slide2.cs.
+// Fields of Slide2.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class Slide2

@@ -1,4 +1,4 @@
-// Field half of SlideIdEntry, written from the uses in SlideIdEntry.cs.
+// Fields of SlideIdEntry.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SlideIdEntry

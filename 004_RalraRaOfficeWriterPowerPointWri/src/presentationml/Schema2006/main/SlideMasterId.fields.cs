@@ -1,4 +1,4 @@
-// Field half of SlideMasterId, written from the uses in SlideMasterId.cs.
+// Fields of SlideMasterId.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SlideMasterId

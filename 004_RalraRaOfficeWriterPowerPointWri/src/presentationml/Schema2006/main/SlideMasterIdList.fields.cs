@@ -1,4 +1,4 @@
-// Field half of SlideMasterIdList, written from the uses in SlideMasterIdList.cs.
+// Fields of SlideMasterIdList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SlideMasterIdList

@@ -1,4 +1,4 @@
-// Field half of SlideReference, written from the uses in SlideReference.cs.
+// Fields of SlideReference.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SlideReference

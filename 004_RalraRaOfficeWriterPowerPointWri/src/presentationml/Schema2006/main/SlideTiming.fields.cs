@@ -1,4 +1,4 @@
-// Field half of SlideTiming, written from the uses in SlideTiming.cs.
+// Fields of SlideTiming.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SlideTiming

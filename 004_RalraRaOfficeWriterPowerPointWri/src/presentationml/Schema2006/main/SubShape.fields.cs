@@ -1,4 +1,4 @@
-// Field half of SubShape, written from the uses in SubShape.cs.
+// Fields of SubShape.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SubShape

@@ -1,4 +1,4 @@
-// Field half of TargetElement, written from the uses in TargetElement.cs.
+// Fields of TargetElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TargetElement

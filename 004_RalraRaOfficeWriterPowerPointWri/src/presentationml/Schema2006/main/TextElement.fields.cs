@@ -1,4 +1,4 @@
-// Field half of TextElement, written from the uses in TextElement.cs.
+// Fields of TextElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TextElement

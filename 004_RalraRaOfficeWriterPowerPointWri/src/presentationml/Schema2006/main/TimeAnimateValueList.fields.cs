@@ -1,4 +1,4 @@
-// Field half of TimeAnimateValueList, written from the uses in TimeAnimateValueList.cs.
+// Fields of TimeAnimateValueList.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TimeAnimateValueList

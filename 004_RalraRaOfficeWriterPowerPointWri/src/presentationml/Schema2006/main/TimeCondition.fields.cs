@@ -1,4 +1,4 @@
-// Field half of TimeCondition, written from the uses in TimeCondition.cs.
+// Fields of TimeCondition.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TimeCondition

@@ -1,4 +1,4 @@
-// Field half of TimeNodeConditions, written from the uses in RalraRa.OfficeWriter.PowerPointWriter.Parser.Schema2006.main.TimeNodeConditions.cs.
+// Fields of TimeNodeConditions.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TimeNodeConditions

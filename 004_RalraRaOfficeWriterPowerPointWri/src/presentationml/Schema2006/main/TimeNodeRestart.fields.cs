@@ -1,4 +1,4 @@
-// Field half of TimeNodeRestart, written from the uses in TimeNodeRestart.cs.
+// Fields of TimeNodeRestart.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TimeNodeRestart

@@ -1,4 +1,4 @@
-// Field half of TimeNodeSound, written from the uses in TimeNodeSound.cs.
+// Fields of TimeNodeSound.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TimeNodeSound

@@ -1,4 +1,4 @@
-// Field half of TimeNodeSounds, written from the uses in RalraRa.OfficeWriter.PowerPointWriter.Parser.Schema2006.main.TimeNodeSounds.cs.
+// Fields of TimeNodeSounds.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TimeNodeSounds

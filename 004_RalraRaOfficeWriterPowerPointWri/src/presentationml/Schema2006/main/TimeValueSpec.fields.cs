@@ -1,4 +1,4 @@
-// Field half of TimeValueSpec, written from the uses in TimeValueSpec.cs.
+// Fields of TimeValueSpec.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TimeValueSpec

@@ -1,4 +1,4 @@
-// Field half of TransitionElement, written from the uses in TransitionElement.cs.
+// Fields of TransitionElement.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TransitionElement

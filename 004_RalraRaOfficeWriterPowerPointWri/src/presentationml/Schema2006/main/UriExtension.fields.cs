@@ -1,4 +1,4 @@
-// Field half of UriExtension, written from the uses in UriExtension.cs.
+// Fields of UriExtension.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class UriExtension
