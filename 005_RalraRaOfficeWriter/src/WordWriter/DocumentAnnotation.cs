@@ -16,19 +16,19 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void init()
         {
-            this.m_FixableRecords = new FixablePLexCPs[2];
+            this.m_FixableRecords = new FixablePLexCPs[FIXABLE_PLEX_COUNT];
             // Annotation text follows body, footnote and header text, so its base CP is the sum of
             // their lengths, e.g. 1000 + 200 + 50 = 1250. The int cast assumes the sum fits.
             int textLength = (int) ((this.m_FIB.CcpText + this.m_FIB.CcpFtn) + this.m_FIB.CcpHdd);
-            this.m_FldRecord = new BuildableWordRecordFLD(0, this.m_FIB.LcbPlcffldAtn, this.m_TableStream, this.m_FIB.FcPlcffldAtn, textLength, 4);
-            this.m_FixableRecords[0] = this.m_FldRecord;
-            this.readPlexOfCPs(1, this.m_FIB.LcbPlcfandTxt, 0, this.m_FIB.FcPlcfandTxt);
+            this.m_FldRecord = new BuildableWordRecordFLD(REC_PlcffldAtn, this.m_FIB.LcbPlcffldAtn, this.m_TableStream, this.m_FIB.FcPlcffldAtn, textLength, 4);
+            this.m_FixableRecords[REC_PlcffldAtn] = this.m_FldRecord;
+            this.readPlexOfCPs(REC_PlcfandTxt, this.m_FIB.LcbPlcfandTxt, 0, this.m_FIB.FcPlcfandTxt);
         }
 
         internal override void setOffsetForPLex(int aPLexIndex, long aNewOffset)
         {
             // Only slot 0 writes a FIB field named here; other indexes use the base mapping.
-            if (aPLexIndex == 0)
+            if (aPLexIndex == REC_PlcffldAtn)
             {
                 this.m_FIB.FcPlcffldAtn = aNewOffset;
             }
@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void setSizeForPLex(int aPLexIndex, long aNewSize)
         {
-            if (aPLexIndex == 0)
+            if (aPLexIndex == REC_PlcffldAtn)
             {
                 this.m_FIB.LcbPlcffldAtn = aNewSize;
             }
@@ -54,7 +54,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             get
             {
-                return 2;
+                return FIXABLE_PLEX_COUNT;
             }
         }
 

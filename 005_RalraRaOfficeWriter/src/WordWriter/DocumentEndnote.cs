@@ -18,22 +18,22 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void init()
         {
-            this.m_FixableRecords = new FixablePLexCPs[4];
+            this.m_FixableRecords = new FixablePLexCPs[FIXABLE_PLEX_COUNT];
             // Endnote text follows body, footnote, header and annotation text, so its base CP is
             // their sum, e.g. 1000 + 200 + 50 + 30 = 1280. The int cast assumes the sum fits.
             int textLength = (int) ((((this.m_FIB.CcpText + this.m_FIB.CcpFtn) + this.m_FIB.CcpHdd) + this.m_FIB.CcpAtn));
-            this.m_FldRecord = new BuildableWordRecordFLD(0, this.m_FIB.LcbPlcffldEdn, this.m_TableStream, this.m_FIB.FcPlcffldEdn, textLength, 5);
-            this.m_FixableRecords[0] = this.m_FldRecord;
-            this.readPlexOfCPs(1, this.m_FIB.LcbPlcfendTxt, 0, this.m_FIB.FcPlcfendTxt);
-            this.readPlexOfCPs(2, this.m_FIB.LcbPlcfBkdEdn, 6, this.m_FIB.FcPlcfBkdEdn);
-            this.readPlexOfCPs(3, this.m_FIB.LcbPlcfPgdEdn, 0x12, this.m_FIB.FcPlcfPgdEdn);
+            this.m_FldRecord = new BuildableWordRecordFLD(REC_PlcffldEdn, this.m_FIB.LcbPlcffldEdn, this.m_TableStream, this.m_FIB.FcPlcffldEdn, textLength, 5);
+            this.m_FixableRecords[REC_PlcffldEdn] = this.m_FldRecord;
+            this.readPlexOfCPs(REC_PlcfendTxt, this.m_FIB.LcbPlcfendTxt, 0, this.m_FIB.FcPlcfendTxt);
+            this.readPlexOfCPs(REC_PlcfbkdEdn, this.m_FIB.LcbPlcfBkdEdn, 6, this.m_FIB.FcPlcfBkdEdn);
+            this.readPlexOfCPs(REC_PlcfpgdEdn, this.m_FIB.LcbPlcfPgdEdn, 0x12, this.m_FIB.FcPlcfPgdEdn);
         }
 
         internal override void setOffsetForPLex(int aPLexIndex, long aNewOffset)
         {
             // Only the field table in slot 0 writes a FIB field here; slots 1 to 3 use the base
             // mapping.
-            if (aPLexIndex == 0)
+            if (aPLexIndex == REC_PlcffldEdn)
             {
                 this.m_FIB.FcPlcffldEdn = aNewOffset;
             }
@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void setSizeForPLex(int aPLexIndex, long aNewSize)
         {
-            if (aPLexIndex == 0)
+            if (aPLexIndex == REC_PlcffldEdn)
             {
                 this.m_FIB.LcbPlcffldEdn = aNewSize;
             }
@@ -59,7 +59,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             get
             {
-                return 4;
+                return FIXABLE_PLEX_COUNT;
             }
         }
 

@@ -18,21 +18,21 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void init()
         {
-            this.m_FixableRecords = new FixablePLexCPs[4];
+            this.m_FixableRecords = new FixablePLexCPs[FIXABLE_PLEX_COUNT];
             // Footnote text starts right after body text, so the base CP is CcpText alone, e.g.
             // 1000. The cast assumes CcpText fits in an int.
-            this.m_FldRecord = new BuildableWordRecordFLD(0, this.m_FIB.LcbPlcffldFtn, this.m_TableStream, this.m_FIB.FcPlcffldFtn, (int) this.m_FIB.CcpText, 2);
-            this.m_FixableRecords[0] = this.m_FldRecord;
-            this.readPlexOfCPs(1, this.m_FIB.LcbPlcffndTxt, 0, this.m_FIB.FcPlcffndTxt);
-            this.readPlexOfCPs(2, this.m_FIB.LcbPlcfBkdFtn, 6, this.m_FIB.FcPlcfBkdFtn);
-            this.readPlexOfCPs(3, this.m_FIB.LcbPlcfPgdFtn, 0x12, this.m_FIB.FcPlcfPgdFtn);
+            this.m_FldRecord = new BuildableWordRecordFLD(REC_PlcffldFtn, this.m_FIB.LcbPlcffldFtn, this.m_TableStream, this.m_FIB.FcPlcffldFtn, (int) this.m_FIB.CcpText, 2);
+            this.m_FixableRecords[REC_PlcffldFtn] = this.m_FldRecord;
+            this.readPlexOfCPs(REC_PlcffndTxt, this.m_FIB.LcbPlcffndTxt, 0, this.m_FIB.FcPlcffndTxt);
+            this.readPlexOfCPs(REC_PlcfbkdFtn, this.m_FIB.LcbPlcfBkdFtn, 6, this.m_FIB.FcPlcfBkdFtn);
+            this.readPlexOfCPs(REC_PlcfpgdFtn, this.m_FIB.LcbPlcfPgdFtn, 0x12, this.m_FIB.FcPlcfPgdFtn);
         }
 
         internal override void setOffsetForPLex(int aPLexIndex, long aNewOffset)
         {
             // Only the field table in slot 0 writes a FIB field here; slots 1 to 3 use the base
             // mapping.
-            if (aPLexIndex == 0)
+            if (aPLexIndex == REC_PlcffldFtn)
             {
                 this.m_FIB.FcPlcffldFtn = aNewOffset;
             }
@@ -44,7 +44,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void setSizeForPLex(int aPLexIndex, long aNewSize)
         {
-            if (aPLexIndex == 0)
+            if (aPLexIndex == REC_PlcffldFtn)
             {
                 this.m_FIB.LcbPlcffldFtn = aNewSize;
             }
@@ -58,7 +58,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             get
             {
-                return 4;
+                return FIXABLE_PLEX_COUNT;
             }
         }
 

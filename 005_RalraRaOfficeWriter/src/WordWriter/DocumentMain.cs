@@ -44,48 +44,48 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void init()
         {
-            this.m_FixableRecords = new FixablePLexCPs[0x23];
+            this.m_FixableRecords = new FixablePLexCPs[FIXABLE_PLEX_COUNT];
             // This field record is not stored in the array, so slot 0 (REC_Dummy) stays null.
             // Slots 9, 13, 16, 25 and 30 also stay null, because no read fills them.
             this.m_FldRecord = new BuildableWordRecordFLD(0, 0L, 0);
             long aLength = 0L;
-            this.readPlexOfCPs(1, this.m_FIB.LcbPlcffndRef(), 0, this.m_FIB.FcPlcffndRef);
-            this.readPlexOfCPs(2, this.m_FIB.LcbPlcfandRef, 30, this.m_FIB.FcPlcfandRef);
+            this.readPlexOfCPs(REC_PlcffndRef, this.m_FIB.LcbPlcffndRef(), 0, this.m_FIB.FcPlcffndRef);
+            this.readPlexOfCPs(REC_PlcfandRef, this.m_FIB.LcbPlcfandRef, 30, this.m_FIB.FcPlcfandRef);
             // The section table is read only when its FIB size is positive; otherwise slot 4 stays
             // null. It is built as a WordRecordSED rather than through a plex read.
             if ((aLength = this.m_FIB.LcbPlcfsed) > 0L)
             {
                 WordRecordSED rsed2 = new WordRecordSED(aLength, this.m_TableStream, this.m_FIB.FcPlcfsed);
-                this.m_FixableRecords[4] = rsed2;
+                this.m_FixableRecords[REC_Plcfsed] = rsed2;
             }
-            this.readPlexOfCPs(5, this.m_FIB.LcbPlcfphe, 12, this.m_FIB.FcPlcfphe);
-            this.readPlexOfCPs(6, this.m_FIB.LcbPlcfglsy, 0, this.m_FIB.FcPlcfglsy);
-            this.readPlexOfCPs(7, this.m_FIB.LcbPlcfbkf, 4, this.m_FIB.FcPlcfbkf);
-            this.readPlexOfCPs(8, this.m_FIB.LcbPlcfbkl, 0, this.m_FIB.FcPlcfbkl);
-            this.readPlexOfCPs(10, this.m_FIB.LcbPlcfAtnbkf, 4, this.m_FIB.FcPlcfAtnbkf);
-            this.readPlexOfCPs(11, this.m_FIB.LcbPlcfAtnbkl, 0, this.m_FIB.FcPlcfAtnbkl);
-            this.readPlexOfCPs(3, this.m_FIB.LcbPlcfendRef, 0, this.m_FIB.FcPlcfendRef);
+            this.readPlexOfCPs(REC_Plcfphe, this.m_FIB.LcbPlcfphe, 12, this.m_FIB.FcPlcfphe);
+            this.readPlexOfCPs(REC_Plcfglsy, this.m_FIB.LcbPlcfglsy, 0, this.m_FIB.FcPlcfglsy);
+            this.readPlexOfCPs(REC_Plcfbkf, this.m_FIB.LcbPlcfbkf, 4, this.m_FIB.FcPlcfbkf);
+            this.readPlexOfCPs(REC_Plcfbkl, this.m_FIB.LcbPlcfbkl, 0, this.m_FIB.FcPlcfbkl);
+            this.readPlexOfCPs(REC_PlcfAtnbkf, this.m_FIB.LcbPlcfAtnbkf, 4, this.m_FIB.FcPlcfAtnbkf);
+            this.readPlexOfCPs(REC_PlcfAtnbkl, this.m_FIB.LcbPlcfAtnbkl, 0, this.m_FIB.FcPlcfAtnbkl);
+            this.readPlexOfCPs(REC_PlcfendRef, this.m_FIB.LcbPlcfendRef, 0, this.m_FIB.FcPlcfendRef);
             // Slots filled by readBuildablePlexOfCPs (12, 17, 27 and 34) each have their own case
             // in setOffsetForPLex and setSizeForPLex.
-            this.readBuildablePlexOfCPs(12, this.m_FIB.LcbPlcfTch, FileStructure.STRUCT_TCH_SIZE, this.m_FIB.FcPlcfTch, true);
-            this.readBuildablePlexOfCPs(0x22, this.m_FIB.LcbPlcfocx, 4, this.m_FIB.FcPlcfocx, true);
-            this.readPlexOfCPs(14, this.m_FIB.LcbPlcfspl, FileStructure.STRUCT_SPL_SIZE, this.m_FIB.FcPlcfspl);
-            this.readPlexOfCPs(15, this.m_FIB.LcbPlcfgram, FileStructure.STRUCT_GRAM_SIZE, this.m_FIB.FcPlcfgram);
-            this.readBuildablePlexOfCPs(0x11, this.m_FIB.LcbUnknownXP_24, 2, this.m_FIB.FcUnknownXP_24, false);
-            this.readPlexOfCPs(0x12, this.m_FIB.LcbPlcfBkdMom, 6, this.m_FIB.FcPlcfBkdMom);
-            this.readPlexOfCPs(0x13, this.m_FIB.LcbPlcfPgdMom, 0x12, this.m_FIB.FcPlcfPgdMom);
-            this.readPlexOfCPs(20, this.m_FIB.LcbPlcfasumy, 2, this.m_FIB.FcPlcfasumy);
-            this.readPlexOfCPs(0x15, this.m_FIB.LcbPlcfwkb, 12, this.m_FIB.FcPlcfwkb);
-            this.readPlexOfCPs(0x16, this.m_FIB.LcbPlcfsea, 6, this.m_FIB.FcPlcfsea);
-            this.readPlexOfCPs(0x17, this.m_FIB.LcbUnknownXP_07, 6, this.m_FIB.FcUnknownXP_07);
-            this.readPlexOfCPs(0x18, this.m_FIB.LcbUnknownXP_09, 4, this.m_FIB.FcUnknownXP_09);
-            this.readPlexOfCPs(0x1a, this.m_FIB.LcbPlcflad, 2, this.m_FIB.FcPlcflad);
-            this.readBuildablePlexOfCPs(0x1b, this.m_FIB.LcbPlcspaMom, 0x1a, this.m_FIB.FcPlcspaMom, false);
-            this.readPlexOfCPs(0x1c, this.m_FIB.LcbUnknown2003_06, 6, this.m_FIB.FcUnknown2003_06);
-            this.readPlexOfCPs(0x1d, this.m_FIB.LcbUnknown2003_07, 0, this.m_FIB.FcUnknown2003_07);
-            this.readPlexOfCPs(0x1f, this.m_FIB.LcbUnknown2003_13, 0x1c, this.m_FIB.FcUnknown2003_13);
-            this.readPlexOfCPs(0x20, this.m_FIB.LcbUnknown2003_02, 4, this.m_FIB.FcUnknown2003_02);
-            this.readPlexOfCPs(0x21, this.m_FIB.LcbUnknown2003_03, 0, this.m_FIB.FcUnknown2003_03);
+            this.readBuildablePlexOfCPs(REC_PlcfTch, this.m_FIB.LcbPlcfTch, FileStructure.STRUCT_TCH_SIZE, this.m_FIB.FcPlcfTch, true);
+            this.readBuildablePlexOfCPs(REC_Plcfocx, this.m_FIB.LcbPlcfocx, 4, this.m_FIB.FcPlcfocx, true);
+            this.readPlexOfCPs(REC_Plcfspl, this.m_FIB.LcbPlcfspl, FileStructure.STRUCT_SPL_SIZE, this.m_FIB.FcPlcfspl);
+            this.readPlexOfCPs(REC_Plcfgram, this.m_FIB.LcbPlcfgram, FileStructure.STRUCT_GRAM_SIZE, this.m_FIB.FcPlcfgram);
+            this.readBuildablePlexOfCPs(REC_PlcUnkXP_24, this.m_FIB.LcbUnknownXP_24, 2, this.m_FIB.FcUnknownXP_24, false);
+            this.readPlexOfCPs(REC_PlcfbkdMom, this.m_FIB.LcbPlcfBkdMom, 6, this.m_FIB.FcPlcfBkdMom);
+            this.readPlexOfCPs(REC_PlcfpgdMom, this.m_FIB.LcbPlcfPgdMom, 0x12, this.m_FIB.FcPlcfPgdMom);
+            this.readPlexOfCPs(REC_PlcfAsumy, this.m_FIB.LcbPlcfasumy, 2, this.m_FIB.FcPlcfasumy);
+            this.readPlexOfCPs(REC_PlcfWkb, this.m_FIB.LcbPlcfwkb, 12, this.m_FIB.FcPlcfwkb);
+            this.readPlexOfCPs(REC_PlcfSea, this.m_FIB.LcbPlcfsea, 6, this.m_FIB.FcPlcfsea);
+            this.readPlexOfCPs(REC_PlcUnkXP_07, this.m_FIB.LcbUnknownXP_07, 6, this.m_FIB.FcUnknownXP_07);
+            this.readPlexOfCPs(REC_PlcUnkXP_09, this.m_FIB.LcbUnknownXP_09, 4, this.m_FIB.FcUnknownXP_09);
+            this.readPlexOfCPs(REC_Plcflad, this.m_FIB.LcbPlcflad, 2, this.m_FIB.FcPlcflad);
+            this.readBuildablePlexOfCPs(REC_PlcspaMom, this.m_FIB.LcbPlcspaMom, 0x1a, this.m_FIB.FcPlcspaMom, false);
+            this.readPlexOfCPs(REC_PlcUnk2003_06, this.m_FIB.LcbUnknown2003_06, 6, this.m_FIB.FcUnknown2003_06);
+            this.readPlexOfCPs(REC_PlcUnk2003_07, this.m_FIB.LcbUnknown2003_07, 0, this.m_FIB.FcUnknown2003_07);
+            this.readPlexOfCPs(REC_PlcUnk2003_13, this.m_FIB.LcbUnknown2003_13, 0x1c, this.m_FIB.FcUnknown2003_13);
+            this.readPlexOfCPs(REC_PlcUnk2003_02, this.m_FIB.LcbUnknown2003_02, 4, this.m_FIB.FcUnknown2003_02);
+            this.readPlexOfCPs(REC_PlcUnk2003_03, this.m_FIB.LcbUnknown2003_03, 0, this.m_FIB.FcUnknown2003_03);
         }
 
         internal override void setOffsetForPLex(int aPLexIndex, long aNewOffset)
@@ -94,35 +94,35 @@ namespace RalraRa.OfficeWriter.WordWriter
             // including the empty slots, falls through to the base mapping.
             switch (aPLexIndex)
             {
-                case 4:
+                case REC_Plcfsed:
                     this.m_FIB.FcSED = aNewOffset;
                     return;
 
-                case 12:
+                case REC_PlcfTch:
                     this.m_FIB.FcTCh = aNewOffset;
                     return;
 
-                case 0x11:
+                case REC_PlcUnkXP_24:
                     this.m_FIB.FcUnknownXP_24 = aNewOffset;
                     return;
 
-                case 0x12:
+                case REC_PlcfbkdMom:
                     this.m_FIB.FcBkdMom = aNewOffset;
                     return;
 
-                case 0x17:
+                case REC_PlcUnkXP_07:
                     this.m_FIB.FcUnknownXP_07 = aNewOffset;
                     return;
 
-                case 0x18:
+                case REC_PlcUnkXP_09:
                     this.m_FIB.FcUnknownXP_09 = aNewOffset;
                     return;
 
-                case 0x1b:
+                case REC_PlcspaMom:
                     this.m_FIB.FcFSPAMOM = aNewOffset;
                     return;
 
-                case 0x22:
+                case REC_Plcfocx:
                     this.m_FIB.FcOcx = aNewOffset;
                     return;
             }
@@ -135,35 +135,35 @@ namespace RalraRa.OfficeWriter.WordWriter
             // offset land in the matching Lcb and Fc fields.
             switch (aPLexIndex)
             {
-                case 4:
+                case REC_Plcfsed:
                     this.m_FIB.LcbSED = aNewSize;
                     return;
 
-                case 12:
+                case REC_PlcfTch:
                     this.m_FIB.LcbTCh = aNewSize;
                     return;
 
-                case 0x11:
+                case REC_PlcUnkXP_24:
                     this.m_FIB.LcbUnknownXP_24 = aNewSize;
                     return;
 
-                case 0x12:
+                case REC_PlcfbkdMom:
                     this.m_FIB.LcbBkdMom = aNewSize;
                     return;
 
-                case 0x17:
+                case REC_PlcUnkXP_07:
                     this.m_FIB.LcbUnknownXP_07 = aNewSize;
                     return;
 
-                case 0x18:
+                case REC_PlcUnkXP_09:
                     this.m_FIB.LcbUnknownXP_09 = aNewSize;
                     return;
 
-                case 0x1b:
+                case REC_PlcspaMom:
                     this.m_FIB.LcbFSPAMOM = aNewSize;
                     return;
 
-                case 0x22:
+                case REC_Plcfocx:
                     this.m_FIB.LcbOcx = aNewSize;
                     return;
             }
@@ -174,7 +174,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             get
             {
-                return 0x23;
+                return FIXABLE_PLEX_COUNT;
             }
         }
 

@@ -55,8 +55,8 @@ namespace RalraRa.OfficeWriter.WordWriter
         internal readonly WordRecordFIB m_FIB;
         internal readonly StreamNavigator m_MainStreamNav;
         internal readonly StreamNavigator m_TableStreamNav;
-        internal readonly Format[] m_Formats = new Format[3];
-        internal readonly SubDocument[] m_SubDocs = new SubDocument[8];
+        internal readonly Format[] m_Formats = new Format[MAX_FORMATS];
+        internal readonly SubDocument[] m_SubDocs = new SubDocument[MAX_SUBDOCS];
 
 
         //--- PUBLIC INTERFACE --
