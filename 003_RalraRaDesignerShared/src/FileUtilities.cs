@@ -60,8 +60,7 @@ namespace RalraRa.DesignerShared
             }
             // The returned reader owns the entry stream; the caller must dispose it.
             var stream = archive.GetInputStream(entry.ZipFileIndex);
-            var reader = XmlReader.Create(stream);
-            return reader;
+            return XmlReader.Create(stream);
         }
 
         /// <summary>

@@ -30,8 +30,7 @@ namespace RalraRa.DesignerShared.Rdl
         var reportSectionsNode = this.GetOrCreateChildNode(RdlXmlDocument.DocumentElement, XmlTags.Tags.ReportSections);
         var reportSectionNode = this.GetOrCreateChildNode(reportSectionsNode, XmlTags.Tags.ReportSection);
         var bodyNode = this.GetOrCreateChildNode(reportSectionNode, XmlTags.Tags.Body);
-        var reportItemsNode = this.GetOrCreateChildNode(bodyNode, XmlTags.Tags.ReportItems);
-        return reportItemsNode;
+        return this.GetOrCreateChildNode(bodyNode, XmlTags.Tags.ReportItems);
       }
 
    }

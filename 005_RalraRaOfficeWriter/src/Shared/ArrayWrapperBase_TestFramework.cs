@@ -121,16 +121,14 @@ namespace RalraRa.OfficeWriter.Shared
         {
             object value = getObject(aColumnName);
             if (value == null) return null;
-            string vString = value.ToString();
-            return vString;
+            return value.ToString();
         }
 
         public virtual string GetString(int aColumnIndex)
         {
             object value = getObject(aColumnIndex - 1);
             if (value == null) return null;
-            string vString = value.ToString();
-            return vString;
+            return value.ToString();
         }
 
         public virtual bool isBeforeFirst()

@@ -79,8 +79,7 @@ namespace RalraRa.OfficeWriter.Shared {
     /// </summary>
     public override int getColumnPosition(string aColumnName) {
       try {
-        int o = m_Source.GetOrdinal(aColumnName);
-        return o;
+        return m_Source.GetOrdinal(aColumnName);
 	  } catch (System.IndexOutOfRangeException) {
         return -1;
 	  } catch (System.ArgumentException) {

@@ -62,8 +62,7 @@ namespace RalraRa.OfficeWriter.Shared
 		{
 			try
 			{
-				int ret = m_Source.GetOrdinal(aColumnName);
-				return ret;
+				return m_Source.GetOrdinal(aColumnName);
 			}
 			//SqlDataReader's GetOrdinal throws IndexOutOfRange, we 'll return -1 instead (just like OleDb)
 			catch (System.IndexOutOfRangeException)

@@ -46,8 +46,7 @@ namespace RalraRa.OfficeWriter.Shared
             {
                 if (s.EndsWith(aPackageName + aResourceName))
                 {
-                    Stream result = aAssembly.GetManifestResourceStream(s);
-                    return result;
+                    return aAssembly.GetManifestResourceStream(s);
                 }
             }
             return null;

@@ -25,8 +25,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			get
 			{
-				ListEntryModel[] anArray = (ListEntryModel[]) RalraRa.OfficeWriter.Shared.SupportClass.ICollectionSupport.ToArray(_entries, new ListEntryModel[]{});
-				return anArray;
+				return (ListEntryModel[]) RalraRa.OfficeWriter.Shared.SupportClass.ICollectionSupport.ToArray(_entries, new ListEntryModel[]{});
 			}
 			
 		}

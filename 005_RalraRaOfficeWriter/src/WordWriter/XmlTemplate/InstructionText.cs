@@ -533,8 +533,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
     /// </summary>
     public int CompareTo(InstructionText other)
     {
-      int compareResult = 0;
-      return compareResult;
+      return 0;
     }
   }
 }
