@@ -185,43 +185,43 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	partial class ez
+	partial class AudioCdElement
 	{
-		internal ez fva() { return (ez)CloneElement(); }
+		internal AudioCdElement fva() { return (AudioCdElement)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	partial class fb
+	partial class AudioFileElement
 	{
-		internal fb fvc() { return (fb)CloneElement(); }
+		internal AudioFileElement fvc() { return (AudioFileElement)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	partial class hr
+	partial class QuickTimeFileElement
 	{
-		internal hr fyt() { return (hr)CloneElement(); }
+		internal QuickTimeFileElement fyt() { return (QuickTimeFileElement)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	partial class jy
+	partial class VideoFileElement
 	{
-		internal jy fzv() { return (jy)CloneElement(); }
+		internal VideoFileElement fzv() { return (VideoFileElement)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
-	partial class ᝍ
+	partial class SplitTransition
 	{
-		internal ᝍ fpl() { return (ᝍ)CloneElement(); }
+		internal SplitTransition fpl() { return (SplitTransition)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
-	partial class ᝎ
+	partial class WheelTransition
 	{
-		internal ᝎ fpm() { return (ᝎ)CloneElement(); }
+		internal WheelTransition fpm() { return (WheelTransition)CloneElement(); }
 	}
 }

@@ -2,33 +2,33 @@
 // schema token, elements are kept as read.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 {
-	internal struct ᝆ
+	internal struct BlendMode
 	{
 		private string token;
 
-		public static implicit operator string(ᝆ value) { return value.token; }
-		public static implicit operator ᝆ(string token) { ᝆ value; value.token = token; return value; }
+		public static implicit operator string(BlendMode value) { return value.token; }
+		public static implicit operator BlendMode(string token) { BlendMode value; value.token = token; return value; }
 		public override string ToString() { return token; }
 		public static string Parse(string text) { return text; }
 	}
-	internal class ᝌ : TokenParser { }
-	internal struct bd
+	internal class TransitionSpeedParser : TokenParser { }
+	internal struct PlaceholderTypeValue
 	{
 		private string token;
 
-		public static implicit operator string(bd value) { return value.token; }
-		public static implicit operator bd(string token) { bd value; value.token = token; return value; }
+		public static implicit operator string(PlaceholderTypeValue value) { return value.token; }
+		public static implicit operator PlaceholderTypeValue(string token) { PlaceholderTypeValue value; value.token = token; return value; }
 		public override string ToString() { return token; }
 		public static string Parse(string text) { return text; }
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string GetDefault() { return null; }
 	}
-	internal struct ᜯ
+	internal struct PlaceholderOrientationValue
 	{
 		private string token;
 
-		public static implicit operator string(ᜯ value) { return value.token; }
-		public static implicit operator ᜯ(string token) { ᜯ value; value.token = token; return value; }
+		public static implicit operator string(PlaceholderOrientationValue value) { return value.token; }
+		public static implicit operator PlaceholderOrientationValue(string token) { PlaceholderOrientationValue value; value.token = token; return value; }
 		public override string ToString() { return token; }
 		public static string Parse(string text) { return text; }
 		public static bool NotEqual(string a, string b) { return a != b; }
@@ -64,45 +64,45 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public static bool NotEqual(string a, string b) { return a != b; }
 		public static string GetDefault() { return null; }
 	}
-	internal partial class ᝍ : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	internal partial class SplitTransition : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
-		public ᝍ() : base() { }
-		public ᝍ(System.Xml.XmlReader reader) : base(reader) { }
+		public SplitTransition() : base() { }
+		public SplitTransition(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal partial class ᝎ : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	internal partial class WheelTransition : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
-		public ᝎ() : base() { }
-		public ᝎ(System.Xml.XmlReader reader) : base(reader) { }
+		public WheelTransition() : base() { }
+		public WheelTransition(System.Xml.XmlReader reader) : base(reader) { }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
-	internal partial class ez : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	internal partial class AudioCdElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
-		public ez() : base() { }
-		public ez(System.Xml.XmlReader reader) : base(reader) { }
+		public AudioCdElement() : base() { }
+		public AudioCdElement(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal partial class fb : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	internal partial class AudioFileElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
-		public fb() : base() { }
-		public fb(System.Xml.XmlReader reader) : base(reader) { }
+		public AudioFileElement() : base() { }
+		public AudioFileElement(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal partial class jy : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	internal partial class VideoFileElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
-		public jy() : base() { }
-		public jy(System.Xml.XmlReader reader) : base(reader) { }
+		public VideoFileElement() : base() { }
+		public VideoFileElement(System.Xml.XmlReader reader) : base(reader) { }
 	}
-	internal partial class hr : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
+	internal partial class QuickTimeFileElement : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement
 	{
-		public hr() : base() { }
-		public hr(System.Xml.XmlReader reader) : base(reader) { }
+		public QuickTimeFileElement() : base() { }
+		public QuickTimeFileElement(System.Xml.XmlReader reader) : base(reader) { }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 {
-	internal class ង : TokenParser { }
-	internal class ᝦ : TokenParser { }
-	internal class ᝧ : TokenParser { }
+	internal class TimeAnimationValueTypeParser : TokenParser { }
+	internal class MotionOriginParser : TokenParser { }
+	internal class MotionPathEditModeParser : TokenParser { }
 	internal class GuidConverter : TokenParser { }
 	internal class BuildStepConverter : TokenParser { }
 }
@@ -124,7 +124,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes
 {
-	internal class ᜅ : TokenParser { }
+	internal class VariantBaseTypeParser : TokenParser { }
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 {

@@ -24,7 +24,7 @@ internal partial class BlendFillChoice : ElementBase, ICopyable, IElementWriter
 		// A missing or empty blend attribute leaves blend unset, so blendSet stays false.
 		if (value != null && value.Length > 0)
 		{
-			blend = ᝆ.Parse(value);
+			blend = BlendMode.Parse(value);
 			blendSet = true;
 		}
 		bool handled = false;

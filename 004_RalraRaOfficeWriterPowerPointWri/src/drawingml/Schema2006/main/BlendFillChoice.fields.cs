@@ -12,6 +12,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.PatternFill pattFill;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BlendFillChoice.FillKind fillKind;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.NoFill grpFill;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ᝆ blend;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BlendMode blend;
 	}
 }

@@ -47,7 +47,7 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
         {
             // The text of the base type is mapped through the library's own converter. Only a
             // non-empty value reaches it.
-            ewz = RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.ᜅ.Parse(val);
+            ewz = RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VariantBaseTypeParser.Parse(val);
             exa = true;
         }
     }

@@ -18,7 +18,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// start element; empty values are ignored like absent ones.
 			if ((v = reader.GetAttribute("origin", "")) != null) {
 				if (v.Length > 0) {
-					ail = ᝦ.Parse(v);
+					ail = MotionOriginParser.Parse(v);
 					aim = true;
 				}
 			}
@@ -32,7 +32,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 			if ((v = reader.GetAttribute("pathEditMode", "")) != null) {
 				if (v.Length > 0) {
-					aip = ᝧ.Parse(v);
+					aip = MotionPathEditModeParser.Parse(v);
 					aiq = true;
 				}
 			}

@@ -31,7 +31,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			{
 				if ( speedValue.Length > 0) 
 				{
-					this.speed = ᝌ.Parse(speedValue);
+					this.speed = TransitionSpeedParser.Parse(speedValue);
 					hasSpeed = true;
 				}
 			}
@@ -240,7 +240,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 			// advTm has no default value. Clearing the flag means an element read without advTm is
 			// written back without it.
-			speed = ᝌ.GetDefault();
+			speed = TransitionSpeedParser.GetDefault();
 			advanceOnClick = BooleanConverter.Parse("true");
 			hasAdvanceTime = false;
 		}
@@ -293,7 +293,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// spd is written when the first check passes or when the attribute was present in the
 			// input. Because of hasSpeed, a value read from the file is always written back, even
 			// if it equals the default.
-			if(ᝌ.NotEqual(speed, ᝌ.GetDefault()) || hasSpeed)
+			if(TransitionSpeedParser.NotEqual(speed, TransitionSpeedParser.GetDefault()) || hasSpeed)
 			{
 				sw.Write(" spd=\"");
 				ElementBase.WriteValue(sw, speed);

@@ -30,7 +30,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 // and the flag stays false.
                 if (attr.Length > 0)
                 {
-                    this.ash = ង.Parse(attr);
+                    this.ash = TimeAnimationValueTypeParser.Parse(attr);
                     this.asi = true;
                 }
             }
@@ -88,7 +88,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 #pragma warning restore 162
             // Defaults are the converter's default type and backwards = false; WriteAttributes
             // compares against these same defaults.
-            this.ash = ង.GetDefault();
+            this.ash = TimeAnimationValueTypeParser.GetDefault();
             this.asj = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
         }
         protected override void InitializeState()
@@ -116,7 +116,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             // type is written when it differs from the default or was present on input, so an
             // explicit default still round-trips.
-            if (ង.NotEqual(this.ash, ង.GetDefault()) || this.asi)
+            if (TimeAnimationValueTypeParser.NotEqual(this.ash, TimeAnimationValueTypeParser.GetDefault()) || this.asi)
             {
                 sw.Write(" type=\"");
                 ElementBase.WriteValue(sw, ash);

@@ -65,7 +65,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 {
                     System.Xml.XmlReader audioCdReader = val.ReadSubtree();
                     audioCdReader.Read();
-                    this.tv = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ez(audioCdReader);
+                    this.tv = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AudioCdElement(audioCdReader);
                     // Only one media source is active at a time: uc records the kind of the last
                     // source element read, and if a file holds several, the last one decides which
                     // is written back.
@@ -84,7 +84,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 {
                     System.Xml.XmlReader audioFileReader = val.ReadSubtree();
                     audioFileReader.Read();
-                    this.tx = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.fb(audioFileReader);
+                    this.tx = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AudioFileElement(audioFileReader);
                     this.uc = MediaReference.w.ᜂ;
                     continue;
                 }
@@ -92,7 +92,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 {
                     System.Xml.XmlReader videoFileReader = val.ReadSubtree();
                     videoFileReader.Read();
-                    this.ty = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.jy(videoFileReader);
+                    this.ty = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.VideoFileElement(videoFileReader);
                     this.uc = MediaReference.w.ᜃ;
                     continue;
                 }
@@ -100,7 +100,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 {
                     System.Xml.XmlReader quickTimeReader = val.ReadSubtree();
                     quickTimeReader.Read();
-                    this.tz = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.hr(quickTimeReader);
+                    this.tz = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.QuickTimeFileElement(quickTimeReader);
                     this.uc = MediaReference.w.ᜄ;
                     continue;
                 }

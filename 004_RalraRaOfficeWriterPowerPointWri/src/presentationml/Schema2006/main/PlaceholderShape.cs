@@ -17,7 +17,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.ud = bd.Parse(value);
+                    this.ud = PlaceholderTypeValue.Parse(value);
                     this.ue = true;
                 }
             }
@@ -26,7 +26,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.uf = ᜯ.Parse(value);
+                    this.uf = PlaceholderOrientationValue.Parse(value);
                     this.ug = true;
                 }
             }
@@ -97,8 +97,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         protected override void ResetState()
         {
-            this.ud = bd.GetDefault();
-            this.uf = ᜯ.GetDefault();
+            this.ud = PlaceholderTypeValue.GetDefault();
+            this.uf = PlaceholderOrientationValue.GetDefault();
             this.uh = GroupFill.GetDefault();
             this.uj = System.Convert.ToUInt32("0", System.Globalization.CultureInfo.InvariantCulture);
             this.uk = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
@@ -128,13 +128,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter writer)
         {
-            if (bd.NotEqual(this.ud, bd.GetDefault()) || this.ue)
+            if (PlaceholderTypeValue.NotEqual(this.ud, PlaceholderTypeValue.GetDefault()) || this.ue)
             {
                 writer.Write(" type=\"");
                 ElementBase.WriteValue(writer, (object)this.ud);
                 writer.Write("\"");
             }
-            if (ᜯ.NotEqual(this.uf, ᜯ.GetDefault()) || this.ug)
+            if (PlaceholderOrientationValue.NotEqual(this.uf, PlaceholderOrientationValue.GetDefault()) || this.ug)
             {
                 writer.Write(" orient=\"");
                 ElementBase.WriteValue(writer, (object)this.uf);

@@ -11,8 +11,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter uk;
 		internal bool ᜄ;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.BuildOptions ul;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.bd ud;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.ᜯ uf;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.PlaceholderTypeValue ud;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.PlaceholderOrientationValue uf;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.GroupFill uh;
 	}
 }

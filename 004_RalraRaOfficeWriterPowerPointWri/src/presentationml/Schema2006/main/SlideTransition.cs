@@ -28,7 +28,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if (value.Length > 0)
                 {
-                    speed = ᝌ.Parse(value);
+                    speed = TransitionSpeedParser.Parse(value);
                     speedSpecified = true;
                 }
             }
@@ -181,7 +181,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     case @"split":
                         XmlReader r_split = r.ReadSubtree();
                         r_split.Read();
-                        this.split = new ᝍ(r_split);
+                        this.split = new SplitTransition(r_split);
                         this.transitionKind = TransitionKind.Split;
                         break;
                     case @"strips":
@@ -199,7 +199,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     case @"wheel":
                         XmlReader r_wheel = r.ReadSubtree();
                         r_wheel.Read();
-                        this.wheel = new ᝎ(r_wheel);
+                        this.wheel = new WheelTransition(r_wheel);
                         this.transitionKind = TransitionKind.Wheel;
                         break;
                     case @"wipe":
@@ -246,7 +246,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         protected override void ResetState()
         {
-            speed = ᝌ.GetDefault();
+            speed = TransitionSpeedParser.GetDefault();
             // This is the same "true" value that WriteAttributes compares against when deciding
             // whether to write advClick.
             advanceOnClick = OnOffConverter.Parse(@"true");
@@ -281,7 +281,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // spd is written when this comparison with the default holds, or whenever the source
             // markup supplied it. Because of the second condition, a value copied from the input
             // survives a round trip even if it equals the default.
-            if (ᝌ.NotEqual(speed, ᝌ.GetDefault()) || speedSpecified)
+            if (TransitionSpeedParser.NotEqual(speed, TransitionSpeedParser.GetDefault()) || speedSpecified)
             {
                 w.Write(@" spd=""");
                 ElementBase.WriteValue(w, speed);
