@@ -46,37 +46,37 @@
                       // the child constructor takes it.
                       subtree.Read();
                       this.cgk = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜀ;
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scrgb;
                   }
                   else if (reader.LocalName == "srgbClr") {
                       subtree = reader.ReadSubtree();
                       subtree.Read();
                       this.cgl = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜁ;
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Srgb;
                   }
                   else if (reader.LocalName == "hslClr") {
                       subtree = reader.ReadSubtree();
                       subtree.Read();
                       this.cgm = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜂ;
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Hsl;
                   }
                   else if (reader.LocalName == "sysClr") {
                       subtree = reader.ReadSubtree();
                       subtree.Read();
                       this.cgn = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜃ;
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Sys;
                   }
                   else if (reader.LocalName == "schemeClr") {
                       subtree = reader.ReadSubtree();
                       subtree.Read();
                       this.cgo = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜄ;
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scheme;
                   }
                   else if (reader.LocalName == "prstClr") {
                       subtree = reader.ReadSubtree();
                       subtree.Read();
                       this.cgp = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜅ;
+                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Preset;
                   }
               }
           }
@@ -152,7 +152,7 @@
           /// written even when cgk is null, so an empty chosen field yields just a line break.
           /// </summary>
           public void WriteScrgbColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜀ) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scrgb) {
                   return;
               }
               writer.Write("\n");
@@ -162,7 +162,7 @@
           }
   
           public void WriteSrgbColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜁ) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Srgb) {
                   return;
               }
               writer.Write("\n");
@@ -176,7 +176,7 @@
           /// other writers.
           /// </summary>
           public void ChoiceList(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜂ) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Hsl) {
                   return;
               }
               writer.Write("\n");
@@ -186,7 +186,7 @@
           }
   
           public void WriteSysColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜃ) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Sys) {
                   return;
               }
               writer.Write("\n");
@@ -196,7 +196,7 @@
           }
   
           public void WriteSchemeColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜄ) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scheme) {
                   return;
               }
               writer.Write("\n");
@@ -209,7 +209,7 @@
           /// Writes the prstClr child from cgp when that is the chosen kind.
           /// </summary>
           public void IElementWriter3(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.ᜅ) {
+              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Preset) {
                   return;
               }
               writer.Write("\n");

@@ -4,7 +4,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	partial class ColorChoice6
 	{
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2 cgk;
-		internal enum ColorKind { ᜀ, ᜁ, ᜂ, ᜃ, ᜄ, ᜅ }
+		internal enum ColorKind { Scrgb, Srgb, Hsl, Sys, Scheme, Preset }
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor cgl;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor cgm;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet cgn;

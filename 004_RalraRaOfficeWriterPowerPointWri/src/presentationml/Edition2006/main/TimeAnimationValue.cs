@@ -68,7 +68,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     System.Xml.XmlReader subReader = reader.ReadSubtree();
                     subReader.Read();
                     this.asl = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AbsoluteTimeValue(subReader);
-                    this.asn = TimeAnimationValue.co.ᜀ;
+                    this.asn = TimeAnimationValue.TimeKind.Absolute;
                 }
                 else
                 if (reader.LocalName == "tmPct")
@@ -76,7 +76,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     System.Xml.XmlReader subReader = reader.ReadSubtree();
                     subReader.Read();
                     this.asm = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PercentTimeValue(subReader);
-                    this.asn = TimeAnimationValue.co.ᜁ;
+                    this.asn = TimeAnimationValue.TimeKind.Percent;
                 }
             }
             reader = reader_original;
@@ -143,7 +143,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
  
         public void WriteAbsoluteTime(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            if (this.asn == co.ᜀ)
+            if (this.asn == TimeKind.Absolute)
             {
                 sw.Write("\n");
                 if (this.asl != null)
@@ -155,7 +155,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
  
         public void WritePercentTime(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            if (this.asn == co.ᜁ)
+            if (this.asn == TimeKind.Percent)
             {
                 sw.Write("\n");
                 if (this.asm != null)

@@ -8,10 +8,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		
 		internal bool ask;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AbsoluteTimeValue asl;
-		internal enum co { ᜀ, ᜁ }
+		internal enum TimeKind { Absolute, Percent }
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PercentTimeValue asm;
 		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter asj;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeAnimationValue.co asn;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeAnimationValue.TimeKind asn;
 
 	}
 }

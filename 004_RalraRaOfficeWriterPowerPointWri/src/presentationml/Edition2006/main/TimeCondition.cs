@@ -71,7 +71,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     this.asf = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RestartSetting(subReader);
                     // asg records which of the three children was parsed last; only that child is
                     // written, even if another field is still set.
-                    this.asg = ChildKind.ᜂ;
+                    this.asg = ChildKind.RuntimeNode;
                 }
                 else
                 if (reader.LocalName == "tgtEl")
@@ -79,7 +79,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     System.Xml.XmlReader subReader = reader.ReadSubtree();
                     subReader.Read();
                     this.asd = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget(subReader);
-                    this.asg = ChildKind.ᜀ;
+                    this.asg = ChildKind.TargetElement;
                 }
                 else
                 if (reader.LocalName == "tn")
@@ -87,7 +87,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     System.Xml.XmlReader subReader = reader.ReadSubtree();
                     subReader.Read();
                     this.@ase = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RepeatCount(subReader);
-                    this.asg = ChildKind.ᜁ;
+                    this.asg = ChildKind.TimeNode;
                 }
             }
             reader = reader_original;
@@ -157,7 +157,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
  
         public void WriteTargetElement(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            if (this.asg == ChildKind.ᜀ)
+            if (this.asg == ChildKind.TargetElement)
             {
                 sw.Write("\n");
                 if (this.asd != null)
@@ -169,7 +169,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
  
         public void WriteTimeNodeElement(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            if (this.asg == ChildKind.ᜁ)
+            if (this.asg == ChildKind.TimeNode)
             {
                 sw.Write("\n");
                 if (this.ase != null)
@@ -181,7 +181,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
  
         public void WriteReturnElement(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            if (this.asg == ChildKind.ᜂ)
+            if (this.asg == ChildKind.RuntimeNode)
             {
                 sw.Write("\n");
                 if (this.asf != null)

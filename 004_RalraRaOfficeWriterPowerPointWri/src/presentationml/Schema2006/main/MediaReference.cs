@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     // Only one media source is active at a time: uc records the kind of the last
                     // source element read, and if a file holds several, the last one decides which
                     // is written back.
-                    this.uc = MediaReference.w.ᜀ;
+                    this.uc = MediaReference.MediaKind.AudioCd;
                     continue;
                 }
                 if ((val.LocalName == "wavAudioFile"))
@@ -77,7 +77,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     System.Xml.XmlReader wavAudioReader = val.ReadSubtree();
                     wavAudioReader.Read();
                     this.tw = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbeddedReference(wavAudioReader);
-                    this.uc = MediaReference.w.ᜁ;
+                    this.uc = MediaReference.MediaKind.WavAudioFile;
                     continue;
                 }
                 if ((val.LocalName == "audioFile"))
@@ -85,7 +85,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     System.Xml.XmlReader audioFileReader = val.ReadSubtree();
                     audioFileReader.Read();
                     this.tx = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AudioFileElement(audioFileReader);
-                    this.uc = MediaReference.w.ᜂ;
+                    this.uc = MediaReference.MediaKind.AudioFile;
                     continue;
                 }
                 if ((val.LocalName == "videoFile"))
@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     System.Xml.XmlReader videoFileReader = val.ReadSubtree();
                     videoFileReader.Read();
                     this.ty = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.VideoFileElement(videoFileReader);
-                    this.uc = MediaReference.w.ᜃ;
+                    this.uc = MediaReference.MediaKind.VideoFile;
                     continue;
                 }
                 if ((val.LocalName == "quickTimeFile"))
@@ -101,7 +101,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     System.Xml.XmlReader quickTimeReader = val.ReadSubtree();
                     quickTimeReader.Read();
                     this.tz = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.QuickTimeFileElement(quickTimeReader);
-                    this.uc = MediaReference.w.ᜄ;
+                    this.uc = MediaReference.MediaKind.QuickTimeFile;
                     continue;
                 }
                 if ((val.LocalName == "custDataLst"))
@@ -196,7 +196,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
             // A source object that is set but not the current kind is never written; only the
             // branch matching uc produces output.
-            if ((this.uc == MediaReference.w.ᜀ))
+            if ((this.uc == MediaReference.MediaKind.AudioCd))
             {
                 writer.Write("\n");
                 if ((this.tv != null))
@@ -208,7 +208,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         
         public void WriteWavAudioFile(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            if ((this.uc == MediaReference.w.ᜁ))
+            if ((this.uc == MediaReference.MediaKind.WavAudioFile))
             {
                 writer.Write("\n");
                 if ((this.tw != null))
@@ -220,7 +220,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         
         public void WriteAudioFile(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            if ((this.uc == MediaReference.w.ᜂ))
+            if ((this.uc == MediaReference.MediaKind.AudioFile))
             {
                 writer.Write("\n");
                 if ((this.tx != null))
@@ -232,7 +232,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         
         public void WriteVideoFile(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            if ((this.uc == MediaReference.w.ᜃ))
+            if ((this.uc == MediaReference.MediaKind.VideoFile))
             {
                 writer.Write("\n");
                 if ((this.ty != null))
@@ -244,7 +244,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         
         public void WriteQuickTimeFile(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            if ((this.uc == MediaReference.w.ᜄ))
+            if ((this.uc == MediaReference.MediaKind.QuickTimeFile))
             {
                 writer.Write("\n");
                 if ((this.tz != null))

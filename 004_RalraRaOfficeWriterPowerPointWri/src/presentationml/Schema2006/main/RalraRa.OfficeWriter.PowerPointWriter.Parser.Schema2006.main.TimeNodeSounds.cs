@@ -66,7 +66,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					this.aha = new TimeNodeSound(branch);
 					// If both sounds appear, the later one decides which is written; the other
 					// field keeps its object but is never serialized.
-					this.ahc = SoundEventKind.ᜀ;  // 'stSnd' case
+					this.ahc = SoundEventKind.StartSound;  // 'stSnd' case
 				}
 				// Handle access to <endSnd>
 				else if (current.LocalName.Equals("endSnd")) {
@@ -76,7 +76,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					// The end sound is kept as an unknown element so its content round-trips
 					// without being interpreted.
 					this.ahb = new UnknownElement(branch);
-					this.ahc = SoundEventKind.ᜁ; // 'endSnd' case
+					this.ahc = SoundEventKind.EndSound; // 'endSnd' case
 				}
 			}
 		}
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public void WriteStartSound(TextWriter xml, WriteContext formatter) {
 			// When neither sound was read, the kind keeps its default and nothing here or in
 			// WriteEndSound is written for a kind that matches neither case.
-			if (this.ahc == SoundEventKind.ᜀ) {
+			if (this.ahc == SoundEventKind.StartSound) {
 				// The newline is written even when the sound object is null, so an empty element
 				// selected by the kind still adds a line break.
 				xml.Write("\n");
@@ -149,7 +149,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <param name="xml"></param>
 		/// <param name="formatter"></param>
 		public void WriteEndSound(TextWriter xml, WriteContext formatter) {
-			if (this.ahc == SoundEventKind.ᜁ) {
+			if (this.ahc == SoundEventKind.EndSound) {
 				xml.Write("\n");
 				if (this.ahb != null) {
 					this.ahb.Write(xml, "endSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
