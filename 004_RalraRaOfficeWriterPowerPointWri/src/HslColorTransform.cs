@@ -848,34 +848,34 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
             c.bpk = this.bpk;
             // Null children stay null in the copy; the copy method is called only on non-null
             // ones.
-            c.bpl = this.bpl == null ? null : this.bpl.fxu();
-            c.bpm = this.bpm == null ? null : this.bpm.fxu();
-            c.bpn = this.bpn == null ? null : this.bpn.fwi();
-            c.bpo = this.bpo == null ? null : this.bpo.fxv();
+            c.bpl = this.bpl == null ? null : this.bpl.CloneTyped();
+            c.bpm = this.bpm == null ? null : this.bpm.CloneTyped();
+            c.bpn = this.bpn == null ? null : this.bpn.CloneTyped();
+            c.bpo = this.bpo == null ? null : this.bpo.CloneTyped();
             // The gray child is copied through CreateEmpty rather than through a copy method, as
             // the code stands.
             c.bpp = this.bpp == null ? null : this.bpp.CreateEmpty();
-            c.bpq = this.bpq == null ? null : this.bpq.fxu();
+            c.bpq = this.bpq == null ? null : this.bpq.CloneTyped();
             c.bpr = this.bpr == null ? null : this.bpr.CreateCopy();
-            c.bps = this.bps == null ? null : this.bps.fxw();
-            c.bpt = this.bpt == null ? null : this.bpt.fxx();
-            c.bpu = this.bpu == null ? null : this.bpu.fut();
-            c.bpv = this.bpv == null ? null : this.bpv.fxw();
-            c.bpw = this.bpw == null ? null : this.bpw.fxy();
-            c.bpx = this.bpx == null ? null : this.bpx.fxy();
-            c.bpy = this.bpy == null ? null : this.bpy.fxy();
-            c.bpz = this.bpz == null ? null : this.bpz.fxy();
-            c.bqa = this.bqa == null ? null : this.bqa.fxy();
-            c.bqb = this.bqb == null ? null : this.bqb.fxy();
-            c.bqc = this.bqc == null ? null : this.bqc.fxy();
-            c.bqd = this.bqd == null ? null : this.bqd.fxy();
-            c.bqe = this.bqe == null ? null : this.bqe.fxy();
-            c.bqf = this.bqf == null ? null : this.bqf.fxy();
-            c.bqg = this.bqg == null ? null : this.bqg.fxy();
-            c.bqh = this.bqh == null ? null : this.bqh.fxy();
-            c.bqi = this.bqi == null ? null : this.bqi.fxy();
-            c.bqj = this.bqj == null ? null : this.bqj.fxy();
-            c.bqk = this.bqk == null ? null : this.bqk.fxy();
+            c.bps = this.bps == null ? null : this.bps.CloneTyped();
+            c.bpt = this.bpt == null ? null : this.bpt.CloneTyped();
+            c.bpu = this.bpu == null ? null : this.bpu.CloneTyped();
+            c.bpv = this.bpv == null ? null : this.bpv.CloneTyped();
+            c.bpw = this.bpw == null ? null : this.bpw.CloneTyped();
+            c.bpx = this.bpx == null ? null : this.bpx.CloneTyped();
+            c.bpy = this.bpy == null ? null : this.bpy.CloneTyped();
+            c.bpz = this.bpz == null ? null : this.bpz.CloneTyped();
+            c.bqa = this.bqa == null ? null : this.bqa.CloneTyped();
+            c.bqb = this.bqb == null ? null : this.bqb.CloneTyped();
+            c.bqc = this.bqc == null ? null : this.bqc.CloneTyped();
+            c.bqd = this.bqd == null ? null : this.bqd.CloneTyped();
+            c.bqe = this.bqe == null ? null : this.bqe.CloneTyped();
+            c.bqf = this.bqf == null ? null : this.bqf.CloneTyped();
+            c.bqg = this.bqg == null ? null : this.bqg.CloneTyped();
+            c.bqh = this.bqh == null ? null : this.bqh.CloneTyped();
+            c.bqi = this.bqi == null ? null : this.bqi.CloneTyped();
+            c.bqj = this.bqj == null ? null : this.bqj.CloneTyped();
+            c.bqk = this.bqk == null ? null : this.bqk.CloneTyped();
             c.bql = this.bql == null ? null : this.bql.CreateCopy();
             c.bqm = this.bqm == null ? null : this.bqm.Clone();
             // Walks the source's choice list with no null check, so this.bqn must be non-null

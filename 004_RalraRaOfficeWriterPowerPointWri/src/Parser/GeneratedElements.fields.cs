@@ -3,7 +3,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AngleOffsetTransform
 	{
-		internal AngleOffsetTransform fut() { return (AngleOffsetTransform)CloneElement(); }
+		internal AngleOffsetTransform CloneTyped() { return (AngleOffsetTransform)CloneElement(); }
 		internal AngleOffsetTransform Clone() { return (AngleOffsetTransform)CloneElement(); }
 		internal AngleOffsetTransform Copy() { return (AngleOffsetTransform)CloneElement(); }
 	}
@@ -12,7 +12,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AngleTransform
 	{
-		internal AngleTransform fxx() { return (AngleTransform)CloneElement(); }
+		internal AngleTransform CloneTyped() { return (AngleTransform)CloneElement(); }
 		internal AngleTransform Clone() { return (AngleTransform)CloneElement(); }
 		internal AngleTransform Copy() { return (AngleTransform)CloneElement(); }
 	}
@@ -36,7 +36,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorComposite
 	{
-		internal ColorComposite fwi() { return (ColorComposite)CloneElement(); }
+		internal ColorComposite CloneTyped() { return (ColorComposite)CloneElement(); }
 		internal ColorComposite Clone() { return (ColorComposite)CloneElement(); }
 		internal ColorComposite Copy() { return (ColorComposite)CloneElement(); }
 	}
@@ -45,7 +45,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorEffect
 	{
-		internal ColorEffect fxy() { return (ColorEffect)CloneElement(); }
+		internal ColorEffect CloneTyped() { return (ColorEffect)CloneElement(); }
 		internal ColorEffect Clone() { return (ColorEffect)CloneElement(); }
 		internal ColorEffect Copy() { return (ColorEffect)CloneElement(); }
 	}
@@ -54,7 +54,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorFactor
 	{
-		internal ColorFactor fxw() { return (ColorFactor)CloneElement(); }
+		internal ColorFactor CloneTyped() { return (ColorFactor)CloneElement(); }
 		internal ColorFactor Clone() { return (ColorFactor)CloneElement(); }
 		internal ColorFactor Copy() { return (ColorFactor)CloneElement(); }
 	}
@@ -63,7 +63,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorInverse
 	{
-		internal ColorInverse fxv() { return (ColorInverse)CloneElement(); }
+		internal ColorInverse CloneTyped() { return (ColorInverse)CloneElement(); }
 		internal ColorInverse Clone() { return (ColorInverse)CloneElement(); }
 		internal ColorInverse Copy() { return (ColorInverse)CloneElement(); }
 	}
@@ -72,7 +72,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ColorScalar
 	{
-		internal ColorScalar fxu() { return (ColorScalar)CloneElement(); }
+		internal ColorScalar CloneTyped() { return (ColorScalar)CloneElement(); }
 		internal ColorScalar Clone() { return (ColorScalar)CloneElement(); }
 		internal ColorScalar Copy() { return (ColorScalar)CloneElement(); }
 	}
@@ -81,7 +81,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 {
 	partial class CustomerData
 	{
-		internal CustomerData ᜆ() { return (CustomerData)CloneElement(); }
+		internal CustomerData CloneTyped() { return (CustomerData)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
@@ -89,7 +89,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	partial class FillRect
 	{
 		internal FillRect CloneFillRect() { return (FillRect)CloneElement(); }
-		internal FillRect fwe() { return (FillRect)CloneElement(); }
+		internal FillRect CloneTyped() { return (FillRect)CloneElement(); }
 		internal FillRect DeepCopy() { return (FillRect)CloneElement(); }
 		internal FillRect CopyFillRect() { return (FillRect)CloneElement(); }
 	}
@@ -98,7 +98,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 {
 	partial class ModifyVerifier
 	{
-		internal ModifyVerifier fov() { return (ModifyVerifier)CloneElement(); }
+		internal ModifyVerifier CloneTyped() { return (ModifyVerifier)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
@@ -115,7 +115,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	partial class NonVisualDrawingProps
 	{
 		internal NonVisualDrawingProps CloneDrawingProps() { return (NonVisualDrawingProps)CloneElement(); }
-		internal NonVisualDrawingProps fts() { return (NonVisualDrawingProps)CloneElement(); }
+		internal NonVisualDrawingProps CloneTyped() { return (NonVisualDrawingProps)CloneElement(); }
 		internal NonVisualDrawingProps Clone() { return (NonVisualDrawingProps)CloneElement(); }
 		internal NonVisualDrawingProps DeepCopy() { return (NonVisualDrawingProps)CloneElement(); }
 	}
@@ -138,14 +138,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class StyleReferenceElement
 	{
-		internal StyleReferenceElement fyw() { return (StyleReferenceElement)CloneElement(); }
+		internal StyleReferenceElement CloneTyped() { return (StyleReferenceElement)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class TagList
 	{
-		internal TagList foa() { return (TagList)CloneElement(); }
+		internal TagList CloneTyped() { return (TagList)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
@@ -177,7 +177,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	{
 		internal ExtensionList CreateCopy() { return (ExtensionList)CloneElement(); }
 		internal ExtensionList Clone() { return (ExtensionList)CloneElement(); }
-		internal ExtensionList fnr() { return (ExtensionList)CloneElement(); }
+		internal ExtensionList CloneTyped() { return (ExtensionList)CloneElement(); }
 		internal ExtensionList DeepCopy() { return (ExtensionList)CloneElement(); }
 		internal ExtensionList CloneSettings() { return (ExtensionList)CloneElement(); }
 		internal ExtensionList CloneList() { return (ExtensionList)CloneElement(); }
@@ -187,41 +187,41 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AudioCdElement
 	{
-		internal AudioCdElement fva() { return (AudioCdElement)CloneElement(); }
+		internal AudioCdElement CloneTyped() { return (AudioCdElement)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AudioFileElement
 	{
-		internal AudioFileElement fvc() { return (AudioFileElement)CloneElement(); }
+		internal AudioFileElement CloneTyped() { return (AudioFileElement)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class QuickTimeFileElement
 	{
-		internal QuickTimeFileElement fyt() { return (QuickTimeFileElement)CloneElement(); }
+		internal QuickTimeFileElement CloneTyped() { return (QuickTimeFileElement)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class VideoFileElement
 	{
-		internal VideoFileElement fzv() { return (VideoFileElement)CloneElement(); }
+		internal VideoFileElement CloneTyped() { return (VideoFileElement)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class SplitTransition
 	{
-		internal SplitTransition fpl() { return (SplitTransition)CloneElement(); }
+		internal SplitTransition CloneTyped() { return (SplitTransition)CloneElement(); }
 	}
 }
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main
 {
 	partial class WheelTransition
 	{
-		internal WheelTransition fpm() { return (WheelTransition)CloneElement(); }
+		internal WheelTransition CloneTyped() { return (WheelTransition)CloneElement(); }
 	}
 }

@@ -221,11 +221,11 @@ internal partial class BlendFillChoice : ElementBase, ICopyable, IElementWriter
 		BlendFillChoice copy = new BlendFillChoice();
 		copy.blend = blend;
 		copy.blendSet = blendSet;
-		copy.noFill = noFill == null ? null : noFill.fvg();
+		copy.noFill = noFill == null ? null : noFill.CloneTyped();
 		copy.solidFill = solidFill == null ? null : solidFill.CloneChoice();
 		copy.gradFill = gradFill == null ? null : gradFill.CloneProperties();
 		copy.blipFill = blipFill == null ? null : blipFill.Duplicate();
-		copy.pattFill = pattFill == null ? null : pattFill.fvj();
+		copy.pattFill = pattFill == null ? null : pattFill.CloneTyped();
 		copy.grpFill = grpFill == null ? null : grpFill.Create();
 		copy.fillKind = fillKind;
 		return copy;

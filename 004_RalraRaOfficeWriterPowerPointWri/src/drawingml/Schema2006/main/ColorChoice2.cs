@@ -203,7 +203,7 @@ internal partial class ColorChoice2 : ElementBase, IListElement, IElementWriter 
         /// </summary>
         public ColorChoice2 Duplicate() {
             ColorChoice2 src = new ColorChoice2();
-            src.ScrgbChoice = (this.ScrgbChoice != null) ? this.ScrgbChoice.fuc() : null;
+            src.ScrgbChoice = (this.ScrgbChoice != null) ? this.ScrgbChoice.CloneTyped() : null;
             src.SrgbChoice = (this.SrgbChoice != null) ? this.SrgbChoice.DeepCopy() : null;
             src.HslChoice = (this.HslChoice != null) ? this.HslChoice.DeepCopy() : null;
             src.SysChoice = (this.SysChoice != null) ? this.SysChoice.DeepClone() : null;

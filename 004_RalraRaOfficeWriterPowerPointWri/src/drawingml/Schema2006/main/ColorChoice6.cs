@@ -225,7 +225,7 @@
           /// </summary>
           public RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6 DeepCopy() {
               RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6 copy = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6();
-              copy.cgk = ((this.cgk == null) ? null : this.cgk.fuc());
+              copy.cgk = ((this.cgk == null) ? null : this.cgk.CloneTyped());
               copy.cgl = ((this.cgl == null) ? null : this.cgl.DeepCopy());
               copy.cgm = ((this.cgm == null) ? null : this.cgm.DeepCopy());
               copy.cgn = ((this.cgn == null) ? null : this.cgn.DeepClone());

@@ -308,7 +308,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             t2i.isNoArrowheadsChangeSet = this.isNoArrowheadsChangeSet;
             t2i.noChangeShapeTypeCharacteristics = this.noChangeShapeTypeCharacteristics;
             t2i.isNoChangeShapeTypeSet = this.isNoChangeShapeTypeSet;
-            t2i.extensionList = this.extensionList == null ? null : this.extensionList.ftv();
+            t2i.extensionList = this.extensionList == null ? null : this.extensionList.CloneTyped();
             return t2i;
         }
         

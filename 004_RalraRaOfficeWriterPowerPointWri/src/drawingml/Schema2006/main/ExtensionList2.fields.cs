@@ -8,7 +8,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal ExtensionList2 CopyExtensions() { return (ExtensionList2)CloneElement(); }
 		internal ExtensionList2 DeepCopy() { return (ExtensionList2)CloneElement(); }
 		internal ExtensionList2 CloneList() { return (ExtensionList2)CloneElement(); }
-		internal ExtensionList2 ftv() { return (ExtensionList2)CloneElement(); }
+		internal ExtensionList2 CloneTyped() { return (ExtensionList2)CloneElement(); }
 		internal ExtensionList2 Duplicate() { return (ExtensionList2)CloneElement(); }
 	}
 }

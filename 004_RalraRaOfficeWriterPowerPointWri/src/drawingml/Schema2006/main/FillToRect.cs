@@ -112,7 +112,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       var copy = new FillToRect();
       // The nested rectangle is copied through its own copy method instead of shared, and null
       // stays null.
-      copy.fillRect = ((fillRect == null) ? null : fillRect.fwe());
+      copy.fillRect = ((fillRect == null) ? null : fillRect.CloneTyped());
       return copy;
     }
 

@@ -3,7 +3,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class NoFill
 	{
-		internal NoFill fvg() { return (NoFill)CloneElement(); }
+		internal NoFill CloneTyped() { return (NoFill)CloneElement(); }
 		internal NoFill DeepCopy() { return (NoFill)CloneElement(); }
 		internal NoFill CloneNoFill() { return (NoFill)CloneElement(); }
 	}

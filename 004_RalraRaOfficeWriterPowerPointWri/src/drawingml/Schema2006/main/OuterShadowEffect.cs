@@ -410,7 +410,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             copy.cta = this.cta;
             copy.ctb = this.ctb;
             copy.ᜈ = this.ᜈ;
-            copy.ctc = this.ctc == null ? null : this.ctc.fuc();
+            copy.ctc = this.ctc == null ? null : this.ctc.CloneTyped();
             copy.ctd = this.ctd == null ? null : this.ctd.DeepCopy();
             copy.cte = this.cte == null ? null : this.cte.DeepCopy();
             copy.ctf = this.ctf == null ? null : this.ctf.DeepClone();

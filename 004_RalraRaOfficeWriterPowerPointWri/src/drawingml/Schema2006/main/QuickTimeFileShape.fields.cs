@@ -3,6 +3,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class QuickTimeFileShape
 	{
-		internal QuickTimeFileShape fyz() { return (QuickTimeFileShape)CloneElement(); }
+		internal QuickTimeFileShape CloneTyped() { return (QuickTimeFileShape)CloneElement(); }
 	}
 }

@@ -88,7 +88,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			xw.Flush();
 		}
 		
-		public ShapeExtension fyj() {
+		public ShapeExtension CloneTyped() {
 			ShapeExtension dst = new ShapeExtension();
 			dst.dfn =this.dfn;
 			dst.dfo =this.dfo;
@@ -97,7 +97,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		public override ElementBase CloneElement() {
-			return fyj();
+			return CloneTyped();
 		}
 	}
 }

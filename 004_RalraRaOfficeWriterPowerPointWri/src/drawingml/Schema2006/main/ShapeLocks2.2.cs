@@ -302,9 +302,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			retᜀ.dew = this.dew;
 			if(this.dex != null)
 			{
-				// The extension list is copied through its own ftv method rather than shared, so
+				// The extension list is copied through its own CloneTyped method rather than shared, so
 				// later edits to one copy stay out of the other.
-				retᜀ.dex = this.dex.ftv();
+				retᜀ.dex = this.dex.CloneTyped();
 			}
 			else
 			{

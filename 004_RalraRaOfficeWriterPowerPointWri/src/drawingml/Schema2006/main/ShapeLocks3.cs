@@ -208,7 +208,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		public ShapeLocks3 fyi() {
+		public ShapeLocks3 CloneTyped() {
 			ShapeLocks3 dst = new ShapeLocks3();
 			dst.dey =this.dey;
 			dst.dez =this.dez;
@@ -232,12 +232,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			dst.dfk =this.dfk;
 			dst.ᜊ =this.ᜊ;
 			dst.dfl =this.dfl;
-			dst.dfm = (dfm == null) ? null : dfm.ftv();
+			dst.dfm = (dfm == null) ? null : dfm.CloneTyped();
 			return dst;
 		}
 		
 		public override ElementBase CloneElement() {
-			return fyi();
+			return CloneTyped();
 		}
 	}
 }

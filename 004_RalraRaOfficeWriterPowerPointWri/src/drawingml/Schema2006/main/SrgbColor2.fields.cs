@@ -40,7 +40,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal System.Collections.Generic.List<ColorTransformChoice> colorTransforms;
 		internal SrgbColor2 CloneDeep() { return (SrgbColor2)CloneElement(); }
 		internal SrgbColor2 DeepCopy() { return (SrgbColor2)CloneElement(); }
-		internal SrgbColor2 fuc() { return (SrgbColor2)CloneElement(); }
+		internal SrgbColor2 CloneTyped() { return (SrgbColor2)CloneElement(); }
 		IColorChoice IColorChoice.Clone() { return (IColorChoice)CloneElement(); }
 	}
 }

@@ -288,7 +288,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			StyleMatrixReference value = new StyleMatrixReference();
 			// Every color object is copied, including those that kind does not select, so
 			// switching kind on the clone keeps the other stored colors.
-			value.scrgbColor = scrgbColor == null ? (SrgbColor2)null : scrgbColor.fuc();
+			value.scrgbColor = scrgbColor == null ? (SrgbColor2)null : scrgbColor.CloneTyped();
 			value.srgbColor = srgbColor == null ? (SrgbColor)null : srgbColor.DeepCopy();
 			value.hslColor = hslColor == null ? (HslColor)null : hslColor.DeepCopy();
 			value.sysColor = sysColor == null ? (ColorTransformSet)null : sysColor.DeepClone();

@@ -148,9 +148,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             result.wavAudioFile = this.wavAudioFile == null ? null : this.wavAudioFile.CloneEmbedReference();
             result.audioFile = this.audioFile == null ? null : this.audioFile.CreateCopy();
             result.videoFile = this.videoFile == null ? null : this.videoFile.CopyHyperlink();
-            result.quickTimeFile = this.quickTimeFile == null ? null : this.quickTimeFile.fyz();
+            result.quickTimeFile = this.quickTimeFile == null ? null : this.quickTimeFile.CloneTyped();
             result.customDataList = this.customDataList == null ? null : this.customDataList.CloneCustomerDataList();
-            result.extensionList = this.extensionList == null ? null : this.extensionList.fnr();
+            result.extensionList = this.extensionList == null ? null : this.extensionList.CloneTyped();
             result.isPhoto = this.isPhoto;
             result.isPhotoSpecified = this.isPhotoSpecified;
             // mediaKind must be copied along with the media fields, otherwise the clone would

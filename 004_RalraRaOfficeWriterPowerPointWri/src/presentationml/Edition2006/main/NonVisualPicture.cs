@@ -108,7 +108,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public NonVisualPicture CreateCopy() {
 			NonVisualPicture copy = new NonVisualPicture();
 			// Children are copied individually, and a null child stays null in the copy.
-			copy.nonVisualProps = ((this.nonVisualProps == null) ? null : this.nonVisualProps.fts());
+			copy.nonVisualProps = ((this.nonVisualProps == null) ? null : this.nonVisualProps.CloneTyped());
 			copy.pictureProps = ((this.pictureProps == null) ? null : this.pictureProps.Clone());
 			copy.applicationProps = ((this.applicationProps == null) ? null : this.applicationProps.Clone());
 			return copy;

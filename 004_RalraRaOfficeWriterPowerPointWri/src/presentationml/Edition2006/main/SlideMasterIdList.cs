@@ -88,7 +88,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// Each entry is copied rather than shared, so edits to the copy do not reach this
 			// list.
 			foreach (SlideReference masterId in masterIds) {
-				copy.masterIds.Add((SlideReference)masterId.ᜆ());
+				copy.masterIds.Add((SlideReference)masterId.CloneTyped());
 			}
 			return copy;
 		}

@@ -3,6 +3,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 {
 	partial class SlideReference
 	{
-		internal SlideReference ᜆ() { return (SlideReference)CloneElement(); }
+		internal SlideReference CloneTyped() { return (SlideReference)CloneElement(); }
 	}
 }

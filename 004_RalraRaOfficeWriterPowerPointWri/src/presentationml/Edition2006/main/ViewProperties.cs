@@ -146,7 +146,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			copy.frameSet = this.frameSet;
 			// The extension list is copied through its own copy method rather than shared; a null
 			// list stays null.
-			copy.extensionList = ((this.extensionList == null) ? null : this.extensionList.fnr());
+			copy.extensionList = ((this.extensionList == null) ? null : this.extensionList.CloneTyped());
 			return copy;
 		}
 		public override ElementBase CloneElement() {

@@ -212,7 +212,7 @@ internal   partial class Background : ElementBase {
 			copy.bwMode = this.bwMode;
 			copy.hasBwMode = this.hasBwMode;
 			copy.backgroundProperties = (this.backgroundProperties == null) ? null : this.backgroundProperties.DeepCopy();
-			copy.styleReference = (this.styleReference == null) ? null : this.styleReference.fyw();
+			copy.styleReference = (this.styleReference == null) ? null : this.styleReference.CloneTyped();
 			// kind is copied separately, because copying both child objects alone would not say
 			// which of them gets written.
 			copy.kind = this.kind;

@@ -204,11 +204,11 @@ internal   partial class CustomerDataList : ElementBase {
 		public CustomerDataList CloneCustomerDataList() {
 			CustomerDataList copy = new CustomerDataList();
 			// A null tags value stays null in the copy rather than becoming an empty element.
-			copy.tags = (tags == null) ? null : tags.foa();
+			copy.tags = (tags == null) ? null : tags.CloneTyped();
 			// This loop needs customData to be non-null and needs the new object's list to exist
 			// before Add is called.
 			foreach (CustomerData item in customData) {
-				copy.customData.Add((CustomerData) item.ᜆ());
+				copy.customData.Add((CustomerData) item.CloneTyped());
 			}
 			return copy;
 		}

@@ -177,7 +177,7 @@ internal   partial class ExtensionList : ElementBase {
 			// The copy relies on customData-like setup: extensions must be non-null here and the
 			// new object's list must already exist.
 			foreach (UriExtension item in extensions) {
-				copy.extensions.Add((UriExtension) item.ᜆ());
+				copy.extensions.Add((UriExtension) item.CloneTyped());
 			}
 			return copy;
 		}

@@ -134,7 +134,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             copy.za = ((za == null) 
                         ? null : za.CopyTransform());
             copy.zb = ((zb == null) 
-                        ? null : zb.fto());
+                        ? null : zb.CloneTyped());
             copy.zc = ((zc == null) 
                         ? null : zc.Duplicate());
             return copy;

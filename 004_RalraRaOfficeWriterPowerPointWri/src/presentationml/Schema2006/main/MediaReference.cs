@@ -288,19 +288,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                             : this.tu.CloneDeep());
             copy.tv = ((this.tv == null) 
                             ? null
-                            : this.tv.fva());
+                            : this.tv.CloneTyped());
             copy.tw = ((this.tw == null) 
                             ? null
                             : this.tw.CreateCopy());
             copy.tx = ((this.tx == null) 
                             ? null
-                            : this.tx.fvc());
+                            : this.tx.CloneTyped());
             copy.ty = ((this.ty == null) 
                             ? null
-                            : this.ty.fzv());
+                            : this.ty.CloneTyped());
             copy.tz = ((this.tz == null) 
                             ? null
-                            : this.tz.fyt());
+                            : this.tz.CloneTyped());
             copy.ua = ((this.ua == null) 
                             ? null
                             : this.ua.CloneCustomerDataList());

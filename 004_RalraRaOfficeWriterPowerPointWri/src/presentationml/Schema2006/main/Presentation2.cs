@@ -571,7 +571,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			obj.customerDataList = (this.customerDataList != null ? this.customerDataList.CloneCustomerDataList() : null);
 			obj.kinsoku = (this.kinsoku != null ? this.kinsoku.CloneSettings() : null);
 			obj.defaultTextStyle = (this.defaultTextStyle != null ? this.defaultTextStyle.CloneList() : null);
-			obj.modifyVerifier = (this.modifyVerifier != null ? this.modifyVerifier.fov() : null);
+			obj.modifyVerifier = (this.modifyVerifier != null ? this.modifyVerifier.CloneTyped() : null);
 			obj.extensionList = (this.extensionList != null ? this.extensionList.CloneExtensionList() : null);
 			return obj;
 		}

@@ -645,10 +645,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             copy.push = this.push == null? null: this.push.CopyDirection();
             copy.random = this.random == null? null: this.random.CopyElement();
             copy.randomBar = this.randomBar == null? null: this.randomBar.CreateCopy();
-            copy.split = this.split == null? null: this.split.fpl();
+            copy.split = this.split == null? null: this.split.CloneTyped();
             copy.strips = this.strips == null? null: this.strips.Clone();
             copy.wedge = this.wedge == null? null: this.wedge.CopyElement();
-            copy.wheel = this.wheel == null? null: this.wheel.fpm();
+            copy.wheel = this.wheel == null? null: this.wheel.CloneTyped();
             copy.wipe = this.wipe == null? null: this.wipe.CopyDirection();
             copy.zoom = this.zoom == null? null: this.zoom.CreateCopy();
             copy.soundAction = this.soundAction == null? null: this.soundAction.CloneSounds();

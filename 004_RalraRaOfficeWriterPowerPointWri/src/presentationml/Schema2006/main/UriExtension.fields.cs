@@ -7,6 +7,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		internal bool yx;
 		internal System.Xml.XmlElement yy;
 		internal UriExtension DeepCopy() { return (UriExtension)CloneElement(); }
-		internal UriExtension ᜆ() { return (UriExtension)CloneElement(); }
+		internal UriExtension CloneTyped() { return (UriExtension)CloneElement(); }
 	}
 }
