@@ -198,10 +198,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		public override void WriteChildren(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
-			this.ᜀ(Writer, XmlNamespaceMappings);
+			this.WriteExtensionList(Writer, XmlNamespaceMappings);
 		}
 		
-		public void ᜀ(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
+		public void WriteExtensionList(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
 			Writer.Write("\n");
 			if ((this.dfm != null)) {
 				this.dfm.Write(Writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
