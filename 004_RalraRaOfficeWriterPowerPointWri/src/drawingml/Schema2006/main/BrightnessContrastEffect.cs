@@ -71,69 +71,69 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
         
         public override void WriteElement(
-                    System.IO.TextWriter A_0, 
-                    string A_1, 
-                    WriteContext A_2, 
-                    bool A_3) {
-            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+                    System.IO.TextWriter writer, 
+                    string name, 
+                    WriteContext context, 
+                    bool declareNamespaces) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
         void IElementWriter.WriteElement(
-                    System.IO.TextWriter A_0, 
-                    string A_1, 
-                    WriteContext A_2, 
-                    bool A_3) {
-            this.WriteElement(A_0, A_1, A_2, A_3);
+                    System.IO.TextWriter writer, 
+                    string name, 
+                    WriteContext context, 
+                    bool declareNamespaces) {
+            this.WriteElement(writer, name, context, declareNamespaces);
         }
         
         public override void WriteElement(
-                    System.IO.TextWriter A_0, 
-                    string A_1, 
-                    WriteContext A_2) {
-            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+                    System.IO.TextWriter writer, 
+                    string name, 
+                    WriteContext context) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         void IElementWriter.WriteElement(
-                    System.IO.TextWriter A_0, 
-                    string A_1, 
-                    WriteContext A_2) {
-            this.WriteElement(A_0, A_1, A_2);
+                    System.IO.TextWriter writer, 
+                    string name, 
+                    WriteContext context) {
+            this.WriteElement(writer, name, context);
         }
         
         public override void WriteAttributes(
-                    System.IO.TextWriter A_0) {
+                    System.IO.TextWriter writer) {
             // Written when the text differs from "0%" or was read from markup. An explicit
             // bright="0%" is therefore written back, while an unset default is omitted. The
             // comparison is on exact text, so "0.0%" is still written.
             if (((bright != System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture)) || brightSpecified)) {
-                A_0.Write(" bright=\"");
-                WriteValue(A_0, bright);
-                A_0.Write("\"");
+                writer.Write(" bright=\"");
+                WriteValue(writer, bright);
+                writer.Write("\"");
             }
             if (((contrast != System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture)) || contrastSpecified)) {
-                A_0.Write(" contrast=\"");
-                WriteValue(A_0, contrast);
-                A_0.Write("\"");
+                writer.Write(" contrast=\"");
+                WriteValue(writer, contrast);
+                writer.Write("\"");
             }
         }
         
         void IElementWriter.WriteAttributes(
-                    System.IO.TextWriter A_0) {
-            this.WriteAttributes(A_0);
+                    System.IO.TextWriter writer) {
+            this.WriteAttributes(writer);
         }
         
         /// <summary>
         /// No child content is written; the element carries only its attributes.
         /// </summary>
         public override void WriteChildren(
-                    System.IO.TextWriter A_0, 
-                    WriteContext A_1) {
+                    System.IO.TextWriter writer, 
+                    WriteContext context) {
         }
         
         void IElementWriter.WriteChildren(
-                    System.IO.TextWriter A_0, 
-                    WriteContext A_1) {
-            this.WriteChildren(A_0, A_1);
+                    System.IO.TextWriter writer, 
+                    WriteContext context) {
+            this.WriteChildren(writer, context);
         }
         
         /// <summary>

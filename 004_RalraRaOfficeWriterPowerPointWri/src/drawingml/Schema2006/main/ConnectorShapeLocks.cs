@@ -175,109 +175,109 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
         
-        public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
-        public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
-        public override void WriteAttributes(TextWriter A_0)
+        public override void WriteAttributes(TextWriter writer)
         {
             // An attribute is written when its value differs from "false" or when the source had
             // it, so a parsed noGrp="0" comes out again as written and an unread default is left
             // out.
             if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noGroupingCharacteristics, OnOffConverter.Parse("false"))) || this.isNoGroupingSet)
             {
-                A_0.Write(" noGrp=\"");
+                writer.Write(" noGrp=\"");
                 // The value goes through the shared value writer, so its text form is whatever
                 // that writer gives for the converted value, not the source string.
-                ElementBase.WriteValue(A_0, (object)this.noGroupingCharacteristics);
-                A_0.Write("\"");
+                ElementBase.WriteValue(writer, (object)this.noGroupingCharacteristics);
+                writer.Write("\"");
             }
             
             if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.selectCharacteristics, OnOffConverter.Parse("false"))) || this.isNoSelectionSet)
             {
-                A_0.Write(" noSelect=\"");
-                ElementBase.WriteValue(A_0, (object)this.selectCharacteristics);
-                A_0.Write("\"");
+                writer.Write(" noSelect=\"");
+                ElementBase.WriteValue(writer, (object)this.selectCharacteristics);
+                writer.Write("\"");
             }
             
             if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.rotationCharacteristics, OnOffConverter.Parse("false"))) || this.isNoRotationSet)
             {
-                A_0.Write(" noRot=\"");
-                ElementBase.WriteValue(A_0, (object)this.rotationCharacteristics);
-                A_0.Write("\"");
+                writer.Write(" noRot=\"");
+                ElementBase.WriteValue(writer, (object)this.rotationCharacteristics);
+                writer.Write("\"");
             }
             
             if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noChangeAspectCharacteristics, OnOffConverter.Parse("false"))) || this.isNoAspectChangeSet)
             {
-                A_0.Write(" noChangeAspect=\"");
-                ElementBase.WriteValue(A_0, (object)this.noChangeAspectCharacteristics);
-                A_0.Write("\"");
+                writer.Write(" noChangeAspect=\"");
+                ElementBase.WriteValue(writer, (object)this.noChangeAspectCharacteristics);
+                writer.Write("\"");
             }
             
             if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noMoveCharacteristics, OnOffConverter.Parse("false"))) || this.isNoMoveSet)
             {
-                A_0.Write(" noMove=\"");
-                ElementBase.WriteValue(A_0, (object)this.noMoveCharacteristics);
-                A_0.Write("\"");
+                writer.Write(" noMove=\"");
+                ElementBase.WriteValue(writer, (object)this.noMoveCharacteristics);
+                writer.Write("\"");
             }
             
             if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noResizeCharacteristics, OnOffConverter.Parse("false"))) || this.isNoResizeSet)
             {
-                A_0.Write(" noResize=\"");
-                ElementBase.WriteValue(A_0, (object)this.noResizeCharacteristics);
-                A_0.Write("\"");
+                writer.Write(" noResize=\"");
+                ElementBase.WriteValue(writer, (object)this.noResizeCharacteristics);
+                writer.Write("\"");
             }
             
             if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.editPointCharacteristics, OnOffConverter.Parse("false"))) || this.isEditPointsSet)
             {
-                A_0.Write(" noEditPoints=\"");
-                ElementBase.WriteValue(A_0, (object)this.editPointCharacteristics);
-                A_0.Write("\"");
+                writer.Write(" noEditPoints=\"");
+                ElementBase.WriteValue(writer, (object)this.editPointCharacteristics);
+                writer.Write("\"");
             }
             
             if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.adjustHandlesCharacteristics, OnOffConverter.Parse("false"))) || this.isAdjustHandlesSet)
             {
-                A_0.Write(" noAdjustHandles=\"");
-                ElementBase.WriteValue(A_0, (object)this.adjustHandlesCharacteristics);
-                A_0.Write("\"");
+                writer.Write(" noAdjustHandles=\"");
+                ElementBase.WriteValue(writer, (object)this.adjustHandlesCharacteristics);
+                writer.Write("\"");
             }
             
             if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noChangeArrowheadsCharacteristics, OnOffConverter.Parse("false"))) || this.isNoArrowheadsChangeSet)
             {
-                A_0.Write(" noChangeArrowheads=\"");
-                ElementBase.WriteValue(A_0, (object)this.noChangeArrowheadsCharacteristics);
-                A_0.Write("\"");
+                writer.Write(" noChangeArrowheads=\"");
+                ElementBase.WriteValue(writer, (object)this.noChangeArrowheadsCharacteristics);
+                writer.Write("\"");
             }
             
             if (OnOffConverter.IsTrue(OnOffConverter.NotEqual(this.noChangeShapeTypeCharacteristics, OnOffConverter.Parse("false"))) || this.isNoChangeShapeTypeSet)
             {
-                A_0.Write(" noChangeShapeType=\"");
-                ElementBase.WriteValue(A_0, (object)this.noChangeShapeTypeCharacteristics);
-                A_0.Write("\"");
+                writer.Write(" noChangeShapeType=\"");
+                ElementBase.WriteValue(writer, (object)this.noChangeShapeTypeCharacteristics);
+                writer.Write("\"");
             }
         }
         
-        public override void WriteChildren(TextWriter A_0, WriteContext A_1)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
-            this.WriteExtensionList(A_0, A_1);
+            this.WriteExtensionList(writer, context);
         }
         
         /// <summary>
         /// The line break comes before the null check, so it is written even when there is no
         /// extension list.
         /// </summary>
-        public void WriteExtensionList(TextWriter A_0, WriteContext A_1)
+        public void WriteExtensionList(TextWriter writer, WriteContext context)
         {
-            A_0.Write("\n");
+            writer.Write("\n");
             if (this.extensionList != null)
             {
-                this.extensionList.Write(A_0, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+                this.extensionList.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         

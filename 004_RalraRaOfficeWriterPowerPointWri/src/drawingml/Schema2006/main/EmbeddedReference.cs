@@ -20,11 +20,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// r:embed is looked up in the relationships namespace. A plain "embed" attribute without
 		/// that namespace is not picked up.
 		/// </summary>
-		public EmbeddedReference(System.Xml.XmlReader  A_0) : base (A_0)
+		public EmbeddedReference(System.Xml.XmlReader  reader) : base (reader)
 		{
 			String XmlAttribute;
 
-			XmlAttribute = A_0.GetAttribute( "embed", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+			XmlAttribute = reader.GetAttribute( "embed", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
 			if (null != XmlAttribute)
 			{
 				if (XmlAttribute.Length > 0)
@@ -34,7 +34,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 			}
 
-			XmlAttribute = A_0.GetAttribute( "name", "");
+			XmlAttribute = reader.GetAttribute( "name", "");
 			if (null != XmlAttribute)
 			{
 				if (XmlAttribute.Length > 0)
@@ -47,19 +47,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// Skip already advances past a handled child, so Read is called only when the previous
 			// node was not handled. This keeps the next sibling from being lost.
 			bool handled = false;
-			while(!A_0.EOF)
+			while(!reader.EOF)
 			{
 				if(!handled)
 				{
-					A_0.Read();
+					reader.Read();
 				}
 				handled = false;
-				if(A_0.NodeType == System.Xml.XmlNodeType.Element)
+				if(reader.NodeType == System.Xml.XmlNodeType.Element)
 				{
-					handled = ProcessElement(A_0);
+					handled = ProcessElement(reader);
 					if(handled)
 					{
-						A_0.Skip();
+						reader.Skip();
 					}
 				}
 			}
@@ -91,56 +91,56 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 
-		public override void WriteElement(TextWriter A_0, String A_1, WriteContext A_2, bool A_3)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
-		void IElementWriter.WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3)
+		void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			((ElementBase)this).WriteElement(A_0, A_1, A_2, A_3);
+			((ElementBase)this).WriteElement(writer, name, context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter A_0, String A_1, WriteContext A_2)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
-		void IElementWriter.WriteElement(TextWriter A_0, String A_1, WriteContext A_2)
+		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			((ElementBase)this).WriteElement(A_0, A_1, A_2);
+			((ElementBase)this).WriteElement(writer, name, context);
 		}
 
-		public override void WriteAttributes(TextWriter  A_0)
+		public override void WriteAttributes(TextWriter  writer)
 		{
 
 			// r:embed is always written, even when it was never read. The "r" prefix must be
 			// declared on an enclosing element for the output to be well-formed.
-			A_0.Write(" r:embed=\"");
-					WriteValue(A_0, _embed);
-				A_0.Write("\"");
+			writer.Write(" r:embed=\"");
+					WriteValue(writer, _embed);
+				writer.Write("\"");
 			if ( this._name != System.Convert.ToString("", System.Globalization.CultureInfo.InvariantCulture) || this._nameSpecified )
 			{
-				A_0.Write(" name=\"");
-				WriteValue(A_0, _name);
-					A_0.Write("\"");
+				writer.Write(" name=\"");
+				WriteValue(writer, _name);
+					writer.Write("\"");
 			}
 		}
 
-		void IElementWriter.WriteAttributes(TextWriter A_0)
+		void IElementWriter.WriteAttributes(TextWriter writer)
 		{
-			((ElementBase)this).WriteAttributes(A_0);
+			((ElementBase)this).WriteAttributes(writer);
 		}
 
 	#endregion Write Methods
 
-		public override void WriteChildren(TextWriter A_0, WriteContext A_1)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 		}
 
-		void IElementWriter.WriteChildren(TextWriter A_0, WriteContext A_1)
+		void IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
 		{
-			((ElementBase)this).WriteChildren(A_0, A_1);
+			((ElementBase)this).WriteChildren(writer, context);
 		}
 
 	#region Clone Methods

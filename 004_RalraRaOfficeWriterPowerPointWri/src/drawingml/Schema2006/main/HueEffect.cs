@@ -69,66 +69,66 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
         
         public override void WriteElement(
-                    System.IO.TextWriter A_0, 
-                    string A_1, 
-                    WriteContext A_2, 
-                    bool A_3) {
-            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+                    System.IO.TextWriter writer, 
+                    string name, 
+                    WriteContext context, 
+                    bool declareNamespaces) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
         void IElementWriter.WriteElement(
-                    System.IO.TextWriter A_0, 
-                    string A_1, 
-                    WriteContext A_2, 
-                    bool A_3) {
-            this.WriteElement(A_0, A_1, A_2, A_3);
+                    System.IO.TextWriter writer, 
+                    string name, 
+                    WriteContext context, 
+                    bool declareNamespaces) {
+            this.WriteElement(writer, name, context, declareNamespaces);
         }
         
         public override void WriteElement(
-                    System.IO.TextWriter A_0, 
-                    string A_1, 
-                    WriteContext A_2) {
-            this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+                    System.IO.TextWriter writer, 
+                    string name, 
+                    WriteContext context) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         void IElementWriter.WriteElement(
-                    System.IO.TextWriter A_0, 
-                    string A_1, 
-                    WriteContext A_2) {
-            this.WriteElement(A_0, A_1, A_2);
+                    System.IO.TextWriter writer, 
+                    string name, 
+                    WriteContext context) {
+            this.WriteElement(writer, name, context);
         }
         
         public override void WriteAttributes(
-                    System.IO.TextWriter A_0) {
+                    System.IO.TextWriter writer) {
             // hue is omitted only when it equals 0 and was not given in markup. A hue="0" read
             // from markup is written back as 0.
             if (((hue != System.Convert.ToInt32("0", System.Globalization.CultureInfo.InvariantCulture)) || hueSpecified)) {
-                A_0.Write(" hue=\"");
-                WriteValue(A_0, hue);
-                A_0.Write("\"");
+                writer.Write(" hue=\"");
+                WriteValue(writer, hue);
+                writer.Write("\"");
             }
             // The comparison is on exact text: an unset "0%" is omitted, but "0.0%" is written.
             if (((amount != System.Convert.ToString("0%", System.Globalization.CultureInfo.InvariantCulture)) || amountSpecified)) {
-                A_0.Write(" amt=\"");
-                WriteValue(A_0, amount);
-                A_0.Write("\"");
+                writer.Write(" amt=\"");
+                WriteValue(writer, amount);
+                writer.Write("\"");
             }
         }
         
         void IElementWriter.WriteAttributes(
-                    System.IO.TextWriter A_0) {
-            this.WriteAttributes(A_0);
+                    System.IO.TextWriter writer) {
+            this.WriteAttributes(writer);
         }
         
         public override void WriteChildren(
-                    System.IO.TextWriter A_0, 
-                    WriteContext A_1) {
+                    System.IO.TextWriter writer, 
+                    WriteContext context) {
         }
         
         void IElementWriter.WriteChildren(
-                    System.IO.TextWriter A_0, 
-                    WriteContext A_1) {
-            this.WriteChildren(A_0, A_1);
+                    System.IO.TextWriter writer, 
+                    WriteContext context) {
+            this.WriteChildren(writer, context);
         }
         
         /// <summary>

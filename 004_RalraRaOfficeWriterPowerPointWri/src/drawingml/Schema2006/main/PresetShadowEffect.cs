@@ -12,15 +12,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 		// XML deserialization constructor - assumes reader is positioned at this element.
-		public PresetShadowEffect(XmlReader A_0) : base (A_0)
+		public PresetShadowEffect(XmlReader xmlReader) : base (xmlReader)
 		{
-			string value = A_0.GetAttribute("prst","");
+			string value = xmlReader.GetAttribute("prst","");
 			if (value != null && value.Length > 0) {
 				preset = PresetConverter.Parse(value);
 				presetSpecified = true;
 			}
 
-			value = A_0.GetAttribute("dist","");
+			value = xmlReader.GetAttribute("dist","");
 			if (value != null && value.Length > 0) {
 				// Convert throws on text that does not parse as an Int64, and it throws on
 				// overflow. The invariant culture keeps number parsing independent of the
@@ -29,7 +29,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				distanceSpecified = true;
 			}
 
-			value = A_0.GetAttribute("dir","");
+			value = xmlReader.GetAttribute("dir","");
 			if (value != null && value.Length > 0) {
 				direction = Convert.ToInt32(value, CultureInfo.InvariantCulture);
 				directionSpecified = true;
@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 			// Walks the element's content until the reader reaches EOF. Only the last color child
 			// read decides colorKind; earlier children stay in their fields but are never written.
-			XmlReader reader = A_0;
+			XmlReader reader = xmlReader;
 			bool skipped = false;
 			while (!reader.EOF) {
 				// ReadSubtree leaves the reader on the child's end tag, so the next Read is
@@ -114,48 +114,48 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void ClearState() {
         }
 
-		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
-			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2) {
-			WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+		public override void WriteElement(TextWriter writer, string name, WriteContext context) {
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
         #region IElementWriter
-        void IElementWriter.WriteElement(TextWriter A_0, string A_1, WriteContext A_2)
+        void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context)
         {
-            WriteElement(A_0, A_1, A_2);
+            WriteElement(writer, name, context);
         }
         #endregion
 
 
-		public override void WriteAttributes(TextWriter A_0) {
+		public override void WriteAttributes(TextWriter writer) {
 			// prst is written every time, even when it was never read or set. dist and dir are
 			// written only when they are nonzero or were explicitly specified.
-			A_0.Write(" prst=\"");
-			ElementBase.WriteValue(A_0, preset);
-			A_0.Write("\"");
+			writer.Write(" prst=\"");
+			ElementBase.WriteValue(writer, preset);
+			writer.Write("\"");
 
 			// If dist="0" was present in the input, the Specified flag makes it round-trip instead
 			// of being dropped.
 			if (distance != 0 || distanceSpecified) {
-				A_0.Write(" dist=\"");
-				ElementBase.WriteValue(A_0, distance);
-				A_0.Write("\"");
+				writer.Write(" dist=\"");
+				ElementBase.WriteValue(writer, distance);
+				writer.Write("\"");
 			}
 
 			if (direction != 0 || directionSpecified) {
-				A_0.Write(" dir=\"");
-				ElementBase.WriteValue(A_0, direction);
-				A_0.Write("\"");
+				writer.Write(" dir=\"");
+				ElementBase.WriteValue(writer, direction);
+				writer.Write("\"");
 			}
 		}
 
         #region IElementWriter
-        void IElementWriter.WriteAttributes(TextWriter A_0)
+        void IElementWriter.WriteAttributes(TextWriter writer)
         {
-            WriteAttributes(A_0);
+            WriteAttributes(writer);
         }
         #endregion
 
@@ -164,19 +164,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Each writer checks colorKind, so at most one child is written. The call order only fixes
 		/// the order in which the kinds are tested.
 		/// </summary>
-		public override void WriteChildren(TextWriter A_0, WriteContext A_1) {
-			WriteScrgb(A_0, A_1);
-			WriteSrgb(A_0, A_1);
-			WriteHsl(A_0, A_1);
-			WriteSys(A_0, A_1);
-			WriteScheme(A_0, A_1);
-			WritePrst(A_0, A_1);
+		public override void WriteChildren(TextWriter writer, WriteContext context) {
+			WriteScrgb(writer, context);
+			WriteSrgb(writer, context);
+			WriteHsl(writer, context);
+			WriteSys(writer, context);
+			WriteScheme(writer, context);
+			WritePrst(writer, context);
 		}
 
         #region IElementWriter
-        void IElementWriter.WriteChildren(TextWriter A_0, WriteContext A_1)
+        void IElementWriter.WriteChildren(TextWriter writer, WriteContext context)
         {
-            WriteChildren(A_0, A_1);
+            WriteChildren(writer, context);
         }
         #endregion
 
@@ -185,63 +185,63 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// When the kind matches but the field is null, only the newline is written and no element
 		/// follows.
 		/// </summary>
-		public void WriteScrgb(TextWriter A_0, WriteContext A_1) {
+		public void WriteScrgb(TextWriter writer, WriteContext context) {
 			if (colorKind != ColorKind.Scrgb) {
 				return;
 			}
-			A_0.Write("\n");
+			writer.Write("\n");
 			if (scrgbColor != null) {
-				scrgbColor.Write(A_0, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				scrgbColor.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
-		public void WriteSrgb(TextWriter A_0, WriteContext A_1) {
+		public void WriteSrgb(TextWriter writer, WriteContext context) {
 			if (colorKind != ColorKind.Srgb) {
 				return;
 			}
-			A_0.Write("\n");
+			writer.Write("\n");
 			if (srgbColor != null) {
-				srgbColor.Write(A_0, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				srgbColor.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
-		public void WriteHsl(TextWriter A_0, WriteContext A_1) {
+		public void WriteHsl(TextWriter writer, WriteContext context) {
 			if (colorKind != ColorKind.Hsl) {
 				return;
 			}
-			A_0.Write("\n");
+			writer.Write("\n");
 			if (hslColor != null) {
-				hslColor.Write(A_0, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				hslColor.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
-		public void WriteSys(TextWriter A_0, WriteContext A_1) {
+		public void WriteSys(TextWriter writer, WriteContext context) {
 			if (colorKind != ColorKind.Sys) {
 				return;
 			}
-			A_0.Write("\n");
+			writer.Write("\n");
 			if (sysColor != null) {
-				sysColor.Write(A_0, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				sysColor.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
-		public void WriteScheme(TextWriter A_0, WriteContext A_1) {
+		public void WriteScheme(TextWriter writer, WriteContext context) {
 			if (colorKind != ColorKind.Scheme) {
 				return;
 			}
-			A_0.Write("\n");
+			writer.Write("\n");
 			if (schemeColor != null) {
-				schemeColor.Write(A_0, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				schemeColor.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 
-		public void WritePrst(TextWriter A_0, WriteContext A_1) {
+		public void WritePrst(TextWriter writer, WriteContext context) {
 			if (colorKind != ColorKind.Prst) {
 				return;
 			}
-			A_0.Write("\n");
+			writer.Write("\n");
 			if (presetColor != null) {
-				presetColor.Write(A_0, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				presetColor.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 

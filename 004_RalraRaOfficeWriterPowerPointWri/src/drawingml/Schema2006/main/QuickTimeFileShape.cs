@@ -10,9 +10,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		public QuickTimeFileShape(System.Xml.XmlReader A_0) : base(A_0)
+		public QuickTimeFileShape(System.Xml.XmlReader xmlReader) : base(xmlReader)
 		{
-			var linkValue = A_0.GetAttribute("link", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+			var linkValue = xmlReader.GetAttribute("link", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
 			if (null != linkValue)
 			{
 				// An empty link counts as absent, so HasLink stays false.
@@ -23,7 +23,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 			}
 			
-			System.Xml.XmlReader reader = A_0;
+			System.Xml.XmlReader reader = xmlReader;
 			bool skipped = false;
 			// The skipped flag matters because Skip already leaves the reader on the next node, so
 			// reading again would pass over a sibling element.
@@ -74,28 +74,28 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 
-		void IElementWriter.WriteElement(System.IO.TextWriter A_0, string A_1, WriteContext A_2, bool A_3)
+		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElement(A_0, A_1, A_2, A_3);
+			WriteElement(writer, name, context, declareNamespaces);
 		}
 		
 
-		void IElementWriter.WriteElement(System.IO.TextWriter A_0,
-		string A_1, WriteContext A_2)
+		void IElementWriter.WriteElement(System.IO.TextWriter writer,
+		string name, WriteContext context)
 		{
-			WriteElement(A_0, A_1, A_2);
+			WriteElement(writer, name, context);
 		}
 		
 
-		void IElementWriter.WriteAttributes(System.IO.TextWriter A_0)
+		void IElementWriter.WriteAttributes(System.IO.TextWriter writer)
 		{
-			WriteAttributes(A_0);
+			WriteAttributes(writer);
 		}
 		
 
-		void IElementWriter.WriteChildren(System.IO.TextWriter A_0, WriteContext A_1)
+		void IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
-			WriteChildren(A_0, A_1);
+			WriteChildren(writer, context);
 		}
 		
 		#endregion
@@ -110,40 +110,40 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public ExtensionList2 Extensions = null;
 
 		public override void WriteElement(
-		System.IO.TextWriter A_0, String A_1, WriteContext A_2, bool A_3)
+		System.IO.TextWriter writer, String name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(A_0, A_1,
-			"http://schemas.openxmlformats.org/drawingml/2006/main", A_2, A_3);
+			WriteElementCore(writer, name,
+			"http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 		
 		public override void WriteElement(
-		System.IO.TextWriter A_0, String A_1, WriteContext A_2)
+		System.IO.TextWriter writer, String name, WriteContext context)
 		{
-			WriteElementCore(A_0, A_1,
-			"http://schemas.openxmlformats.org/drawingml/2006/main", A_2);
+			WriteElementCore(writer, name,
+			"http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
-		public override void WriteAttributes(System.IO.TextWriter A_0)
+		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
-			A_0.Write(" r:link=\"");
-			ElementBase.WriteValue(A_0, Link);
-			A_0.Write("\"");
+			writer.Write(" r:link=\"");
+			ElementBase.WriteValue(writer, Link);
+			writer.Write("\"");
 		}
 		
-		public override void WriteChildren(System.IO.TextWriter A_0, WriteContext A_1)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
-			WriteExtensionList(A_0, A_1);
+			WriteExtensionList(writer, context);
 		}
 		
 		public void WriteExtensionList(
-		System.IO.TextWriter A_0, WriteContext A_1)
+		System.IO.TextWriter writer, WriteContext context)
 		{
 			// The newline is written even when there is no extension list.
-			A_0.Write("\n");
+			writer.Write("\n");
 			if (Extensions != null)
 			{
-				Extensions.Write(A_0, "extLst",
-				"http://schemas.openxmlformats.org/drawingml/2006/main", A_1);
+				Extensions.Write(writer, "extLst",
+				"http://schemas.openxmlformats.org/drawingml/2006/main", context);
 			}
 		}
 		

@@ -10,8 +10,8 @@ internal	partial class GroupShape:ElementBase{
 		
 		public GroupShape():base(){
 		}
-		public GroupShape(System.Xml.XmlReader A_0):base(A_0){
-			XmlReader rdr = A_0;
+		public GroupShape(System.Xml.XmlReader reader):base(reader){
+			XmlReader rdr = reader;
 			bool flag = false;
 			while (!rdr.EOF){
 				// Read runs at the top of each pass unless Skip already advanced the reader.
@@ -155,43 +155,43 @@ internal	partial class GroupShape:ElementBase{
 			}
 		}
 		//body end
-		public override void  WriteElement(System.IO.TextWriter A_0,System.String A_1,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_2,System.Boolean A_3){
-			base.WriteElementCore(A_0,A_1,"http://schemas.openxmlformats.org/presentationml/2006/main",A_2,A_3);
+		public override void  WriteElement(System.IO.TextWriter writer,System.String name,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context,System.Boolean declareNamespaces){
+			base.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,declareNamespaces);
 		}
-		public override void  WriteElement(System.IO.TextWriter A_0,System.String A_1,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_2){
-			base.WriteElementCore(A_0,A_1,"http://schemas.openxmlformats.org/presentationml/2006/main",A_2);
+		public override void  WriteElement(System.IO.TextWriter writer,System.String name,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context){
+			base.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context);
 		}
-		public override void  WriteAttributes(System.IO.TextWriter A_0){
+		public override void  WriteAttributes(System.IO.TextWriter writer){
 		}
 		//custom code start: TYPE__BODY
-		public override void  WriteChildren(System.IO.TextWriter A_0,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_1){
+		public override void  WriteChildren(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context){
 		//code before:
-			this.WriteNonVisualProperties(A_0,A_1);
+			this.WriteNonVisualProperties(writer,context);
 			// Written in this order: nvGrpSpPr, grpSpPr, the choice children, then extLst.
-			this.WriteGroupProperties(A_0,A_1);
+			this.WriteGroupProperties(writer,context);
 			// Children from the shared choices list are written in list order, which keeps shapes,
 			// groups, frames, connectors, pictures and content parts interleaved as that list
 			// holds them.
-			this.WriteChoices(A_0,A_1);
+			this.WriteChoices(writer,context);
 
 			//code after:
-			this.WriteExtensionList(A_0,A_1);
+			this.WriteExtensionList(writer,context);
 		}
-		public void WriteNonVisualProperties(System.IO.TextWriter A_0,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_1){
+		public void WriteNonVisualProperties(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context){
 		//code before:
-					A_0.Write("\n");
+					writer.Write("\n");
 					if(this.nonVisualGroupShapeProperties!=null){
-					this.nonVisualGroupShapeProperties.Write(A_0,"nvGrpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+					this.nonVisualGroupShapeProperties.Write(writer,"nvGrpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 					}
 		}
-		public void WriteGroupProperties(System.IO.TextWriter A_0,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_1){
+		public void WriteGroupProperties(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context){
 		//code before:
-					A_0.Write("\n");
+					writer.Write("\n");
 					if(this.groupShapeProperties!=null){
-					this.groupShapeProperties.Write(A_0,"grpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+					this.groupShapeProperties.Write(writer,"grpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 					}
 		}
-		public void WriteChoices(System.IO.TextWriter A_0,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_1){
+		public void WriteChoices(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context){
 		//code before:
 			if (this.choices==null){
 				// With no choices list, nothing is written for the children, not even the
@@ -199,21 +199,21 @@ internal	partial class GroupShape:ElementBase{
 				return;
 			}
 			foreach(RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase child in this.choices){
-			    A_0.Write("\n");
+			    writer.Write("\n");
 					// Null entries still produce a newline but no element.
 					if (child!=null){
 			// The tag comes from the child's runtime type through the ChoiceList0 registrations,
 			// so a child whose type was never registered there has no name to be written under.
-			child.Write(A_0,this.GetElementName("ChoiceList0",child.GetType()),"http://schemas.openxmlformats.org/presentationml/2006/main",A_1);
+			child.Write(writer,this.GetElementName("ChoiceList0",child.GetType()),"http://schemas.openxmlformats.org/presentationml/2006/main",context);
 			}
 			}
 		//code after:
 		}
-		public void WriteExtensionList(System.IO.TextWriter A_0,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext A_1){
+		public void WriteExtensionList(System.IO.TextWriter writer,RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context){
 		//code before:
-					A_0.Write("\n");
+					writer.Write("\n");
 					if(this.extensionList!=null){
-					this.extensionList.Write(A_0,"extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+					this.extensionList.Write(writer,"extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 					}
 		}
 		//custom code end

@@ -17,10 +17,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 		public AnimateBehavior() {}
 
-		public AnimateBehavior(XmlReader A_0) : base(A_0) {
+		public AnimateBehavior(XmlReader xmlReader) : base(xmlReader) {
 			// An absent or empty attribute leaves its has-flag false, so it is not written back
 			// out, rather than being written as zero.
-			string value = A_0.GetAttribute("by", "");
+			string value = xmlReader.GetAttribute("by", "");
 			if (value != null && value.Length > 0) {
 				// Parsed with the invariant culture so digits read the same on any machine; a
 				// non-numeric or out-of-range value throws FormatException or OverflowException
@@ -28,17 +28,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				byValue = Convert.ToInt32(value, (IFormatProvider)CultureInfo.InvariantCulture);
 				hasBy = true;
 			}
-			value = A_0.GetAttribute("from", "");
+			value = xmlReader.GetAttribute("from", "");
 			if (value != null && value.Length > 0) {
 				fromValue = Convert.ToInt32(value, (IFormatProvider)CultureInfo.InvariantCulture);
 				hasFrom = true;
 			}
-			value = A_0.GetAttribute("to", "");
+			value = xmlReader.GetAttribute("to", "");
 			if (value != null && value.Length > 0) {
 				toValue = Convert.ToInt32(value, (IFormatProvider)CultureInfo.InvariantCulture);
 				hasTo = true;
 			}
-			XmlReader reader = A_0;
+			XmlReader reader = xmlReader;
 			bool skipped = false;
 			// The loop only ends at reader EOF, so the reader passed in must cover just this
 			// element (a subtree reader); a reader over the whole document would consume every
@@ -89,46 +89,46 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void ClearState() {
 		}
 
-		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
-			this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/presentationml/2006/main", A_2, A_3);
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2) {
-			this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/presentationml/2006/main", A_2);
+		public override void WriteElement(TextWriter writer, string name, WriteContext context) {
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
 		/// Attributes are written in the fixed order by, from, to, and only those present, so a
 		/// parsed element writes back the same set of attributes.
 		/// </summary>
-		public override void WriteAttributes(TextWriter A_0) {
+		public override void WriteAttributes(TextWriter writer) {
 			if (hasBy) {
-				A_0.Write(" by=\"");
-				ElementBase.WriteValue(A_0, (object)byValue);
-				A_0.Write("\"");
+				writer.Write(" by=\"");
+				ElementBase.WriteValue(writer, (object)byValue);
+				writer.Write("\"");
 			}
 			if (hasFrom) {
-				A_0.Write(" from=\"");
-				ElementBase.WriteValue(A_0, (object)fromValue);
-				A_0.Write("\"");
+				writer.Write(" from=\"");
+				ElementBase.WriteValue(writer, (object)fromValue);
+				writer.Write("\"");
 			}
 			if (hasTo) {
-				A_0.Write(" to=\"");
-				ElementBase.WriteValue(A_0, (object)toValue);
-				A_0.Write("\"");
+				writer.Write(" to=\"");
+				ElementBase.WriteValue(writer, (object)toValue);
+				writer.Write("\"");
 			}
 		}
 
-		public override void WriteChildren(TextWriter A_0, WriteContext A_1) {
-			this.WriteChildElements(A_0, A_1);
+		public override void WriteChildren(TextWriter writer, WriteContext context) {
+			this.WriteChildElements(writer, context);
 		}
 
-		public void WriteChildElements(TextWriter A_0, WriteContext A_1) {
+		public void WriteChildElements(TextWriter writer, WriteContext context) {
 			// The newline is written even when cBhvr is null, so the output always holds a line
 			// break here.
-			A_0.Write("\n");
+			writer.Write("\n");
 			if (commonBehavior != null)
-				commonBehavior.Write(A_0, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				commonBehavior.Write(writer, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -172,14 +172,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 		public AnimateZoomBehavior() {}
 
-		public AnimateZoomBehavior(XmlReader A_0) : base(A_0) {
-			string value = A_0.GetAttribute("zoomContents", "");
+		public AnimateZoomBehavior(XmlReader xmlReader) : base(xmlReader) {
+			string value = xmlReader.GetAttribute("zoomContents", "");
 			if (value != null && value.Length > 0) {
 				// An empty zoomContents attribute is treated as absent, the same as a missing one.
 				zoomContents = BooleanConverter.Parse(value);
 				hasZoomContents = true;
 			}
-			XmlReader reader = A_0;
+			XmlReader reader = xmlReader;
 			bool skipped = false;
 			while (!reader.EOF) {
 				if (!skipped)
@@ -221,19 +221,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void ClearState() {
 		}
 
-		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
-			this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/presentationml/2006/main", A_2, A_3);
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2) {
-			this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/presentationml/2006/main", A_2);
+		public override void WriteElement(TextWriter writer, string name, WriteContext context) {
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
-		public override void WriteAttributes(TextWriter A_0) {
+		public override void WriteAttributes(TextWriter writer) {
 			if (hasZoomContents) {
-				A_0.Write(" zoomContents=\"");
-				ElementBase.WriteValue(A_0, (object)zoomContents);
-				A_0.Write("\"");
+				writer.Write(" zoomContents=\"");
+				ElementBase.WriteValue(writer, (object)zoomContents);
+				writer.Write("\"");
 			}
 		}
 
@@ -241,35 +241,35 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// Children are written as cBhvr, by, from, to; the fixed order keeps the output in a set
 		/// sequence, whatever order they were read in.
 		/// </summary>
-		public override void WriteChildren(TextWriter A_0, WriteContext A_1) {
-			this.WriteBehavior(A_0, A_1);
-			this.WriteBy(A_0, A_1);
-			this.WriteFrom(A_0, A_1);
-			this.WriteTo(A_0, A_1);
+		public override void WriteChildren(TextWriter writer, WriteContext context) {
+			this.WriteBehavior(writer, context);
+			this.WriteBy(writer, context);
+			this.WriteFrom(writer, context);
+			this.WriteTo(writer, context);
 		}
 
-		public void WriteBehavior(TextWriter A_0, WriteContext A_1) {
-			A_0.Write("\n");
+		public void WriteBehavior(TextWriter writer, WriteContext context) {
+			writer.Write("\n");
 			if (commonBehavior != null)
-				commonBehavior.Write(A_0, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				commonBehavior.Write(writer, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
-		public void WriteBy(TextWriter A_0, WriteContext A_1) {
-			A_0.Write("\n");
+		public void WriteBy(TextWriter writer, WriteContext context) {
+			writer.Write("\n");
 			if (byPoint != null)
-				byPoint.Write(A_0, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				byPoint.Write(writer, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
-		public void WriteFrom(TextWriter A_0, WriteContext A_1) {
-			A_0.Write("\n");
+		public void WriteFrom(TextWriter writer, WriteContext context) {
+			writer.Write("\n");
 			if (fromPoint != null)
-				fromPoint.Write(A_0, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				fromPoint.Write(writer, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
-		public void WriteTo(TextWriter A_0, WriteContext A_1) {
-			A_0.Write("\n");
+		public void WriteTo(TextWriter writer, WriteContext context) {
+			writer.Write("\n");
 			if (toPoint != null)
-				toPoint.Write(A_0, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				toPoint.Write(writer, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -306,21 +306,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 		public CommandBehavior() {}
 
-		public CommandBehavior(XmlReader A_0) : base(A_0) {
-			string value = A_0.GetAttribute("type", "");
+		public CommandBehavior(XmlReader xmlReader) : base(xmlReader) {
+			string value = xmlReader.GetAttribute("type", "");
 			if (value != null && value.Length > 0) {
 				// CommandType.Parse converts the type text; what it does with a value it does not
 				// know depends on that method.
 				commandType = CommandType.Parse(value);
 				hasCommandType = true;
 			}
-			value = A_0.GetAttribute("cmd", "");
+			value = xmlReader.GetAttribute("cmd", "");
 			if (value != null && value.Length > 0) {
 				// The cmd text is kept as read, with no trimming or checking.
 				command = Convert.ToString(value, (IFormatProvider)CultureInfo.InvariantCulture);
 				hasCommand = true;
 			}
-			XmlReader reader = A_0;
+			XmlReader reader = xmlReader;
 			bool skipped = false;
 			while (!reader.EOF) {
 				if (!skipped)
@@ -351,37 +351,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void ClearState() {
 		}
 
-		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2, bool A_3) {
-			this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/presentationml/2006/main", A_2, A_3);
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter A_0, string A_1, WriteContext A_2) {
-			this.WriteElementCore(A_0, A_1, "http://schemas.openxmlformats.org/presentationml/2006/main", A_2);
+		public override void WriteElement(TextWriter writer, string name, WriteContext context) {
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
-		public override void WriteAttributes(TextWriter A_0) {
+		public override void WriteAttributes(TextWriter writer) {
 			if (hasCommandType) {
-				A_0.Write(" type=\"");
-				ElementBase.WriteValue(A_0, (object)commandType);
-				A_0.Write("\"");
+				writer.Write(" type=\"");
+				ElementBase.WriteValue(writer, (object)commandType);
+				writer.Write("\"");
 			}
 			if (hasCommand) {
-				A_0.Write(" cmd=\"");
+				writer.Write(" cmd=\"");
 				// WriteValue is given the raw command string, so any escaping for the attribute
 				// must come from WriteValue.
-				ElementBase.WriteValue(A_0, (object)command);
-				A_0.Write("\"");
+				ElementBase.WriteValue(writer, (object)command);
+				writer.Write("\"");
 			}
 		}
 
-		public override void WriteChildren(TextWriter A_0, WriteContext A_1) {
-			this.WriteBehavior(A_0, A_1);
+		public override void WriteChildren(TextWriter writer, WriteContext context) {
+			this.WriteBehavior(writer, context);
 		}
 
-		public void WriteBehavior(TextWriter A_0, WriteContext A_1) {
-			A_0.Write("\n");
+		public void WriteBehavior(TextWriter writer, WriteContext context) {
+			writer.Write("\n");
 			if (commonBehavior != null)
-				commonBehavior.Write(A_0, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", A_1);
+				commonBehavior.Write(writer, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		public CommandBehavior Clone() {
