@@ -45,47 +45,47 @@ internal partial class CustomGeometry : ElementBase
       // Adjust values and formulas share the GuideList type. Only the element name, "avLst" or
       // "gdLst", decides which field the list fills.
       if(r.LocalName == "avLst"){
-      XmlReader input_0003 = r.ReadSubtree();
-      input_0003.Read();
+      XmlReader avLstReader = r.ReadSubtree();
+      avLstReader.Read();
 
-      adjustValues = new GuideList(input_0003);
+      adjustValues = new GuideList(avLstReader);
       // continue leaves bProcessed false, so the next pass calls Read to move the outer reader
       // past the child just handled by the subtree reader.
       continue;
       }
       if(r.LocalName == "gdLst"){
-      XmlReader input_0004 = r.ReadSubtree();
-      input_0004.Read();
+      XmlReader gdLstReader = r.ReadSubtree();
+      gdLstReader.Read();
 
-      guideList = new GuideList(input_0004);
+      guideList = new GuideList(gdLstReader);
       continue;
       }
       if(r.LocalName == "ahLst"){
-      XmlReader input_0005 = r.ReadSubtree();
-      input_0005.Read();
+      XmlReader ahLstReader = r.ReadSubtree();
+      ahLstReader.Read();
 
-      adjustHandles = new AdjustHandleList(input_0005);
+      adjustHandles = new AdjustHandleList(ahLstReader);
       continue;
       }
       if(r.LocalName == "cxnLst"){
-      XmlReader input_0006 = r.ReadSubtree();
-      input_0006.Read();
+      XmlReader cxnLstReader = r.ReadSubtree();
+      cxnLstReader.Read();
 
-      connections = new ConnectionList(input_0006);
+      connections = new ConnectionList(cxnLstReader);
       continue;
       }
       if(r.LocalName == "rect"){
-      XmlReader input_0007 = r.ReadSubtree();
-      input_0007.Read();
+      XmlReader rectReader = r.ReadSubtree();
+      rectReader.Read();
 
-      textRect = new TextRect(input_0007);
+      textRect = new TextRect(rectReader);
       continue;
       }
       if(r.LocalName == "pathLst"){
-      XmlReader input_0008 = r.ReadSubtree();
-      input_0008.Read();
+      XmlReader pathLstReader = r.ReadSubtree();
+      pathLstReader.Read();
 
-      paths = new PathList(input_0008);
+      paths = new PathList(pathLstReader);
       continue;
       }
       }

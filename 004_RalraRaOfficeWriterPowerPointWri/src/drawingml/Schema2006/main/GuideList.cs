@@ -60,11 +60,11 @@ internal partial class GuideList : ElementBase
       }
          // The subtree reader confines ShapeGuide to this one "gd" element. Its first Read
          // positions it on the start tag, as the ShapeGuide constructor expects.
-         XmlReader input_0005 = r.ReadSubtree();
-         input_0005.Read();
+         XmlReader gdReader = r.ReadSubtree();
+         gdReader.Read();
 
       
-      ShapeGuide t = new ShapeGuide(input_0005);
+      ShapeGuide t = new ShapeGuide(gdReader);
       guides.Add(t);
 
       }

@@ -61,39 +61,39 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// Each child is parsed through its own subtree reader, so a child constructor
 					// cannot read past its end tag. The extra Read moves that reader onto the
 					// child's start element.
-					XmlReader A_2 = reader.ReadSubtree();
-					A_2.Read();
-					this.scrgbColor = new SrgbColor2(A_2);
+					XmlReader scrgbClrReader = reader.ReadSubtree();
+					scrgbClrReader.Read();
+					this.scrgbColor = new SrgbColor2(scrgbClrReader);
 					colorKind = ColorKind.Scrgb;
 				}
 				else if (reader.LocalName == "srgbClr") {
-					XmlReader A_6 = reader.ReadSubtree();
-					A_6.Read();
-					this.srgbColor = new SrgbColor(A_6);
+					XmlReader srgbClrReader = reader.ReadSubtree();
+					srgbClrReader.Read();
+					this.srgbColor = new SrgbColor(srgbClrReader);
 					colorKind = ColorKind.Srgb;
 				}
 				else if (reader.LocalName == "hslClr") {
-					XmlReader A_3 = reader.ReadSubtree();
-					A_3.Read();
-					this.hslColor = new HslColor(A_3);
+					XmlReader hslClrReader = reader.ReadSubtree();
+					hslClrReader.Read();
+					this.hslColor = new HslColor(hslClrReader);
 					colorKind = ColorKind.Hsl;
 				}
 				else if (reader.LocalName == "sysClr") {
-					XmlReader A_4 = reader.ReadSubtree();
-					A_4.Read();
-					this.sysColor = new ColorTransformSet(A_4);
+					XmlReader sysClrReader = reader.ReadSubtree();
+					sysClrReader.Read();
+					this.sysColor = new ColorTransformSet(sysClrReader);
 					colorKind = ColorKind.Sys;
 				}
 				else if (reader.LocalName == "schemeClr") {
-					XmlReader A_5 = reader.ReadSubtree();
-					A_5.Read();
-					this.schemeColor = new SchemeColor(A_5);
+					XmlReader schemeClrReader = reader.ReadSubtree();
+					schemeClrReader.Read();
+					this.schemeColor = new SchemeColor(schemeClrReader);
 					colorKind = ColorKind.Scheme;
 				}
 				else if (reader.LocalName == "prstClr") {
-					XmlReader A_7 = reader.ReadSubtree();
-					A_7.Read();
-					this.presetColor = new ColorTransformsElement(A_7);
+					XmlReader prstClrReader = reader.ReadSubtree();
+					prstClrReader.Read();
+					this.presetColor = new ColorTransformsElement(prstClrReader);
 					colorKind = ColorKind.Prst;
 				}
 			}
@@ -251,22 +251,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// stay null.
 		/// </summary>
 		public PresetShadowEffect CloneCore() {
-			PresetShadowEffect A_0;
-			A_0 = new PresetShadowEffect();
-			A_0.preset = preset;
-			A_0.presetSpecified = presetSpecified;
-			A_0.distance = distance;
-			A_0.distanceSpecified = distanceSpecified;
-			A_0.direction = direction;
-			A_0.directionSpecified = directionSpecified;
-			A_0.scrgbColor = scrgbColor == null ? null : scrgbColor.DeepCopy();
-			A_0.srgbColor = srgbColor == null ? null : srgbColor.DeepCopy();
-			A_0.hslColor = hslColor == null ? null : hslColor.DeepCopy();
-			A_0.sysColor = sysColor == null ? null : sysColor.DeepClone();
-			A_0.schemeColor = schemeColor == null ? null : schemeColor.Clone();
-			A_0.presetColor = presetColor == null ? null : presetColor.DeepCopy();
-			A_0.colorKind = colorKind;
-			return A_0;
+			PresetShadowEffect copy;
+			copy = new PresetShadowEffect();
+			copy.preset = preset;
+			copy.presetSpecified = presetSpecified;
+			copy.distance = distance;
+			copy.distanceSpecified = distanceSpecified;
+			copy.direction = direction;
+			copy.directionSpecified = directionSpecified;
+			copy.scrgbColor = scrgbColor == null ? null : scrgbColor.DeepCopy();
+			copy.srgbColor = srgbColor == null ? null : srgbColor.DeepCopy();
+			copy.hslColor = hslColor == null ? null : hslColor.DeepCopy();
+			copy.sysColor = sysColor == null ? null : sysColor.DeepClone();
+			copy.schemeColor = schemeColor == null ? null : schemeColor.Clone();
+			copy.presetColor = presetColor == null ? null : presetColor.DeepCopy();
+			copy.colorKind = colorKind;
+			return copy;
 		}
 
         ICopyable ICopyable.Copy() {

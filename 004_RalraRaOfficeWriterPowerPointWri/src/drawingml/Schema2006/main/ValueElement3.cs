@@ -115,14 +115,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			// Only a set value is copied, so an unset source gives a clone that also writes no val
 			// attribute.
-			ValueElement3 retᜀ = new ValueElement3();
+			ValueElement3 copy = new ValueElement3();
 
 			if (this.dei) 
 			{
-				retᜀ.dei = true;
-				retᜀ.deh = this.deh; 
+				copy.dei = true;
+				copy.deh = this.deh; 
 			}
-			return retᜀ;
+			return copy;
 		}
 	
 		/// <summary>

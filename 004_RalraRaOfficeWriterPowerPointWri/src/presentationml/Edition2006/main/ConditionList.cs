@@ -30,15 +30,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 if (reader1.LocalName == "cond")
                 {
-                    XmlReader cond_1 = reader1.ReadSubtree();
-                    cond_1.Read();
+                    XmlReader condReader = reader1.ReadSubtree();
+                    condReader.Read();
                     // The list is created lazily on the first cond, so a list read with no cond
                     // children stays null unless ClearState has set it.
                     if (conditions == null)
                     {
                         conditions = new List<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition>();
                     }
-                    RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition condition = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition(cond_1);
+                    RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition condition = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition(condReader);
                     // Conditions keep their document order, and duplicates are kept as separate
                     // entries.
                     conditions.Add(condition);

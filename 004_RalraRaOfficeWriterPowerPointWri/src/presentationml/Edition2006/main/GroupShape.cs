@@ -36,15 +36,15 @@ internal	partial class GroupShape:ElementBase{
 			// Each child gets its own subtree reader, so its parser cannot read past this
 			// element's end; the extra Read puts that reader on the child's start tag before it is
 			// handed over.
-			XmlReader _rdr_1_0 = rdr.ReadSubtree();
-			_rdr_1_0.Read();
-			this.nonVisualGroupShapeProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.NonVisualGroupShapeProperties(_rdr_1_0);
+			XmlReader nvGrpSpPrReader = rdr.ReadSubtree();
+			nvGrpSpPrReader.Read();
+			this.nonVisualGroupShapeProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.NonVisualGroupShapeProperties(nvGrpSpPrReader);
 					continue;
 				}
 						if (rdr.LocalName == "grpSpPr"){
-			XmlReader _rdr_2_0 = rdr.ReadSubtree();
-			_rdr_2_0.Read();
-			this.groupShapeProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ShapeProperties2(_rdr_2_0);
+			XmlReader grpSpPrReader = rdr.ReadSubtree();
+			grpSpPrReader.Read();
+			this.groupShapeProperties = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ShapeProperties2(grpSpPrReader);
 					continue;
 				}
 						if (rdr.LocalName == "sp"){
@@ -55,9 +55,9 @@ internal	partial class GroupShape:ElementBase{
 				// children back.
 				this.shapes = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<PresentationShape,RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase>(this.choices);
 			}
-			XmlReader _rdr_3_0 = rdr.ReadSubtree();
-			_rdr_3_0.Read();
-			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PresentationShape shape = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PresentationShape( _rdr_3_0);
+			XmlReader spReader = rdr.ReadSubtree();
+			spReader.Read();
+			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PresentationShape shape = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PresentationShape( spReader);
 			this.shapes.Add(shape);
 					continue;
 				}
@@ -65,9 +65,9 @@ internal	partial class GroupShape:ElementBase{
 			if (this.groupShapes==null){
 				this.groupShapes = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<GroupShape,RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase>(this.choices);
 			}
-			XmlReader _rdr_4_0 = rdr.ReadSubtree();
-			_rdr_4_0.Read();
-			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.GroupShape groupShape = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.GroupShape( _rdr_4_0);
+			XmlReader grpSpReader = rdr.ReadSubtree();
+			grpSpReader.Read();
+			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.GroupShape groupShape = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.GroupShape( grpSpReader);
 			this.groupShapes.Add(groupShape);
 					continue;
 				}
@@ -75,9 +75,9 @@ internal	partial class GroupShape:ElementBase{
 			if (this.graphicFrames==null){
 				this.graphicFrames = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<GraphicFrame,RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase>(this.choices);
 			}
-			XmlReader _rdr_5_0 = rdr.ReadSubtree();
-			_rdr_5_0.Read();
-			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.GraphicFrame graphicFrame = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.GraphicFrame( _rdr_5_0);
+			XmlReader graphicFrameReader = rdr.ReadSubtree();
+			graphicFrameReader.Read();
+			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.GraphicFrame graphicFrame = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.GraphicFrame( graphicFrameReader);
 			this.graphicFrames.Add(graphicFrame);
 					continue;
 				}
@@ -85,9 +85,9 @@ internal	partial class GroupShape:ElementBase{
 			if (this.connectorShapes==null){
 				this.connectorShapes = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<ConnectorShape,RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase>(this.choices);
 			}
-			XmlReader _rdr_6_0 = rdr.ReadSubtree();
-			_rdr_6_0.Read();
-			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ConnectorShape connectorShape = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ConnectorShape( _rdr_6_0);
+			XmlReader cxnSpReader = rdr.ReadSubtree();
+			cxnSpReader.Read();
+			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ConnectorShape connectorShape = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ConnectorShape( cxnSpReader);
 			this.connectorShapes.Add(connectorShape);
 					continue;
 				}
@@ -95,9 +95,9 @@ internal	partial class GroupShape:ElementBase{
 			if (this.pictures==null){
 				this.pictures = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<Picture2,RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase>(this.choices);
 			}
-			XmlReader _rdr_7_0 = rdr.ReadSubtree();
-			_rdr_7_0.Read();
-			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Picture2 picture = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Picture2( _rdr_7_0);
+			XmlReader picReader = rdr.ReadSubtree();
+			picReader.Read();
+			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Picture2 picture = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Picture2( picReader);
 			this.pictures.Add(picture);
 					continue;
 				}
@@ -105,16 +105,16 @@ internal	partial class GroupShape:ElementBase{
 			if (this.contentParts==null){
 				this.contentParts = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<SlideMasterReference,RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase>(this.choices);
 			}
-			XmlReader _rdr_8_0 = rdr.ReadSubtree();
-			_rdr_8_0.Read();
-			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SlideMasterReference contentPart = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SlideMasterReference( _rdr_8_0);
+			XmlReader contentPartReader = rdr.ReadSubtree();
+			contentPartReader.Read();
+			RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SlideMasterReference contentPart = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SlideMasterReference( contentPartReader);
 			this.contentParts.Add(contentPart);
 					continue;
 				}
 						if (rdr.LocalName == "extLst"){
-			XmlReader _rdr_9_0 = rdr.ReadSubtree();
-			_rdr_9_0.Read();
-			this.extensionList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ModifiableExtensionList(_rdr_9_0);
+			XmlReader extLstReader = rdr.ReadSubtree();
+			extLstReader.Read();
+			this.extensionList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ModifiableExtensionList(extLstReader);
 					continue;
 				}
 			}

@@ -64,16 +64,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
                 if (reader1.LocalName == "cTn")
                 {
-                    XmlReader cTn_1 = reader1.ReadSubtree();
-                    cTn_1.Read();
-                    commonTiming = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CommonTimeNode(cTn_1);
+                    XmlReader cTnReader = reader1.ReadSubtree();
+                    cTnReader.Read();
+                    commonTiming = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CommonTimeNode(cTnReader);
                     continue;
                 }
                 else if (reader1.LocalName == "tgtEl")
                 {
-                    XmlReader tgtEl_1 = reader1.ReadSubtree();
-                    tgtEl_1.Read();
-                    target = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget(tgtEl_1);
+                    XmlReader tgtElReader = reader1.ReadSubtree();
+                    tgtElReader.Read();
+                    target = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget(tgtElReader);
                     continue;
                 }
             }

@@ -45,34 +45,34 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     // Each child gets its own subtree reader, so the child constructor can read to
                     // EOF without running past its own end tag; the Read() places it on the
                     // child's start element.
-                    XmlReader sldTgt_1 = reader1.ReadSubtree();
-                    sldTgt_1.Read();
+                    XmlReader sldTgtReader = reader1.ReadSubtree();
+                    sldTgtReader.Read();
                     // A slide target is kept only as a skipped element, not parsed into fields.
-                    slideTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SkippedElement(sldTgt_1);
+                    slideTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SkippedElement(sldTgtReader);
                     targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Slide;
                     continue;
                 }
                 else if (reader1.LocalName == "spTgt")
                 {
-                    XmlReader spTgt_1 = reader1.ReadSubtree();
-                    spTgt_1.Read();
-                    shapeTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ShapeBuild(spTgt_1);
+                    XmlReader spTgtReader = reader1.ReadSubtree();
+                    spTgtReader.Read();
+                    shapeTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ShapeBuild(spTgtReader);
                     targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Shape;
                     continue;
                 }
                 else if (reader1.LocalName == "sndTgt")
                 {
-                    XmlReader sndTgt_1 = reader1.ReadSubtree();
-                    sndTgt_1.Read();
-                    soundTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbedReference(sndTgt_1);
+                    XmlReader sndTgtReader = reader1.ReadSubtree();
+                    sndTgtReader.Read();
+                    soundTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbedReference(sndTgtReader);
                     targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Sound;
                     continue;
                 }
                 else if (reader1.LocalName == "inkTgt")
                 {
-                    XmlReader inkTgt_1 = reader1.ReadSubtree();
-                    inkTgt_1.Read();
-                    inkTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SubShapeElement(inkTgt_1);
+                    XmlReader inkTgtReader = reader1.ReadSubtree();
+                    inkTgtReader.Read();
+                    inkTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SubShapeElement(inkTgtReader);
                     targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Ink;
                     continue;
                 }
