@@ -1,4 +1,4 @@
-// Typed deep copies of the generated element classes (MissingElements.cs, ShortNames.cs), as their callers name them.
+// Typed deep copies of the pass-through element classes, under the names their callers use.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class AngleOffsetTransform

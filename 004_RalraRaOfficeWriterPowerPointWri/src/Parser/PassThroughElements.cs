@@ -1,4 +1,4 @@
-// Element classes and enums the element classes use that the library does not model: kept as read.
+// Pass-through element classes: each keeps its element as read (RawElement) and writes it back unchanged.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	internal partial class AngleOffsetTransform : RalraRa.OfficeWriter.PowerPointWriter.Parser.RawElement

@@ -1,5 +1,5 @@
-// Value types and element classes the element classes name under left-over short names: values keep their
-// schema token, elements are kept as read.
+// Attribute token types and parsers (a value keeps its schema token), and the transition, media and
+// extension-list child elements that are kept as read.
 namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 {
 	internal struct BlendMode
