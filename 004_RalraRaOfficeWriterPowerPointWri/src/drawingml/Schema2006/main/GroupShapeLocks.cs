@@ -24,40 +24,40 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // flag untouched, so the value keeps whatever the base constructor left there.
             string s = reader.GetAttribute("noGrp", "");
             if (s != null && s.Length > 0) {
-                this.cyb = BooleanConverter.Parse(s);
+                this.noGrp = BooleanConverter.Parse(s);
                 // Records that the attribute was present, so it is written back even when its
                 // value equals the default.
-                this.cyc = true;
+                this.noGrpSpecified = true;
             }
             s = reader.GetAttribute("noUngrp", "");
             if (s != null && s.Length > 0) {
-                this.cyd = BooleanConverter.Parse(s);
-                this.cye = true;
+                this.noUngrp = BooleanConverter.Parse(s);
+                this.noUngrpSpecified = true;
             }
             s = reader.GetAttribute("noSelect", "");
             if (s != null && s.Length > 0) {
-                this.cyf = BooleanConverter.Parse(s);
-                this.cyg = true;
+                this.noSelect = BooleanConverter.Parse(s);
+                this.noSelectSpecified = true;
             }
             s = reader.GetAttribute("noRot", "");
             if (s != null && s.Length > 0) {
-                this.ᜃ = BooleanConverter.Parse(s);
-                this.cyh = true;
+                this.noRot = BooleanConverter.Parse(s);
+                this.noRotSpecified = true;
             }
             s = reader.GetAttribute("noChangeAspect", "");
             if (s != null && s.Length > 0) {
-                this.ᜄ = BooleanConverter.Parse(s);
-                this.cyi = true;
+                this.noChangeAspect = BooleanConverter.Parse(s);
+                this.noChangeAspectSpecified = true;
             }
             s = reader.GetAttribute("noMove", "");
             if (s != null && s.Length > 0) {
-                this.ᜅ = BooleanConverter.Parse(s);
-                this.cyj = true;
+                this.noMove = BooleanConverter.Parse(s);
+                this.noMoveSpecified = true;
             }
             s = reader.GetAttribute("noResize", "");
             if (s != null && s.Length > 0) {
-                this.ᜆ = BooleanConverter.Parse(s);
-                this.cyk = true;
+                this.noResize = BooleanConverter.Parse(s);
+                this.noResizeSpecified = true;
             }
 
             XmlReader rdr = reader;
@@ -84,7 +84,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     XmlReader subtree = rdr.ReadSubtree();
                     subtree.Read();
                     // Only the last extLst seen is kept; an earlier one is replaced.
-                    this.cyl = new ExtensionList2(subtree);
+                    this.extLst = new ExtensionList2(subtree);
                 }
             }
         }
@@ -94,13 +94,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         protected override void ResetState() {
             // Only the values are reset; the presence flags are left as they are.
-            this.cyb = BooleanConverter.Parse("false");
-            this.cyd = BooleanConverter.Parse("false");
-            this.cyf = BooleanConverter.Parse("false");
-            this.ᜃ = BooleanConverter.Parse("false");
-            this.ᜄ = BooleanConverter.Parse("false");
-            this.ᜅ = BooleanConverter.Parse("false");
-            this.ᜆ = BooleanConverter.Parse("false");
+            this.noGrp = BooleanConverter.Parse("false");
+            this.noUngrp = BooleanConverter.Parse("false");
+            this.noSelect = BooleanConverter.Parse("false");
+            this.noRot = BooleanConverter.Parse("false");
+            this.noChangeAspect = BooleanConverter.Parse("false");
+            this.noMove = BooleanConverter.Parse("false");
+            this.noResize = BooleanConverter.Parse("false");
         }
 
         protected override void InitializeState() {
@@ -136,39 +136,39 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // An attribute is written when its value differs from false or when it was present on
             // input, so an explicit noGrp="false" survives a round trip.
-            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.cyb, BooleanConverter.Parse("false"))) || this.cyc) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.noGrp, BooleanConverter.Parse("false"))) || this.noGrpSpecified) {
                 writer.Write(" noGrp=\"");
-                ElementBase.WriteValue(writer, this.cyb);
+                ElementBase.WriteValue(writer, this.noGrp);
                 writer.Write("\"");
             }
-            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.cyd, BooleanConverter.Parse("false"))) || this.cye) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.noUngrp, BooleanConverter.Parse("false"))) || this.noUngrpSpecified) {
                 writer.Write(" noUngrp=\"");
-                ElementBase.WriteValue(writer, this.cyd);
+                ElementBase.WriteValue(writer, this.noUngrp);
                 writer.Write("\"");
             }
-            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.cyf, BooleanConverter.Parse("false"))) || this.cyg) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.noSelect, BooleanConverter.Parse("false"))) || this.noSelectSpecified) {
                 writer.Write(" noSelect=\"");
-                ElementBase.WriteValue(writer, this.cyf);
+                ElementBase.WriteValue(writer, this.noSelect);
                 writer.Write("\"");
             }
-            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.ᜃ, BooleanConverter.Parse("false"))) || this.cyh) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.noRot, BooleanConverter.Parse("false"))) || this.noRotSpecified) {
                 writer.Write(" noRot=\"");
-                ElementBase.WriteValue(writer, this.ᜃ);
+                ElementBase.WriteValue(writer, this.noRot);
                 writer.Write("\"");
             }
-            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.ᜄ, BooleanConverter.Parse("false"))) || this.cyi) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.noChangeAspect, BooleanConverter.Parse("false"))) || this.noChangeAspectSpecified) {
                 writer.Write(" noChangeAspect=\"");
-                ElementBase.WriteValue(writer, this.ᜄ);
+                ElementBase.WriteValue(writer, this.noChangeAspect);
                 writer.Write("\"");
             }
-            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.ᜅ, BooleanConverter.Parse("false"))) || this.cyj) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.noMove, BooleanConverter.Parse("false"))) || this.noMoveSpecified) {
                 writer.Write(" noMove=\"");
-                ElementBase.WriteValue(writer, this.ᜅ);
+                ElementBase.WriteValue(writer, this.noMove);
                 writer.Write("\"");
             }
-            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.ᜆ, BooleanConverter.Parse("false"))) || this.cyk) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.noResize, BooleanConverter.Parse("false"))) || this.noResizeSpecified) {
                 writer.Write(" noResize=\"");
-                ElementBase.WriteValue(writer, this.ᜆ);
+                ElementBase.WriteValue(writer, this.noResize);
                 writer.Write("\"");
             }
         }
@@ -180,8 +180,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // The newline is written even when there is no extension list.
             writer.Write("\n");
-            if (this.cyl != null) {
-                this.cyl.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            if (this.extLst != null) {
+                this.extLst.Write(writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -196,21 +196,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // Value and presence flag are copied in pairs so the clone writes the same attributes
             // as the source; the extension list is cloned rather than shared.
             GroupShapeLocks clone = new GroupShapeLocks();
-            clone.cyb = cyb;
-            clone.cyc = cyc;
-            clone.cyd = cyd;
-            clone.cye = cye;
-            clone.cyf = cyf;
-            clone.cyg = cyg;
-            clone.ᜃ = ᜃ;
-            clone.cyh = cyh;
-            clone.ᜄ = ᜄ;
-            clone.cyi = cyi;
-            clone.ᜅ = ᜅ;
-            clone.cyj = cyj;
-            clone.ᜆ = ᜆ;
-            clone.cyk = cyk;
-            clone.cyl = cyl==null?null:cyl.Clone();
+            clone.noGrp = noGrp;
+            clone.noGrpSpecified = noGrpSpecified;
+            clone.noUngrp = noUngrp;
+            clone.noUngrpSpecified = noUngrpSpecified;
+            clone.noSelect = noSelect;
+            clone.noSelectSpecified = noSelectSpecified;
+            clone.noRot = noRot;
+            clone.noRotSpecified = noRotSpecified;
+            clone.noChangeAspect = noChangeAspect;
+            clone.noChangeAspectSpecified = noChangeAspectSpecified;
+            clone.noMove = noMove;
+            clone.noMoveSpecified = noMoveSpecified;
+            clone.noResize = noResize;
+            clone.noResizeSpecified = noResizeSpecified;
+            clone.extLst = extLst==null?null:extLst.Clone();
 
             return clone;
         }
