@@ -18,26 +18,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // A non-numeric value throws FormatException, and a value outside the Int64
                     // range throws OverflowException. Either one ends the constructor. An empty or
                     // missing attribute is skipped, so the field keeps its default.
-                    this.csm = global::System.Convert.ToInt64(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
+                    this.blurRad = global::System.Convert.ToInt64(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
                     // This flag marks the attribute as present in the source. WriteAttributes then
                     // writes it back even when it holds the default. For example, dist="0" in the
                     // input comes back out as dist="0". A new object whose distance is 0 leaves
                     // dist out.
-                    this.csn = true;
+                    this.blurRadSpecified = true;
                 }
                 attrValue = r.GetAttribute("dist", "");
                 if (((attrValue != null) 
                             && (attrValue.Length > 0)))
                 {
-                    this.cso = global::System.Convert.ToInt64(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
-                    this.csp = true;
+                    this.dist = global::System.Convert.ToInt64(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
+                    this.distSpecified = true;
                 }
                 attrValue = r.GetAttribute("dir", "");
                 if (((attrValue != null) 
                             && (attrValue.Length > 0)))
                 {
-                    this.csq = global::System.Convert.ToInt32(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
-                    this.csr = true;
+                    this.dir = global::System.Convert.ToInt32(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
+                    this.dirSpecified = true;
                 }
                 attrValue = r.GetAttribute("sx", "");
                 if (((attrValue != null) 
@@ -45,43 +45,43 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 {
                     // sx and sy are kept as the raw text, such as "100%", and are not parsed. They
                     // are compared as strings when written.
-                    this.css = global::System.Convert.ToString(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
-                    this.cst = true;
+                    this.sx = global::System.Convert.ToString(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
+                    this.sxSpecified = true;
                 }
                 attrValue = r.GetAttribute("sy", "");
                 if (((attrValue != null) 
                             && (attrValue.Length > 0)))
                 {
-                    this.csu = global::System.Convert.ToString(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
-                    this.csv = true;
+                    this.sy = global::System.Convert.ToString(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
+                    this.sySpecified = true;
                 }
                 attrValue = r.GetAttribute("kx", "");
                 if (((attrValue != null) 
                             && (attrValue.Length > 0)))
                 {
-                    this.csw = global::System.Convert.ToInt32(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
-                    this.ᜅ = true;
+                    this.kx = global::System.Convert.ToInt32(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
+                    this.kxSpecified = true;
                 }
                 attrValue = r.GetAttribute("ky", "");
                 if (((attrValue != null) 
                             && (attrValue.Length > 0)))
                 {
-                    this.csx = global::System.Convert.ToInt32(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
-                    this.csy = true;
+                    this.ky = global::System.Convert.ToInt32(attrValue, global::System.Globalization.CultureInfo.InvariantCulture);
+                    this.kySpecified = true;
                 }
                 attrValue = r.GetAttribute("algn", "");
                 if (((attrValue != null) 
                             && (attrValue.Length > 0)))
                 {
-                    this.csz = AlignmentParser.Parse(attrValue);
-                    this.cta = true;
+                    this.algn = AlignmentParser.Parse(attrValue);
+                    this.algnSpecified = true;
                 }
                 attrValue = r.GetAttribute("rotWithShape", "");
                 if (((attrValue != null) 
                             && (attrValue.Length > 0)))
                 {
-                    this.ctb = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attrValue);
-                    this.ᜈ = true;
+                    this.rotWithShape = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attrValue);
+                    this.rotWithShapeSpecified = true;
                 }
             }
             // This flag stops a second Read after Skip. Skip already moves the reader to the
@@ -115,43 +115,43 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // places it on the colour element itself before the parser starts.
                     global::System.Xml.XmlReader subtree = r.ReadSubtree();
                     subtree.Read();
-                    this.ctc = new SrgbColor2(subtree);
-                    this.cti = OuterShadowEffect.ColorKind.ScrgbColor;
+                    this.scrgbClr = new SrgbColor2(subtree);
+                    this.colorKind = OuterShadowEffect.ColorKind.ScrgbColor;
                 }
                 else if ((r.LocalName == "srgbClr"))
                 {
                     global::System.Xml.XmlReader subtree = r.ReadSubtree();
                     subtree.Read();
-                    this.ctd = new SrgbColor(subtree);
-                    this.cti = OuterShadowEffect.ColorKind.SrgbColor;
+                    this.srgbClr = new SrgbColor(subtree);
+                    this.colorKind = OuterShadowEffect.ColorKind.SrgbColor;
                 }
                 else if ((r.LocalName == "hslClr"))
                 {
                     global::System.Xml.XmlReader subtree = r.ReadSubtree();
                     subtree.Read();
-                    this.cte = new HslColor(subtree);
-                    this.cti = OuterShadowEffect.ColorKind.HslColor;
+                    this.hslClr = new HslColor(subtree);
+                    this.colorKind = OuterShadowEffect.ColorKind.HslColor;
                 }
                 else if ((r.LocalName == "sysClr"))
                 {
                     global::System.Xml.XmlReader subtree = r.ReadSubtree();
                     subtree.Read();
-                    this.ctf = new ColorTransformSet(subtree);
-                    this.cti = OuterShadowEffect.ColorKind.SystemColor;
+                    this.sysClr = new ColorTransformSet(subtree);
+                    this.colorKind = OuterShadowEffect.ColorKind.SystemColor;
                 }
                 else if ((r.LocalName == "schemeClr"))
                 {
                     global::System.Xml.XmlReader subtree = r.ReadSubtree();
                     subtree.Read();
-                    this.ctg = new SchemeColor(subtree);
-                    this.cti = OuterShadowEffect.ColorKind.SchemeColor;
+                    this.schemeClr = new SchemeColor(subtree);
+                    this.colorKind = OuterShadowEffect.ColorKind.SchemeColor;
                 }
                 else if ((r.LocalName == "prstClr"))
                 {
                     global::System.Xml.XmlReader subtree = r.ReadSubtree();
                     subtree.Read();
-                    this.cth = new ColorTransformsElement(subtree);
-                    this.cti = OuterShadowEffect.ColorKind.PresetColor;
+                    this.prstClr = new ColorTransformsElement(subtree);
+                    this.colorKind = OuterShadowEffect.ColorKind.PresetColor;
                 }
             }
         }
@@ -163,19 +163,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         protected override void ResetState()
         {
-            this.csm = global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture);
-            this.cso = global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture);
-            this.csq = global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture);
+            this.blurRad = global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture);
+            this.dist = global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture);
+            this.dir = global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture);
             // The default is the literal string "100%". Any other spelling of the same scale, such
             // as "100.0%", counts as non-default and is always written.
-            this.css = global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture);
-            this.csu = global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture);
-            this.csw = global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture);
-            this.csx = global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture);
-            this.csz = AlignmentParser.GetDefault();
+            this.sx = global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture);
+            this.sy = global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture);
+            this.kx = global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture);
+            this.ky = global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture);
+            this.algn = AlignmentParser.GetDefault();
             // rotWithShape defaults to true. For that reason only a false value, or one read from
             // the source, is written.
-            this.ctb = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
+            this.rotWithShape = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true");
         }
         
         protected override void InitializeState()
@@ -207,71 +207,71 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // Each attribute is written when it differs from its default or was present when read.
             // This keeps round-trips of explicit default values intact.
-            if (((this.csm != global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
-                        || this.csn))
+            if (((this.blurRad != global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
+                        || this.blurRadSpecified))
             {
                 w.Write(" blurRad=\"");
-                ElementBase.WriteValue(w, ((object)(this.csm)));
+                ElementBase.WriteValue(w, ((object)(this.blurRad)));
                 w.Write("\"");
             }
-            if (((this.cso != global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
-                        || this.csp))
+            if (((this.dist != global::System.Convert.ToInt64("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
+                        || this.distSpecified))
             {
                 w.Write(" dist=\"");
-                ElementBase.WriteValue(w, ((object)(this.cso)));
+                ElementBase.WriteValue(w, ((object)(this.dist)));
                 w.Write("\"");
             }
-            if (((this.csq != global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
-                        || this.csr))
+            if (((this.dir != global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
+                        || this.dirSpecified))
             {
                 w.Write(" dir=\"");
-                ElementBase.WriteValue(w, ((object)(this.csq)));
+                ElementBase.WriteValue(w, ((object)(this.dir)));
                 w.Write("\"");
             }
-            if (((this.css != global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture)) 
-                        || this.cst))
+            if (((this.sx != global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture)) 
+                        || this.sxSpecified))
             {
                 w.Write(" sx=\"");
-                ElementBase.WriteValue(w, ((object)(this.css)));
+                ElementBase.WriteValue(w, ((object)(this.sx)));
                 w.Write("\"");
             }
-            if (((this.csu != global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture)) 
-                        || this.csv))
+            if (((this.sy != global::System.Convert.ToString("100%", global::System.Globalization.CultureInfo.InvariantCulture)) 
+                        || this.sySpecified))
             {
                 w.Write(" sy=\"");
-                ElementBase.WriteValue(w, ((object)(this.csu)));
+                ElementBase.WriteValue(w, ((object)(this.sy)));
                 w.Write("\"");
             }
-            if (((this.csw != global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
-                        || this.ᜅ))
+            if (((this.kx != global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
+                        || this.kxSpecified))
             {
                 w.Write(" kx=\"");
-                ElementBase.WriteValue(w, ((object)(this.csw)));
+                ElementBase.WriteValue(w, ((object)(this.kx)));
                 w.Write("\"");
             }
-            if (((this.csx != global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
-                        || this.csy))
+            if (((this.ky != global::System.Convert.ToInt32("0", global::System.Globalization.CultureInfo.InvariantCulture)) 
+                        || this.kySpecified))
             {
                 w.Write(" ky=\"");
-                ElementBase.WriteValue(w, ((object)(this.csx)));
+                ElementBase.WriteValue(w, ((object)(this.ky)));
                 w.Write("\"");
             }
             // The alignment is written when this check passes or when the algn flag was set during
             // reading.
-            if ((AlignmentParser.NotEqual(this.csz, AlignmentParser.GetDefault()) 
-                        || this.cta))
+            if ((AlignmentParser.NotEqual(this.algn, AlignmentParser.GetDefault()) 
+                        || this.algnSpecified))
             {
                 w.Write(" algn=\"");
-                ElementBase.WriteValue(w, ((object)(this.csz)));
+                ElementBase.WriteValue(w, ((object)(this.algn)));
                 w.Write("\"");
             }
             // rotWithShape is written when this check passes or when the attribute was set during
             // reading.
-            if ((RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.ctb, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) 
-                        || this.ᜈ))
+            if ((RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.rotWithShape, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("true"))) 
+                        || this.rotWithShapeSpecified))
             {
                 w.Write(" rotWithShape=\"");
-                ElementBase.WriteValue(w, ((object)(this.ctb)));
+                ElementBase.WriteValue(w, ((object)(this.rotWithShape)));
                 w.Write("\"");
             }
         }
@@ -297,14 +297,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     global::System.IO.TextWriter w, 
                     RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms)
         {
-            if ((this.cti == OuterShadowEffect.ColorKind.ScrgbColor))
+            if ((this.colorKind == OuterShadowEffect.ColorKind.ScrgbColor))
             {
                 // The newline is written whenever the kind matches, even if the colour object is
                 // null. In that case it is the only output.
                 w.Write("\n");
-                if ((this.ctc != null))
+                if ((this.scrgbClr != null))
                 {
-                    this.ctc.Write(w, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.scrgbClr.Write(w, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -313,13 +313,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     global::System.IO.TextWriter w, 
                     RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms)
         {
-            if ((this.cti == OuterShadowEffect.ColorKind.SrgbColor))
+            if ((this.colorKind == OuterShadowEffect.ColorKind.SrgbColor))
             {
                 // As with scrgbClr, the newline comes before the null check.
                 w.Write("\n");
-                if ((this.ctd != null))
+                if ((this.srgbClr != null))
                 {
-                    this.ctd.Write(w, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.srgbClr.Write(w, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -328,13 +328,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     global::System.IO.TextWriter w, 
                     RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms)
         {
-            if ((this.cti == OuterShadowEffect.ColorKind.HslColor))
+            if ((this.colorKind == OuterShadowEffect.ColorKind.HslColor))
             {
                 // As with scrgbClr, the newline comes before the null check.
                 w.Write("\n");
-                if ((this.cte != null))
+                if ((this.hslClr != null))
                 {
-                    this.cte.Write(w, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.hslClr.Write(w, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -343,13 +343,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     global::System.IO.TextWriter w, 
                     RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms)
         {
-            if ((this.cti == OuterShadowEffect.ColorKind.SystemColor))
+            if ((this.colorKind == OuterShadowEffect.ColorKind.SystemColor))
             {
                 // As with scrgbClr, the newline comes before the null check.
                 w.Write("\n");
-                if ((this.ctf != null))
+                if ((this.sysClr != null))
                 {
-                    this.ctf.Write(w, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.sysClr.Write(w, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -358,13 +358,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     global::System.IO.TextWriter w, 
                     RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms)
         {
-            if ((this.cti == OuterShadowEffect.ColorKind.SchemeColor))
+            if ((this.colorKind == OuterShadowEffect.ColorKind.SchemeColor))
             {
                 // As with scrgbClr, the newline comes before the null check.
                 w.Write("\n");
-                if ((this.ctg != null))
+                if ((this.schemeClr != null))
                 {
-                    this.ctg.Write(w, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.schemeClr.Write(w, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -373,13 +373,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     global::System.IO.TextWriter w, 
                     RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms)
         {
-            if ((this.cti == OuterShadowEffect.ColorKind.PresetColor))
+            if ((this.colorKind == OuterShadowEffect.ColorKind.PresetColor))
             {
                 // As with scrgbClr, the newline comes before the null check.
                 w.Write("\n");
-                if ((this.cth != null))
+                if ((this.prstClr != null))
                 {
-                    this.cth.Write(w, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+                    this.prstClr.Write(w, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
                 }
             }
         }
@@ -392,31 +392,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public OuterShadowEffect CloneEffect()
         {
             OuterShadowEffect copy = new OuterShadowEffect();
-            copy.csm = this.csm;
-            copy.csn = this.csn;
-            copy.cso = this.cso;
-            copy.csp = this.csp;
-            copy.csq = this.csq;
-            copy.csr = this.csr;
-            copy.css = this.css;
-            copy.cst = this.cst;
-            copy.csu = this.csu;
-            copy.csv = this.csv;
-            copy.csw = this.csw;
-            copy.ᜅ = this.ᜅ;
-            copy.csx = this.csx;
-            copy.csy = this.csy;
-            copy.csz = this.csz;
-            copy.cta = this.cta;
-            copy.ctb = this.ctb;
-            copy.ᜈ = this.ᜈ;
-            copy.ctc = this.ctc == null ? null : this.ctc.CloneTyped();
-            copy.ctd = this.ctd == null ? null : this.ctd.DeepCopy();
-            copy.cte = this.cte == null ? null : this.cte.DeepCopy();
-            copy.ctf = this.ctf == null ? null : this.ctf.DeepClone();
-            copy.ctg = this.ctg == null ? null : this.ctg.Clone();
-            copy.cth = this.cth == null ? null : this.cth.DeepCopy();
-            copy.cti = this.cti;
+            copy.blurRad = this.blurRad;
+            copy.blurRadSpecified = this.blurRadSpecified;
+            copy.dist = this.dist;
+            copy.distSpecified = this.distSpecified;
+            copy.dir = this.dir;
+            copy.dirSpecified = this.dirSpecified;
+            copy.sx = this.sx;
+            copy.sxSpecified = this.sxSpecified;
+            copy.sy = this.sy;
+            copy.sySpecified = this.sySpecified;
+            copy.kx = this.kx;
+            copy.kxSpecified = this.kxSpecified;
+            copy.ky = this.ky;
+            copy.kySpecified = this.kySpecified;
+            copy.algn = this.algn;
+            copy.algnSpecified = this.algnSpecified;
+            copy.rotWithShape = this.rotWithShape;
+            copy.rotWithShapeSpecified = this.rotWithShapeSpecified;
+            copy.scrgbClr = this.scrgbClr == null ? null : this.scrgbClr.CloneTyped();
+            copy.srgbClr = this.srgbClr == null ? null : this.srgbClr.DeepCopy();
+            copy.hslClr = this.hslClr == null ? null : this.hslClr.DeepCopy();
+            copy.sysClr = this.sysClr == null ? null : this.sysClr.DeepClone();
+            copy.schemeClr = this.schemeClr == null ? null : this.schemeClr.Clone();
+            copy.prstClr = this.prstClr == null ? null : this.prstClr.DeepCopy();
+            copy.colorKind = this.colorKind;
             return copy;
         }
         
