@@ -31,26 +31,26 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
                 // Hue is parsed as an integer with the invariant culture. Text that is not a whole
                 // number throws FormatException, and a value beyond the Int32 range throws
                 // OverflowException, which aborts the whole constructor.
-                this.bpf = System.Convert.ToInt32(name, System.Globalization.CultureInfo.InvariantCulture);
+                this.hueValue = System.Convert.ToInt32(name, System.Globalization.CultureInfo.InvariantCulture);
                 // Records that hue was present in the source, separately from its value.
-                this.bpg = true;
+                this.hueSpecified = true;
             }
             name = r.GetAttribute("sat", "");
             if (name != null && name.Length > 0)
             {
                 // Unlike hue, sat is kept as the raw attribute text, so any non-empty string is
                 // accepted without a range or format check.
-                this.bph = System.Convert.ToString(name, System.Globalization.CultureInfo.InvariantCulture);
+                this.satValue = System.Convert.ToString(name, System.Globalization.CultureInfo.InvariantCulture);
                 // Records that sat was present in the source, separately from its value.
-                this.bpi = true;
+                this.satSpecified = true;
             }
             name = r.GetAttribute("lum", "");
             if (name != null && name.Length > 0)
             {
                 // Lum is also kept as text, in the same way as sat.
-                this.bpj = System.Convert.ToString(name, System.Globalization.CultureInfo.InvariantCulture);
+                this.lumValue = System.Convert.ToString(name, System.Globalization.CultureInfo.InvariantCulture);
                 // Records that lum was present in the source, separately from its value.
-                this.bpk = true;
+                this.lumSpecified = true;
             }
             // Tracks whether the reader already sits on the next node. After ᜀ(r) accepts an
             // element, r.Skip() has already moved past it, so the next pass must not call r.Read()
@@ -80,169 +80,169 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
                         nestedReader0.Read();
                         // If the same child name appears more than once, the later element
                         // replaces the earlier one, so only the last one survives.
-                        this.bpl = new ColorScalar(nestedReader0);
+                        this.tint = new ColorScalar(nestedReader0);
                     }
                     else if(r.LocalName == "shade")
                     {
                         System.Xml.XmlReader nestedReader1 = r.ReadSubtree();
                         nestedReader1.Read();
-                        this.bpm = new ColorScalar(nestedReader1);
+                        this.shade = new ColorScalar(nestedReader1);
                     }
                     else if(r.LocalName == "comp")
                     {
                         System.Xml.XmlReader nestedReader2 = r.ReadSubtree();
                         nestedReader2.Read();
-                        this.bpn = new ColorComposite(nestedReader2);
+                        this.composite = new ColorComposite(nestedReader2);
                     }
                     else if(r.LocalName == "inv")
                     {
                         System.Xml.XmlReader nestedReader3 = r.ReadSubtree();
                         nestedReader3.Read();
-                        this.bpo = new ColorInverse(nestedReader3);
+                        this.inverse = new ColorInverse(nestedReader3);
                     }
                     else if(r.LocalName == "gray")
                     {
                         System.Xml.XmlReader nestedReader4 = r.ReadSubtree();
                         nestedReader4.Read();
-                        this.bpp = new EmptyGraphicFrameLocks(nestedReader4);
+                        this.gray = new EmptyGraphicFrameLocks(nestedReader4);
                     }
                     else if(r.LocalName == "alpha")
                     {
                         System.Xml.XmlReader nestedReader5 = r.ReadSubtree();
                         nestedReader5.Read();
-                        this.bpq = new ColorScalar(nestedReader5);
+                        this.alpha = new ColorScalar(nestedReader5);
                     }
                     else if(r.LocalName == "alphaOff")
                     {
                         System.Xml.XmlReader nestedReader6 = r.ReadSubtree();
                         nestedReader6.Read();
-                        this.bpr = new ValueElement2(nestedReader6);
+                        this.alphaOff = new ValueElement2(nestedReader6);
                     }
                     else if(r.LocalName == "alphaMod")
                     {
                         System.Xml.XmlReader nestedReader7 = r.ReadSubtree();
                         nestedReader7.Read();
-                        this.bps = new ColorFactor(nestedReader7);
+                        this.alphaMod = new ColorFactor(nestedReader7);
                     }
                     else if(r.LocalName == "hue")
                     {
                         System.Xml.XmlReader nestedReader8 = r.ReadSubtree();
                         nestedReader8.Read();
-                        this.bpt = new AngleTransform(nestedReader8);
+                        this.hue = new AngleTransform(nestedReader8);
                     }
                     else if(r.LocalName == "hueOff")
                     {
                         System.Xml.XmlReader nestedReader9 = r.ReadSubtree();
                         nestedReader9.Read();
-                        this.bpu = new AngleOffsetTransform(nestedReader9);
+                        this.hueOff = new AngleOffsetTransform(nestedReader9);
                     }
                     else if(r.LocalName == "hueMod")
                     {
                         System.Xml.XmlReader nestedReader10 = r.ReadSubtree();
                         nestedReader10.Read();
-                        this.bpv = new ColorFactor(nestedReader10);
+                        this.hueMod = new ColorFactor(nestedReader10);
                     }
                     else if(r.LocalName == "sat")
                     {
                         System.Xml.XmlReader nestedReader11 = r.ReadSubtree();
                         nestedReader11.Read();
-                        this.bpw = new ColorEffect(nestedReader11);
+                        this.sat = new ColorEffect(nestedReader11);
                     }
                     else if(r.LocalName == "satOff")
                     {
                         System.Xml.XmlReader nestedReader12 = r.ReadSubtree();
                         nestedReader12.Read();
-                        this.bpx = new ColorEffect(nestedReader12);
+                        this.satOff = new ColorEffect(nestedReader12);
                     }
                     else if(r.LocalName == "satMod")
                     {
                         System.Xml.XmlReader nestedReader13 = r.ReadSubtree();
                         nestedReader13.Read();
-                        this.bpy = new ColorEffect(nestedReader13);
+                        this.satMod = new ColorEffect(nestedReader13);
                     }
                     else if(r.LocalName == "lum")
                     {
                         System.Xml.XmlReader nestedReader14 = r.ReadSubtree();
                         nestedReader14.Read();
-                        this.bpz = new ColorEffect(nestedReader14);
+                        this.lum = new ColorEffect(nestedReader14);
                     }
                     else if(r.LocalName == "lumMod")
                     {
                         System.Xml.XmlReader nestedReader15 = r.ReadSubtree();
                         nestedReader15.Read();
-                        this.bqa = new ColorEffect(nestedReader15);
+                        this.lumMod = new ColorEffect(nestedReader15);
                     }
                     else if(r.LocalName == "lumOff")
                     {
                         System.Xml.XmlReader nestedReader16 = r.ReadSubtree();
                         nestedReader16.Read();
-                        this.bqb = new ColorEffect(nestedReader16);
+                        this.lumOff = new ColorEffect(nestedReader16);
                     }
                     else if(r.LocalName == "red")
                     {
                         System.Xml.XmlReader nestedReader17 = r.ReadSubtree();
                         nestedReader17.Read();
-                        this.bqc = new ColorEffect(nestedReader17);
+                        this.red = new ColorEffect(nestedReader17);
                     }
                     else if(r.LocalName == "redOff")
                     {
                         System.Xml.XmlReader nestedReader18 = r.ReadSubtree();
                         nestedReader18.Read();
-                        this.bqd = new ColorEffect(nestedReader18);
+                        this.redOff = new ColorEffect(nestedReader18);
                     }
                     else if(r.LocalName == "redMod")
                     {
                         System.Xml.XmlReader nestedReader19 = r.ReadSubtree();
                         nestedReader19.Read();
-                        this.bqe = new ColorEffect(nestedReader19);
+                        this.redMod = new ColorEffect(nestedReader19);
                     }
                     else if(r.LocalName == "green")
                     {
                         System.Xml.XmlReader nestedReader20 = r.ReadSubtree();
                         nestedReader20.Read();
-                        this.bqf = new ColorEffect(nestedReader20);
+                        this.green = new ColorEffect(nestedReader20);
                     }
                     else if(r.LocalName == "greenOff")
                     {
                         System.Xml.XmlReader nestedReader21 = r.ReadSubtree();
                         nestedReader21.Read();
-                        this.bqg = new ColorEffect(nestedReader21);
+                        this.greenOff = new ColorEffect(nestedReader21);
                     }
                     else if(r.LocalName == "greenMod")
                     {
                         System.Xml.XmlReader nestedReader22 = r.ReadSubtree();
                         nestedReader22.Read();
-                        this.bqh = new ColorEffect(nestedReader22);
+                        this.greenMod = new ColorEffect(nestedReader22);
                     }
                     else if(r.LocalName == "blue")
                     {
                         System.Xml.XmlReader nestedReader23 = r.ReadSubtree();
                         nestedReader23.Read();
-                        this.bqi = new ColorEffect(nestedReader23);
+                        this.blue = new ColorEffect(nestedReader23);
                     }
                     else if(r.LocalName == "blueOff")
                     {
                         System.Xml.XmlReader nestedReader24 = r.ReadSubtree();
                         nestedReader24.Read();
-                        this.bqj = new ColorEffect(nestedReader24);
+                        this.blueOff = new ColorEffect(nestedReader24);
                     }
                     else if(r.LocalName == "blueMod")
                     {
                         System.Xml.XmlReader nestedReader25 = r.ReadSubtree();
                         nestedReader25.Read();
-                        this.bqk = new ColorEffect(nestedReader25);
+                        this.blueMod = new ColorEffect(nestedReader25);
                     }
                     else if(r.LocalName == "gamma")
                     {
                         System.Xml.XmlReader nestedReader26 = r.ReadSubtree();
                         nestedReader26.Read();
-                        this.bql = new IgnoredContent(nestedReader26);
+                        this.gamma = new IgnoredContent(nestedReader26);
                     }
                     else if(r.LocalName == "invGamma")
                     {
                         System.Xml.XmlReader nestedReader27 = r.ReadSubtree();
                         nestedReader27.Read();
-                        this.bqm = new GenericDrawingElement(nestedReader27);
+                        this.invGamma = new GenericDrawingElement(nestedReader27);
                     }
                 }
             }
@@ -267,314 +267,314 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
         {
             // WriteChoices and CloneTransform both walk this list, so it must exist before either
             // of them runs on an instance built from XML.
-            this.bqn = new System.Collections.Generic.List<ColorTransformItem>();
+            this.transforms = new System.Collections.Generic.List<ColorTransformItem>();
         }
         public ColorScalar Tint
         {
             get
             {
-                return this.bpl;
+                return this.tint;
             }
             set
             {
-                this.bpl = value;
+                this.tint = value;
             }
         }
         public ColorScalar Shade
         {
             get
             {
-                return this.bpm;
+                return this.shade;
             }
             set
             {
-                this.bpm = value;
+                this.shade = value;
             }
         }
         public ColorComposite Comp
         {
             get
             {
-                return this.bpn;
+                return this.composite;
             }
             set
             {
-                this.bpn = value;
+                this.composite = value;
             }
         }
         public ColorInverse Inverse
         {
             get
             {
-                return this.bpo;
+                return this.inverse;
             }
             set
             {
-                this.bpo = value;
+                this.inverse = value;
             }
         }
         public EmptyGraphicFrameLocks Gray
         {
             get
             {
-                return this.bpp;
+                return this.gray;
             }
             set
             {
-                this.bpp = value;
+                this.gray = value;
             }
         }
         public ColorScalar Alpha
         {
             get
             {
-                return this.bpq;
+                return this.alpha;
             }
             set
             {
-                this.bpq = value;
+                this.alpha = value;
             }
         }
         public ValueElement2 AlphaOff
         {
             get
             {
-                return this.bpr;
+                return this.alphaOff;
             }
             set
             {
-                this.bpr = value;
+                this.alphaOff = value;
             }
         }
         public ColorFactor AlphaMod
         {
             get
             {
-                return this.bps;
+                return this.alphaMod;
             }
             set
             {
-                this.bps = value;
+                this.alphaMod = value;
             }
         }
         public AngleTransform Hue
         {
             get
             {
-                return this.bpt;
+                return this.hue;
             }
             set
             {
-                this.bpt = value;
+                this.hue = value;
             }
         }
         public AngleOffsetTransform HueOff
         {
             get
             {
-                return this.bpu;
+                return this.hueOff;
             }
             set
             {
-                this.bpu = value;
+                this.hueOff = value;
             }
         }
         public ColorFactor HueMod
         {
             get
             {
-                return this.bpv;
+                return this.hueMod;
             }
             set
             {
-                this.bpv = value;
+                this.hueMod = value;
             }
         }
         public ColorEffect Sat
         {
             get
             {
-                return this.bpw;
+                return this.sat;
             }
             set
             {
-                this.bpw = value;
+                this.sat = value;
             }
         }
         public ColorEffect SatOff
         {
             get
             {
-                return this.bpx;
+                return this.satOff;
             }
             set
             {
-                this.bpx = value;
+                this.satOff = value;
             }
         }
         public ColorEffect SatMod
         {
             get
             {
-                return this.bpy;
+                return this.satMod;
             }
             set
             {
-                this.bpy = value;
+                this.satMod = value;
             }
         }
         public ColorEffect Lum
         {
             get
             {
-                return this.bpz;
+                return this.lum;
             }
             set
             {
-                this.bpz = value;
+                this.lum = value;
             }
         }
         public ColorEffect LumMod
         {
             get
             {
-                return this.bqa;
+                return this.lumMod;
             }
             set
             {
-                this.bqa = value;
+                this.lumMod = value;
             }
         }
         public ColorEffect LumOff
         {
             get
             {
-                return this.bqb;
+                return this.lumOff;
             }
             set
             {
-                this.bqb = value;
+                this.lumOff = value;
             }
         }
         public ColorEffect Red
         {
             get
             {
-                return this.bqc;
+                return this.red;
             }
             set
             {
-                this.bqc = value;
+                this.red = value;
             }
         }
         public ColorEffect RedOff
         {
             get
             {
-                return this.bqd;
+                return this.redOff;
             }
             set
             {
-                this.bqd = value;
+                this.redOff = value;
             }
         }
         public ColorEffect RedMod
         {
             get
             {
-                return this.bqe;
+                return this.redMod;
             }
             set
             {
-                this.bqe = value;
+                this.redMod = value;
             }
         }
         public ColorEffect Green
         {
             get
             {
-                return this.bqf;
+                return this.green;
             }
             set
             {
-                this.bqf = value;
+                this.green = value;
             }
         }
         public ColorEffect GreenOff
         {
             get
             {
-                return this.bqg;
+                return this.greenOff;
             }
             set
             {
-                this.bqg = value;
+                this.greenOff = value;
             }
         }
         public ColorEffect GreenMod
         {
             get
             {
-                return this.bqh;
+                return this.greenMod;
             }
             set
             {
-                this.bqh = value;
+                this.greenMod = value;
             }
         }
         public ColorEffect Blue
         {
             get
             {
-                return this.bqi;
+                return this.blue;
             }
             set
             {
-                this.bqi = value;
+                this.blue = value;
             }
         }
         public ColorEffect BlueOff
         {
             get
             {
-                return this.bqj;
+                return this.blueOff;
             }
             set
             {
-                this.bqj = value;
+                this.blueOff = value;
             }
         }
         public ColorEffect BlueMod
         {
             get
             {
-                return this.bqk;
+                return this.blueMod;
             }
             set
             {
-                this.bqk = value;
+                this.blueMod = value;
             }
         }
         public IgnoredContent Gamma
         {
             get
             {
-                return this.bql;
+                return this.gamma;
             }
             set
             {
-                this.bql = value;
+                this.gamma = value;
             }
         }
         public GenericDrawingElement InvGamma
         {
             get
             {
-                return this.bqm;
+                return this.invGamma;
             }
             set
             {
-                this.bqm = value;
+                this.invGamma = value;
             }
         }
         public override void WriteElement (System.IO.TextWriter w, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source, bool serializeRequiredNamespaces)
@@ -596,13 +596,13 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
         public override void WriteAttributes (System.IO.TextWriter w)
         {
             w.Write(" hue=\"");
-            ElementBase.WriteValue(w, this.bpf);
+            ElementBase.WriteValue(w, this.hueValue);
             w.Write("\"");
             w.Write(" sat=\"");
-            ElementBase.WriteValue(w, this.bph);
+            ElementBase.WriteValue(w, this.satValue);
             w.Write("\"");
             w.Write(" lum=\"");
-            ElementBase.WriteValue(w, this.bpj);
+            ElementBase.WriteValue(w, this.lumValue);
             w.Write("\"");
         }
         /// <summary>
@@ -648,179 +648,179 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
             // The newline is written even when the child is null, so each absent child still
             // leaves a blank line in the output. The same holds for every WriteX method below.
             w.Write("\n");
-            if(this.bpl != null)
-                this.bpl.Write(w, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.tint != null)
+                this.tint.Write(w, "tint", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteShade (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpm != null)
-                this.bpm.Write(w, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.shade != null)
+                this.shade.Write(w, "shade", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteComp (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpn != null)
-                this.bpn.Write(w, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.composite != null)
+                this.composite.Write(w, "comp", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteInverse (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpo != null)
-                this.bpo.Write(w, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.inverse != null)
+                this.inverse.Write(w, "inv", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteGray (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpp != null)
-                this.bpp.Write(w, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.gray != null)
+                this.gray.Write(w, "gray", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteAlpha (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpq != null)
+            if(this.alpha != null)
             {
-                this.bpq.Write(w, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+                this.alpha.Write(w, "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
             }
         }
         public void WriteAlphaOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpr != null)
-                this.bpr.Write(w, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.alphaOff != null)
+                this.alphaOff.Write(w, "alphaOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteAlphaMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bps != null)
-                this.bps.Write(w, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.alphaMod != null)
+                this.alphaMod.Write(w, "alphaMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteHue (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpt != null)
-                this.bpt.Write(w, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.hue != null)
+                this.hue.Write(w, "hue", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteHueOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpu != null)
-                this.bpu.Write(w, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.hueOff != null)
+                this.hueOff.Write(w, "hueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteHueMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpv != null)
-                this.bpv.Write(w, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.hueMod != null)
+                this.hueMod.Write(w, "hueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteSat (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpw != null)
-                this.bpw.Write(w, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.sat != null)
+                this.sat.Write(w, "sat", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteSatOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpx != null)
-                this.bpx.Write(w, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.satOff != null)
+                this.satOff.Write(w, "satOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteSatMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpy != null)
-                this.bpy.Write(w, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.satMod != null)
+                this.satMod.Write(w, "satMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteLum (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bpz != null)
-                this.bpz.Write(w, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.lum != null)
+                this.lum.Write(w, "lum", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteLumMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqa != null)
-                this.bqa.Write(w, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.lumMod != null)
+                this.lumMod.Write(w, "lumMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteLumOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqb != null)
-                this.bqb.Write(w, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.lumOff != null)
+                this.lumOff.Write(w, "lumOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteRed (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqc != null)
-                this.bqc.Write(w, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.red != null)
+                this.red.Write(w, "red", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteRedOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqd != null)
-                this.bqd.Write(w, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.redOff != null)
+                this.redOff.Write(w, "redOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteRedMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqe != null)
-                this.bqe.Write(w, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.redMod != null)
+                this.redMod.Write(w, "redMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteGreen (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqf != null)
-                this.bqf.Write(w, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.green != null)
+                this.green.Write(w, "green", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteGreenOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqg != null)
-                this.bqg.Write(w, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.greenOff != null)
+                this.greenOff.Write(w, "greenOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteGreenMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqh != null)
-                this.bqh.Write(w, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.greenMod != null)
+                this.greenMod.Write(w, "greenMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteBlue (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqi != null)
-                this.bqi.Write(w, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.blue != null)
+                this.blue.Write(w, "blue", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteBlueOff (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqj != null)
-                this.bqj.Write(w, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.blueOff != null)
+                this.blueOff.Write(w, "blueOff", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteBlueMod (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqk != null)
-                this.bqk.Write(w, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.blueMod != null)
+                this.blueMod.Write(w, "blueMod", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteGamma (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bql != null)
-                this.bql.Write(w, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.gamma != null)
+                this.gamma.Write(w, "gamma", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteInvGamma (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             w.Write("\n");
-            if(this.bqm != null)
-                this.bqm.Write(w, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            if(this.invGamma != null)
+                this.invGamma.Write(w, "invGamma", "http://schemas.openxmlformats.org/drawingml/2006/main", source);
         }
         public void WriteChoices (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {
             // A null list writes nothing at all, not even newlines.
-            if(this.bqn != null)
+            if(this.transforms != null)
             {
-                foreach(var o in this.bqn)
+                foreach(var o in this.transforms)
                 {
                     // Each entry gets a leading newline, even a null one that is then left out of
                     // the output.
@@ -840,49 +840,49 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
             var c = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColorTransform ();
             // The presence flags are copied along with their values, so the copy keeps the
             // source's record of which attributes were present.
-            c.bpf = this.bpf;
-            c.bpg = this.bpg;
-            c.bph = this.bph;
-            c.bpi = this.bpi;
-            c.bpj = this.bpj;
-            c.bpk = this.bpk;
+            c.hueValue = this.hueValue;
+            c.hueSpecified = this.hueSpecified;
+            c.satValue = this.satValue;
+            c.satSpecified = this.satSpecified;
+            c.lumValue = this.lumValue;
+            c.lumSpecified = this.lumSpecified;
             // Null children stay null in the copy; the copy method is called only on non-null
             // ones.
-            c.bpl = this.bpl == null ? null : this.bpl.CloneTyped();
-            c.bpm = this.bpm == null ? null : this.bpm.CloneTyped();
-            c.bpn = this.bpn == null ? null : this.bpn.CloneTyped();
-            c.bpo = this.bpo == null ? null : this.bpo.CloneTyped();
+            c.tint = this.tint == null ? null : this.tint.CloneTyped();
+            c.shade = this.shade == null ? null : this.shade.CloneTyped();
+            c.composite = this.composite == null ? null : this.composite.CloneTyped();
+            c.inverse = this.inverse == null ? null : this.inverse.CloneTyped();
             // The gray child is copied through CreateEmpty rather than through a copy method, as
             // the code stands.
-            c.bpp = this.bpp == null ? null : this.bpp.CreateEmpty();
-            c.bpq = this.bpq == null ? null : this.bpq.CloneTyped();
-            c.bpr = this.bpr == null ? null : this.bpr.CreateCopy();
-            c.bps = this.bps == null ? null : this.bps.CloneTyped();
-            c.bpt = this.bpt == null ? null : this.bpt.CloneTyped();
-            c.bpu = this.bpu == null ? null : this.bpu.CloneTyped();
-            c.bpv = this.bpv == null ? null : this.bpv.CloneTyped();
-            c.bpw = this.bpw == null ? null : this.bpw.CloneTyped();
-            c.bpx = this.bpx == null ? null : this.bpx.CloneTyped();
-            c.bpy = this.bpy == null ? null : this.bpy.CloneTyped();
-            c.bpz = this.bpz == null ? null : this.bpz.CloneTyped();
-            c.bqa = this.bqa == null ? null : this.bqa.CloneTyped();
-            c.bqb = this.bqb == null ? null : this.bqb.CloneTyped();
-            c.bqc = this.bqc == null ? null : this.bqc.CloneTyped();
-            c.bqd = this.bqd == null ? null : this.bqd.CloneTyped();
-            c.bqe = this.bqe == null ? null : this.bqe.CloneTyped();
-            c.bqf = this.bqf == null ? null : this.bqf.CloneTyped();
-            c.bqg = this.bqg == null ? null : this.bqg.CloneTyped();
-            c.bqh = this.bqh == null ? null : this.bqh.CloneTyped();
-            c.bqi = this.bqi == null ? null : this.bqi.CloneTyped();
-            c.bqj = this.bqj == null ? null : this.bqj.CloneTyped();
-            c.bqk = this.bqk == null ? null : this.bqk.CloneTyped();
-            c.bql = this.bql == null ? null : this.bql.CreateCopy();
-            c.bqm = this.bqm == null ? null : this.bqm.Clone();
-            // Walks the source's choice list with no null check, so this.bqn must be non-null
+            c.gray = this.gray == null ? null : this.gray.CreateEmpty();
+            c.alpha = this.alpha == null ? null : this.alpha.CloneTyped();
+            c.alphaOff = this.alphaOff == null ? null : this.alphaOff.CreateCopy();
+            c.alphaMod = this.alphaMod == null ? null : this.alphaMod.CloneTyped();
+            c.hue = this.hue == null ? null : this.hue.CloneTyped();
+            c.hueOff = this.hueOff == null ? null : this.hueOff.CloneTyped();
+            c.hueMod = this.hueMod == null ? null : this.hueMod.CloneTyped();
+            c.sat = this.sat == null ? null : this.sat.CloneTyped();
+            c.satOff = this.satOff == null ? null : this.satOff.CloneTyped();
+            c.satMod = this.satMod == null ? null : this.satMod.CloneTyped();
+            c.lum = this.lum == null ? null : this.lum.CloneTyped();
+            c.lumMod = this.lumMod == null ? null : this.lumMod.CloneTyped();
+            c.lumOff = this.lumOff == null ? null : this.lumOff.CloneTyped();
+            c.red = this.red == null ? null : this.red.CloneTyped();
+            c.redOff = this.redOff == null ? null : this.redOff.CloneTyped();
+            c.redMod = this.redMod == null ? null : this.redMod.CloneTyped();
+            c.green = this.green == null ? null : this.green.CloneTyped();
+            c.greenOff = this.greenOff == null ? null : this.greenOff.CloneTyped();
+            c.greenMod = this.greenMod == null ? null : this.greenMod.CloneTyped();
+            c.blue = this.blue == null ? null : this.blue.CloneTyped();
+            c.blueOff = this.blueOff == null ? null : this.blueOff.CloneTyped();
+            c.blueMod = this.blueMod == null ? null : this.blueMod.CloneTyped();
+            c.gamma = this.gamma == null ? null : this.gamma.CreateCopy();
+            c.invGamma = this.invGamma == null ? null : this.invGamma.Clone();
+            // Walks the source's choice list with no null check, so this.transforms must be non-null
             // here. Each entry is copied through ᜆ and cast back to ColorTransformItem before it
-            // is added to c.bqn.
-            foreach(var o in this.bqn)
-                 c.bqn.Add ((ColorTransformItem)o.Clone());
+            // is added to c.transforms.
+            foreach(var o in this.transforms)
+                 c.transforms.Add ((ColorTransformItem)o.Clone());
             return c;
         }
         /// <summary>
