@@ -27,8 +27,8 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
         {
             // Parsed with the invariant culture, so the result does not depend on the server's
             // number format.
-            ewv = System.Convert.ToInt32(val, System.Globalization.CultureInfo.InvariantCulture);
-            eww = true;
+            lowerBound = System.Convert.ToInt32(val, System.Globalization.CultureInfo.InvariantCulture);
+            lowerBoundSpecified = true;
         }
     }
     val = reader.GetAttribute("uBounds", "");
@@ -36,8 +36,8 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
     {
         if (val.Length > 0)
         {
-            ewx = System.Convert.ToInt32(val, System.Globalization.CultureInfo.InvariantCulture);
-            ewy = true;
+            upperBound = System.Convert.ToInt32(val, System.Globalization.CultureInfo.InvariantCulture);
+            upperBoundSpecified = true;
         }
     }
     val = reader.GetAttribute("baseType", "");
@@ -47,8 +47,8 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
         {
             // The text of the base type is mapped through the library's own converter. Only a
             // non-empty value reaches it.
-            ewz = RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VariantBaseTypeParser.Parse(val);
-            exa = true;
+            baseType = RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.VariantBaseTypeParser.Parse(val);
+            baseTypeSpecified = true;
         }
     }
     // Skip() already moves the reader to the next node, so this flag suppresses the Read() at the
@@ -72,8 +72,8 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
         }
         switch (reader.LocalName) {
             case "i1":
-                if (exd == null) {
-                    exd = new List<System.SByte>();
+                if (int8Items == null) {
+                    int8Items = new List<System.SByte>();
                 }
                 // ReadInnerXml moves the reader past the element it read. Repeating while the name
                 // still matches collects a run of same-named siblings, such as several i1
@@ -82,140 +82,140 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
                     // Entities are decoded before conversion, and the invariant culture keeps
                     // parsing independent of the server locale. Text out of range for the target
                     // type, such as 200 for an i1, makes Convert throw and aborts the parse.
-                    exd.Add(System.Convert.ToSByte(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    int8Items.Add(System.Convert.ToSByte(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "i1");
                 break;
             case "i2":
-                if (exe == null) {
-                    exe = new List<System.Int16>();
+                if (int16Items == null) {
+                    int16Items = new List<System.Int16>();
                 }
                 do {
-                    exe.Add(System.Convert.ToInt16(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    int16Items.Add(System.Convert.ToInt16(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "i2");
                 break;
             case "i4":
-                if (exf == null) {
-                    exf = new List<System.Int32>();
+                if (int32Items == null) {
+                    int32Items = new List<System.Int32>();
                 }
                 do {
-                    exf.Add(System.Convert.ToInt32(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    int32Items.Add(System.Convert.ToInt32(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "i4");
                 break;
             case "int":
-                if (exg == null) {
-                    exg = new List<System.Int32>();
+                if (intItems == null) {
+                    intItems = new List<System.Int32>();
                 }
                 do {
-                    exg.Add(System.Convert.ToInt32(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    intItems.Add(System.Convert.ToInt32(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "int");
                 break;
             case "ui1":
-                if (exh == null) {
-                    exh = new List<System.Byte>();
+                if (uint8Items == null) {
+                    uint8Items = new List<System.Byte>();
                 }
                 do {
-                    exh.Add(System.Convert.ToByte(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    uint8Items.Add(System.Convert.ToByte(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "ui1");
                 break;
             case "ui2":
-                if (exi == null) {
-                    exi = new List<System.UInt16>();
+                if (uint16Items == null) {
+                    uint16Items = new List<System.UInt16>();
                 }
                 do {
-                    exi.Add(System.Convert.ToUInt16(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    uint16Items.Add(System.Convert.ToUInt16(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "ui2");
                 break;
             case "ui4":
-                if (exj == null) {
-                    exj = new List<System.UInt32>();
+                if (uint32Items == null) {
+                    uint32Items = new List<System.UInt32>();
                 }
                 do {
-                    exj.Add(System.Convert.ToUInt32(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    uint32Items.Add(System.Convert.ToUInt32(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "ui4");
                 break;
             case "uint":
-                if (exk == null) {
-                    exk = new List<System.UInt32>();
+                if (uintItems == null) {
+                    uintItems = new List<System.UInt32>();
                 }
                 do {
-                    exk.Add(System.Convert.ToUInt32(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    uintItems.Add(System.Convert.ToUInt32(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "uint");
                 break;
             // r4 values are kept as double, the same as r8 and decimal. The element name, not the
             // stored type, tells them apart when the array is written back.
             case "r4":
-                if (exl == null) {
-                    exl = new List<System.Double>();
+                if (floatItems == null) {
+                    floatItems = new List<System.Double>();
                 }
                 do {
                     // Parsed with the invariant culture, so "1.5" reads the same on every server.
-                    exl.Add(System.Convert.ToDouble(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    floatItems.Add(System.Convert.ToDouble(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "r4");
                 break;
             case "r8":
-                if (exm == null) {
-                    exm = new List<System.Double>();
+                if (doubleItems == null) {
+                    doubleItems = new List<System.Double>();
                 }
                 do {
-                    exm.Add(System.Convert.ToDouble(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    doubleItems.Add(System.Convert.ToDouble(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "r8");
                 break;
             case "decimal":
-                if (exn == null) {
-                    exn = new List<System.Double>();
+                if (decimalItems == null) {
+                    decimalItems = new List<System.Double>();
                 }
                 do {
-                    exn.Add(System.Convert.ToDouble(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    decimalItems.Add(System.Convert.ToDouble(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "decimal");
                 break;
             case "bstr":
-                if (exo == null) {
-                    exo = new List<System.String>();
+                if (stringItems == null) {
+                    stringItems = new List<System.String>();
                 }
                 do {
-                    exo.Add(System.Convert.ToString(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    stringItems.Add(System.Convert.ToString(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "bstr");
                 break;
             case "date":
-                if (exp == null) {
-                    exp = new List<System.DateTime>();
+                if (dateItems == null) {
+                    dateItems = new List<System.DateTime>();
                 }
                 do {
                     // Dates are parsed with the invariant culture as well, so the stored text must
                     // follow that format, not the server's.
-                    exp.Add(System.Convert.ToDateTime(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    dateItems.Add(System.Convert.ToDateTime(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "date");
                 break;
             case "bool":
-                if (exq == null) {
-                    exq = new List<S.BooleanConverter>();
+                if (boolItems == null) {
+                    boolItems = new List<S.BooleanConverter>();
                 }
                 do {
                     // Flag text is converted by the library's BooleanConverter, not by Convert.
-                    exq.Add(S.BooleanConverter.Parse(HttpUtility.HtmlDecode(reader.ReadInnerXml())));
+                    boolItems.Add(S.BooleanConverter.Parse(HttpUtility.HtmlDecode(reader.ReadInnerXml())));
                 } while (reader.LocalName == "bool");
                 break;
             case "error":
-                if (exr == null) {
-                    exr = new List<System.String>();
+                if (errorItems == null) {
+                    errorItems = new List<System.String>();
                 }
                 do {
-                    exr.Add(System.Convert.ToString(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    errorItems.Add(System.Convert.ToString(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "error");
                 break;
             case "cy":
-                if (exs == null) {
-                    exs = new List<System.String>();
+                if (currencyItems == null) {
+                    currencyItems = new List<System.String>();
                 }
                 do {
-                    exs.Add(System.Convert.ToString(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
+                    currencyItems.Add(System.Convert.ToString(HttpUtility.HtmlDecode(reader.ReadInnerXml()), System.Globalization.CultureInfo.InvariantCulture));
                 } while (reader.LocalName == "cy");
                 break;
             case "variant":
-                if (exc == null) {
-                    // The choice list wraps exb, so every item added here ends up in exb, which is
+                if (variantItems == null) {
+                    // The choice list wraps choiceItems, so every item added here ends up in choiceItems, which is
                     // the list that WriteVariants and Clone walk.
-                    exc = new S.ChoiceList<S.officeDocument.Schema2006.docPropsVTypes.VariantValue, VTypeElement>(exb);
+                    variantItems = new S.ChoiceList<S.officeDocument.Schema2006.docPropsVTypes.VariantValue, VTypeElement>(choiceItems);
                 }
                 XmlReader subReader9;
                 // The subtree reader confines the nested value's parser to this one variant
@@ -225,7 +225,7 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
                 subReader9.Read();
                 S.officeDocument.Schema2006.docPropsVTypes.VariantValue item9;
                 item9 = new S.officeDocument.Schema2006.docPropsVTypes.VariantValue(subReader9);
-                exc.Add(item9);
+                variantItems.Add(item9);
                 break;
         }
     }
@@ -237,29 +237,29 @@ protected override void InitializeState()
 {
 }
 /// <summary>
-/// Replaces every list with an empty one and rebuilds the choice list over the fresh exb, so the
+/// Replaces every list with an empty one and rebuilds the choice list over the fresh choiceItems, so the
 /// two never point at different lists.
 /// </summary>
 protected override void ClearState()
 {
-    this.exd = new List<System.SByte>();
-    this.exe = new List<System.Int16>();
-    this.exf = new List<System.Int32>();
-    this.exg = new List<System.Int32>();
-    this.exh = new List<System.Byte>();
-    this.exi = new List<System.UInt16>();
-    this.exj = new List<System.UInt32>();
-    this.exk = new List<System.UInt32>();
-    this.exl = new List<System.Double>();
-    this.exm = new List<System.Double>();
-    this.exn = new List<System.Double>();
-    this.exo = new List<System.String>();
-    this.exp = new List<System.DateTime>();
-    this.exq = new List<S.BooleanConverter>();
-    this.exr = new List<System.String>();
-    this.exs = new List<System.String>();
-    this.exb = new List<VTypeElement>();
-    this.exc = new S.ChoiceList<S.officeDocument.Schema2006.docPropsVTypes.VariantValue, VTypeElement>(this.exb);
+    this.int8Items = new List<System.SByte>();
+    this.int16Items = new List<System.Int16>();
+    this.int32Items = new List<System.Int32>();
+    this.intItems = new List<System.Int32>();
+    this.uint8Items = new List<System.Byte>();
+    this.uint16Items = new List<System.UInt16>();
+    this.uint32Items = new List<System.UInt32>();
+    this.uintItems = new List<System.UInt32>();
+    this.floatItems = new List<System.Double>();
+    this.doubleItems = new List<System.Double>();
+    this.decimalItems = new List<System.Double>();
+    this.stringItems = new List<System.String>();
+    this.dateItems = new List<System.DateTime>();
+    this.boolItems = new List<S.BooleanConverter>();
+    this.errorItems = new List<System.String>();
+    this.currencyItems = new List<System.String>();
+    this.choiceItems = new List<VTypeElement>();
+    this.variantItems = new S.ChoiceList<S.officeDocument.Schema2006.docPropsVTypes.VariantValue, VTypeElement>(this.choiceItems);
 // Registers the name "variant" for VariantValue under the key ChoiceList0. WriteVariants looks up
 // the element name through this same key when it writes.
 this.RegisterChoice("ChoiceList0",typeof(S.officeDocument.Schema2006.docPropsVTypes.VariantValue),"variant");
@@ -281,13 +281,13 @@ public override void WriteElement(System.IO.TextWriter writer,System.String name
 public override void WriteAttributes(System.IO.TextWriter writer)
 {
     writer.Write(" lBounds=\"");
-    VTypeElement.WriteValue(writer,ewv);
+    VTypeElement.WriteValue(writer,lowerBound);
     writer.Write("\"");
     writer.Write(" uBounds=\"");
-    VTypeElement.WriteValue(writer,ewx);
+    VTypeElement.WriteValue(writer,upperBound);
     writer.Write("\"");
     writer.Write(" baseType=\"");
-    VTypeElement.WriteValue(writer,ewz);
+    VTypeElement.WriteValue(writer,baseType);
     writer.Write("\"");
 }
 /// <summary>
@@ -320,8 +320,8 @@ public override void WriteChildren(System.IO.TextWriter writer,S.WriteContext sc
 /// </summary>
 public void WriteVariants(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exb != null) {
-        foreach(var item9 in exb) {
+    if (choiceItems != null) {
+        foreach(var item9 in choiceItems) {
             writer.Write("\n");
             if (item9 != null) {
                 // The element name comes from the ChoiceList0 registration for the item's runtime
@@ -333,72 +333,72 @@ public void WriteVariants(System.IO.TextWriter writer,S.WriteContext schema)
 }
 public void WriteInt8Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exd != null) {
-        foreach(var item10 in exd) {
+    if (int8Items != null) {
+        foreach(var item10 in int8Items) {
             VTypeElement.WriteSimpleElement(writer,schema,"i1","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item10);
         }
     }
 }
 public void WriteInt16Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exe != null) {
-        foreach(var item11 in exe) {
+    if (int16Items != null) {
+        foreach(var item11 in int16Items) {
             VTypeElement.WriteSimpleElement(writer,schema,"i2","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item11);
         }
     }
 }
 public void WriteInt32Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exf != null) {
-        foreach(var item12 in exf) {
+    if (int32Items != null) {
+        foreach(var item12 in int32Items) {
             VTypeElement.WriteSimpleElement(writer,schema,"i4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item12);
         }
     }
 }
 public void WriteIntValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exg != null) {
-        foreach(var item13 in exg) {
+    if (intItems != null) {
+        foreach(var item13 in intItems) {
             VTypeElement.WriteSimpleElement(writer,schema,"int","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item13);
         }
     }
 }
 public void WriteUInt8Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exh != null) {
-        foreach(var item14 in exh) {
+    if (uint8Items != null) {
+        foreach(var item14 in uint8Items) {
             VTypeElement.WriteSimpleElement(writer,schema,"ui1","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item14);
         }
     }
 }
 public void WriteUInt16Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exi != null) {
-        foreach(var item15 in exi) {
+    if (uint16Items != null) {
+        foreach(var item15 in uint16Items) {
             VTypeElement.WriteSimpleElement(writer,schema,"ui2","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item15);
         }
     }
 }
 public void WriteUInt32Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exj != null) {
-        foreach(var item16 in exj) {
+    if (uint32Items != null) {
+        foreach(var item16 in uint32Items) {
             VTypeElement.WriteSimpleElement(writer,schema,"ui4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item16);
         }
     }
 }
 public void WriteUIntValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exk != null) {
-        foreach(var item17 in exk) {
+    if (uintItems != null) {
+        foreach(var item17 in uintItems) {
             VTypeElement.WriteSimpleElement(writer,schema,"uint","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item17);
         }
     }
 }
 public void WriteFloat32Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exl != null) {
-        foreach(var item18 in exl) {
+    if (floatItems != null) {
+        foreach(var item18 in floatItems) {
             // The cast is a no-op because the list already holds doubles. The element name r4 is
             // what marks these as single-precision values.
             VTypeElement.WriteSimpleElement(writer,schema,"r4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item18);
@@ -407,56 +407,56 @@ public void WriteFloat32Values(System.IO.TextWriter writer,S.WriteContext schema
 }
 public void WriteFloat64Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exm != null) {
-        foreach(var item19 in exm) {
+    if (doubleItems != null) {
+        foreach(var item19 in doubleItems) {
             VTypeElement.WriteSimpleElement(writer,schema,"r8","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item19);
         }
     }
 }
 public void WriteDecimalValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exn != null) {
-        foreach(var item20 in exn) {
+    if (decimalItems != null) {
+        foreach(var item20 in decimalItems) {
             VTypeElement.WriteSimpleElement(writer,schema,"decimal","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item20);
         }
     }
 }
 public void WriteStringValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exo != null) {
-        foreach(var item21 in exo) {
+    if (stringItems != null) {
+        foreach(var item21 in stringItems) {
             VTypeElement.WriteSimpleElement(writer,schema,"bstr","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item21);
         }
     }
 }
 public void WriteDateValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exp != null) {
-        foreach(var item22 in exp) {
+    if (dateItems != null) {
+        foreach(var item22 in dateItems) {
             VTypeElement.WriteSimpleElement(writer,schema,"date","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item22);
         }
     }
 }
 public void WriteBoolValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exq != null) {
-        foreach(var item23 in exq) {
+    if (boolItems != null) {
+        foreach(var item23 in boolItems) {
             VTypeElement.WriteSimpleElement(writer,schema,"bool","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item23);
         }
     }
 }
 public void WriteErrorValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exr != null) {
-        foreach(var item24 in exr) {
+    if (errorItems != null) {
+        foreach(var item24 in errorItems) {
             VTypeElement.WriteSimpleElement(writer,schema,"error","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item24);
         }
     }
 }
 public void WriteCurrencyValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
-    if (exs != null) {
-        foreach(var item25 in exs) {
+    if (currencyItems != null) {
+        foreach(var item25 in currencyItems) {
             VTypeElement.WriteSimpleElement(writer,schema,"cy","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item25);
         }
     }
@@ -469,102 +469,102 @@ public void WriteCurrencyValues(System.IO.TextWriter writer,S.WriteContext schem
 public S.officeDocument.Schema2006.docPropsVTypes.VariantArray Clone()
 {
     S.officeDocument.Schema2006.docPropsVTypes.VariantArray result = new S.officeDocument.Schema2006.docPropsVTypes.VariantArray();
-    result.ewv = this.ewv;
-    result.eww = this.eww;
-    result.ewx = this.ewx;
-    result.ewy = this.ewy;
-    result.ewz = this.ewz;
-    result.exa = this.exa;
-    if (this.exd != null) {
-        foreach (var item9 in this.exd) {
-            result.exd.Add(item9);
+    result.lowerBound = this.lowerBound;
+    result.lowerBoundSpecified = this.lowerBoundSpecified;
+    result.upperBound = this.upperBound;
+    result.upperBoundSpecified = this.upperBoundSpecified;
+    result.baseType = this.baseType;
+    result.baseTypeSpecified = this.baseTypeSpecified;
+    if (this.int8Items != null) {
+        foreach (var item9 in this.int8Items) {
+            result.int8Items.Add(item9);
         }
     }
-    if (this.exp != null) {
-        foreach (var item10 in this.exp) {
-            result.exp.Add(item10);
+    if (this.dateItems != null) {
+        foreach (var item10 in this.dateItems) {
+            result.dateItems.Add(item10);
         }
     }
-    if (this.exr != null) {
-        foreach (var item11 in this.exr) {
-            result.exr.Add(item11);
+    if (this.errorItems != null) {
+        foreach (var item11 in this.errorItems) {
+            result.errorItems.Add(item11);
         }
     }
-    if (this.exk != null) {
-        foreach (var item12 in this.exk) {
-            result.exk.Add(item12);
+    if (this.uintItems != null) {
+        foreach (var item12 in this.uintItems) {
+            result.uintItems.Add(item12);
         }
     }
-    if (this.exs != null) {
-        foreach (var item13 in this.exs) {
-            result.exs.Add(item13);
+    if (this.currencyItems != null) {
+        foreach (var item13 in this.currencyItems) {
+            result.currencyItems.Add(item13);
         }
     }
-    if (this.exq != null) {
-        foreach (var item14 in this.exq) {
-            result.exq.Add(item14);
+    if (this.boolItems != null) {
+        foreach (var item14 in this.boolItems) {
+            result.boolItems.Add(item14);
         }
     }
-    if (this.exh != null) {
-        foreach (var item15 in this.exh) {
-            result.exh.Add(item15);
+    if (this.uint8Items != null) {
+        foreach (var item15 in this.uint8Items) {
+            result.uint8Items.Add(item15);
         }
     }
-    if (this.exe != null) {
-        foreach (var item16 in this.exe) {
-            result.exe.Add(item16);
+    if (this.int16Items != null) {
+        foreach (var item16 in this.int16Items) {
+            result.int16Items.Add(item16);
         }
     }
-    if (this.exi != null) {
-        foreach (var item17 in this.exi) {
-            result.exi.Add(item17);
+    if (this.uint16Items != null) {
+        foreach (var item17 in this.uint16Items) {
+            result.uint16Items.Add(item17);
         }
     }
-    if (this.exg != null) {
-        foreach (var item18 in this.exg) {
-            result.exg.Add(item18);
+    if (this.intItems != null) {
+        foreach (var item18 in this.intItems) {
+            result.intItems.Add(item18);
         }
     }
-    if (this.exj != null) {
-        foreach (var item19 in this.exj) {
-            result.exj.Add(item19);
+    if (this.uint32Items != null) {
+        foreach (var item19 in this.uint32Items) {
+            result.uint32Items.Add(item19);
         }
     }
-    if (this.exf != null) {
-        foreach (var item20 in this.exf) {
-            result.exf.Add(item20);
+    if (this.int32Items != null) {
+        foreach (var item20 in this.int32Items) {
+            result.int32Items.Add(item20);
         }
     }
-    if (this.exb != null) {
-        foreach (var item21 in this.exb) {
+    if (this.choiceItems != null) {
+        foreach (var item21 in this.choiceItems) {
             // Nested values are copied through their own copy method, so the clone does not share
             // them with the source. Every other list holds values or strings and copies them as
             // they are.
-            result.exb.Add(item21.CreateCopy());
+            result.choiceItems.Add(item21.CreateCopy());
         }
     }
-    if (this.exl != null) {
-        foreach (var item22 in this.exl) {
-            result.exl.Add(item22);
+    if (this.floatItems != null) {
+        foreach (var item22 in this.floatItems) {
+            result.floatItems.Add(item22);
         }
     }
-    if (this.exm != null) {
-        foreach (var item23 in this.exm) {
-            result.exm.Add(item23);
+    if (this.doubleItems != null) {
+        foreach (var item23 in this.doubleItems) {
+            result.doubleItems.Add(item23);
         }
     }
-    if (this.exo != null) {
-        foreach (var item25 in this.exo) {
-            result.exo.Add(item25);
+    if (this.stringItems != null) {
+        foreach (var item25 in this.stringItems) {
+            result.stringItems.Add(item25);
         }
     }
-    if (this.exn != null) {
-        foreach (var item26 in this.exn) {
-            result.exn.Add(item26);
+    if (this.decimalItems != null) {
+        foreach (var item26 in this.decimalItems) {
+            result.decimalItems.Add(item26);
         }
     }
     // This assigns the field directly, with no per-item copy.
-    result.ext = this.ext;
+    result.tag = this.tag;
     return result;
 }
 /// <summary>
