@@ -22,68 +22,68 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			_val = r.GetAttribute("noGrp", "");
             if (_val != null && _val.Length > 0)
             {
-                dey = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dez = true;
+                noGrp = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noGrpSpecified = true;
             }
 			_val = r.GetAttribute("noSelect", "");
             if (_val != null && _val.Length > 0)
             {
-                dfa = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dfb = true;
+                noSelect = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noSelectSpecified = true;
             }
 			_val = r.GetAttribute("noRot", "");
             if (_val != null && _val.Length > 0)
             {
-                dfc = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dfd = true;
+                noRot = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noRotSpecified = true;
             }
 			_val = r.GetAttribute("noChangeAspect", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜃ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dfe = true;
+                this.noChangeAspect = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noChangeAspectSpecified = true;
             }
 			_val = r.GetAttribute("noMove", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜄ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dff = true;
+                this.noMove = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noMoveSpecified = true;
             }
 			_val = r.GetAttribute("noResize", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜅ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dfg = true;
+                this.noResize = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noResizeSpecified = true;
             }
 			_val = r.GetAttribute("noEditPoints", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜆ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dfh = true;
+                this.noEditPoints = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noEditPointsSpecified = true;
             }
 			_val = r.GetAttribute("noAdjustHandles", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜇ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dfi = true;
+                this.noAdjustHandles = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noAdjustHandlesSpecified = true;
             }
 			_val = r.GetAttribute("noChangeArrowheads", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜈ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dfj = true;
+                this.noChangeArrowheads = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noChangeArrowheadsSpecified = true;
             }
 			_val = r.GetAttribute("noChangeShapeType", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜉ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dfk = true;
+                this.noChangeShapeType = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noChangeShapeTypeSpecified = true;
             }
 			_val = r.GetAttribute("noCrop", "");
             if (_val != null && _val.Length > 0)
             {
-                this.ᜊ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
-				this.dfl = true;
+                this.noCrop = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(_val);
+				this.noCropSpecified = true;
             }
             bool skipped = false;
             while (!r.EOF)
@@ -106,23 +106,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 {
                     global::System.Xml.XmlReader sub = r.ReadSubtree();
                     sub.Read();
-                    this.dfm = new ExtensionList2(sub);
+                    this.extLst = new ExtensionList2(sub);
                 }
             }
 		}
 		
 		protected override void ResetState() {
-			dey = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-			dfa = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-			dfc = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-			this.ᜃ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-			this.ᜄ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-			this.ᜅ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-			this.ᜆ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-			this.ᜇ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-			this.ᜈ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-			this.ᜉ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-			this.ᜊ = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			noGrp = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			noSelect = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			noRot = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.noChangeAspect = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.noMove = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.noResize = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.noEditPoints = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.noAdjustHandles = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.noChangeArrowheads = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.noChangeShapeType = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+			this.noCrop = global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
 		}
 		
 		protected override void InitializeState() {
@@ -140,59 +140,59 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		public override void WriteAttributes(TextWriter Writer) {
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(dey, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dez) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(noGrp, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noGrpSpecified) {
 				Writer.Write(" noGrp=\"");
-				ElementBase.WriteValue(Writer, (object)dey);
+				ElementBase.WriteValue(Writer, (object)noGrp);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(dfa, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfb) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(noSelect, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noSelectSpecified) {
 				Writer.Write(" noSelect=\"");
-				ElementBase.WriteValue(Writer, (object)dfa);
+				ElementBase.WriteValue(Writer, (object)noSelect);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(dfc, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfd) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(noRot, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noRotSpecified) {
 				Writer.Write(" noRot=\"");
-				ElementBase.WriteValue(Writer, (object)dfc);
+				ElementBase.WriteValue(Writer, (object)noRot);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜃ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfe) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.noChangeAspect, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noChangeAspectSpecified) {
 				Writer.Write(" noChangeAspect=\"");
-				ElementBase.WriteValue(Writer, (object)this.ᜃ);
+				ElementBase.WriteValue(Writer, (object)this.noChangeAspect);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜄ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dff) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.noMove, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noMoveSpecified) {
 				Writer.Write(" noMove=\"");
-				ElementBase.WriteValue(Writer, (object)this.ᜄ);
+				ElementBase.WriteValue(Writer, (object)this.noMove);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜅ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfg) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.noResize, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noResizeSpecified) {
 				Writer.Write(" noResize=\"");
-				ElementBase.WriteValue(Writer, (object)this.ᜅ);
+				ElementBase.WriteValue(Writer, (object)this.noResize);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜆ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfh) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.noEditPoints, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noEditPointsSpecified) {
 				Writer.Write(" noEditPoints=\"");
-				ElementBase.WriteValue(Writer, (object)this.ᜆ);
+				ElementBase.WriteValue(Writer, (object)this.noEditPoints);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜇ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfi) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.noAdjustHandles, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noAdjustHandlesSpecified) {
 				Writer.Write(" noAdjustHandles=\"");
-				ElementBase.WriteValue(Writer, (object)this.ᜇ);
+				ElementBase.WriteValue(Writer, (object)this.noAdjustHandles);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜈ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfj) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.noChangeArrowheads, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noChangeArrowheadsSpecified) {
 				Writer.Write(" noChangeArrowheads=\"");
-				ElementBase.WriteValue(Writer, (object)this.ᜈ);
+				ElementBase.WriteValue(Writer, (object)this.noChangeArrowheads);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜉ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfk) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.noChangeShapeType, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noChangeShapeTypeSpecified) {
 				Writer.Write(" noChangeShapeType=\"");
-				ElementBase.WriteValue(Writer, (object)this.ᜉ);
+				ElementBase.WriteValue(Writer, (object)this.noChangeShapeType);
 				Writer.Write("\"");
 			}
-			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ᜊ, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.dfl) {
+			if (global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.noCrop, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.noCropSpecified) {
 				Writer.Write(" noCrop=\"");
-				ElementBase.WriteValue(Writer, (object)this.ᜊ);
+				ElementBase.WriteValue(Writer, (object)this.noCrop);
 				Writer.Write("\"");
 			}
 		}
@@ -203,36 +203,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		public void WriteExtensionList(TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext XmlNamespaceMappings) {
 			Writer.Write("\n");
-			if ((this.dfm != null)) {
-				this.dfm.Write(Writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
+			if ((this.extLst != null)) {
+				this.extLst.Write(Writer, "extLst", "http://schemas.openxmlformats.org/drawingml/2006/main", XmlNamespaceMappings);
 			}
 		}
 		
 		public ShapeLocks3 CloneTyped() {
 			ShapeLocks3 dst = new ShapeLocks3();
-			dst.dey =this.dey;
-			dst.dez =this.dez;
-			dst.dfa =this.dfa;
-			dst.dfb =this.dfb;
-			dst.dfc =this.dfc;
-			dst.dfd =this.dfd;
-			dst.ᜃ =this.ᜃ;
-			dst.dfe =this.dfe;
-			dst.ᜄ =this.ᜄ;
-			dst.dff =this.dff;
-			dst.ᜅ =this.ᜅ;
-			dst.dfg =this.dfg;
-			dst.ᜆ =this.ᜆ;
-			dst.dfh =this.dfh;
-			dst.ᜇ =this.ᜇ;
-			dst.dfi =this.dfi;
-			dst.ᜈ =this.ᜈ;
-			dst.dfj =this.dfj;
-			dst.ᜉ =this.ᜉ;
-			dst.dfk =this.dfk;
-			dst.ᜊ =this.ᜊ;
-			dst.dfl =this.dfl;
-			dst.dfm = (dfm == null) ? null : dfm.CloneTyped();
+			dst.noGrp =this.noGrp;
+			dst.noGrpSpecified =this.noGrpSpecified;
+			dst.noSelect =this.noSelect;
+			dst.noSelectSpecified =this.noSelectSpecified;
+			dst.noRot =this.noRot;
+			dst.noRotSpecified =this.noRotSpecified;
+			dst.noChangeAspect =this.noChangeAspect;
+			dst.noChangeAspectSpecified =this.noChangeAspectSpecified;
+			dst.noMove =this.noMove;
+			dst.noMoveSpecified =this.noMoveSpecified;
+			dst.noResize =this.noResize;
+			dst.noResizeSpecified =this.noResizeSpecified;
+			dst.noEditPoints =this.noEditPoints;
+			dst.noEditPointsSpecified =this.noEditPointsSpecified;
+			dst.noAdjustHandles =this.noAdjustHandles;
+			dst.noAdjustHandlesSpecified =this.noAdjustHandlesSpecified;
+			dst.noChangeArrowheads =this.noChangeArrowheads;
+			dst.noChangeArrowheadsSpecified =this.noChangeArrowheadsSpecified;
+			dst.noChangeShapeType =this.noChangeShapeType;
+			dst.noChangeShapeTypeSpecified =this.noChangeShapeTypeSpecified;
+			dst.noCrop =this.noCrop;
+			dst.noCropSpecified =this.noCropSpecified;
+			dst.extLst = (extLst == null) ? null : extLst.CloneTyped();
 			return dst;
 		}
 		

@@ -3,29 +3,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeLocks3
 	{
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter dey;
-		internal bool dez;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter dfa;
-		internal bool dfb;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter dfc;
-		internal bool dfd;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ᜃ;
-		internal bool dfe;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ᜄ;
-		internal bool dff;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ᜅ;
-		internal bool dfg;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ᜆ;
-		internal bool dfh;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ᜇ;
-		internal bool dfi;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ᜈ;
-		internal bool dfj;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ᜉ;
-		internal bool dfk;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ᜊ;
-		internal bool dfl;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ExtensionList2 dfm;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noGrp;
+		internal bool noGrpSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noSelect;
+		internal bool noSelectSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noRot;
+		internal bool noRotSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noChangeAspect;
+		internal bool noChangeAspectSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noMove;
+		internal bool noMoveSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noResize;
+		internal bool noResizeSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noEditPoints;
+		internal bool noEditPointsSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noAdjustHandles;
+		internal bool noAdjustHandlesSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noChangeArrowheads;
+		internal bool noChangeArrowheadsSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noChangeShapeType;
+		internal bool noChangeShapeTypeSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter noCrop;
+		internal bool noCropSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ExtensionList2 extLst;
 		internal ShapeLocks3 Duplicate() { return (ShapeLocks3)CloneElement(); }
 	}
 }
