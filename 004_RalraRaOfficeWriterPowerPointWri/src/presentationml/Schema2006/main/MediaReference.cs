@@ -13,8 +13,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.tq = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
-                    this.tr = true;
+                    this.isPhoto = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
+                    this.isPhotoSpecified = true;
                 }
             }
             value = reader.GetAttribute("userDrawn", "");
@@ -22,8 +22,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.ts = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
-                    this.tt = true;
+                    this.userDrawn = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
+                    this.userDrawnSpecified = true;
                 }
             }
             // The loop reads the element's own start tag first, then walks forward; a child
@@ -58,75 +58,75 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     System.Xml.XmlReader placeholderReader = val.ReadSubtree();
                     placeholderReader.Read();
                     // A second "ph" element replaces the first one rather than being added.
-                    this.tu = new PlaceholderShape(placeholderReader);
+                    this.ph = new PlaceholderShape(placeholderReader);
                     continue;
                 }
                 if ((val.LocalName == "audioCd"))
                 {
                     System.Xml.XmlReader audioCdReader = val.ReadSubtree();
                     audioCdReader.Read();
-                    this.tv = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AudioCdElement(audioCdReader);
-                    // Only one media source is active at a time: uc records the kind of the last
+                    this.audioCd = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AudioCdElement(audioCdReader);
+                    // Only one media source is active at a time: mediaKind records the kind of the last
                     // source element read, and if a file holds several, the last one decides which
                     // is written back.
-                    this.uc = MediaReference.MediaKind.AudioCd;
+                    this.mediaKind = MediaReference.MediaKind.AudioCd;
                     continue;
                 }
                 if ((val.LocalName == "wavAudioFile"))
                 {
                     System.Xml.XmlReader wavAudioReader = val.ReadSubtree();
                     wavAudioReader.Read();
-                    this.tw = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbeddedReference(wavAudioReader);
-                    this.uc = MediaReference.MediaKind.WavAudioFile;
+                    this.wavAudioFile = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbeddedReference(wavAudioReader);
+                    this.mediaKind = MediaReference.MediaKind.WavAudioFile;
                     continue;
                 }
                 if ((val.LocalName == "audioFile"))
                 {
                     System.Xml.XmlReader audioFileReader = val.ReadSubtree();
                     audioFileReader.Read();
-                    this.tx = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AudioFileElement(audioFileReader);
-                    this.uc = MediaReference.MediaKind.AudioFile;
+                    this.audioFile = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.AudioFileElement(audioFileReader);
+                    this.mediaKind = MediaReference.MediaKind.AudioFile;
                     continue;
                 }
                 if ((val.LocalName == "videoFile"))
                 {
                     System.Xml.XmlReader videoFileReader = val.ReadSubtree();
                     videoFileReader.Read();
-                    this.ty = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.VideoFileElement(videoFileReader);
-                    this.uc = MediaReference.MediaKind.VideoFile;
+                    this.videoFile = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.VideoFileElement(videoFileReader);
+                    this.mediaKind = MediaReference.MediaKind.VideoFile;
                     continue;
                 }
                 if ((val.LocalName == "quickTimeFile"))
                 {
                     System.Xml.XmlReader quickTimeReader = val.ReadSubtree();
                     quickTimeReader.Read();
-                    this.tz = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.QuickTimeFileElement(quickTimeReader);
-                    this.uc = MediaReference.MediaKind.QuickTimeFile;
+                    this.quickTimeFile = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.QuickTimeFileElement(quickTimeReader);
+                    this.mediaKind = MediaReference.MediaKind.QuickTimeFile;
                     continue;
                 }
                 if ((val.LocalName == "custDataLst"))
                 {
                     System.Xml.XmlReader custDataReader = val.ReadSubtree();
                     custDataReader.Read();
-                    this.ua = new CustomerDataList(custDataReader);
+                    this.custDataLst = new CustomerDataList(custDataReader);
                     continue;
                 }
                 if ((val.LocalName == "extLst"))
                 {
                     System.Xml.XmlReader extLstReader = val.ReadSubtree();
                     extLstReader.Read();
-                    this.ub = new ExtensionList(extLstReader);
+                    this.extLst = new ExtensionList(extLstReader);
                     continue;
                 }
             }
         }
         /// <summary>
-        /// Both flags default to off; the matching "seen" flags tr and tt are left alone here.
+        /// Both flags default to off; the matching "seen" flags isPhotoSpecified and userDrawnSpecified are left alone here.
         /// </summary>
         protected override void ResetState()
         {
-            this.tq = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
-            this.ts = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+            this.isPhoto = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+            this.userDrawn = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
         }
         
         protected override void InitializeState()
@@ -151,16 +151,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
             // isPhoto is written when it differs from the default or was present in the source, so
             // an explicit "false" read from a file is kept on output.
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.tq, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.tr)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.isPhoto, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.isPhotoSpecified)
             {
                 writer.Write(" isPhoto=\"");
-                ElementBase.WriteValue(writer, (object)this.tq);
+                ElementBase.WriteValue(writer, (object)this.isPhoto);
                 writer.Write("\"");
             }
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.ts, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.tt)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.userDrawn, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.userDrawnSpecified)
             {
                 writer.Write(" userDrawn=\"");
-                ElementBase.WriteValue(writer, (object)this.ts);
+                ElementBase.WriteValue(writer, (object)this.userDrawn);
                 writer.Write("\"");
             }
         }
@@ -186,70 +186,70 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // The newline is written even when there is no placeholder, so output always holds one
             // line break per child slot.
             writer.Write("\n");
-            if ((this.tu != null))
+            if ((this.ph != null))
             {
-                this.tu.Write(writer, "ph", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.ph.Write(writer, "ph", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteAudioCd(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             // A source object that is set but not the current kind is never written; only the
-            // branch matching uc produces output.
-            if ((this.uc == MediaReference.MediaKind.AudioCd))
+            // branch matching mediaKind produces output.
+            if ((this.mediaKind == MediaReference.MediaKind.AudioCd))
             {
                 writer.Write("\n");
-                if ((this.tv != null))
+                if ((this.audioCd != null))
                 {
-                    this.tv.Write(writer, "audioCd", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.audioCd.Write(writer, "audioCd", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
         
         public void WriteWavAudioFile(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            if ((this.uc == MediaReference.MediaKind.WavAudioFile))
+            if ((this.mediaKind == MediaReference.MediaKind.WavAudioFile))
             {
                 writer.Write("\n");
-                if ((this.tw != null))
+                if ((this.wavAudioFile != null))
                 {
-                    this.tw.Write(writer, "wavAudioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.wavAudioFile.Write(writer, "wavAudioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
         
         public void WriteAudioFile(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            if ((this.uc == MediaReference.MediaKind.AudioFile))
+            if ((this.mediaKind == MediaReference.MediaKind.AudioFile))
             {
                 writer.Write("\n");
-                if ((this.tx != null))
+                if ((this.audioFile != null))
                 {
-                    this.tx.Write(writer, "audioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.audioFile.Write(writer, "audioFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
         
         public void WriteVideoFile(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            if ((this.uc == MediaReference.MediaKind.VideoFile))
+            if ((this.mediaKind == MediaReference.MediaKind.VideoFile))
             {
                 writer.Write("\n");
-                if ((this.ty != null))
+                if ((this.videoFile != null))
                 {
-                    this.ty.Write(writer, "videoFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.videoFile.Write(writer, "videoFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
         
         public void WriteQuickTimeFile(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            if ((this.uc == MediaReference.MediaKind.QuickTimeFile))
+            if ((this.mediaKind == MediaReference.MediaKind.QuickTimeFile))
             {
                 writer.Write("\n");
-                if ((this.tz != null))
+                if ((this.quickTimeFile != null))
                 {
-                    this.tz.Write(writer, "quickTimeFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                    this.quickTimeFile.Write(writer, "quickTimeFile", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                 }
             }
         }
@@ -257,18 +257,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public void WriteCustDataList(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             writer.Write("\n");
-            if ((this.ua != null))
+            if ((this.custDataLst != null))
             {
-                this.ua.Write(writer, "custDataLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.custDataLst.Write(writer, "custDataLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteExtLst(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             writer.Write("\n");
-            if ((this.ub != null))
+            if ((this.extLst != null))
             {
-                this.ub.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.extLst.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -279,37 +279,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public MediaReference CloneMedia()
         {
             MediaReference copy = new MediaReference();
-            copy.tq = this.tq;
-            copy.tr = this.tr;
-            copy.ts = this.ts;
-            copy.tt = this.tt;
-            copy.tu = ((this.tu == null) 
+            copy.isPhoto = this.isPhoto;
+            copy.isPhotoSpecified = this.isPhotoSpecified;
+            copy.userDrawn = this.userDrawn;
+            copy.userDrawnSpecified = this.userDrawnSpecified;
+            copy.ph = ((this.ph == null) 
                             ? null
-                            : this.tu.CloneDeep());
-            copy.tv = ((this.tv == null) 
+                            : this.ph.CloneDeep());
+            copy.audioCd = ((this.audioCd == null) 
                             ? null
-                            : this.tv.CloneTyped());
-            copy.tw = ((this.tw == null) 
+                            : this.audioCd.CloneTyped());
+            copy.wavAudioFile = ((this.wavAudioFile == null) 
                             ? null
-                            : this.tw.CreateCopy());
-            copy.tx = ((this.tx == null) 
+                            : this.wavAudioFile.CreateCopy());
+            copy.audioFile = ((this.audioFile == null) 
                             ? null
-                            : this.tx.CloneTyped());
-            copy.ty = ((this.ty == null) 
+                            : this.audioFile.CloneTyped());
+            copy.videoFile = ((this.videoFile == null) 
                             ? null
-                            : this.ty.CloneTyped());
-            copy.tz = ((this.tz == null) 
+                            : this.videoFile.CloneTyped());
+            copy.quickTimeFile = ((this.quickTimeFile == null) 
                             ? null
-                            : this.tz.CloneTyped());
-            copy.ua = ((this.ua == null) 
+                            : this.quickTimeFile.CloneTyped());
+            copy.custDataLst = ((this.custDataLst == null) 
                             ? null
-                            : this.ua.CloneCustomerDataList());
-            copy.ub = ((this.ub == null) 
+                            : this.custDataLst.CloneCustomerDataList());
+            copy.extLst = ((this.extLst == null) 
                             ? null
-                            : this.ub.CloneExtensionList());
+                            : this.extLst.CloneExtensionList());
             // The active-kind marker is copied unchanged, so the copy writes the same media source
             // as the original.
-            copy.uc = this.uc;
+            copy.mediaKind = this.mediaKind;
             return copy;
         }
         

@@ -17,8 +17,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.ud = PlaceholderTypeValue.Parse(value);
-                    this.ue = true;
+                    this.type = PlaceholderTypeValue.Parse(value);
+                    this.typeSpecified = true;
                 }
             }
             value = reader.GetAttribute("orient", "");
@@ -26,8 +26,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.uf = PlaceholderOrientationValue.Parse(value);
-                    this.ug = true;
+                    this.orient = PlaceholderOrientationValue.Parse(value);
+                    this.orientSpecified = true;
                 }
             }
             value = reader.GetAttribute("sz", "");
@@ -35,8 +35,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.uh = GroupFill.Parse(value);
-                    this.ui = true;
+                    this.sz = GroupFill.Parse(value);
+                    this.szSpecified = true;
                 }
             }
             value = reader.GetAttribute("idx", "");
@@ -46,8 +46,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 {
                     // idx is parsed as an unsigned 32-bit number with invariant culture; a
                     // negative, non-numeric or too-large value throws here and stops construction.
-                    this.uj = System.Convert.ToUInt32(value, System.Globalization.CultureInfo.InvariantCulture);
-                    this.ᜃ = true;
+                    this.idx = System.Convert.ToUInt32(value, System.Globalization.CultureInfo.InvariantCulture);
+                    this.idxSpecified = true;
                 }
             }
             value = reader.GetAttribute("hasCustomPrompt", "");
@@ -55,8 +55,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             {
                 if ((value.Length > 0))
                 {
-                    this.uk = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
-                    this.ᜄ = true;
+                    this.hasCustomPrompt = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(value);
+                    this.hasCustomPromptSpecified = true;
                 }
             }
             // Same read loop as the other elements: a child skipped after the base class claims it
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     extLstReader.Read();
                     // The "extLst" child is stored as a BuildOptions object, and a later "extLst"
                     // replaces an earlier one.
-                    this.ul = new BuildOptions(extLstReader);
+                    this.extLst = new BuildOptions(extLstReader);
                     continue;
                 }
             }
@@ -97,11 +97,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         protected override void ResetState()
         {
-            this.ud = PlaceholderTypeValue.GetDefault();
-            this.uf = PlaceholderOrientationValue.GetDefault();
-            this.uh = GroupFill.GetDefault();
-            this.uj = System.Convert.ToUInt32("0", System.Globalization.CultureInfo.InvariantCulture);
-            this.uk = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
+            this.type = PlaceholderTypeValue.GetDefault();
+            this.orient = PlaceholderOrientationValue.GetDefault();
+            this.sz = GroupFill.GetDefault();
+            this.idx = System.Convert.ToUInt32("0", System.Globalization.CultureInfo.InvariantCulture);
+            this.hasCustomPrompt = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false");
         }
         
         protected override void InitializeState()
@@ -128,36 +128,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter writer)
         {
-            if (PlaceholderTypeValue.NotEqual(this.ud, PlaceholderTypeValue.GetDefault()) || this.ue)
+            if (PlaceholderTypeValue.NotEqual(this.type, PlaceholderTypeValue.GetDefault()) || this.typeSpecified)
             {
                 writer.Write(" type=\"");
-                ElementBase.WriteValue(writer, (object)this.ud);
+                ElementBase.WriteValue(writer, (object)this.type);
                 writer.Write("\"");
             }
-            if (PlaceholderOrientationValue.NotEqual(this.uf, PlaceholderOrientationValue.GetDefault()) || this.ug)
+            if (PlaceholderOrientationValue.NotEqual(this.orient, PlaceholderOrientationValue.GetDefault()) || this.orientSpecified)
             {
                 writer.Write(" orient=\"");
-                ElementBase.WriteValue(writer, (object)this.uf);
+                ElementBase.WriteValue(writer, (object)this.orient);
                 writer.Write("\"");
             }
-            if (GroupFill.NotEqual(this.uh, GroupFill.GetDefault()) || this.ui)
+            if (GroupFill.NotEqual(this.sz, GroupFill.GetDefault()) || this.szSpecified)
             {
                 writer.Write(" sz=\"");
-                ElementBase.WriteValue(writer, (object)this.uh);
+                ElementBase.WriteValue(writer, (object)this.sz);
                 writer.Write("\"");
             }
             // Example: idx="0" read from a file sets the seen flag and is written again; an
             // instance built in code with idx 0 writes no idx attribute.
-            if ((this.uj != System.Convert.ToUInt32("0", System.Globalization.CultureInfo.InvariantCulture)) || this.ᜃ)
+            if ((this.idx != System.Convert.ToUInt32("0", System.Globalization.CultureInfo.InvariantCulture)) || this.idxSpecified)
             {
                 writer.Write(" idx=\"");
-                ElementBase.WriteValue(writer, (object)this.uj);
+                ElementBase.WriteValue(writer, (object)this.idx);
                 writer.Write("\"");
             }
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.uk, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.ᜄ)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.NotEqual(this.hasCustomPrompt, RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse("false"))) || this.hasCustomPromptSpecified)
             {
                 writer.Write(" hasCustomPrompt=\"");
-                ElementBase.WriteValue(writer, (object)this.uk);
+                ElementBase.WriteValue(writer, (object)this.hasCustomPrompt);
                 writer.Write("\"");
             }
         }
@@ -169,9 +169,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public void WriteExtLst(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             writer.Write("\n");
-            if ((this.ul != null))
+            if ((this.extLst != null))
             {
-                this.ul.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                this.extLst.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -182,19 +182,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public PlaceholderShape CloneDeep()
         {
             PlaceholderShape copy = new PlaceholderShape();
-            copy.ud = this.ud;
-            copy.ue = this.ue;
-            copy.uf = this.uf;
-            copy.ug = this.ug;
-            copy.uh = this.uh;
-            copy.ui = this.ui;
-            copy.uj = this.uj;
-            copy.ᜃ = this.ᜃ;
-            copy.uk = this.uk;
-            copy.ᜄ = this.ᜄ;
-            copy.ul = ((this.ul == null) 
+            copy.type = this.type;
+            copy.typeSpecified = this.typeSpecified;
+            copy.orient = this.orient;
+            copy.orientSpecified = this.orientSpecified;
+            copy.sz = this.sz;
+            copy.szSpecified = this.szSpecified;
+            copy.idx = this.idx;
+            copy.idxSpecified = this.idxSpecified;
+            copy.hasCustomPrompt = this.hasCustomPrompt;
+            copy.hasCustomPromptSpecified = this.hasCustomPromptSpecified;
+            copy.extLst = ((this.extLst == null) 
                             ? null
-                            : this.ul.Duplicate());
+                            : this.extLst.Duplicate());
             return copy;
         }
         public override ElementBase CloneElement()

@@ -3,16 +3,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 {
 	partial class PlaceholderShape
 	{
-		internal bool ue;
-		internal bool ug;
-		internal bool ui;
-		internal uint uj;
-		internal bool ᜃ;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter uk;
-		internal bool ᜄ;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.BuildOptions ul;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.PlaceholderTypeValue ud;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.PlaceholderOrientationValue uf;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.GroupFill uh;
+		internal bool typeSpecified;
+		internal bool orientSpecified;
+		internal bool szSpecified;
+		internal uint idx;
+		internal bool idxSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter hasCustomPrompt;
+		internal bool hasCustomPromptSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.BuildOptions extLst;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.PlaceholderTypeValue type;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.PlaceholderOrientationValue orient;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.GroupFill sz;
 	}
 }
