@@ -12,7 +12,7 @@
   
           /// <summary>
           /// Reads one color-choice element from the reader. Each recognized color child is parsed
-          /// into its own field and cgq records its kind. Unknown elements are passed over.
+          /// into its own field and colorKind records its kind. Unknown elements are passed over.
           /// </summary>
           public ColorChoice6(System.Xml.XmlReader reader) : base(reader) {
               // True when the reader already sits on the next node, so the next pass must not call
@@ -38,45 +38,45 @@
                       continue;
                   }
                   System.Xml.XmlReader subtree;
-                  // If several color elements appear, each is parsed into its field, but cgq ends
+                  // If several color elements appear, each is parsed into its field, but colorKind ends
                   // up naming the last one read. Only that kind is written back out.
                   if (reader.LocalName == "scrgbClr") {
                       subtree = reader.ReadSubtree();
                       // Read once so the subtree reader stands on the color element itself before
                       // the child constructor takes it.
                       subtree.Read();
-                      this.cgk = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scrgb;
+                      this.scrgbClr = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2(subtree);
+                      this.colorKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scrgb;
                   }
                   else if (reader.LocalName == "srgbClr") {
                       subtree = reader.ReadSubtree();
                       subtree.Read();
-                      this.cgl = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Srgb;
+                      this.srgbClr = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor(subtree);
+                      this.colorKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Srgb;
                   }
                   else if (reader.LocalName == "hslClr") {
                       subtree = reader.ReadSubtree();
                       subtree.Read();
-                      this.cgm = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Hsl;
+                      this.hslClr = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor(subtree);
+                      this.colorKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Hsl;
                   }
                   else if (reader.LocalName == "sysClr") {
                       subtree = reader.ReadSubtree();
                       subtree.Read();
-                      this.cgn = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Sys;
+                      this.sysClr = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet(subtree);
+                      this.colorKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Sys;
                   }
                   else if (reader.LocalName == "schemeClr") {
                       subtree = reader.ReadSubtree();
                       subtree.Read();
-                      this.cgo = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scheme;
+                      this.schemeClr = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor(subtree);
+                      this.colorKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scheme;
                   }
                   else if (reader.LocalName == "prstClr") {
                       subtree = reader.ReadSubtree();
                       subtree.Read();
-                      this.cgp = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement(subtree);
-                      this.cgq = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Preset;
+                      this.prstClr = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement(subtree);
+                      this.colorKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Preset;
                   }
               }
           }
@@ -130,7 +130,7 @@
           }
   
           /// <summary>
-          /// All six writers are called, but each returns at once unless cgq matches its kind. At
+          /// All six writers are called, but each returns at once unless colorKind matches its kind. At
           /// most one child element is emitted. The order of these calls does not change the
           /// output.
           /// </summary>
@@ -148,26 +148,26 @@
           }
   
           /// <summary>
-          /// Writes the scrgbClr child only when cgq marks it as the chosen kind. The newline is
-          /// written even when cgk is null, so an empty chosen field yields just a line break.
+          /// Writes the scrgbClr child only when colorKind marks it as the chosen kind. The newline is
+          /// written even when scrgbClr is null, so an empty chosen field yields just a line break.
           /// </summary>
           public void WriteScrgbColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scrgb) {
+              if (this.colorKind != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scrgb) {
                   return;
               }
               writer.Write("\n");
-              if (this.cgk != null) {
-                  this.cgk.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              if (this.scrgbClr != null) {
+                  this.scrgbClr.Write(writer, "scrgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
           public void WriteSrgbColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Srgb) {
+              if (this.colorKind != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Srgb) {
                   return;
               }
               writer.Write("\n");
-              if (this.cgl != null) {
-                  this.cgl.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              if (this.srgbClr != null) {
+                  this.srgbClr.Write(writer, "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
@@ -176,62 +176,62 @@
           /// other writers.
           /// </summary>
           public void ChoiceList(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Hsl) {
+              if (this.colorKind != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Hsl) {
                   return;
               }
               writer.Write("\n");
-              if (this.cgm != null) {
-                  this.cgm.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              if (this.hslClr != null) {
+                  this.hslClr.Write(writer, "hslClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
           public void WriteSysColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Sys) {
+              if (this.colorKind != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Sys) {
                   return;
               }
               writer.Write("\n");
-              if (this.cgn != null) {
-                  this.cgn.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              if (this.sysClr != null) {
+                  this.sysClr.Write(writer, "sysClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
           public void WriteSchemeColor(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scheme) {
+              if (this.colorKind != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Scheme) {
                   return;
               }
               writer.Write("\n");
-              if (this.cgo != null) {
-                  this.cgo.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              if (this.schemeClr != null) {
+                  this.schemeClr.Write(writer, "schemeClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
           /// <summary>
-          /// Writes the prstClr child from cgp when that is the chosen kind.
+          /// Writes the prstClr child from prstClr when that is the chosen kind.
           /// </summary>
           public void IElementWriter3(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgq != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Preset) {
+              if (this.colorKind != RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6.ColorKind.Preset) {
                   return;
               }
               writer.Write("\n");
-              if (this.cgp != null) {
-                  this.cgp.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+              if (this.prstClr != null) {
+                  this.prstClr.Write(writer, "prstClr", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
               }
           }
   
           /// <summary>
           /// Copies every color field, not only the chosen one, so fields left over from earlier
-          /// siblings survive the copy. cgq is copied as is, so the copy writes the same kind as
+          /// siblings survive the copy. colorKind is copied as is, so the copy writes the same kind as
           /// the source. Null fields stay null.
           /// </summary>
           public RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6 DeepCopy() {
               RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6 copy = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoice6();
-              copy.cgk = ((this.cgk == null) ? null : this.cgk.CloneTyped());
-              copy.cgl = ((this.cgl == null) ? null : this.cgl.DeepCopy());
-              copy.cgm = ((this.cgm == null) ? null : this.cgm.DeepCopy());
-              copy.cgn = ((this.cgn == null) ? null : this.cgn.DeepClone());
-              copy.cgo = ((this.cgo == null) ? null : this.cgo.Clone());
-              copy.cgp = ((this.cgp == null) ? null : this.cgp.DeepCopy());
-              copy.cgq = this.cgq;
+              copy.scrgbClr = ((this.scrgbClr == null) ? null : this.scrgbClr.CloneTyped());
+              copy.srgbClr = ((this.srgbClr == null) ? null : this.srgbClr.DeepCopy());
+              copy.hslClr = ((this.hslClr == null) ? null : this.hslClr.DeepCopy());
+              copy.sysClr = ((this.sysClr == null) ? null : this.sysClr.DeepClone());
+              copy.schemeClr = ((this.schemeClr == null) ? null : this.schemeClr.Clone());
+              copy.prstClr = ((this.prstClr == null) ? null : this.prstClr.DeepCopy());
+              copy.colorKind = this.colorKind;
               return copy;
           }
   
