@@ -24,18 +24,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             if (s != null && s.Length > 0) {
                 // Convert.ToInt32 throws on a value that is not a whole number or does not fit in
                 // an Int32, so a malformed rot aborts construction.
-                this.cyy = System.Convert.ToInt32(s, CultureInfo.InvariantCulture);
-                this.cyz = true;
+                this.rot = System.Convert.ToInt32(s, CultureInfo.InvariantCulture);
+                this.rotSpecified = true;
             }
             s = reader.GetAttribute("flipH", "");
             if (s != null && s.Length > 0) {
-                this.cza = BooleanConverter.Parse(s);
-                this.czb = true;
+                this.flipH = BooleanConverter.Parse(s);
+                this.flipHSpecified = true;
             }
             s = reader.GetAttribute("flipV", "");
             if (s != null && s.Length > 0) {
-                this.czc = BooleanConverter.Parse(s);
-                this.czd = true;
+                this.flipV = BooleanConverter.Parse(s);
+                this.flipVSpecified = true;
             }
 
             XmlReader rdr = reader;
@@ -59,22 +59,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                     // before its parser runs; a repeated child replaces the earlier one.
                     XmlReader subtree = rdr.ReadSubtree();
                     subtree.Read();
-                    this.cze = new Offset(subtree);
+                    this.off = new Offset(subtree);
                 }
                 else if (rdr.LocalName == "ext") {
                     XmlReader subtree = rdr.ReadSubtree();
                     subtree.Read();
-                    this.czf = new Extents(subtree);
+                    this.ext = new Extents(subtree);
                 }
                 else if (rdr.LocalName == "chOff") {
                     XmlReader subtree = rdr.ReadSubtree();
                     subtree.Read();
-                    this.czg = new Offset(subtree);
+                    this.chOff = new Offset(subtree);
                 }
                 else if (rdr.LocalName == "chExt") {
                     XmlReader subtree = rdr.ReadSubtree();
                     subtree.Read();
-                    this.czh = new Extents(subtree);
+                    this.chExt = new Extents(subtree);
                 }
             }
         }
@@ -84,9 +84,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         protected override void ResetState() {
             // Only values are reset; the presence flags keep their state.
-            this.cyy = System.Convert.ToInt32("0", CultureInfo.InvariantCulture);
-            this.cza = BooleanConverter.Parse("false");
-            this.czc = BooleanConverter.Parse("false");
+            this.rot = System.Convert.ToInt32("0", CultureInfo.InvariantCulture);
+            this.flipH = BooleanConverter.Parse("false");
+            this.flipV = BooleanConverter.Parse("false");
         }
 
         protected override void InitializeState() {
@@ -122,19 +122,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // rot is written when it is not 0 or was given on input, so an explicit rot="0" is
             // kept.
-            if (this.cyy != System.Convert.ToInt32("0", CultureInfo.InvariantCulture) || this.cyz) {
+            if (this.rot != System.Convert.ToInt32("0", CultureInfo.InvariantCulture) || this.rotSpecified) {
                 writer.Write(" rot=\"");
-                ElementBase.WriteValue(writer, this.cyy);
+                ElementBase.WriteValue(writer, this.rot);
                 writer.Write("\"");
             }
-            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.cza, BooleanConverter.Parse("false"))) || this.czb) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.flipH, BooleanConverter.Parse("false"))) || this.flipHSpecified) {
                 writer.Write(" flipH=\"");
-                ElementBase.WriteValue(writer, this.cza);
+                ElementBase.WriteValue(writer, this.flipH);
                 writer.Write("\"");
             }
-            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.czc, BooleanConverter.Parse("false"))) || this.czd) {
+            if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(this.flipV, BooleanConverter.Parse("false"))) || this.flipVSpecified) {
                 writer.Write(" flipV=\"");
-                ElementBase.WriteValue(writer, this.czc);
+                ElementBase.WriteValue(writer, this.flipV);
                 writer.Write("\"");
             }
         }
@@ -154,29 +154,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
             // The newline is written even when the child is absent.
             writer.Write("\n");
-            if (this.cze != null) {
-                this.cze.Write(writer, "off", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            if (this.off != null) {
+                this.off.Write(writer, "off", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         public void WriteExtent(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
-            if (this.czf != null) {
-                this.czf.Write(writer, "ext", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            if (this.ext != null) {
+                this.ext.Write(writer, "ext", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         public void WriteChildOffset(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
-            if (this.czg != null) {
-                this.czg.Write(writer, "chOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            if (this.chOff != null) {
+                this.chOff.Write(writer, "chOff", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         public void WriteChildExtent(TextWriter writer, WriteContext context)
         {
             writer.Write("\n");
-            if (this.czh != null) {
-                this.czh.Write(writer, "chExt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            if (this.chExt != null) {
+                this.chExt.Write(writer, "chExt", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
 
@@ -189,18 +189,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public Transform2D2 CloneTransform2D()
         {
             Transform2D2 clone = new Transform2D2();
-            clone.cyy = cyy;
-            clone.cyz = cyz;
-            clone.cza = cza;
-            clone.czb = czb;
-            clone.czc = czc;
-            clone.czd = czd;
+            clone.rot = rot;
+            clone.rotSpecified = rotSpecified;
+            clone.flipH = flipH;
+            clone.flipHSpecified = flipHSpecified;
+            clone.flipV = flipV;
+            clone.flipVSpecified = flipVSpecified;
             // Each child is copied rather than shared, so changing the clone's offset or size
             // leaves the source unchanged.
-            clone.cze = cze==null?null:cze.Copy();
-            clone.czf = czf==null?null:czf.Copy();
-            clone.czg = czg==null?null:czg.Copy();
-            clone.czh = czh==null?null:czh.Copy();
+            clone.off = off==null?null:off.Copy();
+            clone.ext = ext==null?null:ext.Copy();
+            clone.chOff = chOff==null?null:chOff.Copy();
+            clone.chExt = chExt==null?null:chExt.Copy();
 
             return clone;
         }
