@@ -5,7 +5,7 @@
   
   internal partial class ColorChoiceSequence :ElementBase, ICopyable, RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter {
           /// <summary>
-          /// Creates an empty sequence. DeepCopy adds its copied colors to this instance's cgr
+          /// Creates an empty sequence. DeepCopy adds its copied colors to this instance's colorChoices
           /// list.
           /// </summary>
           public ColorChoiceSequence() {
@@ -37,56 +37,56 @@
                   System.Xml.XmlReader subtree;
                   if (reader.LocalName == "scrgbClr") {
                       // Each typed list is created on demand only if still null, and is bound to
-                      // cgr. Adding through any typed list puts the item into the one shared cgr
+                      // colorChoices. Adding through any typed list puts the item into the one shared colorChoices
                       // list. That keeps document order across kinds, for example srgbClr,
                       // schemeClr, srgbClr stays in that order.
-                      if (this.cgs == null) {
-                          this.cgs = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+                      if (this.scrgbClrList == null) {
+                          this.scrgbClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
                       }
                       subtree = reader.ReadSubtree();
                       // Read once so the child constructor starts on the color element itself.
                       subtree.Read();
-                      this.cgs.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2(subtree));
+                      this.scrgbClrList.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2(subtree));
                   }
                   else if (reader.LocalName == "srgbClr") {
-                      if (this.cgt == null) {
-                          this.cgt = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+                      if (this.srgbClrList == null) {
+                          this.srgbClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
                       }
                       subtree = reader.ReadSubtree();
                       subtree.Read();
-                      this.cgt.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor(subtree));
+                      this.srgbClrList.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor(subtree));
                   }
                   else if (reader.LocalName == "hslClr") {
-                      if (this.cgu == null) {
-                          this.cgu = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+                      if (this.hslClrList == null) {
+                          this.hslClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
                       }
                       subtree = reader.ReadSubtree();
                       subtree.Read();
-                      this.cgu.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor(subtree));
+                      this.hslClrList.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor(subtree));
                   }
                   else if (reader.LocalName == "sysClr") {
-                      if (this.cgv == null) {
-                          this.cgv = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+                      if (this.sysClrList == null) {
+                          this.sysClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
                       }
                       subtree = reader.ReadSubtree();
                       subtree.Read();
-                      this.cgv.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet(subtree));
+                      this.sysClrList.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet(subtree));
                   }
                   else if (reader.LocalName == "schemeClr") {
-                      if (this.cgw == null) {
-                          this.cgw = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+                      if (this.schemeClrList == null) {
+                          this.schemeClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
                       }
                       subtree = reader.ReadSubtree();
                       subtree.Read();
-                      this.cgw.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor(subtree));
+                      this.schemeClrList.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor(subtree));
                   }
                   else if (reader.LocalName == "prstClr") {
-                      if (this.cgx == null) {
-                          this.cgx = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+                      if (this.prstClrList == null) {
+                          this.prstClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
                       }
                       subtree = reader.ReadSubtree();
                       subtree.Read();
-                      this.cgx.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement(subtree));
+                      this.prstClrList.Add(new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement(subtree));
                   }
               }
           }
@@ -98,23 +98,23 @@
           }
   
           /// <summary>
-          /// Creates the shared cgr list first, then binds one typed list per color kind to it.
+          /// Creates the shared colorChoices list first, then binds one typed list per color kind to it.
           /// Each call that follows pairs an element name with its type under EG_ColorChoice.
           /// WriteChoices uses that pairing to find the element name from each item's runtime type.
           /// </summary>
           protected override void ClearState() {
-              this.cgr = new System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>();
-              this.cgs = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+              this.colorChoices = new System.Collections.Generic.List<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>();
+              this.scrgbClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
               this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2), "scrgbClr");
-              this.cgt = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+              this.srgbClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
               this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor), "srgbClr");
-              this.cgu = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+              this.hslClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
               this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor), "hslClr");
-              this.cgv = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+              this.sysClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
               this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet), "sysClr");
-              this.cgw = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+              this.schemeClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
               this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor), "schemeClr");
-              this.cgx = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.cgr);
+              this.prstClrList = new RalraRa.OfficeWriter.PowerPointWriter.Parser.ChoiceList<RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement, RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice>(this.colorChoices);
               this.RegisterChoice("EG_ColorChoice", typeof(RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement), "prstClr");
           }
   
@@ -156,20 +156,20 @@
           }
   
           /// <summary>
-          /// Writes every item of cgr in stored order. Nothing is written when cgr is null. An
+          /// Writes every item of colorChoices in stored order. Nothing is written when colorChoices is null. An
           /// empty list writes nothing either.
           /// </summary>
           public void WriteChoices(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
-              if (this.cgr == null) {
+              if (this.colorChoices == null) {
                   return;
               }
-              foreach (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice choice in this.cgr) {
+              foreach (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice choice in this.colorChoices) {
                   // The newline comes before the null check, so a null entry still produces a line
                   // break but no element.
                   writer.Write("\n");
                   if (choice != null) {
                       // The element name comes from the EG_ColorChoice registration for the item's
-                      // runtime type. A type added to cgr without a registration in
+                      // runtime type. A type added to colorChoices without a registration in
                       // RegisterChoices has no mapped name here.
                       choice.Write(writer, this.GetElementName("EG_ColorChoice", choice.GetType()), "http://schemas.openxmlformats.org/drawingml/2006/main", context);
                   }
@@ -177,13 +177,13 @@
           }
   
           /// <summary>
-          /// Copies each item of cgr into the new instance in the same order. The copies go
+          /// Copies each item of colorChoices into the new instance in the same order. The copies go
           /// straight into the shared list, so the output order matches the source.
           /// </summary>
           public RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoiceSequence DeepCopy() {
               RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoiceSequence copy = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorChoiceSequence();
-              foreach (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice choice in this.cgr) {
-                  copy.cgr.Add((RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice)choice.Clone());
+              foreach (RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice choice in this.colorChoices) {
+                  copy.colorChoices.Add((RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.IColorChoice)choice.Clone());
               }
               return copy;
           }
