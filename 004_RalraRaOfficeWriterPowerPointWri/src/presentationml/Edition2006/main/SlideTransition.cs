@@ -20,23 +20,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				// An empty attribute is treated like an absent one, so its flag stays false and it
 				// is not written back.
 				if (v.Length > 0) {
-					aid = ICustomGeometry.Parse(v);
-					aie = true;
+					transition = ICustomGeometry.Parse(v);
+					transitionSpecified = true;
 				}
 			}
 			if ((v = reader.GetAttribute("filter", "")) != null) {
 				if (v.Length > 0) {
 					{
-						aif = Convert.ToString(v, global::System.Globalization.CultureInfo.InvariantCulture);
-						aig = true;
+						filter = Convert.ToString(v, global::System.Globalization.CultureInfo.InvariantCulture);
+						filterSpecified = true;
 					}
 				}
 			}
 			if ((v = reader.GetAttribute("prLst", "")) != null) {
 				if (v.Length > 0) {
 					{
-						aih = Convert.ToString(v, global::System.Globalization.CultureInfo.InvariantCulture);
-						aii = true;
+						prLst = Convert.ToString(v, global::System.Globalization.CultureInfo.InvariantCulture);
+						prLstSpecified = true;
 					}
 				}
 			}
@@ -62,25 +62,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					// it on the start tag so it can read its own attributes.
 					XmlReader reader2 = reader1.ReadSubtree();
 					reader2.Read();
-					this.aij = new CommonBehavior(reader2);
+					this.cBhvr = new CommonBehavior(reader2);
 				} else if ((reader1.LocalName == "progress")) {
 					XmlReader reader3 = reader1.ReadSubtree();
 					reader3.Read();
-					this.aik = new ValueChoice(reader3);
+					this.progress = new ValueChoice(reader3);
 				}
 			}
 		}
 
 		///<exclude/>
 		protected override void ResetState() {
-			aie = false;
-			aig = false;
-			aii = false;
+			transitionSpecified = false;
+			filterSpecified = false;
+			prLstSpecified = false;
 		}
 
 		///<exclude/>
 		protected override void InitializeState() {
-			aij = new CommonBehavior();
+			cBhvr = new CommonBehavior();
 		}
 
 		///<exclude/>
@@ -101,19 +101,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public override void WriteAttributes(TextWriter sw) {
 			// Each attribute is written only when its flag is set, so parsed-but-empty and
 			// never-set values are both left out of the output.
-			if (this.aie) {
+			if (this.transitionSpecified) {
 				sw.Write(" transition=\"");
-				ElementBase.WriteValue(sw, this.aid);
+				ElementBase.WriteValue(sw, this.transition);
 				sw.Write("\"");
 			}
-			if (this.aig) {
+			if (this.filterSpecified) {
 				sw.Write(" filter=\"");
-				ElementBase.WriteValue(sw, this.aif);
+				ElementBase.WriteValue(sw, this.filter);
 				sw.Write("\"");
 			}
-			if (this.aii) {
+			if (this.prLstSpecified) {
 				sw.Write(" prLst=\"");
-				ElementBase.WriteValue(sw, this.aih);
+				ElementBase.WriteValue(sw, this.prLst);
 				sw.Write("\"");
 			}
 		}
@@ -129,38 +129,38 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public void WriteBehavior(System.IO.TextWriter sw, WriteContext context) {
 			// The newline is written even when the child is null.
 			sw.Write("\n");
-			if (this.aij != null) {
-				this.aij.Write(sw, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			if (this.cBhvr != null) {
+				this.cBhvr.Write(sw, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
 		///<exclude/>
 		public void WriteProgress(System.IO.TextWriter sw, WriteContext context) {
 			sw.Write("\n");
-			if (this.aik != null) {
-				this.aik.Write(sw, "progress", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			if (this.progress != null) {
+				this.progress.Write(sw, "progress", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
 		///<exclude/>
 		public SlideTransition Copy() {
 			SlideTransition result = new SlideTransition();
-			if (this.aie) {
-				result.aie = true;
-				result.aid = this.aid;
+			if (this.transitionSpecified) {
+				result.transitionSpecified = true;
+				result.transition = this.transition;
 			}
-			if (this.aig) {
-				result.aig = true;
-				result.aif = this.aif;
+			if (this.filterSpecified) {
+				result.filterSpecified = true;
+				result.filter = this.filter;
 			}
-			if (this.aii) {
-				result.aii = true;
-				result.aih = this.aih;
+			if (this.prLstSpecified) {
+				result.prLstSpecified = true;
+				result.prLst = this.prLst;
 			}
 			// Children are copied rather than shared, so editing the copy leaves this element
 			// unchanged.
-			result.aij = this.aij == null ? null : this.aij.CloneSelf();
-			result.aik = this.aik == null ? null : this.aik.CopyValue();
+			result.cBhvr = this.cBhvr == null ? null : this.cBhvr.CloneSelf();
+			result.progress = this.progress == null ? null : this.progress.CopyValue();
 			return result;
 		}
 

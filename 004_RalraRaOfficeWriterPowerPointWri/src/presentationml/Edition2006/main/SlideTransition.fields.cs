@@ -3,13 +3,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 {
 	partial class SlideTransition
 	{
-		internal string aid;
-		internal bool aie;
-		internal string aif;
-		internal bool aig;
-		internal string aih;
-		internal bool aii;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CommonBehavior aij;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ValueChoice aik;
+		internal string transition;
+		internal bool transitionSpecified;
+		internal string filter;
+		internal bool filterSpecified;
+		internal string prLst;
+		internal bool prLstSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CommonBehavior cBhvr;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ValueChoice progress;
 	}
 }
