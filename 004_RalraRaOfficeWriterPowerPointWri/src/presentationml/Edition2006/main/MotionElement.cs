@@ -18,22 +18,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// start element; empty values are ignored like absent ones.
 			if ((v = reader.GetAttribute("origin", "")) != null) {
 				if (v.Length > 0) {
-					ail = MotionOriginParser.Parse(v);
-					aim = true;
+					origin = MotionOriginParser.Parse(v);
+					originSpecified = true;
 				}
 			}
 			if ((v = reader.GetAttribute("path", "")) != null) {
 				if (v.Length > 0) {
 					{
-						ain = Convert.ToString(v, global::System.Globalization.CultureInfo.InvariantCulture);
-						aio = true;
+						path = Convert.ToString(v, global::System.Globalization.CultureInfo.InvariantCulture);
+						pathSpecified = true;
 					}
 				}
 			}
 			if ((v = reader.GetAttribute("pathEditMode", "")) != null) {
 				if (v.Length > 0) {
-					aip = MotionPathEditModeParser.Parse(v);
-					aiq = true;
+					pathEditMode = MotionPathEditModeParser.Parse(v);
+					pathEditModeSpecified = true;
 				}
 			}
 			if ((v = reader.GetAttribute("rAng", "")) != null) {
@@ -42,16 +42,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 						// A non-integer rAng makes Convert.ToInt32 throw, which aborts parsing of
 						// the whole element; InvariantCulture keeps the parse independent of the
 						// machine locale.
-						air = Convert.ToInt32(v, global::System.Globalization.CultureInfo.InvariantCulture);
-						ais = true;
+						rAng = Convert.ToInt32(v, global::System.Globalization.CultureInfo.InvariantCulture);
+						rAngSpecified = true;
 					}
 				}
 			}
 			if ((v = reader.GetAttribute("ptsTypes", "")) != null) {
 				if (v.Length > 0) {
 					{
-						ait = Convert.ToString(v, global::System.Globalization.CultureInfo.InvariantCulture);
-						aiu = true;
+						ptsTypes = Convert.ToString(v, global::System.Globalization.CultureInfo.InvariantCulture);
+						ptsTypesSpecified = true;
 					}
 				}
 			}
@@ -77,23 +77,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					// child parser cannot read past its element.
 					XmlReader reader2 = reader1.ReadSubtree();
 					reader2.Read();
-					this.aiv = new CommonBehavior(reader2);
+					this.cBhvr = new CommonBehavior(reader2);
 				} else if ((reader1.LocalName == "by")) {
 					XmlReader reader5 = reader1.ReadSubtree();
 					reader5.Read();
-					this.aiw = new Point(reader5);
+					this.by = new Point(reader5);
 				} else if ((reader1.LocalName == "from")) {
 					XmlReader reader4 = reader1.ReadSubtree();
 					reader4.Read();
-					this.aix = new Point(reader4);
+					this.from = new Point(reader4);
 				} else if ((reader1.LocalName == "to")) {
 					XmlReader reader6 = reader1.ReadSubtree();
 					reader6.Read();
-					this.aiy = new Point(reader6);
+					this.to = new Point(reader6);
 				} else if ((reader1.LocalName == "rCtr")) {
 					XmlReader reader3 = reader1.ReadSubtree();
 					reader3.Read();
-					this.aiz = new Point(reader3);
+					this.rCtr = new Point(reader3);
 				}
 			}
 		}
@@ -101,16 +101,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		///<exclude/>
 		protected override void ResetState() {
 			// Clearing the flags means no attribute is written until it is parsed or set again.
-			aim = false;
-			aio = false;
-			aiq = false;
-			ais = false;
-			aiu = false;
+			originSpecified = false;
+			pathSpecified = false;
+			pathEditModeSpecified = false;
+			rAngSpecified = false;
+			ptsTypesSpecified = false;
 		}
 
 		///<exclude/>
 		protected override void InitializeState() {
-			aiv = new CommonBehavior();
+			cBhvr = new CommonBehavior();
 		}
 
 		///<exclude/>
@@ -131,29 +131,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public override void WriteAttributes(TextWriter sw) {
 			// Attributes are emitted only when flagged, so an element parsed without them
 			// round-trips without them.
-			if (this.aim) {
+			if (this.originSpecified) {
 				sw.Write(" origin=\"");
-				ElementBase.WriteValue(sw, this.ail);
+				ElementBase.WriteValue(sw, this.origin);
 				sw.Write("\"");
 			}
-			if (this.aio) {
+			if (this.pathSpecified) {
 				sw.Write(" path=\"");
-				ElementBase.WriteValue(sw, this.ain);
+				ElementBase.WriteValue(sw, this.path);
 				sw.Write("\"");
 			}
-			if (this.aiq) {
+			if (this.pathEditModeSpecified) {
 				sw.Write(" pathEditMode=\"");
-				ElementBase.WriteValue(sw, this.aip);
+				ElementBase.WriteValue(sw, this.pathEditMode);
 				sw.Write("\"");
 			}
-			if (this.ais) {
+			if (this.rAngSpecified) {
 				sw.Write(" rAng=\"");
-				ElementBase.WriteValue(sw, this.air);
+				ElementBase.WriteValue(sw, this.rAng);
 				sw.Write("\"");
 			}
-			if (this.aiu) {
+			if (this.ptsTypesSpecified) {
 				sw.Write(" ptsTypes=\"");
-				ElementBase.WriteValue(sw, this.ait);
+				ElementBase.WriteValue(sw, this.ptsTypes);
 				sw.Write("\"");
 			}
 		}
@@ -173,40 +173,40 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		public void WriteBehavior(System.IO.TextWriter sw, WriteContext context) {
 			// A newline is written before each child slot whether or not that child exists.
 			sw.Write("\n");
-			if (this.aiv != null) {
-				this.aiv.Write(sw, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			if (this.cBhvr != null) {
+				this.cBhvr.Write(sw, "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
 		///<exclude/>
 		public void WriteBy(System.IO.TextWriter sw, WriteContext context) {
 			sw.Write("\n");
-			if (this.aiw != null) {
-				this.aiw.Write(sw, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			if (this.by != null) {
+				this.by.Write(sw, "by", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
 		///<exclude/>
 		public void WriteFrom(System.IO.TextWriter sw, WriteContext context) {
 			sw.Write("\n");
-			if (this.aix != null) {
-				this.aix.Write(sw, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			if (this.from != null) {
+				this.from.Write(sw, "from", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
 		///<exclude/>
 		public void WriteTo(System.IO.TextWriter sw, WriteContext context) {
 			sw.Write("\n");
-			if (this.aiy != null) {
-				this.aiy.Write(sw, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			if (this.to != null) {
+				this.to.Write(sw, "to", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
 		///<exclude/>
 		public void WriteRotationCenter(System.IO.TextWriter sw, WriteContext context) {
 			sw.Write("\n");
-			if (this.aiz != null) {
-				this.aiz.Write(sw, "rCtr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+			if (this.rCtr != null) {
+				this.rCtr.Write(sw, "rCtr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 			}
 		}
 
@@ -215,33 +215,33 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			// Value attributes are copied with their flags, so an unset attribute stays unset in
 			// the copy.
 			MotionElement result = new MotionElement();
-			if (this.aim) {
-				result.aim = true;
-				result.ail = this.ail;
+			if (this.originSpecified) {
+				result.originSpecified = true;
+				result.origin = this.origin;
 			}
-			if (this.aio) {
-				result.aio = true;
-				result.ain = this.ain;
+			if (this.pathSpecified) {
+				result.pathSpecified = true;
+				result.path = this.path;
 			}
-			if (this.aiq) {
-				result.aiq = true;
-				result.aip = this.aip;
+			if (this.pathEditModeSpecified) {
+				result.pathEditModeSpecified = true;
+				result.pathEditMode = this.pathEditMode;
 			}
-			if (this.ais) {
-				result.ais = true;
-				result.air = this.air;
+			if (this.rAngSpecified) {
+				result.rAngSpecified = true;
+				result.rAng = this.rAng;
 			}
-			if (this.aiu) {
-				result.aiu = true;
-				result.ait = this.ait;
+			if (this.ptsTypesSpecified) {
+				result.ptsTypesSpecified = true;
+				result.ptsTypes = this.ptsTypes;
 			}
-			result.aiv = this.aiv == null ? null : this.aiv.CloneSelf();
+			result.cBhvr = this.cBhvr == null ? null : this.cBhvr.CloneSelf();
 			// Each point is copied separately, so moving a point on the copy does not move it on
 			// the source.
-			result.aiw = this.aiw == null ? null : this.aiw.CopyPoint();
-			result.aix = this.aix == null ? null : this.aix.CopyPoint();
-			result.aiy = this.aiy == null ? null : this.aiy.CopyPoint();
-			result.aiz = this.aiz == null ? null : this.aiz.CopyPoint();
+			result.by = this.by == null ? null : this.by.CopyPoint();
+			result.from = this.from == null ? null : this.from.CopyPoint();
+			result.to = this.to == null ? null : this.to.CopyPoint();
+			result.rCtr = this.rCtr == null ? null : this.rCtr.CopyPoint();
 			return result;
 		}
 

@@ -3,21 +3,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 {
 	partial class MotionElement
 	{
-		internal string ail;
-		internal bool aim;
-		internal string ain;
-		internal bool aio;
-		internal string aip;
-		internal bool aiq;
-		internal int air;
-		internal bool ais;
-		internal string ait;
-		internal bool aiu;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CommonBehavior aiv;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point aiw;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point aix;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point aiy;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point aiz;
+		internal string origin;
+		internal bool originSpecified;
+		internal string path;
+		internal bool pathSpecified;
+		internal string pathEditMode;
+		internal bool pathEditModeSpecified;
+		internal int rAng;
+		internal bool rAngSpecified;
+		internal string ptsTypes;
+		internal bool ptsTypesSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CommonBehavior cBhvr;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point by;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point from;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point to;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.Point rCtr;
 
 
 	}
