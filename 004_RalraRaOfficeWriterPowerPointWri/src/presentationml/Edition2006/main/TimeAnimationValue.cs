@@ -30,8 +30,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 // and the flag stays false.
                 if (attr.Length > 0)
                 {
-                    this.ash = TimeAnimationValueTypeParser.Parse(attr);
-                    this.asi = true;
+                    this.type = TimeAnimationValueTypeParser.Parse(attr);
+                    this.typeSpecified = true;
                 }
             }
             attr = reader.GetAttribute("backwards", "");
@@ -39,8 +39,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             {
                 if (attr.Length > 0)
                 {
-                    this.@asj = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attr);
-                    this.ask = true;
+                    this.backwards = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attr);
+                    this.backwardsSpecified = true;
                 }
             }
             System.Xml.XmlReader reader_original = reader;
@@ -67,16 +67,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     // Read moves onto its start tag.
                     System.Xml.XmlReader subReader = reader.ReadSubtree();
                     subReader.Read();
-                    this.asl = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AbsoluteTimeValue(subReader);
-                    this.asn = TimeAnimationValue.TimeKind.Absolute;
+                    this.tmAbs = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AbsoluteTimeValue(subReader);
+                    this.timeKind = TimeAnimationValue.TimeKind.Absolute;
                 }
                 else
                 if (reader.LocalName == "tmPct")
                 {
                     System.Xml.XmlReader subReader = reader.ReadSubtree();
                     subReader.Read();
-                    this.asm = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PercentTimeValue(subReader);
-                    this.asn = TimeAnimationValue.TimeKind.Percent;
+                    this.tmPct = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PercentTimeValue(subReader);
+                    this.timeKind = TimeAnimationValue.TimeKind.Percent;
                 }
             }
             reader = reader_original;
@@ -88,8 +88,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 #pragma warning restore 162
             // Defaults are the converter's default type and backwards = false; WriteAttributes
             // compares against these same defaults.
-            this.ash = TimeAnimationValueTypeParser.GetDefault();
-            this.asj = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
+            this.type = TimeAnimationValueTypeParser.GetDefault();
+            this.backwards = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false");
         }
         protected override void InitializeState()
         {
@@ -116,24 +116,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
             // type is written when it differs from the default or was present on input, so an
             // explicit default still round-trips.
-            if (TimeAnimationValueTypeParser.NotEqual(this.ash, TimeAnimationValueTypeParser.GetDefault()) || this.asi)
+            if (TimeAnimationValueTypeParser.NotEqual(this.type, TimeAnimationValueTypeParser.GetDefault()) || this.typeSpecified)
             {
                 sw.Write(" type=\"");
-                ElementBase.WriteValue(sw, ash);
+                ElementBase.WriteValue(sw, type);
                 sw.Write("\"");
             }
             // The same rule applies to backwards: it is written when not false or when it was read
             // from the input.
-            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.asj, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || this.ask)
+            if (RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.IsTrue(RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.NotEqual(this.backwards, RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse("false"))) || this.backwardsSpecified)
             {
                 sw.Write(" backwards=\"");
-                ElementBase.WriteValue(sw, @asj);
+                ElementBase.WriteValue(sw, backwards);
                 sw.Write("\"");
             }
         }
  
         /// <summary>
-        /// Only the child chosen by asn is written, even if the other time field holds a value.
+        /// Only the child chosen by timeKind is written, even if the other time field holds a value.
         /// </summary>
         public override void WriteChildren(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
@@ -143,24 +143,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
  
         public void WriteAbsoluteTime(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            if (this.asn == TimeKind.Absolute)
+            if (this.timeKind == TimeKind.Absolute)
             {
                 sw.Write("\n");
-                if (this.asl != null)
+                if (this.tmAbs != null)
                 {
-                    this.asl.Write(sw, "tmAbs", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                    this.tmAbs.Write(sw, "tmAbs", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
                 }
             }
         }
  
         public void WritePercentTime(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            if (this.asn == TimeKind.Percent)
+            if (this.timeKind == TimeKind.Percent)
             {
                 sw.Write("\n");
-                if (this.asm != null)
+                if (this.tmPct != null)
                 {
-                    this.asm.Write(sw, "tmPct", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                    this.tmPct.Write(sw, "tmPct", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
                 }
             }
         }
@@ -172,13 +172,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         public TimeAnimationValue CloneAnimationValue()
         {
             TimeAnimationValue cloned = new TimeAnimationValue();
-            cloned.ash = this.ash;
-            cloned.asi = this.asi;
-            cloned.asj = this.asj;
-            cloned.ask = this.ask;
-            cloned.asl = (this.asl == null ? null : this.asl.CloneAbsoluteTime());
-            cloned.asm = (this.asm == null ? null : this.asm.ClonePercentTime());
-            cloned.asn = this.asn;
+            cloned.type = this.type;
+            cloned.typeSpecified = this.typeSpecified;
+            cloned.backwards = this.backwards;
+            cloned.backwardsSpecified = this.backwardsSpecified;
+            cloned.tmAbs = (this.tmAbs == null ? null : this.tmAbs.CloneAbsoluteTime());
+            cloned.tmPct = (this.tmPct == null ? null : this.tmPct.ClonePercentTime());
+            cloned.timeKind = this.timeKind;
             return cloned;
         }
  

@@ -3,15 +3,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 {
 	partial class TimeAnimationValue
 	{
-		internal string ash;
-		internal bool asi;
+		internal string type;
+		internal bool typeSpecified;
 		
-		internal bool ask;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AbsoluteTimeValue asl;
+		internal bool backwardsSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.AbsoluteTimeValue tmAbs;
 		internal enum TimeKind { Absolute, Percent }
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PercentTimeValue asm;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter asj;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeAnimationValue.TimeKind asn;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.PercentTimeValue tmPct;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter backwards;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeAnimationValue.TimeKind timeKind;
 
 	}
 }

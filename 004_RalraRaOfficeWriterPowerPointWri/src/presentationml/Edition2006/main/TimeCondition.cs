@@ -29,8 +29,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             {
                 if (attr.Length > 0)
                 {
-                    this.arz = BwModeParser.Parse(attr);
-                    this.asa = true;
+                    this.triggerEvent = BwModeParser.Parse(attr);
+                    this.triggerEventSpecified = true;
                 }
             }
             attr = reader.GetAttribute("delay", "");
@@ -38,8 +38,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             {
                 if (attr.Length > 0)
                 {
-                    this.@asb = System.Convert.ToString(attr, System.Globalization.CultureInfo.InvariantCulture);
-                    this.asc = true;
+                    this.delay = System.Convert.ToString(attr, System.Globalization.CultureInfo.InvariantCulture);
+                    this.delaySpecified = true;
                 }
             }
             // Assigning reader back at the end changes nothing, since both names refer to the same
@@ -68,26 +68,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     // moves onto its start tag so the child constructor sees its own attributes.
                     System.Xml.XmlReader subReader = reader.ReadSubtree();
                     subReader.Read();
-                    this.asf = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RestartSetting(subReader);
-                    // asg records which of the three children was parsed last; only that child is
+                    this.returnElement = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RestartSetting(subReader);
+                    // childKind records which of the three children was parsed last; only that child is
                     // written, even if another field is still set.
-                    this.asg = ChildKind.RuntimeNode;
+                    this.childKind = ChildKind.RuntimeNode;
                 }
                 else
                 if (reader.LocalName == "tgtEl")
                 {
                     System.Xml.XmlReader subReader = reader.ReadSubtree();
                     subReader.Read();
-                    this.asd = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget(subReader);
-                    this.asg = ChildKind.TargetElement;
+                    this.targetElement = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget(subReader);
+                    this.childKind = ChildKind.TargetElement;
                 }
                 else
                 if (reader.LocalName == "tn")
                 {
                     System.Xml.XmlReader subReader = reader.ReadSubtree();
                     subReader.Read();
-                    this.@ase = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RepeatCount(subReader);
-                    this.asg = ChildKind.TimeNode;
+                    this.timeNode = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RepeatCount(subReader);
+                    this.childKind = ChildKind.TimeNode;
                 }
             }
             reader = reader_original;
@@ -100,8 +100,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
 
 #pragma warning restore 162
-            asa = false;
-            asc = false;
+            triggerEventSpecified = false;
+            delaySpecified = false;
         }
         protected override void InitializeState()
         {
@@ -130,22 +130,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter sw)
         {
-            if (this.asa)
+            if (this.triggerEventSpecified)
             {
                 sw.Write(" evt=\"");
-                ElementBase.WriteValue(sw, arz);
+                ElementBase.WriteValue(sw, triggerEvent);
                 sw.Write("\"");
             }
-            if (this.asc)
+            if (this.delaySpecified)
             {
                 sw.Write(" delay=\"");
-                ElementBase.WriteValue(sw, @asb);
+                ElementBase.WriteValue(sw, delay);
                 sw.Write("\"");
             }
         }
  
         /// <summary>
-        /// All three writers run, but only the one matching asg produces output, and it emits the
+        /// All three writers run, but only the one matching childKind produces output, and it emits the
         /// newline even when its child is null.
         /// </summary>
         public override void WriteChildren(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
@@ -157,36 +157,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
  
         public void WriteTargetElement(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            if (this.asg == ChildKind.TargetElement)
+            if (this.childKind == ChildKind.TargetElement)
             {
                 sw.Write("\n");
-                if (this.asd != null)
+                if (this.targetElement != null)
                 {
-                    this.asd.Write(sw, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                    this.targetElement.Write(sw, "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
                 }
             }
         }
  
         public void WriteTimeNodeElement(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            if (this.asg == ChildKind.TimeNode)
+            if (this.childKind == ChildKind.TimeNode)
             {
                 sw.Write("\n");
-                if (this.ase != null)
+                if (this.timeNode != null)
                 {
-                    this.ase.Write(sw, "tn", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                    this.timeNode.Write(sw, "tn", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
                 }
             }
         }
  
         public void WriteReturnElement(System.IO.TextWriter sw, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)
         {
-            if (this.asg == ChildKind.RuntimeNode)
+            if (this.childKind == ChildKind.RuntimeNode)
             {
                 sw.Write("\n");
-                if (this.asf != null)
+                if (this.returnElement != null)
                 {
-                    this.asf.Write(sw, "rtn", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
+                    this.returnElement.Write(sw, "rtn", "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr);
                 }
             }
         }
@@ -198,20 +198,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         public TimeCondition CloneTimeCondition()
         {
             TimeCondition cloned = new TimeCondition();
-            if (this.asa)
+            if (this.triggerEventSpecified)
             {
-                cloned.asa = true;
-                cloned.arz = this.arz;
+                cloned.triggerEventSpecified = true;
+                cloned.triggerEvent = this.triggerEvent;
             }
-            if (this.asc)
+            if (this.delaySpecified)
             {
-                cloned.asc = true;
-                cloned.@asb = this.@asb;
+                cloned.delaySpecified = true;
+                cloned.delay = this.delay;
             }
-            cloned.asd = (this.asd == null ? null : this.asd.CloneTarget());
-            cloned.ase = (this.ase == null ? null : this.ase.CloneRepeatCount());
-            cloned.asf = (this.asf == null ? null : this.asf.CloneRestartSetting());
-            cloned.asg = this.asg;
+            cloned.targetElement = (this.targetElement == null ? null : this.targetElement.CloneTarget());
+            cloned.timeNode = (this.timeNode == null ? null : this.timeNode.CloneRepeatCount());
+            cloned.returnElement = (this.returnElement == null ? null : this.returnElement.CloneRestartSetting());
+            cloned.childKind = this.childKind;
             return cloned;
         }
  

@@ -3,15 +3,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 {
 	partial class TimeCondition
 	{
-		internal string arz;
-		internal bool asa;
-		internal string @asb;
-		internal bool asc;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RestartSetting asf;
+		internal string triggerEvent;
+		internal bool triggerEventSpecified;
+		internal string delay;
+		internal bool delaySpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RestartSetting returnElement;
 		internal enum ChildKind { TargetElement, TimeNode, RuntimeNode }
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget asd;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RepeatCount @ase;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition.ChildKind asg;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget targetElement;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.RepeatCount timeNode;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition.ChildKind childKind;
 		internal TimeCondition DeepCopy() { return (TimeCondition)CloneElement(); }
 	}
 }
