@@ -17,13 +17,13 @@ internal partial class Extents : ElementBase {
  public Extents(XmlReader reader) : base(reader) {
   String b = reader.GetAttribute("cx", "");
   if (b != null && b.Length > 0) {
-   bhi = Convert.ToInt64(b, CultureInfo.InvariantCulture);
-   bhj = true;
+   cx = Convert.ToInt64(b, CultureInfo.InvariantCulture);
+   cxSpecified = true;
   }
   b = reader.GetAttribute("cy", "");
   if (b != null && b.Length > 0) {
-   bhk = Convert.ToInt64(b, CultureInfo.InvariantCulture);
-   bhl = true;
+   cy = Convert.ToInt64(b, CultureInfo.InvariantCulture);
+   cySpecified = true;
   }
   // Skip after a handled child already advances the reader, so Read runs only when the previous
   // node was not handled.
@@ -49,10 +49,10 @@ internal partial class Extents : ElementBase {
  /// Returns zero when cx was absent; the presence flag is not exposed here.
  /// </summary>
  public long GetCx() {
-  return bhi;
+  return cx;
  }
  public long GetCy() {
-  return bhk;
+  return cy;
  }
  public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, bool flag) {
   this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
@@ -65,20 +65,20 @@ internal partial class Extents : ElementBase {
  /// </summary>
  public override void WriteAttributes(System.IO.TextWriter writer) {
   writer.Write(" cx=\"");
-  ElementBase.WriteValue(writer, (object)bhi);
+  ElementBase.WriteValue(writer, (object)cx);
   writer.Write("\"");
   writer.Write(" cy=\"");
-  ElementBase.WriteValue(writer, (object)bhk);
+  ElementBase.WriteValue(writer, (object)cy);
   writer.Write("\"");
  }
  public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
  }
  public Extents Copy() {
   var tg =  new Extents();
-  tg.bhi = this.bhi;
-  tg.bhj = this.bhj;
-  tg.bhk = this.bhk;
-  tg.bhl = this.bhl;
+  tg.cx = this.cx;
+  tg.cxSpecified = this.cxSpecified;
+  tg.cy = this.cy;
+  tg.cySpecified = this.cySpecified;
   return tg;
  }
  public override ElementBase CloneElement() {

@@ -3,9 +3,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Extents
 	{
-		internal long bhi;
-		internal bool bhj;
-		internal long bhk;
-		internal bool bhl;
+		internal long cx;
+		internal bool cxSpecified;
+		internal long cy;
+		internal bool cySpecified;
 	}
 }

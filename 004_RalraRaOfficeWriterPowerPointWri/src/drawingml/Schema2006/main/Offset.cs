@@ -17,13 +17,13 @@ internal partial class Offset : ElementBase {
  public Offset(XmlReader reader) : base(reader) {
   String b = reader.GetAttribute("x", "");
   if (b != null && b.Length > 0) {
-   bhe = Convert.ToString(b, CultureInfo.InvariantCulture);
-   bhf = true;
+   x = Convert.ToString(b, CultureInfo.InvariantCulture);
+   xSpecified = true;
   }
   b = reader.GetAttribute("y", "");
   if (b != null && b.Length > 0) {
-   bhg = Convert.ToString(b, CultureInfo.InvariantCulture);
-   bhh = true;
+   y = Convert.ToString(b, CultureInfo.InvariantCulture);
+   ySpecified = true;
   }
   // When a child element is handled, Skip already moves the reader past it, so the next Read is
   // left out to avoid skipping a sibling.
@@ -46,10 +46,10 @@ internal partial class Offset : ElementBase {
  protected override void ClearState() {
  }
  public void SetX(String value) {
-  bhe = value;
+  x = value;
  }
  public void SetY(String value) {
-  bhg = value;
+  y = value;
  }
  public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, bool flag) {
   this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
@@ -63,10 +63,10 @@ internal partial class Offset : ElementBase {
  /// </summary>
  public override void WriteAttributes(System.IO.TextWriter writer) {
   writer.Write(" x=\"");
-  ElementBase.WriteValue(writer, (object)bhe);
+  ElementBase.WriteValue(writer, (object)x);
   writer.Write("\"");
   writer.Write(" y=\"");
-  ElementBase.WriteValue(writer, (object)bhg);
+  ElementBase.WriteValue(writer, (object)y);
   writer.Write("\"");
  }
  public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
@@ -77,10 +77,10 @@ internal partial class Offset : ElementBase {
  /// </summary>
  public Offset Copy() {
   var tg =  new Offset();
-  tg.bhe = this.bhe;
-  tg.bhf = this.bhf;
-  tg.bhg = this.bhg;
-  tg.bhh = this.bhh;
+  tg.x = this.x;
+  tg.xSpecified = this.xSpecified;
+  tg.y = this.y;
+  tg.ySpecified = this.ySpecified;
   return tg;
  }
  public override ElementBase CloneElement() {

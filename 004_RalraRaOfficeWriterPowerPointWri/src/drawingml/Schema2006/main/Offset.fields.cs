@@ -3,9 +3,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class Offset
 	{
-		internal string bhe;
-		internal bool bhf;
-		internal string bhg;
-		internal bool bhh;
+		internal string x;
+		internal bool xSpecified;
+		internal string y;
+		internal bool ySpecified;
 	}
 }
