@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					XmlReader branch__0 = current.ReadSubtree();
 					branch__0.Read();
 					// A later cTn replaces an earlier one; only the last is kept.
-					this.ahd = new CommonTimeNode(branch__0);
+					this.commonTimeNode = new CommonTimeNode(branch__0);
 				}
 			}
 		}
@@ -66,7 +66,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		protected override void InitializeState() {
 			// A fresh instance starts with an empty common time node, so writing always has a cTn
 			// to emit unless it is set to null.
-			this.ahd = new CommonTimeNode();
+			this.commonTimeNode = new CommonTimeNode();
 		}
 
 		protected override void ClearState() {
@@ -113,8 +113,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public void WriteChildElements(TextWriter xml, WriteContext formatter) {
 			// The newline is written even when the child is null.
 			xml.Write("\n");
-			if (this.ahd != null) {
-				this.ahd.Write(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			if (this.commonTimeNode != null) {
+				this.commonTimeNode.Write(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 			}
 		}
 
@@ -125,7 +125,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			#region Content
 			// The clone gets its own copy of the common time node, so edits to it do not reach the
 			// source.
-			ret.ahd = this.ahd == null ? null : this.ahd.Clone();
+			ret.commonTimeNode = this.commonTimeNode == null ? null : this.commonTimeNode.Clone();
 			#endregion
 			return ret;
 		}

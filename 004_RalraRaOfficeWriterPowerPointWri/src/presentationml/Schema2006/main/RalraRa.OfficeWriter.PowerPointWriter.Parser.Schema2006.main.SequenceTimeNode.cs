@@ -54,7 +54,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					// cTn start tag.
 					XmlReader branchb = current.ReadSubtree();
 					branchb.Read();
-					this.ahn = new CommonTimeNode(branchb);
+					this.commonTimeNode = new CommonTimeNode(branchb);
 				}
 			}
 		}
@@ -64,7 +64,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
 		protected override void InitializeState() {
 			// A new sequence node starts with an empty common time node rather than null.
-			this.ahn = new CommonTimeNode();
+			this.commonTimeNode = new CommonTimeNode();
 		}
 
 		protected override void ClearState() {
@@ -109,8 +109,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public void WriteChildElements(TextWriter xml, WriteContext formatter) {
 			// The newline is written whether or not a cTn is present.
 			xml.Write("\n");
-			if (this.ahn != null) {
-				this.ahn.Write(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			if (this.commonTimeNode != null) {
+				this.commonTimeNode.Write(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 			}
 		}
 		#endregion
@@ -120,7 +120,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			#region Content
 			// The common time node is cloned, not shared, so the copy's timing can be edited
 			// alone.
-			ret.ahn = this.ahn == null ? null : this.ahn.Clone();
+			ret.commonTimeNode = this.commonTimeNode == null ? null : this.commonTimeNode.Clone();
 			#endregion
 			return ret;
 		}

@@ -33,20 +33,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			// written back; an empty value is dropped rather than preserved.
 			if ((child = reader.GetAttribute("prevAc", "")) != null) {
 				if (child.Length > 0) {
-					this.ahg = InverseEffect.Parse(child);
-					this.ahh = true;
+					this.prevAc = InverseEffect.Parse(child);
+					this.prevAcSpecified = true;
 				}
 			}
 			if ((child = reader.GetAttribute("nextAc", "")) != null) {
 				if (child.Length > 0) {
-					this.ahi = ModulationEffect.Parse(child);
-					this.ahj = true;
+					this.nextAc = ModulationEffect.Parse(child);
+					this.nextAcSpecified = true;
 				}
 			}
 			if ((child = reader.GetAttribute("concurrent", "")) != null) {
 				if (child.Length > 0) {
-					this.ahe = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(child);
-					this.ahf = true;
+					this.concurrent = RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter.Parse(child);
+					this.concurrentSpecified = true;
 				}
 			}
 			// Attributes are read before the loop because the first Read moves the reader off the
@@ -78,19 +78,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					branch__0.Read();
 					// Each child is parsed through its own subtree reader; a repeated element
 					// replaces the previous one.
-					this.ahk = new CommonTimeNode(branch__0);
+					this.commonTimeNode = new CommonTimeNode(branch__0);
 				}
 				// prevCondLst (Conditions)
 				else if (current.LocalName == "prevCondLst") {
 					XmlReader branch__1 = current.ReadSubtree();
 					branch__1.Read();
-					this.ahl = new ConditionList(branch__1);
+					this.prevConditions = new ConditionList(branch__1);
 				}
 				// nextCondLst (Conditions)
 				else if (current.LocalName == "nextCondLst") {
 					XmlReader branch__2 = current.ReadSubtree();
 					branch__2.Read();
-					this.ahm = new ConditionList(branch__2);
+					this.nextConditions = new ConditionList(branch__2);
 				}
 			}
 		}
@@ -98,13 +98,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		protected override void ResetState() {
 			// Only the presence flags are reset; the values stay but are not written while their
 			// flags are false.
-			this.ahf = false;
-			this.ahh = false;
-			this.ahj = false;
+			this.concurrentSpecified = false;
+			this.prevAcSpecified = false;
+			this.nextAcSpecified = false;
 		}
 
 		protected override void InitializeState() {
-			this.ahk = new CommonTimeNode();
+			this.commonTimeNode = new CommonTimeNode();
 		}
 
 		protected override void ClearState() {
@@ -134,19 +134,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public override void WriteAttributes(TextWriter xml) {
 			// Attributes are written in the order concurrent, prevAc, nextAc, which differs from
 			// the order they are read; each appears only if it was present and non-empty on input.
-			if (this.ahf) {
+			if (this.concurrentSpecified) {
 				xml.Write(" concurrent=\"");
-				ElementBase.WriteValue(xml, (object)this.ahe);
+				ElementBase.WriteValue(xml, (object)this.concurrent);
 				xml.Write("\"");
 			}
-			if (this.ahh) {
+			if (this.prevAcSpecified) {
 				xml.Write(" prevAc=\"");
-				ElementBase.WriteValue(xml, (object)this.ahg);
+				ElementBase.WriteValue(xml, (object)this.prevAc);
 				xml.Write("\"");
 			}
-			if (this.ahj) {
+			if (this.nextAcSpecified) {
 				xml.Write(" nextAc=\"");
-				ElementBase.WriteValue(xml, (object)this.ahi);
+				ElementBase.WriteValue(xml, (object)this.nextAc);
 				xml.Write("\"");
 			}
 		}
@@ -171,8 +171,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public void WritePreviousTimeNode(TextWriter xml, WriteContext formatter) {
 			// Each write step emits a newline before its element even when the element is null.
 			xml.Write("\n");
-			if (this.ahk != null) {
-				this.ahk.Write(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			if (this.commonTimeNode != null) {
+				this.commonTimeNode.Write(xml, "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 			}
 		}
 		/// <summary>
@@ -182,8 +182,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <param name="formatter"></param>
 		public void WritePrevConditions(TextWriter xml, WriteContext formatter) {
 			xml.Write("\n");
-			if (this.ahl != null) {
-				this.ahl.Write(xml, "prevCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			if (this.prevConditions != null) {
+				this.prevConditions.Write(xml, "prevCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 			}
 		}
 
@@ -194,8 +194,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <param name="formatter"></param>
 		public void WriteNextConditions(TextWriter xml, WriteContext formatter) {
 			xml.Write("\n");
-			if (this.ahm != null) {
-				this.ahm.Write(xml, "nextCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+			if (this.nextConditions != null) {
+				this.nextConditions.Write(xml, "nextCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 			}
 		}
 		#endregion
@@ -205,26 +205,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
 			// Values are copied only together with their flags, so an absent attribute stays
 			// absent in the clone.
-			if (this.ahf) {
-				ret.ahf = true;
-				ret.ahe = this.ahe;
+			if (this.concurrentSpecified) {
+				ret.concurrentSpecified = true;
+				ret.concurrent = this.concurrent;
 			}
 
-			if (this.ahh) {
-				ret.ahh = true;
-				ret.ahg = this.ahg;
+			if (this.prevAcSpecified) {
+				ret.prevAcSpecified = true;
+				ret.prevAc = this.prevAc;
 			}
 
-			if (this.ahj) {
-				ret.ahj = true;
-				ret.ahi = this.ahi;
+			if (this.nextAcSpecified) {
+				ret.nextAcSpecified = true;
+				ret.nextAc = this.nextAc;
 			}
 			#region Content
 			// Child elements are copied rather than shared, so the clone can be changed
 			// independently.
-			ret.ahk = this.ahk == null ? null : this.ahk.Clone();
-			ret.ahl = this.ahl == null ? null : this.ahl.DeepCopy();
-			ret.ahm = this.ahm == null ? null : this.ahm.DeepCopy();
+			ret.commonTimeNode = this.commonTimeNode == null ? null : this.commonTimeNode.Clone();
+			ret.prevConditions = this.prevConditions == null ? null : this.prevConditions.DeepCopy();
+			ret.nextConditions = this.nextConditions == null ? null : this.nextConditions.DeepCopy();
 			#endregion
 			return ret;
 		}

@@ -63,10 +63,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					// The subtree reader starts before the element, so one Read puts it on the
 					// start tag the child constructor expects.
 					branch.Read();
-					this.aha = new TimeNodeSound(branch);
+					this.startSound = new TimeNodeSound(branch);
 					// If both sounds appear, the later one decides which is written; the other
 					// field keeps its object but is never serialized.
-					this.ahc = SoundEventKind.StartSound;  // 'stSnd' case
+					this.soundKind = SoundEventKind.StartSound;  // 'stSnd' case
 				}
 				// Handle access to <endSnd>
 				else if (current.LocalName.Equals("endSnd")) {
@@ -75,8 +75,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 					branch.Read();
 					// The end sound is kept as an unknown element so its content round-trips
 					// without being interpreted.
-					this.ahb = new UnknownElement(branch);
-					this.ahc = SoundEventKind.EndSound; // 'endSnd' case
+					this.endSound = new UnknownElement(branch);
+					this.soundKind = SoundEventKind.EndSound; // 'endSnd' case
 				}
 			}
 		}
@@ -133,12 +133,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		public void WriteStartSound(TextWriter xml, WriteContext formatter) {
 			// When neither sound was read, the kind keeps its default and nothing here or in
 			// WriteEndSound is written for a kind that matches neither case.
-			if (this.ahc == SoundEventKind.StartSound) {
+			if (this.soundKind == SoundEventKind.StartSound) {
 				// The newline is written even when the sound object is null, so an empty element
 				// selected by the kind still adds a line break.
 				xml.Write("\n");
-				if (this.aha != null) {
-					this.aha.Write(xml, "stSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+				if (this.startSound != null) {
+					this.startSound.Write(xml, "stSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 				}
 			}
 		}
@@ -149,10 +149,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// <param name="xml"></param>
 		/// <param name="formatter"></param>
 		public void WriteEndSound(TextWriter xml, WriteContext formatter) {
-			if (this.ahc == SoundEventKind.EndSound) {
+			if (this.soundKind == SoundEventKind.EndSound) {
 				xml.Write("\n");
-				if (this.ahb != null) {
-					this.ahb.Write(xml, "endSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+				if (this.endSound != null) {
+					this.endSound.Write(xml, "endSnd", "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
 				}
 			}
 		}
@@ -163,9 +163,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			#region Content
 			// The two sound fields use different copy methods because they have different types;
 			// the kind is copied as a value.
-			ret.aha = this.aha == null ? null : this.aha.DeepCopy();
-			ret.ahb = this.ahb == null ? null : this.ahb.CopyElement();
-			ret.ahc = this.ahc;
+			ret.startSound = this.startSound == null ? null : this.startSound.DeepCopy();
+			ret.endSound = this.endSound == null ? null : this.endSound.CopyElement();
+			ret.soundKind = this.soundKind;
 			#endregion
 			return ret;
 		}

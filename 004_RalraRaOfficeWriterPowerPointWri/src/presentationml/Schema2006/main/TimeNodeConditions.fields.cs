@@ -3,14 +3,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 {
 	partial class TimeNodeConditions
 	{
-		internal bool ahh;
-		internal bool ahj;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter ahe;
-		internal bool ahf;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.CommonTimeNode ahk;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ConditionList ahl;
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ConditionList ahm;
-		internal string ahg;
-		internal string ahi;
+		internal bool prevAcSpecified;
+		internal bool nextAcSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.OnOffConverter concurrent;
+		internal bool concurrentSpecified;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.CommonTimeNode commonTimeNode;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ConditionList prevConditions;
+		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006.main.ConditionList nextConditions;
+		internal string prevAc;
+		internal string nextAc;
 	}
 }
