@@ -25,8 +25,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			_val = r.GetAttribute("uri", "");
             if (_val != null && _val.Length > 0)
             {
-                this.dfn = global::System.Convert.ToString(_val, global::System.Globalization.CultureInfo.InvariantCulture);
-				this.dfo = true;
+                this.uri = global::System.Convert.ToString(_val, global::System.Globalization.CultureInfo.InvariantCulture);
+				this.uriSpecified = true;
             }
             bool skipped = false;
             while (!r.EOF)
@@ -47,7 +47,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 }
                 else
                 {
-                    this.dfp = this.ReadAnyElement(r);
+                    this.content = this.ReadAnyElement(r);
                 }
             }
 		}
@@ -71,7 +71,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		public override void WriteAttributes(TextWriter Writer) {
 			Writer.Write(" uri=\"");
-			ElementBase.WriteValue(Writer, (object)this.dfn);
+			ElementBase.WriteValue(Writer, (object)this.uri);
 			Writer.Write("\"");
 		}
 		
@@ -82,17 +82,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			xws.ConformanceLevel = System.Xml.ConformanceLevel.Fragment;
 			System.Xml.XmlWriter xw;
 			xw = System.Xml.XmlWriter.Create(Writer, xws);
-			if ((this.dfp != null)) {
-				this.dfp.WriteTo(xw);
+			if ((this.content != null)) {
+				this.content.WriteTo(xw);
 			}
 			xw.Flush();
 		}
 		
 		public ShapeExtension CloneTyped() {
 			ShapeExtension dst = new ShapeExtension();
-			dst.dfn =this.dfn;
-			dst.dfo =this.dfo;
-			dst.dfp =this.dfp;
+			dst.uri =this.uri;
+			dst.uriSpecified =this.uriSpecified;
+			dst.content =this.content;
 			return dst;
 		}
 		

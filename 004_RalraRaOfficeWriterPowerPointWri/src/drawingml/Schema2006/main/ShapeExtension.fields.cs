@@ -3,8 +3,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ShapeExtension
 	{
-		internal string dfn;
-		internal bool dfo;
-		internal System.Xml.XmlElement dfp;
+		internal string uri;
+		internal bool uriSpecified;
+		internal System.Xml.XmlElement content;
 	}
 }

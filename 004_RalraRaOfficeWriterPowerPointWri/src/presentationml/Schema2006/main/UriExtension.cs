@@ -10,11 +10,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public UriExtension(System.Xml.XmlReader reader) : 
                 base(reader) {
             // An absent or empty uri attribute leaves the uri field unset and its flag false.
-            string uri = reader.GetAttribute("uri", "");
-            if (((uri != null) 
-                        && (uri.Length > 0))) {
-                yw = System.Convert.ToString(uri, System.Globalization.CultureInfo.InvariantCulture);
-                yx = true;
+            string value = reader.GetAttribute("uri", "");
+            if (((value != null) 
+                        && (value.Length > 0))) {
+                uri = System.Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+                uriSpecified = true;
             }
             System.Xml.XmlReader xmlReader = reader;
             bool skipped = false;
@@ -33,7 +33,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     xmlReader.Skip();
                 }
                 else {
-                    yy = ((ElementBase)(this)).ReadAnyElement(xmlReader);
+                    content = ((ElementBase)(this)).ReadAnyElement(xmlReader);
                 }
             }
         }
@@ -60,7 +60,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter writer) {
             writer.Write(" uri=\"");
-            ElementBase.WriteValue(writer, ((object)(yw)));
+            ElementBase.WriteValue(writer, ((object)(uri)));
             writer.Write("\"");
         }
         
@@ -71,8 +71,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             settings.OmitXmlDeclaration = true;
             settings.ConformanceLevel = System.Xml.ConformanceLevel.Fragment;
             System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(writer, settings);
-            if ((yy != null)) {
-                yy.WriteTo(xmlWriter);
+            if ((content != null)) {
+                content.WriteTo(xmlWriter);
             }
             // Flush pushes anything buffered by the XmlWriter into the underlying text writer
             // before the caller writes the closing tag.
@@ -85,9 +85,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         public UriExtension CopyUriExtension() {
             UriExtension copy = new UriExtension();
-            copy.yw = yw;
-            copy.yx = yx;
-            copy.yy = yy;
+            copy.uri = uri;
+            copy.uriSpecified = uriSpecified;
+            copy.content = content;
             return copy;
         }
         

@@ -3,9 +3,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 {
 	partial class UriExtension
 	{
-		internal string yw;
-		internal bool yx;
-		internal System.Xml.XmlElement yy;
+		internal string uri;
+		internal bool uriSpecified;
+		internal System.Xml.XmlElement content;
 		internal UriExtension DeepCopy() { return (UriExtension)CloneElement(); }
 		internal UriExtension CloneTyped() { return (UriExtension)CloneElement(); }
 	}
