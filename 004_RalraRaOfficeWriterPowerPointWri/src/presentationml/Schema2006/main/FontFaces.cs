@@ -39,27 +39,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     // child element before the child's constructor reads it.
                     System.Xml.XmlReader fontReader = xmlReader.ReadSubtree();
                     fontReader.Read();
-                    yr = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.TextFont(fontReader);
+                    font = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.TextFont(fontReader);
                 }
                 else if ((xmlReader.LocalName == "regular")) {
                     System.Xml.XmlReader regularReader = xmlReader.ReadSubtree();
                     regularReader.Read();
-                    ys = new RelationshipIdAttribute(regularReader);
+                    regular = new RelationshipIdAttribute(regularReader);
                 }
                 else if ((xmlReader.LocalName == "bold")) {
                     System.Xml.XmlReader boldReader = xmlReader.ReadSubtree();
                     boldReader.Read();
-                    yt = new RelationshipIdAttribute(boldReader);
+                    bold = new RelationshipIdAttribute(boldReader);
                 }
                 else if ((xmlReader.LocalName == "italic")) {
                     System.Xml.XmlReader italicReader = xmlReader.ReadSubtree();
                     italicReader.Read();
-                    yu = new RelationshipIdAttribute(italicReader);
+                    italic = new RelationshipIdAttribute(italicReader);
                 }
                 else if ((xmlReader.LocalName == "boldItalic")) {
                     System.Xml.XmlReader boldItalicReader = xmlReader.ReadSubtree();
                     boldItalicReader.Read();
-                    yv = new RelationshipIdAttribute(boldItalicReader);
+                    boldItalic = new RelationshipIdAttribute(boldItalicReader);
                 }
             }
         }
@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         protected override void InitializeState() {
             // Only the font child is created when children are initialised; the four face
             // references stay null until read or set.
-            yr = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.TextFont();
+            font = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.TextFont();
         }
         
         protected override void ClearState() {
@@ -103,36 +103,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             // A newline is written even when the child is null, so an absent child still leaves an
             // empty line in the output.
             writer.Write("\n");
-            if ((yr != null)) {
-                yr.Write(writer, "font", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            if ((font != null)) {
+                font.Write(writer, "font", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteRegular(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
-            if ((ys != null)) {
-                ys.Write(writer, "regular", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            if ((regular != null)) {
+                regular.Write(writer, "regular", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteBold(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
-            if ((yt != null)) {
-                yt.Write(writer, "bold", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            if ((bold != null)) {
+                bold.Write(writer, "bold", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteItalic(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
-            if ((yu != null)) {
-                yu.Write(writer, "italic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            if ((italic != null)) {
+                italic.Write(writer, "italic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteBoldItalic(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
-            if ((yv != null)) {
-                yv.Write(writer, "boldItalic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            if ((boldItalic != null)) {
+                boldItalic.Write(writer, "boldItalic", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -142,16 +142,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         public FontFaces CopyFontFaces() {
             FontFaces copy = new FontFaces();
-            copy.yr = ((yr == null) 
-                        ? null : yr.CreateCopy());
-            copy.ys = ((ys == null) 
-                        ? null : ys.CopyRelationshipId());
-            copy.yt = ((yt == null) 
-                        ? null : yt.CopyRelationshipId());
-            copy.yu = ((yu == null) 
-                        ? null : yu.CopyRelationshipId());
-            copy.yv = ((yv == null) 
-                        ? null : yv.CopyRelationshipId());
+            copy.font = ((font == null) 
+                        ? null : font.CreateCopy());
+            copy.regular = ((regular == null) 
+                        ? null : regular.CopyRelationshipId());
+            copy.bold = ((bold == null) 
+                        ? null : bold.CopyRelationshipId());
+            copy.italic = ((italic == null) 
+                        ? null : italic.CopyRelationshipId());
+            copy.boldItalic = ((boldItalic == null) 
+                        ? null : boldItalic.CopyRelationshipId());
             return copy;
         }
         

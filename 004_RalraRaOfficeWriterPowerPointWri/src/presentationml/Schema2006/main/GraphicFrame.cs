@@ -33,23 +33,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     // before its constructor runs.
                     System.Xml.XmlReader propertiesReader = xmlReader.ReadSubtree();
                     propertiesReader.Read();
-                    yz = new NonVisualGraphicFrame(propertiesReader);
+                    nvGraphicFramePr = new NonVisualGraphicFrame(propertiesReader);
                 }
                 else if ((xmlReader.LocalName == "xfrm")) {
                     System.Xml.XmlReader transformReader = xmlReader.ReadSubtree();
                     transformReader.Read();
-                    za = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Transform2D(transformReader);
+                    xfrm = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Transform2D(transformReader);
                 }
                 else if ((xmlReader.LocalName == "graphic")) {
                     System.Xml.XmlReader graphicReader = xmlReader.ReadSubtree();
                     graphicReader.Read();
-                    zb = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicElement2(graphicReader);
+                    graphic = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicElement2(graphicReader);
                 }
                 else if ((xmlReader.LocalName == "extLst")) {
                     System.Xml.XmlReader extensionReader = xmlReader.ReadSubtree();
                     extensionReader.Read();
                     // The extLst child is read as build options.
-                    zc = new BuildOptions(extensionReader);
+                    extLst = new BuildOptions(extensionReader);
                 }
             }
         }
@@ -62,9 +62,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// list stays null until one is read.
         /// </summary>
         protected override void InitializeState() {
-            yz = new NonVisualGraphicFrame();
-            za = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Transform2D();
-            zb = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicElement2();
+            nvGraphicFramePr = new NonVisualGraphicFrame();
+            xfrm = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.Transform2D();
+            graphic = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.GraphicElement2();
         }
         
         protected override void ClearState() {
@@ -95,31 +95,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public void WriteNonVisualProperties(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             // The newline is written even when the child is null.
             writer.Write("\n");
-            if ((yz != null)) {
-                yz.Write(writer, "nvGraphicFramePr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            if ((nvGraphicFramePr != null)) {
+                nvGraphicFramePr.Write(writer, "nvGraphicFramePr", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteTransform(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
-            if ((za != null)) {
-                za.Write(writer, "xfrm", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            if ((xfrm != null)) {
+                xfrm.Write(writer, "xfrm", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
         public void WriteGraphic(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
-            if ((zb != null)) {
+            if ((graphic != null)) {
                 // The graphic child is written in the drawingml namespace, unlike the other
                 // children of the frame.
-                zb.Write(writer, "graphic", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+                graphic.Write(writer, "graphic", "http://schemas.openxmlformats.org/drawingml/2006/main", context);
             }
         }
         
         public void WriteExtensionList(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
             writer.Write("\n");
-            if ((zc != null)) {
-                zc.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            if ((extLst != null)) {
+                extLst.Write(writer, "extLst", "http://schemas.openxmlformats.org/presentationml/2006/main", context);
             }
         }
         
@@ -129,14 +129,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// </summary>
         public GraphicFrame CopyGraphicFrame() {
             GraphicFrame copy = new GraphicFrame();
-            copy.yz = ((yz == null) 
-                        ? null : yz.DeepCloneGraphicFrame());
-            copy.za = ((za == null) 
-                        ? null : za.CopyTransform());
-            copy.zb = ((zb == null) 
-                        ? null : zb.CloneTyped());
-            copy.zc = ((zc == null) 
-                        ? null : zc.Duplicate());
+            copy.nvGraphicFramePr = ((nvGraphicFramePr == null) 
+                        ? null : nvGraphicFramePr.DeepCloneGraphicFrame());
+            copy.xfrm = ((xfrm == null) 
+                        ? null : xfrm.CopyTransform());
+            copy.graphic = ((graphic == null) 
+                        ? null : graphic.CloneTyped());
+            copy.extLst = ((extLst == null) 
+                        ? null : extLst.Duplicate());
             return copy;
         }
         
