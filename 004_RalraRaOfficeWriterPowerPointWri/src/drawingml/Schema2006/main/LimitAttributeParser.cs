@@ -30,10 +30,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             {
 				// The value is kept as the original text rather than parsed, so it is written back
 				// unchanged.
-				this.dcs = global::System.Convert.ToString(tmpVal, global::System.Globalization.CultureInfo.InvariantCulture);
+				this.lim = global::System.Convert.ToString(tmpVal, global::System.Globalization.CultureInfo.InvariantCulture);
 				// This flag, not the stored text, records whether the attribute was present; every
 				// writer and clone checks it.
-				this.dct = true;
+				this.limSpecified = true;
             }
 
             global::System.Xml.XmlReader xreader = Reader;
@@ -69,7 +69,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			// Only the flag is cleared; the stored text remains but is ignored while the flag is
 			// false.
-			dct = false;
+			limSpecified = false;
 
         }
 		/// <summary>
@@ -122,12 +122,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
             // With the flag false nothing is written, so an absent or empty lim never appears in
             // the output.
-            if (this.dct)
+            if (this.limSpecified)
             {
                 Writer.Write(" lim=\"");
                 // The value goes through the shared base helper rather than straight to the
                 // writer.
-                global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValue(Writer, this.dcs);
+                global::RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase.WriteValue(Writer, this.lim);
 
                 Writer.Write("\"");
             }
@@ -157,10 +157,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
             // The text is copied only with the flag set, so a clone of an element without lim has
             // neither.
-            if (this.dct)
+            if (this.limSpecified)
             {
-                Result.dct = true;
-                Result.dcs = this.dcs;
+                Result.limSpecified = true;
+                Result.lim = this.lim;
             }
 
             return Result;

@@ -3,7 +3,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class LimitAttributeParser
 	{
-		internal string dcs;
-		internal bool dct;
+		internal string lim;
+		internal bool limSpecified;
 	}
 }

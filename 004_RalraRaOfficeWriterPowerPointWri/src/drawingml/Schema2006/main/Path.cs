@@ -324,8 +324,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				{
 					copy.children.Add(child.CloneElement());
 				}
-				// dgm is assigned by reference, not copied.
-				copy.dgm = dgm;
+				// tag is assigned by reference, not copied.
+				copy.tag = tag;
 			}
 			return copy;
 		}

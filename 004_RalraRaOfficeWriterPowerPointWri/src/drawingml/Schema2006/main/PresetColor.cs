@@ -17,7 +17,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             {
                 if (graph.Length > 0)
                 {
-                    this.buk = EnumParser.Parse(graph);
+                    this.val = EnumParser.Parse(graph);
                     this.hasValue = true;
                 }
             }
@@ -385,7 +385,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public override void WriteAttributes(TextWriter writer)
         {
             writer.Write(" val=\"");
-            ElementBase.WriteValue(writer, buk);
+            ElementBase.WriteValue(writer, val);
             writer.Write("\"");
         }
 
@@ -694,7 +694,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         public PresetColor DeepCopy()
         {
             PresetColor b = new PresetColor();
-            b.buk = this.buk;
+            b.val = this.val;
             b.hasValue = this.hasValue;
             b.tint = this.tint == null ? null : this.tint.CloneTyped();
             b.shade = this.shade == null ? null : this.shade.CloneTyped();

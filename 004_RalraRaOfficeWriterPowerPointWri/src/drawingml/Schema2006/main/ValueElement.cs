@@ -17,7 +17,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       string attribute = xmlReader.GetAttribute("val", "");
       if (attribute != null && attribute.Length > 0)
       {
-        cim = BooleanConverter.Parse(attribute);
+        val = BooleanConverter.Parse(attribute);
         hasValue = true;
       }
 
@@ -43,7 +43,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     protected override void ResetState()
     {
       // Reset restores the value parsed from "0" but leaves hasValue as it was.
-      cim = BooleanConverter.Parse("0");
+      val = BooleanConverter.Parse("0");
     }
 
     protected override void InitializeState()
@@ -68,10 +68,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     {
       // val is written when the value differs from the one parsed from "0", or when it was
       // explicitly given even if equal to that value.
-      if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(cim, BooleanConverter.Parse("0"))) || hasValue)
+      if (BooleanConverter.IsTrue(BooleanConverter.NotEqual(val, BooleanConverter.Parse("0"))) || hasValue)
       {
         textWriter.Write(" val=\"");
-        ElementBase.WriteValue(textWriter, (object)cim);
+        ElementBase.WriteValue(textWriter, (object)val);
         textWriter.Write("\"");
       }
     }
@@ -85,7 +85,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       var copy = new ValueElement();
       // Both the value and its has-flag are copied so the clone writes val under the same
       // conditions.
-      copy.cim = cim;
+      copy.val = val;
       copy.hasValue = hasValue;
       return copy;
     }

@@ -20,10 +20,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			string val = reader.GetAttribute("val", "");
 			if (val != null && val.Length > 0)
 			{
-				this.deh = ValueConverter.Parse(val);
+				this.val = ValueConverter.Parse(val);
 				// Marks val as present so it is written back out even when its value is the
 				// default.
-				this.dei = true;
+				this.valSpecified = true;
 			}
 			// When Skip has already moved the reader to the next node, skipped stops the next pass
 			// from calling Read and passing over that node unseen.
@@ -55,7 +55,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			// Clearing the flag is enough; the stale value is never written while the flag is
 			// false.
-			this.dei = false;
+			this.valSpecified = false;
 		}
 		protected override void InitializeState()
 		{
@@ -83,10 +83,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="writer"></param>
 		override public void WriteAttributes(System.IO.TextWriter writer)
 		{
-			if(this.dei)
+			if(this.valSpecified)
 			{
 				writer.Write(" val=\"");
-				WriteValue(writer, this.deh);
+				WriteValue(writer, this.val);
 				writer.Write("\"");
 			}
 		}
@@ -117,10 +117,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// attribute.
 			ValueElement3 copy = new ValueElement3();
 
-			if (this.dei) 
+			if (this.valSpecified) 
 			{
-				copy.dei = true;
-				copy.deh = this.deh; 
+				copy.valSpecified = true;
+				copy.val = this.val; 
 			}
 			return copy;
 		}

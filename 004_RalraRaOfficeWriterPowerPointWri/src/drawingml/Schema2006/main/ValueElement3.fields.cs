@@ -3,7 +3,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 {
 	partial class ValueElement3
 	{
-		internal string deh;
-		internal bool dei;
+		internal string val;
+		internal bool valSpecified;
 	}
 }

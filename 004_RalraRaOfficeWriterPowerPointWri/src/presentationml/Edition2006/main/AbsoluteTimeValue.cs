@@ -24,8 +24,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             {
                 if (attr.Length > 0)
                 {
-                    this.ass = System.Convert.ToString(attr, System.Globalization.CultureInfo.InvariantCulture);
-                    this.ast = true;
+                    this.val = System.Convert.ToString(attr, System.Globalization.CultureInfo.InvariantCulture);
+                    this.valSpecified = true;
                 }
             }
             bool flag = false;
@@ -68,13 +68,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         }
  
         /// <summary>
-        /// val is always written, even when it was missing on input; the ast flag is not consulted
+        /// val is always written, even when it was missing on input; the valSpecified flag is not consulted
         /// here.
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter sw)
         {
             sw.Write(" val=\"");
-            ElementBase.WriteValue(sw, ass);
+            ElementBase.WriteValue(sw, val);
             sw.Write("\"");
         }
  
@@ -89,8 +89,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         public AbsoluteTimeValue CloneAbsoluteTime()
         {
             AbsoluteTimeValue cloned = new AbsoluteTimeValue();
-            cloned.ass = this.ass;
-            cloned.ast = this.ast;
+            cloned.val = this.val;
+            cloned.valSpecified = this.valSpecified;
             return cloned;
         }
  

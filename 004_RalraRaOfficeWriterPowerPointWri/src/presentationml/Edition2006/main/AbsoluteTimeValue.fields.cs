@@ -3,7 +3,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 {
 	partial class AbsoluteTimeValue
 	{
-		internal string ass;
-		internal bool ast;
+		internal string val;
+		internal bool valSpecified;
 	}
 }
