@@ -17,20 +17,20 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void init()
         {
-            this.m_FixableRecords = new FixablePLexCPs[3];
+            this.m_FixableRecords = new FixablePLexCPs[FIXABLE_PLEX_COUNT];
             // Header text follows body and footnote text, so its base CP is their sum, e.g. 1000 +
             // 200 = 1200. The cast assumes the sum fits in an int.
             int textLength = (int) (this.m_FIB.CcpText + this.m_FIB.CcpFtn);
-            this.m_FldRecord = new BuildableWordRecordFLD(0, this.m_FIB.LcbPlcffldHeader, this.m_TableStream, this.m_FIB.FcPlcffldHeader, textLength, 3);
-            this.m_FixableRecords[0] = this.m_FldRecord;
-            this.readPlexOfCPs(1, this.m_FIB.LcbPlcfhdd, 0, this.m_FIB.FcPlcfhdd);
-            this.readPlexOfCPs(2, this.m_FIB.LcbPlcspaHeader, 0x1a, this.m_FIB.FcPlcspaHeader);
+            this.m_FldRecord = new BuildableWordRecordFLD(REC_PlcffldHeader, this.m_FIB.LcbPlcffldHeader, this.m_TableStream, this.m_FIB.FcPlcffldHeader, textLength, 3);
+            this.m_FixableRecords[REC_PlcffldHeader] = this.m_FldRecord;
+            this.readPlexOfCPs(REC_PlcfHdd, this.m_FIB.LcbPlcfhdd, 0, this.m_FIB.FcPlcfhdd);
+            this.readPlexOfCPs(REC_PlcspaHeader, this.m_FIB.LcbPlcspaHeader, 0x1a, this.m_FIB.FcPlcspaHeader);
         }
 
         internal override void setOffsetForPLex(int aPLexIndex, long aNewOffset)
         {
             // Only slot 0 writes a FIB field here; slots 1 and 2 use the base mapping.
-            if (aPLexIndex == 0)
+            if (aPLexIndex == REC_PlcffldHeader)
             {
                 this.m_FIB.FcPlcffldHeader = aNewOffset;
             }
@@ -42,7 +42,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void setSizeForPLex(int aPLexIndex, long aNewSize)
         {
-            if (aPLexIndex == 0)
+            if (aPLexIndex == REC_PlcffldHeader)
             {
                 this.m_FIB.LcbPlcffldHeader = aNewSize;
             }
@@ -56,7 +56,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             get
             {
-                return 3;
+                return FIXABLE_PLEX_COUNT;
             }
         }
 

@@ -17,21 +17,21 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void init()
         {
-            this.m_FixableRecords = new FixablePLexCPs[3];
+            this.m_FixableRecords = new FixablePLexCPs[FIXABLE_PLEX_COUNT];
             // This text follows body, footnote, header, annotation, endnote and text box text, so
             // its base CP is the sum of those six lengths, e.g. 1000 + 200 + 50 + 30 + 20 + 40 =
             // 1340.
             int textLength = (int) ((((((this.m_FIB.CcpText + this.m_FIB.CcpFtn) + this.m_FIB.CcpHdd) + this.m_FIB.CcpAtn) + this.m_FIB.CcpEdn) + this.m_FIB.CcpTxbx));
-            this.m_FldRecord = new BuildableWordRecordFLD(0, this.m_FIB.LcbPlcffldHeaderTxbx, this.m_TableStream, this.m_FIB.FcPlcffldHeaderTxbx, textLength, 7);
-            this.m_FixableRecords[0] = this.m_FldRecord;
-            this.readPlexOfCPs(1, this.m_FIB.LcbPlcfhdrtxbxTxt, 0x16, this.m_FIB.FcPlcfhdrtxbxTxt);
-            this.readPlexOfCPs(2, this.m_FIB.LcbPlcfBkdHeaderTxbx, 6, this.m_FIB.FcPlcfBkdHeaderTxbx);
+            this.m_FldRecord = new BuildableWordRecordFLD(REC_PlcffldHeaderTxbx, this.m_FIB.LcbPlcffldHeaderTxbx, this.m_TableStream, this.m_FIB.FcPlcffldHeaderTxbx, textLength, 7);
+            this.m_FixableRecords[REC_PlcffldHeaderTxbx] = this.m_FldRecord;
+            this.readPlexOfCPs(REC_PlcfhdrtxbxTxt, this.m_FIB.LcbPlcfhdrtxbxTxt, 0x16, this.m_FIB.FcPlcfhdrtxbxTxt);
+            this.readPlexOfCPs(REC_PlcfbkdHeaderTxbx, this.m_FIB.LcbPlcfBkdHeaderTxbx, 6, this.m_FIB.FcPlcfBkdHeaderTxbx);
         }
 
         internal override void setOffsetForPLex(int aPLexIndex, long aNewOffset)
         {
             // Only slot 0 writes a FIB field here; slots 1 and 2 use the base mapping.
-            if (aPLexIndex == 0)
+            if (aPLexIndex == REC_PlcffldHeaderTxbx)
             {
                 this.m_FIB.FcPlcffldHeaderTxbx = aNewOffset;
             }
@@ -43,7 +43,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         internal override void setSizeForPLex(int aPLexIndex, long aNewSize)
         {
-            if (aPLexIndex == 0)
+            if (aPLexIndex == REC_PlcffldHeaderTxbx)
             {
                 this.m_FIB.LcbPlcffldHeaderTxbx = aNewSize;
             }
@@ -57,7 +57,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         {
             get
             {
-                return 3;
+                return FIXABLE_PLEX_COUNT;
             }
         }
 

@@ -186,7 +186,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             int offsetListIndex =
                    // 6 (2)hdr/ftr per section 'here' the first 2 are outside of usable space
                    // + in the section we are looking for... in that case the doc fld is ok
-                   (6 * (sectionIndex + 1)) + type;
+                   (NUM_HDR_FTR * (sectionIndex + 1)) + type;
             return offsetListIndex;
         }
 
@@ -208,7 +208,7 @@ namespace RalraRa.OfficeWriter.WordWriter
                 int sectionIndex = hf.SectionIndex;
                 int type = hf.Type;
                 // calculate the index
-                int topLimit = ((sectionIndex + 1) * 6) + type + 1;
+                int topLimit = ((sectionIndex + 1) * NUM_HDR_FTR) + type + 1;
                 for (int index = topLimit; index < mOffsetList.Length; index++)
                 {
                     mOffsetList[index] += adjustment;
@@ -271,11 +271,11 @@ namespace RalraRa.OfficeWriter.WordWriter
                 // story of the new section is empty. Later entries move six places but keep their
                 // cp values.
                 int[] newList = new int[mOffsetList.Length + NUM_HDR_FTR];
-                int index = ((sectionIndex + 1) * 6);
+                int index = ((sectionIndex + 1) * NUM_HDR_FTR);
                 int startCp = mOffsetList[index];
                 System.Array.Copy(mOffsetList, 0, newList, 0, index);
-                System.Array.Copy(mOffsetList, index, newList, index + 6, mOffsetList.Length - index);
-                for (int i = index; i < index + 6; i++)
+                System.Array.Copy(mOffsetList, index, newList, index + NUM_HDR_FTR, mOffsetList.Length - index);
+                for (int i = index; i < index + NUM_HDR_FTR; i++)
                 {
                     newList[i] = startCp;
                 }

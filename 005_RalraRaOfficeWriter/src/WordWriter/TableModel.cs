@@ -1064,7 +1064,7 @@ namespace RalraRa.OfficeWriter.WordWriter {
 		
 		public TableCellModel getCellInternal(int row, int column) {
 			// Only the upper bounds are checked here. Negative indexes fail in the list indexer.
-			if (row >= (int)_rows.Count) throw new SystemException("Table cell at row: "+row + " cell: " + column + " does not exist.  This table has only "+_rows.Count + " rows.");
+			if (row >= _rows.Count) throw new SystemException("Table cell at row: "+row + " cell: " + column + " does not exist.  This table has only "+_rows.Count + " rows.");
 			TableRow rowM = getRow(row);
 			if (column >= (int)rowM.numCells()) throw new SystemException("Table cell at row: "+row + " cell: " + column + " does not exist.  This row has only "+rowM.numCells() + " columns.");
 			return (TableCellModel)rowM.getCell(column);

@@ -114,7 +114,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 		{
 			if ((aPieceIndex >= 0) && (aPieceIndex < m_NumPieces))
 			{
-				int tOffset = m_DescriptorsOffset + aPieceIndex * 8;
+				int tOffset = m_DescriptorsOffset + aPieceIndex * PIECE_DESCRIPTOR_SIZE;
 				DataChunk tItem = getChunkAtOffset(tOffset);
 				if (tItem != null)
 				{
