@@ -240,8 +240,7 @@ namespace RalraRa.DesignerShared.Rdl
       // Creates Body and ReportItems if they are missing, so Serialize always has a container to
       // write into.
       var bodyNode = this.GetOrCreateChildNode(RdlXmlDocument.DocumentElement, XmlTags.Tags.Body);
-      var reportItemsNode = this.GetOrCreateChildNode(bodyNode, XmlTags.Tags.ReportItems);
-      return reportItemsNode;
+      return this.GetOrCreateChildNode(bodyNode, XmlTags.Tags.ReportItems);
     }
 
     /// <summary>

@@ -117,8 +117,7 @@ namespace RalraRa.OfficeWriter.Shared
             }
             // Other objects are encoded from their text with the system default ANSI code page, so
             // the result depends on the machine.
-            Byte[] ss = System.Text.Encoding.Default.GetBytes(aObject.ToString());
-            return ss;
+            return System.Text.Encoding.Default.GetBytes(aObject.ToString());
         }
 
         public static sbyte toSbyte(object aObject)

@@ -797,8 +797,7 @@ namespace RalraRa.OfficeWriter.Shared
             }
             // The last char is dropped whatever it is; the code does not check that it is a null
             // char.
-            String temp = val.Substring(0, (val.Length - 1));
-            return temp;
+            return val.Substring(0, (val.Length - 1));
         }
     }
 }

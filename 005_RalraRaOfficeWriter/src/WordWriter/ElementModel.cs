@@ -2338,14 +2338,12 @@ namespace RalraRa.OfficeWriter.WordWriter
 
 		public CharacterRunModel insertTextAfter(string text, FontModel props)
 		{
-			CharacterRunModel model = insertAfter(props.SafeProps, text);
-			return model;
+			return insertAfter(props.SafeProps, text);
 		}
 
 		public CharacterRunModel insertTextBefore(string text, FontModel props)
 		{
-			CharacterRunModel model = insertBefore(props.SafeProps, text);
-			return model;
+			return insertBefore(props.SafeProps, text);
 		}
 
 		/// <summary>
@@ -3381,8 +3379,7 @@ namespace RalraRa.OfficeWriter.WordWriter
 				endIndex = System.Math.Max(endIndex, i);
 			}
 
-			IList<PAPX> list = _doc.ParagraphTable.subList(texboxStart, textboxEnd, startIndex, endIndex, newStart);
-			return list;
+			return _doc.ParagraphTable.subList(texboxStart, textboxEnd, startIndex, endIndex, newStart);
 		}
 
 		private IList<CHPX> getCharactersSubList(int newStart)
