@@ -182,7 +182,7 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Matches("Pen.*2.*</w:tr>.*Ink.*3.*</w:tr>.*Pad.*5.*</w:tr>", document);
         }
 
-        /// <summary>S8: the saved package has no Zip64 headers, which word processors reject.</summary>
+        /// <summary>The saved package has no Zip64 headers, which word processors reject.</summary>
         [Fact]
         public void Docx_SavedPackageHasNoZip64Headers()
         {
@@ -195,7 +195,7 @@ namespace RalraRa.OfficeWriter.Tests
             }
         }
 
-        /// <summary>S14: a comment whose reference sat in a block repeated zero times keeps its
+        /// <summary>A comment whose reference sat in a block repeated zero times keeps its
         /// reference, written at the end of the last paragraph.</summary>
         [Fact]
         public void Docx_CommentReferenceOfDroppedBlockIsKept()
@@ -212,7 +212,7 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Matches("End</w:t></w:r><w:r><w:commentReference w:id=\"0\" ?/></w:r></w:p>", document);
         }
 
-        /// <summary>S7, S6: a header stored before document.xml in the zip is merged too, and its
+        /// <summary>A header stored before document.xml in the zip is merged too, and its
         /// text outside ASCII is written as UTF-8.</summary>
         [Fact]
         public void Docx_HeaderBeforeDocumentInZip()

@@ -22,8 +22,8 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
 
         /// <summary>
         /// Copies one element and its children except those whose names are listed. names is sorted
-        /// in place for BinarySearch, so the caller's array is reordered. The end tag is left open
-        /// for the caller.
+        /// in place for BinarySearch, so the caller's array is reordered. The element's end tag is
+        /// copied as the loop's last node.
         /// </summary>
         public static void FilterOneDepth(XmlReader reader, XmlWriter writer, params string[] names)
         {
