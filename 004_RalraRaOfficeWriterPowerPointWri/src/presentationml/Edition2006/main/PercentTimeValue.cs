@@ -27,8 +27,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             {
                 if (attr.Length > 0)
                 {
-                    this.asu = System.Convert.ToString(attr, System.Globalization.CultureInfo.InvariantCulture);
-                    this.asv = true;
+                    this.val = System.Convert.ToString(attr, System.Globalization.CultureInfo.InvariantCulture);
+                    this.valSpecified = true;
                 }
             }
             // Assigning reader back at the end changes nothing, since both names refer to the same
@@ -81,13 +81,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         }
  
         /// <summary>
-        /// val is always emitted, whatever asv holds, so a value that was absent on input comes out
+        /// val is always emitted, whatever valSpecified holds, so a value that was absent on input comes out
         /// with empty or null content.
         /// </summary>
         public override void WriteAttributes(System.IO.TextWriter sw)
         {
             sw.Write(" val=\"");
-            ElementBase.WriteValue(sw, asu);
+            ElementBase.WriteValue(sw, val);
             sw.Write("\"");
         }
  
@@ -96,14 +96,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         }
  
         /// <summary>
-        /// Copies the text and the asv flag; the string reference can be shared because strings are
+        /// Copies the text and the valSpecified flag; the string reference can be shared because strings are
         /// immutable.
         /// </summary>
         public PercentTimeValue ClonePercentTime()
         {
             PercentTimeValue cloned = new PercentTimeValue();
-            cloned.asu = this.asu;
-            cloned.asv = this.asv;
+            cloned.val = this.val;
+            cloned.valSpecified = this.valSpecified;
             return cloned;
         }
  

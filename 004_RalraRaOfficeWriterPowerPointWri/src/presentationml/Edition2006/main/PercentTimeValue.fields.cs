@@ -3,7 +3,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 {
 	partial class PercentTimeValue
 	{
-		internal string asu;
-		internal bool asv;
+		internal string val;
+		internal bool valSpecified;
 	}
 }
