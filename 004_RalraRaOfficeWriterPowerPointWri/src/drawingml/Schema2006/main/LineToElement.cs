@@ -104,7 +104,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				// The point is copied through fum, so the copy does not share this instance's
 				// point; a null point stays null.
-				copy.point = ((point == null) ? null : point.fum());
+				copy.point = ((point == null) ? null : point.CloneTyped());
 			}
 			return copy;
 		}

@@ -100,7 +100,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				// The copy gets its own point through fum rather than a shared reference; a null
 				// point is copied as null.
-				copy.point = ((point == null) ? null : point.fum());
+				copy.point = ((point == null) ? null : point.CloneTyped());
 			}
 			return copy;
 		}

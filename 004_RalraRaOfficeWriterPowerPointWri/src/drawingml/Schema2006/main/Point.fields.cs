@@ -9,7 +9,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		internal bool hasYText;
 		internal Point DeepCopy() { return (Point)CloneElement(); }
 		internal Point Copy() { return (Point)CloneElement(); }
-		internal Point fum() { return (Point)CloneElement(); }
 		internal Point Clone() { return (Point)CloneElement(); }
 		internal Point CloneTyped() { return (Point)CloneElement(); }
 	}
