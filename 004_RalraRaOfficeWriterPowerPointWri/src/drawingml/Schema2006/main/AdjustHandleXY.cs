@@ -92,14 +92,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 			
 		}
-		public override void WriteElement(TextWriter writer, string name, WriteContext depth, bool isOptional)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", depth, isOptional);
+			WriteElementCore(writer, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
-		public override void WriteElement(TextWriter writer, string name, WriteContext depth)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context)
 		{
 
-			Write(writer, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", depth);
+			Write(writer, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		public override void WriteAttributes(TextWriter writer)
 		{
@@ -140,10 +140,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				writer.Write("\"");
 			}
 		}
-		public override void WriteChildren(TextWriter writer, WriteContext depth)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			
-			WriteChildElements(writer, depth);
+			WriteChildElements(writer, context);
 		}
 		public void WriteChildElements(TextWriter writer, WriteContext depth)
 		{

@@ -94,9 +94,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		public override void WriteElement(TextWriter xw, string element, WriteContext context, bool SkipMC)
+		public override void WriteElement(TextWriter xw, string element, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(xw, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, SkipMC);
+			this.WriteElementCore(xw, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		public override void WriteElement(TextWriter xw, string element, WriteContext context)

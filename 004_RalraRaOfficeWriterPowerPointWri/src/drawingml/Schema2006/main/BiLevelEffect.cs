@@ -57,9 +57,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
+		public override void WriteElement(TextWriter writer, string element, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
+			WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		void IElementWriter.WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
@@ -67,9 +67,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(stream, element, xsiType, usePrefix);
 		}
 
-		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType)
+		public override void WriteElement(TextWriter writer, string element, WriteContext context)
 		{
-			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
+			WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		void IElementWriter.WriteElement(TextWriter stream, string element, WriteContext xsiType)
@@ -77,13 +77,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(stream, element, xsiType);
 		}
 
-		public override void WriteAttributes(TextWriter stream)
+		public override void WriteAttributes(TextWriter writer)
 		{
 			// "thresh" is always written, even when hasThreshold is false, so an unset threshold
 			// is written from whatever value the field holds.
-			stream.Write(" thresh=\"");
-			ElementBase.WriteValue(stream, (object)threshold);
-			stream.Write("\"");
+			writer.Write(" thresh=\"");
+			ElementBase.WriteValue(writer, (object)threshold);
+			writer.Write("\"");
 		}
 
 		void IElementWriter.WriteAttributes(TextWriter stream)
@@ -91,7 +91,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteAttributes(stream);
 		}
 
-		public override void WriteChildren(TextWriter stream, WriteContext properties)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 		}
 

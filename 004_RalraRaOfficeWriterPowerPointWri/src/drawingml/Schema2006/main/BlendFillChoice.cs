@@ -100,9 +100,9 @@ internal partial class BlendFillChoice : ElementBase, ICopyable, IElementWriter
 	protected override void ResetState(){}
 	protected override void InitializeState(){}
 	protected override void ClearState(){}
-	public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
+	public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool declareNamespaces)
 	{
-		this.WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context,flag);
+		this.WriteElementCore(writer,elementName,"http://schemas.openxmlformats.org/drawingml/2006/main",context,declareNamespaces);
 	}
 	void IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
 	{

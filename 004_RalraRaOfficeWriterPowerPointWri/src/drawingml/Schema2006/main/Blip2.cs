@@ -326,9 +326,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// The public writers and the explicit IElementWriter members share one body. The interface
 		/// members only forward, so a change belongs in the public override.
 		/// </summary>
-		public override void WriteElement(TextWriter writer, string tag, WriteContext context, bool flag)
+		public override void WriteElement(TextWriter writer, string tag, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, tag, MainNamespace, context, flag);
+			WriteElementCore(writer, tag, MainNamespace, context, declareNamespaces);
 		}
 
 		void IElementWriter.WriteElement(TextWriter writer, string tag, WriteContext context, bool flag)

@@ -74,9 +74,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
@@ -84,9 +84,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteElement(writer, name, constructInfo, isCollectionItem);
 		}
 
-		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
@@ -103,9 +103,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteAttributes(writer);
 		}
 
-		public override void WriteChildren(System.IO.TextWriter writer, WriteContext constructInfo)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
-			this.WriteContent(writer, constructInfo);
+			this.WriteContent(writer, context);
 		}
 
 		void IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext constructInfo)

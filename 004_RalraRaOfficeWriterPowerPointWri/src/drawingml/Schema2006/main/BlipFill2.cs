@@ -238,10 +238,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="xw">The TextWriter for the xml file to write out.</param>
         /// <param name="name">This element's name </param>
         /// <param name="parentNamespaces">NamespaceStack of any previously added Namespaces.</param>
-        /// <param name="writeStandalone">Flag indicating whether this node can be written without a parent.</param>
-        public override void WriteElement(global::System.IO.TextWriter xw, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces, bool writeStandalone)
+        /// <param name="declareNamespaces">Flag indicating whether this node can be written without a parent.</param>
+        public override void WriteElement(global::System.IO.TextWriter xw, string name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext parentNamespaces, bool declareNamespaces)
         {
-            this.WriteElementCore(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces, writeStandalone);
+            this.WriteElementCore(xw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentNamespaces, declareNamespaces);
         }
 
         /// <summary>

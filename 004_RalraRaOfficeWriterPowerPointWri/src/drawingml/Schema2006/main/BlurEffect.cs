@@ -47,9 +47,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 		
-		public override void WriteElement(System.IO.TextWriter textWriterin, string value, WriteContext parserContextin, bool includeNssWithinNss)
+		public override void WriteElement(System.IO.TextWriter textWriterin, string name, WriteContext context, bool includeNssWithinNss)
 		{
-			this.WriteElementCore(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin, includeNssWithinNss);
+			this.WriteElementCore(textWriterin, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, includeNssWithinNss);
 		}
 		
 		/// <summary>
@@ -61,9 +61,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteElement(textWriterin, value, parserContextin, includeNssWithinNss);
 		}
 		
-		public override void WriteElement(System.IO.TextWriter textWriterin, string value, WriteContext parserContextin)
+		public override void WriteElement(System.IO.TextWriter textWriterin, string name, WriteContext context)
 		{
-			this.WriteElementCore(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin);
+			this.WriteElementCore(textWriterin, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		void IElementWriter.WriteElement(System.IO.TextWriter textWriterin, string value, WriteContext parserContextin)
@@ -86,7 +86,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.WriteAttributes(w);
 		}
 		
-		public override void WriteChildren(System.IO.TextWriter writerin, WriteContext parserContextin)
+		public override void WriteChildren(System.IO.TextWriter writerin, WriteContext context)
 		{		}
 		
 		void IElementWriter.WriteChildren(System.IO.TextWriter writerin, WriteContext parserContextin)

@@ -273,12 +273,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// <summary>
 	/// Both overloads fix the DrawingML main namespace. Only the prefix comes from the caller.
 	/// </summary>
-	public override void WriteElement(TextWriter writer, string prefix, WriteContext options, bool writeProlog) {
-		this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", options, writeProlog);
+	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 	}
 
-	public override void WriteElement(TextWriter writer, string prefix, WriteContext options) {
-		this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", options);
+	public override void WriteElement(TextWriter writer, string name, WriteContext context) {
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 	}
 
 	public override void WriteAttributes(TextWriter writer) {
@@ -386,15 +386,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	/// Children are written in a fixed order: warp, autofit, scene3d, the flat/3-D choice, and then
 	/// extLst. Changing this order changes the sequence of elements in the output markup.
 	/// </summary>
-	public override void WriteChildren(TextWriter writer, WriteContext options) {
-		this.WritePresetTextWarp(writer, options);
-		this.WriteNoAutofit(writer, options);
-		this.WriteNormAutofit(writer, options);
-		this.WriteShapeAutofit(writer, options);
-		this.WriteScene3D(writer, options);
-		this.WriteShape3D(writer, options);
-		this.WriteFlatText(writer, options);
-		this.WriteExtensionList(writer, options);
+	public override void WriteChildren(TextWriter writer, WriteContext context) {
+		this.WritePresetTextWarp(writer, context);
+		this.WriteNoAutofit(writer, context);
+		this.WriteNormAutofit(writer, context);
+		this.WriteShapeAutofit(writer, context);
+		this.WriteScene3D(writer, context);
+		this.WriteShape3D(writer, context);
+		this.WriteFlatText(writer, context);
+		this.WriteExtensionList(writer, context);
 	}
 
 	public void WritePresetTextWarp(TextWriter writer, WriteContext options) {

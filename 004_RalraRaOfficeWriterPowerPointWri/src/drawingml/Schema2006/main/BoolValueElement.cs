@@ -81,9 +81,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 		
-		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 		
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)

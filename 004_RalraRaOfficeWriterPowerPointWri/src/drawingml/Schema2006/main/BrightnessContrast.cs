@@ -89,9 +89,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 
-		public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker, bool suppressnamespace)
+		public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool suppressnamespace)
 		{
-			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",tracker,suppressnamespace);
+			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",context,suppressnamespace);
 
 		}
 
@@ -100,9 +100,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase)this).WriteElement(writer,name,tracker,suppressnamespace);
 		}
 
-		public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
+		public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",tracker);
+			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",context);
 
 		}
 
@@ -133,7 +133,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			 ((RalraRa.OfficeWriter.PowerPointWriter.Parser.ElementBase)this).WriteAttributes(writer);
 		}
 
-		public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)
+		public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 		}
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext tracker)

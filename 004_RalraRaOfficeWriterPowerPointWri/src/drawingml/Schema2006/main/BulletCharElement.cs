@@ -72,11 +72,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 
-		public 		override	void	WriteElement(TextWriter	writer,	string	name,	WriteContext	context, bool alwaysWrite) 
+		public 		override	void	WriteElement(TextWriter	writer,	string	name,	WriteContext	context, bool declareNamespaces) 
 		{
 			// Elements are always written in the DrawingML main namespace, whatever namespace they
 			// were read from.
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, alwaysWrite);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
   	   ///<summary><para>Add an xml representation of the object to the current document stream.  When complete, the reader may be placed
 		///at the next new element.  If this procedure fails, an exception will be thrown.</para></summary>

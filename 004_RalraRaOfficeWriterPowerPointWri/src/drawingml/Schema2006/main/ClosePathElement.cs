@@ -61,16 +61,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Write the starting element when called from a parent node
 		/// </summary>
-		public override void WriteElement(TextWriter w, string prefix, WriteContext ns, bool optional)
+		public override void WriteElement(TextWriter w, string name, WriteContext ns, bool declareNamespaces)
 		{
-			this.WriteElementCore(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns, optional);
+			this.WriteElementCore(w, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns, declareNamespaces);
 		}
         /// <summary>
 		/// Write the starting element when called from a parent node
 		/// </summary>
-		public override void WriteElement(TextWriter w, string prefix, WriteContext ns)
+		public override void WriteElement(TextWriter w, string name, WriteContext ns)
 		{
-			this.WriteElementCore(w, prefix, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
+			this.WriteElementCore(w, name, @"http://schemas.openxmlformats.org/drawingml/2006/main", ns);
 		}
 		/// <summary>
 		/// Writes the attributes for this element into the open element

@@ -119,9 +119,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// The public overloads emit the element under the drawingml main namespace, while the
 		/// explicit interface versions defer to the base class behaviour.
 		/// </summary>
-		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
 		{

@@ -79,8 +79,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 		
 		
-		public override void WriteElement(TEXT.TextWriter writer, string name, WriteContext context, bool flag) {
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+		public override void WriteElement(TEXT.TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 		
 		

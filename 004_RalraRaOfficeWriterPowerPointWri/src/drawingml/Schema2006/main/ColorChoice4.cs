@@ -140,10 +140,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		/// <param name="writer">TextWriter reresenting the data stream to write to.</param>
 		/// <param name="name">The current property name to write with.</param>
-		/// <param name="ver">OOXVersion to target for output</param>
-		public override void WriteElement(TextWriter writer, String name, WriteContext ver, Boolean bWriteTag) 
+		/// <param name="context">OOXVersion to target for output</param>
+		public override void WriteElement(TextWriter writer, String name, WriteContext context, Boolean declareNamespaces) 
 		{
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", ver, bWriteTag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
         void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext ver, Boolean bWriteTag)
@@ -156,10 +156,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		/// <param name="writer">TextWriter reresenting the data stream to write to.</param>
 		/// <param name="name">The name of the outer parent element of the current property.</param>
-		/// <param name="ver">OOXVersion to target for output</param>
-		public override void WriteElement(TextWriter writer, String name, WriteContext ver)
+		/// <param name="context">OOXVersion to target for output</param>
+		public override void WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", ver);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
         void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext ver)
@@ -180,17 +180,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Write the contents of the current instance
 		/// </summary>
 		/// <param name="writer">TextWriter reresenting the data stream to write to.</param>
-		/// <param name="ver">Target OOXVersion for output</param>
-		public override void WriteChildren(TextWriter writer, WriteContext ver) 
+		/// <param name="context">Target OOXVersion for output</param>
+		public override void WriteChildren(TextWriter writer, WriteContext context) 
 		{
             // All six writers are called, but each writes only when its kind matches, so at most
             // one colour element is emitted. The call order sets no output order.
-            this.WriteScRgb(writer, ver);
-			this.WriteSrgb(writer, ver);
-            this.WriteHsl(writer, ver);
-			this.WriteSystem(writer, ver);
-			this.WriteScheme(writer, ver);
-			this.WritePreset(writer, ver);
+            this.WriteScRgb(writer, context);
+			this.WriteSrgb(writer, context);
+            this.WriteHsl(writer, context);
+			this.WriteSystem(writer, context);
+			this.WriteScheme(writer, context);
+			this.WritePreset(writer, context);
         }
 
         void IElementWriter.WriteChildren(TextWriter writer, WriteContext ver) 

@@ -125,9 +125,9 @@ internal partial class ColorChoice5 : ElementBase, ICopyable, IElementWriter
 	/// Writes the element in the drawingml main namespace; the chosen color, if any, is written by
 	/// WriteChoices.
 	/// </summary>
-	public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager, bool isNil)
+	public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager, bool declareNamespaces)
 	{
-		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager, isNil);
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager, declareNamespaces);
 	}
 
 	void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager, bool isNil)

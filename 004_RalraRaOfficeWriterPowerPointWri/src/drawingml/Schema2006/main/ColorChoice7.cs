@@ -107,8 +107,8 @@ protected override void InitializeState() {
 protected override void ClearState() {
 }
 
-public override void WriteElement(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean flag) {
-    WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+public override void WriteElement(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean declareNamespaces) {
+    WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 }
 
 void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, System.String name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean flag) { WriteElement(writer, name, context, flag); }

@@ -90,8 +90,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     // <param name="textWriter">Writer to output xml to.</param>
     // <param name="namespaceUri">URI namespace that we know this element will be mapped to.</param>
     // </doc>
-    public override void WriteElement(IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-      this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+    public override void WriteElement(IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces) {
+      this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
     }
 
     // <doc>
@@ -304,8 +304,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     // <param name="textWriter">Writer to output xml to.</param>
     // <param name="namespaceUri">URI namespace that we know this element will be mapped to.</param>
     // </doc>
-    public override void WriteElement(IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-      this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+    public override void WriteElement(IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces) {
+      this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
     }
 
     // <doc>

@@ -76,15 +76,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 		// Write the opening tag with namespace and element name
-		public override void WriteElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo, bool localElementDef)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo, localElementDef);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		} // Write
 
 		// Write the opening tag with namespace and element name
-		public override void WriteElement(TextWriter freqName, string freqNamespace, WriteContext DocInfo)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context)
 		{
-			WriteElementCore(freqName, freqNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", DocInfo);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		} // Write
 
 		// This function writes all the attributes for the element
@@ -93,10 +93,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		} // WriteAttributes()
 
 		// This function writes all the elements for the element
-		public override void WriteChildren(TextWriter writer, WriteContext DocInfo)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
-			WriteMasterMapping(writer, DocInfo);
-			WriteOverrideMapping(writer, DocInfo);
+			WriteMasterMapping(writer, context);
+			WriteOverrideMapping(writer, context);
 		} // WriteChildren
 
 		// This function writes the masterClrMapping child element

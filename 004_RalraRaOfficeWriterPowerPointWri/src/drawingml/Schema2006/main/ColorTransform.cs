@@ -501,14 +501,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			InverseGamma = value;
 		}
 
-		public override void WriteElement(TextWriter xout, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext s, bool flag) {
+		public override void WriteElement(TextWriter xout, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces) {
 			// All output from this class goes into the DrawingML main namespace, whatever name the
 			// caller passes.
-			this.WriteElementCore(xout, name, "http://schemas.openxmlformats.org/drawingml/2006/main", s, flag);
+			this.WriteElementCore(xout, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter xout, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext s) {
-			this.WriteElementCore(xout, name, "http://schemas.openxmlformats.org/drawingml/2006/main", s);
+		public override void WriteElement(TextWriter xout, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+			this.WriteElementCore(xout, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
@@ -527,36 +527,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// lumMod comes before lumOff here, while the other channels write the offset before the
 		/// modulation. Reordering these calls changes the saved markup.
 		/// </summary>
-		public override void WriteChildren(TextWriter xout, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext s) {
-			WriteTransforms(xout, s);
-			WriteTint(xout, s);
-			WriteShade(xout, s);
-			WriteComposite(xout, s);
-			WriteInverse(xout, s);
-			WriteGray(xout, s);
-			WriteAlpha(xout, s);
-			WriteAlphaOffset(xout, s);
-			WriteAlphaModulation(xout, s);
-			WriteHue(xout, s);
-			WriteHueOffset(xout, s);
-			WriteHueModulation(xout, s);
-			WriteSaturation(xout, s);
-			WriteSaturationOffset(xout, s);
-			WriteSaturationModulation(xout, s);
-			WriteLuminance(xout, s);
-			WriteLuminanceModulation(xout, s);
-			WriteLuminanceOffset(xout, s);
-			WriteRed(xout, s);
-			WriteRedOffset(xout, s);
-			WriteRedModulation(xout, s);
-			WriteGreen(xout, s);
-			WriteGreenOffset(xout, s);
-			WriteGreenModulation(xout, s);
-			WriteBlue(xout, s);
-			WriteBlueOffset(xout, s);
-			WriteBlueModulation(xout, s);
-			WriteGamma(xout, s);
-			WriteInverseGamma(xout, s);
+		public override void WriteChildren(TextWriter xout, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {
+			WriteTransforms(xout, context);
+			WriteTint(xout, context);
+			WriteShade(xout, context);
+			WriteComposite(xout, context);
+			WriteInverse(xout, context);
+			WriteGray(xout, context);
+			WriteAlpha(xout, context);
+			WriteAlphaOffset(xout, context);
+			WriteAlphaModulation(xout, context);
+			WriteHue(xout, context);
+			WriteHueOffset(xout, context);
+			WriteHueModulation(xout, context);
+			WriteSaturation(xout, context);
+			WriteSaturationOffset(xout, context);
+			WriteSaturationModulation(xout, context);
+			WriteLuminance(xout, context);
+			WriteLuminanceModulation(xout, context);
+			WriteLuminanceOffset(xout, context);
+			WriteRed(xout, context);
+			WriteRedOffset(xout, context);
+			WriteRedModulation(xout, context);
+			WriteGreen(xout, context);
+			WriteGreenOffset(xout, context);
+			WriteGreenModulation(xout, context);
+			WriteBlue(xout, context);
+			WriteBlueOffset(xout, context);
+			WriteBlueModulation(xout, context);
+			WriteGamma(xout, context);
+			WriteInverseGamma(xout, context);
 		}
 
 		/// <summary>

@@ -249,9 +249,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Both overloads fix the namespace to the DrawingML main namespace and pass every other
         /// argument through unchanged.
         /// </summary>
-        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, name, DrawingMLNamespace, context, flag);
+            this.WriteElementCore(writer, name, DrawingMLNamespace, context, declareNamespaces);
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context)

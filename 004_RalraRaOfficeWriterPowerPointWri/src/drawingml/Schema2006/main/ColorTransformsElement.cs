@@ -319,16 +319,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Supplies the main namespace, so callers only give the wrapper name and the context.
         /// </summary>
         public override void WriteElement
-                (System.IO.TextWriter writer, System.String wrapper
-                , WriteContext elem, System.Boolean suppressns
+                (System.IO.TextWriter writer, System.String name
+                , WriteContext context, System.Boolean suppressns
         ) {
-            this.WriteElementCore(writer, wrapper, MainNamespace, elem, suppressns);
+            this.WriteElementCore(writer, name, MainNamespace, context, suppressns);
         }
         public override void WriteElement
-                (System.IO.TextWriter writer, System.String wrapper
-                , WriteContext elem
+                (System.IO.TextWriter writer, System.String name
+                , WriteContext context
         ) {
-            this.WriteElementCore(writer, wrapper, MainNamespace, elem);
+            this.WriteElementCore(writer, name, MainNamespace, context);
         }
         /// <summary>
         /// When specified, the value is written as a single val attribute, quoted.
@@ -342,40 +342,40 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         }
 
 		public override void WriteChildren
-        (System.IO.TextWriter writer, WriteContext rootNode
+        (System.IO.TextWriter writer, WriteContext context
         ) {
             // The order is fixed. The entries of the choice list come first, then the named
             // children in this sequence, and changing it changes the order of elements in the
             // written markup.
-            this.WriteCompositeColors(writer, rootNode);
-            WriteTint(writer, rootNode);
-            WriteShade(writer, rootNode);
-            WriteComp(writer, rootNode);
-            WriteInv(writer, rootNode);
-            WriteGray(writer, rootNode);
-            WriteAlpha(writer, rootNode);
-            WriteAlphaOff(writer, rootNode);
-            WriteAlphaMod(writer, rootNode);
-            WriteHue(writer, rootNode);
-            WriteHueOff(writer, rootNode);
-            WriteHueMod(writer, rootNode);
-            WriteSat(writer, rootNode);
-            WriteSatOff(writer, rootNode);
-            WriteSatMod(writer, rootNode);
-            WriteLum(writer, rootNode);
-            WriteLumMod(writer, rootNode);
-            WriteLumOff(writer, rootNode);
-            WriteRed(writer, rootNode);
-            WriteRedOff(writer, rootNode);
-            WriteRedMod(writer, rootNode);
-            WriteGreen(writer, rootNode);
-            WriteGreenOff(writer, rootNode);
-            WriteGreenMod(writer, rootNode);
-            WriteBlue(writer, rootNode);
-            WriteBlueOff(writer, rootNode);
-            WriteBlueMod(writer, rootNode);
-            WriteGamma(writer, rootNode);
-            WriteInvGamma(writer, rootNode);
+            this.WriteCompositeColors(writer, context);
+            WriteTint(writer, context);
+            WriteShade(writer, context);
+            WriteComp(writer, context);
+            WriteInv(writer, context);
+            WriteGray(writer, context);
+            WriteAlpha(writer, context);
+            WriteAlphaOff(writer, context);
+            WriteAlphaMod(writer, context);
+            WriteHue(writer, context);
+            WriteHueOff(writer, context);
+            WriteHueMod(writer, context);
+            WriteSat(writer, context);
+            WriteSatOff(writer, context);
+            WriteSatMod(writer, context);
+            WriteLum(writer, context);
+            WriteLumMod(writer, context);
+            WriteLumOff(writer, context);
+            WriteRed(writer, context);
+            WriteRedOff(writer, context);
+            WriteRedMod(writer, context);
+            WriteGreen(writer, context);
+            WriteGreenOff(writer, context);
+            WriteGreenMod(writer, context);
+            WriteBlue(writer, context);
+            WriteBlueOff(writer, context);
+            WriteBlueMod(writer, context);
+            WriteGamma(writer, context);
+            WriteInvGamma(writer, context);
         }
         /// <summary>
         /// A newline is written even when the child is null, so an empty element still emits one

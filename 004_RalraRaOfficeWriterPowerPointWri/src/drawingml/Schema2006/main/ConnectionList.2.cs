@@ -81,9 +81,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.connections = new List<RotatedPosition>();
         }
         
-        public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
+        public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
         public override void WriteElement(TextWriter writer, string elementName, WriteContext context)

@@ -89,14 +89,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		} // ResetState()
 		/// <summary> Writes this element as XML</summary>
-		public override void  WriteElement(TextWriter writer, string indent, WriteContext clientCode, bool fLayoutWrite)
+		public override void  WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode, fLayoutWrite);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		} // WriteElementWithFlag()
 		/// <summary> Create an xml start tag for this CT_</summary>
-		public override void  WriteElement(TextWriter writer, string indent, WriteContext clientCode)
+		public override void  WriteElement(TextWriter writer, string name, WriteContext context)
 		{
-			this.WriteElementCore(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		} // WriteElement()
 		/// <summary> This element has no attributes to write.</summary>
 		public override void  WriteAttributes (TextWriter writer)
@@ -104,15 +104,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		} // WriteOpenTag()
 		/// <summary> Generates XML text from object</summary>
 		/// <param name="writer">writer the XML goes to</param>
-		/// <param name="clientCode">write context</param>
-		public override void  WriteChildren(TextWriter writer, WriteContext clientCode)
+		/// <param name="context">write context</param>
+		public override void  WriteChildren(TextWriter writer, WriteContext context)
 		{
 			// Children are written in the DrawingML sequence order cxnSpLocks, stCxn, endCxn,
 			// extLst; reordering these calls puts the output out of schema order.
-			this.WriteCxnSpLocks(writer, clientCode);
-			this.WriteStCxn(writer, clientCode);
-			this.WriteEndCxn(writer, clientCode);
-			this.WriteExtLst(writer, clientCode);
+			this.WriteCxnSpLocks(writer, context);
+			this.WriteStCxn(writer, context);
+			this.WriteEndCxn(writer, context);
+			this.WriteExtLst(writer, context);
 		} // WriteChildElements
 		/// <summary> XmlElement optional outputs this element and it's sub elements, if set,  to a passed TextWriter.</summary>
 		public void  WriteCxnSpLocks (TextWriter writer, WriteContext clientCode)

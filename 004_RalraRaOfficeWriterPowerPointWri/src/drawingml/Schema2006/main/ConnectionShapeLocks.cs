@@ -123,14 +123,14 @@ protected override void InitializeState()
 protected override void ClearState()
 {
 }
-public override void WriteElement(TextWriter fw, string pNs, WriteContext officeOpenXmlSerializer, bool ignoreMultiple)
+public override void WriteElement(TextWriter fw, string name, WriteContext context, bool declareNamespaces)
 {
-WriteElementCore(fw, pNs, "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer, ignoreMultiple);
+WriteElementCore(fw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
  
 }
-public override void WriteElement(TextWriter fw, string pNs ,  WriteContext officeOpenXmlSerializer)
+public override void WriteElement(TextWriter fw, string name ,  WriteContext context)
 {
-WriteElementCore(fw, pNs, "http://schemas.openxmlformats.org/drawingml/2006/main", officeOpenXmlSerializer);
+WriteElementCore(fw, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 }
 /// <summary>
 /// An attribute is written when its value differs from the false default or when it was explicitly
@@ -199,9 +199,9 @@ ElementBase.WriteValue(fw, this.noChangeShapeType);
 fw.Write("\"");
 }
 }
-public override void WriteChildren(TextWriter fw ,  WriteContext officeOpenXmlSerializer)
+public override void WriteChildren(TextWriter fw ,  WriteContext context)
 {
-WriteExtensionList(fw, officeOpenXmlSerializer);
+WriteExtensionList(fw, context);
 }
 public void WriteExtensionList(TextWriter fw, WriteContext officeOpenXmlSerializer)
 {

@@ -76,9 +76,9 @@ internal partial class ContainerGroup : ElementBase, ICopyable, IElementWriter
 	{
 	}
 
-	public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager, bool isNil)
+	public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager, bool declareNamespaces)
 	{
-		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager, isNil);
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nSManager, declareNamespaces);
 	}
 
 	void IElementWriter.WriteElement(System.IO.TextWriter writer, string name, WriteContext nSManager, bool isNil)

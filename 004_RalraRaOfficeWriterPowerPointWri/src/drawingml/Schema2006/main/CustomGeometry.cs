@@ -131,9 +131,9 @@ public GuideList AdjustValues
 
 	public
 	override void
-	WriteElement(TextWriter sw, string elementName, WriteContext writer, bool bIsEmbedded)
+	WriteElement(TextWriter sw, string elementName, WriteContext context, bool declareNamespaces)
 {
-   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 
 }
 
@@ -151,9 +151,9 @@ public GuideList AdjustValues
 
 	public
 	override void
-	WriteElement(TextWriter sw, string elementName, WriteContext writer)
+	WriteElement(TextWriter sw, string elementName, WriteContext context)
 {
-   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 
 }
 
@@ -179,16 +179,16 @@ public GuideList AdjustValues
 
    public
    override void
-   WriteChildren(TextWriter sw, WriteContext writer)
+   WriteChildren(TextWriter sw, WriteContext context)
 {
    // This order matches the custom geometry schema sequence: avLst, gdLst, ahLst, cxnLst, rect,
    // pathLst. Reordering these calls would produce markup that does not follow that sequence.
-   this.WriteAdjustValues(sw, writer);
-   this.WriteGuideList(sw, writer);
-   this.WriteAdjustHandles(sw, writer);
-   this.WriteConnections(sw, writer);
-   this.WriteTextRect(sw, writer);
-   this.WritePaths(sw, writer);
+   this.WriteAdjustValues(sw, context);
+   this.WriteGuideList(sw, context);
+   this.WriteAdjustHandles(sw, context);
+   this.WriteConnections(sw, context);
+   this.WriteTextRect(sw, context);
+   this.WritePaths(sw, context);
 }
 
 

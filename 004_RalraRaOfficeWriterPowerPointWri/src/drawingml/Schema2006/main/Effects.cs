@@ -60,9 +60,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		#endregion
 		#region IElementWriter
 
-		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
@@ -193,9 +193,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		#endregion
 		#region IElementWriter
 
-		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
@@ -335,9 +335,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		#endregion
 		#region IElementWriter
 
-		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
@@ -491,9 +491,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		#endregion
 		#region IElementWriter
 
-		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool flag)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		void IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context, bool flag)

@@ -62,9 +62,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{ 
 		} 
 		
-		public override void WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa, bool forceAll )
+		public override void WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa, bool declareNamespaces )
 		{
-			WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa, forceAll); 
+			WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", nsa, declareNamespaces); 
 		} 
 		
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, String tagName, WriteContext nsa, bool forceAll )

@@ -46,9 +46,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		protected override void ClearState()
 		{
 		}
-		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 		/// <summary>
 		/// Explicit interface members forward to the overrides so both call paths write the same

@@ -79,23 +79,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.Extensions = new System.Collections.Generic.List<global::RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ExtensionEntry>();
         }
         
-        public override void WriteElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection, bool isNullable)
+        public override void WriteElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", collection, isNullable);
+            this.WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
-        public override void WriteElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)
+        public override void WriteElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", collection);
+            this.WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer)
         {
         }
         
-        public override void WriteChildren(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)
+        public override void WriteChildren(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteExtensions(writer, collection);
+            this.WriteExtensions(writer, context);
         }
         
         public void WriteExtensions(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)

@@ -54,8 +54,8 @@ internal partial class Extents : ElementBase {
  public long GetCy() {
   return cy;
  }
- public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, bool flag) {
-  this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+ public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, bool declareNamespaces) {
+  this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
  }
  public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context) {
   this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);

@@ -83,8 +83,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void ClearState() {
         }
 
-        public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool recurse) {
-            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, recurse);
+        public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool declareNamespaces) {
+            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, declareNamespaces);
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces) {
@@ -244,8 +244,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void ClearState() {
         }
 
-        public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool recurse) {
-            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, recurse);
+        public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool declareNamespaces) {
+            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, declareNamespaces);
         }
 
         void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool recurse) {
@@ -408,8 +408,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void ClearState() {
         }
 
-        public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool recurse) {
-            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, recurse);
+        public override void WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool declareNamespaces) {
+            base.WriteElementCore(writer, tag_name, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, declareNamespaces);
         }
 
         void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string tag_name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool recurse) {

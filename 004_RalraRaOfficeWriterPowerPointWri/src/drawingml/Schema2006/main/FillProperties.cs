@@ -127,8 +127,8 @@ internal partial class FillProperties : ElementBase, IElementWriter, ICopyable {
 		copy.fillKind  = fillKind ;
 		return copy ;
 	}
-	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-		WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context,flag);
+	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces) {
+		WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context,declareNamespaces);
 	}
 	void IElementWriter.WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) { WriteElement(writer,name,context,flag); }
 	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {

@@ -61,9 +61,9 @@ internal partial class GeometryGuide : ElementBase
 
 	protected override void ClearState() { }
 
-	public override void WriteElement(TextWriter writer, String elementName, WriteContext context, bool flag)
+	public override void WriteElement(TextWriter writer, String elementName, WriteContext context, bool declareNamespaces)
 	{
-		WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+		WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 	}
 
 	public override void WriteElement(TextWriter writer, String elementName, WriteContext context)

@@ -54,9 +54,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 		
-		public override void WriteElement(TextWriter w, string nsString, WriteContext elem, bool doElemCountsAdjust)
+		public override void WriteElement(TextWriter w, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(w, nsString, "http://schemas.openxmlformats.org/drawingml/2006/main", elem, doElemCountsAdjust);
+			this.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 		
 		/// <summary>
@@ -68,9 +68,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(w, nsString, elem, doElemCountsAdjust);
 		}
 		
-		public override void WriteElement(TextWriter w, string nsString, WriteContext elem)
+		public override void WriteElement(TextWriter w, string name, WriteContext context)
 		{
-			this.WriteElementCore(w, nsString, "http://schemas.openxmlformats.org/drawingml/2006/main", elem);
+			this.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		void IElementWriter.WriteElement(System.IO.TextWriter w, System.String nsString, WriteContext elem)
@@ -94,7 +94,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteAttributes(w);
 		}
 		
-		public override void WriteChildren(TextWriter w, WriteContext e)
+		public override void WriteChildren(TextWriter w, WriteContext context)
 		{
 		}
 		

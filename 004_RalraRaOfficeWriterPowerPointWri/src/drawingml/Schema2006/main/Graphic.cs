@@ -67,14 +67,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		} // ResetState()
 		/// <summary> Writes this element as XML</summary>
-		public override void  WriteElement(TextWriter writer, string indent, WriteContext clientCode, bool fLayoutWrite)
+		public override void  WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode, fLayoutWrite);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		} // WriteElementWithFlag()
 		/// <summary> Create an xml start tag for this CT_</summary>
-		public override void  WriteElement(TextWriter writer, string indent, WriteContext clientCode)
+		public override void  WriteElement(TextWriter writer, string name, WriteContext context)
 		{
-			this.WriteElementCore(writer, indent, "http://schemas.openxmlformats.org/drawingml/2006/main", clientCode);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		} // WriteElement()
 		/// <summary> This element has no attributes to write.</summary>
 		public override void  WriteAttributes (TextWriter writer)
@@ -82,10 +82,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		} // WriteOpenTag()
 		/// <summary> Generates XML text from object</summary>
 		/// <param name="writer">writer the XML goes to</param>
-		/// <param name="clientCode">write context</param>
-		public override void  WriteChildren(TextWriter writer, WriteContext clientCode)
+		/// <param name="context">write context</param>
+		public override void  WriteChildren(TextWriter writer, WriteContext context)
 		{
-			this.WriteGraphicData(writer, clientCode);
+			this.WriteGraphicData(writer, context);
 		} // WriteChildElements
 		public void  WriteGraphicData (TextWriter writer, WriteContext clientCode)
 		{

@@ -54,10 +54,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     protected override void ClearState()
     {
     }
-    public override void WriteElement (TextWriter writer, string name, WriteContext context, bool standalone)
+    public override void WriteElement (TextWriter writer, string name, WriteContext context, bool declareNamespaces)
     {
       WriteElementCore
-      (writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, standalone);
+      (writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
     }
     public override void WriteElement (TextWriter writer, string name, WriteContext context)
     {

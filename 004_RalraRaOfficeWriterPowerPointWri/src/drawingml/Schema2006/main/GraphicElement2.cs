@@ -65,23 +65,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
 
-        public override void WriteElement(TextWriter output, string ln, WriteContext elementNode, bool isOpening)
+        public override void WriteElement(TextWriter output, string ln, WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode, isOpening);
+            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
 
-        public override void WriteElement(TextWriter output, string ln, WriteContext elementNode)
+        public override void WriteElement(TextWriter output, string ln, WriteContext context)
         {
-            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
+            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter output)
         {
         }
 
-        public override void WriteChildren(TextWriter wtr, WriteContext elementNode)
+        public override void WriteChildren(TextWriter wtr, WriteContext context)
         {
-            WriteGraphicData(wtr, elementNode);
+            WriteGraphicData(wtr, context);
         }
 
         public void WriteGraphicData(TextWriter output, WriteContext elementNode)

@@ -124,9 +124,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		public override void WriteElement(TextWriter w, string name, WriteContext context, bool writeChildElements)
+		public override void WriteElement(TextWriter w, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, writeChildElements);
+			WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		public override void WriteElement(TextWriter w, string name, WriteContext context)

@@ -62,12 +62,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void ClearState() {
         }
         
-        public override void WriteElement(TextWriter writer, string localName, WriteContext settings, System.Boolean exportPrefix) {
-            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/drawingml/2006/main", settings, exportPrefix);
+        public override void WriteElement(TextWriter writer, string localName, WriteContext context, System.Boolean declareNamespaces) {
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
-        public override void WriteElement(TextWriter writer, string localName, WriteContext settings) {
-            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/drawingml/2006/main", settings);
+        public override void WriteElement(TextWriter writer, string localName, WriteContext context) {
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         public override void WriteAttributes(TextWriter writer) {
@@ -76,9 +76,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Children are written in schema order: graphicFrameLocks, then extLst.
         /// </summary>
-        public override void WriteChildren(TextWriter writer, WriteContext settings) {
-            this.WriteGraphicFrameLocks(writer, settings);
-            this.WriteExtLst(writer, settings);
+        public override void WriteChildren(TextWriter writer, WriteContext context) {
+            this.WriteGraphicFrameLocks(writer, context);
+            this.WriteExtLst(writer, context);
         }
         
         /// <summary>

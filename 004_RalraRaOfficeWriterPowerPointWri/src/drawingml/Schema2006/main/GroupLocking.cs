@@ -86,8 +86,8 @@ protected override void InitializeState() {
 }
 protected override void ClearState() {
 }
-public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag) {
-WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
+WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 }
 public override void WriteElement(TextWriter writer, string name, WriteContext context) {
 WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);

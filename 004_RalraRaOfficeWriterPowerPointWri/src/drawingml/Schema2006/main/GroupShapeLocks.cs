@@ -115,10 +115,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <param name="writer">Output writer</param>
         /// <param name="name">Output name</param>
         /// <param name="context"></param>
-        /// <param name="flag"></param>
-        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
+        /// <param name="declareNamespaces"></param>
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         /// <summary>
         /// Renders the element

@@ -97,9 +97,9 @@ ClearState()
 
 	public
 	override void
-	WriteElement(TextWriter sw, string elementName, WriteContext writer, bool bIsEmbedded)
+	WriteElement(TextWriter sw, string elementName, WriteContext context, bool declareNamespaces)
 {
-   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 
 }
 
@@ -108,9 +108,9 @@ ClearState()
 
 	public
 	override void
-	WriteElement(TextWriter sw, string elementName, WriteContext writer)
+	WriteElement(TextWriter sw, string elementName, WriteContext context)
 {
-   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 
 }
 
@@ -123,9 +123,9 @@ ClearState()
 
    public
    override void
-   WriteChildren(TextWriter sw, WriteContext writer)
+   WriteChildren(TextWriter sw, WriteContext context)
 {
-   this.WriteGuides(sw, writer);
+   this.WriteGuides(sw, context);
 }   
 
 

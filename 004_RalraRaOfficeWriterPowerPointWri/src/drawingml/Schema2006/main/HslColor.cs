@@ -439,16 +439,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 
 
-		public override void WriteElement (System.IO.TextWriter output, string namespaceString, WriteContext nsMapper, bool postAny)
+		public override void WriteElement (System.IO.TextWriter output, string name, WriteContext nsMapper, bool declareNamespaces)
 		{
 			// Both WriteElement overloads fix the DrawingML main namespace URI so the base class
 			// can resolve the element's prefix through nsMapper.
-			base.WriteElementCore (output, namespaceString, "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper, postAny);
+			base.WriteElementCore (output, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper, declareNamespaces);
 		}
 
-		public override void WriteElement (System.IO.TextWriter output, string namespaceString, WriteContext nsMapper)
+		public override void WriteElement (System.IO.TextWriter output, string name, WriteContext nsMapper)
 		{
-			base.WriteElementCore (output, namespaceString, "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
+			base.WriteElementCore (output, name, "http://schemas.openxmlformats.org/drawingml/2006/main", nsMapper);
 		}
 		
 		/// <summary>

@@ -80,8 +80,8 @@ internal partial class LightRig : ElementBase {
         protected override void ClearState() {
         }
 
-        public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context, bool trackEmpty) {
-            base.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, trackEmpty);
+        public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context, bool declareNamespaces) {
+            base.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
         public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context) {

@@ -87,10 +87,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		/// <param name="Writer">TextWriter instance where the contents of the current instance will be written.</param>
 		/// <param name="qualifiedName">Qualified name of the Element. Eg. if the Element is &lt; r:id &gt; then "r" is the name space and "id" is the Element name.</param>
-		/// <param name="type">Context of the write operation.</param>
-		public override void WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type, bool quoteAttributes)
+		/// <param name="context">Context of the write operation.</param>
+		public override void WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type, quoteAttributes);
+			WriteElementCore(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
         void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type, bool quoteAttributes)
@@ -103,10 +103,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// </summary>
 		/// <param name="Writer">TextWriter instance where the contents of the current instance will be written.</param>
 		/// <param name="qualifiedName">Qualified name of the Element. Eg. if the Element is &lt; r:id &gt; then "r" is the name space and "id" is the Element name.</param>
-		/// <param name="type">Context of the write operation.</param>
-		public override void WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
+		/// <param name="context">Context of the write operation.</param>
+		public override void WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			WriteElementCore(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", type);
+			WriteElementCore(Writer, qualifiedName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
         void global::RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(global::System.IO.TextWriter Writer, string qualifiedName, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
@@ -142,7 +142,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// Writes the child elements of the class LimitAttributeParser.
 		/// </summary>
 		/// <param name="Writer">TextWriter instance where the contents of the current instance will be written.</param>
-		public override void WriteChildren(global::System.IO.TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext type)
+		public override void WriteChildren(global::System.IO.TextWriter Writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
         }
 

@@ -201,9 +201,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// Every element and child is written in the DrawingML main namespace whatever the caller
         /// passes, so only the local name can be chosen from outside.
         /// </summary>
-        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context)

@@ -66,14 +66,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 		
-		public override void WriteElement(System.IO.TextWriter writer, string prefix, WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 		
-		public override void WriteElement(System.IO.TextWriter writer, string prefix, WriteContext context)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		public override void WriteAttributes(System.IO.TextWriter writer)

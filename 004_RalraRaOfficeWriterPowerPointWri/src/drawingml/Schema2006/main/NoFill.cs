@@ -46,9 +46,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool standalone)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, standalone);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
 
         void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool standalone)

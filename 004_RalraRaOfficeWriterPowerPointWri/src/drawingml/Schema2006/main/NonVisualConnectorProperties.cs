@@ -95,30 +95,30 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
 
-        public override void WriteElement(TextWriter output, string ln, WriteContext elementNode, bool isOpening)
+        public override void WriteElement(TextWriter output, string ln, WriteContext context, bool declareNamespaces)
         {
             // Both overloads fix the namespace to DrawingML main, so callers supply only the local
             // name.
-            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode, isOpening);
+            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
 
-        public override void WriteElement(TextWriter output, string ln, WriteContext elementNode)
+        public override void WriteElement(TextWriter output, string ln, WriteContext context)
         {
-            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", elementNode);
+            WriteElementCore(output, ln, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter output)
         {
         }
 
-        public override void WriteChildren(TextWriter wtr, WriteContext elementNode)
+        public override void WriteChildren(TextWriter wtr, WriteContext context)
         {
             // The order matches the schema sequence cxnSpLocks, stCxn, endCxn, extLst. Changing it
             // can produce markup that readers reject.
-            WriteShapeLocks(wtr, elementNode);
-            WriteStartConnection(wtr, elementNode);
-            WriteEndConnection(wtr, elementNode);
-            WriteExtensionList(wtr, elementNode);
+            WriteShapeLocks(wtr, context);
+            WriteStartConnection(wtr, context);
+            WriteEndConnection(wtr, context);
+            WriteExtensionList(wtr, context);
         }
 
         public void WriteShapeLocks(TextWriter output, WriteContext elementNode)

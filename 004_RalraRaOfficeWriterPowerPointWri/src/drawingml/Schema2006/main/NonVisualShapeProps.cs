@@ -95,14 +95,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
         
-        public override void WriteElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection, bool isNullable)
+        public override void WriteElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", collection, isNullable);
+            this.WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
-        public override void WriteElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)
+        public override void WriteElement(System.IO.TextWriter writer, string element, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", collection);
+            this.WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         public override void WriteAttributes(System.IO.TextWriter writer)
@@ -118,10 +118,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
         
-        public override void WriteChildren(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)
+        public override void WriteChildren(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteSpLocks(writer, collection);
-            this.WriteExtLst(writer, collection);
+            this.WriteSpLocks(writer, context);
+            this.WriteExtLst(writer, context);
         }
         
         public void WriteSpLocks(System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext collection)

@@ -51,8 +51,8 @@ internal partial class Offset : ElementBase {
  public void SetY(String value) {
   y = value;
  }
- public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, bool flag) {
-  this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+ public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context, bool declareNamespaces) {
+  this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
  }
  public override void WriteElement(System.IO.TextWriter writer, String name, WriteContext context) {
   this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);

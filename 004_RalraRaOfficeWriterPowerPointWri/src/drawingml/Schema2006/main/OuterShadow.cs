@@ -130,12 +130,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		protected override void ClearState() {}
 
-		public override void WriteElement(System.IO.TextWriter textWriterin, string value, WriteContext parserContextin, bool includeNssWithinNss) {
-			this.WriteElementCore(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin, includeNssWithinNss);
+		public override void WriteElement(System.IO.TextWriter textWriterin, string name, WriteContext context, bool includeNssWithinNss) {
+			this.WriteElementCore(textWriterin, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, includeNssWithinNss);
 		}
 		
-		public override void WriteElement(System.IO.TextWriter textWriterin, string value, WriteContext parserContextin) {
-			this.WriteElementCore(textWriterin, value, "http://schemas.openxmlformats.org/drawingml/2006/main", parserContextin);
+		public override void WriteElement(System.IO.TextWriter textWriterin, string name, WriteContext context) {
+			this.WriteElementCore(textWriterin, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		
 		public override void WriteAttributes(System.IO.TextWriter w) {
@@ -218,7 +218,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			}
 		}
 		
-		public override void WriteChildren(System.IO.TextWriter writerin, WriteContext parserContextin) {}
+		public override void WriteChildren(System.IO.TextWriter writerin, WriteContext context) {}
 		
 		/// <summary>
 		/// Copies every value together with its has-flag, so the clone writes the same attributes

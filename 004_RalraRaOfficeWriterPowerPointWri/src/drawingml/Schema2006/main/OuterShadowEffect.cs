@@ -188,19 +188,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         
         public override void WriteElement(
                     global::System.IO.TextWriter w, 
-                    string nsf, 
-                    RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms, 
-                    bool s)
+                    string name, 
+                    RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, 
+                    bool declareNamespaces)
         {
-            this.WriteElementCore(w, nsf, "http://schemas.openxmlformats.org/drawingml/2006/main", ms, s);
+            this.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
         public override void WriteElement(
                     global::System.IO.TextWriter w, 
-                    string nsf, 
-                    RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms)
+                    string name, 
+                    RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElementCore(w, nsf, "http://schemas.openxmlformats.org/drawingml/2006/main", ms);
+            this.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         public override void WriteAttributes(global::System.IO.TextWriter w)
@@ -283,14 +283,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         public override void WriteChildren(
                     global::System.IO.TextWriter w, 
-                    RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext ms)
+                    RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteScrgbColor(w, ms);
-            this.WriteSrgbColor(w, ms);
-            this.WriteHslColor(w, ms);
-            this.WriteSysColor(w, ms);
-            this.WriteSchemeColor(w, ms);
-            this.WritePresetColor(w, ms);
+            this.WriteScrgbColor(w, context);
+            this.WriteSrgbColor(w, context);
+            this.WriteHslColor(w, context);
+            this.WriteSysColor(w, context);
+            this.WriteSchemeColor(w, context);
+            this.WritePresetColor(w, context);
         }
         
         public void WriteScrgbColor(

@@ -115,27 +115,27 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			this.RegisterChoice("EG_TextRun", typeof(TextField), "fld");
 		}
 
-		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo, bool isCollectionItem)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo, isCollectionItem);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext constructInfo)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
 		{
-			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", constructInfo);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
 		}
 
-		public override void WriteChildren(System.IO.TextWriter writer, WriteContext constructInfo)
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context)
 		{
-			this.WriteParagraphProperties(writer, constructInfo);
+			this.WriteParagraphProperties(writer, context);
 			// The order pPr, then runs, then endParaRPr follows the element order of the paragraph
 			// markup.
-			this.WriteRuns(writer, constructInfo);
-			this.WriteEndParagraphProperties(writer, constructInfo);
+			this.WriteRuns(writer, context);
+			this.WriteEndParagraphProperties(writer, context);
 		}
 
 		public void WriteParagraphProperties(System.IO.TextWriter writer, WriteContext constructInfo)

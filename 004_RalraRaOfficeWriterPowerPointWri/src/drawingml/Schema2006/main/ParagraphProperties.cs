@@ -461,9 +461,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 		//Serialize Attributes
-		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 
 			
 		}

@@ -46,9 +46,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
+		public override void WriteElement(TextWriter writer, string element, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
+			WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		/// <summary>
@@ -60,9 +60,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(stream, element, xsiType, usePrefix);
 		}
 
-		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType)
+		public override void WriteElement(TextWriter writer, string element, WriteContext context)
 		{
-			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
+			WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		void IElementWriter.WriteElement(TextWriter stream, string element, WriteContext xsiType)
@@ -70,7 +70,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(stream, element, xsiType);
 		}
 
-		public override void WriteAttributes(TextWriter stream)
+		public override void WriteAttributes(TextWriter writer)
 		{
 		}
 
@@ -79,7 +79,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteAttributes(stream);
 		}
 
-		public override void WriteChildren(TextWriter stream, WriteContext properties)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 		}
 

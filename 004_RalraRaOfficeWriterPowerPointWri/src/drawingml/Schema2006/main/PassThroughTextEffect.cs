@@ -48,9 +48,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
+		public override void WriteElement(TextWriter writer, string element, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
+			WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		void IElementWriter.WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
@@ -58,9 +58,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(stream, element, xsiType, usePrefix);
 		}
 
-		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType)
+		public override void WriteElement(TextWriter writer, string element, WriteContext context)
 		{
-			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
+			WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		void IElementWriter.WriteElement(TextWriter stream, string element, WriteContext xsiType)
@@ -68,7 +68,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			WriteElement(stream, element, xsiType);
 		}
 
-		public override void WriteAttributes(TextWriter stream)
+		public override void WriteAttributes(TextWriter writer)
 		{
 		}
 
@@ -80,7 +80,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// The body is intentionally empty, so the element is written with no content.
 		/// </summary>
-		public override void WriteChildren(TextWriter stream, WriteContext properties)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 		}
 

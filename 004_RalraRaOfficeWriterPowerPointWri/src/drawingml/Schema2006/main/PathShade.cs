@@ -91,9 +91,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         {
         }
 
-        public override void WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)
+        public override void WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle, isNillable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", parentStyle, declareNamespaces);
         }
 
         void PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, String name, PowerPointWriter.Parser.WriteContext parentStyle, bool isNillable)

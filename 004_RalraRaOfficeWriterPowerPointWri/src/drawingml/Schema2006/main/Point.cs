@@ -97,15 +97,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// correct XML namespace is specified for the element.
 		/// </summary>
 		/// <param name="writer">the character stream where this element will be written</param>
-		/// <param name="ns">the XML namespace for this element</param>
+		/// <param name="name">the XML namespace for this element</param>
 		/// <param name="context">the default XML namespace</param>
-		/// <param name="includeChildren">a flag indicating if child elements should be 
+		/// <param name="declareNamespaces">a flag indicating if child elements should be 
 		/// included in the write operation</param>
-		public override void WriteElement(TextWriter writer, string ns, WriteContext context, bool includeChildren)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
 			// This type's own namespace is passed so the element is written under the correct
 			// namespace inside a foreign parent.
-			WriteElementCore(writer, ns, "http://schemas.openxmlformats.org/drawingml/2006/main", context, includeChildren);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		/// <summary>
@@ -113,11 +113,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// It is used when this element is part of the schema specified by ns.
 		/// </summary>
 		/// <param name="writer">the character stream where this element will be written</param>
-		/// <param name="ns">the XML namespace for this element</param>
+		/// <param name="name">the XML namespace for this element</param>
 		/// <param name="context">the default XML namespace</param>
-		public override void WriteElement(TextWriter writer, string ns, WriteContext context)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context)
 		{
-			WriteElementCore(writer, ns, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>

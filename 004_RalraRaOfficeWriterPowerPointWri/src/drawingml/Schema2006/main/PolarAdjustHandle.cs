@@ -116,66 +116,66 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType, bool usePrefix)
+		public override void WriteElement(TextWriter writer, string element, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType, usePrefix);
+			WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter stream, string element, WriteContext xsiType)
+		public override void WriteElement(TextWriter writer, string element, WriteContext context)
 		{
-			WriteElementCore(stream, element, "http://schemas.openxmlformats.org/drawingml/2006/main", xsiType);
+			WriteElementCore(writer, element, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
-		public override void WriteAttributes(TextWriter stream)
+		public override void WriteAttributes(TextWriter writer)
 		{
 			// Each attribute is written only when its has-flag is set, in the same order as it was
 			// read.
 			if (hasGdRefR)
 			{
-				stream.Write(" gdRefR=\"");
-				ElementBase.WriteValue(stream, (object)gdRefRValue);
-				stream.Write("\"");
+				writer.Write(" gdRefR=\"");
+				ElementBase.WriteValue(writer, (object)gdRefRValue);
+				writer.Write("\"");
 			}
 
 			if (hasMinR)
 			{
-				stream.Write(" minR=\"");
-				ElementBase.WriteValue(stream, (object)minRValue);
-				stream.Write("\"");
+				writer.Write(" minR=\"");
+				ElementBase.WriteValue(writer, (object)minRValue);
+				writer.Write("\"");
 			}
 
 			if (hasMaxR)
 			{
-				stream.Write(" maxR=\"");
-				ElementBase.WriteValue(stream, (object)maxRValue);
-				stream.Write("\"");
+				writer.Write(" maxR=\"");
+				ElementBase.WriteValue(writer, (object)maxRValue);
+				writer.Write("\"");
 			}
 
 			if (hasGdRefAngle)
 			{
-				stream.Write(" gdRefAng=\"");
-				ElementBase.WriteValue(stream, (object)gdRefAngle);
-				stream.Write("\"");
+				writer.Write(" gdRefAng=\"");
+				ElementBase.WriteValue(writer, (object)gdRefAngle);
+				writer.Write("\"");
 			}
 
 			if (hasMinAngle)
 			{
-				stream.Write(" minAng=\"");
-				ElementBase.WriteValue(stream, (object)minAngle);
-				stream.Write("\"");
+				writer.Write(" minAng=\"");
+				ElementBase.WriteValue(writer, (object)minAngle);
+				writer.Write("\"");
 			}
 
 			if (hasMaxAngle)
 			{
-				stream.Write(" maxAng=\"");
-				ElementBase.WriteValue(stream, (object)maxAngle);
-				stream.Write("\"");
+				writer.Write(" maxAng=\"");
+				ElementBase.WriteValue(writer, (object)maxAngle);
+				writer.Write("\"");
 			}
 		}
 
-		public override void WriteChildren(TextWriter stream, WriteContext properties)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
-			WriteBody(stream, properties);
+			WriteBody(writer, context);
 		}
 
 		public void WriteBody(TextWriter stream, WriteContext properties)

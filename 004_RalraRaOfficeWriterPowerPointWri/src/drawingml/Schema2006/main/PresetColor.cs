@@ -372,14 +372,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             set { this.inverseGamma = value; }
         }
 
-        public override void WriteElement(TextWriter writer, string role, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext store, bool emitType)
+        public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, role, "http://schemas.openxmlformats.org/drawingml/2006/main", store, emitType);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
 
-        public override void WriteElement(TextWriter writer, string role, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext store)
+        public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElementCore(writer, role, "http://schemas.openxmlformats.org/drawingml/2006/main", store);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -389,37 +389,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             writer.Write("\"");
         }
 
-        public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext store)
+        public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteChildEffects(writer, store);
-            this.WriteTint(writer, store);
-            this.WriteShade(writer, store);
-            this.WriteComplement(writer, store);
-            this.WriteInverse(writer, store);
-            this.WriteGray(writer, store);
-            this.WriteAlpha(writer, store);
-            this.WriteAlphaOffset(writer, store);
-            this.WriteAlphaModulation(writer, store);
-            this.WriteHue(writer, store);
-            this.WriteHueOffset(writer, store);
-            this.WriteHueModulation(writer, store);
-            this.WriteSaturation(writer, store);
-            this.WriteSaturationOffset(writer, store);
-            this.WriteSaturationModulation(writer, store);
-            this.WriteLuminance(writer, store);
-            this.WriteLuminanceModulation(writer, store);
-            this.WriteLuminanceOffset(writer, store);
-            this.WriteRed(writer, store);
-            this.WriteRedOffset(writer, store);
-            this.WriteRedModulation(writer, store);
-            this.WriteGreen(writer, store);
-            this.WriteGreenOffset(writer, store);
-            this.WriteGreenModulation(writer, store);
-            this.WriteBlue(writer, store);
-            this.WriteBlueOffset(writer, store);
-            this.WriteBlueModulation(writer, store);
-            this.WriteGamma(writer, store);
-            this.WriteInverseGamma(writer, store);
+            this.WriteChildEffects(writer, context);
+            this.WriteTint(writer, context);
+            this.WriteShade(writer, context);
+            this.WriteComplement(writer, context);
+            this.WriteInverse(writer, context);
+            this.WriteGray(writer, context);
+            this.WriteAlpha(writer, context);
+            this.WriteAlphaOffset(writer, context);
+            this.WriteAlphaModulation(writer, context);
+            this.WriteHue(writer, context);
+            this.WriteHueOffset(writer, context);
+            this.WriteHueModulation(writer, context);
+            this.WriteSaturation(writer, context);
+            this.WriteSaturationOffset(writer, context);
+            this.WriteSaturationModulation(writer, context);
+            this.WriteLuminance(writer, context);
+            this.WriteLuminanceModulation(writer, context);
+            this.WriteLuminanceOffset(writer, context);
+            this.WriteRed(writer, context);
+            this.WriteRedOffset(writer, context);
+            this.WriteRedModulation(writer, context);
+            this.WriteGreen(writer, context);
+            this.WriteGreenOffset(writer, context);
+            this.WriteGreenModulation(writer, context);
+            this.WriteBlue(writer, context);
+            this.WriteBlueOffset(writer, context);
+            this.WriteBlueModulation(writer, context);
+            this.WriteGamma(writer, context);
+            this.WriteInverseGamma(writer, context);
         }
 
         public void WriteTint(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext store)

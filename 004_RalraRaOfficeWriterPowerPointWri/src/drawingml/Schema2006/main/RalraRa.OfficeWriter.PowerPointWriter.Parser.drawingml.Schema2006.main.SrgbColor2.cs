@@ -255,9 +255,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Delegates with the DrawingML main namespace, so callers supply only the element name.
         /// </summary>
-        public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool isNullable)
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext namespaces, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, isNullable);
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, declareNamespaces);
         }
         
         /// <summary>

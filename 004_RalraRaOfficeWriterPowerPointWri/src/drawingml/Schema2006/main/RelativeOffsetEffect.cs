@@ -53,8 +53,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void ClearState() {
         }
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag) {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
 
         void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool flag) {

@@ -77,26 +77,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     protected override void ClearState() {
     }
 
-    public override void WriteElement(global::System.IO.TextWriter i, string tagName, WriteContext context, bool useDefaultGeneration) {
-        this.WriteElementCore(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, useDefaultGeneration);
+    public override void WriteElement(global::System.IO.TextWriter writer, string tagName, WriteContext context, bool declareNamespaces) {
+        this.WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
     }
 
-    public override void WriteElement(global::System.IO.TextWriter i, string tagName, WriteContext context) {
-        this.WriteElementCore(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+    public override void WriteElement(global::System.IO.TextWriter writer, string tagName, WriteContext context) {
+        this.WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
     }
 
-    public override void WriteAttributes(global::System.IO.TextWriter i) {
+    public override void WriteAttributes(global::System.IO.TextWriter writer) {
     }
 
     /// <summary>
     /// Children are written in this fixed order: camera, lightRig, backdrop, extLst. Any element
     /// left null is omitted.
     /// </summary>
-    public override void WriteChildren(global::System.IO.TextWriter i, WriteContext context) {
-        this.WriteCamera(i, context);
-        this.WriteLightRig(i, context);
-        this.WriteBackdrop(i, context);
-        this.WriteExtensionList(i, context);
+    public override void WriteChildren(global::System.IO.TextWriter writer, WriteContext context) {
+        this.WriteCamera(writer, context);
+        this.WriteLightRig(writer, context);
+        this.WriteBackdrop(writer, context);
+        this.WriteExtensionList(writer, context);
     }
 
         public void WriteCamera(global::System.IO.TextWriter i, WriteContext context) {

@@ -55,11 +55,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		protected override void ClearState(){}
 
-		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
+		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool declareNamespaces)
 		{
 			// Elements are always written in the DrawingML 2006 main namespace, whatever namespace
 			// they were read from.
-			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 	
 		/// <summary>
@@ -171,9 +171,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		protected override void ClearState(){}
 
-		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
+		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 	
 		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
@@ -274,9 +274,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		protected override void ClearState(){}
 
-		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
+		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 	
 		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
@@ -375,9 +375,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		protected override void ClearState(){}
 
-		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
+		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 	
 		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
@@ -475,9 +475,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		
 		protected override void ClearState(){}
 
-		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)
+		public override void WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, bFirst);
+			this.WriteElementCore(oWriter, elementTag, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 	
 		void IElementWriter.WriteElement(TextWriter oWriter, string elementTag, WriteContext context, bool bFirst)

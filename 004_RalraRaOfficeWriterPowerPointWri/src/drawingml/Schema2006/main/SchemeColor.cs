@@ -132,21 +132,21 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public ColorModifierSet Gamma { get { return gamma; } set { gamma = value; } }
 		public InverseGammaTransform InverseGamma { get { return inverseGamma; } set { inverseGamma = value; } }
 
-		public override void WriteElement(TextWriter sourceWriter, String elementName, WriteContext resources, bool isNullable) {
-			this.WriteElementCore(sourceWriter, elementName, DrawingMLNamespace, resources, isNullable);
+		public override void WriteElement(TextWriter writer, String elementName, WriteContext context, bool declareNamespaces) {
+			this.WriteElementCore(writer, elementName, DrawingMLNamespace, context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter sourceWriter, String elementName, WriteContext resources) {
-			this.WriteElementCore(sourceWriter, elementName, DrawingMLNamespace, resources);
+		public override void WriteElement(TextWriter writer, String elementName, WriteContext context) {
+			this.WriteElementCore(writer, elementName, DrawingMLNamespace, context);
 		}
 
 		/// <summary>
 		/// "val" is always emitted, whether or not a value was parsed.
 		/// </summary>
-		public override void WriteAttributes(TextWriter sourceWriter) {
-			sourceWriter.Write(" val=\"");
-			ElementBase.WriteValue(sourceWriter, (object)colorValue);
-			sourceWriter.Write("\"");
+		public override void WriteAttributes(TextWriter writer) {
+			writer.Write(" val=\"");
+			ElementBase.WriteValue(writer, (object)colorValue);
+			writer.Write("\"");
 		}
 
 		/// <summary>
@@ -154,36 +154,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// modifiers in schema sequence. Reordering these calls changes the element order in the
 		/// output markup.
 		/// </summary>
-		public override void WriteChildren(TextWriter sourceWriter, WriteContext resources) {
-			this.WriteTransforms(sourceWriter, resources);
-			this.WriteTint(sourceWriter, resources);
-			this.WriteShade(sourceWriter, resources);
-			this.WriteComp(sourceWriter, resources);
-			this.WriteInverse(sourceWriter, resources);
-			this.WriteGray(sourceWriter, resources);
-			this.WriteAlpha(sourceWriter, resources);
-			this.WriteAlphaOffset(sourceWriter, resources);
-			this.WriteAlphaMod(sourceWriter, resources);
-			this.WriteHue(sourceWriter, resources);
-			this.WriteHueOffset(sourceWriter, resources);
-			this.WriteHueMod(sourceWriter, resources);
-			this.WriteSaturation(sourceWriter, resources);
-			this.WriteSaturationOffset(sourceWriter, resources);
-			this.WriteSaturationMod(sourceWriter, resources);
-			this.WriteLuminance(sourceWriter, resources);
-			this.WriteLuminanceMod(sourceWriter, resources);
-			this.WriteLuminanceOffset(sourceWriter, resources);
-			this.WriteRed(sourceWriter, resources);
-			this.WriteRedOffset(sourceWriter, resources);
-			this.WriteRedMod(sourceWriter, resources);
-			this.WriteGreen(sourceWriter, resources);
-			this.WriteGreenOffset(sourceWriter, resources);
-			this.WriteGreenMod(sourceWriter, resources);
-			this.WriteBlue(sourceWriter, resources);
-			this.WriteBlueOffset(sourceWriter, resources);
-			this.WriteBlueMod(sourceWriter, resources);
-			this.WriteGamma(sourceWriter, resources);
-			this.WriteInverseGamma(sourceWriter, resources);
+		public override void WriteChildren(TextWriter writer, WriteContext context) {
+			this.WriteTransforms(writer, context);
+			this.WriteTint(writer, context);
+			this.WriteShade(writer, context);
+			this.WriteComp(writer, context);
+			this.WriteInverse(writer, context);
+			this.WriteGray(writer, context);
+			this.WriteAlpha(writer, context);
+			this.WriteAlphaOffset(writer, context);
+			this.WriteAlphaMod(writer, context);
+			this.WriteHue(writer, context);
+			this.WriteHueOffset(writer, context);
+			this.WriteHueMod(writer, context);
+			this.WriteSaturation(writer, context);
+			this.WriteSaturationOffset(writer, context);
+			this.WriteSaturationMod(writer, context);
+			this.WriteLuminance(writer, context);
+			this.WriteLuminanceMod(writer, context);
+			this.WriteLuminanceOffset(writer, context);
+			this.WriteRed(writer, context);
+			this.WriteRedOffset(writer, context);
+			this.WriteRedMod(writer, context);
+			this.WriteGreen(writer, context);
+			this.WriteGreenOffset(writer, context);
+			this.WriteGreenMod(writer, context);
+			this.WriteBlue(writer, context);
+			this.WriteBlueOffset(writer, context);
+			this.WriteBlueMod(writer, context);
+			this.WriteGamma(writer, context);
+			this.WriteInverseGamma(writer, context);
 		}
 
 		/// <summary>

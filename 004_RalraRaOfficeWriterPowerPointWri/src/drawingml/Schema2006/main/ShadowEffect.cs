@@ -202,11 +202,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="nameOverride">
 		/// An alternate element name to use.
 		/// </param>
-		override public void WriteElement(TextWriter writer, String nameOverride, WriteContext options, bool asRoot)
+		override public void WriteElement(TextWriter writer, String nameOverride, WriteContext context, bool asRoot)
 		{
 			// Both overloads fill in the DrawingML 2006 main namespace before calling the base
 			// writer.
-			WriteElementCore(writer, nameOverride, @"http://schemas.openxmlformats.org/drawingml/2006/main", options, asRoot);
+			WriteElementCore(writer, nameOverride, @"http://schemas.openxmlformats.org/drawingml/2006/main", context, asRoot);
 		}
 
 		/// <summary>
@@ -216,9 +216,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="writer">
 		/// The Writer to write the shadow effect to.
 		/// </param>
-		override public void WriteElement(TextWriter writer, String nameOverride, WriteContext options)
+		override public void WriteElement(TextWriter writer, String nameOverride, WriteContext context)
 		{
-			this.WriteElementCore(writer, nameOverride, @"http://schemas.openxmlformats.org/drawingml/2006/main", options);
+			this.WriteElementCore(writer, nameOverride, @"http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
@@ -279,16 +279,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="writer">
 		/// The Writer to use when actually writing the child elements.
 		/// </param>
-		public override void WriteChildren(TextWriter writer, WriteContext options)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			// Each writer returns at once unless colorKind matches its own kind. At most one color
 			// element is emitted, so the order of these calls only fixes that kind's position.
-			this.WriteScrgbColor(writer, options);
-			this.WriteSrgbColor(writer, options);
-			this.WriteHslColor(writer, options);
-			this.WriteSysColor(writer, options);
-			this.WriteSchemeColor(writer, options);
-			this.WritePresetColor(writer, options);
+			this.WriteScrgbColor(writer, context);
+			this.WriteSrgbColor(writer, context);
+			this.WriteHslColor(writer, context);
+			this.WriteSysColor(writer, context);
+			this.WriteSchemeColor(writer, context);
+			this.WritePresetColor(writer, context);
 		}
 		void IElementWriter.WriteChildren(TextWriter writer, WriteContext options)
 		{

@@ -115,39 +115,39 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         set { zCoordinate = value;}
     }
 
-    public override void WriteElement(global::System.IO.TextWriter i, string tagName, WriteContext context, bool useDefaultGeneration) {
-        this.WriteElementCore(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, useDefaultGeneration);
+    public override void WriteElement(global::System.IO.TextWriter writer, string tagName, WriteContext context, bool declareNamespaces) {
+        this.WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
     }
 
-    public override void WriteElement(global::System.IO.TextWriter i, string tagName, WriteContext context) {
-        this.WriteElementCore(i, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+    public override void WriteElement(global::System.IO.TextWriter writer, string tagName, WriteContext context) {
+        this.WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
     }
 
-    public override void WriteAttributes(global::System.IO.TextWriter i) {
+    public override void WriteAttributes(global::System.IO.TextWriter writer) {
         // An attribute is written when its value differs from the default or when it was present
         // in the parsed XML. This lets an explicit z="0" survive a round trip. The comparison is
         // on strings, so "0.0" counts as different from "0".
         if (zCoordinate != System.Convert.ToString("0", System.Globalization.CultureInfo.InvariantCulture) || zCoordinateSet) {
-            i.Write(" z=\"");
-            ElementBase.WriteValue(i, zCoordinate);
-            i.Write("\"");
+            writer.Write(" z=\"");
+            ElementBase.WriteValue(writer, zCoordinate);
+            writer.Write("\"");
         }
         if (extrusionHeight != System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture) || extrusionHeightSet) {
-            i.Write(" extrusionH=\"");
-            ElementBase.WriteValue(i, extrusionHeight);
-            i.Write("\"");
+            writer.Write(" extrusionH=\"");
+            ElementBase.WriteValue(writer, extrusionHeight);
+            writer.Write("\"");
         }
         if (contourWidth != System.Convert.ToInt64("0", System.Globalization.CultureInfo.InvariantCulture) || contourWidthSet) {
-            i.Write(" contourW=\"");
-            ElementBase.WriteValue(i, contourWidth);
-            i.Write("\"");
+            writer.Write(" contourW=\"");
+            ElementBase.WriteValue(writer, contourWidth);
+            writer.Write("\"");
         }
         // Material uses the helper's own comparison and default, with the same rule as the numeric
         // attributes: write it if it differs or was explicitly set.
         if (PresetMaterialHelper.NotEqual(presetMaterial, PresetMaterialHelper.GetDefault()) || presetMaterialSet) {
-            i.Write(" prstMaterial=\"");
-            ElementBase.WriteValue(i, presetMaterial);
-            i.Write("\"");
+            writer.Write(" prstMaterial=\"");
+            ElementBase.WriteValue(writer, presetMaterial);
+            writer.Write("\"");
         }
     }
 
@@ -162,12 +162,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
     /// Children are written in this fixed order: bevelT, bevelB, extrusionClr, contourClr, extLst.
     /// Any element left null is omitted.
     /// </summary>
-    public override void WriteChildren(global::System.IO.TextWriter i, WriteContext context) {
-        this.WriteBevelTop(i, context);
-        this.WriteBevelBottom(i, context);
-        this.WriteExtrusionColor(i, context);
-        this.WriteContourColor(i, context);
-        this.WriteExtensionList(i, context);
+    public override void WriteChildren(global::System.IO.TextWriter writer, WriteContext context) {
+        this.WriteBevelTop(writer, context);
+        this.WriteBevelBottom(writer, context);
+        this.WriteExtrusionColor(writer, context);
+        this.WriteContourColor(writer, context);
+        this.WriteExtensionList(writer, context);
     }
 
     void IElementWriter.WriteChildren(global::System.IO.TextWriter i, WriteContext context) {

@@ -96,9 +96,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{}
 		#endregion
 		
-		public override void WriteElement(TextWriter writer, string qName, WriteContext context, bool IsTextIn)
+		public override void WriteElement(TextWriter writer, string qName, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore (writer, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, IsTextIn);
+			WriteElementCore (writer, qName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		public override void WriteElement(TextWriter writer, string qName, WriteContext context)

@@ -235,33 +235,33 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <summary>
 		/// Outputs the XML for this instance to the provided stream.
 		/// </summary>
-		/// <param name="destination">TextWriter where generated Xml will be written.</param>
+		/// <param name="writer">TextWriter where generated Xml will be written.</param>
 		/// <param name="tagName">Root output tag name</param>
-		/// <param name="root">Root document for this instance</param>
+		/// <param name="context">Root document for this instance</param>
 		/// <param name="saveAsRoot">Whether the instance is written as the document root</param>
-		public override void WriteElement(System.IO.TextWriter destination, string tagName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext root, bool saveAsRoot)
+		public override void WriteElement(System.IO.TextWriter writer, string tagName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool saveAsRoot)
 		{
 			// Every child of this type is written in the DrawingML main namespace, which is the
 			// one passed here.
-			WriteElementCore(destination, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", root, saveAsRoot);
+			WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, saveAsRoot);
 		}
 
-		public override void WriteElement(System.IO.TextWriter destination, string tagName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext root)
+		public override void WriteElement(System.IO.TextWriter writer, string tagName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			WriteElementCore(destination, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", root);
+			WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 
 		/// <summary>
 		/// bwMode is written only when hasBwMode is set; clearing the flag leaves the stored value
 		/// but omits the attribute.
 		/// </summary>
-		public override void WriteAttributes(System.IO.TextWriter destination)
+		public override void WriteAttributes(System.IO.TextWriter writer)
 		{
 			if(hasBwMode)
 			{
-				destination.Write(" bwMode=\"");
-				ElementBase.WriteValue(destination, bwMode);
-				destination.Write("\"");
+				writer.Write(" bwMode=\"");
+				ElementBase.WriteValue(writer, bwMode);
+				writer.Write("\"");
 			}
 		}
 
@@ -270,23 +270,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// effects, 3D scene, 3D shape, extensions. Reordering these calls gives XML that strict
 		/// readers may reject.
 		/// </summary>
-		public override void WriteChildren(System.IO.TextWriter destination, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext root)
+		public override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			WriteTransform(destination, root);
-			WriteCustomGeometry(destination, root);
-			WritePresetGeometry(destination, root);
-			WriteNoFill(destination, root);
-			WriteSolidFill(destination, root);
-			WriteGradientFill(destination, root);
-			WriteBlipFill(destination, root);
-			WritePatternFill(destination, root);
-			WriteGroupFill(destination, root);
-			WriteOutline(destination, root);
-			WriteEffectList(destination, root);
-			WriteEffectDag(destination, root);
-			WriteScene3d(destination, root);
-			WriteShape3d(destination, root);
-			WriteExtensionList(destination, root);
+			WriteTransform(writer, context);
+			WriteCustomGeometry(writer, context);
+			WritePresetGeometry(writer, context);
+			WriteNoFill(writer, context);
+			WriteSolidFill(writer, context);
+			WriteGradientFill(writer, context);
+			WriteBlipFill(writer, context);
+			WritePatternFill(writer, context);
+			WriteGroupFill(writer, context);
+			WriteOutline(writer, context);
+			WriteEffectList(writer, context);
+			WriteEffectDag(writer, context);
+			WriteScene3d(writer, context);
+			WriteShape3d(writer, context);
+			WriteExtensionList(writer, context);
 		}
 
 		public void WriteTransform(System.IO.TextWriter destination, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext root)

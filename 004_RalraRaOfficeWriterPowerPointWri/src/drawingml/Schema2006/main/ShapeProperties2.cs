@@ -141,12 +141,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         protected override void ClearState() {
         }
 
-        public override void WriteElement(TextWriter writer, string localName, WriteContext settings, System.Boolean exportPrefix) {
-            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/drawingml/2006/main", settings, exportPrefix);
+        public override void WriteElement(TextWriter writer, string localName, WriteContext context, System.Boolean declareNamespaces) {
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
-        public override void WriteElement(TextWriter writer, string localName, WriteContext settings) {
-            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/drawingml/2006/main", settings);
+        public override void WriteElement(TextWriter writer, string localName, WriteContext context) {
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         /// <summary>
@@ -166,18 +166,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// effect selected by effectKind, then scene3d and extLst. Reordering these calls changes
         /// the element order in the output.
         /// </summary>
-        public override void WriteChildren(TextWriter writer, WriteContext settings) {
-            this.WriteTransform(writer, settings);
-            this.WriteNoFill(writer, settings);
-            this.WriteSolidFill(writer, settings);
-            this.WriteGradientFill(writer, settings);
-            this.WriteBlipFill(writer, settings);
-            this.WritePatternFill(writer, settings);
-            this.WriteGroupFill(writer, settings);
-            this.WriteEffectList(writer, settings);
-            this.WriteEffectDag(writer, settings);
-            this.WriteScene3D(writer, settings);
-            this.WriteExtLst(writer, settings);
+        public override void WriteChildren(TextWriter writer, WriteContext context) {
+            this.WriteTransform(writer, context);
+            this.WriteNoFill(writer, context);
+            this.WriteSolidFill(writer, context);
+            this.WriteGradientFill(writer, context);
+            this.WriteBlipFill(writer, context);
+            this.WritePatternFill(writer, context);
+            this.WriteGroupFill(writer, context);
+            this.WriteEffectList(writer, context);
+            this.WriteEffectDag(writer, context);
+            this.WriteScene3D(writer, context);
+            this.WriteExtLst(writer, context);
         }
         
         public void WriteTransform(TextWriter writer, WriteContext settings) {

@@ -529,9 +529,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			InvGamma = value;
 		}
 
-		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool flag)
+		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context)

@@ -73,8 +73,8 @@ internal class StyleReference : ElementBase, IElementWriter, ICopyable {
 		writer.Write("\"");
 	}
 	void IElementWriter.WriteAttributes(System.IO.TextWriter writer) { WriteAttributes(writer); }
-	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) {
-		WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context,flag);
+	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces) {
+		WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main", context,declareNamespaces);
 	}
 	void IElementWriter.WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag) { WriteElement(writer,name,context,flag); }
 	public override void WriteElement(System.IO.TextWriter writer , string name , RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context) {

@@ -117,9 +117,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				runProperties	=	value;
 			}
 		}
-		public 		override	void	WriteElement(TextWriter	writer,	string	name,	WriteContext	context, bool alwaysWrite) 
+		public 		override	void	WriteElement(TextWriter	writer,	string	name,	WriteContext	context, bool declareNamespaces) 
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, alwaysWrite);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 

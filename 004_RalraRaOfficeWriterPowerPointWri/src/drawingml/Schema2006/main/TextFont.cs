@@ -103,9 +103,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 
-		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)

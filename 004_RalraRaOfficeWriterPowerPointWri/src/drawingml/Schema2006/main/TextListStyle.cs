@@ -126,13 +126,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// <summary>
         /// Writes this element to a TextWriter
         /// </summary>
-        public override void WriteElement(System.IO.TextWriter ___output, string elementName, WriteContext ___indent, bool flag) {
+        public override void WriteElement(System.IO.TextWriter ___output, string elementName, WriteContext context, bool declareNamespaces) {
             // Every element of this type is written in the drawing main namespace, whatever the
             // caller passes.
-            base.WriteElementCore(___output, elementName, @"http://schemas.openxmlformats.org/drawingml/2006/main", ___indent, flag);
+            base.WriteElementCore(___output, elementName, @"http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
-        public override void WriteElement(System.IO.TextWriter ___output, string elementName, WriteContext ___indent) {
-            base.WriteElementCore(___output, elementName, @"http://schemas.openxmlformats.org/drawingml/2006/main", ___indent);
+        public override void WriteElement(System.IO.TextWriter ___output, string elementName, WriteContext context) {
+            base.WriteElementCore(___output, elementName, @"http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         /// <summary>
         /// Left empty: this element writes no attributes of its own.
@@ -143,18 +143,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// The writing order follows the schema sequence: the default style, then levels 1 to 9,
         /// then the extension list. Reordering these calls would produce out-of-order children.
         /// </summary>
-        public override void WriteChildren(System.IO.TextWriter ___output, WriteContext ___indent) {
-            WriteDefaultParagraphProps(___output, ___indent);
-            WriteLevel1Props(___output, ___indent);
-            WriteLevel2Props(___output, ___indent);
-            WriteLevel3Props(___output, ___indent);
-            WriteLevel4Props(___output, ___indent);
-            WriteLevel5Props(___output, ___indent);
-            WriteLevel6Props(___output, ___indent);
-            WriteLevel7Props(___output, ___indent);
-            WriteLevel8Props(___output, ___indent);
-            WriteLevel9Props(___output, ___indent);
-            WriteExtensionListProps(___output, ___indent);
+        public override void WriteChildren(System.IO.TextWriter ___output, WriteContext context) {
+            WriteDefaultParagraphProps(___output, context);
+            WriteLevel1Props(___output, context);
+            WriteLevel2Props(___output, context);
+            WriteLevel3Props(___output, context);
+            WriteLevel4Props(___output, context);
+            WriteLevel5Props(___output, context);
+            WriteLevel6Props(___output, context);
+            WriteLevel7Props(___output, context);
+            WriteLevel8Props(___output, context);
+            WriteLevel9Props(___output, context);
+            WriteExtensionListProps(___output, context);
         }
         
         public void WriteDefaultParagraphProps(System.IO.TextWriter ___output, WriteContext ___indent) {

@@ -108,9 +108,9 @@ ClearState()
 
 	public
 	override void
-	WriteElement(TextWriter sw, string elementName, WriteContext writer, bool bIsEmbedded)
+	WriteElement(TextWriter sw, string elementName, WriteContext context, bool declareNamespaces)
 {
-   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer, bIsEmbedded);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 
 }
 
@@ -118,9 +118,9 @@ ClearState()
 
 	public
 	override void
-	WriteElement(TextWriter sw, string elementName, WriteContext writer)
+	WriteElement(TextWriter sw, string elementName, WriteContext context)
 {
-   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", writer);
+   this.WriteElementCore(sw, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 
 }
 
@@ -152,7 +152,7 @@ ClearState()
 
    public
    override void
-   WriteChildren(TextWriter sw, WriteContext writer)
+   WriteChildren(TextWriter sw, WriteContext context)
 {
 
 }   

@@ -94,10 +94,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// <param name="writer">The TextWriter to write this element to</param>
 		/// <param name="elementName">The tag name to use for wrapping the current element</param>
 		/// <param name="context">An object that gives the element insight to needed context used during serialization</param>
-		/// <param name="isElementRequired">A value indicating whether to ignore state for whether to write this element (i.e. use for 'required')</param>
-		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool isElementRequired)
+		/// <param name="declareNamespaces">A value indicating whether to ignore state for whether to write this element (i.e. use for 'required')</param>
+		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool declareNamespaces)
 		{
-			base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, isElementRequired);
+			base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, string elementName, WriteContext context, bool isElementRequired)

@@ -79,9 +79,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		{
 		}
 		
-		public override void  WriteElement(TextWriter sink, string tagName, WriteContext namespaces, bool allPrefixes)
+		public override void  WriteElement(TextWriter sink, string tagName, WriteContext namespaces, bool declareNamespaces)
 		{
-			WriteElementCore(sink, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, allPrefixes);
+			WriteElementCore(sink, tagName, "http://schemas.openxmlformats.org/drawingml/2006/main", namespaces, declareNamespaces);
 		}
 		
 		public override void  WriteElement(TextWriter sink, string tagName, WriteContext namespaces)

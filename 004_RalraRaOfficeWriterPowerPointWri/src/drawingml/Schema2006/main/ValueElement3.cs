@@ -63,16 +63,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		protected override void ClearState()
 		{
 		}
-		override public void WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
+		override public void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level, bWriteAll);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level, bool bWriteAll)
 		{WriteElement(writer, _parentNS, level, bWriteAll);}
 
-		override public void WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		override public void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteElementCore(writer, _parentNS, "http://schemas.openxmlformats.org/drawingml/2006/main", level);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
 		}
 		void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(System.IO.TextWriter writer, string _parentNS, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
 		{WriteElement(writer, _parentNS, level);}
@@ -97,8 +97,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		/// This class has no child objects - we shouldn't need to call this method at all.
 		/// </summary>
 		/// <param name="writer"></param>
-		/// <param name="level"></param>
-		override public void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext level)
+		/// <param name="context"></param>
+		override public void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 		}
 

@@ -80,11 +80,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
         }
         
-        public override void WriteElement(System.IO.TextWriter writer, string sNamespace, WriteContext context, bool flag)
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
             // The element is always written in the DrawingML main namespace, whatever sNamespace
             // holds.
-            this.WriteElementCore(writer, sNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", context, flag);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
         }
         
         void IElementWriter.WriteElement(System.IO.TextWriter writer, string sNamespace, WriteContext context, bool flag)
@@ -92,9 +92,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             this.WriteElement(writer, sNamespace, context, flag);
         }
         
-        public override void WriteElement(System.IO.TextWriter writer, string sNamespace, WriteContext context)
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context)
         {
-            this.WriteElementCore(writer, sNamespace, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         
         void IElementWriter.WriteElement(System.IO.TextWriter writer, string sNamespace, WriteContext context)

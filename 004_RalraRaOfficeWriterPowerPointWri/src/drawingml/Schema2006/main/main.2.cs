@@ -48,12 +48,12 @@ protected override void ClearState() {
 }
 
 #region EmitCode support
-		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
-			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer,is_union);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext context, bool declareNamespaces) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",context,declareNamespaces);
 		} // WriteDrawingMlElement
 
-		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer) {
-			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext context) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		} // WriteDrawingMlElementSimple
 
 		public override void WriteAttributes(System.IO.TextWriter writer) {
@@ -63,7 +63,7 @@ protected override void ClearState() {
 		} // WriteAttributes
 
 
-		public override void WriteChildren(System.IO.TextWriter writer, WriteContext typer) {
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
 		} // WriteContent
 
 		/// <summary>
@@ -138,12 +138,12 @@ protected override void ClearState() {
 }
 
 #region EmitCode support
-		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
-			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer,is_union);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext context, bool declareNamespaces) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",context,declareNamespaces);
 		} // WriteDrawingMlElement
 
-		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer) {
-			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext context) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		} // WriteDrawingMlElementSimple
 
 		public override void WriteAttributes(System.IO.TextWriter writer) {
@@ -155,7 +155,7 @@ protected override void ClearState() {
 		} // WriteAttributes
 
 
-		public override void WriteChildren(System.IO.TextWriter writer, WriteContext typer) {
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
 		} // WriteContent
 
 		public PositionAlignElement CopyPosition() {
@@ -248,16 +248,16 @@ protected override void ClearState() {
 }
 
 #region EmitCode support
-		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
-			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer,is_union);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext context, bool declareNamespaces) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",context,declareNamespaces);
 		} // WriteDrawingMlElement
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer, bool is_union) {
 			this.WriteElement(writer, element_name, typer, is_union);
 		} // WriteDrawingMlElement
 
-		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer) {
-			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",typer);
+		public override void WriteElement(System.IO.TextWriter writer, string element_name, WriteContext context) {
+			this.WriteElementCore(writer, element_name, @"http://schemas.openxmlformats.org/drawingml/2006/main",context);
 		} // WriteDrawingMlElementSimple
 
 		void IElementWriter.WriteElement(System.IO.TextWriter writer, string element_name, WriteContext typer) {
@@ -276,8 +276,8 @@ protected override void ClearState() {
 			this.WriteAttributes(writer);
 		} // WriteAttributes
 
-		public override void WriteChildren(System.IO.TextWriter writer, WriteContext typer) {
-			this.WriteExtensions(writer, typer);
+		public override void WriteChildren(System.IO.TextWriter writer, WriteContext context) {
+			this.WriteExtensions(writer, context);
 		} // WriteContent
 
 		void IElementWriter.WriteChildren(System.IO.TextWriter writer, WriteContext typer) {
