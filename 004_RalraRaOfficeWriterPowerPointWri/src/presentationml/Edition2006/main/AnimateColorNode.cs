@@ -157,18 +157,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// This method is called to serialize attributes to an underlying XML element.
 		/// </summary>
-		public override void WriteElement(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options, System.Boolean includeNamespaces)
+		public override void WriteElement(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean includeNamespaces)
 		{
-			this.WriteElementCore(writer, elemName, @"http://schemas.openxmlformats.org/presentationml/2006/main", options, includeNamespaces);
+			this.WriteElementCore(writer, elemName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, includeNamespaces);
 		}
 
 		/// <summary>
 		/// This method is called to serialize attributes and children of the current class
 		/// to an underlying XML element.
 		/// </summary>
-		public override void WriteElement(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+		public override void WriteElement(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteElementCore(writer, elemName, @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
+			this.WriteElementCore(writer, elemName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -194,17 +194,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// This method is called to serialize the children of this element only.
 		/// </summary>
-		public  override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+		public  override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			// Children are written in the order cBhvr, by, from, to, regardless of the order in
 			// which they were read.
-			this.WriteBehavior(writer, options);
+			this.WriteBehavior(writer, context);
 
-			this.WriteBy(writer, options);
+			this.WriteBy(writer, context);
 
-			this.WriteFrom(writer, options);
+			this.WriteFrom(writer, context);
 
-			this.WriteTo(writer, options);
+			this.WriteTo(writer, context);
 
 		}
 		/// <summary>

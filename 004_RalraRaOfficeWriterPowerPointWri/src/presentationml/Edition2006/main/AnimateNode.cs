@@ -181,18 +181,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// This method is called to serialize attributes to an underlying XML element.
 		/// </summary>
-		public override void WriteElement(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options, System.Boolean includeNamespaces)
+		public override void WriteElement(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, System.Boolean includeNamespaces)
 		{
-			this.WriteElementCore(writer, elemName, @"http://schemas.openxmlformats.org/presentationml/2006/main", options, includeNamespaces);
+			this.WriteElementCore(writer, elemName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, includeNamespaces);
 		}
 
 		/// <summary>
 		/// This method is called to serialize attributes and children of the current class
 		/// to an underlying XML element.
 		/// </summary>
-		public override void WriteElement(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+		public override void WriteElement(System.IO.TextWriter writer, System.String elemName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
-			this.WriteElementCore(writer, elemName, @"http://schemas.openxmlformats.org/presentationml/2006/main", options);
+			this.WriteElementCore(writer, elemName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -239,12 +239,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// This method is called to serialize the children of this element only.
 		/// </summary>
-		public  override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+		public  override void WriteChildren(System.IO.TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
 		{
 			// Children are written as cBhvr followed by tavLst.
-			this.WriteCommonBehavior(writer, options);
+			this.WriteCommonBehavior(writer, context);
 
-			this.WriteTimeValueList(writer, options);
+			this.WriteTimeValueList(writer, context);
 
 		}
 		/// <summary>

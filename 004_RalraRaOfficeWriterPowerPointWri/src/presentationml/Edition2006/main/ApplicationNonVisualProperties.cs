@@ -180,14 +180,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 
 		#region Output
-		public override void WriteElement(TextWriter writer, string nodeName, WriteContext state, bool returnState)
+		public override void WriteElement(TextWriter writer, string nodeName, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", state, returnState);
+			this.WriteElementCore(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter writer, string level, WriteContext state)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context)
 		{
-			this.WriteElementCore(writer, level, "http://schemas.openxmlformats.org/presentationml/2006/main", state);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -216,18 +216,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// Writes child objects.
 		/// </summary>
 		/// <param name="writer">The TextWriter to output to</param>
-		public override void WriteChildren(TextWriter writer, WriteContext state)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			// Children are written in this fixed order; the schema expects ph first, then at most
 			// one media element, then custDataLst and extLst.
-			this.WritePlaceholder(writer, state);
-			this.WriteAudioCd(writer, state);
-			this.WriteWavAudioFile(writer, state);
-			this.WriteAudioFile(writer, state);
-			this.WriteVideoFile(writer, state);
-			this.WriteQuickTimeFile(writer, state);
-			this.WriteCustomDataList(writer, state);
-			this.WriteExtensionList(writer, state);
+			this.WritePlaceholder(writer, context);
+			this.WriteAudioCd(writer, context);
+			this.WriteWavAudioFile(writer, context);
+			this.WriteAudioFile(writer, context);
+			this.WriteVideoFile(writer, context);
+			this.WriteQuickTimeFile(writer, context);
+			this.WriteCustomDataList(writer, context);
+			this.WriteExtensionList(writer, context);
 		}
 
 		public void WritePlaceholder(TextWriter writer, WriteContext state)

@@ -78,14 +78,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 		}
 
-		public override void WriteElement(TextWriter writer, string name, WriteContext meta, bool debug)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta, debug);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter writer, String name, WriteContext meta)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
@@ -100,9 +100,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			}
 		}
 
-		public override void WriteChildren(TextWriter writer, WriteContext meta)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
-			this.WriteMediaChild(writer, meta);
+			this.WriteMediaChild(writer, context);
 		}
 
 		public void WriteMediaChild(TextWriter writer, WriteContext meta)

@@ -103,14 +103,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
         }
 
-        public override void WriteElement(TextWriter sw, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool SaveAll)
+        public override void WriteElement(TextWriter sw, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(sw, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, SaveAll);
+            WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
-        public override void WriteElement(TextWriter wr, string NamespaceOfPrefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
+        public override void WriteElement(TextWriter wr, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            WriteElementCore(wr, NamespaceOfPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            WriteElementCore(wr, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         /// <summary>

@@ -352,16 +352,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 		}
 
-		public override void WriteElement(System.IO.TextWriter xtw, string lname, WriteContext tag, bool isEmpty)
+		public override void WriteElement(System.IO.TextWriter xtw, string lname, WriteContext context, bool declareNamespaces)
 		{
 			// All overloads write into the PresentationML 2006 main namespace. Elements meant for
 			// another namespace must not go through these overloads.
-			this.WriteElementCore(xtw, lname, "http://schemas.openxmlformats.org/presentationml/2006/main", tag, isEmpty);
+			this.WriteElementCore(xtw, lname, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(System.IO.TextWriter xtw, string lname, WriteContext tag)
+		public override void WriteElement(System.IO.TextWriter xtw, string lname, WriteContext context)
 		{
-			this.WriteElementCore(xtw, lname, "http://schemas.openxmlformats.org/presentationml/2006/main", tag);
+			this.WriteElementCore(xtw, lname, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -518,14 +518,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// end conditions, endSync, iterate, childTnLst, subTnLst. Reordering these calls would
 		/// produce a file that does not follow that sequence.
 		/// </summary>
-		public override void WriteChildren(System.IO.TextWriter xtw, WriteContext tag)
+		public override void WriteChildren(System.IO.TextWriter xtw, WriteContext context)
 		{
-			this.WriteStCondList(xtw, tag);
-			this.WriteEndCondList(xtw, tag);
-			this.WriteEndSync(xtw, tag);
-			this.BoolValue(xtw, tag);
-			this.WriteChildTnList(xtw, tag);
-			this.WriteSubTnList(xtw, tag);
+			this.WriteStCondList(xtw, context);
+			this.WriteEndCondList(xtw, context);
+			this.WriteEndSync(xtw, context);
+			this.BoolValue(xtw, context);
+			this.WriteChildTnList(xtw, context);
+			this.WriteSubTnList(xtw, context);
 		}
 
 		public void WriteStCondList(System.IO.TextWriter xtw, WriteContext tag)

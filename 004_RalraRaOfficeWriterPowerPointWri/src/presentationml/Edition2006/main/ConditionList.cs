@@ -64,23 +64,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             conditions = new List<RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimeCondition>();
         }
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext schema, bool isRoot)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool isRoot)
         {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, isRoot);
         }
 
-        public override void WriteElement(TextWriter writer, string localName, WriteContext schema)
+        public override void WriteElement(TextWriter writer, string localName, WriteContext context)
         {
-            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter writer)
         {
         }
 
-        public override void WriteChildren(TextWriter writer, WriteContext schema)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
-            this.WriteConditions(writer, schema);
+            this.WriteConditions(writer, context);
         }
 
         /// <summary>

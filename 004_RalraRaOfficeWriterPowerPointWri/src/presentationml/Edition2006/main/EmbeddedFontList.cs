@@ -76,9 +76,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             embeddedFonts = new List<FontStyles>();
         }
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(writer, name, PresentationNamespace, context, flag);
+            WriteElementCore(writer, name, PresentationNamespace, context, declareNamespaces);
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext context)

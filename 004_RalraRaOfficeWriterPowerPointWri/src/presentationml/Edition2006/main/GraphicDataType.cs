@@ -85,10 +85,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="tw">TextWriter to process output</param>
         /// <param name="tag">Element tag name</param>
         /// <param name="context">Write context</param>
-        /// <param name="required">Required element flag</param>
-        public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool required)
+        /// <param name="declareNamespaces">Required element flag</param>
+        public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         /// <summary>
@@ -252,10 +252,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="tw">TextWriter to process output</param>
         /// <param name="tag">Element tag name</param>
         /// <param name="context">Write context</param>
-        /// <param name="required">Required element flag</param>
-        public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool required)
+        /// <param name="declareNamespaces">Required element flag</param>
+        public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         /// <summary>
@@ -442,10 +442,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="tw">TextWriter to process output</param>
         /// <param name="tag">Element tag name</param>
         /// <param name="context">Write context</param>
-        /// <param name="required">Required element flag</param>
-        public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool required)
+        /// <param name="declareNamespaces">Required element flag</param>
+        public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         /// <summary>
@@ -562,10 +562,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <param name="tw">TextWriter to process output</param>
         /// <param name="tag">Element tag name</param>
         /// <param name="context">Write context</param>
-        /// <param name="required">Required element flag</param>
-        public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool required)
+        /// <param name="declareNamespaces">Required element flag</param>
+        public override void WriteElement(TextWriter tw, string tag, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, required);
+            this.WriteElementCore(tw, tag, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         /// <summary>

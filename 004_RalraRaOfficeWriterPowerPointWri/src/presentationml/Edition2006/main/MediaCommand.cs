@@ -101,14 +101,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
         }
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext schema, bool isRoot)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool isRoot)
         {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, isRoot);
         }
 
-        public override void WriteElement(TextWriter writer, string localName, WriteContext schema)
+        public override void WriteElement(TextWriter writer, string localName, WriteContext context)
         {
-            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         /// <summary>
@@ -147,10 +147,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// <summary>
         /// cTn is written before tgtEl, which is the same order the two children are read in.
         /// </summary>
-        public override void WriteChildren(TextWriter writer, WriteContext schema)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
-            this.WriteCommonTiming(writer, schema);
-            this.WriteTarget(writer, schema);
+            this.WriteCommonTiming(writer, context);
+            this.WriteTarget(writer, context);
         }
 
         public void WriteCommonTiming(TextWriter writer, WriteContext schema)

@@ -59,14 +59,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     extensions = new List<Extension>();
     }
 
-    public override void WriteElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt, bool needDecl)
+    public override void WriteElement(System.IO.TextWriter wr, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool needDecl)
     {
-    this.WriteElementCore(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt, needDecl);
+    this.WriteElementCore(wr, name , "http://schemas.openxmlformats.org/presentationml/2006/main", context, needDecl);
     }
 
-    public override void WriteElement(System.IO.TextWriter wr, string ns, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    public override void WriteElement(System.IO.TextWriter wr, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
     {
-    this.WriteElementCore(wr, ns , "http://schemas.openxmlformats.org/presentationml/2006/main", nt);
+    this.WriteElementCore(wr, name , "http://schemas.openxmlformats.org/presentationml/2006/main", context);
     }
  
     public override void WriteAttributes(System.IO.TextWriter wr)
@@ -81,9 +81,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     }
     }
 
-    public override void WriteChildren(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)
+    public override void WriteChildren(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
     {
-    WriteExtensions(wr, nt);
+    WriteExtensions(wr, context);
     }
 
     public void WriteExtensions(System.IO.TextWriter wr, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nt)

@@ -54,20 +54,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void ClearState()
 		{
 		}
-		public override void WriteElement(TextWriter sw, string name, WriteContext props, bool invert)
+		public override void WriteElement(TextWriter sw, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props, invert);
+			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
-		public override void WriteElement(TextWriter sw, string name, WriteContext props)
+		public override void WriteElement(TextWriter sw, string name, WriteContext context)
 		{
-			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props);
+			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		public override void WriteAttributes(TextWriter sw)
 		{
 		}
-		public override void WriteChildren(TextWriter sw, WriteContext props)
+		public override void WriteChildren(TextWriter sw, WriteContext context)
 		{
-			this.WriteChildElements(sw, props);
+			this.WriteChildElements(sw, context);
 		}
 		/// <summary>
 		/// The newline is always written first, even when no reference is held.

@@ -62,13 +62,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void ClearState()
 		{
 		}
-		public override void WriteElement(TextWriter sw, string name, WriteContext props, bool invert)
+		public override void WriteElement(TextWriter sw, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props, invert);
+			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
-		public override void WriteElement(TextWriter sw, string name, WriteContext props)
+		public override void WriteElement(TextWriter sw, string name, WriteContext context)
 		{
-			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props);
+			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		/// <summary>
 		/// r:id is always written, even when hasRelationshipId is false. The r prefix must be
@@ -80,9 +80,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			ElementBase.WriteValue(sw, this.relationshipId);
 			sw.Write("\"");
 		}
-		public override void WriteChildren(TextWriter sw, WriteContext props)
+		public override void WriteChildren(TextWriter sw, WriteContext context)
 		{
-			this.WriteChildElements(sw, props);
+			this.WriteChildElements(sw, context);
 		}
 		public void WriteChildElements(TextWriter sw, WriteContext props)
 		{

@@ -83,13 +83,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void ClearState()
 		{
 		}
-		public override void WriteElement(TextWriter sw, string name, WriteContext props, bool invert)
+		public override void WriteElement(TextWriter sw, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props, invert);
+			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
-		public override void WriteElement(TextWriter sw, string name, WriteContext props)
+		public override void WriteElement(TextWriter sw, string name, WriteContext context)
 		{
-			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props);
+			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		/// <summary>
 		/// Each attribute is written only when its flag is set, in a fixed order: algorithmName,
@@ -122,7 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\"");
 			}
 		}
-		public override void WriteChildren(TextWriter sw, WriteContext props)
+		public override void WriteChildren(TextWriter sw, WriteContext context)
 		{
 		}
 		/// <summary>

@@ -99,14 +99,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
       return spPr;
     }
     
-    public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env, bool usePrefix)
+    public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces)
     {
-      this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", env, usePrefix);
+      this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
     }
     
-    public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
+    public override void WriteElement(TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
     {
-      this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", env);
+      this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
     }
 
     public override void WriteAttributes(TextWriter writer)
@@ -116,15 +116,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     /// <summary>
     /// Serializes the inner elements.
     /// </summary>
-    public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
+    public override void WriteChildren(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
     {
 		// The order of these calls fixes the order of the child elements in the output, so keep it
 		// when adding or moving a child.
-		this.WriteNonVisualProperties(writer, env);    
-		this.WriteBlipFill(writer, env);    
-		this.WriteShapeProperties(writer, env);    
-		this.WriteStyle(writer, env);    
-		this.WriteExtensionList(writer, env);    
+		this.WriteNonVisualProperties(writer, context);    
+		this.WriteBlipFill(writer, context);    
+		this.WriteShapeProperties(writer, context);    
+		this.WriteStyle(writer, context);    
+		this.WriteExtensionList(writer, context);    
     }
     public void WriteNonVisualProperties(TextWriter writer, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext env)
     {

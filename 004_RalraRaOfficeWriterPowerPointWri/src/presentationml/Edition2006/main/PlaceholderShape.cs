@@ -152,14 +152,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 
 		#region Output
-		public override void WriteElement(TextWriter writer, string nodeName, WriteContext state, bool returnState)
+		public override void WriteElement(TextWriter writer, string nodeName, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", state, returnState);
+			this.WriteElementCore(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter writer, string level, WriteContext state)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context)
 		{
-			this.WriteElementCore(writer, level, "http://schemas.openxmlformats.org/presentationml/2006/main", state);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -211,9 +211,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// Writes child objects.
 		/// </summary>
 		/// <param name="writer">The TextWriter to output to</param>
-		public override void WriteChildren(TextWriter writer, WriteContext state)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
-			this.WriteExtensionList(writer, state);
+			this.WriteExtensionList(writer, context);
 		}
 
 		public void WriteExtensionList(TextWriter writer, WriteContext state)

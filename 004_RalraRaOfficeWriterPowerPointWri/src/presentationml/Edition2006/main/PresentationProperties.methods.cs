@@ -56,9 +56,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             }
         }
 
-        public override void WriteElement(TextWriter writer, string localName, WriteContext extraNamespaceMapping, bool isOpNode)
+        public override void WriteElement(TextWriter writer, string localName, WriteContext extraNamespaceMapping, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping, isOpNode);
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", extraNamespaceMapping, declareNamespaces);
         } // Method WriteElement
 
         public override void WriteElement(TextWriter writer, string localName, WriteContext extraNamespaceMapping)

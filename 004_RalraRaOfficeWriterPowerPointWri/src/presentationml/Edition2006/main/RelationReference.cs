@@ -52,9 +52,9 @@ internal partial class RelationReference : ElementBase
 	protected override void ClearState()
 	{
 	}
-	public override void WriteElement(TextWriter w, string elementname, WriteContext ctx, bool numPfx)
+	public override void WriteElement(TextWriter w, string elementname, WriteContext ctx, bool declareNamespaces)
 	{
-		WriteElementCore(w, elementname, "http://schemas.openxmlformats.org/presentationml/2006/main", ctx, numPfx);
+		WriteElementCore(w, elementname, "http://schemas.openxmlformats.org/presentationml/2006/main", ctx, declareNamespaces);
 	}
 	public override void WriteElement(TextWriter w, string elementname, WriteContext ctx)
 	{

@@ -53,9 +53,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
         }
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext namespacesDef, bool includeDefinition)
+        public override void WriteElement(TextWriter writer, string name, WriteContext namespacesDef, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef, includeDefinition);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespacesDef, declareNamespaces);
         }
 
         public override void WriteElement(TextWriter writer, string name, WriteContext namespacesDef)

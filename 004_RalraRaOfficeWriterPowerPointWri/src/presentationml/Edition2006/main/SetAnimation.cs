@@ -85,14 +85,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		{
 		}
 
-		public override void WriteElement(TextWriter writer, string name, WriteContext meta, bool debug)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta, debug);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter writer, String name, WriteContext meta)
+		public override void WriteElement(TextWriter writer, String name, WriteContext context)
 		{
-			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", meta);
+			WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		public override void WriteAttributes(TextWriter writer)
@@ -102,10 +102,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		/// <summary>
 		/// Writes cBhvr before to regardless of the order they were read in.
 		/// </summary>
-		public override void WriteChildren(TextWriter writer, WriteContext meta)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
-			this.WriteBehaviorChild(writer, meta);
-			this.WriteToChild(writer, meta);
+			this.WriteBehaviorChild(writer, context);
+			this.WriteToChild(writer, context);
 		}
 
 		public void WriteBehaviorChild(TextWriter writer, WriteContext meta)

@@ -159,9 +159,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     /// <para>  - This is a sub-element of Element sldId</para>
     /// </summary>
     /// <param name="writer"><see cref="System.IO.TextWriter" /> which is already open and where the XML will be written to</param>
-    public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)    {
+    public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces)    {
 
-		this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+		this.WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 	} // End of method Write
 
     /// <summary>This is the XML Office Open XML Schema write method.

@@ -50,8 +50,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     protected override void ClearState() {
     }
 
-        public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap, bool HasAttributes) {
-            WriteElementCore(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap, HasAttributes);
+        public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap, bool declareNamespaces) {
+            WriteElementCore(writer, startTag, "http://schemas.openxmlformats.org/presentationml/2006/main",nsmap, declareNamespaces);
         }
 
       public override void WriteElement(TextWriter writer, string startTag, WriteContext nsmap) {

@@ -72,9 +72,9 @@ internal class SlideTiming : ElementBase
 	protected override void ClearState()
 	{
 	}
-	public override void WriteElement(TextWriter w, string elementname, WriteContext ctx, bool numPfx)
+	public override void WriteElement(TextWriter w, string elementname, WriteContext ctx, bool declareNamespaces)
 	{
-		WriteElementCore(w, elementname, "http://schemas.openxmlformats.org/presentationml/2006/main", ctx, numPfx);
+		WriteElementCore(w, elementname, "http://schemas.openxmlformats.org/presentationml/2006/main", ctx, declareNamespaces);
 	}
 	public override void WriteElement(TextWriter w, string elementname, WriteContext ctx)
 	{

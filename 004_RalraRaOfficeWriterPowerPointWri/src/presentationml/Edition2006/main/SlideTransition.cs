@@ -88,13 +88,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		}
 
 		///<exclude/>
-		public override void WriteElement(System.IO.TextWriter sw, string ns, WriteContext opt, bool nsDecl) {
-			this.WriteElementCore(sw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt, nsDecl);
+		public override void WriteElement(System.IO.TextWriter sw, string name, WriteContext context, bool nsDecl) {
+			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, nsDecl);
 		}
 
 		///<exclude/>
-		public override void WriteElement(System.IO.TextWriter xw, string ns, WriteContext opt) {
-			this.WriteElementCore(xw, ns, "http://schemas.openxmlformats.org/presentationml/2006/main", opt);
+		public override void WriteElement(System.IO.TextWriter xw, string name, WriteContext context) {
+			this.WriteElementCore(xw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		///<exclude/>

@@ -72,13 +72,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 		protected override void ClearState()
 		{
 		}
-		public override void WriteElement(TextWriter sw, string name, WriteContext props, bool invert)
+		public override void WriteElement(TextWriter sw, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props, invert);
+			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
-		public override void WriteElement(TextWriter sw, string name, WriteContext props)
+		public override void WriteElement(TextWriter sw, string name, WriteContext context)
 		{
-			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", props);
+			this.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 		/// <summary>
 		/// Both character lists are always written, whatever their flags say, so an unset list
@@ -99,7 +99,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				sw.Write("\"");
 			}
 		}
-		public override void WriteChildren(TextWriter sw, WriteContext props)
+		public override void WriteChildren(TextWriter sw, WriteContext context)
 		{
 		}
 		/// <summary>

@@ -114,9 +114,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 #pragma warning restore 162
         }
  
-        public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr, bool alternateContent)
+        public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr, bool declareNamespaces)
         {
-            this.WriteElementCore(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, alternateContent);
+            this.WriteElementCore(sw, element, "http://schemas.openxmlformats.org/presentationml/2006/main", nsmgr, declareNamespaces);
         }
  
         public override void WriteElement(System.IO.TextWriter sw, string element, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext nsmgr)

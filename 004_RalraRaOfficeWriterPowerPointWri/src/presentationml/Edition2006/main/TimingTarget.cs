@@ -91,14 +91,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         {
         }
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext schema, bool isRoot)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool isRoot)
         {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", schema, isRoot);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, isRoot);
         }
 
-        public override void WriteElement(TextWriter writer, string localName, WriteContext schema)
+        public override void WriteElement(TextWriter writer, string localName, WriteContext context)
         {
-            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", schema);
+            this.WriteElementCore(writer, localName, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter writer)
@@ -110,12 +110,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// though all four are called. A default-constructed target never sets targetKind, so it
         /// writes a child only if that field's default matches one of the four kinds.
         /// </summary>
-        public override void WriteChildren(TextWriter writer, WriteContext schema)
+        public override void WriteChildren(TextWriter writer, WriteContext context)
         {
-            this.WriteSlideTarget(writer, schema);
-            this.WriteSoundTarget(writer, schema);
-            this.WriteShapeTarget(writer, schema);
-            this.WriteInkTarget(writer, schema);
+            this.WriteSlideTarget(writer, context);
+            this.WriteSoundTarget(writer, context);
+            this.WriteShapeTarget(writer, context);
+            this.WriteInkTarget(writer, context);
         }
 
         public void WriteSlideTarget(TextWriter writer, WriteContext schema)

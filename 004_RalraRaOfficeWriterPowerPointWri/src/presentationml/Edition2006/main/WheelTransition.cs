@@ -59,8 +59,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void ClearState() {
         }
 
-        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces) {
+            this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {

@@ -169,9 +169,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				this.rctxSpecified=false;
 				this.overrideSpecified=false;
 			}
-			public override void WriteElement(TextWriter writer,string name,WriteContext context,bool returnWhenAboveNestingThreshold)
+			public override void WriteElement(TextWriter writer,string name,WriteContext context,bool declareNamespaces)
 			{
-				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,returnWhenAboveNestingThreshold);
+				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,declareNamespaces);
 			}
 			public override void WriteElement(TextWriter writer,string name,WriteContext context)
 			{
@@ -400,9 +400,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			protected override void ClearState()
 			{
 			}
-			public override void WriteElement(TextWriter writer,string name,WriteContext context,bool returnWhenAboveNestingThreshold)
+			public override void WriteElement(TextWriter writer,string name,WriteContext context,bool declareNamespaces)
 			{
-				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,returnWhenAboveNestingThreshold);
+				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,declareNamespaces);
 			}
 			public override void WriteElement(TextWriter writer,string name,WriteContext context)
 			{
@@ -508,9 +508,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 			protected override void ClearState()
 			{
 			}
-			public override void WriteElement(TextWriter writer,string name,WriteContext context,bool returnWhenAboveNestingThreshold)
+			public override void WriteElement(TextWriter writer,string name,WriteContext context,bool declareNamespaces)
 			{
-				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,returnWhenAboveNestingThreshold);
+				this.WriteElementCore(writer,name,"http://schemas.openxmlformats.org/presentationml/2006/main",context,declareNamespaces);
 			}
 			public override void WriteElement(TextWriter writer,string name,WriteContext context)
 			{

@@ -104,31 +104,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// Writes out the element in the presentationml namespace.
         /// </summary>
         /// <param name="writer">Text writer to write XML out to.</param>
-        /// <param name="prefix">Namespace prefix to use.</param>
+        /// <param name="name">Namespace prefix to use.</param>
         /// <param name="context">The context used while writing.</param>
-        /// <param name="CountAttributes">In some instances it is nesesary for this parameter to be used when
+        /// <param name="declareNamespaces">In some instances it is nesesary for this parameter to be used when
         /// there are no attributes written out, in order to prevent the addition of a newline</param>
         public override void WriteElement(
                 System.IO.TextWriter writer, 
-                string prefix, 
+                string name, 
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, 
-                bool CountAttributes)
+                bool declareNamespaces)
         {
-            this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, CountAttributes);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
         
         /// <summary>
         /// Writes out the element in the presentationml namespace.
         /// </summary>
         /// <param name="writer">Text writer to write XML out to.</param>
-        /// <param name="prefix">Namespace prefix to use.</param>
+        /// <param name="name">Namespace prefix to use.</param>
         /// <param name="context">The context used while writing.</param>
         public override void WriteElement(
                 System.IO.TextWriter writer, 
-                string prefix, 
+                string name, 
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         /// <summary>
@@ -352,31 +352,31 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// Writes out the element in the presentationml namespace.
         /// </summary>
         /// <param name="writer">Text writer to write XML out to.</param>
-        /// <param name="prefix">Namespace prefix to use.</param>
+        /// <param name="name">Namespace prefix to use.</param>
         /// <param name="context">The context used while writing.</param>
-        /// <param name="CountAttributes">In some instances it is nesesary for this parameter to be used when
+        /// <param name="declareNamespaces">In some instances it is nesesary for this parameter to be used when
         /// there are no attributes written out, in order to prevent the addition of a newline</param>
         public override void WriteElement(
                 System.IO.TextWriter writer, 
-                string prefix, 
+                string name, 
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, 
-                bool CountAttributes)
+                bool declareNamespaces)
         {
-            this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context, CountAttributes);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
         
         /// <summary>
         /// Writes out the element in the presentationml namespace.
         /// </summary>
         /// <param name="writer">Text writer to write XML out to.</param>
-        /// <param name="prefix">Namespace prefix to use.</param>
+        /// <param name="name">Namespace prefix to use.</param>
         /// <param name="context">The context used while writing.</param>
         public override void WriteElement(
                 System.IO.TextWriter writer, 
-                string prefix, 
+                string name, 
                 RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         
         /// <summary>

@@ -53,8 +53,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             slideList = new SlideList();}
         protected override void ClearState() {}
 
-        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-            WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces) {
+            WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
@@ -123,8 +123,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void InitializeState() {}
         protected override void ClearState() {}
 
-        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-            WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces) {
+            WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
@@ -169,8 +169,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void InitializeState() {}
         protected override void ClearState() {}
 
-        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-            WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces) {
+            WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
@@ -220,8 +220,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         protected override void InitializeState() {}
         protected override void ClearState() {}
 
-        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-            WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces) {
+            WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {
@@ -286,8 +286,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
             slides = new System.Collections.Generic.List<RelationReference>();}
 
-        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag) {
-            WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces) {
+            WriteElementCore(writer, elementName, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context) {

@@ -168,13 +168,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         override protected void ClearState()
         {
         }
-        public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew, bool inAlternateContent)
+        public override void WriteElement(System.IO.TextWriter tw, string name, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(tw, s, "http://schemas.openxmlformats.org/presentationml/2006/main", skew, inAlternateContent);
+            this.WriteElementCore(tw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
-        public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew)
+        public override void WriteElement(System.IO.TextWriter tw, string name, WriteContext context)
         {
-            this.WriteElementCore(tw, s, "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+            this.WriteElementCore(tw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         public override void WriteAttributes(System.IO.TextWriter tw)
         {
@@ -229,12 +229,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 tw.Write("\"");
             }
         }
-        public override void WriteChildren(System.IO.TextWriter tw, WriteContext skew)
+        public override void WriteChildren(System.IO.TextWriter tw, WriteContext context)
         {
             // Children are written in this order: cTn, then tgtEl, then attrNameLst.
-            this.WriteCommonTimeNode(tw, skew);
-            this.WriteTargetElement(tw, skew);
-            this.WriteAttributeNameList(tw, skew);
+            this.WriteCommonTimeNode(tw, context);
+            this.WriteTargetElement(tw, context);
+            this.WriteAttributeNameList(tw, context);
         }
         public void WriteCommonTimeNode(System.IO.TextWriter tw, WriteContext skew)
         {

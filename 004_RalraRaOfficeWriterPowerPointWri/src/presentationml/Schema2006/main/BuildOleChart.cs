@@ -136,19 +136,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Serializes the Element to the given TextWriter.
         /// </summary>
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
-        public override void WriteElement(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+        public override void WriteElement(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         /// <summary>
         /// Serializes the Element to the given TextWriter.
         /// </summary>
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
-        /// <param name="withMcIgnorable"><c>true</c> if the mc:Ignorable attribute should be included in the serialized output, <c>false</c> otherwise.</param>
-        public override void WriteElement(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options, bool withMcIgnorable)
+        /// <param name="declareNamespaces"><c>true</c> if the mc:Ignorable attribute should be included in the serialized output, <c>false</c> otherwise.</param>
+        public override void WriteElement(global::System.IO.TextWriter writer, global::System.String name, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", options, withMcIgnorable);
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Serializes the children of the object to the given TextWriter.
         /// </summary>
         /// <param name="writer">The TextWriter to which the given attributes should be serialized.</param>
-        public override void WriteChildren(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext options)
+        public override void WriteChildren(global::System.IO.TextWriter writer, global::RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
         }
         #pragma warning restore 1591

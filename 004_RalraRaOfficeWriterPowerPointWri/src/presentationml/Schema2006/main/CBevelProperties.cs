@@ -123,9 +123,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		{
 		}
 
-		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool closeElement)
+		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, closeElement);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context)
@@ -336,9 +336,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		{
 		}
 
-		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool closeElement)
+		public override void WriteElement(TextWriter writer, string elementName, WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, closeElement);
+			WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
 		public override void WriteElement(TextWriter writer, string elementName, WriteContext context)

@@ -67,13 +67,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         override protected void ClearState()
         {
         }
-        public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew, bool inAlternateContent)
+        public override void WriteElement(System.IO.TextWriter tw, string name, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(tw, s, "http://schemas.openxmlformats.org/presentationml/2006/main", skew, inAlternateContent);
+            this.WriteElementCore(tw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
-        public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew)
+        public override void WriteElement(System.IO.TextWriter tw, string name, WriteContext context)
         {
-            this.WriteElementCore(tw, s, "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+            this.WriteElementCore(tw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         public override void WriteAttributes(System.IO.TextWriter tw)
         {
@@ -82,10 +82,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// At most one of rgb or hsl is written, the one chosen by colorModel; when neither was
         /// read, nothing is written.
         /// </summary>
-        public override void WriteChildren(System.IO.TextWriter tw, WriteContext skew)
+        public override void WriteChildren(System.IO.TextWriter tw, WriteContext context)
         {
-            this.WriteRgb(tw, skew);
-            this.WriteHsl(tw, skew);
+            this.WriteRgb(tw, context);
+            this.WriteHsl(tw, context);
         }
         public void WriteRgb(System.IO.TextWriter tw, WriteContext skew)
         {

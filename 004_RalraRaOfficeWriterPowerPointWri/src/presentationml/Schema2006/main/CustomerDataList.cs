@@ -102,8 +102,8 @@ internal   partial class CustomerDataList : ElementBase {
 		///<param name = "allowEmpty">
 		/// Indicates whether to write start or empty tag
 		///</param>
-		public override void WriteElement(System.IO.TextWriter writer, string prefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext resolver, bool allowEmpty) {
-			this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver, allowEmpty);
+		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext resolver, bool declareNamespaces) {
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver, declareNamespaces);
 		}
 
 
@@ -120,8 +120,8 @@ internal   partial class CustomerDataList : ElementBase {
 		/// <see cref = "RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext"/> object that manages the namespaces
 		/// associated with the package being written.
 		///</param>
-		public override void WriteElement(System.IO.TextWriter writer, string prefix, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext resolver) {
-			this.WriteElementCore(writer, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
+		public override void WriteElement(System.IO.TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext resolver) {
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", resolver);
 		}
 
 

@@ -61,14 +61,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
         }
 
-        public override void WriteElement(TextWriter textWriter, string tagPrefix, WriteContext xw, bool needXmlns)
+        public override void WriteElement(TextWriter textWriter, string name, WriteContext context, bool needXmlns)
         {
-            this.WriteElementCore(textWriter, tagPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", xw, needXmlns);
+            this.WriteElementCore(textWriter, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, needXmlns);
         }
 
-        public override void WriteElement(TextWriter textWriter, string tagPrefix, WriteContext xw)
+        public override void WriteElement(TextWriter textWriter, string name, WriteContext context)
         {
-            this.WriteElementCore(textWriter, tagPrefix, "http://schemas.openxmlformats.org/presentationml/2006/main", xw);
+            this.WriteElementCore(textWriter, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
 
         public override void WriteAttributes(TextWriter textWriter)
@@ -79,7 +79,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             textWriter.Write("\"");
         }
 
-        public override void WriteChildren(TextWriter textWriter, WriteContext xw)
+        public override void WriteChildren(TextWriter textWriter, WriteContext context)
         {
         }
 

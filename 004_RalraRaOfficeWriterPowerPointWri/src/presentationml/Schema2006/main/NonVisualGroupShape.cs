@@ -93,14 +93,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
         }
 
-        public override void WriteElement(System.IO.TextWriter sw, string prefix, WriteContext namespaces, bool ignoreDefaultNS)
+        public override void WriteElement(System.IO.TextWriter sw, string name, WriteContext namespaces, bool ignoreDefaultNS)
         {
-            base.WriteElementCore(sw, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces, ignoreDefaultNS);
+            base.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces, ignoreDefaultNS);
         }
 
-        public override void WriteElement(System.IO.TextWriter sw, string prefix, WriteContext namespaces)
+        public override void WriteElement(System.IO.TextWriter sw, string name, WriteContext namespaces)
         {
-            base.WriteElementCore(sw, prefix, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
+            base.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces);
         }
 
         public override void WriteAttributes(System.IO.TextWriter sw)

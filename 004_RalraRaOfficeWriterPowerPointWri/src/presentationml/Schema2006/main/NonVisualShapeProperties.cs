@@ -67,9 +67,9 @@ internal partial class NonVisualShapeProperties
 	{
 	}
 
-	public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool flag)
+	public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context, bool declareNamespaces)
 	{
-		base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+		base.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 	}
 	public override void WriteElement(System.IO.TextWriter writer, string elementName, WriteContext context)
 	{

@@ -79,15 +79,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
         }
 
-        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState, bool _fClosingTag )
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext context, bool declareNamespaces )
         {
-            this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState, _fClosingTag );
+            this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces );
             return;
         }
 
-        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState )
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext context )
         {
-            this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+            this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );
             return;
         }
 
@@ -112,7 +112,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
 
-        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
+        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext context)
         {
         }
 

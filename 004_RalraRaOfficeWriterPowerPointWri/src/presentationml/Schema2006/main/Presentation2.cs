@@ -334,9 +334,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 			}
 		}
 		public override void WriteElement(TextWriter writer, String nodeName, WriteContext rootNodeNamespaces,
-												bool fCollection)
+												bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces, fCollection);
+			this.WriteElementCore(writer, nodeName, "http://schemas.openxmlformats.org/presentationml/2006/main", rootNodeNamespaces, declareNamespaces);
 		}
 		public override void WriteElement(TextWriter writer, String nodeName, WriteContext rootNodeNamespaces)
 		{

@@ -79,14 +79,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// </summary>
 		/// <param name="xml"></param>
 		/// <param name="name"></param>
-		/// <param name="formatter"></param>
-		/// <param name="formatted"></param>
-		public override void WriteElement(TextWriter xml, string name, WriteContext formatter, bool formatted) {
-			WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
+		/// <param name="context"></param>
+		/// <param name="declareNamespaces"></param>
+		public override void WriteElement(TextWriter xml, string name, WriteContext context, bool declareNamespaces) {
+			WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter xml, string name, WriteContext formatter) {
-			WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+		public override void WriteElement(TextWriter xml, string name, WriteContext context) {
+			WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -100,9 +100,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Serializes the content of the implementing type.
 		/// </summary>
 		/// <param name="xml"></param>
-		/// <param name="formatter"></param>
-		public override void WriteChildren(TextWriter xml, WriteContext formatter) {
-			WriteChildElements(xml, formatter);
+		/// <param name="context"></param>
+		public override void WriteChildren(TextWriter xml, WriteContext context) {
+			WriteChildElements(xml, context);
 		}
 
 		/// <summary>

@@ -117,14 +117,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// </summary>
 		/// <param name="xml"></param>
 		/// <param name="name"></param>
-		/// <param name="formatter"></param>
-		/// <param name="formatted"></param>
-		public override void WriteElement(TextWriter xml, string name, WriteContext formatter, bool formatted) {
-			this.WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter, formatted);
+		/// <param name="context"></param>
+		/// <param name="declareNamespaces"></param>
+		public override void WriteElement(TextWriter xml, string name, WriteContext context, bool declareNamespaces) {
+			this.WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter xml, string name, WriteContext formatter) {
-			this.WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", formatter);
+		public override void WriteElement(TextWriter xml, string name, WriteContext context) {
+			this.WriteElementCore(xml, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 		}
 
 		/// <summary>
@@ -155,13 +155,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		/// Serializes the content of the implementing type.
 		/// </summary>
 		/// <param name="xml"></param>
-		/// <param name="formatter"></param>
-		public override void WriteChildren(TextWriter xml, WriteContext formatter) {
+		/// <param name="context"></param>
+		public override void WriteChildren(TextWriter xml, WriteContext context) {
 			// Content is always written in the order cTn, prevCondLst, nextCondLst, regardless of
 			// the order in the input.
-			this.WritePreviousTimeNode(xml, formatter);
-			this.WritePrevConditions(xml, formatter);
-			this.WriteNextConditions(xml, formatter);
+			this.WritePreviousTimeNode(xml, context);
+			this.WritePrevConditions(xml, context);
+			this.WriteNextConditions(xml, context);
 		}
 		/// <summary>
 		/// Serializes the <code>cTn</code> element.

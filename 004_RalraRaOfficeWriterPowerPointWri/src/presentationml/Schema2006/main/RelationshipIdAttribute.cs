@@ -51,8 +51,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
         }
 
-        public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context, bool parentIsXmlResult ) {
-            WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, parentIsXmlResult );
+        public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context, bool declareNamespaces ) {
+            WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces );
         }
 
         public override void WriteElement (System.IO.TextWriter writer, string tagName, WriteContext context ) {

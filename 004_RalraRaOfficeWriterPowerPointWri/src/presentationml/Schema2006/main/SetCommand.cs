@@ -80,16 +80,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
     // Write the contents of this complexType using
     // the presentationml namespace.
-    public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA, bool bWriteDepends)
+    public override void WriteElement(TextWriter xo, string name, WriteContext context, bool declareNamespaces)
     {
-      WriteElementCore(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA, bWriteDepends);
+      WriteElementCore(xo, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
     }
 
     // Write the contents of this complexType to the specified
     // TextWriter instance.
-    public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA)
+    public override void WriteElement(TextWriter xo, string name, WriteContext context)
     {
-      WriteElementCore(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+      WriteElementCore(xo, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
     }
 
     // Write the attribute contents of this complexType to the
@@ -111,9 +111,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
     // Write the element contents of this complexType to the
     // specified TextWriter instance.
-    public override void WriteChildren(TextWriter xo, WriteContext dtsA)
+    public override void WriteChildren(TextWriter xo, WriteContext context)
     {
-      WriteBehavior(xo, dtsA);
+      WriteBehavior(xo, context);
     }
 
     // Write the element contents of this complexType to the

@@ -94,16 +94,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
     // Write the contents of this complexType using
     // the presentationml namespace.
-    public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA, bool bWriteDepends)
+    public override void WriteElement(TextWriter xo, string name, WriteContext context, bool declareNamespaces)
     {
-      WriteElementCore(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA, bWriteDepends);
+      WriteElementCore(xo, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
     }
 
     // Write the contents of this complexType to the specified
     // TextWriter instance.
-    public override void WriteElement(TextWriter xo, string nsName, WriteContext dtsA)
+    public override void WriteElement(TextWriter xo, string name, WriteContext context)
     {
-      WriteElementCore(xo, nsName, "http://schemas.openxmlformats.org/presentationml/2006/main", dtsA);
+      WriteElementCore(xo, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
     }
 
     // Write the attribute contents of this complexType to the
@@ -119,14 +119,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
     // Write the element contents of this complexType to the
     // specified TextWriter instance.
-    public override void WriteChildren(TextWriter xo, WriteContext dtsA)
+    public override void WriteChildren(TextWriter xo, WriteContext context)
     {
       // Children are written in the order cBhvr, by, from, to whatever order they were read in;
       // each writer emits a newline even when its element is null.
-      WriteBehavior(xo, dtsA);
-      WriteBy(xo, dtsA);
-      WriteFrom(xo, dtsA);
-      WriteTo(xo, dtsA);
+      WriteBehavior(xo, context);
+      WriteBy(xo, context);
+      WriteFrom(xo, context);
+      WriteTo(xo, context);
     }
 
     // Write the element contents of this complexType to the

@@ -105,13 +105,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
 
         }
-        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState, bool _fClosingTag)
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext context, bool declareNamespaces)
         {
-        	this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState, _fClosingTag );
+        	this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces );
         }
-        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState)
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext context)
         {
-        	this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+        	this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );
         }
         public override void WriteAttributes(System.IO.TextWriter _oTextWriter)
         {
@@ -127,13 +127,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Each writer checks kind, so exactly one of these emits output: the one matching the last
         /// target read.
         /// </summary>
-        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
+        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext context)
         {
-            this.WriteBackground( _oTextWriter, _oCompileState );
-            this.WriteSubShape( _oTextWriter, _oCompileState );
-            this.WriteOleChartElement( _oTextWriter, _oCompileState );
-            this.WriteTxEl( _oTextWriter, _oCompileState );
-            this.WriteGraphicElement( _oTextWriter, _oCompileState );
+            this.WriteBackground( _oTextWriter, context );
+            this.WriteSubShape( _oTextWriter, context );
+            this.WriteOleChartElement( _oTextWriter, context );
+            this.WriteTxEl( _oTextWriter, context );
+            this.WriteGraphicElement( _oTextWriter, context );
         }
 
         public void WriteBackground(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)

@@ -107,37 +107,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		}
 		
 		#region Public Methods
-		public override void WriteElement(TextWriter text, string curNodeCalled, WriteContext sw, bool writeMcAttributeFlags)
+		public override void WriteElement(TextWriter writer, string curNodeCalled, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", sw, writeMcAttributeFlags);
+			this.WriteElementCore(writer, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter text, string curNodeCalled, WriteContext _node_)
+		public override void WriteElement(TextWriter writer, string curNodeCalled, WriteContext context)
 		{
-			this.WriteElementCore(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", _node_);
+			this.WriteElementCore(writer, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 
 		}
 		
 		
-			public override void WriteAttributes(TextWriter text)
+			public override void WriteAttributes(TextWriter writer)
 			{
 
 				// Both attributes are always written, even when they were absent on input and
 				// their Specified flags are false.
-				text.Write(" id=\"");
-				WriteValue(text, id);
-				text.Write("\"");
+				writer.Write(" id=\"");
+				WriteValue(writer, id);
+				writer.Write("\"");
 
-				text.Write(" r:id=\"");
-				WriteValue(text, embed);
-				text.Write("\"");
+				writer.Write(" r:id=\"");
+				WriteValue(writer, embed);
+				writer.Write("\"");
 
 			}
 
-		public override void WriteChildren(TextWriter text, WriteContext sw)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 		
-				this.WriteExtensions(text, sw);
+				this.WriteExtensions(writer, context);
 
 		}
 

@@ -82,25 +82,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		}
 		
 		#region Public Methods
-		public override void WriteElement(TextWriter text, string curNodeCalled, WriteContext sw, bool writeMcAttributeFlags)
+		public override void WriteElement(TextWriter writer, string curNodeCalled, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", sw, writeMcAttributeFlags);
+			this.WriteElementCore(writer, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 
-		public override void WriteElement(TextWriter text, string curNodeCalled, WriteContext _node_)
+		public override void WriteElement(TextWriter writer, string curNodeCalled, WriteContext context)
 		{
-			this.WriteElementCore(text, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", _node_);
+			this.WriteElementCore(writer, curNodeCalled, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
 
 		}
 
-		public override void WriteAttributes(TextWriter text)
+		public override void WriteAttributes(TextWriter writer)
 		{
 		}
 
-		public override void WriteChildren(TextWriter text, WriteContext sw)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 		
-				this.WriteSlideIds(text, sw);
+				this.WriteSlideIds(writer, context);
 
 		}
 

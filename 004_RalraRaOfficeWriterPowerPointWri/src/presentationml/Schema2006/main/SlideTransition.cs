@@ -264,11 +264,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
         }
 
-        public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context, bool includeContents)
+        public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context, bool declareNamespaces)
         {
             // Elements are written in the presentationml main namespace. The child writers below
             // pass the same URI, so everything this element writes shares that namespace.
-            base.WriteElementCore(w, name, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, includeContents);
+            base.WriteElementCore(w, name, @"http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
 
         public override void WriteElement(System.IO.TextWriter w, string name, WriteContext context)

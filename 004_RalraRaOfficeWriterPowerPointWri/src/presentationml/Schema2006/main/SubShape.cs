@@ -57,13 +57,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         protected override void ClearState()
         {
         }
-        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState, bool _fClosingTag)
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext context, bool declareNamespaces)
         {
-			this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState, _fClosingTag );
+			this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces );
         }
-        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState)
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext context)
         {
-			this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+			this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );
         }
         public override void WriteAttributes(System.IO.TextWriter _oTextWriter)
         {
@@ -74,7 +74,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             ElementBase.WriteValue( _oTextWriter, o_shapeId );
             _oTextWriter.Write( "\"" );
         }
-        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
+        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext context)
         {
         }
         /// <summary>

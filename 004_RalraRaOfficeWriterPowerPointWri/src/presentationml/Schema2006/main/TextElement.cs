@@ -67,23 +67,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         protected override void ClearState()
         {
         }
-        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState, bool _fClosingTag)
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext context, bool declareNamespaces)
         {
-			this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState, _fClosingTag );
+			this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces );
         }
-        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext _oCompileState)
+        public override void WriteElement(System.IO.TextWriter _oTextWriter, string _strLocalName, WriteContext context)
         {
-			this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", _oCompileState );
+			this.WriteElementCore( _oTextWriter, _strLocalName, "http://schemas.openxmlformats.org/presentationml/2006/main", context );
         }
         public override void WriteAttributes(System.IO.TextWriter _oTextWriter)
         {
         }
-        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)
+        public override void WriteChildren(System.IO.TextWriter _oTextWriter, WriteContext context)
         {
 			// Both writers run, but each returns early unless rangeKind matches, so at most one
 			// range is emitted.
-			this.WriteCharacterRange( _oTextWriter, _oCompileState );
-			this.WriteParagraphRange( _oTextWriter, _oCompileState );
+			this.WriteCharacterRange( _oTextWriter, context );
+			this.WriteParagraphRange( _oTextWriter, context );
         }
 
         public void WriteCharacterRange(System.IO.TextWriter _oTextWriter, WriteContext _oCompileState)

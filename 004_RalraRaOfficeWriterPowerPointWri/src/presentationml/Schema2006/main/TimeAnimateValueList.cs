@@ -63,20 +63,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
             this.timeAnimateValues = new List<TimeCondition2>();
         }
-        public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew, bool inAlternateContent)
+        public override void WriteElement(System.IO.TextWriter tw, string name, WriteContext context, bool declareNamespaces)
         {
-            this.WriteElementCore(tw, s, "http://schemas.openxmlformats.org/presentationml/2006/main", skew, inAlternateContent);
+            this.WriteElementCore(tw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
-        public override void WriteElement(System.IO.TextWriter tw, string s, WriteContext skew)
+        public override void WriteElement(System.IO.TextWriter tw, string name, WriteContext context)
         {
-            this.WriteElementCore(tw, s, "http://schemas.openxmlformats.org/presentationml/2006/main", skew);
+            this.WriteElementCore(tw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context);
         }
         public override void WriteAttributes(System.IO.TextWriter tw)
         {
         }
-        public override void WriteChildren(System.IO.TextWriter tw, WriteContext skew)
+        public override void WriteChildren(System.IO.TextWriter tw, WriteContext context)
         {
-            this.WriteValues(tw, skew);
+            this.WriteValues(tw, context);
         }
         public void WriteValues(System.IO.TextWriter tw, WriteContext skew)
         {

@@ -92,9 +92,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 		{
 		}
 		
-		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool flag)
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
 		}
 		
 		public override void WriteElement(TextWriter writer, string name, WriteContext context)

@@ -82,8 +82,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         /// Both write overloads use the presentation namespace, whatever namespace the element was
         /// read from.
         /// </summary>
-        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag) {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context) {
@@ -227,8 +227,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
         }
         
-        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool flag) {
-            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, flag);
+        public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
+            this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/presentationml/2006/main", context, declareNamespaces);
         }
         
         public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext context) {
