@@ -43,24 +43,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
         protected override void ResetState() { }
         protected override void InitializeState() { }
         protected override void ClearState() { }
-        public override void WriteElement(TextWriter byre, string tagName, WriteContext roots, bool isAcive)
+        public override void WriteElement(TextWriter writer, string tagName, WriteContext context, bool declareNamespaces)
         {
 			 // Output always uses the property-types namespace, whatever tag name the caller
 			 // passes in.
-			 WriteElementCore(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots, isAcive); 
+			 WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, declareNamespaces); 
         } 
 
-        public override void WriteElement(TextWriter byre, string tagName, WriteContext roots)
+        public override void WriteElement(TextWriter writer, string tagName, WriteContext context)
         {
-		 WriteElementCore(byre, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", roots); 
+		 WriteElementCore(writer, tagName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context); 
         } 
 
-        public override void WriteAttributes(TextWriter byre)
+        public override void WriteAttributes(TextWriter writer)
         {
         } 
 
-        public override void WriteChildren(TextWriter byre, WriteContext roots) {
-		WriteValue(byre, longValue); 
+        public override void WriteChildren(TextWriter writer, WriteContext context) {
+		WriteValue(writer, longValue); 
         }        
         
 	 	/// <summary>

@@ -264,15 +264,15 @@ protected override void ClearState()
 // the element name through this same key when it writes.
 this.RegisterChoice("ChoiceList0",typeof(S.officeDocument.Schema2006.docPropsVTypes.VariantValue),"variant");
 }
-public override void WriteElement(System.IO.TextWriter writer,System.String name,S.WriteContext schema,System.Boolean topLevel)
+public override void WriteElement(System.IO.TextWriter writer,System.String name,S.WriteContext context,System.Boolean topLevel)
 {
     // Writes this array as a child element in the docPropsVTypes namespace.
-    this.WriteElementCore(writer,name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema, topLevel);
+    this.WriteElementCore(writer,name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, topLevel);
 }
-public override void WriteElement(System.IO.TextWriter writer,System.String name,S.WriteContext schema)
+public override void WriteElement(System.IO.TextWriter writer,System.String name,S.WriteContext context)
 {
     // Writes this array as the root of a document in the same namespace.
-    this.WriteElementCore(writer,name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema);
+    this.WriteElementCore(writer,name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
 }
 /// <summary>
 /// All three attributes are always written, whether or not they were present when read. The
@@ -294,25 +294,25 @@ public override void WriteAttributes(System.IO.TextWriter writer)
 /// Nested variants come first, followed by each typed list in a fixed order. Within each list,
 /// items keep their stored order.
 /// </summary>
-public override void WriteChildren(System.IO.TextWriter writer,S.WriteContext schema)
+public override void WriteChildren(System.IO.TextWriter writer,S.WriteContext context)
 {
-    this.WriteVariants(writer,schema);
-    this.WriteInt8Values(writer,schema);
-    this.WriteInt16Values(writer,schema);
-    this.WriteInt32Values(writer,schema);
-    this.WriteIntValues(writer,schema);
-    this.WriteUInt8Values(writer,schema);
-    this.WriteUInt16Values(writer,schema);
-    this.WriteUInt32Values(writer,schema);
-    this.WriteUIntValues(writer,schema);
-    this.WriteFloat32Values(writer,schema);
-    this.WriteFloat64Values(writer,schema);
-    this.WriteDecimalValues(writer,schema);
-    this.WriteStringValues(writer,schema);
-    this.WriteDateValues(writer,schema);
-    this.WriteBoolValues(writer,schema);
-    this.WriteErrorValues(writer,schema);
-    this.WriteCurrencyValues(writer,schema);
+    this.WriteVariants(writer,context);
+    this.WriteInt8Values(writer,context);
+    this.WriteInt16Values(writer,context);
+    this.WriteInt32Values(writer,context);
+    this.WriteIntValues(writer,context);
+    this.WriteUInt8Values(writer,context);
+    this.WriteUInt16Values(writer,context);
+    this.WriteUInt32Values(writer,context);
+    this.WriteUIntValues(writer,context);
+    this.WriteFloat32Values(writer,context);
+    this.WriteFloat64Values(writer,context);
+    this.WriteDecimalValues(writer,context);
+    this.WriteStringValues(writer,context);
+    this.WriteDateValues(writer,context);
+    this.WriteBoolValues(writer,context);
+    this.WriteErrorValues(writer,context);
+    this.WriteCurrencyValues(writer,context);
 }
 /// <summary>
 /// A newline is written for every entry, including null ones. Only non-null entries produce an

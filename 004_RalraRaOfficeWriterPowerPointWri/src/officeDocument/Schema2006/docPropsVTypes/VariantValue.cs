@@ -274,10 +274,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void ClearState() {
 		}
 		
-		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool restrictToMimeTypes) {
+		public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces) {
 			// Every element of this type is written in the docPropsVTypes namespace, whatever name
 			// the caller passes in.
-			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, restrictToMimeTypes);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, declareNamespaces);
 		}
 		
 		public override void WriteElement(TextWriter writer, string name, WriteContext context) {

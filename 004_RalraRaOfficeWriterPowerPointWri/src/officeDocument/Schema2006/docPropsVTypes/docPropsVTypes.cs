@@ -52,13 +52,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void ClearState(){
 		}
 
-		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList, bool bXsiTypeSpecified){
-			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, bXsiTypeSpecified);
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext prefList, bool declareNamespaces){
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, declareNamespaces);
 		}
 		
-		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext prefList)
 		{
-			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
 		}
 
 		public override void WriteAttributes(System.IO.TextWriter writer){
@@ -120,13 +120,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void ClearState(){
 		}
 		
-		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList, bool bXsiTypeSpecified){
-			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, bXsiTypeSpecified);
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext prefList, bool declareNamespaces){
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, declareNamespaces);
 		}
 		
-		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext prefList)
 		{
-			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
 		}
 
 		public override void WriteAttributes(System.IO.TextWriter writer){
@@ -200,13 +200,13 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void ClearState(){
 		}
 		
-		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList, bool bXsiTypeSpecified){
-			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, bXsiTypeSpecified);
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext prefList, bool declareNamespaces){
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList, declareNamespaces);
 		}
 		
-		public override void WriteElement(System.IO.TextWriter writer, string p, WriteContext prefList)
+		public override void WriteElement(System.IO.TextWriter writer, string name, WriteContext prefList)
 		{
-			this.WriteElementCore(writer, p, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
+			this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", prefList);
 		}
 		
 		/// <summary>

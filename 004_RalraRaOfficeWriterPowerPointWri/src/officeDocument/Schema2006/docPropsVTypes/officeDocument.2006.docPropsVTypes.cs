@@ -59,12 +59,12 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
         /// Writes the start tag under the docPropsVTypes namespace. Every value type in this file
         /// uses the same namespace, so that all of them serialize alike.
         /// </summary>
-        public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, declareNamespaces);
         }
-        public override void WriteElement(TextWriter writer, string name, WriteContext list)
-        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);}
 
         /// <summary>
         /// Writes format even when _formatset is false, using whatever format currently holds.
@@ -75,7 +75,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
             WriteValue(writer, format);
             writer.Write("\"");
 		}
-		public override void WriteChildren(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
             // The text is passed to WriteSaveValue, which is where any escaping of the decoded
             // text must happen.
@@ -128,16 +128,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void InitializeState() {}
 		protected override void ClearState() {}
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, declareNamespaces);
         }
-        public override void WriteElement(TextWriter writer, string name, WriteContext list)
-        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);}
 
         public override void WriteAttributes(TextWriter writer)
 		{}
-		public override void WriteChildren(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
             WriteValue(writer, _Text);
 		}
@@ -180,17 +180,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void InitializeState() {}
 		protected override void ClearState() {}
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, declareNamespaces);
         }
-        public override void WriteElement(TextWriter writer, string name, WriteContext list)
-        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);}
 
         public override void WriteAttributes(TextWriter writer)
 		{
         }
-		public override void WriteChildren(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			WriteValue(writer, _Text);
 		}
@@ -233,17 +233,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void InitializeState() {}
 		protected override void ClearState() {}
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, declareNamespaces);
         }
-        public override void WriteElement(TextWriter writer, string name, WriteContext list)
-        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);}
 
         public override void WriteAttributes(TextWriter writer)
 		{
 		}
-		public override void WriteChildren(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
             WriteValue(writer, _Text);
 		}
@@ -284,17 +284,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void InitializeState() {}
 		protected override void ClearState() {}
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, declareNamespaces);
         }
-        public override void WriteElement(TextWriter writer, string name, WriteContext list)
-        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);}
 
         public override void WriteAttributes(TextWriter writer)
 		{
 		}
-		public override void WriteChildren(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
             WriteValue(writer, _Text);
 		}
@@ -337,17 +337,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void InitializeState() {}
 		protected override void ClearState() {}
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, declareNamespaces);
         }
-        public override void WriteElement(TextWriter writer, string name, WriteContext list)
-        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);}
 
         public override void WriteAttributes(TextWriter writer)
 		{
 		}
-		public override void WriteChildren(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
             // The DateTime goes to WriteSaveValue as is, and that method decides the text format
             // of the output.
@@ -393,16 +393,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 		protected override void InitializeState() {}
 		protected override void ClearState() {}
 
-        public override void WriteElement(TextWriter writer, string name, WriteContext list, bool inclusive)
+        public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
         {
-            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list, inclusive);
+            WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, declareNamespaces);
         }
-        public override void WriteElement(TextWriter writer, string name, WriteContext list)
-        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", list);}
+        public override void WriteElement(TextWriter writer, string name, WriteContext context)
+        {WriteElementCore(writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);}
 
         public override void WriteAttributes(TextWriter writer)
 		{}
-		public override void WriteChildren(TextWriter writer, WriteContext list)
+		public override void WriteChildren(TextWriter writer, WriteContext context)
 		{
 			WriteValue(writer, _Text);
 		}

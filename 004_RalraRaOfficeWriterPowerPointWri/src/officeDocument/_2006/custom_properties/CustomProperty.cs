@@ -487,9 +487,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.cust
 			}
 		}
 		
-		public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool flag)
+		public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces)
 		{
-			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context, flag);
+			this.WriteElementCore(writer, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties", context, declareNamespaces);
 		}
 		
 		public override void WriteElement(System.IO.TextWriter writer, string elementName, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)

@@ -352,23 +352,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         /// </summary>
         /// <param name="outputWriter">The output writer.</param>
         /// <param name="elementName">The name of the xml element.</param>
-        /// <param name="conformance">The conformance.</param>
-        public override void WriteElement(TextWriter outputWriter, string elementName, WriteContext conformance)
+        /// <param name="context">The conformance.</param>
+        public override void WriteElement(TextWriter outputWriter, string elementName, WriteContext context)
         {
         	// All children and attributes belong to the docPropsVTypes namespace, so this
         	// namespace is passed along explicitly.
-        	WriteElementCore(outputWriter, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", conformance);
+        	WriteElementCore(outputWriter, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context);
         }
         /// <summary>
         /// Writes the xml element's declaration.
         /// </summary>
         /// <param name="outputWriter">The output writer.</param>
         /// <param name="elementName">The name of the xml element.</param>
-        /// <param name="conformance">The conformance.</param>
-        /// <param name="validate">Whether or not the element should be validated.</param>
-        public override void WriteElement(TextWriter outputWriter, string elementName, WriteContext conformance, bool validate)
+        /// <param name="context">The conformance.</param>
+        /// <param name="declareNamespaces">Whether or not the element should be validated.</param>
+        public override void WriteElement(TextWriter outputWriter, string elementName, WriteContext context, bool declareNamespaces)
         {
-        	WriteElementCore(outputWriter, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", conformance, validate);
+        	WriteElementCore(outputWriter, elementName, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", context, declareNamespaces);
         }
         /// <summary>
         /// Writes the xml attributes.
@@ -392,29 +392,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
         /// Writes the xml element's children.
         /// </summary>
         /// <param name="outputWriter">The output writer.</param>
-        /// <param name="conformance">The conformance.</param>
-        public override void WriteChildren(TextWriter outputWriter, WriteContext conformance)
+        /// <param name="context">The conformance.</param>
+        public override void WriteChildren(TextWriter outputWriter, WriteContext context)
         {
         	// Children are written grouped by type: variants first, then the simple types in a
         	// fixed order. A document that mixed the types comes back regrouped, with the order
         	// kept only within each type.
-        	WriteVariantItems(outputWriter, conformance);
-			WriteInt8Items(outputWriter, conformance);
-			WriteInt16Items(outputWriter, conformance);
-			WriteInt32Items(outputWriter, conformance);
-			WriteIntItems(outputWriter, conformance);
-			WriteUInt8Items(outputWriter, conformance);
-			WriteUInt16Items(outputWriter, conformance);
-			WriteUInt32Items(outputWriter, conformance);
-			WriteUIntItems(outputWriter, conformance);
-			WriteFloatItems(outputWriter, conformance);
-			WriteDoubleItems(outputWriter, conformance);
-			WriteDecimalItems(outputWriter, conformance);
-			WriteStringItems(outputWriter, conformance);
-			WriteDateItems(outputWriter, conformance);
-			WriteBoolItems(outputWriter, conformance);
-			WriteErrorItems(outputWriter, conformance);
-			WriteCurrencyItems(outputWriter, conformance);
+        	WriteVariantItems(outputWriter, context);
+			WriteInt8Items(outputWriter, context);
+			WriteInt16Items(outputWriter, context);
+			WriteInt32Items(outputWriter, context);
+			WriteIntItems(outputWriter, context);
+			WriteUInt8Items(outputWriter, context);
+			WriteUInt16Items(outputWriter, context);
+			WriteUInt32Items(outputWriter, context);
+			WriteUIntItems(outputWriter, context);
+			WriteFloatItems(outputWriter, context);
+			WriteDoubleItems(outputWriter, context);
+			WriteDecimalItems(outputWriter, context);
+			WriteStringItems(outputWriter, context);
+			WriteDateItems(outputWriter, context);
+			WriteBoolItems(outputWriter, context);
+			WriteErrorItems(outputWriter, context);
+			WriteCurrencyItems(outputWriter, context);
         }
         /// <summary>
         /// Writes the child xml element.

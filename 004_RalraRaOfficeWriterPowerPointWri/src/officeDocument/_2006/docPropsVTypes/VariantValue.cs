@@ -335,26 +335,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument._2006.docP
 		/// This method will serialize this object the provided TextWriter.
 		/// </summary>
 		/// <param name="p_writer">TextWriter object to which to write</param>
-		/// <param name="p_namespace">namespace optionally provided where null indicates no default namespace</param>
+		/// <param name="name">namespace optionally provided where null indicates no default namespace</param>
 		/// <param name="p_nameSpacesNeeded">a WriteContext instance which will accept appended namespace values that are defined in this call</param>
 		/// <param name="p_includeNameSpaceDeclarations">whether this call will emit namespace declarations</param>
-		public override void WriteElement( TextWriter p_writer, string p_namespace, WriteContext p_nameSpacesNeeded , bool p_includeNameSpaceDeclarations )
+		public override void WriteElement( TextWriter p_writer, string name, WriteContext p_nameSpacesNeeded , bool p_includeNameSpaceDeclarations )
 		{
 			// Supplies the docPropsVTypes namespace as the element's own namespace; the caller's
 			// p_namespace is passed through as the default namespace.
-			WriteElementCore( p_writer, p_namespace, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_nameSpacesNeeded, p_includeNameSpaceDeclarations );
+			WriteElementCore( p_writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_nameSpacesNeeded, p_includeNameSpaceDeclarations );
 		} // end Serialize
 
 		/// <summary>
 		/// This method will serialize this object the provided TextWriter.
 		/// </summary>
 		/// <param name="p_writer">TextWriter object to which to write</param>
-		/// <param name="p_namespace">namespace optionally provided where null indicates no default namespace</param>
+		/// <param name="name">namespace optionally provided where null indicates no default namespace</param>
 		/// <param name="p_nameSpacesNeeded">a WriteContext instance which will accept appended namespace values that are defined in this call</param>
-		public override void WriteElement( TextWriter p_writer, string p_namespace, WriteContext p_nameSpacesNeeded   )
+		public override void WriteElement( TextWriter p_writer, string name, WriteContext p_nameSpacesNeeded   )
 		{
 			// Same as the overload above, but without the namespace-declaration switch.
-			WriteElementCore( p_writer, p_namespace, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_nameSpacesNeeded );
+			WriteElementCore( p_writer, name, "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", p_nameSpacesNeeded );
 		} // end Serialize
 
 		[System.Diagnostics.DebuggerStepThrough]
