@@ -577,16 +577,16 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
                 this.invGamma = value;
             }
         }
-        public override void WriteElement (System.IO.TextWriter w, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source, bool serializeRequiredNamespaces)
+        public override void WriteElement (System.IO.TextWriter w, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool serializeRequiredNamespaces)
         {
             // Every element of this type is written in the DrawingML main namespace, whatever name
             // the caller passes in.
-            this.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", source, serializeRequiredNamespaces);
+            this.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, serializeRequiredNamespaces);
         }
-        public override void WriteElement (System.IO.TextWriter w, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
+        public override void WriteElement (System.IO.TextWriter w, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             // Same as WriteElement, but without the serializeRequiredNamespaces argument.
-            this.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", source);
+            this.WriteElementCore(w, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context);
         }
         /// <summary>
         /// All three attributes are written on every call, whatever the presence flags say. An
@@ -610,38 +610,38 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
         /// comes first, then tint through invGamma. Moving a call changes the element order in the
         /// written XML.
         /// </summary>
-        public override void WriteChildren (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
+        public override void WriteChildren (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context)
         {
             // The items in the choice list are written ahead of every named child.
-            this.WriteChoices(w, source);
-            this.WriteTint(w, source);
-            this.WriteShade(w, source);
-            this.WriteComp(w, source);
-            this.WriteInverse(w, source);
-            this.WriteGray(w, source);
-            this.WriteAlpha(w, source);
-            this.WriteAlphaOff(w, source);
-            this.WriteAlphaMod(w, source);
-            this.WriteHue(w, source);
-            this.WriteHueOff(w, source);
-            this.WriteHueMod(w, source);
-            this.WriteSat(w, source);
-            this.WriteSatOff(w, source);
-            this.WriteSatMod(w, source);
-            this.WriteLum(w, source);
-            this.WriteLumMod(w, source);
-            this.WriteLumOff(w, source);
-            this.WriteRed(w, source);
-            this.WriteRedOff(w, source);
-            this.WriteRedMod(w, source);
-            this.WriteGreen(w, source);
-            this.WriteGreenOff(w, source);
-            this.WriteGreenMod(w, source);
-            this.WriteBlue(w, source);
-            this.WriteBlueOff(w, source);
-            this.WriteBlueMod(w, source);
-            this.WriteGamma(w, source);
-            this.WriteInvGamma(w, source);
+            this.WriteChoices(w, context);
+            this.WriteTint(w, context);
+            this.WriteShade(w, context);
+            this.WriteComp(w, context);
+            this.WriteInverse(w, context);
+            this.WriteGray(w, context);
+            this.WriteAlpha(w, context);
+            this.WriteAlphaOff(w, context);
+            this.WriteAlphaMod(w, context);
+            this.WriteHue(w, context);
+            this.WriteHueOff(w, context);
+            this.WriteHueMod(w, context);
+            this.WriteSat(w, context);
+            this.WriteSatOff(w, context);
+            this.WriteSatMod(w, context);
+            this.WriteLum(w, context);
+            this.WriteLumMod(w, context);
+            this.WriteLumOff(w, context);
+            this.WriteRed(w, context);
+            this.WriteRedOff(w, context);
+            this.WriteRedMod(w, context);
+            this.WriteGreen(w, context);
+            this.WriteGreenOff(w, context);
+            this.WriteGreenMod(w, context);
+            this.WriteBlue(w, context);
+            this.WriteBlueOff(w, context);
+            this.WriteBlueMod(w, context);
+            this.WriteGamma(w, context);
+            this.WriteInvGamma(w, context);
         }
         public void WriteTint (System.IO.TextWriter w, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext source)
         {

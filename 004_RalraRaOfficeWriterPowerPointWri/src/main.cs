@@ -53,9 +53,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			protected override void ClearState()
 			{
 			}
-			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
+			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 			{
-				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, indent);
+				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 			}
 			/// <summary>
 			/// The explicit interface members forward to the public overrides, so both call paths
@@ -143,9 +143,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			protected override void ClearState()
 			{
 			}
-			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
+			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 			{
-				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, indent);
+				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 			}
 			void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
@@ -230,9 +230,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			protected override void ClearState()
 			{
 			}
-			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
+			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 			{
-				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, indent);
+				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 			}
 			void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
@@ -374,9 +374,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser
 			/// <summary>
 			/// The element name comes from the caller. Only the namespace is fixed here.
 			/// </summary>
-			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
+			public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 			{
-				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, indent);
+				WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 			}
 			void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool indent)
 			{
