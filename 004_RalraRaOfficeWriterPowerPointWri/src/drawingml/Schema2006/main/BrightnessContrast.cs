@@ -89,9 +89,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 
-		public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool suppressnamespace)
+		public override void WriteElement(TextWriter writer, string name, RalraRa.OfficeWriter.PowerPointWriter.Parser.WriteContext context, bool declareNamespaces)
 		{
-			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",context,suppressnamespace);
+			WriteElementCore(writer,name,"http://schemas.openxmlformats.org/drawingml/2006/main",context,declareNamespaces);
 
 		}
 

@@ -320,9 +320,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         public override void WriteElement
                 (System.IO.TextWriter writer, System.String name
-                , WriteContext context, System.Boolean suppressns
+                , WriteContext context, System.Boolean declareNamespaces
         ) {
-            this.WriteElementCore(writer, name, MainNamespace, context, suppressns);
+            this.WriteElementCore(writer, name, MainNamespace, context, declareNamespaces);
         }
         public override void WriteElement
                 (System.IO.TextWriter writer, System.String name

@@ -44,9 +44,9 @@ internal partial class EmptyTextElement : ElementBase, IAutoNumberBullet, IEleme
 	protected override void ClearState() {
 	}
 
-	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace)
+	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 	{
-		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 	}
 
 	void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace) {

@@ -31,8 +31,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 	protected override void ClearState() {
 		}
-	public override void WriteElement(TextWriter writer, String name, WriteContext context, Boolean omitPrefix) {
-		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, omitPrefix);
+	public override void WriteElement(TextWriter writer, String name, WriteContext context, Boolean declareNamespaces) {
+		this.WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 		}
 	void RalraRa.OfficeWriter.PowerPointWriter.Parser.IElementWriter.WriteElement(TextWriter writer, String name, WriteContext context, Boolean omitPrefix) {  this.WriteElement(writer , name , context, omitPrefix);  } 
 	public override void WriteElement(TextWriter writer, String name, WriteContext context) {

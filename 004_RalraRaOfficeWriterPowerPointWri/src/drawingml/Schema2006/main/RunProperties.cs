@@ -53,9 +53,9 @@ internal partial class RunProperties : ElementBase, IDeepCopy, IElementWriter
 		set { characterProperties = value; }
 	}
 
-	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace)
+	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 	{
-		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 	}
 
 	void IElementWriter.WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace) {

@@ -50,9 +50,9 @@ internal partial class TabStopList : ElementBase
 		tabStops = new List<PositionAlignElement>();
 	}
 
-	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool wroteNamespace)
+	public override void WriteElement(TextWriter writer, string name, WriteContext context, bool declareNamespaces)
 	{
-		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, wroteNamespace);
+		WriteElementCore(writer, name, "http://schemas.openxmlformats.org/drawingml/2006/main", context, declareNamespaces);
 	}
 
 	public override void WriteElement(TextWriter writer, string name, WriteContext context)

@@ -93,9 +93,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
         }
 
-        public override void WriteElement(System.IO.TextWriter sw, string name, WriteContext namespaces, bool ignoreDefaultNS)
+        public override void WriteElement(System.IO.TextWriter sw, string name, WriteContext namespaces, bool declareNamespaces)
         {
-            base.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces, ignoreDefaultNS);
+            base.WriteElementCore(sw, name, "http://schemas.openxmlformats.org/presentationml/2006/main", namespaces, declareNamespaces);
         }
 
         public override void WriteElement(System.IO.TextWriter sw, string name, WriteContext namespaces)
