@@ -76,173 +76,173 @@ using RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main; na
                         // Each child gets its own subtree reader so its constructor cannot read
                         // past the element's end tag. The nested Read() places that reader on the
                         // child element before it is handed over.
-                        System.Xml.XmlReader nestedReader0 = r.ReadSubtree();
-                        nestedReader0.Read();
+                        System.Xml.XmlReader tintReader = r.ReadSubtree();
+                        tintReader.Read();
                         // If the same child name appears more than once, the later element
                         // replaces the earlier one, so only the last one survives.
-                        this.tint = new ColorScalar(nestedReader0);
+                        this.tint = new ColorScalar(tintReader);
                     }
                     else if(r.LocalName == "shade")
                     {
-                        System.Xml.XmlReader nestedReader1 = r.ReadSubtree();
-                        nestedReader1.Read();
-                        this.shade = new ColorScalar(nestedReader1);
+                        System.Xml.XmlReader shadeReader = r.ReadSubtree();
+                        shadeReader.Read();
+                        this.shade = new ColorScalar(shadeReader);
                     }
                     else if(r.LocalName == "comp")
                     {
-                        System.Xml.XmlReader nestedReader2 = r.ReadSubtree();
-                        nestedReader2.Read();
-                        this.composite = new ColorComposite(nestedReader2);
+                        System.Xml.XmlReader compReader = r.ReadSubtree();
+                        compReader.Read();
+                        this.composite = new ColorComposite(compReader);
                     }
                     else if(r.LocalName == "inv")
                     {
-                        System.Xml.XmlReader nestedReader3 = r.ReadSubtree();
-                        nestedReader3.Read();
-                        this.inverse = new ColorInverse(nestedReader3);
+                        System.Xml.XmlReader invReader = r.ReadSubtree();
+                        invReader.Read();
+                        this.inverse = new ColorInverse(invReader);
                     }
                     else if(r.LocalName == "gray")
                     {
-                        System.Xml.XmlReader nestedReader4 = r.ReadSubtree();
-                        nestedReader4.Read();
-                        this.gray = new EmptyGraphicFrameLocks(nestedReader4);
+                        System.Xml.XmlReader grayReader = r.ReadSubtree();
+                        grayReader.Read();
+                        this.gray = new EmptyGraphicFrameLocks(grayReader);
                     }
                     else if(r.LocalName == "alpha")
                     {
-                        System.Xml.XmlReader nestedReader5 = r.ReadSubtree();
-                        nestedReader5.Read();
-                        this.alpha = new ColorScalar(nestedReader5);
+                        System.Xml.XmlReader alphaReader = r.ReadSubtree();
+                        alphaReader.Read();
+                        this.alpha = new ColorScalar(alphaReader);
                     }
                     else if(r.LocalName == "alphaOff")
                     {
-                        System.Xml.XmlReader nestedReader6 = r.ReadSubtree();
-                        nestedReader6.Read();
-                        this.alphaOff = new ValueElement2(nestedReader6);
+                        System.Xml.XmlReader alphaOffReader = r.ReadSubtree();
+                        alphaOffReader.Read();
+                        this.alphaOff = new ValueElement2(alphaOffReader);
                     }
                     else if(r.LocalName == "alphaMod")
                     {
-                        System.Xml.XmlReader nestedReader7 = r.ReadSubtree();
-                        nestedReader7.Read();
-                        this.alphaMod = new ColorFactor(nestedReader7);
+                        System.Xml.XmlReader alphaModReader = r.ReadSubtree();
+                        alphaModReader.Read();
+                        this.alphaMod = new ColorFactor(alphaModReader);
                     }
                     else if(r.LocalName == "hue")
                     {
-                        System.Xml.XmlReader nestedReader8 = r.ReadSubtree();
-                        nestedReader8.Read();
-                        this.hue = new AngleTransform(nestedReader8);
+                        System.Xml.XmlReader hueReader = r.ReadSubtree();
+                        hueReader.Read();
+                        this.hue = new AngleTransform(hueReader);
                     }
                     else if(r.LocalName == "hueOff")
                     {
-                        System.Xml.XmlReader nestedReader9 = r.ReadSubtree();
-                        nestedReader9.Read();
-                        this.hueOff = new AngleOffsetTransform(nestedReader9);
+                        System.Xml.XmlReader hueOffReader = r.ReadSubtree();
+                        hueOffReader.Read();
+                        this.hueOff = new AngleOffsetTransform(hueOffReader);
                     }
                     else if(r.LocalName == "hueMod")
                     {
-                        System.Xml.XmlReader nestedReader10 = r.ReadSubtree();
-                        nestedReader10.Read();
-                        this.hueMod = new ColorFactor(nestedReader10);
+                        System.Xml.XmlReader hueModReader = r.ReadSubtree();
+                        hueModReader.Read();
+                        this.hueMod = new ColorFactor(hueModReader);
                     }
                     else if(r.LocalName == "sat")
                     {
-                        System.Xml.XmlReader nestedReader11 = r.ReadSubtree();
-                        nestedReader11.Read();
-                        this.sat = new ColorEffect(nestedReader11);
+                        System.Xml.XmlReader satReader = r.ReadSubtree();
+                        satReader.Read();
+                        this.sat = new ColorEffect(satReader);
                     }
                     else if(r.LocalName == "satOff")
                     {
-                        System.Xml.XmlReader nestedReader12 = r.ReadSubtree();
-                        nestedReader12.Read();
-                        this.satOff = new ColorEffect(nestedReader12);
+                        System.Xml.XmlReader satOffReader = r.ReadSubtree();
+                        satOffReader.Read();
+                        this.satOff = new ColorEffect(satOffReader);
                     }
                     else if(r.LocalName == "satMod")
                     {
-                        System.Xml.XmlReader nestedReader13 = r.ReadSubtree();
-                        nestedReader13.Read();
-                        this.satMod = new ColorEffect(nestedReader13);
+                        System.Xml.XmlReader satModReader = r.ReadSubtree();
+                        satModReader.Read();
+                        this.satMod = new ColorEffect(satModReader);
                     }
                     else if(r.LocalName == "lum")
                     {
-                        System.Xml.XmlReader nestedReader14 = r.ReadSubtree();
-                        nestedReader14.Read();
-                        this.lum = new ColorEffect(nestedReader14);
+                        System.Xml.XmlReader lumReader = r.ReadSubtree();
+                        lumReader.Read();
+                        this.lum = new ColorEffect(lumReader);
                     }
                     else if(r.LocalName == "lumMod")
                     {
-                        System.Xml.XmlReader nestedReader15 = r.ReadSubtree();
-                        nestedReader15.Read();
-                        this.lumMod = new ColorEffect(nestedReader15);
+                        System.Xml.XmlReader lumModReader = r.ReadSubtree();
+                        lumModReader.Read();
+                        this.lumMod = new ColorEffect(lumModReader);
                     }
                     else if(r.LocalName == "lumOff")
                     {
-                        System.Xml.XmlReader nestedReader16 = r.ReadSubtree();
-                        nestedReader16.Read();
-                        this.lumOff = new ColorEffect(nestedReader16);
+                        System.Xml.XmlReader lumOffReader = r.ReadSubtree();
+                        lumOffReader.Read();
+                        this.lumOff = new ColorEffect(lumOffReader);
                     }
                     else if(r.LocalName == "red")
                     {
-                        System.Xml.XmlReader nestedReader17 = r.ReadSubtree();
-                        nestedReader17.Read();
-                        this.red = new ColorEffect(nestedReader17);
+                        System.Xml.XmlReader redReader = r.ReadSubtree();
+                        redReader.Read();
+                        this.red = new ColorEffect(redReader);
                     }
                     else if(r.LocalName == "redOff")
                     {
-                        System.Xml.XmlReader nestedReader18 = r.ReadSubtree();
-                        nestedReader18.Read();
-                        this.redOff = new ColorEffect(nestedReader18);
+                        System.Xml.XmlReader redOffReader = r.ReadSubtree();
+                        redOffReader.Read();
+                        this.redOff = new ColorEffect(redOffReader);
                     }
                     else if(r.LocalName == "redMod")
                     {
-                        System.Xml.XmlReader nestedReader19 = r.ReadSubtree();
-                        nestedReader19.Read();
-                        this.redMod = new ColorEffect(nestedReader19);
+                        System.Xml.XmlReader redModReader = r.ReadSubtree();
+                        redModReader.Read();
+                        this.redMod = new ColorEffect(redModReader);
                     }
                     else if(r.LocalName == "green")
                     {
-                        System.Xml.XmlReader nestedReader20 = r.ReadSubtree();
-                        nestedReader20.Read();
-                        this.green = new ColorEffect(nestedReader20);
+                        System.Xml.XmlReader greenReader = r.ReadSubtree();
+                        greenReader.Read();
+                        this.green = new ColorEffect(greenReader);
                     }
                     else if(r.LocalName == "greenOff")
                     {
-                        System.Xml.XmlReader nestedReader21 = r.ReadSubtree();
-                        nestedReader21.Read();
-                        this.greenOff = new ColorEffect(nestedReader21);
+                        System.Xml.XmlReader greenOffReader = r.ReadSubtree();
+                        greenOffReader.Read();
+                        this.greenOff = new ColorEffect(greenOffReader);
                     }
                     else if(r.LocalName == "greenMod")
                     {
-                        System.Xml.XmlReader nestedReader22 = r.ReadSubtree();
-                        nestedReader22.Read();
-                        this.greenMod = new ColorEffect(nestedReader22);
+                        System.Xml.XmlReader greenModReader = r.ReadSubtree();
+                        greenModReader.Read();
+                        this.greenMod = new ColorEffect(greenModReader);
                     }
                     else if(r.LocalName == "blue")
                     {
-                        System.Xml.XmlReader nestedReader23 = r.ReadSubtree();
-                        nestedReader23.Read();
-                        this.blue = new ColorEffect(nestedReader23);
+                        System.Xml.XmlReader blueReader = r.ReadSubtree();
+                        blueReader.Read();
+                        this.blue = new ColorEffect(blueReader);
                     }
                     else if(r.LocalName == "blueOff")
                     {
-                        System.Xml.XmlReader nestedReader24 = r.ReadSubtree();
-                        nestedReader24.Read();
-                        this.blueOff = new ColorEffect(nestedReader24);
+                        System.Xml.XmlReader blueOffReader = r.ReadSubtree();
+                        blueOffReader.Read();
+                        this.blueOff = new ColorEffect(blueOffReader);
                     }
                     else if(r.LocalName == "blueMod")
                     {
-                        System.Xml.XmlReader nestedReader25 = r.ReadSubtree();
-                        nestedReader25.Read();
-                        this.blueMod = new ColorEffect(nestedReader25);
+                        System.Xml.XmlReader blueModReader = r.ReadSubtree();
+                        blueModReader.Read();
+                        this.blueMod = new ColorEffect(blueModReader);
                     }
                     else if(r.LocalName == "gamma")
                     {
-                        System.Xml.XmlReader nestedReader26 = r.ReadSubtree();
-                        nestedReader26.Read();
-                        this.gamma = new IgnoredContent(nestedReader26);
+                        System.Xml.XmlReader gammaReader = r.ReadSubtree();
+                        gammaReader.Read();
+                        this.gamma = new IgnoredContent(gammaReader);
                     }
                     else if(r.LocalName == "invGamma")
                     {
-                        System.Xml.XmlReader nestedReader27 = r.ReadSubtree();
-                        nestedReader27.Read();
-                        this.invGamma = new GenericDrawingElement(nestedReader27);
+                        System.Xml.XmlReader invGammaReader = r.ReadSubtree();
+                        invGammaReader.Read();
+                        this.invGamma = new GenericDrawingElement(invGammaReader);
                     }
                 }
             }

@@ -44,25 +44,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                             // Each child is parsed from its own subtree reader, so a malformed or
                             // unknown descendant cannot pull the outer reader past this element's
                             // end.
-                            XmlReader xrdr1 = reader.ReadSubtree();
-                            xrdr1.Read();
+                            XmlReader stReader = reader.ReadSubtree();
+                            stReader.Read();
                             // A repeated st or end child replaces the earlier value; only the last
                             // one of each name is kept.
-                            StartTime = new AudioCdTime(xrdr1);
+                            StartTime = new AudioCdTime(stReader);
                             break;
                         }
                     case @"end":
                         {
-                            XmlReader xrdr1 = reader.ReadSubtree();
-                            xrdr1.Read();
-                            EndTime = new AudioCdTime(xrdr1);
+                            XmlReader endReader = reader.ReadSubtree();
+                            endReader.Read();
+                            EndTime = new AudioCdTime(endReader);
                             break;
                         }
                     case @"extLst":
                         {
-                            XmlReader xrdr1 = reader.ReadSubtree();
-                            xrdr1.Read();
-                            Extensions = new ExtensionList2(xrdr1);
+                            XmlReader extLstReader = reader.ReadSubtree();
+                            extLstReader.Read();
+                            Extensions = new ExtensionList2(extLstReader);
                             break;
                         }
                 }

@@ -60,9 +60,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                 switch (reader.LocalName) {
                     case @"extLst":
                         {
-                            XmlReader xrdr1 = reader.ReadSubtree();
-                            xrdr1.Read();
-                            Extensions = new ExtensionList2(xrdr1);
+                            XmlReader extLstReader = reader.ReadSubtree();
+                            extLstReader.Read();
+                            Extensions = new ExtensionList2(extLstReader);
                             break;
                         }
                 }

@@ -46,9 +46,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                             // A subtree reader keeps the child parser from reading past the end of
                             // this child; the extra Read moves it onto the child's start element
                             // before parsing.
-                            XmlReader xrdr1 = reader.ReadSubtree();
-                            xrdr1.Read();
-                            DiagramBuildElement = new BuildOptions(xrdr1);
+                            XmlReader bldDgmReader = reader.ReadSubtree();
+                            bldDgmReader.Read();
+                            DiagramBuildElement = new BuildOptions(bldDgmReader);
                             // BuildType records which child was read last; if both children
                             // appear, both fields are set but only the kind parsed last is written
                             // back.
@@ -57,9 +57,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                         }
                     case @"bldChart":
                         {
-                            XmlReader xrdr1 = reader.ReadSubtree();
-                            xrdr1.Read();
-                            ChartBuildElement = new BuildAttributes(xrdr1);
+                            XmlReader bldChartReader = reader.ReadSubtree();
+                            bldChartReader.Read();
+                            ChartBuildElement = new BuildAttributes(bldChartReader);
                             BuildType = BuildKind.Chart;
                             break;
                         }

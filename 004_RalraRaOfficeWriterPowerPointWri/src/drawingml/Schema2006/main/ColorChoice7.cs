@@ -54,41 +54,41 @@ public ColorChoice7(System.Xml.XmlReader reader) : base(reader) {
             // Each colour is parsed from its own subtree reader, which is positioned on the colour
             // element by the first Read, so a child parser cannot read past the end of its
             // element.
-            XmlReader reader562 = reader.ReadSubtree();
-            reader562.Read();
-            srgbColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor(reader562);
+            XmlReader srgbClrReader = reader.ReadSubtree();
+            srgbClrReader.Read();
+            srgbColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor(srgbClrReader);
             // The kind records the last colour element seen; if several appear, earlier ones stay
             // in their fields, but only the colour named by the kind is written back.
             kind = ColorChoice7.ColorKind.Srgb;
         }
         else if  (reader.LocalName == "sysClr") { 
-            XmlReader reader564 = reader.ReadSubtree();
-            reader564.Read();
-            sysColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet(reader564);
+            XmlReader sysClrReader = reader.ReadSubtree();
+            sysClrReader.Read();
+            sysColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformSet(sysClrReader);
             kind = ColorChoice7.ColorKind.Sys;
         }
         else if  (reader.LocalName == "schemeClr") { 
-            XmlReader reader565 = reader.ReadSubtree();
-            reader565.Read();
-            schemeColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor(reader565);
+            XmlReader schemeClrReader = reader.ReadSubtree();
+            schemeClrReader.Read();
+            schemeColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SchemeColor(schemeClrReader);
             kind = ColorChoice7.ColorKind.Scheme;
         }
         else if  (reader.LocalName == "prstClr") { 
-            XmlReader reader566 = reader.ReadSubtree();
-            reader566.Read();
-            presetColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement(reader566);
+            XmlReader prstClrReader = reader.ReadSubtree();
+            prstClrReader.Read();
+            presetColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.ColorTransformsElement(prstClrReader);
             kind = ColorChoice7.ColorKind.Preset;
         }
         else if  (reader.LocalName == "hslClr") { 
-            XmlReader reader567 = reader.ReadSubtree();
-            reader567.Read();
-            hslColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor(reader567);
+            XmlReader hslClrReader = reader.ReadSubtree();
+            hslClrReader.Read();
+            hslColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.HslColor(hslClrReader);
             kind = ColorChoice7.ColorKind.Hsl;
         }
         else if  (reader.LocalName == "scrgbClr") { 
-            XmlReader reader568 = reader.ReadSubtree();
-            reader568.Read();
-            scrgbColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2(reader568);
+            XmlReader scrgbClrReader = reader.ReadSubtree();
+            scrgbClrReader.Read();
+            scrgbColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.SrgbColor2(scrgbClrReader);
             kind = ColorChoice7.ColorKind.Scrgb;
         }
     }

@@ -14,38 +14,38 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         public GraphicElement2(XmlReader reader) : base(reader)
         {
-            var reader1 = reader;
-            var flag = false;
-            while (!reader1.EOF)
+            var current = reader;
+            var skipped = false;
+            while (!current.EOF)
             {
-                if (!flag)
+                if (!skipped)
                 {
-                    reader1.Read();
+                    current.Read();
                 }
 
-                flag = false;
+                skipped = false;
 
                 // Text, whitespace and end tags are passed over; only elements are examined.
-                if (reader1.NodeType != XmlNodeType.Element)
+                if (current.NodeType != XmlNodeType.Element)
                 {
                     continue;
                 }
 
                 // When the base class handles an element, Skip has already advanced the reader, so
                 // the next pass does not Read.
-                flag = ProcessElement(reader1);
-                if (flag)
+                skipped = ProcessElement(current);
+                if (skipped)
                 {
-                    reader1.Skip();
+                    current.Skip();
                     continue;
                 }
 
                 // Any other element is ignored. A repeated graphicData replaces the earlier one.
-                if (reader1.LocalName == "graphicData")
+                if (current.LocalName == "graphicData")
                 {
-                    var reader2 = reader1.ReadSubtree();
-                    reader2.Read();
-                    graphicData = new Extension(reader2);
+                    var graphicDataReader = current.ReadSubtree();
+                    graphicDataReader.Read();
+                    graphicData = new Extension(graphicDataReader);
                 }
             }
         }

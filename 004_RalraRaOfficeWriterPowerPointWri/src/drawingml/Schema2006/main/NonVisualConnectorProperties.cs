@@ -21,64 +21,64 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
         public NonVisualConnectorProperties(XmlReader reader) : base(reader)
         {
-            var reader1 = reader;
-            var flag = false;
-            while (!reader1.EOF)
+            var current = reader;
+            var skipped = false;
+            while (!current.EOF)
             {
                 // After TryReadChild succeeds, Skip has already moved the reader to the next node,
                 // so reading again here would pass over a sibling.
-                if (!flag)
+                if (!skipped)
                 {
-                    reader1.Read();
+                    current.Read();
                 }
 
-                flag = false;
+                skipped = false;
 
                 // Only elements are dispatched; text, whitespace and end tags are passed over.
-                if (reader1.NodeType != XmlNodeType.Element)
+                if (current.NodeType != XmlNodeType.Element)
                 {
                     continue;
                 }
 
                 // The base class gets the first chance at each element. When it takes one, Skip
                 // moves past the element's whole subtree.
-                flag = ProcessElement(reader1);
-                if (flag)
+                skipped = ProcessElement(current);
+                if (skipped)
                 {
-                    reader1.Skip();
+                    current.Skip();
                     continue;
                 }
 
                 // Unknown elements are ignored. If a name appears twice, the later one overwrites
                 // the field.
-                if (reader1.LocalName == "cxnSpLocks")
+                if (current.LocalName == "cxnSpLocks")
                 {
                     // ReadSubtree keeps the child constructor inside this element. The Read that
                     // follows puts it on the element's own start tag.
-                    var reader2 = reader1.ReadSubtree();
-                    reader2.Read();
-                    shapeLocks = new ConnectorShapeLocks(reader2);
+                    var cxnSpLocksReader = current.ReadSubtree();
+                    cxnSpLocksReader.Read();
+                    shapeLocks = new ConnectorShapeLocks(cxnSpLocksReader);
                 }
 
-                else if (reader1.LocalName == "stCxn")
+                else if (current.LocalName == "stCxn")
                 {
-                    var reader2 = reader1.ReadSubtree();
-                    reader2.Read();
-                    startConnection = new Connection(reader2);
+                    var stCxnReader = current.ReadSubtree();
+                    stCxnReader.Read();
+                    startConnection = new Connection(stCxnReader);
                 }
 
-                else if (reader1.LocalName == "endCxn")
+                else if (current.LocalName == "endCxn")
                 {
-                    var reader2 = reader1.ReadSubtree();
-                    reader2.Read();
-                    endConnection = new Connection(reader2);
+                    var endCxnReader = current.ReadSubtree();
+                    endCxnReader.Read();
+                    endConnection = new Connection(endCxnReader);
                 }
 
-                else if (reader1.LocalName == "extLst")
+                else if (current.LocalName == "extLst")
                 {
-                    var reader2 = reader1.ReadSubtree();
-                    reader2.Read();
-                    extensionList = new ExtensionList2(reader2);
+                    var extLstReader = current.ReadSubtree();
+                    extLstReader.Read();
+                    extensionList = new ExtensionList2(extLstReader);
                 }
             }
         }

@@ -52,9 +52,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 						paragraphProperties = new ParagraphProperties(paragraphPropertiesReader);
 						break;
 					case "endParaRPr":
-						XmlReader TextCharacterPropertiesType = currentReader.ReadSubtree();
-						TextCharacterPropertiesType.Read();
-						endParagraphProperties = new TextCharacterProperties(TextCharacterPropertiesType);
+						XmlReader endParaRPrReader = currentReader.ReadSubtree();
+						endParaRPrReader.Read();
+						endParagraphProperties = new TextCharacterProperties(endParaRPrReader);
 						break;
 					case "r":
 						// Runs, breaks and fields all wrap the same textRuns list, so their
@@ -63,10 +63,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 						{
 							regularRuns = new ChoiceList<TextRun, IDeepCopy>(textRuns);
 						}
-						XmlReader RegularTextRun = currentReader.ReadSubtree();
-						RegularTextRun.Read();
-						TextRun texttype0 = new TextRun(RegularTextRun);
-						regularRuns.Add(texttype0);
+						XmlReader runReader = currentReader.ReadSubtree();
+						runReader.Read();
+						TextRun run = new TextRun(runReader);
+						regularRuns.Add(run);
 						break;
 					case "br":
 						if (lineBreaks == null)
@@ -75,10 +75,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 							// and goes into the shared list with the runs.
 							lineBreaks = new ChoiceList<RunProperties, IDeepCopy>(textRuns);
 						}
-						XmlReader TextLineBreak = currentReader.ReadSubtree();
-						TextLineBreak.Read();
-						RunProperties texttype1 = new RunProperties(TextLineBreak);
-						lineBreaks.Add(texttype1);
+						XmlReader brReader = currentReader.ReadSubtree();
+						brReader.Read();
+						RunProperties lineBreak = new RunProperties(brReader);
+						lineBreaks.Add(lineBreak);
 						break;
 					case "fld":
 						if (textFields == null)
@@ -87,8 +87,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 						}
 						XmlReader textFieldReader = currentReader.ReadSubtree();
 						textFieldReader.Read();
-						TextField texttype2 = new TextField(textFieldReader);
-						textFields.Add(texttype2);
+						TextField textField = new TextField(textFieldReader);
+						textFields.Add(textField);
 						break;
 				}
 			}

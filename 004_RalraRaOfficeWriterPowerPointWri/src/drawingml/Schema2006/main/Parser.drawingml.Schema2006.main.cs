@@ -409,24 +409,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				switch (currentReader.LocalName)
 				{
 					case "chart": 
-						XmlReader subReader;
+						XmlReader chartReader;
 						// ReadSubtree confines the child constructor to this element, so its EOF
 						// loop cannot run past the element's end.
-						subReader = currentReader.ReadSubtree();
+						chartReader = currentReader.ReadSubtree();
 						// Moves the subreader onto the element itself so the child constructor's
 						// GetAttribute calls see its attributes.
-						subReader.Read();
-						chartBuild = new ChartBuild(subReader);
+						chartReader.Read();
+						chartBuild = new ChartBuild(chartReader);
 						// If both chart and dgm appear, the later one decides target. Both child
 						// objects are kept, but only the one matching target is written.
 						target = BuildGraphic.BuildTarget.Chart;
 						break;
 					
 					case "dgm": 
-						XmlReader subReader1;
-						subReader1 = currentReader.ReadSubtree();
-						subReader1.Read();
-						shapeBuild = new ShapeBuild(subReader1);
+						XmlReader dgmReader;
+						dgmReader = currentReader.ReadSubtree();
+						dgmReader.Read();
+						shapeBuild = new ShapeBuild(dgmReader);
 						target = BuildGraphic.BuildTarget.Diagram;
 						break;
 					

@@ -90,9 +90,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// positions it on the segment's start element. Reading the subtree through
 					// then leaves the outer reader on that element's end tag, and the next pass
 					// moves past it.
-					XmlReader r0 = sub.ReadSubtree();
-					r0.Read();
-					ClosePathElement closeElement = new ClosePathElement(r0);
+					XmlReader closeReader = sub.ReadSubtree();
+					closeReader.Read();
+					ClosePathElement closeElement = new ClosePathElement(closeReader);
 					closeList.Add(closeElement);
 				}
 				else if (sub.LocalName == @"moveTo")
@@ -100,9 +100,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// Create element from choice 'moveTo'
 					if (moveToList == null)
 					{ moveToList = new ChoiceList<MoveToElement, ElementBase>(choiceList0); }
-					XmlReader r1 = sub.ReadSubtree();
-					r1.Read();
-					MoveToElement moveToElement = new MoveToElement(r1);
+					XmlReader moveToReader = sub.ReadSubtree();
+					moveToReader.Read();
+					MoveToElement moveToElement = new MoveToElement(moveToReader);
 					moveToList.Add(moveToElement);
 				}
 				else if (sub.LocalName == @"lnTo")
@@ -110,9 +110,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// Create element from choice 'lnTo'
 					if (lnToList == null)
 					{ lnToList = new ChoiceList<LineToElement, ElementBase>(choiceList0); }
-					XmlReader r2 = sub.ReadSubtree();
-					r2.Read();
-					LineToElement lineToElement = new LineToElement(r2);
+					XmlReader lnToReader = sub.ReadSubtree();
+					lnToReader.Read();
+					LineToElement lineToElement = new LineToElement(lnToReader);
 					lnToList.Add(lineToElement);
 				}
 				else if (sub.LocalName == @"arcTo")
@@ -120,9 +120,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// Create element from choice 'arcTo'
 					if (arcToList == null)
 					{ arcToList = new ChoiceList<ArcToElement, ElementBase>(choiceList0); }
-					XmlReader r3 = sub.ReadSubtree();
-					r3.Read();
-					ArcToElement arcToElement = new ArcToElement(r3);
+					XmlReader arcToReader = sub.ReadSubtree();
+					arcToReader.Read();
+					ArcToElement arcToElement = new ArcToElement(arcToReader);
 					arcToList.Add(arcToElement);
 				}
 				else if (sub.LocalName == @"quadBezTo")
@@ -130,9 +130,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// Create element from choice 'quadBezTo'
 					if (quadBezToList == null)
 					{ quadBezToList = new ChoiceList<QuadBezierToElement, ElementBase>(choiceList0); }
-					XmlReader r4 = sub.ReadSubtree();
-					r4.Read();
-					QuadBezierToElement quadBezierToElement = new QuadBezierToElement(r4);
+					XmlReader quadBezToReader = sub.ReadSubtree();
+					quadBezToReader.Read();
+					QuadBezierToElement quadBezierToElement = new QuadBezierToElement(quadBezToReader);
 					quadBezToList.Add(quadBezierToElement);
 				}
 				else if (sub.LocalName == @"cubicBezTo")
@@ -140,9 +140,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// Create element from choice 'cubicBezTo'
 					if (cubicBezToList == null)
 					{ cubicBezToList = new ChoiceList<CubicBezierToElement, ElementBase>(choiceList0); }
-					XmlReader r5 = sub.ReadSubtree();
-					r5.Read();
-					CubicBezierToElement cubicBezierToElement = new CubicBezierToElement(r5);
+					XmlReader cubicBezToReader = sub.ReadSubtree();
+					cubicBezToReader.Read();
+					CubicBezierToElement cubicBezierToElement = new CubicBezierToElement(cubicBezToReader);
 					cubicBezToList.Add(cubicBezierToElement);
 				}
 			}

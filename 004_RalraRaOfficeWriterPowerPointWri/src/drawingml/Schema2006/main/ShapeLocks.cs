@@ -30,168 +30,168 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public ShapeLocks(XmlReader _irdr) : 
 				base(_irdr)
 		{
-			string _val1 = _irdr.GetAttribute("noGrp", "");
+			string attributeValue = _irdr.GetAttribute("noGrp", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					noGroup = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					noGroup = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noGroupSet = true;
 				}
 			}
 			
-			_val1 = _irdr.GetAttribute("noSelect", "");
+			attributeValue = _irdr.GetAttribute("noSelect", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					noSelect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					noSelect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noSelectSet = true;
 				}
 			}
 			
-			_val1 = _irdr.GetAttribute("noRot", "");
+			attributeValue = _irdr.GetAttribute("noRot", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					noRotation = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					noRotation = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noRotationSet = true;
 				}
 			}
 			
-			_val1 = _irdr.GetAttribute("noChangeAspect", "");
+			attributeValue = _irdr.GetAttribute("noChangeAspect", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					this.noChangeAspect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					this.noChangeAspect = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noChangeAspectSet = true;
 				}
 			}
 			
-			_val1 = _irdr.GetAttribute("noMove", "");
+			attributeValue = _irdr.GetAttribute("noMove", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					this.noMove = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					this.noMove = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noMoveSet = true;
 				}
 			}
 			
-			_val1 = _irdr.GetAttribute("noResize", "");
+			attributeValue = _irdr.GetAttribute("noResize", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					this.noResize = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					this.noResize = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noResizeSet = true;
 				}
 			}
 			
-			_val1 = _irdr.GetAttribute("noEditPoints", "");
+			attributeValue = _irdr.GetAttribute("noEditPoints", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					this.noEditPoints = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					this.noEditPoints = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noEditPointsSet = true;
 				}
 			}
 			
-			_val1 = _irdr.GetAttribute("noAdjustHandles", "");
+			attributeValue = _irdr.GetAttribute("noAdjustHandles", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					this.noAdjustHandles = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					this.noAdjustHandles = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noAdjustHandlesSet = true;
 				}
 			}
 			
-			_val1 = _irdr.GetAttribute("noChangeArrowheads", "");
+			attributeValue = _irdr.GetAttribute("noChangeArrowheads", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					this.noChangeArrowheads = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					this.noChangeArrowheads = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noChangeArrowheadsSet = true;
 				}
 			}
 			
-			_val1 = _irdr.GetAttribute("noChangeShapeType", "");
+			attributeValue = _irdr.GetAttribute("noChangeShapeType", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					this.noChangeShapeType = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					this.noChangeShapeType = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noChangeShapeTypeSet = true;
 				}
 			}
 			
-			_val1 = _irdr.GetAttribute("noTextEdit", "");
+			attributeValue = _irdr.GetAttribute("noTextEdit", "");
 			
-			if (_val1 != null)
+			if (attributeValue != null)
 			{
 				// We have an attribute here
-				if (_val1.Length > 0)
+				if (attributeValue.Length > 0)
 				{
-					this.noTextEdit = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(_val1);
+					this.noTextEdit = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(attributeValue);
 					noTextEditSet = true;
 				}
 			}
-			XmlReader _irdrforReadingToEnd = _irdr;
+			XmlReader current = _irdr;
 			
 			// the reader was already moved on by Skip.
 			bool _skipped = false;
 			
 			// Skip already advances the reader, so the next pass must not call Read as well. The
 			// continue also keeps a skipped element from being tested as extLst.
-			while (!_irdrforReadingToEnd.EOF)
+			while (!current.EOF)
 			{
 				if (!_skipped)
 				{
-					_irdrforReadingToEnd.Read();
+					current.Read();
 				}
 				_skipped = false;
-				if (_irdrforReadingToEnd.NodeType == XmlNodeType.Element)
+				if (current.NodeType == XmlNodeType.Element)
 				{
-					_skipped = ProcessElement(_irdrforReadingToEnd);
+					_skipped = ProcessElement(current);
 					if (_skipped)
 					{
-						_irdrforReadingToEnd.Skip();
+						current.Skip();
 						continue;
 					}
 					// process extLst
-					if (_irdrforReadingToEnd.LocalName == "extLst")
+					if (current.LocalName == "extLst")
 					{
 						// A subtree reader confines ExtensionList2 to this one element. The
 						// initial Read moves it onto the extLst start tag.
-						XmlReader _irdr2 = _irdrforReadingToEnd.ReadSubtree();
-						_irdr2.Read();
+						XmlReader extLstReader = current.ReadSubtree();
+						extLstReader.Read();
 						// If there are several extLst children, only the last one read is kept.
-						extensionList = new ExtensionList2(_irdr2);
+						extensionList = new ExtensionList2(extLstReader);
 					}
 				}
 			}

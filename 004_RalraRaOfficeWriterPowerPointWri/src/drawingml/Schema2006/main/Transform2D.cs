@@ -77,15 +77,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 				}
 				else if (subReader.LocalName == "off")
 				{
-					XmlReader t1 = subReader.ReadSubtree();
-					t1.Read();
-					this.off = new Offset(t1);
+					XmlReader offReader = subReader.ReadSubtree();
+					offReader.Read();
+					this.off = new Offset(offReader);
 				}
 				else if (subReader.LocalName == "ext")
 				{
-					XmlReader t2 = subReader.ReadSubtree();
-					t2.Read();
-					this.ext = new Extents(t2);
+					XmlReader extReader = subReader.ReadSubtree();
+					extReader.Read();
+					this.ext = new Extents(extReader);
 				}
 			}
 		}

@@ -30,25 +30,25 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
 
             // skip any unrecognized child elements
-            System.Xml.XmlReader reader2 = reader;
+            System.Xml.XmlReader current = reader;
             bool skipped = false;
             // Loops until end of input rather than the element's end tag, so the reader is always
             // left at EOF.
-            while (!reader2.EOF)
+            while (!current.EOF)
             {
                 // Skip() already moves the reader to the node after the skipped subtree, so
                 // reading again here would pass over that node unexamined.
                 if (!skipped)
                 {
-                    reader2.Read();
+                    current.Read();
                 }
                 skipped = false;
-                if ((reader2.NodeType == System.Xml.XmlNodeType.Element))
+                if ((current.NodeType == System.Xml.XmlNodeType.Element))
                 {
-                    skipped = this.ProcessElement(reader2);
+                    skipped = this.ProcessElement(current);
                     if (skipped)
                     {
-                        reader2.Skip();
+                        current.Skip();
                     }
                 }
             }
