@@ -53,10 +53,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     {
                         // The subtree reader keeps the sound parser inside snd; the first Read
                         // moves it onto that element.
-                        XmlReader subReader4 = reader.ReadSubtree();
-                        subReader4.Read();
+                        XmlReader sndReader = reader.ReadSubtree();
+                        sndReader.Read();
                         // Only the last snd element read is kept.
-                        this.sound = new drawingml.Schema2006.main.EmbedReference(subReader4);
+                        this.sound = new drawingml.Schema2006.main.EmbedReference(sndReader);
                     }
                 }
             }

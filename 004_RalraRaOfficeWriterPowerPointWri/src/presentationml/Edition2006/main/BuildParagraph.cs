@@ -55,17 +55,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     {
     // ReadSubtree confines the child to its own element, and the extra Read puts that subreader on
     // the child's start tag.
-    global::System.Xml.XmlReader reader2 = rdr.ReadSubtree();
-    reader2.Read();
-    bldAsOne=new SkippedElement(reader2);
+    global::System.Xml.XmlReader bldAsOneReader = rdr.ReadSubtree();
+    bldAsOneReader.Read();
+    bldAsOne=new SkippedElement(bldAsOneReader);
     // If both children appear, the last one read decides buildKind, and only that one is written.
     buildKind = BuildKind.BldAsOne;
     }
     else if (rdr.LocalName == "bldSub")
     {
-    global::System.Xml.XmlReader reader3 = rdr.ReadSubtree();
-    reader3.Read();
-    bldSub=new global::RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BuildList(reader3);
+    global::System.Xml.XmlReader bldSubReader = rdr.ReadSubtree();
+    bldSubReader.Read();
+    bldSub=new global::RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.BuildList(bldSubReader);
     buildKind = BuildKind.BldSub;
     }
     }

@@ -11,26 +11,26 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
         public ConditionList(System.Xml.XmlReader reader) : base(reader)
         {
-            XmlReader reader1 = reader;
-            bool _b_read_complete_ = false;
-            ElementBase _baseclass_1 = this;
-            while (!reader1.EOF)
+            XmlReader current = reader;
+            bool skipped = false;
+            ElementBase baseElement = this;
+            while (!current.EOF)
             {
-                if (!_b_read_complete_)
+                if (!skipped)
                 {
-                    reader1.Read();
+                    current.Read();
                 }
-                _b_read_complete_ = false;
-                if (reader1.NodeType != XmlNodeType.Element) continue;
-                _b_read_complete_ = _baseclass_1.ProcessElement(reader1);
-                if (_b_read_complete_)
+                skipped = false;
+                if (current.NodeType != XmlNodeType.Element) continue;
+                skipped = baseElement.ProcessElement(current);
+                if (skipped)
                 {
-                    reader1.Skip();
+                    current.Skip();
                     continue;
                 }
-                if (reader1.LocalName == "cond")
+                if (current.LocalName == "cond")
                 {
-                    XmlReader condReader = reader1.ReadSubtree();
+                    XmlReader condReader = current.ReadSubtree();
                     condReader.Read();
                     // The list is created lazily on the first cond, so a list read with no cond
                     // children stays null unless ClearState has set it.

@@ -30,9 +30,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     // Like extensions, controls is created only when the first control element is found. A list
     // read with no children keeps it null.
     if (controls == null) controls=new List<OleObject>();
-    global::System.Xml.XmlReader reader1 = rdr.ReadSubtree();
-    reader1.Read();
-    controls.Add(new OleObject(reader1));
+    global::System.Xml.XmlReader controlReader = rdr.ReadSubtree();
+    controlReader.Read();
+    controls.Add(new OleObject(controlReader));
     }
     }
 

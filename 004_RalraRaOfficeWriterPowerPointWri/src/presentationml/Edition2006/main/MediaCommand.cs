@@ -43,35 +43,35 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 showWhenStopped = RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter.Parse(vol_b_);
                 this.hasShowWhenStopped = true;
             }
-            XmlReader reader1 = reader;
-            bool _b_read_complete_ = false;
-            ElementBase _baseclass_1 = this;
+            XmlReader current = reader;
+            bool skipped = false;
+            ElementBase baseElement = this;
             // This is the same scoped-subtree loop as in the target element: it expects the reader
             // to end at this element's end tag.
-            while (!reader1.EOF)
+            while (!current.EOF)
             {
-                if (!_b_read_complete_)
+                if (!skipped)
                 {
-                    reader1.Read();
+                    current.Read();
                 }
-                _b_read_complete_ = false;
-                if (reader1.NodeType != XmlNodeType.Element) continue;
-                _b_read_complete_ = _baseclass_1.ProcessElement(reader1);
-                if (_b_read_complete_)
+                skipped = false;
+                if (current.NodeType != XmlNodeType.Element) continue;
+                skipped = baseElement.ProcessElement(current);
+                if (skipped)
                 {
-                    reader1.Skip();
+                    current.Skip();
                     continue;
                 }
-                if (reader1.LocalName == "cTn")
+                if (current.LocalName == "cTn")
                 {
-                    XmlReader cTnReader = reader1.ReadSubtree();
+                    XmlReader cTnReader = current.ReadSubtree();
                     cTnReader.Read();
                     commonTiming = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.CommonTimeNode(cTnReader);
                     continue;
                 }
-                else if (reader1.LocalName == "tgtEl")
+                else if (current.LocalName == "tgtEl")
                 {
-                    XmlReader tgtElReader = reader1.ReadSubtree();
+                    XmlReader tgtElReader = current.ReadSubtree();
                     tgtElReader.Read();
                     target = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget(tgtElReader);
                     continue;

@@ -37,9 +37,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
     // The list is created lazily, so a list with no ext children stays null and WriteExtensions
     // writes nothing.
     if (extensions == null) extensions=new List<Extension>();
-    global::System.Xml.XmlReader reader1 = rdr.ReadSubtree();
-    reader1.Read();
-    extensions.Add(new Extension(reader1));
+    global::System.Xml.XmlReader extReader = rdr.ReadSubtree();
+    extReader.Read();
+    extensions.Add(new Extension(extReader));
     }
     }
 

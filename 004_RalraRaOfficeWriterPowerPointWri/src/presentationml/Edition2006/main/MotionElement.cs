@@ -55,45 +55,45 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					}
 				}
 			}
-			XmlReader reader1 = reader;
+			XmlReader current = reader;
 			bool skipped = false;
 			// The skipped flag prevents a second Read after Skip, which already advances to the
 			// next node and would otherwise lose a sibling.
-			while (!reader1.EOF) {
+			while (!current.EOF) {
 				if (!skipped) {
-					reader1.Read();
+					current.Read();
 				}
 				skipped = false;
-				if (reader1.NodeType != XmlNodeType.Element) {
+				if (current.NodeType != XmlNodeType.Element) {
 					continue;
 				}
 				// Elements the base marks for skipping are jumped over with their whole subtree
 				// before any name matching.
-				skipped = ProcessElement(reader1);
+				skipped = ProcessElement(current);
 				if (skipped) {
-					reader1.Skip();
-				} else if ((reader1.LocalName == "cBhvr")) {
+					current.Skip();
+				} else if ((current.LocalName == "cBhvr")) {
 					// Each child gets its own subtree reader positioned on its start tag, so a
 					// child parser cannot read past its element.
-					XmlReader reader2 = reader1.ReadSubtree();
-					reader2.Read();
-					this.cBhvr = new CommonBehavior(reader2);
-				} else if ((reader1.LocalName == "by")) {
-					XmlReader reader5 = reader1.ReadSubtree();
-					reader5.Read();
-					this.by = new Point(reader5);
-				} else if ((reader1.LocalName == "from")) {
-					XmlReader reader4 = reader1.ReadSubtree();
-					reader4.Read();
-					this.from = new Point(reader4);
-				} else if ((reader1.LocalName == "to")) {
-					XmlReader reader6 = reader1.ReadSubtree();
-					reader6.Read();
-					this.to = new Point(reader6);
-				} else if ((reader1.LocalName == "rCtr")) {
-					XmlReader reader3 = reader1.ReadSubtree();
-					reader3.Read();
-					this.rCtr = new Point(reader3);
+					XmlReader cBhvrReader = current.ReadSubtree();
+					cBhvrReader.Read();
+					this.cBhvr = new CommonBehavior(cBhvrReader);
+				} else if ((current.LocalName == "by")) {
+					XmlReader byReader = current.ReadSubtree();
+					byReader.Read();
+					this.by = new Point(byReader);
+				} else if ((current.LocalName == "from")) {
+					XmlReader fromReader = current.ReadSubtree();
+					fromReader.Read();
+					this.from = new Point(fromReader);
+				} else if ((current.LocalName == "to")) {
+					XmlReader toReader = current.ReadSubtree();
+					toReader.Read();
+					this.to = new Point(toReader);
+				} else if ((current.LocalName == "rCtr")) {
+					XmlReader rCtrReader = current.ReadSubtree();
+					rCtrReader.Read();
+					this.rCtr = new Point(rCtrReader);
 				}
 			}
 		}

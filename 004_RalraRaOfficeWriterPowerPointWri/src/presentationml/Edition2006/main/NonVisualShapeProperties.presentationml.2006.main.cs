@@ -41,17 +41,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 if ((reader.LocalName == "cNvPr")) {
                     // Each child gets its own subtree reader and one Read to position it on the
                     // child element, because the child constructors read to EOF.
-                    XmlReader subReader_1 = reader.ReadSubtree();
-                    subReader_1.Read();
-                    this.cNvPrField = new drawingml_2006_main.NonVisualDrawingProps(subReader_1);
+                    XmlReader cNvPrReader = reader.ReadSubtree();
+                    cNvPrReader.Read();
+                    this.cNvPrField = new drawingml_2006_main.NonVisualDrawingProps(cNvPrReader);
                 } else if ((reader.LocalName == "cNvSpPr")) {
-                    XmlReader subReader_3 = reader.ReadSubtree();
-                    subReader_3.Read();
-                    this.cNvSpPrField = new drawingml_2006_main.NonVisualShapeProps(subReader_3);
+                    XmlReader cNvSpPrReader = reader.ReadSubtree();
+                    cNvSpPrReader.Read();
+                    this.cNvSpPrField = new drawingml_2006_main.NonVisualShapeProps(cNvSpPrReader);
                 } else if ((reader.LocalName == "nvPr")) {
-                    XmlReader subReader_4 = reader.ReadSubtree();
-                    subReader_4.Read();
-                    this.nvPrField = new ApplicationNonVisualProperties(subReader_4);
+                    XmlReader nvPrReader = reader.ReadSubtree();
+                    nvPrReader.Read();
+                    this.nvPrField = new ApplicationNonVisualProperties(nvPrReader);
                 }
             }
         }

@@ -40,33 +40,33 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 					}
 				}
 			}
-			XmlReader reader1 = reader;
+			XmlReader current = reader;
 			bool skipped = false;
 			// The skipped flag stops the next Read after Skip, because Skip already leaves the
 			// reader on the following node; reading again would drop a sibling element.
-			while (!reader1.EOF) {
+			while (!current.EOF) {
 				if (!skipped) {
-					reader1.Read();
+					current.Read();
 				}
 				skipped = false;
-				if (reader1.NodeType != XmlNodeType.Element) {
+				if (current.NodeType != XmlNodeType.Element) {
 					continue;
 				}
 				// Elements the base accepts for skipping are passed over whole, so unknown
 				// children are never handed to the parsers below.
-				skipped = ProcessElement(reader1);
+				skipped = ProcessElement(current);
 				if (skipped) {
-					reader1.Skip();
-				} else if ((reader1.LocalName == "cBhvr")) {
+					current.Skip();
+				} else if ((current.LocalName == "cBhvr")) {
 					// ReadSubtree limits the child parser to this element, and the extra Read puts
 					// it on the start tag so it can read its own attributes.
-					XmlReader reader2 = reader1.ReadSubtree();
-					reader2.Read();
-					this.cBhvr = new CommonBehavior(reader2);
-				} else if ((reader1.LocalName == "progress")) {
-					XmlReader reader3 = reader1.ReadSubtree();
-					reader3.Read();
-					this.progress = new ValueChoice(reader3);
+					XmlReader cBhvrReader = current.ReadSubtree();
+					cBhvrReader.Read();
+					this.cBhvr = new CommonBehavior(cBhvrReader);
+				} else if ((current.LocalName == "progress")) {
+					XmlReader progressReader = current.ReadSubtree();
+					progressReader.Read();
+					this.progress = new ValueChoice(progressReader);
 				}
 			}
 		}

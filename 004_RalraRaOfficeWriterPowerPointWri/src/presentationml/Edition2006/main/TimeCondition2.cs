@@ -65,10 +65,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     {
                         // The subtree reader keeps the child parser inside the val element; the
                         // first Read moves it onto that element.
-                        XmlReader subReader5 = reader.ReadSubtree();
-                        subReader5.Read();
+                        XmlReader valReader = reader.ReadSubtree();
+                        valReader.Read();
                         // Only the last val element read is kept.
-                        this.value = new presentationml.Edition2006.main.ValueChoice(subReader5);
+                        this.value = new presentationml.Edition2006.main.ValueChoice(valReader);
                     }
                 }
             }

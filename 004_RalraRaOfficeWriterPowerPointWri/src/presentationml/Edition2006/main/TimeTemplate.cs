@@ -55,10 +55,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                         // ReadSubtree confines the child parser to the tnLst element, and the
                         // first Read positions it on that element so its constructor sees the
                         // attributes.
-                        XmlReader subReader6 = reader.ReadSubtree();
-                        subReader6.Read();
+                        XmlReader tnLstReader = reader.ReadSubtree();
+                        tnLstReader.Read();
                         // A second tnLst replaces the first; only the last one read is kept.
-                        this.timeNodeList = new presentationml.Edition2006.main.AnimationChildList(subReader6);
+                        this.timeNodeList = new presentationml.Edition2006.main.AnimationChildList(tnLstReader);
                     }
                 }
             }

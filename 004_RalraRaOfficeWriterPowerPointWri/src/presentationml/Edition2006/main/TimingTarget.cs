@@ -15,62 +15,62 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
         /// </summary>
         public TimingTarget(System.Xml.XmlReader reader) : base(reader)
         {
-            XmlReader reader1 = reader;
-            bool _b_read_complete_ = false;
-            ElementBase _baseclass_1 = this;
+            XmlReader current = reader;
+            bool skipped = false;
+            ElementBase baseElement = this;
             // The loop runs until the reader hits EOF, so the reader passed in should be a subtree
             // reader scoped to this element; a reader over the whole document would consume
             // everything after it.
-            while (!reader1.EOF)
+            while (!current.EOF)
             {
                 // When ReadCommonElement consumed an element and Skip() already advanced the
                 // reader, calling Read() again would step over the next sibling, so the extra Read
                 // is suppressed for one pass.
-                if (!_b_read_complete_)
+                if (!skipped)
                 {
-                    reader1.Read();
+                    current.Read();
                 }
-                _b_read_complete_ = false;
-                if (reader1.NodeType != XmlNodeType.Element) continue;
+                skipped = false;
+                if (current.NodeType != XmlNodeType.Element) continue;
                 // Elements the base class recognises are handled there and skipped here, and they
                 // take priority over the target names below.
-                _b_read_complete_ = _baseclass_1.ProcessElement(reader1);
-                if (_b_read_complete_)
+                skipped = baseElement.ProcessElement(current);
+                if (skipped)
                 {
-                    reader1.Skip();
+                    current.Skip();
                     continue;
                 }
-                if (reader1.LocalName == "sldTgt")
+                if (current.LocalName == "sldTgt")
                 {
                     // Each child gets its own subtree reader, so the child constructor can read to
                     // EOF without running past its own end tag; the Read() places it on the
                     // child's start element.
-                    XmlReader sldTgtReader = reader1.ReadSubtree();
+                    XmlReader sldTgtReader = current.ReadSubtree();
                     sldTgtReader.Read();
                     // A slide target is kept only as a skipped element, not parsed into fields.
                     slideTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SkippedElement(sldTgtReader);
                     targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Slide;
                     continue;
                 }
-                else if (reader1.LocalName == "spTgt")
+                else if (current.LocalName == "spTgt")
                 {
-                    XmlReader spTgtReader = reader1.ReadSubtree();
+                    XmlReader spTgtReader = current.ReadSubtree();
                     spTgtReader.Read();
                     shapeTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.ShapeBuild(spTgtReader);
                     targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Shape;
                     continue;
                 }
-                else if (reader1.LocalName == "sndTgt")
+                else if (current.LocalName == "sndTgt")
                 {
-                    XmlReader sndTgtReader = reader1.ReadSubtree();
+                    XmlReader sndTgtReader = current.ReadSubtree();
                     sndTgtReader.Read();
                     soundTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbedReference(sndTgtReader);
                     targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Sound;
                     continue;
                 }
-                else if (reader1.LocalName == "inkTgt")
+                else if (current.LocalName == "inkTgt")
                 {
-                    XmlReader inkTgtReader = reader1.ReadSubtree();
+                    XmlReader inkTgtReader = current.ReadSubtree();
                     inkTgtReader.Read();
                     inkTarget = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.SubShapeElement(inkTgtReader);
                     targetKind = RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.TimingTarget.TargetKind.Ink;
