@@ -100,44 +100,44 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
             }
             // When an element is skipped, Skip already moves the reader to the next node, so the
             // following Read is suppressed to avoid passing over a sibling.
-            XmlReader r0 = r;
+            XmlReader current = r;
             bool skipped = false;
-            while (!r0.EOF)
+            while (!current.EOF)
             {
                 if (!skipped)
                 {
-                    r0.Read();
+                    current.Read();
                 }
                 skipped = false;
-                if (r0.NodeType == System.Xml.XmlNodeType.Element)
+                if (current.NodeType == System.Xml.XmlNodeType.Element)
                 {
-                    skipped = this.ProcessElement(r0);
+                    skipped = this.ProcessElement(current);
                     if (skipped)
                     {
-                        r0.Skip();
+                        current.Skip();
                     }
-                    else if (r0.LocalName == "cTn")
+                    else if (current.LocalName == "cTn")
                     {
                         // Each child is parsed through its own subtree reader, positioned on the
                         // child's start tag by the first Read, so that its parser cannot read past
                         // the child's end.
-                        XmlReader r1 = r0.ReadSubtree();
-                        r1.Read();
+                        XmlReader cTnReader = current.ReadSubtree();
+                        cTnReader.Read();
                         // A repeated cTn, tgtEl or attrNameLst element replaces the earlier one,
                         // so only the last of each is kept.
-                        this.commonTimeNode = new CommonTimeNode(r1);
+                        this.commonTimeNode = new CommonTimeNode(cTnReader);
                     }
-                    else if (r0.LocalName == "tgtEl")
+                    else if (current.LocalName == "tgtEl")
                     {
-                        XmlReader r2 = r0.ReadSubtree();
-                        r2.Read();
-                        this.targetElement = new TargetElement(r2);
+                        XmlReader tgtElReader = current.ReadSubtree();
+                        tgtElReader.Read();
+                        this.targetElement = new TargetElement(tgtElReader);
                     }
-                    else if (r0.LocalName == "attrNameLst")
+                    else if (current.LocalName == "attrNameLst")
                     {
-                        XmlReader r3 = r0.ReadSubtree();
-                        r3.Read();
-                        this.attributeNameList = new AttributeNameList(r3);
+                        XmlReader attrNameLstReader = current.ReadSubtree();
+                        attrNameLstReader.Read();
+                        this.attributeNameList = new AttributeNameList(attrNameLstReader);
                     }
                 }
             }

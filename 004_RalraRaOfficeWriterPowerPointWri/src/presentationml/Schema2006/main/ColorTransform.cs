@@ -23,36 +23,36 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public ColorTransform(XmlReader r)
             : base(r)
         {
-            XmlReader r0 = r;
+            XmlReader current = r;
             bool skipped = false;
-            while (!r0.EOF)
+            while (!current.EOF)
             {
                 if (!skipped)
                 {
-                    r0.Read();
+                    current.Read();
                 }
                 skipped = false;
-                if (r0.NodeType == System.Xml.XmlNodeType.Element)
+                if (current.NodeType == System.Xml.XmlNodeType.Element)
                 {
-                    skipped = this.ProcessElement(r0);
+                    skipped = this.ProcessElement(current);
                     if (skipped)
                     {
-                        r0.Skip();
+                        current.Skip();
                     }
-                    else if (r0.LocalName == "rgb")
+                    else if (current.LocalName == "rgb")
                     {
-                        XmlReader r1 = r0.ReadSubtree();
-                        r1.Read();
-                        this.rgbColor = new RgbColor(r1);
+                        XmlReader rgbReader = current.ReadSubtree();
+                        rgbReader.Read();
+                        this.rgbColor = new RgbColor(rgbReader);
                         // colorModel decides which of the two colours is written; the other one is
                         // kept but not written out.
                         this.colorModel = ColorModelKind.Rgb;
                     }
-                    else if (r0.LocalName == "hsl")
+                    else if (current.LocalName == "hsl")
                     {
-                        XmlReader r2 = r0.ReadSubtree();
-                        r2.Read();
-                        this.hslColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.HslColorElement(r2);
+                        XmlReader hslReader = current.ReadSubtree();
+                        hslReader.Read();
+                        this.hslColor = new RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition2006.main.HslColorElement(hslReader);
                         this.colorModel = ColorModelKind.Hsl;
                     }
                 }

@@ -15,37 +15,37 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         {
             // An attribute that is absent or empty leaves the field and its Specified flag
             // untouched, so the ResetFields default stays in place.
-            string attributeValue0 = r.GetAttribute("vol", "");
+            string volValue = r.GetAttribute("vol", "");
 
-            if ((attributeValue0 != null)) {
-                if ((attributeValue0.Length > 0)) {
-                    this.vol = global::System.Convert.ToString(attributeValue0, global::System.Globalization.CultureInfo.InvariantCulture);
+            if ((volValue != null)) {
+                if ((volValue.Length > 0)) {
+                    this.vol = global::System.Convert.ToString(volValue, global::System.Globalization.CultureInfo.InvariantCulture);
                     this.__volSpecified = true;
                 }
             }
-            string attributeValue1 = r.GetAttribute("mute", "");
+            string muteValue = r.GetAttribute("mute", "");
 
-            if ((attributeValue1 != null)) {
-                if ((attributeValue1.Length > 0)) {
-                    this.mute = RuntimeRest.OnOffConverter.Parse(attributeValue1);
+            if ((muteValue != null)) {
+                if ((muteValue.Length > 0)) {
+                    this.mute = RuntimeRest.OnOffConverter.Parse(muteValue);
                     this.__muteSpecified = true;
                 }
             }
-            string attributeValue2 = r.GetAttribute("numSld", "");
+            string numSldValue = r.GetAttribute("numSld", "");
 
-            if ((attributeValue2 != null)) {
-                if ((attributeValue2.Length > 0)) {
+            if ((numSldValue != null)) {
+                if ((numSldValue.Length > 0)) {
                     // Convert.ToUInt32 throws on a negative, non-numeric or out-of-range numSld,
                     // which aborts reading the whole element.
-                    this.numSld = global::System.Convert.ToUInt32(attributeValue2, global::System.Globalization.CultureInfo.InvariantCulture);
+                    this.numSld = global::System.Convert.ToUInt32(numSldValue, global::System.Globalization.CultureInfo.InvariantCulture);
                     this.__numSldSpecified = true;
                 }
             }
-            string attributeValue3 = r.GetAttribute("showWhenStopped", "");
+            string showWhenStoppedValue = r.GetAttribute("showWhenStopped", "");
 
-            if ((attributeValue3 != null)) {
-                if ((attributeValue3.Length > 0)) {
-                    this.showWhenStopped = RuntimeRest.OnOffConverter.Parse(attributeValue3);
+            if ((showWhenStoppedValue != null)) {
+                if ((showWhenStoppedValue.Length > 0)) {
+                    this.showWhenStopped = RuntimeRest.OnOffConverter.Parse(showWhenStoppedValue);
                     this.__showWhenStoppedSpecified = true;
                 }
             }
@@ -70,15 +70,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
                 if ((r.LocalName == "cTn"))
                 {
-                    global::System.Xml.XmlReader _localReader10 = r.ReadSubtree();
-                    _localReader10.Read();
-                    this.cTn = new CommonTimeNode(_localReader10);
+                    global::System.Xml.XmlReader cTnReader = r.ReadSubtree();
+                    cTnReader.Read();
+                    this.cTn = new CommonTimeNode(cTnReader);
                 }
                 else if ((r.LocalName == "tgtEl"))
                 {
-                    global::System.Xml.XmlReader _localReader8 = r.ReadSubtree();
-                    _localReader8.Read();
-                    this.tgtEl = new TargetElement(_localReader8);
+                    global::System.Xml.XmlReader tgtElReader = r.ReadSubtree();
+                    tgtElReader.Read();
+                    this.tgtEl = new TargetElement(tgtElReader);
                 }
             }
         }

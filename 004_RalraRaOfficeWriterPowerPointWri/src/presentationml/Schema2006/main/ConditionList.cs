@@ -41,9 +41,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                     {
                         this.cond = new global::System.Collections.Generic.List<TimeCondition>();
                     }
-                    global::System.Xml.XmlReader _localReader2 = r.ReadSubtree();
-                    _localReader2.Read();
-                    this.cond.Add(new TimeCondition(_localReader2));
+                    global::System.Xml.XmlReader condReader = r.ReadSubtree();
+                    condReader.Read();
+                    this.cond.Add(new TimeCondition(condReader));
                 }
             }
         }
@@ -114,9 +114,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
             // Reads this.cond and result.cond without null checks, so both lists must already
             // exist, for example through InitializeList, or the copy throws.
-            foreach (TimeCondition item7 in this.cond)
+            foreach (TimeCondition condition in this.cond)
             {
-                result.cond.Add((TimeCondition)item7.CopyNode());
+                result.cond.Add((TimeCondition)condition.CopyNode());
             }
 
             return result;

@@ -52,10 +52,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				if (current.LocalName == "cTn") {
 					// The subtree reader keeps the common time node parser inside cTn; one Read
 					// moves it onto the start tag.
-					XmlReader branch__0 = current.ReadSubtree();
-					branch__0.Read();
+					XmlReader cTnReader = current.ReadSubtree();
+					cTnReader.Read();
 					// A later cTn replaces an earlier one; only the last is kept.
-					this.commonTimeNode = new CommonTimeNode(branch__0);
+					this.commonTimeNode = new CommonTimeNode(cTnReader);
 				}
 			}
 		}

@@ -52,9 +52,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 				if (current.LocalName == "cTn") {
 					// The subtree reader bounds the cTn parser; its first Read positions it on the
 					// cTn start tag.
-					XmlReader branchb = current.ReadSubtree();
-					branchb.Read();
-					this.commonTimeNode = new CommonTimeNode(branchb);
+					XmlReader cTnReader = current.ReadSubtree();
+					cTnReader.Read();
+					this.commonTimeNode = new CommonTimeNode(cTnReader);
 				}
 			}
 		}

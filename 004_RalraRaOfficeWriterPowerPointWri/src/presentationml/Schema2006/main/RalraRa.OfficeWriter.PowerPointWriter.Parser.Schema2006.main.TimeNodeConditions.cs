@@ -74,23 +74,23 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
 
 				// cTn (Common Time Node Data)
 				if (current.LocalName == "cTn") {
-					XmlReader branch__0 = current.ReadSubtree();
-					branch__0.Read();
+					XmlReader cTnReader = current.ReadSubtree();
+					cTnReader.Read();
 					// Each child is parsed through its own subtree reader; a repeated element
 					// replaces the previous one.
-					this.commonTimeNode = new CommonTimeNode(branch__0);
+					this.commonTimeNode = new CommonTimeNode(cTnReader);
 				}
 				// prevCondLst (Conditions)
 				else if (current.LocalName == "prevCondLst") {
-					XmlReader branch__1 = current.ReadSubtree();
-					branch__1.Read();
-					this.prevConditions = new ConditionList(branch__1);
+					XmlReader prevCondLstReader = current.ReadSubtree();
+					prevCondLstReader.Read();
+					this.prevConditions = new ConditionList(prevCondLstReader);
 				}
 				// nextCondLst (Conditions)
 				else if (current.LocalName == "nextCondLst") {
-					XmlReader branch__2 = current.ReadSubtree();
-					branch__2.Read();
-					this.nextConditions = new ConditionList(branch__2);
+					XmlReader nextCondLstReader = current.ReadSubtree();
+					nextCondLstReader.Read();
+					this.nextConditions = new ConditionList(nextCondLstReader);
 				}
 			}
 		}

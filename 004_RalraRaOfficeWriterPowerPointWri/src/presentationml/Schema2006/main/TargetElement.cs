@@ -42,32 +42,32 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
                 {
                     // Each child is parsed from its own subtree reader, which cannot read past the
                     // child's end tag; the extra Read moves it onto the start element.
-                    global::System.Xml.XmlReader _localReader7 = r.ReadSubtree();
-                    _localReader7.Read();
-                    this.sldTgt = new UnknownElement(_localReader7);
+                    global::System.Xml.XmlReader sldTgtReader = r.ReadSubtree();
+                    sldTgtReader.Read();
+                    this.sldTgt = new UnknownElement(sldTgtReader);
                     // The last target element read sets __targetChoice, so if several appear the
                     // last one decides which target is written back.
                     this.__targetChoice = TargetKind.SlideTarget;
                 }
                 else if ((r.LocalName == "sndTgt"))
                 {
-                    global::System.Xml.XmlReader _localReader13 = r.ReadSubtree();
-                    _localReader13.Read();
-                    this.sndTgt = new global::RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbeddedReference(_localReader13);
+                    global::System.Xml.XmlReader sndTgtReader = r.ReadSubtree();
+                    sndTgtReader.Read();
+                    this.sndTgt = new global::RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main.EmbeddedReference(sndTgtReader);
                     this.__targetChoice = TargetKind.SoundTarget;
                 }
                 else if ((r.LocalName == "spTgt"))
                 {
-                    global::System.Xml.XmlReader _localReader3 = r.ReadSubtree();
-                    _localReader3.Read();
-                    this.spTgt = new ShapeTarget(_localReader3);
+                    global::System.Xml.XmlReader spTgtReader = r.ReadSubtree();
+                    spTgtReader.Read();
+                    this.spTgt = new ShapeTarget(spTgtReader);
                     this.__targetChoice = TargetKind.ShapeTarget;
                 }
                 else if ((r.LocalName == "inkTgt"))
                 {
-                    global::System.Xml.XmlReader _localReader1 = r.ReadSubtree();
-                    _localReader1.Read();
-                    this.inkTgt = new SubShape(_localReader1);
+                    global::System.Xml.XmlReader inkTgtReader = r.ReadSubtree();
+                    inkTgtReader.Read();
+                    this.inkTgt = new SubShape(inkTgtReader);
                     this.__targetChoice = TargetKind.InkTarget;
                 }
             }

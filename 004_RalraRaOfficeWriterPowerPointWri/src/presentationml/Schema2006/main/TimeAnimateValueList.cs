@@ -21,30 +21,30 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         public TimeAnimateValueList(System.Xml.XmlReader r)
             : base(r)
         {
-            XmlReader r0 = r;
+            XmlReader current = r;
             bool skipped = false;
-            while (!r0.EOF)
+            while (!current.EOF)
             {
                 if (!skipped)
                 {
-                    r0.Read();
+                    current.Read();
                 }
                 skipped = false;
-                if (r0.NodeType == System.Xml.XmlNodeType.Element)
+                if (current.NodeType == System.Xml.XmlNodeType.Element)
                 {
-                    skipped = this.ProcessElement(r0);
+                    skipped = this.ProcessElement(current);
                     if (skipped)
                     {
                         // After a Skip the reader is already on the next node, so the loop does
                         // not call Read again.
-                        r0.Skip();
+                        current.Skip();
                     }
-                    else if (r0.LocalName == "tav")
+                    else if (current.LocalName == "tav")
                     {
                         if (this.timeAnimateValues == null) this.timeAnimateValues = new List<TimeCondition2>();
-                        XmlReader r1 = r0.ReadSubtree();
-                        r1.Read();
-                        var item = new TimeCondition2(r1);
+                        XmlReader tavReader = current.ReadSubtree();
+                        tavReader.Read();
+                        var item = new TimeCondition2(tavReader);
                         this.timeAnimateValues.Add(item);
                     }
                 }
