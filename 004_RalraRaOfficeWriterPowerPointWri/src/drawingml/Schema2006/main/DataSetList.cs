@@ -48,8 +48,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 							XmlReader childReader = dataSource.ReadSubtree();
 							childReader.Read();
-							DataSet temp2 = new DataSet(childReader);
-							this.dataSets.Add(temp2);
+							DataSet dataSet = new DataSet(childReader);
+							this.dataSets.Add(dataSet);
 						}
 						continue;
 					}
@@ -143,8 +143,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 
 		    // Each DataSet is copied through CopyTo, so changes to the clone's entries do not
 		    // reach this list.
-		    foreach (DataSet temp1 in dataSets)
-		    	res.dataSets.Add((DataSet)temp1.CopyTo());
+		    foreach (DataSet dataSet in dataSets)
+		    	res.dataSets.Add((DataSet)dataSet.CopyTo());
 
 		    return res;
 		}

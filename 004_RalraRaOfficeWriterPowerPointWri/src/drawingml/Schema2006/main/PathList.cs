@@ -51,8 +51,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
                             // handed over.
                             XmlReader childReader = dataSource.ReadSubtree();
                             childReader.Read();
-                            Path temp2 = new Path(childReader);
-                            this.pathElements.Add(temp2);
+                            Path path = new Path(childReader);
+                            this.pathElements.Add(path);
                         }
                         continue;
                     }
@@ -125,8 +125,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public PathList Clone()
 		{
 		    PathList res = new PathList();
-		    foreach (Path temp1 in pathElements)
-		    	res.pathElements.Add((Path)temp1.CopyTo());
+		    foreach (Path path in pathElements)
+		    	res.pathElements.Add((Path)path.CopyTo());
 		    return res;
 		}
 		public override ElementBase CloneElement()

@@ -217,15 +217,15 @@ public VariantArray(System.Xml.XmlReader reader) : base(reader)
                     // the list that WriteVariants and Clone walk.
                     variantItems = new S.ChoiceList<S.officeDocument.Schema2006.docPropsVTypes.VariantValue, VTypeElement>(choiceItems);
                 }
-                XmlReader subReader9;
+                XmlReader variantReader;
                 // The subtree reader confines the nested value's parser to this one variant
                 // element, so it cannot read into siblings. Read() positions it on the element
                 // start that the VariantValue constructor expects.
-                subReader9 = reader.ReadSubtree();
-                subReader9.Read();
-                S.officeDocument.Schema2006.docPropsVTypes.VariantValue item9;
-                item9 = new S.officeDocument.Schema2006.docPropsVTypes.VariantValue(subReader9);
-                variantItems.Add(item9);
+                variantReader = reader.ReadSubtree();
+                variantReader.Read();
+                S.officeDocument.Schema2006.docPropsVTypes.VariantValue variant;
+                variant = new S.officeDocument.Schema2006.docPropsVTypes.VariantValue(variantReader);
+                variantItems.Add(variant);
                 break;
         }
     }
@@ -321,12 +321,12 @@ public override void WriteChildren(System.IO.TextWriter writer,S.WriteContext co
 public void WriteVariants(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (choiceItems != null) {
-        foreach(var item9 in choiceItems) {
+        foreach(var choice in choiceItems) {
             writer.Write("\n");
-            if (item9 != null) {
+            if (choice != null) {
                 // The element name comes from the ChoiceList0 registration for the item's runtime
                 // type.
-                item9.Write(writer, this.GetElementName("ChoiceList0", item9.GetType()), "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema);
+                choice.Write(writer, this.GetElementName("ChoiceList0", choice.GetType()), "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes", schema);
             }
         }
     }
@@ -334,130 +334,130 @@ public void WriteVariants(System.IO.TextWriter writer,S.WriteContext schema)
 public void WriteInt8Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (int8Items != null) {
-        foreach(var item10 in int8Items) {
-            VTypeElement.WriteSimpleElement(writer,schema,"i1","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item10);
+        foreach(var value in int8Items) {
+            VTypeElement.WriteSimpleElement(writer,schema,"i1","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteInt16Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (int16Items != null) {
-        foreach(var item11 in int16Items) {
-            VTypeElement.WriteSimpleElement(writer,schema,"i2","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item11);
+        foreach(var value in int16Items) {
+            VTypeElement.WriteSimpleElement(writer,schema,"i2","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteInt32Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (int32Items != null) {
-        foreach(var item12 in int32Items) {
-            VTypeElement.WriteSimpleElement(writer,schema,"i4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item12);
+        foreach(var value in int32Items) {
+            VTypeElement.WriteSimpleElement(writer,schema,"i4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteIntValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (intItems != null) {
-        foreach(var item13 in intItems) {
-            VTypeElement.WriteSimpleElement(writer,schema,"int","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item13);
+        foreach(var value in intItems) {
+            VTypeElement.WriteSimpleElement(writer,schema,"int","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteUInt8Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (uint8Items != null) {
-        foreach(var item14 in uint8Items) {
-            VTypeElement.WriteSimpleElement(writer,schema,"ui1","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item14);
+        foreach(var value in uint8Items) {
+            VTypeElement.WriteSimpleElement(writer,schema,"ui1","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteUInt16Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (uint16Items != null) {
-        foreach(var item15 in uint16Items) {
-            VTypeElement.WriteSimpleElement(writer,schema,"ui2","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item15);
+        foreach(var value in uint16Items) {
+            VTypeElement.WriteSimpleElement(writer,schema,"ui2","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteUInt32Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (uint32Items != null) {
-        foreach(var item16 in uint32Items) {
-            VTypeElement.WriteSimpleElement(writer,schema,"ui4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item16);
+        foreach(var value in uint32Items) {
+            VTypeElement.WriteSimpleElement(writer,schema,"ui4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteUIntValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (uintItems != null) {
-        foreach(var item17 in uintItems) {
-            VTypeElement.WriteSimpleElement(writer,schema,"uint","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item17);
+        foreach(var value in uintItems) {
+            VTypeElement.WriteSimpleElement(writer,schema,"uint","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteFloat32Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (floatItems != null) {
-        foreach(var item18 in floatItems) {
+        foreach(var value in floatItems) {
             // The cast is a no-op because the list already holds doubles. The element name r4 is
             // what marks these as single-precision values.
-            VTypeElement.WriteSimpleElement(writer,schema,"r4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item18);
+            VTypeElement.WriteSimpleElement(writer,schema,"r4","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)value);
         }
     }
 }
 public void WriteFloat64Values(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (doubleItems != null) {
-        foreach(var item19 in doubleItems) {
-            VTypeElement.WriteSimpleElement(writer,schema,"r8","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item19);
+        foreach(var value in doubleItems) {
+            VTypeElement.WriteSimpleElement(writer,schema,"r8","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)value);
         }
     }
 }
 public void WriteDecimalValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (decimalItems != null) {
-        foreach(var item20 in decimalItems) {
-            VTypeElement.WriteSimpleElement(writer,schema,"decimal","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)item20);
+        foreach(var value in decimalItems) {
+            VTypeElement.WriteSimpleElement(writer,schema,"decimal","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",(double)value);
         }
     }
 }
 public void WriteStringValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (stringItems != null) {
-        foreach(var item21 in stringItems) {
-            VTypeElement.WriteSimpleElement(writer,schema,"bstr","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item21);
+        foreach(var value in stringItems) {
+            VTypeElement.WriteSimpleElement(writer,schema,"bstr","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteDateValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (dateItems != null) {
-        foreach(var item22 in dateItems) {
-            VTypeElement.WriteSimpleElement(writer,schema,"date","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item22);
+        foreach(var value in dateItems) {
+            VTypeElement.WriteSimpleElement(writer,schema,"date","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteBoolValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (boolItems != null) {
-        foreach(var item23 in boolItems) {
-            VTypeElement.WriteSimpleElement(writer,schema,"bool","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item23);
+        foreach(var value in boolItems) {
+            VTypeElement.WriteSimpleElement(writer,schema,"bool","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteErrorValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (errorItems != null) {
-        foreach(var item24 in errorItems) {
-            VTypeElement.WriteSimpleElement(writer,schema,"error","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item24);
+        foreach(var value in errorItems) {
+            VTypeElement.WriteSimpleElement(writer,schema,"error","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
 public void WriteCurrencyValues(System.IO.TextWriter writer,S.WriteContext schema)
 {
     if (currencyItems != null) {
-        foreach(var item25 in currencyItems) {
-            VTypeElement.WriteSimpleElement(writer,schema,"cy","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",item25);
+        foreach(var value in currencyItems) {
+            VTypeElement.WriteSimpleElement(writer,schema,"cy","http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes",value);
         }
     }
 }
@@ -476,91 +476,91 @@ public S.officeDocument.Schema2006.docPropsVTypes.VariantArray Clone()
     result.baseType = this.baseType;
     result.baseTypeSpecified = this.baseTypeSpecified;
     if (this.int8Items != null) {
-        foreach (var item9 in this.int8Items) {
-            result.int8Items.Add(item9);
+        foreach (var value in this.int8Items) {
+            result.int8Items.Add(value);
         }
     }
     if (this.dateItems != null) {
-        foreach (var item10 in this.dateItems) {
-            result.dateItems.Add(item10);
+        foreach (var value in this.dateItems) {
+            result.dateItems.Add(value);
         }
     }
     if (this.errorItems != null) {
-        foreach (var item11 in this.errorItems) {
-            result.errorItems.Add(item11);
+        foreach (var value in this.errorItems) {
+            result.errorItems.Add(value);
         }
     }
     if (this.uintItems != null) {
-        foreach (var item12 in this.uintItems) {
-            result.uintItems.Add(item12);
+        foreach (var value in this.uintItems) {
+            result.uintItems.Add(value);
         }
     }
     if (this.currencyItems != null) {
-        foreach (var item13 in this.currencyItems) {
-            result.currencyItems.Add(item13);
+        foreach (var value in this.currencyItems) {
+            result.currencyItems.Add(value);
         }
     }
     if (this.boolItems != null) {
-        foreach (var item14 in this.boolItems) {
-            result.boolItems.Add(item14);
+        foreach (var value in this.boolItems) {
+            result.boolItems.Add(value);
         }
     }
     if (this.uint8Items != null) {
-        foreach (var item15 in this.uint8Items) {
-            result.uint8Items.Add(item15);
+        foreach (var value in this.uint8Items) {
+            result.uint8Items.Add(value);
         }
     }
     if (this.int16Items != null) {
-        foreach (var item16 in this.int16Items) {
-            result.int16Items.Add(item16);
+        foreach (var value in this.int16Items) {
+            result.int16Items.Add(value);
         }
     }
     if (this.uint16Items != null) {
-        foreach (var item17 in this.uint16Items) {
-            result.uint16Items.Add(item17);
+        foreach (var value in this.uint16Items) {
+            result.uint16Items.Add(value);
         }
     }
     if (this.intItems != null) {
-        foreach (var item18 in this.intItems) {
-            result.intItems.Add(item18);
+        foreach (var value in this.intItems) {
+            result.intItems.Add(value);
         }
     }
     if (this.uint32Items != null) {
-        foreach (var item19 in this.uint32Items) {
-            result.uint32Items.Add(item19);
+        foreach (var value in this.uint32Items) {
+            result.uint32Items.Add(value);
         }
     }
     if (this.int32Items != null) {
-        foreach (var item20 in this.int32Items) {
-            result.int32Items.Add(item20);
+        foreach (var value in this.int32Items) {
+            result.int32Items.Add(value);
         }
     }
     if (this.choiceItems != null) {
-        foreach (var item21 in this.choiceItems) {
+        foreach (var choice in this.choiceItems) {
             // Nested values are copied through their own copy method, so the clone does not share
             // them with the source. Every other list holds values or strings and copies them as
             // they are.
-            result.choiceItems.Add(item21.CreateCopy());
+            result.choiceItems.Add(choice.CreateCopy());
         }
     }
     if (this.floatItems != null) {
-        foreach (var item22 in this.floatItems) {
-            result.floatItems.Add(item22);
+        foreach (var value in this.floatItems) {
+            result.floatItems.Add(value);
         }
     }
     if (this.doubleItems != null) {
-        foreach (var item23 in this.doubleItems) {
-            result.doubleItems.Add(item23);
+        foreach (var value in this.doubleItems) {
+            result.doubleItems.Add(value);
         }
     }
     if (this.stringItems != null) {
-        foreach (var item25 in this.stringItems) {
-            result.stringItems.Add(item25);
+        foreach (var value in this.stringItems) {
+            result.stringItems.Add(value);
         }
     }
     if (this.decimalItems != null) {
-        foreach (var item26 in this.decimalItems) {
-            result.decimalItems.Add(item26);
+        foreach (var value in this.decimalItems) {
+            result.decimalItems.Add(value);
         }
     }
     // This assigns the field directly, with no per-item copy.
