@@ -93,11 +93,11 @@ fxr.Skip();
 } else if (fxr.LocalName =="extLst") {
 // The extension list is read through a subtree reader so that it cannot consume any of this
 // element's following nodes.
-XmlReader fxrSub =fxr.ReadSubtree();
-fxrSub.Read();
+XmlReader extLstReader =fxr.ReadSubtree();
+extLstReader.Read();
 // If the input holds several "extLst" elements, each one replaces the one before, so only the last
 // is kept.
-extensionList =new ExtensionList2(fxrSub);
+extensionList =new ExtensionList2(extLstReader);
 }
 }
 }

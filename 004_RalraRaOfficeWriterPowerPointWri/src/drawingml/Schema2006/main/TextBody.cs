@@ -51,15 +51,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// Each child is parsed through its own subtree reader, so the child
 					// constructor cannot read past the end of its element. The extra Read
 					// positions that reader on the child's start tag.
-					XmlReader xxx = subReader.ReadSubtree();
-					xxx.Read();
-					this.BodyProperties = new BodyProperties(xxx);
+					XmlReader bodyPrReader = subReader.ReadSubtree();
+					bodyPrReader.Read();
+					this.BodyProperties = new BodyProperties(bodyPrReader);
 				}
 				else if (subReader.LocalName == "lstStyle")
 				{
-					XmlReader xxx = subReader.ReadSubtree();
-					xxx.Read();
-					this.ListStyle = new TextListStyle(xxx);
+					XmlReader lstStyleReader = subReader.ReadSubtree();
+					lstStyleReader.Read();
+					this.ListStyle = new TextListStyle(lstStyleReader);
 				}
 				else if (subReader.LocalName == "p")
 				{
@@ -67,9 +67,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 					// no paragraphs keeps a null list.
 					if (Paragraphs == null)
 						Paragraphs = new List<Paragraph>();
-					XmlReader texxt = subReader.ReadSubtree();
-					texxt.Read();
-					Paragraph par = new Paragraph(texxt);
+					XmlReader pReader = subReader.ReadSubtree();
+					pReader.Read();
+					Paragraph par = new Paragraph(pReader);
 					Paragraphs.Add(par);
 				}
 			}

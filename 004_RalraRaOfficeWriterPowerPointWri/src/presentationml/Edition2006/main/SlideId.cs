@@ -77,11 +77,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				#region Element_initextLst
 				// ReadSubtree limits ExtensionList to the extLst element, so it cannot read past
 				// that element's end tag into nodes that belong to sldId.
-				XmlReader Lsubtree = Lloc_subtree.ReadSubtree();
+				XmlReader extLstReader = Lloc_subtree.ReadSubtree();
 
-				Lsubtree.Read();     // read past the parent start node ( xml:node, xsi:node)
+				extLstReader.Read();     // read past the parent start node ( xml:node, xsi:node)
 
-				extensionList = new ExtensionList(Lsubtree);
+				extensionList = new ExtensionList(extLstReader);
 				#endregion Element_initextLst
 				break;
 			}		

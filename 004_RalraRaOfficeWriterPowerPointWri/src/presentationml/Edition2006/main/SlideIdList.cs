@@ -46,10 +46,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 
 				// The child parser gets a subtree reader, so it stops at the end of its own sldId
 				// element and this loop carries on with the next sibling.
-				XmlReader Lsubtree = Lloc_subtree.ReadSubtree();
-				Lsubtree.Read();     // read past the parent start node ( xml:node, xsi:node)
+				XmlReader sldIdReader = Lloc_subtree.ReadSubtree();
+				sldIdReader.Read();     // read past the parent start node ( xml:node, xsi:node)
 
-				slideIds.Add(new SlideId(Lsubtree));
+				slideIds.Add(new SlideId(sldIdReader));
 				#endregion Element_initsldId
 				break;
 			}		

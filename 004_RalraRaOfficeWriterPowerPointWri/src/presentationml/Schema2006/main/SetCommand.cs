@@ -51,9 +51,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         }
         // ReadSubtree limits AnimationBehavior to this element; a second cBhvr replaces the first.
         if(xi.LocalName == "cBhvr") {
-          XmlReader xs = xi.ReadSubtree();
-          xs.Read();
-          behavior = new AnimationBehavior(xs);
+          XmlReader cBhvrReader = xi.ReadSubtree();
+          cBhvrReader.Read();
+          behavior = new AnimationBehavior(cBhvrReader);
           continue;
         }
       }
@@ -130,19 +130,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     // reference type.
     public SetCommand CopyCommand()
     {
-      SetCommand rs = new SetCommand();
+      SetCommand copy = new SetCommand();
       if(hasType) {
-        rs.hasType = true;
-        rs.type = type;
+        copy.hasType = true;
+        copy.type = type;
       }
       if(hasCommand) {
-        rs.hasCommand = true;
-        rs.command = command;
+        copy.hasCommand = true;
+        copy.command = command;
       }
       // Strings and the parsed type are assigned directly, while the behavior is cloned so the two
       // instances stay independent.
-      rs.behavior = (null == behavior) ? null : behavior.CloneBehavior();
-      return rs;
+      copy.behavior = (null == behavior) ? null : behavior.CloneBehavior();
+      return copy;
     }
 
     public override ElementBase CloneElement()

@@ -62,9 +62,9 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         // Unrecognised elements are passed over node by node, and their descendants are visited
         // too.
         if(xi.LocalName == "cBhvr") {
-          XmlReader xs = xi.ReadSubtree();
-          xs.Read();
-          behavior = new AnimationBehavior(xs);
+          XmlReader cBhvrReader = xi.ReadSubtree();
+          cBhvrReader.Read();
+          behavior = new AnimationBehavior(cBhvrReader);
           continue;
         }
       }
@@ -149,24 +149,24 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     // reference type.
     public SetTarget CopyTarget()
     {
-      SetTarget rs = new SetTarget();
+      SetTarget copy = new SetTarget();
       // The values are copied only together with their flags; an unset attribute stays at the
       // default in the copy.
       if(hasBy) {
-        rs.hasBy = true;
-        rs.byValue = byValue;
+        copy.hasBy = true;
+        copy.byValue = byValue;
       }
       if(hasFrom) {
-        rs.hasFrom = true;
-        rs.fromValue = fromValue;
+        copy.hasFrom = true;
+        copy.fromValue = fromValue;
       }
       if(hasTo) {
-        rs.hasTo = true;
-        rs.toValue = toValue;
+        copy.hasTo = true;
+        copy.toValue = toValue;
       }
       // The behavior is cloned rather than shared so edits to the copy do not touch the source.
-      rs.behavior = (null == behavior) ? null : behavior.CloneBehavior();
-      return rs;
+      copy.behavior = (null == behavior) ? null : behavior.CloneBehavior();
+      return copy;
     }
 
     public override ElementBase CloneElement()

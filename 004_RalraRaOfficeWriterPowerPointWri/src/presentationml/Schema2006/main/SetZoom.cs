@@ -46,29 +46,29 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
         // Each child is read through its own subtree reader; a later element with the same name
         // replaces the earlier one, so the last occurrence wins.
         if(xi.LocalName == "cBhvr") {
-          XmlReader xs = xi.ReadSubtree();
-          xs.Read();
-          behavior = new AnimationBehavior(xs);
+          XmlReader cBhvrReader = xi.ReadSubtree();
+          cBhvrReader.Read();
+          behavior = new AnimationBehavior(cBhvrReader);
           continue;
         }
         // by, from and to are child elements here, unlike SetTarget where they are integer
         // attributes.
         if(xi.LocalName == "by") {
-          XmlReader xm = xi.ReadSubtree();
-          xm.Read();
-          byElement = new ValueNode(xm);
+          XmlReader byReader = xi.ReadSubtree();
+          byReader.Read();
+          byElement = new ValueNode(byReader);
           continue;
         }
         if(xi.LocalName == "from") {
-          XmlReader xo = xi.ReadSubtree();
-          xo.Read();
-          fromElement = new ValueNode(xo);
+          XmlReader fromReader = xi.ReadSubtree();
+          fromReader.Read();
+          fromElement = new ValueNode(fromReader);
           continue;
         }
         if(xi.LocalName == "to") {
-          XmlReader xe = xi.ReadSubtree();
-          xe.Read();
-          toElement = new ValueNode(xe);
+          XmlReader toReader = xi.ReadSubtree();
+          toReader.Read();
+          toElement = new ValueNode(toReader);
           continue;
         }
       }
@@ -173,18 +173,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Schema2006
     // reference type.
     public SetZoom CopyZoom()
     {
-      SetZoom rs = new SetZoom();
+      SetZoom copy = new SetZoom();
       if(hasZoomContents) {
-        rs.hasZoomContents = true;
-        rs.zoomContents = zoomContents;
+        copy.hasZoomContents = true;
+        copy.zoomContents = zoomContents;
       }
-      rs.behavior = (null == behavior) ? null : behavior.CloneBehavior();
+      copy.behavior = (null == behavior) ? null : behavior.CloneBehavior();
       // Each ValueNode is cloned separately so the copy shares no child objects with the source; a
       // null child stays null.
-      rs.byElement = (null == byElement) ? null : byElement.CopyPoint();
-      rs.fromElement = (null == fromElement) ? null : fromElement.CopyPoint();
-      rs.toElement = (null == toElement) ? null : toElement.CopyPoint();
-      return rs;
+      copy.byElement = (null == byElement) ? null : byElement.CopyPoint();
+      copy.fromElement = (null == fromElement) ? null : fromElement.CopyPoint();
+      copy.toElement = (null == toElement) ? null : toElement.CopyPoint();
+      return copy;
     }
 
     public override ElementBase CloneElement()
