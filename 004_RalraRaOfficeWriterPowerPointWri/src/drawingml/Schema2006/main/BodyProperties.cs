@@ -161,17 +161,17 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		// Read(reader) is tried first on every element. When it returns true the element has been
 		// consumed and Skip advances past it, so flag stops the next pass from calling Read()
 		// again and passing over the sibling that Skip already positioned on.
-		bool flag = false;
+		bool skipped = false;
 
 		XmlReader reader = source;
 		while(!reader.EOF) {
-			if (!flag)
+			if (!skipped)
 				reader.Read();
 
-			flag = false;
+			skipped = false;
 			if (reader.NodeType == XmlNodeType.Element) {
-				flag = ProcessElement(reader);
-				if (flag) {
+				skipped = ProcessElement(reader);
+				if (skipped) {
 					reader.Skip();
 					continue;
 				}

@@ -49,18 +49,18 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             }
             // flag records that Skip already advanced the reader to the next node; the next pass
             // must not call Read again, or the sibling after a handled element would be lost.
-            bool flag = false;
+            bool skipped = false;
             // Loops until end of input. This assumes the reader is positioned on a subtree of this
             // element, as the ColorElement constructor sets up with ReadSubtree, so EOF means the
             // element's end.
             while (!reader.EOF) {
-                if ((flag == false)) {
+                if ((skipped == false)) {
                     reader.Read();
                 }
-                flag = false;
+                skipped = false;
                 if ((reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    flag = base.ProcessElement(reader);
-                    if (flag) {
+                    skipped = base.ProcessElement(reader);
+                    if (skipped) {
                         reader.Skip();
                     }
                 }
@@ -182,15 +182,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // constructor's loop stops at that child's end tag. The shared variable just holds the
             // latest one.
             System.Xml.XmlReader subtreeReader = null;
-            bool flag = false;
+            bool skipped = false;
             while (!reader.EOF) {
-                if ((flag == false)) {
+                if ((skipped == false)) {
                     reader.Read();
                 }
-                flag = false;
+                skipped = false;
                 if ((reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    flag = base.ProcessElement(reader);
-                    if (flag) {
+                    skipped = base.ProcessElement(reader);
+                    if (skipped) {
                         reader.Skip();
                     }
                     else if ((reader.LocalName == "scrgbClr")) {
@@ -384,15 +384,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
         /// </summary>
         public ColorModifierSet(System.Xml.XmlReader reader) : 
                 base(reader) {
-            bool flag = false;
+            bool skipped = false;
             while (!reader.EOF) {
-                if ((flag == false)) {
+                if ((skipped == false)) {
                     reader.Read();
                 }
-                flag = false;
+                skipped = false;
                 if ((reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    flag = base.ProcessElement(reader);
-                    if (flag) {
+                    skipped = base.ProcessElement(reader);
+                    if (skipped) {
                         reader.Skip();
                     }
                 }

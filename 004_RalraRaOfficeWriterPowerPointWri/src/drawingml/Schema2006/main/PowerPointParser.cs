@@ -13,20 +13,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public PlainElement(global::System.Xml.XmlReader xr) : base(xr)
 		{
 			global::System.Xml.XmlReader r = xr;
-			bool flag = false;
+			bool skipped = false;
 			while (false == r.EOF)
 			{
-				if (false == flag)
+				if (false == skipped)
 				{
 					r.Read();
 				}
-				flag = false;
+				skipped = false;
 				if (r.NodeType != global::System.Xml.XmlNodeType.Element)
 				{
 					continue;
 				}
-				flag = this.ProcessElement(r);
-				if (flag)
+				skipped = this.ProcessElement(r);
+				if (skipped)
 				{
 					r.Skip();
 				}
@@ -113,20 +113,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public LeafElement(global::System.Xml.XmlReader xr) : base(xr)
 		{
 			global::System.Xml.XmlReader r = xr;
-			bool flag = false;
+			bool skipped = false;
 			while (false == r.EOF)
 			{
-				if (false == flag)
+				if (false == skipped)
 				{
 					r.Read();
 				}
-				flag = false;
+				skipped = false;
 				if (r.NodeType != global::System.Xml.XmlNodeType.Element)
 				{
 					continue;
 				}
-				flag = this.ProcessElement(r);
-				if (flag)
+				skipped = this.ProcessElement(r);
+				if (skipped)
 				{
 					r.Skip();
 				}
@@ -209,20 +209,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public ChoiceElement(global::System.Xml.XmlReader xr) : base(xr)
 		{
 			global::System.Xml.XmlReader r = xr;
-			bool flag = false;
+			bool skipped = false;
 			while (false == r.EOF)
 			{
-				if (false == flag)
+				if (false == skipped)
 				{
 					r.Read();
 				}
-				flag = false;
+				skipped = false;
 				if (r.NodeType != global::System.Xml.XmlNodeType.Element)
 				{
 					continue;
 				}
-				flag = this.ProcessElement(r);
-				if (flag)
+				skipped = this.ProcessElement(r);
+				if (skipped)
 				{
 					r.Skip();
 				}
@@ -307,22 +307,22 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		public FillProperties2(global::System.Xml.XmlReader xr) : base(xr)
 		{
 			global::System.Xml.XmlReader r = xr;
-			bool flag = false;
+			bool skipped = false;
 			// The flag records whether the reader was already advanced by Skip. Clearing it at the
 			// top of each pass makes every later non-element node fall back to a plain Read.
 			while (false == r.EOF)
 			{
-				if (false == flag)
+				if (false == skipped)
 				{
 					r.Read();
 				}
-				flag = false;
+				skipped = false;
 				if (r.NodeType != global::System.Xml.XmlNodeType.Element)
 				{
 					continue;
 				}
-				flag = this.ProcessElement(r);
-				if (flag)
+				skipped = this.ProcessElement(r);
+				if (skipped)
 				{
 					r.Skip();
 					continue;

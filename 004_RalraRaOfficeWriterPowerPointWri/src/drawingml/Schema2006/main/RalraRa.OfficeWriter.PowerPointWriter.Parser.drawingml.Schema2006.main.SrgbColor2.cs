@@ -56,20 +56,20 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
             // The flag is true when the previous pass already left the reader on the next node.
             // Reading again would then skip that node, so Read is only called when the flag is
             // false.
-            bool flag = false;
+            bool skipped = false;
             while (!(reader.EOF))
             {
-                if (!flag)
+                if (!skipped)
                 {
                     reader.Read();
                 }
-                flag = false;
+                skipped = false;
                 if ((reader.NodeType == System.Xml.XmlNodeType.Element))
                 {
                     // ReadKnownElement runs before the name checks, so an element it accepts is
                     // never matched by the tint through invGamma branches.
-                    flag = this.ProcessElement(reader);
-                    if (flag)
+                    skipped = this.ProcessElement(reader);
+                    if (skipped)
                     {
                         // Skip moves past the whole accepted element onto the next node. That is
                         // why the flag stays set for the next pass.

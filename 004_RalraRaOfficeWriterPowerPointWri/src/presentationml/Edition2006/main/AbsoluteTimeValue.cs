@@ -28,19 +28,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                     this.valSpecified = true;
                 }
             }
-            bool flag = false;
+            bool skipped = false;
             // Nested elements are not modelled: each one is skipped, and flag stops an extra Read
             // after Skip.
             while (!reader.EOF)
             {
-                if (!flag)
+                if (!skipped)
                 {
                     reader.Read();
                 }
-                flag = false;
+                skipped = false;
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
-                flag = ProcessElement(reader);
-                if (flag)
+                skipped = ProcessElement(reader);
+                if (skipped)
                 {
                     reader.Skip();
                 }

@@ -12,13 +12,13 @@ internal	partial class GroupShape:ElementBase{
 		}
 		public GroupShape(System.Xml.XmlReader reader):base(reader){
 			XmlReader rdr = reader;
-			bool flag = false;
+			bool skipped = false;
 			while (!rdr.EOF){
 				// Read runs at the top of each pass unless Skip already advanced the reader.
-				if (!flag){
+				if (!skipped){
 					rdr.Read();
 				}
-				flag = false;
+				skipped = false;
 				// Only start elements are dispatched; text, whitespace and end tags fall through
 				// to the next Read.
 				if (rdr.NodeType != XmlNodeType.Element){
@@ -27,8 +27,8 @@ internal	partial class GroupShape:ElementBase{
 				// A true result means the base class took this node, so it is skipped whole and
 				// the flag stops the next pass from calling Read again, since Skip already left
 				// the reader on the following node.
-				flag = this.ProcessElement(rdr);
-				if (flag){
+				skipped = this.ProcessElement(rdr);
+				if (skipped){
 					rdr.Skip();
 					continue;
 				}

@@ -34,19 +34,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // Assigning reader back at the end changes nothing, since both names refer to the same
             // reader object.
             System.Xml.XmlReader reader_original = reader;
-            bool flag = false;
+            bool skipped = false;
             // Child elements are not modelled and are skipped; flag stops an extra Read after
             // Skip, which has already advanced the reader.
             while (!reader.EOF)
             {
-                if (!flag)
+                if (!skipped)
                 {
                     reader.Read();
                 }
-                flag = false;
+                skipped = false;
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
-                flag = ProcessElement(reader);
-                if (flag) 
+                skipped = ProcessElement(reader);
+                if (skipped) 
                 {
                     reader.Skip();
                 }

@@ -145,16 +145,16 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 				return;
 			}
 
-            foreach(SlideId Litem1 in slideIds)
+            foreach(SlideId slideId in slideIds)
             {
 				// The newline is written for every entry, including null entries that are skipped
 				// below.
 				writer.Write("\n");
 
                 // Null entries in the list are passed over quietly and do not throw.
-                if (Litem1 != null)
+                if (slideId != null)
                 {
-                	Litem1.Write(writer, @"sldId", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
+                	slideId.Write(writer, @"sldId", @"http://schemas.openxmlformats.org/presentationml/2006/main", context);
                 }
             }
 	    } // End of method WriteSlideIds
@@ -164,10 +164,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
 	    public SlideIdList CreateCopy()   {
 
 			SlideIdList nObj = new SlideIdList();
-	        foreach (var Litem1 in slideIds)			{
+	        foreach (var slideId in slideIds)			{
 	            // Each entry is deep-cloned, so the copy shares no SlideId objects with the
 	            // original, and the order of entries is kept.
-	            nObj.slideIds.Add((SlideId)Litem1.DeepClone());
+	            nObj.slideIds.Add((SlideId)slideId.DeepClone());
 	        }
 
 	        return nObj;

@@ -44,19 +44,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
                 }
             }
             System.Xml.XmlReader reader_original = reader;
-            bool flag = false;
+            bool skipped = false;
             // flag is true only after Skip, which already moved the reader forward; reading again
             // would drop the next node.
             while (!reader.EOF)
             {
-                if (!flag)
+                if (!skipped)
                 {
                     reader.Read();
                 }
-                flag = false;
+                skipped = false;
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
-                flag = ProcessElement(reader);
-                if (flag) 
+                skipped = ProcessElement(reader);
+                if (skipped) 
                 {
                     reader.Skip();
                 }

@@ -45,19 +45,19 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.presentationml.Edition200
             // Assigning reader back at the end changes nothing, since both names refer to the same
             // reader object.
             System.Xml.XmlReader reader_original = reader;
-            bool flag = false;
+            bool skipped = false;
             while (!reader.EOF)
             {
                 // flag is true only right after Skip, which already moved past the skipped
                 // element; reading again would step over the node that follows it.
-                if (!flag)
+                if (!skipped)
                 {
                     reader.Read();
                 }
-                flag = false;
+                skipped = false;
                 if (reader.NodeType != System.Xml.XmlNodeType.Element) continue;
-                flag = ProcessElement(reader);
-                if (flag) 
+                skipped = ProcessElement(reader);
+                if (skipped) 
                 {
                     reader.Skip();
                 }
