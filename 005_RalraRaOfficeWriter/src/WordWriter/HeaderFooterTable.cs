@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Console = RalraRa.OfficeWriter.Shared.SupportClass;
+using SupportClass = RalraRa.OfficeWriter.Shared.SupportClass;
 
 using LittleEndian = RalraRa.OfficeWriter.Shared.LittleEndian;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using System.Text;
 using RalraRa.OfficeWriter.Shared;
-using Console = RalraRa.OfficeWriter.Shared.SupportClass;
+using SupportClass = RalraRa.OfficeWriter.Shared.SupportClass;
 using BitField = RalraRa.OfficeWriter.Shared.BitField;
 using HexDump = RalraRa.OfficeWriter.Shared.HexDump;
 using LittleEndian = RalraRa.OfficeWriter.Shared.LittleEndian;
@@ -226,7 +226,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             {
                 // Any exception, for example obj not being a SectionProperties, is written to the
                 // error stream and treated as not equal.
-                Console.WriteStackTrace(exc, System.Console.Error);
+                SupportClass.WriteStackTrace(exc, System.Console.Error);
                 return false;
             }
         }
