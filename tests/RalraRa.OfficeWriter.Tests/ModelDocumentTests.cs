@@ -104,5 +104,36 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.StartsWith("Edited First paragraph\r\nSecond marked text\r\n", again.Text);
             Assert.Single(again.getElements(Element.Type.Table));
         }
+
+        [Fact]
+        public void ReplaceTextWithALineBreakRemovesAllOldText()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+            ElementModel marked = doc.getElements(Element.Type.Bookmark)[0];
+
+            marked.ReplaceText("a\r\nb");
+
+            Assert.StartsWith("First paragraph\r\nSecond a\nb text\r\n", doc.Text);
+        }
+
+        [Fact]
+        public void VariableWithNoValueDoesNotStopSaving()
+        {
+            WWDocument doc = Open("ModelSample.doc");
+            doc.setVariable("Empty", null);
+            doc.setVariable("Name", "Alice");
+
+            Assert.Equal("Alice", Reopen(doc).getVariable("Name"));
+        }
+
+        [Fact]
+        public void QuotedIfTextWithoutWildcardMustMatchWholly()
+        {
+            var equal = typeof(IfFieldMarker).GetMethod("equalExpressions", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
+            Assert.False((bool) equal.Invoke(null, new object[] { "abc", "ab" }));
+            Assert.True((bool) equal.Invoke(null, new object[] { "abc", "a?c" }));
+            Assert.True((bool) equal.Invoke(null, new object[] { "abc", "a*" }));
+        }
     }
 }
