@@ -30,10 +30,10 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       {
       if (value.Length > 0)
       {
-      // bldStep on a diagram holds a GUID, unlike the chart's enumerated build step. An empty
-      // value is treated as absent.
-      BuildStepGuid = GuidConverter.Parse (value);
-      HasBuildStepGuid = true;
+      // bldStep on a diagram holds an enumerated build step, like the chart's. An empty value is
+      // treated as absent.
+      BuildStep = BuildStepConverter.Parse (value);
+      HasBuildStep = true;
       }
       }
       bool handled = false;
@@ -54,7 +54,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       // The default id is compared textually in WriteAttributes. An equivalent value written in a
       // different letter case or format counts as non-default and is written.
       BuildId = Convert.ToString ("{00000000-0000-0000-0000-000000000000}", CultureInfo.InvariantCulture);
-      BuildStepGuid = GuidConverter.GetDefault ();
+      BuildStep = BuildStepConverter.GetDefault ();
     }
     protected override void InitializeState()
     {
@@ -82,12 +82,11 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       WriteValue (writer, BuildId);
       writer.Write ("\"");
       }
-      // The build step GUID is omitted only when it equals the converter's default and was never
-      // set.
-      if (GuidConverter.NotEqual (BuildStepGuid, GuidConverter.GetDefault ()) || HasBuildStepGuid)
+      // The build step is omitted only when it equals the converter's default and was never set.
+      if (BuildStepConverter.NotEqual (BuildStep, BuildStepConverter.GetDefault ()) || HasBuildStep)
       {
       writer.Write (" bldStep=\"");
-      WriteValue (writer, BuildStepGuid);
+      WriteValue (writer, BuildStep);
       writer.Write ("\"");
       }
     }
@@ -100,8 +99,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
       result = new AnimationDiagramElement ();
       result.BuildId = BuildId;
       result.HasBuildId = HasBuildId;
-      result.BuildStepGuid = BuildStepGuid;
-      result.HasBuildStepGuid = HasBuildStepGuid;
+      result.BuildStep = BuildStep;
+      result.HasBuildStep = HasBuildStep;
       return result;
     }
     public override ElementBase CloneElement ()

@@ -5,7 +5,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 	{
 		internal string BuildId;
 		internal bool HasBuildId;
-		internal string BuildStepGuid;
-		internal bool HasBuildStepGuid;
+		internal string BuildStep;
+		internal bool HasBuildStep;
 	}
 }

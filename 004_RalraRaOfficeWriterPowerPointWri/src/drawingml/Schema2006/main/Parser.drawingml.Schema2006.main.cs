@@ -288,7 +288,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				if (propValue.Length > 0)
 				{
-					bldStep = GuidValue.Parse(propValue);
+					bldStep = StepParser.Parse(propValue);
 					hasBldStep = true;
 				}
 			}
@@ -325,7 +325,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			// The all-zero id is the "not set" default. It is compared as a string, so an id
 			// spelled differently but meaning the same is still written.
 			id = System.Convert.ToString("{00000000-0000-0000-0000-000000000000}", CultureInfo.InvariantCulture);
-			bldStep = GuidValue.GetDefault();
+			bldStep = StepParser.GetDefault();
 		}
 		protected override void InitializeState ()
 		{
@@ -348,8 +348,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 			{
 				output.Write(" id=\"");WriteValue(output, id);output.Write("\"");
 			}
-			// bldStep is written when it differs from GuidValue.Default() or was present on input.
-			if (GuidValue.NotEqual(bldStep, GuidValue.GetDefault()) || hasBldStep)
+			// bldStep is written when it differs from StepParser.GetDefault() or was present on input.
+			if (StepParser.NotEqual(bldStep, StepParser.GetDefault()) || hasBldStep)
 			{
 				output.Write(" bldStep=\"");WriteValue(output, bldStep);output.Write("\"");
 			}
