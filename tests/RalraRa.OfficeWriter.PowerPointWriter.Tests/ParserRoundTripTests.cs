@@ -122,6 +122,7 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 		// Preset and scRGB colours and preset shadows, each read by its own element class.
 		[Theory]
 		[InlineData("<a:solidFill><a:prstClr val=\"black\"><a:alpha val=\"40000\"/></a:prstClr></a:solidFill><a:effectLst><a:innerShdw blurRad=\"1\" dist=\"2\" dir=\"3\"><a:scrgbClr r=\"10\" g=\"20\" b=\"30\"/></a:innerShdw></a:effectLst>")]
+		[InlineData("<a:solidFill><a:schemeClr><a:alpha val=\"40000\"/></a:schemeClr></a:solidFill>")]
 		[InlineData("<a:effectDag><a:cont/><a:prstShdw prst=\"shdw2\" dist=\"5\" dir=\"6\"><a:srgbClr val=\"FF0000\"/></a:prstShdw></a:effectDag>")]
 		public void ShapeColorsRoundTrip(string content)
 		{

@@ -559,12 +559,15 @@ public override void WriteElement(TextWriter writer, string parentElemName, Writ
 }
 
 /// <summary>
-/// val is written on every call, whatever valSpecified holds.
+/// val is written when valSpecified is set.
 /// </summary>
 public override  void WriteAttributes(System.IO.TextWriter writer)
 {
         // Write attributes
+    if (valSpecified)
+    {
     writer.Write(" val=\""); ElementBase.WriteValue(writer, val); writer.Write("\"");
+    }
 }
 /// <summary>
 /// The output order is fixed and does not depend on the order the input used. The transforms list

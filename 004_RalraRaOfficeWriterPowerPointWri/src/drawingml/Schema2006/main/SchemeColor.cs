@@ -141,12 +141,14 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.drawingml.Schema2006.main
 		}
 
 		/// <summary>
-		/// "val" is always emitted, whether or not a value was parsed.
+		/// "val" is written when a value was parsed.
 		/// </summary>
 		public override void WriteAttributes(TextWriter writer) {
-			writer.Write(" val=\"");
-			ElementBase.WriteValue(writer, (object)colorValue);
-			writer.Write("\"");
+			if (hasValue) {
+				writer.Write(" val=\"");
+				ElementBase.WriteValue(writer, (object)colorValue);
+				writer.Write("\"");
+			}
 		}
 
 		/// <summary>
