@@ -62,5 +62,15 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Tests
 			list.WriteElement(writer, "Properties", Context(ns), true);
 			Assert.Equal(ParserRoundTripTests.Canonical(XElement.Parse(xml)), ParserRoundTripTests.Canonical(XElement.Parse(writer.ToString())));
 		}
+
+		[Fact]
+		public void BinaryValueKeepsItsBase64Payload()
+		{
+			string xml = "<vt:blob xmlns:vt=\"" + Vt + "\">AQIDBA==</vt:blob>";
+			var value = new RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006.docPropsVTypes.BinaryValue(ParserRoundTripTests.Reader(xml));
+			StringWriter writer = new StringWriter();
+			value.WriteElement(writer, "blob", Context(Vt), true);
+			Assert.Equal(ParserRoundTripTests.Canonical(XElement.Parse(xml)), ParserRoundTripTests.Canonical(XElement.Parse(writer.ToString())));
+		}
 	}
 }

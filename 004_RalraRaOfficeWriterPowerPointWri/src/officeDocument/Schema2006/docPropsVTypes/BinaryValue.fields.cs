@@ -3,6 +3,6 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
 {
 	partial class BinaryValue
 	{
-		internal RalraRa.OfficeWriter.PowerPointWriter.Parser.BooleanConverter _Text;
+		internal string _Text;
 	}
 }

@@ -107,9 +107,8 @@ namespace RalraRa.OfficeWriter.PowerPointWriter.Parser.officeDocument.Schema2006
         #region Code for simpleType
 		public BinaryValue () {}
         public BinaryValue ( XmlReader reader ) : base (reader) {
-            // The decoded inner text goes to BooleanConverter.Parse. Any failure comes from that
-            // parser and ends the constructor before the reader is drained.
-            _Text = BooleanConverter.Parse(HttpUtility.HtmlDecode(reader.ReadInnerXml()));
+            // The base64 payload is kept as its decoded text, as the blob values of a variant are.
+            _Text = Convert.ToString(HttpUtility.HtmlDecode(reader.ReadInnerXml()), CultureInfo.InvariantCulture);
             bool skipped = false;
             while ( !reader.EOF )
             {
