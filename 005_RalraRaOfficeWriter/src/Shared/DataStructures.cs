@@ -243,7 +243,7 @@ namespace RalraRa.OfficeWriter.Shared
         }
 
         ///<summary>
-        ///First checks the object's reference, then compares the wrapped bytes.
+        ///First checks the object's reference, then compares the record ids and the wrapped bytes.
         ///</summary>
         /// <param name="other">the object to test against</param>
         ///<returns>The boolean equality score</returns>
@@ -262,6 +262,9 @@ namespace RalraRa.OfficeWriter.Shared
                 return false;
             }
 			
+            if (RecordId != okey.RecordId)
+                return false;
+
             if (!StreamUtil.ByteComparer.AreEqual(StreamUtil.ToBytes(this.arrData), StreamUtil.ToBytes(okey.arrData)))
                 return false;
 

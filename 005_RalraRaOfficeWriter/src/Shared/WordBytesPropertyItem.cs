@@ -68,6 +68,10 @@ namespace RalraRa.OfficeWriter.Shared
 				return false;
 			}
 			WordBytesPropertyItem other = (WordBytesPropertyItem)obj;
+			if (Id() != other.Id())
+			{
+				return false;
+			}
 			if (TextSequences.Comparer.AreEqual(TextSequences.ToBytes(data), TextSequences.ToBytes(other.data)))
 			{
 				return true;
