@@ -44,5 +44,15 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Equal(block.Length, stream.Read(new byte[block.Length + 10], 0, block.Length + 10));
             Assert.Equal(0, stream.Length);
         }
+
+        [Fact]
+        public void StreamCopyAdaptorWritesTheCopiedBytes()
+        {
+            byte[] data = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
+            MemoryStream output = new MemoryStream();
+            Assert.Equal(10, new StreamCopyAdaptor(StreamCopyAdaptor.SMALL).copyStream(new MemoryStream(data), output, 10));
+            Assert.Equal(data, output.ToArray());
+        }
+
     }
 }

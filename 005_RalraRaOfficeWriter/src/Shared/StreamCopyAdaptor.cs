@@ -68,8 +68,10 @@ namespace RalraRa.OfficeWriter.Shared
 					bufferAvailSize = (int)aSize;
 
                 int readSize;
-				// The bytes land in m_Buffer, but nothing here writes them to aOutput.
+				// The bytes land in m_Buffer and are written on to aOutput.
 				readSize = SupportClass.ReadInput(aInput, m_Buffer, 0, bufferAvailSize);
+				if (readSize > 0)
+					aOutput.Write(SupportClass.ToByteArray(m_Buffer), 0, readSize);
 
                 if (readSize < bufferAvailSize) // mark to stop flag if we read fewer bytes than we expect
 				{
