@@ -54,5 +54,10 @@ namespace RalraRa.OfficeWriter.Tests
             Assert.Equal(data, output.ToArray());
         }
 
+        [Fact]
+        public void StreamCopyAdaptorStopsAtTheEndOfShorterInput()
+        {
+            Assert.Equal(10, new StreamCopyAdaptor(StreamCopyAdaptor.SMALL).copyStream(new MemoryStream(new byte[10]), new MemoryStream(), 100));
+        }
     }
 }

@@ -41,7 +41,7 @@ namespace RalraRa.OfficeWriter.Shared
 
 		/// <summary>
 		/// Copies at most aSize bytes and returns how many were consumed. The loop stops early once
-		/// a read returns fewer bytes than asked for.
+		/// a read returns fewer bytes than asked for, or none.
 		/// </summary>
 		public long copyStream(Stream aInput, Stream aOutput, long aSize)
 		{
@@ -54,7 +54,7 @@ namespace RalraRa.OfficeWriter.Shared
 			{
 				int availSize;
 				// The read is capped by the estimated available count. If that estimate is zero,
-				// the read asks for zero bytes, gets zero back, and the loop keeps going.
+				// the read asks for zero bytes, gets zero back, and the loop stops.
 				availSize = (int)StreamSupportClass.Available_BDUN(aInput);
 
 				int bufferAvailSize;
@@ -73,7 +73,7 @@ namespace RalraRa.OfficeWriter.Shared
 				if (readSize > 0)
 					aOutput.Write(SupportClass.ToByteArray(m_Buffer), 0, readSize);
 
-                if (readSize < bufferAvailSize) // mark to stop flag if we read fewer bytes than we expect
+                if (readSize < bufferAvailSize || readSize == 0) // mark to stop flag if we read fewer bytes than we expect, or none
 				{
 					eosReached=true;
 				}
