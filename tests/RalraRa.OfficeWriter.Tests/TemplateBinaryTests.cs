@@ -104,6 +104,15 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void QuotedTextBeforeKeepsItsSpacesAndTheSwitchesAfterIt()
+        {
+            var field = new FieldMarkerTokenizer("\u0013 MERGEFIELD Name \\b \"Dear Sir \" \\f \" end\" \\* Upper \u0014\u00ABName\u00BB\u0015", '.');
+            Assert.Equal("Dear Sir ", field.m_TextBefore);
+            Assert.Equal(" end", field.m_TextAfter);
+            Assert.True(field.m_UpperCase);
+        }
+
+        [Fact]
         public void ImageFieldPutsThePictureInTheDataStream()
         {
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData");

@@ -384,9 +384,13 @@ namespace RalraRa.OfficeWriter.WordWriter
 
                 if (delim.IndexOf(token[0]) == -1)
                 {
-                    if (delim == m_MaskStringNoSpace && HasMoreTokens())
+                    if (delim == m_MaskStringNoSpace)
                     {
-                        NextToken(delim); // strip whitespace
+                        // Quoted text runs on to its closing quote, spaces and switches within it
+                        // included; the quotes themselves are not part of the token.
+                        if (token.Length == 1 || m_Quotes.IndexOf(token[token.Length - 1]) == -1)
+                            token += NextToken(m_Quotes) + NextToken(m_Quotes);
+                        token = token.Trim(m_Quotes.ToCharArray());
                     }
                     return token;
                 }
