@@ -41,5 +41,19 @@ namespace RalraRa.OfficeWriter.Tests
 
             Assert.True(paragraph.HeightExact);
         }
+
+        [Fact]
+        public void ModifiedTimeLeavesTheListOverrideTableInPlace()
+        {
+            WWDocument doc = new WWDocument(RalraRa.OfficeWriter.Shared.StorageFactory.getResourceFromPackage("", "blank.doc", typeof(WWDocument).Assembly));
+            FileInformationBlock fib = doc.FileInformationBlock;
+            fib.FcPlfLfo = 10;
+            fib.LcbPlfLfo = 20;
+
+            fib.ModifiedLow = 1;
+            fib.ModifiedHigh = 2;
+
+            Assert.Equal(new[] { 10, 20, 1, 2 }, new[] { fib.FcPlfLfo, fib.LcbPlfLfo, fib.ModifiedLow, fib.ModifiedHigh });
+        }
     }
 }

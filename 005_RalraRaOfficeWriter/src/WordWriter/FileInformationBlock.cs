@@ -283,13 +283,13 @@ namespace RalraRa.OfficeWriter.WordWriter
 
         public int ModifiedLow
         {
-            get { return _fieldHandler.getFieldOffset(PlexNames.PLFLFO); }
-            set { _fieldHandler.setFieldOffset(PlexNames.PLFLFO, value); }
+            get { return _fieldHandler.getFieldOffset(PlexNames.DWDATETIME); }
+            set { _fieldHandler.setFieldOffset(PlexNames.DWDATETIME, value); }
         }
         public int ModifiedHigh
         {
-            get { return _fieldHandler.getFieldSize(PlexNames.PLFLFO); }
-            set { _fieldHandler.setFieldSize(PlexNames.PLFLFO, value); }
+            get { return _fieldHandler.getFieldSize(PlexNames.DWDATETIME); }
+            set { _fieldHandler.setFieldSize(PlexNames.DWDATETIME, value); }
         }
 
         /// <summary>

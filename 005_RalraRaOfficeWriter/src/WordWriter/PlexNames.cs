@@ -60,6 +60,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         public static readonly PlexNames PLCFTXBXBKD = new PlexNames(75);
         public static readonly PlexNames PLCFTXBXHDRBKD = new PlexNames(76);
         public static readonly PlexNames STTBGLSYSTYLE = new PlexNames(83);
+        public static readonly PlexNames DWDATETIME = new PlexNames(87);
         public static readonly PlexNames STTBLISTNAMES = new PlexNames(92);
         public static readonly PlexNames PLCFTCH = new PlexNames(94);
         public static readonly PlexNames MSOENVELOPE = new PlexNames(98);
