@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Xml;
 using RalraRa.OfficeWriter.WordWriter.XmlTemplate;
 using Xunit;
 
@@ -33,6 +35,27 @@ namespace RalraRa.OfficeWriter.Tests
             list.InsertBeforeLast(3);
 
             Assert.Equal(new[] { 1, 2, 3, 4 }, list.ToList());
+        }
+
+        [Fact]
+        public void LockedAspectPictureKeepsTheImageAspect()
+        {
+            // A square 1 inch box with the aspect locked; Logo.png is 40 x 20 pixels.
+            string xml = "<w:drawing><wp:inline>"
+                + "<wp:extent cx=\"914400\" cy=\"914400\"/><wp:docPr id=\"1\"/>"
+                + "<wp:cNvGraphicFramePr><a:graphicFrameLocks noChangeAspect=\"1\"/></wp:cNvGraphicFramePr>"
+                + "<a:graphic><a:graphicData><pic:pic><pic:blipFill><a:blip r:embed=\"rId1\"/></pic:blipFill>"
+                + "<pic:spPr><a:xfrm><a:ext cx=\"914400\" cy=\"914400\"/></a:xfrm></pic:spPr></pic:pic></a:graphicData></a:graphic>"
+                + "</wp:inline></w:drawing>";
+            var reader = new XmlProcessingReader(xml, new Queue<XmlProcessingReader.IFilter>());
+            reader.Read();
+            var drawing = new InstructionDrawing(reader);
+            var image = new ImageProperties(File.ReadAllBytes(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TestData", "Logo.png")));
+            var output = new StringBuilder();
+            using (XmlWriter writer = WordTemplateWriter.Create(output))
+                drawing.WriteTo(writer, image, "rId2", new MaxDrawingId());
+
+            Assert.Contains("<wp:extent cx=\"914400\" cy=\"457200\"", output.ToString());
         }
 
         [Fact]

@@ -69,11 +69,11 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
                     }
                 }
 
-                // The two flags choose the scaling: both true gives IgnoreOriginalAspectRatio,
-                // only relative resize gives Resize, only the lock gives ShrinkOnly, and neither
-                // gives DontScale.
+                // The two flags choose the scaling: both true gives Resize, only relative resize
+                // gives IgnoreOriginalAspectRatio, only the lock gives ShrinkOnly, and neither
+                // gives DontScale. A locked aspect ratio always picks a mode that keeps it.
                 scalingType = bitmapResolution ?
-                                  (lockAspectRatio ? ImageScaling.Type.IgnoreOriginalAspectRatio : ImageScaling.Type.Resize)
+                                  (lockAspectRatio ? ImageScaling.Type.Resize : ImageScaling.Type.IgnoreOriginalAspectRatio)
                                   : (lockAspectRatio ? ImageScaling.Type.ShrinkOnly : ImageScaling.Type.DontScale);
 
                 // No values set for things
