@@ -59,6 +59,18 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void XmlPieceGivesItsTextAsString()
+        {
+            var piece = new InstructionXml();
+            XmlReader reader = XmlReader.Create(new StringReader("<a b=\"c\"/>"));
+            reader.Read();
+            piece.Append(reader);
+
+            Assert.Equal(piece.ToString(), piece.GetString());
+            Assert.Contains("<a b=\"c\"", piece.GetString());
+        }
+
+        [Fact]
         public void FormulaTakesOptionalAfterComma()
         {
             var parser = new FormulaFieldNameParser("=sum(Orders.Qty,optional)", '.');

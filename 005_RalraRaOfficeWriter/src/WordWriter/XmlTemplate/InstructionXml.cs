@@ -27,11 +27,11 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate
     }
 
     /// <summary>
-    /// The fragmentWriter field is never assigned in the shown constructor.
+    /// The XML held, as text; the same as ToString.
     /// </summary>
     public string GetString()
     {
-      return fragmentWriter.GetString();
+      return fragment.ToString();
     }
 
     public override string ToString()
