@@ -43,10 +43,12 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
-        public void ModifiedTimeLeavesTheListOverrideTableInPlace()
+        public void FibPropertiesKeepToTheirOwnSlots()
         {
             WWDocument doc = new WWDocument(RalraRa.OfficeWriter.Shared.StorageFactory.getResourceFromPackage("", "blank.doc", typeof(WWDocument).Assembly));
             FileInformationBlock fib = doc.FileInformationBlock;
+            // blank.doc holds its table-character plex (plcfTch) in pair 93.
+            Assert.NotEqual(0, fib.LcbPlcfTch);
             fib.FcPlfLfo = 10;
             fib.LcbPlfLfo = 20;
 

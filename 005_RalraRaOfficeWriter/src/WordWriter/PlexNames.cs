@@ -61,10 +61,10 @@ namespace RalraRa.OfficeWriter.WordWriter
         public static readonly PlexNames PLCFTXBXHDRBKD = new PlexNames(76);
         public static readonly PlexNames STTBGLSYSTYLE = new PlexNames(83);
         public static readonly PlexNames DWDATETIME = new PlexNames(87);
-        public static readonly PlexNames STTBLISTNAMES = new PlexNames(92);
-        public static readonly PlexNames PLCFTCH = new PlexNames(94);
-        public static readonly PlexNames MSOENVELOPE = new PlexNames(98);
-        public static readonly PlexNames RGDOFR = new PlexNames(100);
+        public static readonly PlexNames STTBLISTNAMES = new PlexNames(91);
+        public static readonly PlexNames PLCFTCH = new PlexNames(93);
+        public static readonly PlexNames MSOENVELOPE = new PlexNames(97);
+        public static readonly PlexNames RGDOFR = new PlexNames(99);
         public static readonly PlexNames ATRDEXTRA = new PlexNames(113);
         public static readonly PlexNames STTBFBKMKFACTOID = new PlexNames(115);
         public static readonly PlexNames HPLXSDR = new PlexNames(137);
