@@ -423,7 +423,6 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data.BindingAdvancers
                 case OleDbType.SmallInt:
                 case OleDbType.Integer:
                 case OleDbType.TinyInt:
-                case OleDbType.BigInt:
                     return source.Int32(index);
                 case OleDbType.Single:
                 case OleDbType.Double:
@@ -456,6 +455,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.Data.BindingAdvancers
                 case OleDbType.WChar:
                 case OleDbType.VarWChar:
                 case OleDbType.LongVarWChar:
+                case OleDbType.BigInt:
                 default:
                     return source.ObjectByIndex(index);
             }
