@@ -53,7 +53,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.TableHandling
 					if (bookmarkNode.Inner != null)
 						AddNode(bookmarkNode.Inner.Start, bookmarkNode.Inner);
 					AddNode(bookmarkNode.Start, bookmarkNode);
-					if (!bookmarkNode.Inner.IsProcessed())
+					if (bookmarkNode.Inner != null && !bookmarkNode.Inner.IsProcessed())
 					{
 						TableBookmarkKey inner = (TableBookmarkKey)(object)bookmarkNode.Inner;
 						AddNode(inner.Start, inner);
