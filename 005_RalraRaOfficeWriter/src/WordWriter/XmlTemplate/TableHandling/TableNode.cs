@@ -37,7 +37,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.TableHandling
 			}
 			else
 			{
-				lastHandler.Cells(currentRow.DrainItems());
+				lastHandler.Cells = currentRow.DrainItems();
 			}
 			currentHandler = handler;
 		}
@@ -93,7 +93,7 @@ namespace RalraRa.OfficeWriter.WordWriter.XmlTemplate.TableHandling
 		public void EndRow()
 		{
 			inRow = false;
-			lastHandler.Cells(DrainItems());
+			lastHandler.Cells = DrainItems();
 			lastRow = currentRow;
 			currentRow = null;
 			rowCount++;
