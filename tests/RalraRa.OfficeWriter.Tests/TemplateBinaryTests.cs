@@ -113,6 +113,15 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void ImageModifierWithSizeMayBeFollowedByAnotherModifier()
+        {
+            var field = new FieldMarkerTokenizer("\u0013 MERGEFIELD Logo(image(1,100,50),optional) \u0014\u00ABLogo\u00BB\u0015", '.');
+            Assert.True(field.m_IsImage);
+            Assert.Equal(50, field.mImgHeight);
+            Assert.True(field.m_Optional);
+        }
+
+        [Fact]
         public void ImageFieldPutsThePictureInTheDataStream()
         {
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData");

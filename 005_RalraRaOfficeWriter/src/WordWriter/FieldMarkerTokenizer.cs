@@ -560,7 +560,7 @@ namespace RalraRa.OfficeWriter.WordWriter
                             throw new SAException("The image modifier arguments contain an invalid number: <" + strModifierPart + ">");
                         }
                     }
-                    m_ModIdx = iParamEnd;
+                    m_ModIdx = iParamEnd + 1;
                 }
             }
             else
