@@ -28,6 +28,12 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void DateTextWithAfternoonHourConvertsToDate()
+        {
+            Assert.Equal(new System.DateTime(2020, 3, 4, 15, 6, 7), ConvertUtil.toDate("03/04/2020 15:06:07"));
+        }
+
+        [Fact]
         public void UnsignedInt32WithHighBitSetRoundTrips()
         {
             sbyte[] buffer = new sbyte[4];

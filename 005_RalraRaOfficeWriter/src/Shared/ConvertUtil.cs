@@ -50,9 +50,8 @@ namespace RalraRa.OfficeWriter.Shared
                 return (System.DateTime)aObject;
             }
             String value = aObject.ToString();
-            // Only this exact pattern parses. hh is a 12-hour field, so an hour above 12 fails and
-            // gives null, as does any other format.
-            String format = "MM/dd/yyyy hh:mm:ss";
+            // Only this exact pattern parses, with a 24-hour HH field; any other format gives null.
+            String format = "MM/dd/yyyy HH:mm:ss";
             System.IFormatProvider provider = System.Globalization.CultureInfo.CurrentCulture;
             try
             {
