@@ -84,6 +84,16 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void RunWithoutOldShadingCanBeCloned()
+        {
+            CharacterRunModel run = (CharacterRunModel) Open("ModelSample.doc").getElements(Element.Type.CharacterRun)[0];
+
+            CharacterRunModel clone = (CharacterRunModel) run.Clone();
+
+            Assert.Equal(run.Text, clone.Text);
+        }
+
+        [Fact]
         public void DocumentWhoseWatermarkWasOnlyReadIsWritten()
         {
             WWDocument doc = Open("ModelSample.doc");

@@ -998,7 +998,7 @@ namespace RalraRa.OfficeWriter.WordWriter
             result.characterProperties.DttmPropRMark = ((POIDateAndTime)characterProperties.DttmPropRMark.Clone());
             result.characterProperties.DttmDispFldRMark = ((POIDateAndTime)characterProperties.DttmDispFldRMark.Clone());
             result.characterProperties.XstDispFldRMark = ((sbyte[])characterProperties.XstDispFldRMark.Clone());
-            result.characterProperties.Shd = ((ShadingDescriptor97)characterProperties.Shd.Clone());
+            result.characterProperties.Shd = ((ShadingDescriptor)characterProperties.Shd.Clone());
             return result;
 
         }
