@@ -117,7 +117,8 @@ namespace RalraRa.OfficeWriter.Shared
         /// <returns>a cloned record</returns>
         public override object Clone()
         {
-            BinaryRecord rec = new BinaryRecord(OpCode, IsContinued, arrData);
+            BinaryRecord rec = (BinaryRecord)MemberwiseClone();
+            rec.arrData = (sbyte[])arrData.Clone();
             return rec;
         }
 
