@@ -94,6 +94,19 @@ namespace RalraRa.OfficeWriter.Tests
         }
 
         [Fact]
+        public void FormattingAClonedRunLeavesTheOriginal()
+        {
+            CharacterRunModel run = (CharacterRunModel) Open("ModelSample.doc").getElements(Element.Type.CharacterRun)[0];
+            CharacterRunModel clone = (CharacterRunModel) run.Clone();
+            clone.Bold = true;
+            clone.FontSize = 31;
+
+            Assert.False(run.Bold);
+            Assert.NotEqual(31.0, run.FontSize);
+            Assert.NotEqual(clone.Chpx.toByteArray(), run.Chpx.toByteArray());
+        }
+
+        [Fact]
         public void DocumentWhoseWatermarkWasOnlyReadIsWritten()
         {
             WWDocument doc = Open("ModelSample.doc");

@@ -101,7 +101,7 @@ namespace RalraRa.OfficeWriter.WordWriter
         public const short SPRM_YSRI = unchecked((short)0x484e);
 
         private FontModelImpl characterProperties;
-        internal readonly SprmBuffer characterSprms;
+        internal SprmBuffer characterSprms;
 
         internal CharacterRunModel(CHPX chpx, short istd, ElementModel parent)
             : this(chpx, istd, parent, true, null)
@@ -988,11 +988,13 @@ namespace RalraRa.OfficeWriter.WordWriter
         public virtual Object Clone()
         {
             // MemberwiseClone shares the properties object and the sprm buffer with the original,
-            // so the assignments below write into that shared object.
+            // so the clone gets its own copy of each before anything is written into them.
             CharacterRunModel result = (CharacterRunModel)this.MemberwiseClone();
+            result.characterProperties = (FontModelImpl)characterProperties.Clone();
+            result.characterSprms = (SprmBuffer)characterSprms.Clone();
 
-            // Each of these fields is replaced with a copy of itself; the shared properties object
-            // now holds the copies.
+            // Each of these fields is replaced with a copy of the original's; only the clone's
+            // properties object holds the copies.
             result.characterProperties.DttmRMark = ((POIDateAndTime)characterProperties.DttmRMark.Clone());
             result.characterProperties.DttmRMarkDel = ((POIDateAndTime)characterProperties.DttmRMarkDel.Clone());
             result.characterProperties.DttmPropRMark = ((POIDateAndTime)characterProperties.DttmPropRMark.Clone());
