@@ -18,7 +18,8 @@ namespace RalraRa.OfficeWriter.Shared
 
 		public override object Clone()
 		{
-			WordBytesPropertyItem copy = new WordBytesPropertyItem(PropertyNumber(), IsBlipId(), data);
+			WordBytesPropertyItem copy = (WordBytesPropertyItem)MemberwiseClone();
+			copy.data = (sbyte[])data.Clone();
 			return copy;
 		}
 
