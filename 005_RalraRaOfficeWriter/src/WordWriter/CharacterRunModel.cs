@@ -988,19 +988,11 @@ namespace RalraRa.OfficeWriter.WordWriter
         public virtual Object Clone()
         {
             // MemberwiseClone shares the properties object and the sprm buffer with the original,
-            // so the clone gets its own copy of each before anything is written into them.
+            // so the clone gets its own copy of each; FontModelImpl.Clone copies the dates, the
+            // revision text and the shading as well.
             CharacterRunModel result = (CharacterRunModel)this.MemberwiseClone();
             result.characterProperties = (FontModelImpl)characterProperties.Clone();
             result.characterSprms = (SprmBuffer)characterSprms.Clone();
-
-            // Each of these fields is replaced with a copy of the original's; only the clone's
-            // properties object holds the copies.
-            result.characterProperties.DttmRMark = ((POIDateAndTime)characterProperties.DttmRMark.Clone());
-            result.characterProperties.DttmRMarkDel = ((POIDateAndTime)characterProperties.DttmRMarkDel.Clone());
-            result.characterProperties.DttmPropRMark = ((POIDateAndTime)characterProperties.DttmPropRMark.Clone());
-            result.characterProperties.DttmDispFldRMark = ((POIDateAndTime)characterProperties.DttmDispFldRMark.Clone());
-            result.characterProperties.XstDispFldRMark = ((sbyte[])characterProperties.XstDispFldRMark.Clone());
-            result.characterProperties.Shd = ((ShadingDescriptor)characterProperties.Shd.Clone());
             return result;
 
         }
