@@ -6,21 +6,21 @@ namespace RalraRa.OfficeWriter.Shared
 	{
 		public new T Count()
 		{
-			if (tail == null)
+			if (myTail == null)
 			{
 				throw new InvalidOperationException(Module.a("걡ﾰ肨䊤\udb4a즼䙎Ĝ瓻", 4));
 			}
-			count--;
-			T result = tail.Value();
-			if (tail.PrevNode() != null)
+			size--;
+			T result = myTail.Data();
+			if (myTail.Previous() != null)
 			{
-				tail = tail.PrevNode();
-				tail.SetNext(null);
+				myTail = myTail.Previous();
+				myTail.SetNext(null);
 			}
 			else
 			{
-				tail = null;
-				head = null;
+				myTail = null;
+				myHead = null;
 			}
 			return result;
 		}
